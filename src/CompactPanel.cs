@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+public sealed partial class
+  GradationGrid
+  : UserControl {
+
+    void
+      RefreshColorSelection() {
+        // BeginUpdate/EndUpdate bracket the whole rebuild so the drop-down repaints once, not once
+        // per added item.
+        Document.BeginUpdate();
+
+        Color selected = Color.Empty;
+        bool hasSelection = false;
+
+        // Index 0 is the leading text entry, so a selection there counts as no colour chosen and
+        // is not restored.
+        if (Document.Items.Count > 0 &&
+            Document.SelectedItem != null &&
+            Document.SelectedIndex != 0) {
+            if (Document.SelectedItem is Color)
+                selected = (Color)Document.SelectedItem;
+
+            hasSelection = true;
+        }
+
+        Document.Items.Clear();
+        Document.ResetText();
+
+        int columnIndex =
+          columnIndexSource.SelectedIndex;
+
+        Document.Items.Add(
+          ResourceLookup.Translate(
+            EncodedStringTable.GetString(891)));
+
+        // Column index 3 takes the grid's gradation colours; every other column, including -1 when
+        // nothing is selected, takes the palette colours.
+        List<Color> colors =
+          columnIndex == 3 ?
+            GridOwner.GetGradationColors() :
+            PaletteHost.GetPaletteColors();
+
+        for (int i = 0; i < colors.Count; i++) {
+            Document.Items.Add(
+              sheet.DisplayColors.Convert(
+                AdjustColor(colors[i])));
+        }
+
+        // The separator sits after the last colour; with no colours it falls on index 0, the
+        // leading entry.
+        Document.SeparatorIndex =
+          Document.Items.Count - 1;
+
+        Document.Items.Add(
+          ResourceLookup.Translate(
+            EncodedStringTable.GetString(776)));
+
+        // The handler is detached so resetting to index 0 and restoring the old colour do not
+        // raise selection events.
+        Document.SelectedIndexChanged -= OnSelectionChanged;
+        Document.SelectedIndex = 0;
+
+        if (hasSelection) {
+            int index = 0;
+
+            // The first item equal to the previous colour wins; if none matches, the selection
+            // stays on index 0.
+            foreach (object item in Document.Items) {
+                if (item is Color && selected.Equals(item)) {
+                    Document.SelectedIndex = index;
+                    break;
+                }
+
+                index++;
+            }
+        }
+
+        Document.SelectedIndexChanged += OnSelectionChanged;
+        Document.EndUpdate();
+    }
+
+    void
+      BuildTabGroups() {
+        primaryTabPages =
+          new
+            List<TabPage>() {
+                styleTab,
+                fillTab,
+                alignTab,
+                numberTab,
+                protectTab,
+                GridTab,
+                ChartTab,
+                conditionTab,
+                lockedTab,
+            };
+
+        secondaryTabPages =
+          new
+            List<TabPage>() {
+                chartTabA,
+                chartTabB,
+                chartTabC,
+                chartTabG,
+                chartTabF,
+                chartTabD,
+                chartTabE,
+            };
+
+        tertiaryTabPages =
+          new
+            List<TabPage>() {
+                viewTabA,
+                viewTabB
+            };
+
+        extraTabPages =
+          new
+            List<TabPage>() {
+                dataTabA,
+                dataTabB,
+                dataTabC,
+                dataTabD,
+                dataTabI,
+                dataTabE,
+                dataTabF,
+                dataTabG,
+                dataTabH
+            };
+    }
+
+    /// <summary>
+    /// Only 0 to 3 pick a group; any other value leaves x null and ToArray throws after the tab
+    /// handler has been detached.
+    /// </summary>
+    void
+      ShowTabGroup(int s) {
+        List<TabPage> x = null;
+
+        gridView.Visible = true;
+        secondaryGrid.Visible = false;
+
+        switch (s) {
+            default:
+                break;
+
+            case 0:
+                x = primaryTabPages;
+                break;
+
+            case 1:
+                x = secondaryTabPages;
+                break;
+
+            case 2:
+                x = tertiaryTabPages;
+                break;
+
+            case 3:
+                x = extraTabPages;
+
+                // Group 3 swaps which grid is shown; the other groups reset to gridView.
+                gridView.Visible = false;
+                secondaryGrid.Visible = true;
+                break;
+        }
+
+        // Detached while the pages are cleared and re-added, since those changes move the selected
+        // tab and would otherwise raise OnTabSelected.
+        TabHost.SelectedIndexChanged -= OnTabSelected;
+
+        TabHost.SuspendLayout();
+        lockedTab.Enabled = true;
+        TabHost.TabPages.Clear();
+        TabHost.TabPages.AddRange(
+          x.ToArray());
+        TabHost.ResumeLayout();
+
+        UpdatePreview(
+          0,
+          s);
+
+        TabHost.SelectedIndexChanged += OnTabSelected;
+        TabHost.Invalidate();
+    }
+}

@@ -1,0 +1,43 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+internal sealed class DefaultBorderButton : Button
+{
+	public DefaultBorderButton()
+	{
+	}
+
+	/// <summary>
+	/// Always passes false, so the base button never draws itself as the form's default button.
+	/// </summary>
+	public override void NotifyDefault(bool value)
+	{
+		base.NotifyDefault(false);
+	}
+
+	protected override void OnPaint(PaintEventArgs e)
+	{
+		base.OnPaint(e);
+		// The focus border is drawn after the base paint so it sits on top of the standard face.
+		if (this.Focused)
+		{
+			int x = 1;
+			int y = 1;
+			// A 2-pixel pen is centred on the rectangle's edges. Insetting by 1 and shrinking by 3
+			// keeps the stroke inside the client area.
+			Rectangle rectangle = new Rectangle(x, y, this.ClientSize.Width - 3, this.ClientSize.Height - 3);
+			Pen pen = new Pen(Color.FromArgb(255, 125, 162, 206), 2f);
+			try
+			{
+				e.Graphics.DrawRectangle(pen, rectangle);
+			}
+			finally
+			{
+				if (pen != null)
+				{
+					pen.Dispose();
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,313 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : UserControl
+{
+    /// <summary>
+    /// Counts the secondary grid's rows by node state. Only the two matched states are counted, and
+    /// all others are ignored.
+    /// </summary>
+    private void RefreshTotals()
+    {
+        int firstStateCount = 0;
+        int secondStateCount = 0;
+
+        foreach (DataGridViewRow row in GridSelectionSource.kyq(secondaryGrid))
+        {
+            INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+            if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+            {
+                firstStateCount++;
+            }
+            else if (ResultInspector.gxs(node) == ConstantProvider.fpn(3))
+            {
+                secondStateCount++;
+            }
+        }
+
+        // Both counters pass through the same localized format lookup as the other status labels.
+        RowsLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7781)), firstStateCount.ToString());
+        TotalLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7803)), secondStateCount.ToString());
+    }
+
+    private void UpdateTotalLabel()
+    {
+        Label label = TotalLabel;
+        string format = ResourceLookup.fxx(EncodedStringTable.GetString(7703));
+        int count = CollectionCountReader.jtc(GridSelectionSource.kyq(gridView));
+        label.Text = KeyLookup.gbh(format, count.ToString());
+    }
+
+    private void ConfigureButton(Button button)
+    {
+        button.Enabled = true;
+        // The untinted icon is kept in Tag, so each call tints from the original and repeated
+        // tinting never compounds.
+        Image image = button.Tag as Image;
+        button.Image = CreateTintedBitmap(image, ConstantProvider.fpp(8));
+    }
+
+    /// <summary>
+    /// Disables the button and tints its icon with a different factor than ConfigureButton, so its
+    /// look matches its state.
+    /// </summary>
+    private void ConfigureAltButton(Button button)
+    {
+        button.Enabled = false;
+        Image image = button.Tag as Image;
+        button.Image = CreateTintedBitmap(image, ConstantProvider.fpp(27));
+    }
+
+    /// <summary>
+    /// Draws the image through a color matrix built from factor onto a new bitmap of the same size.
+    /// The caller owns the returned bitmap, and the source image is left unchanged.
+    /// </summary>
+    public Bitmap CreateTintedBitmap(Image image, float factor)
+    {
+        ImageAttributes attributes = null;
+        Bitmap result = null;
+        // The image must not be null, since its size is read before any drawing.
+        Bitmap bitmap = new Bitmap(image.Width, image.Height);
+        using (Graphics graphics = Graphics.FromImage(bitmap))
+        {
+            ColorMatrix colorMatrix = new ColorMatrix();
+            cgi.lvn(colorMatrix, factor);
+            attributes = new ImageAttributes();
+            attributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+            graphics.DrawImage(
+                image,
+                new Rectangle(0, 0, bitmap.Width, bitmap.Height),
+                0,
+                0,
+                image.Width,
+                image.Height,
+                GraphicsUnit.Pixel,
+                attributes);
+            result = bitmap;
+        }
+        return result;
+    }
+
+    private void OnModeChanged(object sender, EventArgs e)
+    {
+        ComboBox comboBox = (ComboBox)sender;
+
+        if (comboBox.SelectedIndex == ConstantProvider.fpn(3))
+        {
+            ConfigureButton(ApplyButton);
+            ApplyButton.BackColor = AccentColor;
+        }
+        else
+        {
+            ConfigureAltButton(ApplyButton);
+            if (UseAccent)
+            {
+                ApplyButton.BackColor = HeaderBackColor;
+            }
+            else
+            {
+                ApplyButton.BackColor = AccentColor;
+            }
+        }
+
+        // The handlers and sheets are rebuilt only when the mode crosses into or out of the
+        // value-3 mode, not on a switch between two other modes.
+        if ((comboBox.SelectedIndex == ConstantProvider.fpn(3) && LastSelection != ConstantProvider.fpn(3))
+            || (comboBox.SelectedIndex != ConstantProvider.fpn(3) && LastSelection == ConstantProvider.fpn(3)))
+        {
+            // The selection handler is detached before the binder reset and reattached after it,
+            // so the reset does not raise OnSelectionChanged partway through.
+            ItemsHandlerSetter.lby(Document, new EventHandler(OnSelectionChanged));
+            ControlBinder.lbk(Document, 0);
+            EventAttacher.lca(Document, new EventHandler(OnSelectionChanged));
+
+            if (comboBox.SelectedIndex == ConstantProvider.fpn(3))
+            {
+                ResetSheet(gridView);
+                ColumnSizeWriter.lcm(this);
+            }
+            else
+            {
+                ResetSheet(secondaryGrid);
+                FooterWriter.lck(this);
+            }
+
+            if (sortColumn != null)
+            {
+                sortColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
+            }
+            cgo.lvz(FilterBox);
+            cgp.lwb(this, false);
+            // Once loaded, a mode crossing returns here, so LastSelection and the control
+            // visibility below are not updated on this path.
+            if (isLoaded)
+            {
+                return;
+            }
+        }
+
+        LastSelection = comboBox.SelectedIndex;
+        ControlVisibilitySetter.lbu(this, comboBox.SelectedIndex);
+
+        // The toolbar is enabled only outside the value-3 mode and only while the grid or chart
+        // tab is shown.
+        if (comboBox.SelectedIndex != ConstantProvider.fpn(3)
+            && (TabHost.SelectedTab == GridTab || TabHost.SelectedTab == ChartTab))
+        {
+            ControlStateSetter.lcg(this, true);
+            return;
+        }
+        ControlStateSetter.lcg(this, false);
+    }
+
+    private void SetButtonEnabled(Button button, bool enabled)
+    {
+        button.Enabled = enabled;
+        if (enabled)
+        {
+            button.BackColor = Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(25), ConstantProvider.fpn(25), ConstantProvider.fpn(25));
+            return;
+        }
+        button.BackColor = Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(27), ConstantProvider.fpn(27), ConstantProvider.fpn(27));
+    }
+
+    private void UpdateScrollButtons()
+    {
+        // Previous is enabled only when the offset is past the first page.
+        if (ScrollOffset > 0)
+        {
+            SetButtonEnabled(PrevButton, true);
+        }
+        else
+        {
+            SetButtonEnabled(PrevButton, false);
+        }
+
+        // Next stays enabled while another page follows; with 250 items and a page size of 100,
+        // (250 - 1) / 100 = 2, so offsets 0 and 1 enable it and offset 2 is the last page.
+        if (ScrollOffset < (bym.lfv(ControlHost.kwu(this)) - 1) / pageSize)
+        {
+            SetButtonEnabled(NextButton, true);
+            return;
+        }
+        SetButtonEnabled(NextButton, false);
+    }
+
+    private void SetBusyState(bool busy)
+    {
+        // When idle, the status color is cleared and both paging buttons are forced off, whatever
+        // the offset.
+        if (busy)
+        {
+            TabPageSelector.gcz(StatusLabel, Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(97), ConstantProvider.fpn(97), ConstantProvider.fpn(97)));
+            UpdateScrollButtons();
+            return;
+        }
+
+        TabPageSelector.gcz(StatusLabel, Color.Empty);
+        SetButtonEnabled(NextButton, false);
+        SetButtonEnabled(PrevButton, false);
+    }
+
+    private void UpdateToolbarState()
+    {
+        if (TabHost.SelectedTab == GridTab || TabHost.SelectedTab == ChartTab)
+        {
+            ControlStateSetter.lcg(this, true);
+            cgt.lwj(this, ScrollOffset);
+            UpdateScrollButtons();
+            return;
+        }
+        ControlStateSetter.lcg(this, false);
+    }
+
+    private void OnTabSelected(object sender, EventArgs e)
+    {
+        TabControl tabControl = (TabControl)sender;
+        byk.lfr(this, cgu.lwl(tabControl), hr.fyp(tabControl.SelectedTab.Tag.ToString()));
+    }
+
+    private void ResetSheet(GridView grid)
+    {
+        cgv.lwn(grid);
+        RowLinkSetter.lwp(grid, null);
+    }
+
+    public void ApplySheetSettings()
+    {
+        // IsSelecting is held true around each reset so the grid's own selection logic can tell
+        // these changes apart from user selection.
+        secondaryGrid.IsSelecting = true;
+        ResetSheet(secondaryGrid);
+        cgx.lwr(RowSourceReader.lin(secondaryGrid));
+        secondaryGrid.IsSelecting = false;
+
+        gridView.IsSelecting = true;
+        ResetSheet(gridView);
+        cgx.lwr(RowSourceReader.lin(gridView));
+        gridView.IsSelecting = false;
+
+        // The same detach and reattach pair as on a mode change brackets the document rebuild, so
+        // the style updates and binder reset raise no selection events.
+        ItemsHandlerSetter.lby(Document, new EventHandler(OnSelectionChanged));
+        bxs.leg(CellStyleLookup.kuc(Document));
+        bxt.lei(Document);
+        bxu.lek(CellStyleLookup.kuc(Document), ResourceLookup.fxx(EncodedStringTable.GetString(7715)));
+        bxu.lek(CellStyleLookup.kuc(Document), ResourceLookup.fxx(EncodedStringTable.GetString(7728)));
+        ControlBinder.lbk(Document, 0);
+        EventAttacher.lca(Document, new EventHandler(OnSelectionChanged));
+
+        if (activeEditor != null)
+        {
+            if (EditorCheck.lwt(activeEditor))
+            {
+                EditorRelease.lwv(this);
+            }
+        }
+
+        // The index and page are reset after the sheets are cleared, so no stale row position
+        // outlives the rebuild.
+        CurrentIndex = -1;
+        PageNumber = 0;
+
+        if (nk.gjw(gridView))
+        {
+            bua.kww(ControlHost.kwu(this));
+            // Once loaded, both branches return early, and IsDirty is set only before the first
+            // load.
+            if (isLoaded)
+            {
+                return;
+            }
+        }
+        else
+        {
+            GridCountUpdater.kxo(GridOwnerProvider.kxm(this));
+            if (isLoaded)
+            {
+                return;
+            }
+        }
+
+        IsDirty = true;
+        cha.lwx(this);
+    }
+
+    /// <summary>
+    /// Sets every counter label to zero through its localized format, which is used as the state
+    /// before any rows are loaded.
+    /// </summary>
+    private void UpdateStatusLabels()
+    {
+        ns.gkm(statusLabel2, false);
+
+        int zero = 0;
+        PositionLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7924)), zero.ToString());
+        SelectionLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7814)), zero.ToString());
+        PageLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7910)), zero.ToString());
+        RowsLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7831)), zero.ToString());
+        TotalLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7882)), zero.ToString());
+    }
+}

@@ -1,0 +1,418 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : System.Windows.Forms.UserControl
+{
+    /// <summary>
+    /// Rebuilds all four handle lists from scratch on each call, so handles from an earlier
+    /// selection never carry over.
+    /// </summary>
+    private void RefreshHandles()
+    {
+        pendingHandles.Clear();
+        cellHandles.Clear();
+        formulaHandles.Clear();
+        cachedHandles.Clear();
+
+        foreach (PageNode row in RowChildrenProvider.GetRows(secondaryGrid))
+        {
+            if (RowStateReader.IsMarked(row))
+            {
+                INode node = CellStyleLookup2.GetNode(this, secondaryGrid, row);
+                if (node != null)
+                {
+                    pendingHandles.Add(ColorKeyProvider.GetHandle(node));
+                    // When there is no active handle, the owner of each marked node is used
+                    // instead; otherwise every marked row shares the active handle.
+                    if (activeHandle == IntPtr.Zero)
+                    {
+                        cellHandles.Add(ColorKeyProvider.GetHandle(NodeOwnerReader.GetOwner(node)));
+                    }
+                    else
+                    {
+                        cellHandles.Add(activeHandle);
+                    }
+                }
+            }
+
+            // Group rows only add formula handles and then skip the cached-handle check and their
+            // children, so a group row's nodes never land in cachedHandles.
+            if (KeyChecker.HasKey(RowKeyReader.GetKey(secondaryGrid, row)) && GroupKeyChecker.IsGroup(RowKeyReader.GetKey(secondaryGrid, row)))
+            {
+                INode formulaNode = CellStyleLookup2.GetNode(this, secondaryGrid, row);
+                if (formulaNode != null && ResultInspector.GetKind(formulaNode) == ConstantProvider.GetInt(31))
+                {
+                    formulaHandles.Add(ColorKeyProvider.GetHandle(formulaNode));
+                }
+                continue;
+            }
+
+            INode rowNode = CellStyleLookup2.GetNode(this, secondaryGrid, row);
+            if (rowNode != null && ResultInspector.GetKind(rowNode) == ConstantProvider.GetInt(30))
+            {
+                cachedHandles.Add(ColorKeyProvider.GetHandle(rowNode));
+            }
+
+            // Only one level of children is scanned; grandchildren are not visited.
+            foreach (PageNode child in NodeChildrenReader.GetChildren(row))
+            {
+                INode childNode = (INode)RowTagReader.GetTag(child);
+                if (KeyChecker.HasKey(RowKeyReader.GetKey(secondaryGrid, child)) && GroupKeyChecker.IsGroup(RowKeyReader.GetKey(secondaryGrid, child)))
+                {
+                    if (childNode != null && ResultInspector.GetKind(childNode) == ConstantProvider.GetInt(31))
+                    {
+                        formulaHandles.Add(ColorKeyProvider.GetHandle(childNode));
+                    }
+                    continue;
+                }
+
+                if (childNode != null && ResultInspector.GetKind(childNode) == ConstantProvider.GetInt(30))
+                {
+                    cachedHandles.Add(ColorKeyProvider.GetHandle(childNode));
+                }
+            }
+        }
+
+        // With no current row, or a current row without a node, both handles become IntPtr.Zero.
+        INode current = CellStyleLookup2.GetNode(this, secondaryGrid, secondaryGrid.CurrentRow);
+        rootHandle = current != null ? ColorKeyProvider.GetHandle(current) : IntPtr.Zero;
+        cellHandle = current != null ? ColorKeyProvider.GetHandle(NodeOwnerReader.GetOwner(current)) : IntPtr.Zero;
+    }
+
+    public void CommitEdits()
+    {
+        if (GridStateReader.IsActive(secondaryGrid))
+        {
+            PendingRowCommitter.Commit(this);
+            hasPendingRows = true;
+        }
+    }
+
+    public void ApplyCellColor()
+    {
+        // isBusy is cleared for the whole call and set again at the end; the early return on
+        // isLoaded leaves it false.
+        isBusy = false;
+        GridLayoutSwitch.SetEnabled(this, false);
+        if (isLoaded)
+        {
+            return;
+        }
+        hasPendingRows = false;
+        if (DialogStateReader.IsOpen(GridBindingResolver.GetDialog(sheet)))
+        {
+            // Reads the color from whichever grid is active, falling back to the secondary grid.
+            GridView grid = GridStateReader.IsActive(gridView) ? gridView : secondaryGrid;
+            // The color is pushed only when isReadOnly matches the primary grid's active state.
+            if (grid.CurrentRow != null && isReadOnly == GridStateReader.IsActive(gridView))
+            {
+                try
+                {
+                    ColorMarker marker = (ColorMarker)StyleResolver.GetTag(grid.CurrentRow.Cells[RowCountReader.GetColumnIndex(GridBindingResolver.GetDialog(sheet))]);
+                    // A cell with no ColorMarker sends Color.Empty to the dialog rather than
+                    // leaving the old color.
+                    Color color = marker == null ? Color.Empty : marker.Color;
+                    DialogColorWriter.SetColor(GridBindingResolver.GetDialog(sheet), color);
+                }
+                catch (Exception ex)
+                {
+                    ErrorReporter.Show(ex.Message, EncodedStringTable.GetString(7853));
+                }
+            }
+        }
+        isBusy = true;
+    }
+
+    public void RefreshView2()
+    {
+        if (BindingTableReader.GetMode(columnIndexSource) == ConstantProvider.GetInt(3))
+        {
+            return;
+        }
+        if (UseAccent)
+        {
+            ViewRefresher.Refresh(this, true);
+        }
+    }
+
+    private void OnCellClickForText(object sender, DataGridViewCellEventArgs e)
+    {
+        GridView grid = sender as GridView;
+        ImageCell cell = grid[0, e.RowIndex] as ImageCell;
+        if (cell == null)
+        {
+            return;
+        }
+        // The first-column image cell is tinted before editing starts; the handler returns early
+        // when column 0 of the row is not an ImageCell.
+        CellBindingWriter.SetBackColor(ViewModelReader.GetStyle(cell), Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97)));
+        ((GridView)sender).BeginEdit(true);
+        if (grid.IsCurrentCellInEditMode)
+        {
+            TextBox textBox = grid.EditingControl as TextBox;
+            if (textBox != null)
+            {
+                // Selecting an empty range first resets the caret before the whole text is
+                // selected.
+                textBox.Select(0, 0);
+                textBox.Select(0, textBox.Text.Length);
+            }
+        }
+    }
+
+    private void OnComboCellClick(object sender, DataGridViewCellEventArgs e)
+    {
+        GridView grid = (GridView)sender;
+        if (grid.CurrentCell is DataGridViewComboBoxCell)
+        {
+            // Editing must start before EditingControl exists; the dropdown is opened at once so
+            // one click shows the list.
+            grid.BeginEdit(true);
+            ComboBox comboBox = grid.EditingControl as ComboBox;
+            if (comboBox != null)
+            {
+                comboBox.DroppedDown = true;
+                return;
+            }
+            // If the editor is not a ComboBox, edit mode is ended instead of being left open.
+            GridEditEnder.EndEdit(grid);
+        }
+    }
+
+    private void OnCellEnterCaptureText(object sender, DataGridViewCellEventArgs e)
+    {
+        // Header clicks have a negative row index and are ignored.
+        if (e.RowIndex < 0)
+        {
+            return;
+        }
+        GridView grid = (GridView)sender;
+        if (grid[e.ColumnIndex, e.RowIndex].Value != null)
+        {
+            // The text before editing is kept; a null value is stored as an empty string.
+            editText = grid[e.ColumnIndex, e.RowIndex].Value.ToString();
+        }
+        else
+        {
+            editText = "";
+        }
+        grid.BeginEdit(true);
+    }
+
+    private void OnCheckBoxCellClick(object sender, DataGridViewCellEventArgs e)
+    {
+        GridView grid = (GridView)sender;
+        DataGridViewCheckBoxCell cell = grid[e.ColumnIndex, e.RowIndex] as DataGridViewCheckBoxCell;
+        if (cell == null)
+        {
+            return;
+        }
+        Point mouse = grid.PointToClient(Cursor.Position);
+
+        // The display rectangle is clipped when the column is partly scrolled out of view; when it
+        // is narrower than the column, X is shifted so the checkbox offset is computed against the
+        // full column width rather than the visible part.
+        Rectangle bounds = grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+        if (bounds.Width < grid.Columns[e.ColumnIndex].Width)
+        {
+            bounds.X = bounds.Width - (grid.Columns[e.ColumnIndex].Width - bounds.Width);
+        }
+
+        // The mouse point is made relative to the cell so it can be tested against checkBounds,
+        // which is built in cell-local coordinates.
+        mouse.X = mouse.X - bounds.Location.X;
+        mouse.Y = mouse.Y - bounds.Location.Y;
+
+        Rectangle checkBounds;
+        using (Graphics graphics = Graphics.FromHwnd(IntPtr.Zero))
+        {
+            // The checkbox glyph size scales with screen DPI, so the hit box is scaled by the
+            // desktop DPI from a screen Graphics instead of using fixed pixel sizes.
+            float scaleX = graphics.DpiX / ConstantProvider.GetFloat(0);
+            float scaleY = graphics.DpiY / ConstantProvider.GetFloat(0);
+            checkBounds = new Rectangle(
+                bounds.Width / ConstantProvider.GetInt(7) - (int)(ConstantProvider.GetFloat(11) * scaleX),
+                (bounds.Height - (int)(ConstantProvider.GetFloat(21) * scaleY)) / ConstantProvider.GetInt(7) - (int)scaleY,
+                (int)(ConstantProvider.GetFloat(21) * scaleY),
+                (int)(ConstantProvider.GetFloat(21) * scaleY));
+        }
+
+        // Only a click inside the glyph toggles the value; clicks elsewhere in the cell leave
+        // every selected row unchanged.
+        if (checkBounds.Contains(mouse))
+        {
+            // The clicked cell's current value decides the new state for all selected rows, so a
+            // mixed selection ends up uniform rather than each row being inverted.
+            if (Convert.ToBoolean(cell.Value))
+            {
+                foreach (DataGridViewRow row in grid.SelectedRows)
+                {
+                    DataGridViewCheckBoxCell target = row.Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                    if (target != null)
+                    {
+                        target.Value = false;
+                    }
+                }
+            }
+            else
+            {
+                foreach (DataGridViewRow row in grid.SelectedRows)
+                {
+                    DataGridViewCheckBoxCell target = row.Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+                    if (target != null)
+                    {
+                        target.Value = true;
+                    }
+                }
+            }
+            // Listeners are notified after every selected row has been written, so they see the
+            // final state.
+            CheckStateNotifier.Notify(this, sender, e);
+            GridRefresher.Refresh(grid);
+        }
+    }
+
+    private void CaptureCellColors(object sender, DataGridViewCellEventArgs e)
+    {
+        colors.Clear();
+        Dictionary<IntPtr, Color> colorMap = new Dictionary<IntPtr, Color>();
+        GridView grid = (GridView)sender;
+        // A header click applies the default color to the column with an empty map and leaves
+        // CurrentIndex unchanged.
+        if (e.RowIndex < 0)
+        {
+            Dictionary<IntPtr, Color> headerMap = new Dictionary<IntPtr, Color>();
+            activeColumnIndex = e.ColumnIndex;
+            ColumnColorApplier.Apply(this, grid, e.ColumnIndex, headerMap, DefaultColorProvider.GetColor());
+            return;
+        }
+        activeColumnIndex = e.ColumnIndex;
+        CurrentIndex = e.RowIndex;
+
+        foreach (PageNode row in grid.SelectedRows)
+        {
+            INode node = CellStyleLookup2.GetNode(this, grid, row);
+            if (!CellNullCheck.IsEmpty(row.Cells[e.ColumnIndex]))
+            {
+                // Rows sharing a node handle add their color only once, so colors holds at most
+                // one entry per node.
+                if (!colorMap.ContainsKey(ColorKeyProvider.GetHandle(node)))
+                {
+                    ColorMarker marker = StyleResolver.GetTag(grid[e.ColumnIndex, row.Index]) as ColorMarker;
+                    if (marker != null)
+                    {
+                        Color color = ColorLookupService.Lookup(this, marker.Color);
+                        colorMap[ColorKeyProvider.GetHandle(node)] = color;
+                        colors.Add(color);
+                    }
+                }
+            }
+        }
+
+        // No color is applied when the clicked cell itself has no ColorMarker, even if selected
+        // rows had colors.
+        ColorMarker current = StyleResolver.GetTag(grid[e.ColumnIndex, e.RowIndex]) as ColorMarker;
+        if (current == null)
+        {
+            return;
+        }
+        Color currentColor = ColorLookupService.Lookup(this, current.Color);
+        ColumnColorApplier.Apply(this, grid, e.ColumnIndex, colorMap, currentColor);
+    }
+
+    private void OnButtonCellClick(object sender, DataGridViewCellEventArgs e)
+    {
+        GridView grid = (GridView)sender;
+        DataLoader.Load();
+        if (grid[e.ColumnIndex, e.RowIndex] is DataGridViewButtonCell)
+        {
+            Cursor.Current = Cursors.WaitCursor;
+
+            IMapSetting setting = (IMapSetting)StyleResolver.GetTag(grid[e.ColumnIndex, e.RowIndex]);
+            OwnerStateWriter.Prepare(OwnerLocator.GetOwner(this));
+            // canceled starts true so that no row is changed unless the dialog reports otherwise.
+            bool canceled = true;
+            setting = MapSettingDialog.Show(ContextReader.GetContext(sheet), setting, ref canceled);
+
+            // The one edited setting is copied into every selected row's setting for this column;
+            // rows whose cell is empty or not a button cell are skipped.
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                if (!CellNullCheck.IsEmpty(row.Cells[e.ColumnIndex]))
+                {
+                    DataGridViewButtonCell button = row.Cells[e.ColumnIndex] as DataGridViewButtonCell;
+                    if (button != null)
+                    {
+                        IMapSetting target = (IMapSetting)StyleResolver.GetTag(row.Cells[e.ColumnIndex]);
+                        if (!canceled)
+                        {
+                            MapSettingCopier.Copy(target, setting);
+                            button.Value = MapSettingText.GetText(target);
+                        }
+                    }
+                }
+            }
+
+            OwnerTitleWriter.SetTitle(OwnerLocator.GetOwner(this), NameListReader.GetItem(Names, 0));
+            GridRefresher.Refresh((GridView)sender);
+            BarCommitter.Commit(sheet);
+            // Only the grid that is currently active is refreshed after the commit.
+            if (GridStateReader.IsActive(gridView))
+            {
+                PrimaryGridRefresher.Refresh(this);
+            }
+            else if (GridStateReader.IsActive(secondaryGrid))
+            {
+                SecondaryGridRefresher.Refresh(this);
+            }
+            Cursor.Current = Cursors.Default;
+        }
+    }
+
+    public List<IZone> GetSelectedItems()
+    {
+        if (gridView.CurrentRow != null)
+        {
+            return ZoneListReader.Read(TitleKeyReader.Read(RowIndexReader.Read((IMtlNode)CellStyleLookup2.GetNode(this, gridView, gridView.CurrentRow))));
+        }
+        // Returns an empty list rather than null when the primary grid has no current row.
+        return new List<IZone>();
+    }
+
+    public void ResetEditState()
+    {
+        EditStateResetter.Reset(gridView);
+        SelectionResetter.Reset(gridView);
+    }
+
+    public void SetCellText()
+    {
+        GridColumnSelector.Select(gridView, ColumnHandleProvider.GetHandle(gridView.Columns[EncodedStringTable.GetString(6471)]));
+    }
+
+    private void RefreshStyle(object sender, DataGridViewCellEventArgs e)
+    {
+        EditorRelease.Release(this);
+    }
+
+    private void OnCellContentClickEmpty(object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    private void OnCellClickSelectTextBox(object sender, DataGridViewCellEventArgs e)
+    {
+        GridView grid = (GridView)sender;
+        grid.BeginEdit(true);
+        if (grid.IsCurrentCellInEditMode)
+        {
+            TextBox textBox = grid.EditingControl as TextBox;
+            if (textBox != null)
+            {
+                textBox.Select(0, 0);
+                textBox.Select(0, textBox.Text.Length);
+            }
+        }
+    }
+}

@@ -1,0 +1,290 @@
+using System;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : UserControl
+{
+	private void HandleCellContentClick(object sender, DataGridViewCellEventArgs e)
+	{
+		DataGridViewButtonCell buttonCell = ((GridView)sender)[e.ColumnIndex, e.RowIndex] as DataGridViewButtonCell;
+		if (buttonCell == null)
+		{
+			return;
+		}
+		if (e.ColumnIndex == this.actionColumn2.Index || e.ColumnIndex == this.deleteColumn.Index)
+		{
+			((ILineBrushSetting)buttonCell.Tag).Edit();
+			return;
+		}
+		((IEdgeBrushSetting)buttonCell.Tag).Edit();
+	}
+
+	private void HandleCellEnter(object sender, DataGridViewCellEventArgs e)
+	{
+	}
+
+	private void HandleCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+	{
+		GridView grid = (GridView)sender;
+		// A press on the column header row snapshots the current row order into this.rows before
+		// the grid re-sorts.
+		if (e.RowIndex == -1)
+		{
+			this.rows.Clear();
+			foreach (DataGridViewRow row in grid.Rows)
+			{
+				this.rows.Add(row);
+			}
+			return;
+		}
+		ImageCell imageCell = (ImageCell)grid[0, e.RowIndex];
+		// Holding the modifier while pressing an already selected header row skips the column,
+		// value and button checks below.
+		bool controlOnSelectedHeader = ((int)Control.ModifierKeys & ConstantProvider.GetInt(79)) != 0
+			&& grid.Rows[e.RowIndex].Selected
+			&& imageCell.IsHeaderCell;
+		if (!controlOnSelectedHeader)
+		{
+			if (e.ColumnIndex == 0 || grid[e.ColumnIndex, e.RowIndex].Value == null || (int)e.Button != ConstantProvider.GetInt(104))
+			{
+				return;
+			}
+		}
+		// Read-only cells are ignored, except check boxes, which still take the press.
+		if (grid[e.ColumnIndex, e.RowIndex].ReadOnly && grid[e.ColumnIndex, e.RowIndex].GetType() != typeof(DataGridViewCheckBoxCell))
+		{
+			return;
+		}
+		grid.IsSelecting = true;
+		// Clearing the row selection on press lets the click handler decide the selection itself.
+		grid.Rows[e.RowIndex].Selected = false;
+	}
+
+	/// <summary>
+	/// Returns true when at least one row holds an invalid material, and false for an empty grid.
+	/// </summary>
+	public bool ValidateRows()
+	{
+		foreach (DataGridViewRow row in this.gridView.Rows)
+		{
+			if (!((IMtlNode)this.GetRowNode(this.gridView, row)).IsValid)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	private void HandleCellClick(object sender, DataGridViewCellEventArgs e)
+	{
+		if (e.RowIndex < 0)
+		{
+			return;
+		}
+		GridView grid = (GridView)sender;
+		if (grid.IsCurrentCellInEditMode)
+		{
+			return;
+		}
+		// Edit mode starts before the null check, so an empty cell still enters edit mode.
+		grid.BeginEdit(true);
+		if (grid[e.ColumnIndex, e.RowIndex].Value == null)
+		{
+			return;
+		}
+		int kind = this.GetCellKind(sender, e.RowIndex, e.ColumnIndex);
+		this.ResetSelectionState();
+		if (this.activeEditor != null && this.activeEditor.IsOpen)
+		{
+			this.CloseActiveEditor();
+		}
+		if (this.gridView.Visible)
+		{
+			this.UpdateColumnSizes();
+		}
+		else
+		{
+			this.UpdateFooter();
+		}
+		if (this.isBusy)
+		{
+			this.HandleSelection(grid);
+		}
+		switch (kind)
+		{
+		case 0:
+			ImageCell imageCell = (ImageCell)grid[0, e.RowIndex];
+			// Icon and header actions fire only on a second click on the row that was already
+			// current.
+			if (grid.PreviousRow != null && e.RowIndex == grid.PreviousRow.Index)
+			{
+				if (imageCell.ShowIcon)
+				{
+					INode node = this.GetRowNode(grid, grid.Rows[e.RowIndex]);
+					switch (node.Kind - ConstantProvider.GetInt(3))
+					{
+					case 0:
+						this.sheet.MaterialEditor.Open((IMtlNode)node);
+						break;
+					case 1:
+						this.sheet.NodeSelector.Select(node);
+						break;
+					case 2:
+						this.sheet.NodeSelector.Select(node);
+						break;
+					}
+				}
+				else if (imageCell.IsHeaderCell)
+				{
+					this.HandleHeaderClick(sender, e);
+				}
+			}
+			// A page toggle runs only when drawing is enabled and the excluding modifier is not
+			// held.
+			if (imageCell.IsDrawingEnabled && ((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0)
+			{
+				// The update lock wraps the check changes, the preview refresh and the re-sort, so
+				// the grid redraws once, at Invalidate.
+				grid.UpdateLock.Begin();
+				PageNode page = grid.GetPageNode(grid.Rows[e.RowIndex]);
+				// With the modifier held, every page follows the inverse of the clicked page:
+				// unchecked checks all, checked unchecks all.
+				if (((int)Control.ModifierKeys & ConstantProvider.GetInt(79)) != 0)
+				{
+					if (!page.IsChecked)
+					{
+						this.CheckAll();
+					}
+					else
+					{
+						this.UncheckAll();
+					}
+				}
+				else if (page.IsChecked && page.CanToggle)
+				{
+					page.Uncheck();
+				}
+				else
+				{
+					page.Check();
+				}
+				this.RefreshPreview(sender);
+				// Re-sorts the visible secondary grid by its current column so the changed checks
+				// land in order; sorting by the ascending column is left alone.
+				if (this.secondaryGrid.Visible && this.secondaryGrid.SortedColumn != null && this.secondaryGrid.SortedColumn != this.ascendingColumn)
+				{
+					this.SortGrid(this.secondaryGrid, this.secondaryGrid.SortedColumn.Index, true);
+				}
+				grid.UpdateLock.End();
+				grid.Invalidate();
+			}
+			break;
+		case 1:
+			this.HandleClickKind1(sender, e);
+			return;
+		case 2:
+			this.HandleClickKind2(sender, e);
+			return;
+		case 3:
+			// Kinds 2 and 3 share a handler, as do 4 and 11.
+			this.HandleClickKind2(sender, e);
+			return;
+		case 4:
+			this.HandleClickKind4(sender, e);
+			return;
+		case 5:
+			this.HandleClickKind5(sender, e);
+			return;
+		case 6:
+			this.HandleClickKind6(sender, e);
+			return;
+		case 7:
+			this.HandleClickKind7(sender, e);
+			return;
+		case 8:
+			this.HandleClickKind8(sender, e);
+			return;
+		case 9:
+			this.HandleClickKind9(sender, e);
+			return;
+		case 10:
+			this.HandleClickKind10(sender, e);
+			return;
+		case 12:
+			this.HandleClickKind12(sender, e);
+			return;
+		case 11:
+			this.HandleClickKind4(sender, e);
+			break;
+		}
+	}
+
+	private void HandleCellMouseUp(object sender, DataGridViewCellEventArgs e)
+	{
+		int kind = this.GetCellKind(sender, e.RowIndex, e.ColumnIndex);
+		if (kind == 0 || kind == ConstantProvider.GetInt(30) || kind == ConstantProvider.GetInt(62))
+		{
+			this.HandleCellEdit(sender, e);
+		}
+	}
+
+	private void HandleSelectionChanged(object sender, EventArgs e)
+	{
+		GridView grid = (GridView)sender;
+		// Selection changes from code, when the grid lacks focus, never open an editor.
+		if (!grid.Focused || grid.CurrentCell == null)
+		{
+			return;
+		}
+		int kind = this.GetCellKind(sender, grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex);
+		if (kind == ConstantProvider.GetInt(0) || kind == ConstantProvider.GetInt(30) || kind == ConstantProvider.GetInt(62))
+		{
+			grid.BeginEdit(true);
+		}
+	}
+
+	private void HandleCellLeave(object sender, DataGridViewCellEventArgs e)
+	{
+	}
+
+	private INode GetCellItem(object sender, DataGridViewCellEventArgs e)
+	{
+		int rowIndex = e.RowIndex;
+		if (rowIndex < 0)
+		{
+			return null;
+		}
+		GridView grid = (GridView)sender;
+		DataGridViewRow row = grid.Rows[rowIndex];
+		return (INode)grid.GetPageNode(row).Item;
+	}
+
+	private INode GetRowItem(GridView grid, DataGridViewRow row)
+	{
+		// Null rows and the new-row placeholder with a negative index yield null instead of
+		// throwing.
+		if (row == null || row.Index < 0)
+		{
+			return null;
+		}
+		return (INode)grid.GetPageNode(row).Item;
+	}
+
+	private bool AreApproximatelyEqual(double first, double second)
+	{
+		// The tolerance scales with the first value, so when first is zero only an exact zero
+		// matches.
+		double tolerance = Math.Abs(first * ConstantProvider.GetDouble(5));
+		return Math.Abs(first - second) <= tolerance;
+	}
+
+	private int ConvertToIndex(object value)
+	{
+		double number = Convert.ToDouble(value);
+		// Values above the limit clamp to a fixed index; all others truncate toward zero.
+		if (number > ConstantProvider.GetDouble(6))
+		{
+			return ConstantProvider.GetInt(162);
+		}
+		return (int)number;
+	}
+}

@@ -1,0 +1,263 @@
+using System.Windows.Forms;
+using Pencil4_Spreadsheet_IF.Data;
+
+public sealed partial class GradationGrid : UserControl
+{
+    /// <summary>
+    /// Applies the value of the clicked cell to the material of every selected row, including the
+    /// clicked one. A selection of one row touches only that row; an empty selection changes
+    /// nothing.
+    /// </summary>
+    private void HandleSelectCellClick(object sender, DataGridViewCellEventArgs e)
+    {
+        var grid = (GridView)sender;
+        // The clicked cell's value is read once and reused for every row in the on/off and button
+        // branches, so those rows all receive the same value whatever their own cells hold.
+        object value = grid[e.ColumnIndex, e.RowIndex].Value;
+
+        if (e.ColumnIndex == SelectColumn3.Index)
+        {
+            // All selected rows take the on/off state of the clicked cell, not the state their own
+            // checkboxes show.
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                VisibilitySetter.Set(TitleTargetReader.Read(TitleSourceReader.Read(RowIndexReader.Read(node))), BoolConverter.Convert(value));
+            }
+        }
+        else if (e.ColumnIndex == NameColumn4.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                // Text columns reread each row's own cell, so every row keeps the text it holds
+                // rather than the clicked row's text.
+                value = grid[e.ColumnIndex, row.Index].Value;
+                NameTextWriter.Write(TitleTargetReader.Read(TitleSourceReader.Read(RowIndexReader.Read(node))), NameTextParser.Parse(this, value));
+                // The stored value is written back because the parser and the material may change
+                // what was typed; the cell then shows what the material really holds.
+                grid[e.ColumnIndex, row.Index].Value = NameTextReader.Read(TitleTargetReader.Read(TitleSourceReader.Read(RowIndexReader.Read(node))));
+            }
+        }
+        else if (e.ColumnIndex == EditColumn.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                ButtonHandler.Set(TitleTargetReader.Read(TitleSourceReader.Read(RowIndexReader.Read(node))), ButtonValueReader.Read(value));
+            }
+        }
+        else if (e.ColumnIndex == VisibleColumn2.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                // Unlike the other branches, this one sets the flag one level up, on the title
+                // source itself rather than on its target.
+                TitleVisibilitySetter.Set(TitleSourceReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+            }
+        }
+    }
+
+    /// <summary>
+    /// Same pattern as the handler above, but each row is resolved through the detail key and its
+    /// target instead of the title path.
+    /// </summary>
+    private void HandleNameCellClick(object sender, DataGridViewCellEventArgs e)
+    {
+        var grid = (GridView)sender;
+        object value = grid[e.ColumnIndex, e.RowIndex].Value;
+
+        if (e.ColumnIndex == LockColumn2.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                VisibilitySetter.Set(DetailTargetReader.Read(DetailKeyReader.Read(RowIndexReader.Read(node))), BoolConverter.Convert(value));
+            }
+        }
+        else if (e.ColumnIndex == LabelColumn2.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                // Each row's own cell is read again here, for the same reason as in the title text
+                // column.
+                value = grid[e.ColumnIndex, row.Index].Value;
+                NameTextWriter.Write(DetailTargetReader.Read(DetailKeyReader.Read(RowIndexReader.Read(node))), NameTextParser.Parse(this, value));
+                grid[e.ColumnIndex, row.Index].Value = NameTextReader.Read(DetailTargetReader.Read(DetailKeyReader.Read(RowIndexReader.Read(node))));
+            }
+        }
+        else if (e.ColumnIndex == ClearColumn.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                ButtonHandler.Set(DetailTargetReader.Read(DetailKeyReader.Read(RowIndexReader.Read(node))), ButtonValueReader.Read(value));
+            }
+        }
+    }
+
+    private void HandleEditCellClick(object sender, DataGridViewCellEventArgs e)
+    {
+        var grid = (GridView)sender;
+        object value = grid[e.ColumnIndex, e.RowIndex].Value;
+
+        // This handler works on the detail source directly, with no extra target step.
+        if (e.ColumnIndex == ExportColumn3.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                DetailVisibilitySetter.Set(DetailSourceReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+            }
+        }
+        else if (e.ColumnIndex == ValueColumn.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                value = grid[e.ColumnIndex, row.Index].Value;
+                // The parsed text is stored first and then read back, so the cell matches the
+                // stored value even when parsing changed it.
+                DetailTextWriter.Write(DetailSourceReader.Read(RowIndexReader.Read(node)), NameTextParser.Parse(this, value));
+                grid[e.ColumnIndex, row.Index].Value = DetailTextReader.Read(DetailSourceReader.Read(RowIndexReader.Read(node)));
+            }
+        }
+        else if (e.ColumnIndex == HiddenColumn.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                DetailFlagSetter.Set(DetailSourceReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+            }
+        }
+    }
+
+    private void HandleVisibilityCellClick(object sender, DataGridViewCellEventArgs e)
+    {
+        var grid = (GridView)sender;
+        object value = grid[e.ColumnIndex, e.RowIndex].Value;
+
+        // Summary columns go through the summary key of each row.
+        if (e.ColumnIndex == ReadOnlyColumn.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                SummaryVisibilitySetter.Set(SummaryKeyReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+            }
+        }
+        else if (e.ColumnIndex == PrintColumn2.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                SummaryFlagSetter.Set(SummaryKeyReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+            }
+        }
+        else if (e.ColumnIndex == NoteColumn3.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                value = grid[e.ColumnIndex, row.Index].Value;
+                // The number is stored before it is checked. When the check against the stored
+                // value fails, the cell is replaced by a message built from what was stored, so
+                // the user sees that the material kept a different value.
+                SummaryValueWriter.Write(SummaryKeyReader.Read(RowIndexReader.Read(node)), ValueExtractor.Extract(value));
+                if (!ValidationCheck.Check(this, SummaryValueReader.Read(SummaryKeyReader.Read(RowIndexReader.Read(node))), ValueExtractor.Extract(value)))
+                {
+                    grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, SummaryValueReader.Read(SummaryKeyReader.Read(RowIndexReader.Read(node))));
+                }
+            }
+        }
+    }
+
+    private void HandleShadingCellClick(object sender, DataGridViewCellEventArgs e)
+    {
+        var grid = (GridView)sender;
+        object value = grid[e.ColumnIndex, e.RowIndex].Value;
+        // Loading happens before either branch, once per click rather than once per row.
+        DataLoader.Load();
+
+        if (e.ColumnIndex == ShadingColumn.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                value = grid[e.ColumnIndex, row.Index].Value;
+                // Writes the chosen blend mode, then refreshes the shading type column (not the
+                // edited column) from the material, since the type shown there follows from the
+                // choice.
+                ShadingTypeWriter.Write(SummarySourceReader.Read(RowIndexReader.Read(node)), (ShadingType)BlendModeReader.Read(value));
+                grid[ShadingTypeColumn.Index, row.Index].Value = ShadingTypeReader.Read(SummarySourceReader.Read(RowIndexReader.Read(node)));
+            }
+        }
+        else if (e.ColumnIndex == ShadingTypeColumn.Index)
+        {
+            // Layout is suspended while many rows change their flag, so the grid does not lay
+            // itself out again after each row. Passing false to ResumeLayout skips a forced layout
+            // pass at the end.
+            SuspendLayout();
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                ShadingFlagSetter.Set(SummarySourceReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+            }
+            ResumeLayout(false);
+        }
+    }
+
+    /// <summary>
+    /// Footer columns reach the material through the row handle rather than the row index used by
+    /// the other handlers.
+    /// </summary>
+    private void HandleButtonCellClick(object sender, DataGridViewCellEventArgs e)
+    {
+        var grid = (GridView)sender;
+        object value = grid[e.ColumnIndex, e.RowIndex].Value;
+
+        if (e.ColumnIndex == BorderColumn.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                VisibilitySetter.Set(FooterTargetReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))), BoolConverter.Convert(value));
+            }
+        }
+        else if (e.ColumnIndex == FontColumn.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                value = grid[e.ColumnIndex, row.Index].Value;
+                NameTextWriter.Write(FooterTargetReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))), NameTextParser.Parse(this, value));
+                grid[e.ColumnIndex, row.Index].Value = NameTextReader.Read(FooterTargetReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))));
+            }
+        }
+        else if (e.ColumnIndex == ResetColumn.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                ButtonHandler.Set(FooterTargetReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))), ButtonValueReader.Read(value));
+            }
+        }
+        else if (e.ColumnIndex == ColorColumn.Index)
+        {
+            foreach (DataGridViewRow row in grid.SelectedRows)
+            {
+                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                value = grid[e.ColumnIndex, row.Index].Value;
+                // Same store-then-check order as the summary number column. A failed check puts
+                // the message built from the stored value into the cell.
+                FooterValueWriter.Write(FooterKeyReader.Read(RowHandleReader.Read(node)), ValueExtractor.Extract(value));
+                if (!ValidationCheck.Check(this, FooterValueReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))), ValueExtractor.Extract(value)))
+                {
+                    grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, FooterValueReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))));
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,167 @@
+using System;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : UserControl
+{
+	/// <summary>
+	/// The lookup result is cast directly. If a row does not map to an IMtlNode, this throws
+	/// InvalidCastException instead of returning null.
+	/// </summary>
+	private IMtlNode GetRowNode(GridView grid, DataGridViewRow row)
+	{
+		return (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+	}
+
+	private void HandleFirstColumnClick(object sender, DataGridViewCellEventArgs e)
+	{
+		var grid = (GridView)sender;
+		// Only the checkbox branch uses this value. The edited cell's state is copied to every
+		// selected row, including rows whose own checkbox shows something else.
+		object value = grid[e.ColumnIndex, e.RowIndex].Value;
+		if (e.ColumnIndex == CheckColumnOne.Index)
+		{
+			foreach (DataGridViewRow row in grid.SelectedRows)
+			{
+				EnabledWriter.Write(GroupSourceReader.Read(RowHandleReader.Read(GetRowNode(grid, row))), BoolConverter.Convert(value));
+			}
+		}
+		else if (e.ColumnIndex == ColumnTenthText.Index)
+		{
+			foreach (DataGridViewRow row in grid.SelectedRows)
+			{
+				IMtlNode node = GetRowNode(grid, row);
+				// Each selected row's own cell is read here instead of the edited cell's value.
+				// This rebinds value, which is used only inside this loop.
+				value = grid[e.ColumnIndex, row.Index].Value;
+				AmountWriter.Write(GroupSourceReader.Read(RowHandleReader.Read(node)), ValueExtractor.Extract(value));
+				// The stored amount is read back after writing. If it differs from what the user
+				// typed, the cell is overwritten with text built from the stored amount, so the
+				// grid shows what was actually kept.
+				if (!ValidationCheck.Matches(this, AmountReader.Read(GroupSourceReader.Read(RowHandleReader.Read(node))), ValueExtractor.Extract(value)))
+				{
+					grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, AmountReader.Read(GroupSourceReader.Read(RowHandleReader.Read(node))));
+				}
+			}
+		}
+	}
+
+	private void SetSettingEnabled(GridView grid, object value, Func<IMtlNode, IEdgeColorSetting> selectSetting)
+	{
+		foreach (DataGridViewRow row in grid.SelectedRows)
+		{
+			GroupEnabledWriter.Write(selectSetting(GetRowNode(grid, row)), BoolConverter.Convert(value));
+		}
+	}
+
+	private void ApplyGradientColors(GridView grid, int columnIndex, Func<IMtlNode, IEdgeColorSetting> selectSetting)
+	{
+		int colorIndex = ConstantProvider.Get(5);
+		// This walks gridRows instead of the selection. Cells for which CellNullCheck holds are
+		// skipped and do not advance colorIndex, so the gradient stays contiguous across the rows
+		// that get a colour.
+		foreach (DataGridViewRow row in gridRows)
+		{
+			if (!CellNullCheck.Check(row.Cells[columnIndex]))
+			{
+				IEdgeColorSetting setting = selectSetting(GetRowNode(grid, row));
+				// current keeps the index before the step is added. The row therefore takes the
+				// colour at the pre-step position, which starts at ConstantProvider.Get(5).
+				int current = colorIndex;
+				colorIndex = current + ConstantProvider.Get(0);
+				// gradientColors must hold enough entries for every row that gets a colour.
+				// Otherwise indexing past its end throws.
+				ColorAssigner.Assign(setting, ColorCellHandler.Convert(this, gradientColors[current]));
+			}
+		}
+	}
+
+	private void WriteSettingValues(GridView grid, int columnIndex, Func<IMtlNode, IEdgeColorSetting> selectSetting)
+	{
+		foreach (DataGridViewRow row in grid.SelectedRows)
+		{
+			IMtlNode node = GetRowNode(grid, row);
+			object value = grid[columnIndex, row.Index].Value;
+			GroupAmountWriter.Write(selectSetting(node), ValueExtractor.Extract(value));
+			// The setting is resolved again through selectSetting instead of reusing the instance
+			// that was written. The comparison therefore runs against whatever the node yields
+			// now.
+			if (!ValidationCheck.Matches(this, GroupAmountReader.Read(selectSetting(node)), ValueExtractor.Extract(value)))
+			{
+				grid[columnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, GroupAmountReader.Read(selectSetting(node)));
+			}
+		}
+	}
+
+	private void PropagateCellValue(object sender, DataGridViewCellEventArgs e)
+	{
+		var grid = (GridView)sender;
+		object value = grid[e.ColumnIndex, e.RowIndex].Value;
+
+		// Each selector resolves the node's record key on every call. Setting instances are never
+		// cached between rows or between the write and the read-back.
+		Func<IMtlNode, IEdgeColorSetting> first = node => EdgeSettingReader1.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> second = node => EdgeSettingReader2.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> third = node => EdgeSettingReader3.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> fourth = node => EdgeSettingReader4.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> fifth = node => EdgeSettingReader5.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> sixth = node => EdgeSettingReader6.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> seventh = node => EdgeSettingReader7.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> eighth = node => EdgeSettingReader8.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+
+		// Every column index maps to at most one branch across these groups. Splitting them into
+		// separate if statements or else-if chains does not change which handler runs.
+		if (e.ColumnIndex == CheckColumnTwo.Index)
+			SetSettingEnabled(grid, value, first);
+		else if (e.ColumnIndex == ColumnEleventhText.Index)
+			ApplyGradientColors(grid, e.ColumnIndex, first);
+		else if (e.ColumnIndex == ColumnTwelfthText.Index)
+			WriteSettingValues(grid, e.ColumnIndex, first);
+
+		if (e.ColumnIndex == CheckColumnThree.Index)
+			SetSettingEnabled(grid, value, second);
+		else if (e.ColumnIndex == ColumnThirteenthText.Index)
+			ApplyGradientColors(grid, e.ColumnIndex, second);
+		else if (e.ColumnIndex == ColumnFourteenthText.Index)
+			WriteSettingValues(grid, e.ColumnIndex, second);
+
+		if (e.ColumnIndex == CheckColumnFour.Index)
+			SetSettingEnabled(grid, value, third);
+		else if (e.ColumnIndex == ColumnFifteenthText.Index)
+			ApplyGradientColors(grid, e.ColumnIndex, third);
+		else if (e.ColumnIndex == ColumnSixteenthText.Index)
+			WriteSettingValues(grid, e.ColumnIndex, third);
+
+		if (e.ColumnIndex == CheckColumnFive.Index)
+			SetSettingEnabled(grid, value, fourth);
+		else if (e.ColumnIndex == ColumnSeventeenthText.Index)
+			ApplyGradientColors(grid, e.ColumnIndex, fourth);
+		else if (e.ColumnIndex == ColumnEighteenthText.Index)
+			WriteSettingValues(grid, e.ColumnIndex, fourth);
+
+		if (e.ColumnIndex == CheckColumnSix.Index)
+			SetSettingEnabled(grid, value, fifth);
+		else if (e.ColumnIndex == ColumnNineteenthText.Index)
+			ApplyGradientColors(grid, e.ColumnIndex, fifth);
+		else if (e.ColumnIndex == ColumnTwentiethText.Index)
+			WriteSettingValues(grid, e.ColumnIndex, fifth);
+
+		if (e.ColumnIndex == CheckColumnSeven.Index)
+			SetSettingEnabled(grid, value, sixth);
+		else if (e.ColumnIndex == ColumnTwentyFirstText.Index)
+			ApplyGradientColors(grid, e.ColumnIndex, sixth);
+		else if (e.ColumnIndex == ColumnTwentySecondText.Index)
+			WriteSettingValues(grid, e.ColumnIndex, sixth);
+		else if (e.ColumnIndex == CheckColumnEight.Index)
+			SetSettingEnabled(grid, value, seventh);
+		else if (e.ColumnIndex == ColumnTwentyThirdText.Index)
+			ApplyGradientColors(grid, e.ColumnIndex, seventh);
+		else if (e.ColumnIndex == ColumnTwentyFourthText.Index)
+			WriteSettingValues(grid, e.ColumnIndex, seventh);
+		else if (e.ColumnIndex == CheckColumnNine.Index)
+			SetSettingEnabled(grid, value, eighth);
+		else if (e.ColumnIndex == ColumnTwentyFifthText.Index)
+			ApplyGradientColors(grid, e.ColumnIndex, eighth);
+		else if (e.ColumnIndex == ColumnLastText.Index)
+			WriteSettingValues(grid, e.ColumnIndex, eighth);
+	}
+}

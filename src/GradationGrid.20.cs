@@ -1,0 +1,84 @@
+using System;
+using System.Windows.Forms;
+
+/// <summary>
+/// グラデーション用データグリッド<br/>
+/// Gradation grid<br/>
+/// </summary>
+public sealed partial class GradationGrid : UserControl {
+
+    /// <summary>
+    /// セルの値が変更された<br/>
+    /// Cell value changed<br/>
+    /// </summary>
+    private void HandleCellValueChanged(object sender, DataGridViewCellEventArgs e) {
+        // Step A runs before step B on each value change.
+        ValueChangedStepA.Run(this, sender, e);
+        ValueChangedStepB.Run(this, sender, e);
+    }
+
+    private void OnCellFormatting(object sender, DataGridViewCellEventArgs e) {
+    }
+
+    /// <summary>
+    /// 選択行のコンボボックスに同じ値を設定する<br/>
+    /// Set the same value to the combo boxes of the selected rows<br/>
+    /// </summary>
+    private void RefreshComboBoxes(object sender, DataGridViewCellEventArgs e) {
+        GridView grid = (GridView)sender;
+        // The value is read from the edited cell and copied to each selected row in the same
+        // column; read-only cells keep their own value.
+        object value = ((DataGridViewComboBoxCell)grid.Rows[e.RowIndex].Cells[e.ColumnIndex]).Value;
+        foreach (DataGridViewRow row in grid.SelectedRows) {
+            DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)row.Cells[e.ColumnIndex];
+            if (!cell.ReadOnly) {
+                cell.Value = value;
+            }
+        }
+        // Invalidate repaints the grid so every changed row shows its new value.
+        grid.Invalidate();
+    }
+
+    /// <summary>
+    /// 状態表示を更新する<br/>
+    /// Update the status text<br/>
+    /// </summary>
+    private void UpdateStatusText(int state) {
+        // The label is made visible for every state, including ones outside 1 to 4, which leave
+        // the previous text in place.
+        statusLabel2.Visible = true;
+        switch (state) {
+        case 1:
+            statusLabel2.Text = ResourceLookup.GetText(EncodedStringTable.GetString(6472));
+            return;
+        case 2:
+            statusLabel2.Text = ResourceLookup.GetText(EncodedStringTable.GetString(6494));
+            return;
+        case 3:
+            statusLabel2.Text = ResourceLookup.GetText(EncodedStringTable.GetString(6500));
+            return;
+        case 4:
+            statusLabel2.Text = ResourceLookup.GetText(EncodedStringTable.GetString(6506));
+            return;
+        default:
+            return;
+        }
+    }
+
+    /// <summary>
+    /// 最初に見つかった文字列を置き換える<br/>
+    /// Replace the first occurrence<br/>
+    /// </summary>
+    public string ReplaceFirstOccurrence(string text, string search, string replacement) {
+        // IndexOf with a string argument uses the current culture, so matching can follow culture
+        // rules rather than an ordinal byte comparison.
+        int at = text.IndexOf(search);
+        if (at < 0) {
+            return text;
+        }
+        // Keeps the text before the match, inserts the replacement, then resumes after the matched
+        // length; e.g. "a-b-c" with "-" and "+" gives "a+b-c".
+        return string.Concat(text.Substring(0, at), replacement, text.Substring(at + search.Length));
+    }
+
+}// end GradationGrid

@@ -1,0 +1,696 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : System.Windows.Forms.UserControl
+{
+#region ### METHODS #####################################################################
+
+#region ### Value Update #####################################################################
+    /// <summary>
+    /// Returns a status code where the non-failure value means success. encodedStr is rewritten in
+    /// place, and originalStr is overwritten with the incoming text so the scan walks the
+    /// unmodified copy while insertions shift encodedStr.
+    /// </summary>
+    private int ExpandReferences(ref string encodedStr,
+        string originalStr
+        , List<string> functionListStrList
+        , List<string> nameListStrList
+        , bool isDelegation)
+    {
+        string addingStr;
+        char code;
+        float convertedValue;
+
+        #region ### #### VALLIABLES ####
+        int operandCount;
+        int functionNestCount;
+        bool signPending;
+        bool groupHasReference;
+        int functionListIdx, nameListIdx;
+        int currentStrLen;
+        bool[] groupFlagArray;
+        #endregion
+
+        if (bbs.jmg(encodedStr))
+        {
+            return ConstantProvider.fpn(0);
+        }
+
+        operandCount = ConstantProvider.fpn(5);
+        originalStr = encodedStr;
+        addingStr = "";
+        nameListIdx = ConstantProvider.fpn(5);
+        functionListIdx = ConstantProvider.fpn(5);
+        currentStrLen = ConstantProvider.fpn(5);
+        functionNestCount = ConstantProvider.fpn(5);
+        signPending = ConstantProvider.fpn(5) != 0;
+        groupHasReference = ConstantProvider.fpn(5) != 0;
+        groupFlagArray = new bool[ConstantProvider.fpn(169)];
+        // In delegation mode the expression starts as if an operand were already present, which
+        // suppresses the leading default insertion.
+        if (isDelegation)
+        {
+            operandCount = ConstantProvider.fpn(0);
+        }
+
+        for (int i = ConstantProvider.fpn(5); i < ho.fyj(originalStr); i += ConstantProvider.fpn(0), currentStrLen += ConstantProvider.fpn(0))
+        {
+            code = hp.fyl(originalStr, i);
+
+            // Each reference marker in the encoded string consumes the next entry of
+            // nameListStrList in order. The value is converted through the sheet's unit converter
+            // and spliced in place of the placeholder token. currentStrLen tracks the extra
+            // characters so later insertions land at the right offset.
+            if (code == ConstantProvider.fpn(170))
+            {
+                // A second reference with a sign still pending means two operands with no operator
+                // between them, so the expression is refused.
+                if (operandCount > ConstantProvider.fpn(5) & signPending)
+                {
+                    return ConstantProvider.fpn(30);
+                }
+                operandCount += ConstantProvider.fpn(0);
+
+                IUnitConverter converter = FontMetricsReader.lpb(sheet);
+                int currentNameIdx = nameListIdx;
+                nameListIdx = currentNameIdx + ConstantProvider.fpn(0);
+                convertedValue = ValueComputer.mim(converter, bkw.keo(nameListStrList, currentNameIdx));
+                addingStr = com.mlw(ref convertedValue) ?? "";
+
+                // If the converter reports a failed conversion, the whole expansion is abandoned
+                // instead of writing a partial string.
+                if (con.mly(FontMetricsReader.lpb(sheet)))
+                {
+                    currentStrLen += ho.fyj(addingStr) - ConstantProvider.fpn(0);
+                    encodedStr = coo.mma(this, encodedStr, EncodedStringTable.GetString(6524), addingStr);
+                }
+                else
+                {
+                    return ConstantProvider.fpn(0);
+                }
+                groupFlagArray[functionNestCount] = ConstantProvider.fpn(0) != 0;
+            }
+            else if (code == ConstantProvider.fpn(16))
+            {
+                // Function markers consume functionListStrList in the same sequential way,
+                // replacing their own placeholder token.
+                int currentFunctionIdx = functionListIdx;
+                functionListIdx = currentFunctionIdx + ConstantProvider.fpn(0);
+                addingStr = bkw.keo(functionListStrList, currentFunctionIdx);
+                currentStrLen += ho.fyj(addingStr) - ConstantProvider.fpn(0);
+                encodedStr = coo.mma(this, encodedStr, EncodedStringTable.GetString(6522), addingStr);
+            }
+            else if (code == ConstantProvider.fpn(163) || code == ConstantProvider.fpn(164))
+            {
+                if (functionNestCount == ConstantProvider.fpn(5) | groupHasReference)
+                {
+                    // Before an operator, when no operand has been seen yet and the previous
+                    // character is not an operator or an open bracket, a converted default value
+                    // is inserted at currentStrLen so the operator has a left operand.
+                    if (operandCount == 0
+                        && i > ConstantProvider.fpn(5)
+                        && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(163)
+                        && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(164)
+                        && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(165)
+                        && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(166)
+                        && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(101))
+                    {
+                        convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
+                        addingStr = com.mlw(ref convertedValue) ?? "";
+                        encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), addingStr));
+                        currentStrLen += ho.fyj(addingStr) + ConstantProvider.fpn(0);
+                    }
+
+                    if (functionNestCount == 0)
+                    {
+                        groupHasReference = ConstantProvider.fpn(5) != 0;
+                        if (i > ConstantProvider.fpn(5)
+                            && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(165)
+                            && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(166)
+                            || i == 0)
+                        {
+                            signPending = ConstantProvider.fpn(5) != 0;
+                            operandCount = ConstantProvider.fpn(5);
+                        }
+                    }
+                }
+
+                // A sign that directly follows another operator, or that opens the string, is
+                // treated as unary and keeps the operand state; the check against zero lets the
+                // first character still reset it.
+                if (i <= ConstantProvider.fpn(5)
+                    || hp.fyl(originalStr, i - ConstantProvider.fpn(0)) == ConstantProvider.fpn(165)
+                    || hp.fyl(originalStr, i - ConstantProvider.fpn(0)) == ConstantProvider.fpn(166))
+                {
+                    if (i != 0)
+                    {
+                        continue;
+                    }
+                }
+                signPending = ConstantProvider.fpn(5) != 0;
+                operandCount = ConstantProvider.fpn(5);
+            }
+            else if (code == ConstantProvider.fpn(165) || code == ConstantProvider.fpn(166))
+            {
+                signPending = ConstantProvider.fpn(0) != 0;
+            }
+            else if (code == ConstantProvider.fpn(101))
+            {
+                functionNestCount += ConstantProvider.fpn(0);
+                // Records, for the new nesting depth, whether an operand was already pending when
+                // the bracket opened; the matching close bracket reads this slot back. The array
+                // size caps how deep nesting can go before indexing fails.
+                groupFlagArray[functionNestCount] = (signPending
+                    ? (operandCount > ConstantProvider.fpn(5) ? 1 : 0)
+                    : ConstantProvider.fpn(5)) != 0;
+
+                // Only the outermost group is pre-scanned, to learn whether any reference occurs
+                // before its matching close and so set groupHasReference for the whole group.
+                if (functionNestCount == ConstantProvider.fpn(0))
+                {
+                    int scanIdx;
+                    for (scanIdx = i + ConstantProvider.fpn(0); scanIdx < ho.fyj(originalStr); scanIdx += ConstantProvider.fpn(0))
+                    {
+                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.fpn(170))
+                        {
+                            groupHasReference = ConstantProvider.fpn(0) != 0;
+                        }
+                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.fpn(101))
+                        {
+                            functionNestCount += ConstantProvider.fpn(0);
+                        }
+                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.fpn(168))
+                        {
+                            functionNestCount -= ConstantProvider.fpn(0);
+                            if (functionNestCount == 0)
+                            {
+                                // The scan reuses functionNestCount as its own depth counter. When
+                                // the depth falls back to zero, this line puts it back to the
+                                // outermost level the main loop expects.
+                                functionNestCount += ConstantProvider.fpn(0);
+                                break;
+                            }
+                        }
+                    }
+
+                    // A reference-bearing group that opens while a sign is pending and an operand
+                    // is already counted is rejected with the same code as two adjacent
+                    // references.
+                    if ((signPending & groupHasReference) && operandCount > ConstantProvider.fpn(5))
+                    {
+                        return ConstantProvider.fpn(30);
+                    }
+
+                    // If the scan ran to the end of the string without finding a matching close,
+                    // the brackets are unbalanced and the nonzero code is returned.
+                    if (scanIdx == ho.fyj(originalStr))
+                    {
+                        return ConstantProvider.fpn(0);
+                    }
+                }
+            }
+            else if (code == ConstantProvider.fpn(168))
+            {
+                // A close bracket reached with no operand inside a reference group gets the same
+                // inserted default value as an empty operand before an operator.
+                if (operandCount == ConstantProvider.fpn(5) & groupHasReference)
+                {
+                    convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
+                    addingStr = com.mlw(ref convertedValue) ?? "";
+                    encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), addingStr));
+                    currentStrLen += ho.fyj(addingStr) + ConstantProvider.fpn(0);
+                }
+
+                // On a close bracket the operand state is restored from the flag saved when the
+                // matching group opened, so a group that started mid-operand resumes that state.
+                // The slot is then reset so a later group at the same depth starts from a clean
+                // flag.
+                operandCount = (uint)(groupFlagArray[functionNestCount] ? 1 : 0) > (uint)ConstantProvider.fpn(5) ? 1 : 0;
+                groupFlagArray[functionNestCount] = ConstantProvider.fpn(5) != 0;
+                functionNestCount -= ConstantProvider.fpn(0);
+                if (functionNestCount == 0)
+                {
+                    groupHasReference = ConstantProvider.fpn(5) != 0;
+                }
+            }
+        }
+
+        // A trailing operator or an empty tail also receives the default operand, so the
+        // expression can still be evaluated.
+        if (operandCount == 0)
+        {
+            convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
+            addingStr = com.mlw(ref convertedValue) ?? "";
+            encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), addingStr));
+            currentStrLen += ho.fyj(addingStr) - ConstantProvider.fpn(0);
+        }
+
+        return ConstantProvider.fpn(5);
+    }
+
+    /// <summary>
+    /// Returns true only when every character passes the coi check or equals the one allowed extra
+    /// character, so an empty string also returns true.
+    /// </summary>
+    private bool HasLetter(string str)
+    {
+        for (int i = ConstantProvider.fpn(5); i < ho.fyj(str); i += ConstantProvider.fpn(0))
+        {
+            if (!coi.mlo(hp.fyl(str, i)) && hp.fyl(str, i) != ConstantProvider.fpn(9))
+            {
+                return ConstantProvider.fpn(5) != 0;
+            }
+        }
+        return ConstantProvider.fpn(0) != 0;
+    }
+
+    /// <summary>
+    /// Validates bracket pairing recursively. The first group's inner text is checked as an inner
+    /// expression, and the remainder is checked at the outer level. isInner changes how an empty
+    /// string is judged, so an empty group "()" is refused while an empty remainder is accepted.
+    /// </summary>
+    private int ResolveReference(string str, bool isInner = false)
+    {
+        if (bbs.jmg(str))
+        {
+            if (!isInner)
+            { return ConstantProvider.fpn(5); }
+            else
+            { return ConstantProvider.fpn(0); }
+        }
+
+        int openIdx = coj.mlq(str, EncodedStringTable.GetString(6404));
+        int closeIdx = coj.mlq(str, EncodedStringTable.GetString(6402));
+        // A close bracket appearing before the first open bracket fails at once.
+        if (closeIdx > -1 && openIdx > closeIdx && openIdx > -1)
+        {
+            return ConstantProvider.fpn(0);
+        }
+
+        if (openIdx == -1)
+        {
+            if (closeIdx > -1)
+            {
+                return ConstantProvider.fpn(0);
+            }
+            return ConstantProvider.fpn(5);
+        }
+
+        int nestCount = ConstantProvider.fpn(0);
+        int finalIdx = -1;
+        for (int curIdx = openIdx + ConstantProvider.fpn(0); curIdx < ho.fyj(str); curIdx += ConstantProvider.fpn(0))
+        {
+            char code = hp.fyl(str, curIdx);
+            if (code == ConstantProvider.fpn(101))
+            {
+                nestCount += ConstantProvider.fpn(0);
+            }
+            else if (code == ConstantProvider.fpn(168))
+            {
+                nestCount -= ConstantProvider.fpn(0);
+            }
+            if (nestCount == 0)
+            {
+                finalIdx = curIdx;
+                break;
+            }
+        }
+
+        if (finalIdx == -1)
+        {
+            return ConstantProvider.fpn(0);
+        }
+
+        // The inner text is trial-evaluated with a DataTable expression. A result rejected by
+        // cos.mmi returns a separate code. Any SystemException thrown by the evaluator is treated
+        // as malformed input.
+        string innerStr = cok.mls(str, openIdx + ConstantProvider.fpn(0), finalIdx - openIdx - ConstantProvider.fpn(0));
+        int item = coq.mme(this, innerStr, ConstantProvider.fpn(0) != 0);
+        if (item != 0)
+        {
+            return item;
+        }
+        string restStr = cok.mls(str, finalIdx + ConstantProvider.fpn(0), ho.fyj(str) - finalIdx - ConstantProvider.fpn(0));
+        item = coq.mme(this, restStr, ConstantProvider.fpn(5) != 0);
+        if (item != 0)
+        {
+            return item;
+        }
+
+        try
+        {
+            double num = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), innerStr, ""));
+            if (cos.mmi(num))
+            {
+                return ConstantProvider.fpn(3);
+            }
+        }
+        catch (System.SystemException)
+        {
+            return ConstantProvider.fpn(0);
+        }
+        return ConstantProvider.fpn(5);
+    }
+
+    /// <summary>
+    /// Only in one column-source mode are the listed columns reported with the opposite result. In
+    /// every other mode all columns get the default answer.
+    /// </summary>
+    private bool IsHeaderColumn(int code)
+    {
+        if (ConstantProvider.fpn(3) == bie.jze(columnIndexSource))
+        {
+            if (code == ColumnHandleProvider.jsy(FormulaColumn2)
+                || code == ColumnHandleProvider.jsy(QuantityColumnB)
+                || code == ColumnHandleProvider.jsy(CodeColumn)
+                || code == ColumnHandleProvider.jsy(NameColumnB)
+                || code == ColumnHandleProvider.jsy(LabelColumn)
+                || code == ColumnHandleProvider.jsy(QuantityColumnAlt)
+                || code == ColumnHandleProvider.jsy(NameColumn2)
+                || code == ColumnHandleProvider.jsy(NameColumn3))
+            {
+                return ConstantProvider.fpn(0) != 0;
+            }
+        }
+        return ConstantProvider.fpn(5) != 0;
+    }
+
+    /// <summary>
+    /// Every failure path restores the edited cell to editText before reporting, so a refused entry
+    /// never stays in the grid.
+    /// </summary>
+    private void ApplyCellValue(object vTable, DataGridViewCellEventArgs rowCol, bool intMode)
+    {
+        GridView dataView = (GridView)vTable;
+        int result = ConstantProvider.fpn(5);
+        object newVal = CellValueReader.lyd(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)));
+
+        if (newVal == null)
+        {
+            CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+            result = ConstantProvider.fpn(0);
+            cow.mmq(this, result);
+            return;
+        }
+
+        string cellData = StringBuilderText.ggw(newVal);
+        // Input containing characters outside the allowed pattern is passed through coz.mmw before
+        // trimming and the length check.
+        if (coy.mmu(cox.mms(EncodedStringTable.GetString(6408)), cellData).Length != ho.fyj(cellData))
+        {
+            cellData = coz.mmw(this, cellData);
+        }
+        cellData = jf.gbl(cellData);
+
+        if (ho.fyj(cellData) > BorderWidth)
+        {
+            cpa.mmy(this, CellColumnResolver.lyb(rowCol));
+            CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+            result = ConstantProvider.fpn(7);
+            cow.mmq(this, result);
+            return;
+        }
+
+        bool isRelative = ConstantProvider.fpn(5) != 0;
+        char operatorChar = (char)ConstantProvider.fpn(163);
+        // A leading prefix character marks a relative edit. The next non-blank character must be
+        // one of the four operators, or the entry is refused. The operator is then applied to each
+        // selected row's own value.
+        if (ho.fyj(cellData) > ConstantProvider.fpn(7) && hp.fyl(cellData, ConstantProvider.fpn(5)) == ConstantProvider.fpn(171))
+        {
+            isRelative = ConstantProvider.fpn(0) != 0;
+            cellData = col.mlu(cellData, ConstantProvider.fpn(0));
+            cellData = jf.gbl(cellData);
+            if (ho.fyj(cellData) > ConstantProvider.fpn(0)
+                && (hp.fyl(cellData, ConstantProvider.fpn(5)) == ConstantProvider.fpn(163)
+                || hp.fyl(cellData, ConstantProvider.fpn(5)) == ConstantProvider.fpn(164)
+                || hp.fyl(cellData, ConstantProvider.fpn(5)) == ConstantProvider.fpn(165)
+                || hp.fyl(cellData, ConstantProvider.fpn(5)) == ConstantProvider.fpn(166)))
+            {
+                operatorChar = hp.fyl(cellData, ConstantProvider.fpn(5));
+            }
+            else
+            {
+                CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+                result = ConstantProvider.fpn(0);
+                cow.mmq(this, result);
+                return;
+            }
+        }
+
+        // Columns accepted by cpa.mmy first get their references expanded. The bracket check runs
+        // only if that expansion reported success.
+        if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
+        {
+            result = cpb.mna(this, ref cellData, isRelative);
+        }
+        if (result == 0)
+        {
+            result = coq.mme(this, cellData, ConstantProvider.fpn(5) != 0);
+        }
+        if (result != 0)
+        {
+            cpa.mmy(this, CellColumnResolver.lyb(rowCol));
+            CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+            cow.mmq(this, result);
+            return;
+        }
+
+        if (isRelative)
+        {
+            result = cpc.mnc(this, KeyLookup.gbh(EncodedStringTable.GetString(6418), cellData), ConstantProvider.fpn(5) != 0);
+        }
+        else
+        {
+            result = cpc.mnc(this, cellData, ConstantProvider.fpn(5) != 0);
+        }
+
+        if (result != 0)
+        {
+            cpa.mmy(this, CellColumnResolver.lyb(rowCol));
+            CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+            cow.mmq(this, result);
+            return;
+        }
+
+        string encodedStr = cellData;
+        IEnumerator rowEntry;
+        IDisposable tableIterator;
+        // gain is reused to hold each row's converted value before formatting.
+        float gain;
+
+        if (isRelative)
+        {
+            CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+            rowEntry = EnumeratorFactory.izk(GridSelectionSource.kyq(dataView));
+            try
+            {
+                while (EnumeratorMoveNext3.hao(rowEntry))
+                {
+                    DataGridViewTextBoxCell gridTableEntry = (DataGridViewTextBoxCell)RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(rowEntry)), CellColumnResolver.lyb(rowCol));
+                    if (CellNullCheck.lyt(gridTableEntry))
+                    {
+                        continue;
+                    }
+
+                    string addingStr = StringBuilderText.ggw(CellValueReader.lyd(gridTableEntry));
+                    if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
+                    {
+                        gain = ValueComputer.mim(FontMetricsReader.lpb(sheet), addingStr);
+                        addingStr = com.mlw(ref gain) ?? "";
+                    }
+
+                    // For one of the operators in relative mode, the row's value gets a suffix
+                    // when it lacks a certain substring before the operator text is appended. For
+                    // the other operators, encodedStr still holds the previous row's expression.
+                    if (((operatorChar == ConstantProvider.fpn(163) || operatorChar == ConstantProvider.fpn(164) || operatorChar == ConstantProvider.fpn(165)
+                        ? ConstantProvider.fpn(0)
+                        : operatorChar == ConstantProvider.fpn(166) ? 1 : 0) & (isRelative ? 1 : 0)) != 0)
+                    {
+                        if (coj.mlq(addingStr, EncodedStringTable.GetString(6416)) < ConstantProvider.fpn(5))
+                        {
+                            addingStr = KeyLookup.gbh(addingStr, EncodedStringTable.GetString(6430));
+                        }
+                        encodedStr = KeyLookup.gbh(addingStr, cellData);
+                    }
+                    encodedStr = KeyLookup.gbh(encodedStr, EncodedStringTable.GetString(6427));
+
+                    try
+                    {
+                        double tmp = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), encodedStr, ""));
+                        if (cos.mmi(tmp))
+                        {
+                            CellValueWriter.jqw(gridTableEntry, addingStr);
+                            result = ConstantProvider.fpn(3);
+                            cow.mmq(this, result);
+                        }
+                        else if (cpd.mne(tmp))
+                        {
+                            CellValueWriter.jqw(gridTableEntry, addingStr);
+                            result = ConstantProvider.fpn(3);
+                            cow.mmq(this, result);
+                        }
+                        else
+                        {
+                            // Results above the upper bound are clamped to it before writing. Rows
+                            // whose result fails either validity check keep their original text
+                            // and report an error, while other rows still update.
+                            if (tmp > ConstantProvider.fpq(7))
+                            {
+                                tmp = ConstantProvider.fpq(7);
+                            }
+
+                            if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
+                            {
+                                CellValueWriter.jqw(gridTableEntry, tmp);
+                            }
+                            else if (intMode)
+                            {
+                                CellValueWriter.jqw(gridTableEntry, bqw.kqo(tmp, MidpointRounding.AwayFromZero));
+                            }
+                            else
+                            {
+                                CellValueWriter.jqw(gridTableEntry, ErrorMessageBuilder.llv(this, tmp));
+                            }
+                        }
+
+                        if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
+                        {
+                            CellValueWriter.jqw(gridTableEntry, FloatConverter.lpf(FontMetricsReader.lpb(sheet), (float)ValueExtractor.mci(CellValueReader.lyd(gridTableEntry))));
+                        }
+                    }
+                    catch
+                    {
+                        CellValueWriter.jqw(gridTableEntry, addingStr);
+                        result = ConstantProvider.fpn(3);
+                        cow.mmq(this, result);
+                    }
+                }
+            }
+            finally
+            {
+                tableIterator = rowEntry as IDisposable;
+                if (tableIterator != null)
+                {
+                    DisposeHelper.gbn(tableIterator);
+                }
+            }
+            return;
+        }
+
+        CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+        encodedStr = KeyLookup.gbh(encodedStr, EncodedStringTable.GetString(6427));
+        // In absolute mode the expression is evaluated once, and the same value is then written to
+        // every selected row.
+        double newValue = ConstantProvider.fpq(0);
+        try
+        {
+            double tmp2 = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), encodedStr, ""));
+            if (cos.mmi(tmp2))
+            {
+                result = ConstantProvider.fpn(3);
+                cow.mmq(this, result);
+            }
+            else if (cpd.mne(tmp2))
+            {
+                result = ConstantProvider.fpn(3);
+                cow.mmq(this, result);
+            }
+            else
+            {
+                if (tmp2 > ConstantProvider.fpq(7))
+                {
+                    tmp2 = ConstantProvider.fpq(7);
+                }
+                result = ConstantProvider.fpn(5);
+                newValue = tmp2;
+            }
+        }
+        catch
+        {
+            result = ConstantProvider.fpn(3);
+            cow.mmq(this, result);
+        }
+
+        if (result == 0)
+        {
+            rowEntry = EnumeratorFactory.izk(GridSelectionSource.kyq(dataView));
+            try
+            {
+                while (EnumeratorMoveNext3.hao(rowEntry))
+                {
+                    DataGridViewTextBoxCell gridTableEntry = (DataGridViewTextBoxCell)RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(rowEntry)), CellColumnResolver.lyb(rowCol));
+                    if (CellNullCheck.lyt(gridTableEntry))
+                    {
+                        continue;
+                    }
+
+                    string str3 = RefDoubleFormatter.hho(ref newValue) ?? "";
+                    double rowValue = newValue;
+                    // Integer mode rounds half away from zero, so 2.5 becomes 3 and -2.5 becomes
+                    // -3.
+                    if (intMode)
+                    {
+                        CellValueWriter.jqw(gridTableEntry, bqw.kqo(rowValue, MidpointRounding.AwayFromZero));
+                    }
+                    else if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
+                    {
+                        CellValueWriter.jqw(gridTableEntry, FloatConverter.lpf(FontMetricsReader.lpb(sheet), (float)cpe.mng(str3)));
+                    }
+                    else
+                    {
+                        CellValueWriter.jqw(gridTableEntry, ErrorMessageBuilder.llv(this, rowValue));
+                    }
+                }
+            }
+            finally
+            {
+                tableIterator = rowEntry as IDisposable;
+                if (tableIterator != null)
+                {
+                    DisposeHelper.gbn(tableIterator);
+                }
+            }
+            return;
+        }
+
+        CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+        cow.mmq(this, result);
+    }
+
+    /// <summary>
+    /// Copies the clicked checkbox's value onto the same column of every selected row, skipping
+    /// cells that are not checkbox cells.
+    /// </summary>
+    private void ToggleCheckBoxes(object vTable, DataGridViewCellEventArgs rowCol)
+    {
+        GridView dataView = (GridView)vTable;
+        object newVal = CellValueReader.lyd(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)));
+        IEnumerator rowEntry = EnumeratorFactory.izk(GridSelectionSource.kyq(dataView));
+        try
+        {
+            while (EnumeratorMoveNext3.hao(rowEntry))
+            {
+                DataGridViewCell cell2 = RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(rowEntry)), CellColumnResolver.lyb(rowCol));
+                if (TypeMatcher.kte(ColumnTypeAccessor.jau(cell2), TypeHandleProvider.fyz(typeof(DataGridViewCheckBoxCell).TypeHandle)))
+                {
+                    CellValueWriter.jqw((DataGridViewCheckBoxCell)cell2, newVal);
+                }
+            }
+        }
+        finally
+        {
+            IDisposable tableIterator = rowEntry as IDisposable;
+            if (tableIterator != null)
+            {
+                DisposeHelper.gbn(tableIterator);
+            }
+        }
+        blq.kgc((GridView)vTable);
+    }
+#endregion
+
+#endregion ##########################################################################
+}

@@ -1,0 +1,463 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : UserControl
+{
+    // Toggle button press event handler method
+    private void ToggleButtonClick(object sender, EventArgs e)
+    {
+        // Flipping the flag first means the button gets HeaderBackColor when accent is being
+        // turned on and AccentColor when it is turned off.
+        UseAccent = !UseAccent;
+        if (UseAccent)
+        {
+            jx.gcv(ApplyButton, HeaderBackColor);
+        }
+        else
+        {
+            jx.gcv(ApplyButton, AccentColor);
+        }
+
+        SingletonHolder545.lxl(this, true);
+    }
+
+    // Scrolls up to the nearest visible row
+    private void ScrollUp()
+    {
+        // Steps back by (int)defaultZoom rows, then walks further up past hidden rows, because a
+        // hidden row cannot be the first displayed row.
+        int rowIndex = secondaryGrid.FirstDisplayedScrollingRowIndex - (int)defaultZoom;
+        while (rowIndex >= 0 && !secondaryGrid.Rows[rowIndex].Visible)
+        {
+            rowIndex -= 1;
+        }
+
+        // If no visible row exists at or above the start, the scroll position stays as it is.
+        if (rowIndex >= 0)
+        {
+            secondaryGrid.FirstDisplayedScrollingRowIndex = rowIndex;
+        }
+    }
+
+    // Scrolls down to the nearest visible row
+    private void ScrollDown()
+    {
+        // Steps forward by (int)downScrollDelta rows and skips hidden rows, as in ScrollUp; past
+        // the last row nothing changes.
+        int rowIndex = secondaryGrid.FirstDisplayedScrollingRowIndex + (int)downScrollDelta;
+        while (rowIndex < secondaryGrid.Rows.Count && !secondaryGrid.Rows[rowIndex].Visible)
+        {
+            rowIndex += 1;
+        }
+
+        if (rowIndex < secondaryGrid.Rows.Count)
+        {
+            secondaryGrid.FirstDisplayedScrollingRowIndex = rowIndex;
+        }
+    }
+
+    // Starts the automatic scroll timer when the drag leaves the grid
+    private void OnDragLeave(object sender, DragEventArgs e)
+    {
+        // Leaving the grid mid-drag starts blinkTimer, so scrolling can continue while the cursor
+        // is outside.
+        blinkTimer.Enabled = true;
+        blinkTimer.Interval = ConstantProvider.fpn(33);
+    }
+
+    // Stops the automatic scroll timer when the drag ends
+    private void OnDragEnd(object sender, EventArgs e)
+    {
+        blinkTimer.Enabled = false;
+        SingletonHolder236.kzq(secondaryGrid, columnSource.Index);
+        dragRowIndex = -1;
+    }
+
+    private void ResetDragRow(object sender, EventArgs e)
+    {
+        dragRowIndex = -1;
+    }
+
+    /// <summary>
+    /// Sorts null rows first and the rest by grid index. SelectedRows is not in display order, so
+    /// sorting keeps the moved items in their on-screen order.
+    /// </summary>
+    private static int CompareRowsByIndex(DataGridViewRow x, DataGridViewRow y)
+    {
+        if (x == null)
+        {
+            if (y == null)
+            {
+                return 0;
+            }
+            return -1;
+        }
+
+        if (y == null)
+        {
+            return 1;
+        }
+
+        return x.Index.CompareTo(y.Index);
+    }
+
+    // Collects the sort values of every node and its children in display order
+    private List<int> CollectRowsWithChildren(GridView grid)
+    {
+        // Depth-first over three levels only. For example, node A with child B (grandchild C) and
+        // child D gives values for [A, B, C, D].
+        List<int> values = new List<int>();
+        foreach (ItemBase item in RowSourceReader.lin(grid))
+        {
+            INode node = SingletonHolder151.ktc(item) as INode;
+            values.Add(cqr.mqg(node));
+            foreach (INode child in RecordSource.gwg(node))
+            {
+                values.Add(cqr.mqg(child));
+                foreach (INode grandChild in RecordSource.gwg(child))
+                {
+                    values.Add(cqr.mqg(grandChild));
+                }
+            }
+        }
+
+        return values;
+    }
+
+    // Writes the sort values back to every node and its children in display order
+    private void AssignRowIndices(GridView grid, List<int> values)
+    {
+        // Walks the grid in the same order as CollectRowsWithChildren, so the collected set of
+        // sort values is handed out again in the current display order.
+        int index = 0;
+        if (values.Count == 0)
+        {
+            return;
+        }
+
+        foreach (ItemBase item in RowSourceReader.lin(grid))
+        {
+            INode node = SingletonHolder151.ktc(item) as INode;
+            // Stops as soon as the values run out. If the tree has grown, later nodes keep their
+            // old values; extra values are ignored.
+            if (values.Count <= index)
+            {
+                return;
+            }
+            aeo.hry(node, values[index++]);
+
+            foreach (INode child in RecordSource.gwg(node))
+            {
+                if (values.Count <= index)
+                {
+                    return;
+                }
+                aeo.hry(child, values[index++]);
+
+                foreach (INode grandChild in RecordSource.gwg(child))
+                {
+                    if (values.Count <= index)
+                    {
+                        return;
+                    }
+                    aeo.hry(grandChild, values[index++]);
+                }
+            }
+        }
+    }
+
+    // Event process when the dragged rows are dropped
+    private void OnContextMenuAction(object sender, DragEventArgs e)
+    {
+        // When the owner check fails and isLoaded is false, the user is warned and all drag state
+        // is cleared.
+        if (!cqv.mqo(GridOwnerProvider.kxm(this)))
+        {
+            if (isLoaded)
+            {
+                return;
+            }
+
+            hk.fyb(ResourceLookup.fxx(EncodedStringTable.GetString(6604)), EncodedStringTable.GetString(6623));
+            blinkTimer.Enabled = false;
+            SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6633)].Index);
+            dragRowIndex = -1;
+            dropMode = 0;
+            return;
+        }
+
+        if (isLoaded)
+        {
+            return;
+        }
+
+        // OnDragOver sets Move only after storing a valid dragRowIndex, so indexing Rows with it
+        // here is in range.
+        if (e.Effect == DragDropEffects.Move)
+        {
+            dragTicks += 1;
+            DataLoader.kek();
+            INode target = CellStyleLookup2.kys(this, secondaryGrid, secondaryGrid.Rows[dragRowIndex]);
+            INode dragged = CellStyleLookup2.kys(this, secondaryGrid, secondaryGrid.CurrentRow);
+
+            List<DataGridViewRow> rows = new List<DataGridViewRow>();
+            foreach (DataGridViewRow row in secondaryGrid.SelectedRows)
+            {
+                rows.Add(row);
+            }
+            // Sorting by display order keeps the dropped items in the order they were shown.
+            rows.Sort(new Comparison<DataGridViewRow>(CompareRowsByIndex));
+
+            int kind = ResultInspector.gxs(dragged);
+            if (kind == ConstantProvider.fpn(30))
+            {
+                // Only selected rows of the dragged kind are moved; rows of other kinds are
+                // skipped.
+                List<ILineNode> lines = new List<ILineNode>();
+                foreach (DataGridViewRow row in rows)
+                {
+                    INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+                    if (ResultInspector.gxs(node) != ConstantProvider.fpn(30))
+                    {
+                        continue;
+                    }
+                    lines.Add((ILineNode)(object)node);
+                }
+                // The flag is true when the cursor was in the lower half of the target row (see
+                // SetDropZone).
+                cra.mqy(GridOwnerProvider.kxm(this), lines, target, dropMode == ConstantProvider.fpn(3));
+            }
+            else if (kind == ConstantProvider.fpn(31))
+            {
+                List<ILinesetNode> linesets = new List<ILinesetNode>();
+                foreach (DataGridViewRow row in rows)
+                {
+                    INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+                    if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                    {
+                        linesets.Add((ILinesetNode)(object)node);
+                    }
+                }
+                crd.mre(GridOwnerProvider.kxm(this), linesets, target, dropMode == ConstantProvider.fpn(3));
+            }
+            else
+            {
+                List<INode> nodes = new List<INode>();
+                foreach (DataGridViewRow row in rows)
+                {
+                    INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+                    if (ResultInspector.gxs(node) == ConstantProvider.fpn(3) || ResultInspector.gxs(node) == ConstantProvider.fpn(7))
+                    {
+                        nodes.Add(node);
+                    }
+                }
+
+                // A target of any kind other than 31 is replaced by ub.gxa(target) before the
+                // move.
+                if (ResultInspector.gxs(target) != ConstantProvider.fpn(31))
+                {
+                    target = ub.gxa(target);
+                }
+                cre.mrg(GridOwnerProvider.kxm(this), nodes, target, dropMode == ConstantProvider.fpn(3));
+            }
+
+            bkt.kei(SingletonHolder564.lyx(this));
+            activeHandle = ColorKeyProvider.hcs(tq.gwe(target));
+            crf.mri(GridOwnerProvider.kxm(this));
+            bkx.keq(SingletonHolder564.lyx(this), bkw.keo(Names, 1));
+            dropMode = 0;
+            SingletonHolder527.lwb(this, true);
+        }
+
+        // This cleanup runs after every drop, whether or not it was a Move.
+        dragRowIndex = -1;
+        dropMode = 0;
+        blinkTimer.Enabled = false;
+        SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6633)].Index);
+    }
+
+    // Decides whether the drop goes above or below the row under the cursor
+    private void SetDropZone(Point point, int top, int height)
+    {
+        // Upper half of the row gives 2, lower half gives fpn(3). For example, top 100 and height
+        // 20 make Y 109 give 2 and Y 110 give fpn(3).
+        if (point.Y < top + height / 2)
+        {
+            dropMode = 2;
+            return;
+        }
+
+        dropMode = ConstantProvider.fpn(3);
+    }
+
+    // Event process while rows are dragged over the grid
+    private void OnDragOver(object sender, DragEventArgs e)
+    {
+        // Starting at None makes every early return below refuse the drop.
+        e.Effect = DragDropEffects.None;
+        INode dragged = CellStyleLookup2.kys(this, secondaryGrid, secondaryGrid.CurrentRow);
+        // While the grid is sorted by a column other than ascendingColumn, kind-31 rows cannot be
+        // dropped.
+        if (cjc.mbc(secondaryGrid) != null && (object)cjc.mbc(secondaryGrid) != (object)ascendingColumn && ResultInspector.gxs(dragged) == ConstantProvider.fpn(31))
+        {
+            SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6531)].Index);
+            dragRowIndex = -1;
+            dropMode = 0;
+            return;
+        }
+
+        Point point = secondaryGrid.PointToClient(new Point(e.X, e.Y));
+        int rowIndex = secondaryGrid.HitTest(point.X, point.Y).RowIndex;
+        // Dropping onto a selected row of the same kind as the dragged row is refused.
+        if (rowIndex != -1
+            && secondaryGrid.SelectedRows.Contains(secondaryGrid.Rows[rowIndex])
+            && ResultInspector.gxs(dragged) == ResultInspector.gxs(CellStyleLookup2.kys(this, secondaryGrid, secondaryGrid.Rows[rowIndex])))
+        {
+            SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6531)].Index);
+            dragRowIndex = -1;
+            dropMode = 0;
+            return;
+        }
+
+        // Rows from different owners can not be dragged together
+        HashSet<nint> owners = new HashSet<nint>();
+        foreach (DataGridViewRow row in secondaryGrid.SelectedRows)
+        {
+            INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+            owners.Add(ColorKeyProvider.hcs(tq.gwe(node)));
+        }
+
+        // Selected rows must all share one tq.gwe owner; a mixed selection leaves Effect at None.
+        if (owners.Count > 1)
+        {
+            dragRowIndex = -1;
+            dropMode = 0;
+            return;
+        }
+
+        if (rowIndex == -1)
+        {
+            e.Effect = DragDropEffects.None;
+        }
+        else
+        {
+            DataGridViewRow targetRow = secondaryGrid.Rows[rowIndex];
+            Rectangle cellRect = secondaryGrid.GetCellDisplayRectangle(0, targetRow.Index, false);
+            int top = cellRect.Top;
+            int height = targetRow.Height;
+            dragRowIndex = rowIndex;
+            // dragRowIndex is reset below if the drop is refused; dropRowIndex keeps this row.
+            dropRowIndex = rowIndex;
+            INode target = CellStyleLookup2.kys(this, secondaryGrid, targetRow);
+            int kind = ResultInspector.gxs(dragged);
+
+            if (kind == ConstantProvider.fpn(31))
+            {
+                // Kind-31 rows move only within their own owner. A target of kind fpn(3)+1 takes
+                // them inside (mode 1), and fpn(3)+2 places them above or below.
+                if (ReferenceEquals(tq.gwe(dragged), tq.gwe(target)))
+                {
+                    switch (ResultInspector.gxs(target) - ConstantProvider.fpn(3))
+                    {
+                        case 1:
+                            e.Effect = DragDropEffects.Move;
+                            dropMode = 1;
+                            break;
+                        case 2:
+                            e.Effect = DragDropEffects.Move;
+                            SetDropZone(point, top, height);
+                            break;
+                        default:
+                            e.Effect = DragDropEffects.None;
+                            dropMode = 0;
+                            break;
+                    }
+                }
+                else
+                {
+                    e.Effect = DragDropEffects.None;
+                    dropMode = 0;
+                }
+            }
+            else if (kind == ConstantProvider.fpn(30))
+            {
+                // Kind-30 rows are never accepted as a drop here.
+                e.Effect = DragDropEffects.None;
+                dropMode = 0;
+            }
+            else if (ReferenceEquals(tq.gwe(dragged), tq.gwe(target)))
+            {
+                int targetKind = ResultInspector.gxs(target);
+                if (targetKind == ConstantProvider.fpn(30))
+                {
+                    e.Effect = DragDropEffects.None;
+                    dropMode = 0;
+                }
+                else if (targetKind == ConstantProvider.fpn(31))
+                {
+                    // The set starts with the target's ub.gxa handle. Move is allowed only if some
+                    // selected row adds a different handle; a count of 1 means nothing would
+                    // change.
+                    HashSet<nint> parents = new HashSet<nint>();
+                    parents.Add(ColorKeyProvider.hcs(ub.gxa(target)));
+                    foreach (DataGridViewRow row in secondaryGrid.SelectedRows)
+                    {
+                        INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+                        if (ResultInspector.gxs(node) == ConstantProvider.fpn(3) || ResultInspector.gxs(node) == ConstantProvider.fpn(7))
+                        {
+                            parents.Add(ColorKeyProvider.hcs(ub.gxa(node)));
+                        }
+                        else if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                        {
+                            // Kind-31 rows count only when vk.gzs holds for them and the target.
+                            if (vk.gzs(ColorKeyProvider.hcs(node), ColorKeyProvider.hcs(target)))
+                            {
+                                parents.Add(ColorKeyProvider.hcs(ub.gxa(node)));
+                            }
+                        }
+                    }
+
+                    if (parents.Count == 1)
+                    {
+                        e.Effect = DragDropEffects.None;
+                    }
+                    else
+                    {
+                        e.Effect = DragDropEffects.Move;
+                        dropMode = 1;
+                    }
+                }
+                else
+                {
+                    // Items that already share ub.gxa with the target are refused.
+                    if (ReferenceEquals(ub.gxa(dragged), ub.gxa(target)))
+                    {
+                        e.Effect = DragDropEffects.None;
+                    }
+                    else
+                    {
+                        e.Effect = DragDropEffects.Move;
+                        SetDropZone(point, top, height);
+                    }
+                }
+            }
+            else
+            {
+                e.Effect = DragDropEffects.None;
+                dropMode = 0;
+            }
+        }
+
+        // Clears drop state for every refusal, including branches that set only Effect.
+        if (e.Effect == DragDropEffects.None)
+        {
+            dragRowIndex = -1;
+            dropMode = 0;
+        }
+
+        // Redraws the marked column after every drag-over so the drop zone shown matches dropMode.
+        SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6531)].Index);
+    }
+}

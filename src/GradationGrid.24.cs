@@ -1,0 +1,326 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : UserControl
+{
+    private void PaintCells(object sender, PaintEventArgs e)
+    {
+        // Paints one merged header over each listed column and its right neighbour, covering both
+        // header cells with a single background and caption.
+        foreach (DataGridViewColumn column in sixteenthSectionColumns)
+        {
+            Rectangle bounds = secondaryGrid.GetCellDisplayRectangle(column.Index, -1, true);
+            Rectangle nextBounds = secondaryGrid.GetCellDisplayRectangle(column.Index + 1, -1, true);
+
+            if (bounds.Width != column.Width && nextBounds.Width != 0)
+            {
+                // When the column is partly scrolled off the left edge, its display rectangle is
+                // clipped, so X is moved back by the hidden width to where the full column would
+                // start.
+                bounds.X -= column.Width - bounds.Width;
+            }
+
+            DataGridViewColumn nextColumn = secondaryGrid.Columns[column.Index + 1];
+            Rectangle headerBounds = bounds;
+
+            // A zero width means this column is fully scrolled out of view, so the merged header
+            // is placed from the next column's rectangle instead.
+            if (bounds.Width == 0)
+            {
+                headerBounds = nextBounds;
+                if (nextBounds.Width != nextColumn.Width)
+                {
+                    // Shifts left by the hidden part of the next column plus the whole width of
+                    // this column, so the merged header still starts at this column's true left
+                    // edge.
+                    headerBounds.X -= nextColumn.Width - nextBounds.Width + column.Width;
+                }
+            }
+
+            // The header spans this column and the one after it, so the last column in
+            // sixteenthSectionColumns needs a following column or the Columns lookup above throws.
+            headerBounds.Width = column.Width + nextColumn.Width;
+            headerBounds.X += 1;
+            headerBounds.Y -= ConstantProvider.fpn(7);
+            headerBounds.Width -= ConstantProvider.fpn(7);
+            headerBounds.Height += 1;
+
+            DataGridViewCellStyle style = secondaryGrid.ColumnHeadersDefaultCellStyle;
+
+            using (Brush backBrush = new SolidBrush(style.BackColor))
+            {
+                e.Graphics.FillRectangle(backBrush, headerBounds);
+            }
+
+            StringFormat format = new StringFormat();
+            headerBounds.Height += 1;
+            format.FormatFlags = (StringFormatFlags)ConstantProvider.fpn(106);
+            format.Alignment = StringAlignment.Near;
+            format.LineAlignment = StringAlignment.Center;
+            format.Trimming = StringTrimming.None;
+
+            using (Brush foreBrush = new SolidBrush(style.ForeColor))
+            {
+                e.Graphics.DrawString(ResourceLookup.fxx(EncodedStringTable.GetString(6583)), style.Font, foreBrush, headerBounds, format);
+            }
+
+            SortOrder glyph = nextColumn.HeaderCell.SortGlyphDirection;
+            if (glyph != SortOrder.None)
+            {
+                // The sort glyph belongs to the neighbour column, so it is drawn over that
+                // column's own header rectangle, not the merged one.
+                CellTextDrawer.mtz(this, e.Graphics, secondaryGrid.GetCellDisplayRectangle(column.Index + 1, -1, true), glyph);
+            }
+        }
+    }
+
+    private Color GetForeColor(Color color)
+    {
+        return color;
+    }
+
+    private Color GetBackColor(Color color)
+    {
+        return color;
+    }
+
+    /// <summary>
+    /// Clears the selection on hidden rows. IsSelecting is set on both grids for the duration, so
+    /// the selection handlers return early instead of reacting to these changes.
+    /// </summary>
+    private void ResetRowStates(object state)
+    {
+        GridView grid = (GridView)state;
+        gridView.IsSelecting = true;
+        secondaryGrid.IsSelecting = true;
+
+        foreach (DataGridViewRow row in grid.SelectedRows)
+        {
+            if (!row.Visible)
+            {
+                row.Selected = false;
+            }
+        }
+
+        gridView.IsSelecting = false;
+        secondaryGrid.IsSelecting = false;
+    }
+
+    /// <summary>
+    /// Clears CurrentCell when the current row is hidden. The last selected row, or row 0 when
+    /// nothing is selected, is deselected first and then restored after the guard is lifted. Only
+    /// that final change reaches the selection handlers.
+    /// </summary>
+    private void RestoreCurrentRow(object state)
+    {
+        GridView grid = (GridView)state;
+        gridView.IsSelecting = true;
+        secondaryGrid.IsSelecting = true;
+
+        bool hasSelection = grid.SelectedRows.Count > 0;
+        int rowIndex = 0;
+
+        if (hasSelection)
+        {
+            // The index is kept so this same row can be reselected once IsSelecting is false
+            // again.
+            rowIndex = grid.SelectedRows[grid.SelectedRows.Count - 1].Index;
+            grid.SelectedRows[grid.SelectedRows.Count - 1].Selected = false;
+        }
+        else if (grid.Rows.Count > 0)
+        {
+            grid.Rows[0].Selected = true;
+        }
+
+        if (grid.CurrentRow != null && !grid.CurrentRow.Visible)
+        {
+            grid.CurrentCell = null;
+        }
+
+        gridView.IsSelecting = false;
+        secondaryGrid.IsSelecting = false;
+
+        if (hasSelection)
+        {
+            grid.Rows[rowIndex].Selected = true;
+            return;
+        }
+
+        // With no earlier selection, row 0 was selected only temporarily and is deselected again,
+        // so the grid ends with no selection.
+        if (grid.Rows.Count > 0)
+        {
+            grid.Rows[0].Selected = false;
+        }
+    }
+
+    private void HandleCellClick(object sender, EventArgs e)
+    {
+        // Returns early while RestoreCurrentRow or ResetRowStates is changing the selection
+        // programmatically.
+        if (secondaryGrid.IsSelecting)
+        {
+            return;
+        }
+
+        if (ControlEnabledChecker.mud(secondaryGrid))
+        {
+            return;
+        }
+
+        EventRaiser.muf(this, sender);
+
+        if (isBusy)
+        {
+            SelectionHandler.maj(this, secondaryGrid);
+        }
+
+        FooterWriter.lck(this);
+
+        // The saved cell arguments are forwarded once, and the flag is then cleared so the same
+        // click is not raised again.
+        if (cellEventRaised)
+        {
+            CellClickRaiser.kym(this, secondaryGrid, lastCellArgs);
+            cellEventRaised = false;
+        }
+
+        GridInvalidator.jxa(secondaryGrid);
+    }
+
+    private void HandleSelectionChanged2(object sender, EventArgs e)
+    {
+        if (gridView.IsSelecting)
+        {
+            return;
+        }
+
+        if (ControlEnabledChecker.mud(gridView))
+        {
+            return;
+        }
+
+        EventRaiser.muf(this, sender);
+
+        if (activeEditor != null && EditorCheck.lwt(activeEditor))
+        {
+            EditorRelease.lwv(this);
+        }
+
+        if (isBusy)
+        {
+            SelectionHandler.maj(this, gridView);
+        }
+
+        ColumnSizeWriter.lcm(this);
+        GridInvalidator.jxa(gridView);
+
+        if (cellEventRaised)
+        {
+            CellClickRaiser.kym(this, gridView, lastCellArgs);
+            cellEventRaised = false;
+        }
+    }
+
+    private void ApplyCellStyles(object state)
+    {
+        INode node = default;
+        // The state may be something other than a GridView. In that case no cell is resolved and
+        // an empty colour map is written.
+        GridView grid = state as GridView;
+        Dictionary<nint, Color> colors = new Dictionary<nint, Color>();
+
+        DataGridViewCell cell = grid == null ? null : CellResolver.lxv(grid);
+        int position = cell == null ? ConstantProvider.fpn(31) : CellStyleApplier2.maf(this, grid, cell.RowIndex, cell.ColumnIndex);
+
+        if (position == ConstantProvider.fpn(31))
+        {
+            hoverColumnIndex = ScrollOffset;
+        }
+        else
+        {
+            ScrollPositionWriter.muh(this, hoverColumnIndex);
+        }
+
+        if (grid != null && grid == CurrentRowResolver.muj(GridBindingResolver.kxu(sheet)))
+        {
+            int columnIndex = RowCountReader.lxh(GridBindingResolver.kxu(sheet));
+
+            if (columnIndex > 0)
+            {
+                foreach (PageNode row in grid.SelectedRows)
+                {
+                    node = CellStyleLookup2.kys(this, grid, row);
+
+                    if (row.Cells.Count <= columnIndex)
+                    {
+                        continue;
+                    }
+
+                    if (CellNullCheck.lyt(row.Cells[columnIndex]))
+                    {
+                        continue;
+                    }
+
+                    // Each node keeps the colour from the first selected row that has a
+                    // ColorMarker. Later rows with the same key are skipped.
+                    if (!colors.ContainsKey(ColorKeyProvider.hcs(node)))
+                    {
+                        ColorMarker marker = StyleResolver.kyy(grid[columnIndex, row.Index]) as ColorMarker;
+
+                        if (marker != null)
+                        {
+                            Color color = ColorLookupService.leq(this, marker.Color);
+                            colors[ColorKeyProvider.hcs(node)] = color;
+                        }
+                    }
+                }
+            }
+        }
+
+        // The colour map is written even when it is empty, which replaces any earlier colours.
+        ColorMapWriter.mul(GridBindingResolver.kxu(sheet), colors);
+
+        // Puts the scroll position back to ScrollOffset after a cell position was found and the
+        // position was moved above.
+        if (position != ConstantProvider.fpn(31))
+        {
+            ScrollPositionWriter.muh(this, ScrollOffset);
+        }
+    }
+
+    private void UpdateCounters()
+    {
+        GridCountUpdater.kxo(GridOwnerProvider.kxm(this));
+
+        // When isLoaded is true, only the grid count update above runs, and the labels and
+        // rowCount keep their previous values.
+        if (isLoaded)
+        {
+            return;
+        }
+
+        IRootNode root = GridSourceProvider.kxq(GridOwnerProvider.kxm(this));
+        rowCount = 0;
+        int pageCount = 0;
+        int linesetCount = 0;
+
+        // Each outer item is counted as one page and each inner lineset as one row. For example, 2
+        // items with 3 and 4 linesets give pageCount 2 and linesetCount 7.
+        foreach (ILineNode line in RecordSource.gwg(root))
+        {
+            pageCount++;
+
+            foreach (ILinesetNode lineset in RecordSource.gwg(line))
+            {
+                linesetCount++;
+                rowCount++;
+            }
+        }
+
+        SelectionLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(6246)), pageCount.ToString());
+        PageLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(6263)), linesetCount.ToString());
+    }
+}

@@ -1,0 +1,422 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : UserControl
+{
+	/// <summary>
+	/// Rebuilds whichever grid the page selector shows: page 3 uses secondaryGrid, every other page
+	/// uses gridView. Selection, current row, sort, expansion and first displayed row are captured
+	/// before the rows are cleared and reapplied after the refill.
+	/// </summary>
+	private void RebuildGrid(bool restoreSort = false)
+	{
+		// Captured before any reset, because the reset below empties the rows this selection is
+		// read from.
+		List<int> selection = SelectionCapturer.Capture(this, secondaryGrid);
+		cellEventRaised = false;
+		TimerHelper.Stop(refreshTimer3);
+		TimerHelper.Stop(blinkTimer);
+		TimerHelper.Stop(refreshTimer2);
+		VisibilitySetter.SetVisible(statusLabel2, false);
+		GlobalStateWriter.Write(GlobalStateReader.Read());
+		DataLoader.Load();
+		// Incremented on every rebuild; later clamped back to zero if it points past the last
+		// page.
+		scrollOffset += 1;
+		if (BindingPositionReader.GetPosition(columnIndexSource) != 3)
+		{
+			gridView.IsSelecting = true;
+			UpdateBeginner.Begin(UpdateTargetProvider.GetTarget(gridView));
+			List<INode> selectedNodes = NodeListFactory.Create();
+			SelectionCacheResetter.Reset();
+			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(gridView))
+			{
+				if (RowSelectionChecker.IsSelected(row))
+				{
+					NodeListWriter.Add(selectedNodes, CellStyleLookup2.GetNode(this, gridView, row));
+				}
+			}
+			// -1 means "no scroll position to restore", for example when the grid is empty or has
+			// no displayed cell.
+			int firstRowIndex = -1;
+			if (CountReader.GetCount(RowChildrenProvider.GetRows(gridView)) > 0 && FirstCellReader.GetFirstDisplayedCell(gridView) != null)
+			{
+				firstRowIndex = FirstRowReader.GetFirstDisplayedRowIndex(gridView);
+			}
+			// The current row's node is read now, because after the reset the row objects no
+			// longer exist.
+			INode currentNode = gridView.CurrentRow == null ? null : CellStyleLookup2.GetNode(this, gridView, gridView.CurrentRow);
+			GridResetter.Reset(this, gridView);
+			ItemResetter.Reset(RowSourceReader.GetItems(gridView));
+			HostResetter.Reset(ControlHost.GetHost(this));
+			// Returns after the grid has already been emptied, so the grid stays cleared and the
+			// update begun above is not ended on this path.
+			if (isLoaded)
+			{
+				return;
+			}
+			HostPopulator.Populate(ControlHost.GetHost(this), selectedNodes, currentNode);
+			GridFiller.Fill(this);
+			GridFormatter.Format(this);
+			// A sort on commentTextColumn is not reapplied after the refill.
+			if (SortedColumnReader.GetSortedColumn(gridView) != null && SortedColumnReader.GetSortedColumn(gridView) != commentTextColumn)
+			{
+				ColumnSorter.Apply(this, gridView, ColumnHandleProvider.GetIndex(SortedColumnReader.GetSortedColumn(gridView)), true);
+			}
+			SelectionClearer.Clear(gridView);
+			foreach (DataGridViewRow row in RowChildrenProvider.GetRows(gridView))
+			{
+				INode node = CellStyleLookup2.GetNode(this, gridView, row);
+				if (node != null)
+				{
+					// State 2 marks a selected row and state 1 marks a linked row; every other
+					// state leaves the row untouched.
+					if (NodeStateReader.GetState(node) == 2)
+					{
+						RowSelectionSetter.SetSelected(row, true);
+					}
+					else if (NodeStateReader.GetState(node) == 1)
+					{
+						RowLinkSetter.Link(gridView, row);
+					}
+				}
+			}
+			// A saved index of 0 needs no restore. The upper bound guards against the refilled
+			// list being shorter than before.
+			if (firstRowIndex > 0 && firstRowIndex < CountReader.GetCount(RowChildrenProvider.GetRows(gridView)))
+			{
+				int index = firstRowIndex;
+				// Steps backwards to the nearest visible row, because the first displayed row must
+				// be a visible one. If none is found at or above the index, the scroll position is
+				// left as it is.
+				while (index >= 0 && !RowVisibilityChecker.IsVisible(RowChildSelector.GetRow(RowChildrenProvider.GetRows(gridView), index)))
+				{
+					index--;
+				}
+				if (index >= 0)
+				{
+					FirstRowWriter.SetFirstDisplayedRowIndex(gridView, index);
+				}
+			}
+			if (!HostStateChecker.HasState(ControlHost.GetHost(this)))
+			{
+				UseAccent = false;
+				BackColorSetter.SetBackColor(ApplyButton, AccentColor);
+			}
+			gridView.IsSelecting = false;
+			// Integer division gives the last page index; for example, 25 items with pageSize 10
+			// gives (25-1)/10 = 2, so any offset above 2 resets to page 0.
+			if (ScrollOffset > (HostCountReader.GetCount(ControlHost.GetHost(this)) - 1) / pageSize)
+			{
+				ScrollOffset = 0;
+			}
+			PagerUpdater.Update(this);
+			ViewRefresher.Refresh(this);
+			ViewStateSetter.Set(this, false);
+			if (activeEditor != null && EditorCheck.IsOpen(activeEditor))
+			{
+				EditorRelease.Release(this);
+			}
+			UpdateEnder.End(UpdateTargetProvider.GetTarget(gridView));
+			GridInvalidator.Invalidate(gridView);
+			GridInvalidator.Invalidate(this);
+			ColumnSizeWriter.Write(this);
+			return;
+		}
+
+		secondaryGrid.IsSelecting = true;
+		UpdateBeginner.Begin(UpdateTargetProvider.GetTarget(secondaryGrid));
+		// Pending rows are prepared only once; the hasPendingRows flag keeps this from running
+		// again.
+		if (!hasPendingRows)
+		{
+			PendingRowsPreparer.Prepare(this);
+		}
+		int firstSecondaryRowIndex = -1;
+		if (CountReader.GetCount(RowChildrenProvider.GetRows(secondaryGrid)) > 0 && FirstCellReader.GetFirstDisplayedCell(secondaryGrid) != null)
+		{
+			firstSecondaryRowIndex = FirstRowReader.GetFirstDisplayedRowIndex(secondaryGrid);
+		}
+		GridResetter.Reset(this, secondaryGrid);
+		ItemResetter.Reset(RowSourceReader.GetItems(secondaryGrid));
+		GridCountUpdater.Update(GridOwnerProvider.GetOwner(this));
+		if (isLoaded)
+		{
+			return;
+		}
+		HandleCacheBuilder.Build(GridOwnerProvider.GetOwner(this), cachedHandles, formulaHandles, pendingHandles, rootHandle, cellHandles, cellHandle);
+		// Cleared so no stale handle survives the cache rebuild above.
+		activeHandle = IntPtr.Zero;
+		ViewPreparer.Prepare(this);
+		// A sort on ascendingColumn is not reapplied here.
+		if (SortedColumnReader.GetSortedColumn(secondaryGrid) != null && SortedColumnReader.GetSortedColumn(secondaryGrid) != ascendingColumn)
+		{
+			ColumnSorter.Apply(this, secondaryGrid, ColumnHandleProvider.GetIndex(SortedColumnReader.GetSortedColumn(secondaryGrid)), true);
+		}
+		// The expansion layout is only recomputed when the grid is not dirty; IsDirty is cleared
+		// at the end of every full rebuild.
+		if (!IsDirty)
+		{
+			foreach (PageNode row in RowChildrenProvider.GetRows(secondaryGrid))
+			{
+				INode rowNode = CellStyleLookup2.GetNode(this, secondaryGrid, row);
+				if (ChildPresenceChecker.HasChildren(row))
+				{
+					foreach (ItemBase item in ChildRowsProvider.GetChildren(row))
+					{
+						PageNode child = (PageNode)(object)item;
+						if (NodeSelectionChecker.IsSelected((INode)RowTagReader.GetTag(child)) && ChildPresenceChecker.HasChildren(child) && !ExpansionChecker.IsExpanded(child))
+						{
+							// A parent must be expanded before its child, or the child's expansion
+							// stays hidden.
+							if (!ExpansionChecker.IsExpanded(row))
+							{
+								RowExpander.Expand(row);
+							}
+							RowExpander.Expand(child);
+						}
+					}
+					// Runs after the child loop, so an unselected parent collapses even if one of
+					// its children was just expanded.
+					if (!NodeSelectionChecker.IsSelected(rowNode))
+					{
+						RowCollapser.Collapse(row);
+					}
+				}
+			}
+		}
+		ViewRefresher.Refresh(this);
+		ViewStateSetter.Set(this, false);
+		SelectionRestorer.Restore(this, secondaryGrid, selection);
+		// The sort direction is read from the header glyph of clickedColumn and applied to
+		// sortColumn. A glyph of None skips the re-sort.
+		if (restoreSort && sortColumn != null)
+		{
+			SortOrder sortOrder = CellLayoutFlagReader.GetSortGlyph(CellContentReader.GetHeaderCell(ColumnLookup.GetColumn(ColumnCollectionSource.GetColumns(secondaryGrid), clickedColumn)));
+			if (sortOrder != SortOrder.None)
+			{
+				ListSortDirection direction = sortOrder == SortOrder.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending;
+				GridSorter.Sort(secondaryGrid, sortColumn, direction);
+			}
+		}
+		SelectionClearer.Clear(secondaryGrid);
+		// Linking runs before selection, so the current cell is set first; of several linked rows,
+		// the last visible one ends up current.
+		foreach (DataGridViewRow row in RowChildrenProvider.GetRows(secondaryGrid))
+		{
+			if (NodeStateReader.GetState(CellStyleLookup2.GetNode(this, secondaryGrid, row)) == 1 && RowVisibilityChecker.IsVisible(row))
+			{
+				RowLinkSetter.Link(secondaryGrid, row);
+				CurrentCellSetter.SetCurrentCell(secondaryGrid, RowCellLocator.GetCell(RowCellsReader.GetCells(row), 0));
+			}
+		}
+		foreach (DataGridViewRow row in RowChildrenProvider.GetRows(secondaryGrid))
+		{
+			if (NodeStateReader.GetState(CellStyleLookup2.GetNode(this, secondaryGrid, row)) == 2 && RowVisibilityChecker.IsVisible(row))
+			{
+				RowSelectionSetter.SetSelected(row, true);
+			}
+		}
+		if (firstSecondaryRowIndex > 0 && firstSecondaryRowIndex < CountReader.GetCount(RowChildrenProvider.GetRows(secondaryGrid)))
+		{
+			int index = firstSecondaryRowIndex;
+			while (index >= 0 && !RowVisibilityChecker.IsVisible(RowChildSelector.GetRow(RowChildrenProvider.GetRows(secondaryGrid), index)))
+			{
+				index--;
+			}
+			if (index >= 0)
+			{
+				FirstRowWriter.SetFirstDisplayedRowIndex(secondaryGrid, index);
+			}
+		}
+		// Lets the next rebuild recompute the expansion state.
+		IsDirty = false;
+		secondaryGrid.IsSelecting = false;
+		UpdateEnder.End(UpdateTargetProvider.GetTarget(secondaryGrid));
+		GridInvalidator.Invalidate(secondaryGrid);
+		GridInvalidator.Invalidate(this);
+		FooterWriter.Write(this);
+	}
+
+	/// <summary>
+	/// Clears the stored sort column and removes the header glyphs; it does not reorder the rows
+	/// already shown.
+	/// </summary>
+	private void OnSortReset(object sender, EventArgs e)
+	{
+		sortColumn = null;
+		if (GridVisibilityChecker.IsVisible(gridView) && SortedColumnReader.GetSortedColumn(gridView) != null)
+		{
+			SortGlyphSetter.SetSortGlyph(CellContentReader.GetHeaderCell(SortedColumnReader.GetSortedColumn(gridView)), SortOrder.None);
+		}
+		if (GridVisibilityChecker.IsVisible(secondaryGrid) && SortedColumnReader.GetSortedColumn(secondaryGrid) != null)
+		{
+			SortGlyphSetter.SetSortGlyph(CellContentReader.GetHeaderCell(SortedColumnReader.GetSortedColumn(secondaryGrid)), SortOrder.None);
+		}
+		SortStateSetter.Set(this, false);
+	}
+
+	private GridView GetGridModel(int page)
+	{
+		if (page != 3)
+		{
+			return gridView;
+		}
+		return secondaryGrid;
+	}
+
+	private DataGridViewColumn GetColumn(int page)
+	{
+		if (page != 3)
+		{
+			return colStatus;
+		}
+		return colName;
+	}
+
+	/// <summary>
+	/// Document position 0 resets the gradation. The last entry is the custom choice: it opens the
+	/// editor, then moves the list back to PageNumber. Any other entry hides the rows whose colour
+	/// differs from the selected one.
+	/// </summary>
+	private void ApplyColorGradient()
+	{
+		if (Document == null || columnIndexSource == null)
+		{
+			return;
+		}
+		int page = BindingPositionReader.GetPosition(columnIndexSource);
+		GridView grid = GridModelSelector.Select(this, page);
+		if (BindingPositionReader.GetPosition(Document) == 0)
+		{
+			GradationResetter.Reset(this, grid);
+		}
+		else if (BindingPositionReader.GetPosition(Document) == ListCountReader.GetCount(CellStyleLookup.GetList(Document)) - 1)
+		{
+			int columnIndex = ColumnHandleProvider.GetIndex(ColumnSelector.Select(this, page));
+			DataGridViewCellEventArgs args = CellEventArgsFactory.Create(columnIndex, grid.CurrentRow == null ? -1 : ColumnHandleProvider.GetIndex(grid.CurrentRow));
+			CellActivator.Activate(this, grid, args);
+			if (PageNumber < ListCountReader.GetCount(CellStyleLookup.GetList(Document)))
+			{
+				// The handler is detached while the position is moved back, so restoring the
+				// position does not re-enter OnSelectionChanged.
+				ItemsHandlerSetter.Detach(Document, new EventHandler(OnSelectionChanged));
+				ControlBinder.SetPosition(Document, PageNumber);
+				EventAttacher.Attach(Document, new EventHandler(OnSelectionChanged));
+			}
+		}
+		else if (page == 3)
+		{
+			BindingPositionReader.GetPosition(Document);
+			Color targetColor = (Color)BindingCurrentReader.GetCurrent(Document);
+			foreach (ItemBase item in RowSourceReader.GetItems(secondaryGrid))
+			{
+				PageNode row = (PageNode)(object)item;
+				// A parent row stays visible only if at least one of its children matches the
+				// colour.
+				bool hideRow = true;
+				foreach (ItemBase childItem in ChildRowsProvider.GetChildren(row))
+				{
+					PageNode child = (PageNode)(object)childItem;
+					ILinesetNode linesetNode = (ILinesetNode)RowTagReader.GetTag(child);
+					Color color = PositionCalculator.GetColor(FontLookup.Get(sheet), ValueUnwrapper.Unwrap(ValueWrapperReader.Read(BindingResolver.Resolve(linesetNode))));
+					if (!color.Equals(targetColor))
+					{
+						// The grandchildren of an expanded child are hidden explicitly, so they
+						// are not left showing under a hidden child.
+						if (ExpansionChecker.IsExpanded(child))
+						{
+							foreach (ItemBase grandChild in ChildRowsProvider.GetChildren(child))
+							{
+								RowVisibilitySetter.SetVisible((PageNode)(object)grandChild, false);
+							}
+						}
+						RowVisibilitySetter.SetVisible(child, false);
+					}
+					else
+					{
+						if (RowOwnerReader.GetOwner(child) != null)
+						{
+							OwnerHighlighter.Highlight(this, RowOwnerReader.GetOwner(child));
+						}
+						hideRow = false;
+					}
+				}
+				if (hideRow)
+				{
+					RowVisibilitySetter.SetVisible(row, false);
+				}
+			}
+		}
+		else
+		{
+			BindingPositionReader.GetPosition(Document);
+			Color targetColor = (Color)BindingCurrentReader.GetCurrent(Document);
+			foreach (DataGridViewRow row in RowChildrenProvider.GetRows(gridView))
+			{
+				IMtlNode material = (IMtlNode)(object)CellStyleLookup2.GetNode(this, gridView, row);
+				if (material != null)
+				{
+					Color color = PositionCalculator.GetColor(FontLookup.Get(sheet), ValueUnwrapper.Unwrap(ItemHandleReader.GetHandle(material)));
+					if (!color.Equals(targetColor))
+					{
+						RowVisibilitySetter.SetVisible(row, false);
+					}
+				}
+			}
+		}
+		// Records the current entry, which the custom choice later returns the list to.
+		PageNumber = BindingPositionReader.GetPosition(Document);
+	}
+
+	private void OnIdle(object sender, EventArgs e)
+	{
+	}
+
+	private void OnSelectionChanged(object sender, EventArgs e)
+	{
+		int page = BindingPositionReader.GetPosition(columnIndexSource);
+		// Any entry except the last only marks the view state and returns.
+		if (BindingPositionReader.GetPosition(Document) != ListCountReader.GetCount(CellStyleLookup.GetList(Document)) - 1)
+		{
+			ViewStateSetter.Set(this, true);
+			return;
+		}
+		GridView grid = GridModelSelector.Select(this, page);
+		DataGridViewColumn column = ColumnSelector.Select(this, page);
+		List<DataGridViewRow> selectedRows = RowListFactory.Create();
+		foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(gridView))
+		{
+			RowListWriter.Add(selectedRows, row);
+		}
+		// Rows are ordered by group key so the fallback below picks a stable first row.
+		selectedRows = selectedRows.OrderBy<DataGridViewRow, int>(RowSelectors.Instance.GetRowGroupKey).ToList();
+		int columnIndex = ColumnHandleProvider.GetIndex(column);
+		int rowIndex;
+		// The emptiness test reads the page's grid, while selectedRows is taken from gridView. On
+		// page 3 these two can differ.
+		if (CollectionCountReader.GetCount(GridSelectionSource.GetSelectedRows(grid)) != 0)
+		{
+			rowIndex = grid.CurrentRow == null ? ColumnHandleProvider.GetIndex(RowListReader.GetAt(selectedRows, 0)) : ColumnHandleProvider.GetIndex(grid.CurrentRow);
+		}
+		else
+		{
+			rowIndex = -1;
+		}
+		DataGridViewCellEventArgs args = CellEventArgsFactory.Create(columnIndex, rowIndex);
+		CellActivator.Activate(this, grid, args);
+		// Detach, set and attach keep the restore of PageNumber from raising this handler again.
+		ItemsHandlerSetter.Detach(Document, new EventHandler(OnSelectionChanged));
+		ControlBinder.SetPosition(Document, PageNumber);
+		EventAttacher.Attach(Document, new EventHandler(OnSelectionChanged));
+	}
+
+	private void OnColumnHeaderClick(object sender, DataGridViewColumnEventArgs e)
+	{
+		ColumnSortModeSetter.Set(ColumnEventReader.GetColumn(e), ConstantProvider.GetConstant(22));
+	}
+}

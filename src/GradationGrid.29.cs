@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : UserControl
+{
+    /// <summary>
+    /// Runs once before any instance or static member is used, so every grid shares these captions,
+    /// colours and sizes.
+    /// </summary>
+    static GradationGrid()
+    {
+        CaptionText = EncodedStringTable.GetString(31940);
+        FooterText = EncodedStringTable.GetString(31944);
+        EmptyText = EncodedStringTable.GetString(31975);
+        // Colour built from four values; ConstantProvider.fpn supplies each one.
+        HeaderBackColor = ColorFactory2.guq(ConstantProvider.fpn(32), ConstantProvider.fpn(95), ConstantProvider.fpn(96), ConstantProvider.fpn(97));
+        AccentColor = ColorFactory2.guq(ConstantProvider.fpn(32), ConstantProvider.fpn(27), ConstantProvider.fpn(27), ConstantProvider.fpn(27));
+        BorderWidth = ConstantProvider.fpn(169);
+        rowCount2 = ConstantProvider.fpn(20);
+    }
+
+    private void HandleLoad(object sender, EventArgs e)
+    {
+        WindowPosition.Reset(this);
+    }
+
+    internal static class IniFileNative
+    {
+        /// <summary>
+        /// CharSet.Unicode binds the wide-character entry point, so keys and values keep non-ASCII
+        /// text.
+        /// </summary>
+        [DllImport("kernel32", EntryPoint = "WritePrivateProfileString", CharSet = CharSet.Unicode)]
+        internal static extern bool WritePrivateProfileString(string section, string key, string value, string filePath);
+
+        [DllImport("kernel32", EntryPoint = "GetPrivateProfileString", CharSet = CharSet.Unicode)]
+        internal static extern int GetPrivateProfileString(string section, string key, string defaultValue, StringBuilder result, int size, string filePath);
+    }
+}

@@ -1,0 +1,306 @@
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : UserControl
+{
+    private void ApplyPrimaryColumnEdit(object sender, DataGridViewCellEventArgs e)
+    {
+        GridView dataGridView = (GridView)sender;
+        object value = dataGridView[e.ColumnIndex, e.RowIndex].Value;
+        if (e.ColumnIndex == SelectColumn2.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ListSetter.Set(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == NameColumn2.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ILinesetNode lineset = (ILinesetNode)node;
+                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = value;
+                    CellValueSetter.Set(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
+                    if (!ValidationCheck.IsValid(this, ValidatorResolver.Resolve(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    {
+                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ValidatorResolver.Resolve(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))));
+                    }
+                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == FormulaColumn2.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ILinesetNode lineset = (ILinesetNode)node;
+                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = value;
+                    CellValueApplier.Apply(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
+                    if (!ValidationCheck.IsValid(this, HeightRounder.Round(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    {
+                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, HeightRounder.Round(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))));
+                    }
+                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == ApprovedColumn.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ListAppender.Append(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == AmountColumn.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    IntegerSetter.Set(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
+                }
+            }
+        }
+        if (e.ColumnIndex == SelectColumnAlt.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ListSetter.Set(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == LabelColumn.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ILinesetNode lineset = (ILinesetNode)node;
+                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = value;
+                    CellValueSetter.Set(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
+                    if (!ValidationCheck.IsValid(this, ValidatorResolver.Resolve(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    {
+                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ValidatorResolver.Resolve(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))));
+                    }
+                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == QuantityColumnAlt.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ILinesetNode lineset = (ILinesetNode)node;
+                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = value;
+                    CellValueApplier.Apply(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
+                    if (!ValidationCheck.IsValid(this, HeightRounder.Round(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    {
+                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, HeightRounder.Round(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))));
+                    }
+                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == ApprovedColumnAlt.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ListAppender.Append(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == AmountColumnAlt.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    IntegerSetter.Set(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
+                }
+            }
+        }
+    }
+
+    private void ApplySecondaryColumnEdit(object sender, DataGridViewCellEventArgs e)
+    {
+        GridView dataGridView = (GridView)sender;
+        object value = dataGridView[e.ColumnIndex, e.RowIndex].Value;
+        if (e.ColumnIndex == SelectColumnB.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ListSetter.Set(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == NameColumnB.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ILinesetNode lineset = (ILinesetNode)node;
+                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = value;
+                    CellValueSetter.Set(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
+                    if (!ValidationCheck.IsValid(this, ValidatorResolver.Resolve(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    {
+                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ValidatorResolver.Resolve(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset)))));
+                    }
+                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == QuantityColumnB.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ILinesetNode lineset = (ILinesetNode)node;
+                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = value;
+                    CellValueApplier.Apply(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
+                    if (!ValidationCheck.IsValid(this, HeightRounder.Round(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    {
+                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, HeightRounder.Round(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset)))));
+                    }
+                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == ApprovedColumnB.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ListAppender.Append(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == AmountColumnB.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    IntegerSetter.Set(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
+                }
+            }
+        }
+        if (e.ColumnIndex == SelectColumnC.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ListSetter.Set(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == CodeColumn.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ILinesetNode lineset = (ILinesetNode)node;
+                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = value;
+                    CellValueSetter.Set(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
+                    if (!ValidationCheck.IsValid(this, ValidatorResolver.Resolve(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    {
+                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ValidatorResolver.Resolve(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset)))));
+                    }
+                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == NameColumn3.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ILinesetNode lineset = (ILinesetNode)node;
+                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = value;
+                    CellValueApplier.Apply(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
+                    if (!ValidationCheck.IsValid(this, HeightRounder.Round(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    {
+                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, HeightRounder.Round(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset)))));
+                    }
+                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == ApprovedColumnC.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    ListAppender.Append(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                }
+            }
+        }
+        else if (e.ColumnIndex == AmountColumnC.Index)
+        {
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
+            {
+                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                {
+                    IntegerSetter.Set(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
+                }
+            }
+        }
+    }
+
+    private void ReadCellValue(object sender, DataGridViewCellEventArgs e)
+    {
+        GridView dataGridView = (GridView)sender;
+        _ = dataGridView[e.ColumnIndex, e.RowIndex].Value;
+    }
+}

@@ -1,0 +1,256 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : UserControl
+{
+	/// <summary>
+	/// Cells are resolved by column index, so the column must belong to the same grid that owns the
+	/// row.
+	/// </summary>
+	private DataGridViewCell ColumnCell(PageNode row, DataGridViewColumn column)
+	{
+		return RowCellLocator.Locate(RowItemLookup.Lookup(row), ColumnHandleProvider.GetIndex(column));
+	}
+
+	/// <summary>
+	/// Columns are found by name in secondaryGrid's column collection, and the name comes from the
+	/// string table by key. A column renamed in the designer has to keep its table entry in step.
+	/// </summary>
+	private DataGridViewCell SecondaryCell(PageNode row, int nameKey)
+	{
+		return this.ColumnCell(row, ColumnCatalog.Find(ColumnCollectionSource.GetColumns(this.secondaryGrid), EncodedStringTable.GetString(nameKey)));
+	}
+
+	/// <summary>
+	/// Fills one row from an edge-detection node. Each setting group writes its checkboxes, sets
+	/// its column, styles and labels its button, then sets the button column. Every cast below
+	/// needs the named column to really hold checkbox, button or text cells, or it throws
+	/// InvalidCastException.
+	/// </summary>
+	private void FillPrimaryRow(IEdgeDetection edge, PageNode row)
+	{
+		// Each setting is read once and reused for every cell in its group, so all of them reflect
+		// the same setting object.
+		var nameSetting = ItemNameReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2176), ItemEnabledReader.Read(nameSetting));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 3016), ItemBoolReader.Read(nameSetting));
+		ColumnValueSetter.Set(this.ColumnCheckB, ConstantProvider.Get(62));
+		DataGridViewButtonCell detailButton = (DataGridViewButtonCell)this.ColumnCell(row, this.detailButtonColumn);
+		CellStyleApplier.Apply(detailButton, nameSetting);
+		CellValueWriter.Write(detailButton, ButtonTextProvider.GetText(nameSetting));
+		ColumnValueSetter.Set(this.detailButtonColumn, ConstantProvider.Get(42));
+		// These cells read from the edge itself, not from the group's setting.
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2707), ItemRatingReader.Read(edge));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2741), ItemNotesReader.Read(edge));
+
+		var ownerSetting = ItemOwnerReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2200), ItemEnabledReader.Read(ownerSetting));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2225), ItemBoolReader.Read(ownerSetting));
+		ColumnValueSetter.Set(this.ColumnCheckG, ConstantProvider.Get(62));
+		DataGridViewButtonCell flagButton = (DataGridViewButtonCell)this.ColumnCell(row, this.flagButtonColumn);
+		CellStyleApplier.Apply(flagButton, ownerSetting);
+		CellValueWriter.Write(flagButton, ButtonTextProvider.GetText(ownerSetting));
+		ColumnValueSetter.Set(this.flagButtonColumn, ConstantProvider.Get(42));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5426), ItemLinkReader.Read(edge));
+
+		var dateSetting = ItemDateReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 3057), ItemEnabledReader.Read(dateSetting));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2964), ItemBoolReader.Read(dateSetting));
+		ColumnValueSetter.Set(this.ColumnCheckK, ConstantProvider.Get(62));
+		DataGridViewButtonCell enableButton = (DataGridViewButtonCell)this.ColumnCell(row, this.enableButtonColumn);
+		CellStyleApplier.Apply(enableButton, dateSetting);
+		CellValueWriter.Write(enableButton, ButtonTextProvider.GetText(dateSetting));
+		ColumnValueSetter.Set(this.enableButtonColumn, ConstantProvider.Get(42));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2628), ItemPriorityReader.Read(edge));
+
+		var countSetting = ItemCountReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2940), ItemEnabledReader.Read(countSetting));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2845), ItemBoolReader.Read(countSetting));
+		ColumnValueSetter.Set(this.ColumnCheckO, ConstantProvider.Get(62));
+		DataGridViewButtonCell reviewButton = (DataGridViewButtonCell)this.ColumnCell(row, this.reviewButtonColumn);
+		CellStyleApplier.Apply(reviewButton, countSetting);
+		CellValueWriter.Write(reviewButton, ButtonTextProvider.GetText(countSetting));
+		ColumnValueSetter.Set(this.reviewButtonColumn, ConstantProvider.Get(42));
+
+		var statusSetting = ItemStatusReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2592), ItemEnabledReader.Read(statusSetting));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5579), ItemBoolReader.Read(statusSetting));
+		ColumnValueSetter.Set(this.ColumnCheckR, ConstantProvider.Get(62));
+		DataGridViewButtonCell exportButton = (DataGridViewButtonCell)this.ColumnCell(row, this.exportButtonColumn);
+		CellStyleApplier.Apply(exportButton, statusSetting);
+		CellValueWriter.Write(exportButton, ButtonTextProvider.GetText(statusSetting));
+		ColumnValueSetter.Set(this.exportButtonColumn, ConstantProvider.Get(42));
+
+		var pathSetting = ItemPathReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5450), ItemEnabledReader.Read(pathSetting));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5487), ItemBoolReader.Read(pathSetting));
+		ColumnValueSetter.Set(this.ColumnCheckU, ConstantProvider.Get(62));
+		DataGridViewButtonCell archiveButton = (DataGridViewButtonCell)this.ColumnCell(row, this.archiveButtonColumn);
+		CellStyleApplier.Apply(archiveButton, pathSetting);
+		CellValueWriter.Write(archiveButton, ButtonTextProvider.GetText(pathSetting));
+		ColumnValueSetter.Set(this.archiveButtonColumn, ConstantProvider.Get(42));
+
+		var sizeSetting = ItemSizeReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5406), ItemEnabledReader.Read(sizeSetting));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2789), ItemBoolReader.Read(sizeSetting));
+		ColumnValueSetter.Set(this.ColumnCheckX, ConstantProvider.Get(62));
+		DataGridViewButtonCell publishButton = (DataGridViewButtonCell)this.ColumnCell(row, this.publishButtonColumn);
+		CellStyleApplier.Apply(publishButton, sizeSetting);
+		CellValueWriter.Write(publishButton, ButtonTextProvider.GetText(sizeSetting));
+		ColumnValueSetter.Set(this.publishButtonColumn, ConstantProvider.Get(42));
+
+		var flagSetting = ItemFlagReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2656), ItemEnabledReader.Read(flagSetting));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2683), ItemBoolReader.Read(flagSetting));
+		ColumnValueSetter.Set(this.ColumnCheckPc, ConstantProvider.Get(62));
+		DataGridViewButtonCell deleteButton = (DataGridViewButtonCell)this.ColumnCell(row, this.deleteButtonColumn);
+		CellStyleApplier.Apply(deleteButton, flagSetting);
+		CellValueWriter.Write(deleteButton, ButtonTextProvider.GetText(flagSetting));
+		ColumnValueSetter.Set(this.deleteButtonColumn, ConstantProvider.Get(42));
+
+		// The text cells are built with this control passed in, unlike the checkbox and button
+		// cells.
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 2916), ErrorMessageBuilder.Build(this, ItemTagReader.Read(edge)));
+		ColumnValueSetter.Set(this.ColumnTextZ, ConstantProvider.Get(3));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 2765), ErrorMessageBuilder.Build(this, ItemTitleReader.Read(edge)));
+		ColumnValueSetter.Set(this.ColumnTextPa, ConstantProvider.Get(3));
+	}
+
+	/// <summary>
+	/// Fills the near and far halves of one row. Both halves write the same five cells in the same
+	/// order, only into different columns.
+	/// </summary>
+	private void FillSecondaryRow(IAttenuationSetting attenuation, PageNode row)
+	{
+		var nearTarget = CellValueTarget.Get(attenuation);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5506), StateReader.Read(nearTarget));
+		// Every numeric cell is formatted with the sheet's font metrics, read fresh for each cell.
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5345), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(nearTarget)));
+		ColumnValueSetter.Set(this.NameColumn2, ConstantProvider.Get(3));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5532), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(nearTarget)));
+		ColumnValueSetter.Set(this.FormulaColumn2, ConstantProvider.Get(3));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5185), StatusLookup.Lookup(nearTarget));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5160), SizeFormatter.Format(nearTarget));
+		ColumnValueSetter.Set(this.AmountColumn, ConstantProvider.Get(20));
+
+		var farTarget = CellOwnerLookup.Lookup(attenuation);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5209), StateReader.Read(farTarget));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5312), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(farTarget)));
+		ColumnValueSetter.Set(this.LabelColumn, ConstantProvider.Get(3));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5149), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(farTarget)));
+		ColumnValueSetter.Set(this.QuantityColumnAlt, ConstantProvider.Get(3));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5232), StatusLookup.Lookup(farTarget));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5546), SizeFormatter.Format(farTarget));
+		ColumnValueSetter.Set(this.AmountColumnAlt, ConstantProvider.Get(20));
+	}
+
+	/// <summary>
+	/// Same layout as FillSecondaryRow but with its own column keys and columns. A cell added to
+	/// one should be mirrored in the other.
+	/// </summary>
+	private void FillTertiaryRow(IAttenuationSetting attenuation, PageNode row)
+	{
+		var nearTarget = CellValueTarget.Get(attenuation);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5373), StateReader.Read(nearTarget));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5941), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(nearTarget)));
+		ColumnValueSetter.Set(this.NameColumnB, ConstantProvider.Get(3));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 6036), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(nearTarget)));
+		ColumnValueSetter.Set(this.QuantityColumnB, ConstantProvider.Get(3));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 6014), StatusLookup.Lookup(nearTarget));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 6130), SizeFormatter.Format(nearTarget));
+		ColumnValueSetter.Set(this.AmountColumnB, ConstantProvider.Get(20));
+
+		var farTarget = CellOwnerLookup.Lookup(attenuation);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5298), StateReader.Read(farTarget));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5971), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(farTarget)));
+		ColumnValueSetter.Set(this.CodeColumn, ConstantProvider.Get(3));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5904), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(farTarget)));
+		ColumnValueSetter.Set(this.NameColumn3, ConstantProvider.Get(3));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 6091), StatusLookup.Lookup(farTarget));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5265), SizeFormatter.Format(farTarget));
+		ColumnValueSetter.Set(this.AmountColumnC, ConstantProvider.Get(20));
+	}
+
+	/// <summary>
+	/// Rebuilds every row from the root's node list, then writes the count into PositionLabel.
+	/// </summary>
+	private void LoadRows()
+	{
+		DataLoader.Load();
+		IRootNode root = RowSetFactory.Create(ControlHost.GetHost(this));
+		// The counter is reset before the loop so that a reload does not add to the previous
+		// count.
+		this.rowCounter = ConstantProvider.Get(5);
+		int rowNumber = ConstantProvider.Get(0);
+		// List<T>.Enumerator is a struct and is passed by ref. A copy would not advance and would
+		// not be the instance disposed in the finally block.
+		List<INode>.Enumerator nodes = NodeListUtil.GetEnumerator(RecordSource.GetNodes(root));
+		try
+		{
+			while (EnumeratorMover.MoveNext(ref nodes))
+			{
+				// Every node in the list must be an IMtlNode. Any other type throws and aborts the
+				// load partway, leaving earlier rows filled.
+				IMtlNode node = (IMtlNode)EnumeratorCurrent4.GetCurrent(ref nodes);
+				this.rowCounter += ConstantProvider.Get(0);
+				// The row is found by the node's index among gridView's existing rows, so the rows
+				// must already exist before this runs.
+				PageNode row = RowSelector.Select(RowSourceReader.Read(this.gridView), RowIndexLookup.Lookup(node));
+				SelectionSetter.Set(row, ConstantProvider.Get(5));
+				// The node is stored on the row so later handlers can map the row back to its
+				// node.
+				ColumnValueSetter.Set(row, node);
+
+				DataGridViewCell numberCell = CellFinder.Find(RowItemLookup.Lookup(row), EncodedStringTable.GetString(6060));
+				// The row gets the value from before the increment.
+				int number = rowNumber;
+				rowNumber = number + ConstantProvider.Get(0);
+				CellValueWriter.Write(numberCell, number);
+				ColumnValueSetter.Set(this.commentTextColumn, ConstantProvider.Get(7));
+
+				var slot = ColumnSlotProvider.Get(row);
+				// Height must be set on the slot before the next line, which reads slot.Height
+				// back.
+				slot.Height = PositionCalculator.Calculate(FontLookup.Lookup(this.sheet), ColorLookupService.Lookup(this, ValueUnwrapper.Unwrap(ItemHandleReader.Read(node))));
+				CellBindingWriter.Write(ViewModelReader.Read(slot), ViewModelWriter.Write(this, slot.Height, ConstantProvider.Get(5) != 0));
+
+				// Each key is bound before its matching source is refreshed on the same row. The
+				// basic, advanced and line-function groups all follow that order.
+				IMtlBasicSetting basicSetting = RowIndexReader.Read(node);
+				LabelBinder.Bind(this, LabelKeyReader.Read(basicSetting), row);
+				TitleBinder.Bind(this, TitleKeyReader.Read(basicSetting), row);
+				TitleRefresher.Refresh(this, TitleSourceReader.Read(basicSetting), row);
+				DetailBinder.Bind(this, DetailKeyReader.Read(basicSetting), row);
+				DetailRefresher.Refresh(this, DetailSourceReader.Read(basicSetting), row);
+				SummaryBinder.Bind(this, SummaryKeyReader.Read(basicSetting), row);
+				SummaryRefresher.Refresh(this, SummarySourceReader.Read(basicSetting), row);
+
+				IMtlAdvancedSetting advancedSetting = RowHandleReader.Read(node);
+				FooterBinder.Bind(this, FooterKeyReader.Read(advancedSetting), row);
+				AltBinder.Bind(this, AltKeyReader.Read(advancedSetting), row);
+				AltRefresher.Refresh(this, AltSourceReader.Read(advancedSetting), row);
+				HeaderBinder.Bind(this, HeaderKeyReader.Read(advancedSetting), row);
+				HeaderRefresher.Refresh(this, HeaderSourceReader.Read(advancedSetting), row);
+				GroupBinder.Bind(this, GroupKeyReader.Read(advancedSetting), row);
+				GroupRefresher.Refresh(this, GroupSourceReader.Read(advancedSetting), row);
+
+				ILineFuncSetting lineFuncSetting = RecordKeyReader.Read(node);
+				RecordKeyWriter.Write(this, RecordKeyResolver.Resolve(lineFuncSetting), row);
+				FlagBinder2.Bind(this, FlagKeyReader.Read(lineFuncSetting), row);
+
+				// Label text and status icon both come from the node's handle, read separately for
+				// each cell.
+				CellValueWriter.Write(this.ColumnCell(row, this.labelTextColumn), ValueFormatter.Format(ItemHandleReader.Read(node)));
+				CellStyleApplier.Apply(this.ColumnCell(row, this.colStatus), IconLookup.Lookup(ValueUnwrapper.Unwrap(ItemHandleReader.Read(node)), -1, -1));
+			}
+		}
+		finally
+		{
+			// Runs even when a cast or binder throws partway through the list.
+			nodes.Dispose();
+		}
+		// Written after the loop, so the label shows the final counter even if rows were skipped
+		// by the lookup. The counter is passed by ref to the converter.
+		ColumnHeaderWriter2.Write(this.PositionLabel, KeyLookup.Lookup(ResourceLookup.Lookup(EncodedStringTable.GetString(6064)), IntToStringConverter.Convert(ref this.rowCounter)));
+	}
+}

@@ -1,0 +1,244 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : UserControl
+{
+	#region Cell Lookup
+
+	/// <summary>
+	/// Resolves a column name id through EncodedStringTable, then finds the cell in the row for
+	/// this node.
+	/// </summary>
+	private T GetRowCell<T>(PageNode m, int columnNameId) where T : DataGridViewCell
+	{
+		return GetRowCell<T>(m, EncodedStringTable.GetString(columnNameId));
+	}
+
+	/// <summary>
+	/// The cell is cast to T without a check, so the caller's cell type must match the column's
+	/// cell type.
+	/// </summary>
+	private T GetRowCell<T>(PageNode m, string columnName) where T : DataGridViewCell
+	{
+		return (T)RowCellLocator.GetCell(RowItemLookup.Find(m),
+		                                 ColumnHandleProvider.GetIndex(ColumnCatalog.GetColumn(
+		                                 	ColumnCollectionSource.GetColumns(gridView), columnName)));
+	}
+
+	#endregion
+
+	#region Row Filling
+
+	/// <summary>
+	/// Copies the highlight settings into the row: the enabled flag, then the two amounts as text,
+	/// and sets the column values around them.
+	/// </summary>
+	private void FillCheckCell(IHighlightDesignSetting e, PageNode m)
+	{
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4270),
+		                      HighlightEnabledAccessor.Get(e));
+		ColumnValueSetter.Apply(ColumnFirstText, ConstantProvider.GetValue(3));
+		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4934),
+		                      ErrorMessageBuilder.Build(this, HighlightFirstAmountAccessor.Get(e)));
+		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4952),
+		                      ErrorMessageBuilder.Build(this, HighlightSecondAmountAccessor.Get(e)));
+		ColumnValueSetter.Apply(ColumnSecondText, ConstantProvider.GetValue(3));
+	}
+
+	/// <summary>
+	/// Copies the shadow blend settings: the enabled flag, the map as text and as a button, the
+	/// blend mode as an icon, a combo choice and text, and the related column values.
+	/// </summary>
+	private void FillActionCells(IShadowBlendSetting e, PageNode m)
+	{
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4976),
+		                      ShadowBlendEnabledAccessor.Get(e));
+		ColumnValueSetter.Apply(ColumnActionButton, ConstantProvider.GetValue(54));
+		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4876),
+		                      ErrorMessageBuilder.Build(this, TextWrapper.Wrap(ShadowBlendMapAccessor.Get(e))));
+		// The icon for the mode cell is looked up with the indices of the flag-check and
+		// action-button columns; the other icon lookups here pass -1 for both.
+		CellStyleApplier.Apply(GetRowCell<DataGridViewTextBoxCell>(m, 4897),
+		                       IconLookup.Find(ValueConverter.Convert(ShadowBlendModeAccessor.Get(e)),
+		                                       ColumnHandleProvider.GetIndex(ColumnFlagCheck),
+		                                       ColumnHandleProvider.GetIndex(ColumnActionButton)));
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4922),
+		                      MapEnabledReader.Read(ShadowBlendMapAccessor.Get(e)));
+
+		DataGridViewComboBoxCell modeCell = GetRowCell<DataGridViewComboBoxCell>(m, 5087);
+		// The blend-mode parameter is read as a position in the combo column's data source; the
+		// display text comes from that row's item, so the mode order must match the source's row
+		// order.
+		int modeIndex = (int)ParameterValueReader.Read(ShadowBlendModeAccessor.Get(e));
+		CellValueWriter.Write(modeCell, StringBuilderText.ToText(DataRowReader.GetItem(
+			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(blendModeColumn3), modeIndex) as DataRowView),
+			ConstantProvider.GetValue(0))));
+
+		ColumnValueSetter.Apply(ColumnThirdText, ConstantProvider.GetValue(3));
+
+		// The button cell shows the map's name and also takes its style from the map itself.
+		DataGridViewButtonCell mapCell = GetRowCell<DataGridViewButtonCell>(m, 5097);
+		CellValueWriter.Write(mapCell, MapNameReader.Read(ShadowBlendMapAccessor.Get(e)));
+		CellStyleApplier.Apply(mapCell, ShadowBlendMapAccessor.Get(e));
+
+		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 5113),
+		                      ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(ShadowBlendModeAccessor.Get(e))));
+		ColumnValueSetter.Apply(ColumnFourthText, ConstantProvider.GetValue(31));
+		ColumnValueSetter.Apply(ColumnFifthText, ConstantProvider.GetValue(3));
+	}
+
+	/// <summary>
+	/// Copies the light colour settings: two enabled flags, the mode as a combo choice, the amount
+	/// and mode as text, the amount's icon and one check box per entry in the flag list.
+	/// </summary>
+	private void FillPriceRows(ILightColorSetting e, PageNode m)
+	{
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 5010),
+		                      LightColorEnabledAccessor.Get(e));
+		ColumnValueSetter.Apply(ColumnSeventhText, ConstantProvider.GetValue(31));
+		ColumnValueSetter.Apply(ColumnSixthText, ConstantProvider.GetValue(3));
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 5039),
+		                      LightColorSecondEnabledAccessor.Get(e));
+		ColumnValueSetter.Apply(ColumnEighthText, ConstantProvider.GetValue(3));
+
+		DataGridViewComboBoxCell modeCell = GetRowCell<DataGridViewComboBoxCell>(m, 4677);
+		// Same lookup as the shadow blend mode, but against secondBlendModeColumn's source; an
+		// index past the end of that source fails before any text is written.
+		int modeIndex = (int)ParameterValueReader.Read(LightColorModeAccessor.Get(e));
+		CellValueWriter.Write(modeCell, StringBuilderText.ToText(DataRowReader.GetItem(
+			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(secondBlendModeColumn), modeIndex) as DataRowView),
+			ConstantProvider.GetValue(0))));
+
+		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4699),
+		                      ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(LightColorAmountAccessor.Get(e))));
+		// The loop counter starts from the same provider value that it later steps by and
+		// subtracts for the list position.
+		int index = ConstantProvider.GetValue(0);
+		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4612),
+		                      ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(LightColorModeAccessor.Get(e))));
+		List<bool> flags = LightColorFlagsAccessor.Get(e);
+		CellStyleApplier.Apply(GetRowCell<DataGridViewTextBoxCell>(m, 4633),
+		                       IconLookup.Find(ValueConverter.Convert(LightColorAmountAccessor.Get(e)), -1, -1));
+
+		// The bound uses <=, so the loop runs once more than a zero-based count would; each pass
+		// builds a column name from a prefix, the current index and a suffix, and reads the flag
+		// at index minus the same step.
+		while (index <= ListCounter.Count(flags))
+		{
+			string columnName = TextJoiner.Join(EncodedStringTable.GetString(4668),
+			                                    IntToStringConverter.Convert(ref index),
+			                                    EncodedStringTable.GetString(4809));
+			CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, columnName),
+			                      ListIndexChecker.GetAt(flags, index - ConstantProvider.GetValue(0)));
+			// The index advances by the same ConstantProvider value it started from, so the start,
+			// the step and the list offset all depend on that one value.
+			index += ConstantProvider.GetValue(0);
+		}
+	}
+
+	/// <summary>
+	/// Only the enabled flag of the light influence setting has a cell in the row.
+	/// </summary>
+	private void FillStatusCell(ILightInfluenceSetting e, PageNode m)
+	{
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4818),
+		                      LightInfluenceEnabledAccessor.Get(e));
+	}
+
+	/// <summary>
+	/// Copies the transparency settings: the enabled flag, whether the map is enabled, the map as
+	/// text and as a styled button.
+	/// </summary>
+	private void FillTotalRow(ITransparentMtlSetting e, PageNode m)
+	{
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4843),
+		                      TransparentMtlEnabledAccessor.Get(e));
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4750),
+		                      MapEnabledReader.Read(TransparentMtlMapAccessor.Get(e)));
+		ColumnValueSetter.Apply(ColumnNinthText, ConstantProvider.GetValue(3));
+		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4774),
+		                      ErrorMessageBuilder.Build(this, TextWrapper.Wrap(TransparentMtlMapAccessor.Get(e))));
+		ColumnValueSetter.Apply(ColumnOptionButton, ConstantProvider.GetValue(54));
+
+		DataGridViewButtonCell mapCell = GetRowCell<DataGridViewButtonCell>(m, 4797);
+		CellValueWriter.Write(mapCell, MapNameReader.Read(TransparentMtlMapAccessor.Get(e)));
+		CellStyleApplier.Apply(mapCell, TransparentMtlMapAccessor.Get(e));
+	}
+
+	/// <summary>
+	/// Copies the zone antialiasing enabled flag and amount.
+	/// </summary>
+	private void FillDetailRow(IZoneAntialiasingSetting e, PageNode m)
+	{
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 7511),
+		                      ZoneAntialiasingEnabledAccessor.Get(e));
+		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 7521),
+		                      ErrorMessageBuilder.Build(this, ZoneAntialiasingAmountAccessor.Get(e)));
+		ColumnValueSetter.Apply(ColumnTenthText, ConstantProvider.GetValue(3));
+	}
+
+	/// <summary>
+	/// Fills eight line-colour groups, each with its own enabled, amount and colour column ids, and
+	/// then sets the column values in alternating pairs.
+	/// </summary>
+	private void FillValueRow(IReplaceLineColorSetting e, PageNode m)
+	{
+		FillLineCells(m, ReplaceLineFirstAccessor.Get(e), 7545, 7366, 7390);
+		FillLineCells(m, ReplaceLineSecondAccessor.Get(e), 7951, 8019, 7952);
+		FillLineCells(m, ReplaceLineThirdAccessor.Get(e), 7991, 8044, 7242);
+		FillLineCells(m, ReplaceLineFourthAccessor.Get(e), 7477, 7412, 7627);
+		FillLineCells(m, ReplaceLineFifthAccessor.Get(e), 7275, 8130, 7336);
+		FillLineCells(m, ReplaceLineSixthAccessor.Get(e), 7582, 7317, 7593);
+		FillLineCells(m, ReplaceLineSeventhAccessor.Get(e), 7671, 7168, 7204);
+		FillLineCells(m, ReplaceLineEighthAccessor.Get(e), 7433, 7555, 7452);
+
+		ColumnValueSetter.Apply(ColumnEleventhText, ConstantProvider.GetValue(31));
+		ColumnValueSetter.Apply(ColumnTwelfthText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnThirteenthText, ConstantProvider.GetValue(31));
+		ColumnValueSetter.Apply(ColumnFourteenthText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnFifteenthText, ConstantProvider.GetValue(31));
+		ColumnValueSetter.Apply(ColumnSixteenthText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnSeventeenthText, ConstantProvider.GetValue(31));
+		ColumnValueSetter.Apply(ColumnEighteenthText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnNineteenthText, ConstantProvider.GetValue(31));
+		ColumnValueSetter.Apply(ColumnTwentiethText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnTwentyFirstText, ConstantProvider.GetValue(31));
+		ColumnValueSetter.Apply(ColumnTwentySecondText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnTwentyThirdText, ConstantProvider.GetValue(31));
+		ColumnValueSetter.Apply(ColumnTwentyFourthText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnTwentyFifthText, ConstantProvider.GetValue(31));
+		ColumnValueSetter.Apply(ColumnLastText, ConstantProvider.GetValue(3));
+	}
+
+	/// <summary>
+	/// Each line group writes an enabled check box, an amount text and a colour icon; the three ids
+	/// must name columns of those three cell types.
+	/// </summary>
+	private void FillLineCells(PageNode m, object line, int enabledNameId, int amountNameId, int colorNameId)
+	{
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, enabledNameId),
+		                      ReplaceLineEnabledReader.Get(line));
+		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, amountNameId),
+		                      ErrorMessageBuilder.Build(this, ReplaceLineAmountReader.Get(line)));
+		CellStyleApplier.Apply(GetRowCell<DataGridViewTextBoxCell>(m, colorNameId),
+		                       IconLookup.Find(ReplaceLineColorReader.Get(line), -1, -1));
+	}
+
+	/// <summary>
+	/// Copies four edge-detection check boxes, with the first one holding the overall enabled flag.
+	/// </summary>
+	private void FillOptionRow(IMtlEdgeDetectionSetting e, PageNode m)
+	{
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 8175),
+		                      EdgeDetectionEnabledAccessor.Get(e));
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 8075),
+		                      EdgeDetectionFirstAccessor.Get(e));
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 8097),
+		                      EdgeDetectionSecondAccessor.Get(e));
+		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 7748),
+		                      EdgeDetectionThirdAccessor.Get(e));
+	}
+
+	#endregion
+}

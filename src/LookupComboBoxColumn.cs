@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+
+internal sealed class LookupComboBoxColumn : DataGridViewComboBoxColumn
+{
+	/// <summary>
+	/// Every cell this column creates is cloned from this template, so each one edits through
+	/// LookupComboBoxEditingControl.
+	/// </summary>
+	public LookupComboBoxColumn()
+	{
+		LookupComboBoxCell item = new LookupComboBoxCell();
+		base.CellTemplate = item;
+	}
+}

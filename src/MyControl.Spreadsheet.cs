@@ -1,0 +1,209 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+public sealed partial class GradationGrid : UserControl
+{
+    private void HandleCellEnter2(object sender, DataGridViewCellEventArgs e)
+    {
+        CellEventForwarder.Forward(this, sender, e);
+        // An open editor is released only when it is still active; entering a cell with no editor
+        // open does nothing beyond forwarding the event.
+        if (activeEditor != null)
+        {
+            if (EditorCheck.IsActive(activeEditor))
+            {
+                EditorRelease.Release(this);
+            }
+        }
+    }
+
+    private void HandleCellPaint(object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    private void HandleCellValueChanged2(object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    private void HandleRowEnter(object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    private void HandleRowLeave(object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    private void HandleCellBeginEdit(object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    private void HandleCellEndEdit2(object sender, DataGridViewCellEventArgs e)
+    {
+    }
+
+    private void ProcessEntries(PageNode node)
+    {
+        IEnumerator<ItemBase> items = ItemEnumeratorFactory.Create(NodeChildrenReader.GetChildren(node));
+        try
+        {
+            // Every direct child is made visible before NodeProcessor runs on it, so the processor
+            // starts from a shown row and can hide it again.
+            while (EnumeratorMoveNext3.MoveNext(items))
+            {
+                PageNode child = (PageNode)(object)ItemEnumeratorCurrent.GetCurrent(items);
+                RowVisibilitySetter.SetVisible(child, true);
+                NodeProcessor.Process(this, child);
+            }
+        }
+        finally
+        {
+            // The enumerator is disposed even when processing a child throws.
+            if (items != null)
+            {
+                DisposeHelper.Dispose(items);
+            }
+        }
+    }
+
+    private void ProcessTable(GridView grid)
+    {
+        IEnumerator<ItemBase> items = ItemEnumeratorFactory.Create(RowSourceReader.GetRows(grid));
+        try
+        {
+            while (EnumeratorMoveNext3.MoveNext(items))
+            {
+                PageNode child = (PageNode)(object)ItemEnumeratorCurrent.GetCurrent(items);
+                RowVisibilitySetter.SetVisible(child, true);
+                NodeProcessor.Process(this, child);
+            }
+        }
+        finally
+        {
+            if (items != null)
+            {
+                DisposeHelper.Dispose(items);
+            }
+        }
+    }
+
+    private void OnRefreshTick(object sender, EventArgs e)
+    {
+        // The timer is stopped before rebuilding, so one tick causes one rebuild until something
+        // restarts the timer.
+        TimerHelper.Stop(refreshTimer);
+        RowsRebuilder.Rebuild(this, true);
+    }
+
+    private void OnFilterKeyDown(object sender, KeyEventArgs e)
+    {
+        if ((int)KeyCodeReader.GetKeyCode(e) == ConstantProvider.GetValue(10))
+        {
+            // The filter key triggers the same rebuild as the timer, right away.
+            RowsRebuilder.Rebuild(this, true);
+            // The key is marked handled and its key press suppressed, so the text box does not
+            // also act on it.
+            KeyHandledSetter.SetHandled(e, true);
+            KeyPressSuppressor.SetSuppress(e, true);
+        }
+    }
+
+    private string[] SplitTokens(string text)
+    {
+        char[] separators = new char[ConstantProvider.GetValue(7)];
+        separators[0] = (char)ConstantProvider.GetValue(21);
+        separators[1] = (char)ConstantProvider.GetValue(167);
+        // Empty entries are dropped, so runs of separators or leading and trailing separators add
+        // no empty tokens, and text made only of separators gives an empty array.
+        return TextSplitter.Split(text, separators, StringSplitOptions.RemoveEmptyEntries);
+    }
+
+    private void RemoveFromParent(PageNode node)
+    {
+        // Ancestors are processed before the node is updated; a node without a parent skips
+        // straight to its own update.
+        if (NodeParentReader.GetParent(node) != null)
+        {
+            AncestorProcessor.Process(this, NodeParentReader.GetParent(node));
+        }
+        NodeUpdater.Update(node);
+    }
+
+    private void DetachAllItems()
+    {
+        List<PageNode>.Enumerator enumerator = NodeListEnumeratorFactory.Create(cellModels);
+        try
+        {
+            while (NodeListEnumeratorMoveNext.MoveNext(ref enumerator))
+            {
+                PageNode node = NodeListEnumeratorCurrent.GetCurrent(ref enumerator);
+                // Walks up from each cell model to the root and shows every ancestor, so a
+                // matching row is never left under a hidden parent.
+                while (NodeParentReader.GetParent(node) != null)
+                {
+                    node = NodeParentReader.GetParent(node);
+                    RowVisibilitySetter.SetVisible(node, true);
+                }
+            }
+        }
+        finally
+        {
+            enumerator.Dispose();
+        }
+    }
+
+    private void UpdateRowSelection()
+    {
+        AccentApplier.Apply(ControlHost.GetHost(this), UseAccent);
+        IEnumerator rows;
+        IDisposable disposable;
+        if (UseAccent)
+        {
+            rows = RowEnumeratorFactory.Create(RowChildrenProvider.GetRows(gridView));
+            try
+            {
+                while (EnumeratorMoveNext3.MoveNext(rows))
+                {
+                    DataGridViewRow row = (DataGridViewRow)EnumeratorCurrent.GetCurrent(rows);
+                    INode node = CellStyleLookup2.Lookup(this, gridView, row);
+                    // With the accent on, rows whose node is visible are left as they are; only
+                    // rows whose node is not visible are changed, and they are set to that node's
+                    // hidden state.
+                    if (!NodeVisibilityReader.IsVisible(node))
+                    {
+                        RowVisibilitySetter.SetVisible(row, NodeVisibilityReader.IsVisible(node));
+                    }
+                }
+            }
+            finally
+            {
+                disposable = rows as IDisposable;
+                if (disposable != null)
+                {
+                    DisposeHelper.Dispose(disposable);
+                }
+            }
+        }
+        else
+        {
+            rows = RowEnumeratorFactory.Create(RowChildrenProvider.GetRows(gridView));
+            try
+            {
+                while (EnumeratorMoveNext3.MoveNext(rows))
+                {
+                    // With the accent off, every row is shown again regardless of its node.
+                    RowVisibilitySetter.SetVisible((DataGridViewRow)EnumeratorCurrent.GetCurrent(rows), true);
+                }
+            }
+            finally
+            {
+                disposable = rows as IDisposable;
+                if (disposable != null)
+                {
+                    DisposeHelper.Dispose(disposable);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,142 @@
+using System;
+using System.Windows.Forms;
+
+internal sealed class PageNode : ItemBase
+{
+	public Guid NodeId = Guid.NewGuid();
+
+	protected internal PageNode(GridView grid) : base(grid)
+	{
+		Height = ConstantProvider.GetInt32(59);
+		ScaleHeight();
+	}
+
+	public PageNode()
+	{
+		Height = ConstantProvider.GetInt32(59);
+		ScaleHeight();
+	}
+
+	public GridView GetOwner()
+	{
+		return _grid as GridView;
+	}
+
+	public override object Clone()
+	{
+		PageNode node = (PageNode)base.Clone();
+		// A clone keeps the copied cells but gets its own identity, so two rows never share a
+		// NodeId.
+		node.NodeId = Guid.NewGuid();
+		return node;
+	}
+
+	protected internal void ClearCells()
+	{
+		foreach (DataGridViewCell cell in Cells)
+		{
+			ImageCell imageCell = cell as ImageCell;
+			if (imageCell != null)
+			{
+				imageCell.Detach();
+			}
+		}
+		_isSited = false;
+	}
+
+	public override bool IsSelectable()
+	{
+		return ((GridView)_grid).CanSelect(this);
+	}
+
+	public override bool IsExpandable()
+	{
+		if (_grid != null)
+		{
+			return ((GridView)_grid).CanExpand(this);
+		}
+		// Without a grid the node is marked expanded and reported as expandable.
+		_isExpanded = true;
+		return true;
+	}
+
+	/// <summary>
+	/// The child list is created on first use, so asking for it always gives a non-null renderer.
+	/// </summary>
+	public PageRenderer GetRenderer()
+	{
+		if (_children == null)
+		{
+			_children = new PageRenderer(this);
+		}
+		return (PageRenderer)_children;
+	}
+
+	public PageNode GetParentNode()
+	{
+		return _parent as PageNode;
+	}
+
+	public ImageCell GetCell()
+	{
+		return _treeCell as ImageCell;
+	}
+
+	public bool IsExpanded()
+	{
+		return _isExpanded;
+	}
+
+	internal void SetExpanded(bool expanded)
+	{
+		_isExpanded = expanded;
+	}
+
+	public bool IsVisible()
+	{
+		return _isVisible;
+	}
+
+	internal void SetVisible(bool visible)
+	{
+		_isVisible = visible;
+	}
+
+	/// <summary>
+	/// Returns true when no visible sibling has a lower Index, meaning this node is the first
+	/// visible child. It needs a parent node.
+	/// </summary>
+	public bool HasEarlierSiblings()
+	{
+		bool result = true;
+		foreach (PageNode sibling in GetParentNode().GetRenderer())
+		{
+			if (sibling.Visible && sibling.Index < Index)
+			{
+				result = false;
+			}
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Returns true when no visible sibling has a higher Index. A node with no parent, or a parent
+	/// without children, counts as last.
+	/// </summary>
+	public bool HasLaterSiblings()
+	{
+		bool result = true;
+		PageNode parent = GetParentNode();
+		if (parent != null && parent.HasChildren)
+		{
+			foreach (PageNode sibling in parent.GetRenderer())
+			{
+				if (sibling.Visible && sibling.Index > Index)
+				{
+					result = false;
+				}
+			}
+		}
+		return result;
+	}
+}

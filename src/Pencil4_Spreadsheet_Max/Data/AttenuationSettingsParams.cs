@@ -1,0 +1,33 @@
+using System.Text;
+
+namespace Pencil4_Spreadsheet_Max.Data
+{
+    /// <summary>
+    /// Pairs the size and alpha attenuation ranges that share one block ID.
+    /// </summary>
+    public class AttenuationSettingsParams : AttenuationSetting
+    {
+        public IAttenuationRange SizeReduction { get; set; }
+
+        public IAttenuationRange AlphaReduction { get; set; }
+
+        public AttenuationSettingsParams(SafeIRefTarget _safeRefTarget, int _blockID)
+        {
+            // The flag tells AttenuationParams whether this is the size range or the alpha range.
+            SizeReduction = new AttenuationParams(_safeRefTarget, _blockID, ConstantProvider.GetInt(0) != 0);
+            AlphaReduction = new AttenuationParams(_safeRefTarget, _blockID, ConstantProvider.GetInt(5) != 0);
+        }
+
+        public string ToCSVString()
+        {
+            var val = new StringBuilder();
+
+            // Size always comes before alpha in the row.
+            val.Append(((AttenuationParams)SizeReduction).ToCSVString());
+            val.Append(EncodedStringTable.GetString(9282));
+            val.Append(((AttenuationParams)AlphaReduction).ToCSVString());
+
+            return val.ToString();
+        }
+    }
+}

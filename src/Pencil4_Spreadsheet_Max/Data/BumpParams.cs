@@ -1,0 +1,68 @@
+namespace Pencil4_Spreadsheet_Max.Data;
+
+/// <summary>
+/// Bump settings: an integer-amount map plus one bool read live from parameter block 0.
+/// </summary>
+public class BumpParams : IBumpSetting
+{
+    private IIntMapParams map_;
+
+    private ParamBlock paramBlock_;
+
+    public IIntMapParams Map
+    {
+        get
+        {
+            return map_;
+        }
+        set
+        {
+            map_ = value;
+        }
+    }
+
+    public bool DisableForHighlight
+    {
+        get
+        {
+            return BoolParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.Get(21));
+        }
+        set
+        {
+            BoolParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(21), value);
+        }
+    }
+
+    private ParamBlock ParamBlockData
+    {
+        get
+        {
+            return paramBlock_;
+        }
+        set
+        {
+            paramBlock_ = value;
+        }
+    }
+
+    public BumpParams(SafeIMtl mtl)
+    {
+        // The three IDs pick the amount, map and enable parameters of the bump slot.
+        Map = BumpParamsFactory.Create(mtl, 0, (short)ConstantProvider.Get(11), (short)ConstantProvider.Get(64), (short)ConstantProvider.Get(6));
+        ParamBlockData = ParamBlockBuilder.Create(mtl);
+    }
+
+    /// <summary>
+    /// Writes the map first, then the disable flag; the cast requires Map to be an IntMapParams.
+    /// </summary>
+    public string ToCSVString()
+    {
+        System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
+        stringBuilder.Append(EncodedStringTable.GetString(10003));
+        stringBuilder.Append(MapFormatter.Format((IntMapParams)Map));
+        stringBuilder.Append(EncodedStringTable.GetString(10124));
+        bool x = DisableForHighlight;
+        stringBuilder.Append(x.ToString());
+        return stringBuilder.ToString();
+    }
+}

@@ -1,0 +1,98 @@
+using Autodesk.Max;
+using System.Text;
+
+namespace Pencil4_Spreadsheet_Max.Data
+{
+    /// <summary>
+    /// One edge type's toggle pair plus the reference index of the brush it draws with.
+    /// </summary>
+    public class EdgeParams : IEdgeBrushSetting
+    {
+        private SafeIRefTarget _safeRefTarget;
+        private int _blockID;
+        private short _onID;
+        private short _individualID;
+        private short _brushID;
+        private ParamBlock _paramBlock;
+
+        public bool On
+        {
+            get
+            {
+                return _paramBlock.GetBool(_blockID, _onID);
+            }
+            set
+            {
+                _paramBlock.SetValue(_blockID, _onID, value);
+            }
+        }
+
+        public bool Individual
+        {
+            get
+            {
+                return _paramBlock.GetBool(_blockID, _individualID);
+            }
+            set
+            {
+                _paramBlock.SetValue(_blockID, _individualID, value);
+            }
+        }
+
+        public EdgeParams(SafeIRefTarget _safeRefTarget, int _blockID, short _onID, short _indvidualID, short _brushID)
+        {
+            this._safeRefTarget = _safeRefTarget;
+            this._blockID = _blockID;
+            this._onID = _onID;
+            _individualID = _indvidualID;
+            this._brushID = _brushID;
+            // On and Individual both read the block of the target passed in, not of the brush.
+            _paramBlock = new ParamBlock(_safeRefTarget);
+        }
+
+        public void OpenBrushSettingWindow()
+        {
+            if (!NodeValidator.IsInvalid(_safeRefTarget))
+            {
+                // The brush reference is resolved each time, so the window opens for whichever
+                // brush is currently assigned.
+                new ParamBlock(new SafeIRefTarget(GetRefTargetHandler.GetRef(_safeRefTarget.MaxObj, _brushID))).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62), ConstantProvider.GetInt(0) != 0);
+            }
+        }
+
+        public string GetBrushName()
+        {
+            string result = "";
+            if (!NodeValidator.IsInvalid(_safeRefTarget))
+            {
+                // Only texmap references yield a name; anything else, a null reference or an
+                // invalid target gives an empty string.
+                IReferenceTarget ref2 = GetRefTargetHandler.GetRef(_safeRefTarget.MaxObj, _brushID);
+                if (ref2 != null)
+                {
+                    ITexmap val = ref2 as ITexmap;
+                    if (val != null)
+                    {
+                        result = val.Name;
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        public string ToCSVString()
+        {
+            var val = new StringBuilder();
+
+            // The row holds two fields, On then Individual.
+            bool flag = On;
+            val.Append(flag.ToString());
+            val.Append(EncodedStringTable.GetString(9306));
+            bool flag2 = Individual;
+            val.Append(flag2.ToString());
+
+            return val.ToString();
+        }
+    }
+}

@@ -1,0 +1,233 @@
+namespace Pencil4_Spreadsheet_Max.Data;
+
+/// <summary>
+/// Highlight settings of a material: a blend and a map wrapper, plus integer and bool values read
+/// from and written straight to the material's parameter block on every access, with nothing
+/// cached.
+/// </summary>
+public class HighlightParams : IHighlightSetting
+{
+    private IBlendParams blend_;
+
+    private IDblMapParams map_;
+
+    private ParamBlock paramBlock_;
+
+    public IBlendParams Blend
+    {
+        get
+        {
+            return blend_;
+        }
+        set
+        {
+            blend_ = value;
+        }
+    }
+
+    public IDblMapParams Map
+    {
+        get
+        {
+            return map_;
+        }
+        set
+        {
+            map_ = value;
+        }
+    }
+
+    public int SpecularLevel
+    {
+        get
+        {
+            // Each getter and setter uses block 0 with its own parameter ID, so reading after a
+            // write returns the stored material value, not a local copy.
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(30));
+        }
+        set
+        {
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(30), value);
+        }
+    }
+
+    public int Glossiness
+    {
+        get
+        {
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(31));
+        }
+        set
+        {
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(31), value);
+        }
+    }
+
+    public int Anisolrpic
+    {
+        get
+        {
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(55));
+        }
+        set
+        {
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(55), value);
+        }
+    }
+
+    public int Orientation
+    {
+        get
+        {
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(20));
+        }
+        set
+        {
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(20), value);
+        }
+    }
+
+    public int Sharpness
+    {
+        get
+        {
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(54));
+        }
+        set
+        {
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(54), value);
+        }
+    }
+
+    public int Squash
+    {
+        get
+        {
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(24));
+        }
+        set
+        {
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(24), value);
+        }
+    }
+
+    public int DiffractionEffect
+    {
+        get
+        {
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(76));
+        }
+        set
+        {
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(76), value);
+        }
+    }
+
+    public int Range
+    {
+        get
+        {
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(77));
+        }
+        set
+        {
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(77), value);
+        }
+    }
+
+    public bool ApplyMapChToNomal
+    {
+        get
+        {
+            return BoolParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.Get(70));
+        }
+        set
+        {
+            BoolParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(70), value);
+        }
+    }
+
+    public int Channel
+    {
+        get
+        {
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(71));
+        }
+        set
+        {
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(71), value);
+        }
+    }
+
+    /// <summary>
+    /// Set once in the constructor; the properties assume it is non-null.
+    /// </summary>
+    private ParamBlock ParamBlockData
+    {
+        get
+        {
+            return paramBlock_;
+        }
+        set
+        {
+            paramBlock_ = value;
+        }
+    }
+
+    /// <summary>
+    /// Blend and map each take three parameter IDs (value, map and enable slots) from the same
+    /// material and block 0.
+    /// </summary>
+    public HighlightParams(SafeIMtl _safeMtl)
+    {
+        Blend = ParamBlockFactory.Create(_safeMtl, 0, (short)ConstantProvider.Get(3), (short)ConstantProvider.Get(67), (short)ConstantProvider.Get(7));
+        Map = MapParamsFactory.Create(_safeMtl, 0, (short)ConstantProvider.Get(42), (short)ConstantProvider.Get(57), (short)ConstantProvider.Get(62));
+        ParamBlockData = ParamBlockBuilder.Create(_safeMtl);
+    }
+
+    /// <summary>
+    /// Field order here fixes the CSV column order: blend, map, then the eight integers, the bool
+    /// and the channel. Reordering the appends shifts every column after the change.
+    /// </summary>
+    public string ToCSVString()
+    {
+        System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
+        stringBuilder.Append(EncodedStringTable.GetString(9402));
+        stringBuilder.Append(BlendFormatter.Format((BlendParams)Blend));
+        stringBuilder.Append(EncodedStringTable.GetString(10109));
+        stringBuilder.Append(MapFormatter.Format((DblMapParams)Map));
+        stringBuilder.Append(EncodedStringTable.GetString(10109));
+        int num = SpecularLevel;
+        // int.ToString() and bool.ToString() use the current culture's formatting, or
+        // "True"/"False" for bools.
+        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(EncodedStringTable.GetString(10109));
+        num = Glossiness;
+        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(EncodedStringTable.GetString(10109));
+        num = Anisolrpic;
+        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(EncodedStringTable.GetString(10109));
+        num = Orientation;
+        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(EncodedStringTable.GetString(10109));
+        num = Sharpness;
+        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(EncodedStringTable.GetString(10109));
+        num = Squash;
+        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(EncodedStringTable.GetString(10109));
+        num = DiffractionEffect;
+        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(EncodedStringTable.GetString(10109));
+        num = Range;
+        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(EncodedStringTable.GetString(10109));
+        bool x = ApplyMapChToNomal;
+        stringBuilder.Append(x.ToString());
+        stringBuilder.Append(EncodedStringTable.GetString(10109));
+        num = Channel;
+        stringBuilder.Append(num.ToString());
+        return stringBuilder.ToString();
+    }
+}

@@ -1,0 +1,65 @@
+using System.Text;
+using Pencil4_Spreadsheet_Max.UI;
+using Util;
+using Autodesk.Max;
+
+namespace Pencil4_Spreadsheet_Max.Data
+{
+	public class LineFuncSettings : ILineFuncSetting
+	{
+		private IReplaceLineColorSetting replaceLineColor;
+
+		private IMtlEdgeDetectionSetting mtlEdgeDetection;
+
+		private SafeIMtl safeMtl;
+
+		private ParamBlock paramsBase;
+
+		public IReplaceLineColorSetting ReplaceLineColor
+		{
+			get
+			{
+				return replaceLineColor;
+			}
+			set
+			{
+				replaceLineColor = value;
+			}
+		}
+
+		public IMtlEdgeDetectionSetting MtlEdgeDetection
+		{
+			get
+			{
+				return mtlEdgeDetection;
+			}
+			set
+			{
+				mtlEdgeDetection = value;
+			}
+		}
+
+		public LineFuncSettings(SafeIMtl _safeMtl)
+		{
+			paramsBase = ParamBlockBuilder.Build(_safeMtl);
+			// The material is read from the parameter block, so the readers below see that
+			// material rather than the one passed in.
+			safeMtl = MtlSafeFactory.Create(ParamBlockAccessor2.GetMtl(paramsBase, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(81)));
+			MtlEdgeDetection = MtlEdgeDetectionReader.Read(safeMtl);
+			ReplaceLineColor = ReplaceLineColorReader.Read(safeMtl);
+		}
+
+		public string ToCSVString()
+		{
+			StringBuilder stringBuilder = new StringBuilder();
+			// The casts assume the setting objects are the concrete params types; another
+			// implementation throws InvalidCastException here.
+			stringBuilder.Append(ReplaceLineColorCsv.ToCSVString((ReplaceLineColorParams)ReplaceLineColor));
+			// Separator between the two CSV sections, replace colour first and edge detection
+			// second.
+			stringBuilder.Append(EncodedStringTable.GetString(9757));
+			stringBuilder.Append(MtlEdgeDetectionCsv.ToCSVString((MtlEdgeDetectionParams)MtlEdgeDetection));
+			return stringBuilder.ToString();
+		}
+	}
+}

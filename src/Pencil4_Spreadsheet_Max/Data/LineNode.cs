@@ -1,0 +1,125 @@
+using Autodesk.Max;
+using Pencil4_Spreadsheet_Max.Ctrl;
+using Pencil4_Spreadsheet_Max.Plugin;
+using System;
+using System.Text;
+using static Pencil4_Spreadsheet_IF.Data.Constants;
+using static Pencil4_Spreadsheet_Max.Data.Constants;
+
+namespace Pencil4_Spreadsheet_Max.Data
+{
+    /// <summary>
+    /// Table node for one line effect: its children are the linesets the effect references, and its
+    /// settings are read live from the effect's parameter block.
+    /// </summary>
+    public class LineNode : PencilNode, ILineNode, INode
+    {
+        public override int NType => (int)CustomNodeType.LINE;
+        public SafeIEffect SafeEffect { get; private set; }
+        /// <summary>
+        /// Gives IntPtr.Zero when there is no wrapped effect, so callers can test for a missing
+        /// native object.
+        /// </summary>
+        public override IntPtr NativePtr => SafeEffect != null ? SafeEffect.NativePtr : IntPtr.Zero;
+        public override string Name
+        {
+            get
+            {
+                // A missing or invalid effect reads as an empty name, and setting the name does
+                // nothing.
+                if (SafeEffect != null && !SafeEffect.IsInvalid)
+                {
+                    return MarshalEx.PtrToStringUni(SafeEffect.Name);
+                }
+                else
+                {
+                    return "";
+                }
+            }
+            set
+            {
+                if (SafeEffect != null && !SafeEffect.IsInvalid)
+                {
+                    SafeEffect.SetName(value);
+                }
+            }
+        }
+        public LineSettingsBase Line { get; set; }
+
+        /// <summary>
+        /// Linesets are gathered as children before the settings wrapper is built, so the whole
+        /// subtree exists once construction returns.
+        /// </summary>
+        public LineNode(IEffect _effect = null)
+        {
+            SafeEffect = new SafeIEffect(_effect);
+            GetLinesetNodeList();
+            Line = new LineSettings(SafeEffect);
+        }
+
+        /// <summary>
+        /// Copies do not call GetLinesetNodeList, so no linesets are gathered again here.
+        /// </summary>
+        public LineNode(LineNode _src) : base(_src)
+        {
+            SafeEffect = new SafeIEffect(_src.SafeEffect);
+            Line = new LineSettings(_src.Line);
+        }
+
+        public override IRootNode GetRootNode()
+        {
+            // Expects the parent to be the root node. Any other parent makes the cast throw.
+            return (IRootNode)Parent;
+        }
+
+        public override ILineNode GetLineNode()
+        {
+            return this;
+        }
+
+        /// <summary>
+        /// Each call appends children without checking existing ones, so calling it twice
+        /// duplicates linesets. Null entries and entries whose class ID parts do not both match are
+        /// skipped.
+        /// </summary>
+        public void GetLinesetNodeList()
+        {
+            foreach (IReferenceTarget item in SafeEffect.GetEffectPBlock2().GetRefTargetList(0, (short)ConstantProvider.GetValue(16)))
+            {
+                if (item == null || (int)item.ClassID.PartA != ConstantProvider.GetValue(52))
+                {
+                    continue;
+                }
+                if ((int)item.ClassID.PartB != ConstantProvider.GetValue(53))
+                {
+                    continue;
+                }
+                LinesetNode tmp = new LinesetNode(item);
+                tmp.Visibility = true;
+                AddChild(tmp);
+            }
+        }
+
+        public override string ToCSVString()
+        {
+            StringBuilder sb = new StringBuilder();
+            // One indent word per TabIndex level sets the row's depth in the CSV tree.
+            for (int i = 0; i < TabIndex; ++i)
+            {
+                sb.Append(CSV_INDENT_WORD);
+            }
+            int kind = NType;
+            sb.Append(kind.ToString(EncodedStringTable.GetString(9245)));
+            sb.Append(Name);
+            sb.Append(EncodedStringTable.GetString(9414));
+            sb.Append(EncodedStringTable.GetString(9414));
+            sb.Append(EncodedStringTable.GetString(9962));
+            // Throws InvalidCastException if Line was replaced by a LineSettingsBase that is not a
+            // LineSettings.
+            sb.Append(((LineSettings)Line).ToCSVString());
+            sb.Append(ToString());
+
+            return sb.ToString();
+        }
+    }
+}

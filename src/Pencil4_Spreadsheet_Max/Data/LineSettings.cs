@@ -1,0 +1,25 @@
+using System.Text;
+
+namespace Pencil4_Spreadsheet_Max.Data
+{
+    public partial class LineSettings : ILineBasicNode
+    {
+        public ILineSetting BasicSetting { get; set; }
+
+        public LineSettings(SafeIEffect _safeEffect)
+        {
+            // Basic settings come only from the effect's common page.
+            BasicSetting = new BasicSettings(SafeIEffectFuncs.GetSafeIBaseObject(_safeEffect, (uint)PencilEffectParamType.CommonPage));
+        }
+
+        public string ToCSVString()
+        {
+            var sb = new StringBuilder();
+            sb.Append(BasicSetting.ToCSVString());
+            // The trailing CSVPart matches LinesetSettings, so rows can be joined without extra
+            // separators.
+            sb.Append(CSVPart);
+            return sb.ToString();
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using Pencil4_Spreadsheet_Max.Plugin;
+using System.Text;
+
+namespace Pencil4_Spreadsheet_Max.Data
+{
+    /// <summary>
+    /// Lineset ID on/off flag and value, read and written live at time 0.
+    /// </summary>
+    public class LinesetIDParams : LinesetId
+    {
+        /// <summary>
+        /// Member order gives the parameter IDs: ON is 0 and ID is 1.
+        /// </summary>
+        private enum ParametersId
+        {
+            UNKNOWN = -1,
+            ON,
+            ID
+        }
+
+        private ParamBlock _params = null;
+
+        public bool On
+        {
+            get => _params.GetBool(0, (short)ParametersId.ON);
+            set => _params.SetBool(0, (short)ParametersId.ON, value);
+        }
+
+        public int ID
+        {
+            get => _params.GetInt(0, (short)ParametersId.ID);
+            set => _params.SetInt(0, (short)ParametersId.ID, value);
+        }
+
+        public LinesetIDParams(SafeIRefTarget _refTarget)
+        {
+            _params = _refTarget.GetEffectPBlock2();
+        }
+
+        /// <summary>
+        /// Two fields, flag then ID. Example: "True,3".
+        /// </summary>
+        public string ToCSVString()
+        {
+            StringBuilder sb = new StringBuilder();
+
+            bool tmpBool = On;
+            sb.Append(tmpBool.ToString());
+            sb.Append(',');
+            int tmpInt = ID;
+            sb.Append(tmpInt.ToString());
+
+            return sb.ToString();
+        }
+    }
+}

@@ -1,0 +1,37 @@
+namespace Pencil4_Spreadsheet_Max.Data;
+
+/// <summary>
+/// Reflection uses the same int-map factory as bump, only with different parameter IDs.
+/// </summary>
+public class ReflectionParams : IReflectionSetting
+{
+    private IIntMapParams map_;
+
+    public IIntMapParams Map
+    {
+        get
+        {
+            return map_;
+        }
+        set
+        {
+            map_ = value;
+        }
+    }
+
+    public ReflectionParams(SafeIMtl _safeMtl)
+    {
+        Map = BumpParamsFactory.Create(_safeMtl, 0, (short)ConstantProvider.Get(63), (short)ConstantProvider.Get(48), (short)ConstantProvider.Get(61));
+    }
+
+    /// <summary>
+    /// The cast to IntMapParams throws if Map was replaced with another IIntMapParams type.
+    /// </summary>
+    public string ToCSVString()
+    {
+        System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
+        stringBuilder.Append(EncodedStringTable.GetString(10107));
+        stringBuilder.Append(MapFormatter.Format((IntMapParams)Map));
+        return stringBuilder.ToString();
+    }
+}

@@ -1,0 +1,119 @@
+using Autodesk.Max;
+using Pencil4_Spreadsheet_Max.UI;
+
+namespace Pencil4_Spreadsheet_Max.Data
+{
+    /// <summary>
+    /// Looks up the parameter block on every access instead of holding it, so a user-defined
+    /// attribute added or removed later is picked up.
+    /// </summary>
+    public class UserDefParams : IUserDefParams
+    {
+        SafeIRefTarget ownerRefTarget;
+        SafeCustAttrib safeUserDefCA;
+
+        int blockID;
+        short lblColorID;
+        short commentID;
+
+        public System.Drawing.Color Label
+        {
+            get
+            {
+                var pblock = doGetParamBlock(ownerRefTarget);
+                if (pblock != null)
+                {
+                    var c = pblock.GetColor(blockID, lblColorID);
+                    if (c != null)
+                    {
+                        return c.ToColor();
+                    }
+                }
+                // When the owner has no user-defined attribute, Color.Empty is returned and writes
+                // are silently dropped.
+                return System.Drawing.Color.Empty;
+            }
+            set
+            {
+                var pblock = doGetParamBlock(ownerRefTarget);
+                if (pblock != null)
+                {
+                    pblock.SetValue(blockID, lblColorID, value.ToMaxIColor());
+                }
+            }
+        }
+
+        public string Comment
+        {
+            get
+            {
+                var pblock = doGetParamBlock(ownerRefTarget);
+                if (pblock != null)
+                {
+                    return pblock.GetStr(blockID, commentID);
+                }
+                // The getter falls back to an empty string, so the CSV still gets its comment
+                // field.
+                return "";
+            }
+            set
+            {
+                var pblock = doGetParamBlock(ownerRefTarget);
+                if (pblock != null)
+                {
+                    pblock.SetValue(blockID, commentID, value);
+                }
+            }
+        }
+
+
+        public UserDefParams(SafeIRefTarget _safeRefTarget, int _blockID, short _colorID, short _commentID)
+        {
+            ownerRefTarget = _safeRefTarget;
+            blockID = _blockID;
+            lblColorID = _colorID;
+            commentID = _commentID;
+        }
+
+
+        private ParamBlock doGetParamBlock(SafeIRefTarget safeRefTarget)
+        {
+            if (safeRefTarget != null)
+            {
+                // Each custom attribute is checked in order, and the first one whose class ID
+                // matches both ID parts is the one used.
+                var ICAC = safeRefTarget.GetRefTarget().CustAttribContainer;
+                if (ICAC != null)
+                {
+                    for (int i = 0; i < ICAC.NumCustAttribs; i++)
+                    {
+                        // This field is overwritten on each iteration, so after a search that
+                        // finds no match it holds the last attribute checked, not a matching one.
+                        safeUserDefCA = ICAC.GetCustAttrib(i).ToSafe();
+                        if (safeUserDefCA != null)
+                        {
+                            var classID = safeUserDefCA.GetRefTarget().ClassID;
+                            if ((int)classID.PartA == CustAttribClassIDs.UserDefPartA && (int)classID.PartB == CustAttribClassIDs.UserDefPartB)
+                            {
+                                return new ParamBlock(safeUserDefCA);
+                            }
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+
+        public string ToCSVString()
+        {
+            var sb = new System.Text.StringBuilder();
+            // Colour then comment, comma-joined without quoting; a comma in the comment adds a
+            // field.
+            sb.Append(Label.ToString());
+            sb.Append(',');
+            sb.Append(Comment);
+            return sb.ToString();
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using Autodesk.Max;
+
+namespace Pencil4_Spreadsheet_Max.Data;
+
+/// <summary>
+/// Zone list of a material, holding one ZoneParams wrapper per reference stored in the zone
+/// reference parameter.
+/// </summary>
+public class ZoneListParams : IZoneListSetting
+{
+    private List<IZone> zoneList_;
+
+    private ParamBlock paramBlock_;
+
+    public double Shading
+    {
+        get
+        {
+            return DoubleParamReader.Read(ParamBlockData, 0, (short)1);
+        }
+        set
+        {
+            DoubleParamWriter.Write(ParamBlockData, 0, (short)1, value);
+        }
+    }
+
+    public List<IZone> ZoneList
+    {
+        get
+        {
+            return zoneList_;
+        }
+        set
+        {
+            zoneList_ = value;
+        }
+    }
+
+    /// <summary>
+    /// ZoneCnt counts the wrappers built at construction, so it does not follow later changes to
+    /// the material.
+    /// </summary>
+    public int ZoneCnt => ZoneList.Count;
+
+    private ParamBlock ParamBlockData
+    {
+        get
+        {
+            return paramBlock_;
+        }
+        set
+        {
+            paramBlock_ = value;
+        }
+    }
+
+    public ZoneListParams(SafeIMtl _safeMtl)
+    {
+        ZoneList = new List<IZone>();
+        ParamBlockData = ParamBlockBuilder.Create(_safeMtl);
+        // An empty reference list gives an empty zone list and a count of zero, which
+        // CheckZoneList still compares like any other count.
+        List<IReferenceTarget> refs = ReferenceParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.Get(78));
+        for (int i = 0; i < refs.Count; i++)
+        {
+            ZoneParams item = ZoneEntryWrapper.Wrap(refs[i]);
+            ZoneList.Add(item);
+        }
+    }
+
+    public string ToCSVString()
+    {
+        System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
+        stringBuilder.Append(EncodedStringTable.GetString(10067));
+        double shading = Shading;
+        // double.ToString() follows the current culture, so the decimal mark can differ between
+        // machines.
+        stringBuilder.Append(shading.ToString());
+        // Every zone is written after its own separator, so zero zones leave only the shading
+        // value.
+        foreach (ZoneParams zone in ZoneList)
+        {
+            stringBuilder.Append(EncodedStringTable.GetString(11725));
+            stringBuilder.Append(ZoneFormatter.Format(zone));
+        }
+        return stringBuilder.ToString();
+    }
+}

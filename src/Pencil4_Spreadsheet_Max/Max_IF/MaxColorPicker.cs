@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using ValueChangedEventArgs = CSharpUtilities.ValueChangedEventArgs<System.Drawing.Color>;
+
+namespace Pencil4_Spreadsheet_Max.Max_IF
+{
+    public class MaxColorPicker : IColorPickerDialog
+    {
+        private ManagedServices.MaxColorPicker m_Form;
+
+        private ColorMapEventArgs m_Sender;
+
+        private ColorMapEventArgs m_Modifier;
+
+        private Point m_Location;
+
+        private IntPtr m_MaxApp_hWnd;
+
+        private Autodesk.Max.IInterface13 m_Interface = InterfaceFactory.Create(ColorContext.GetInterface());
+
+        private bool m_Displaying;
+
+        public ManagedServices.MaxColorPicker ColorPickerForm
+        {
+            get
+            {
+                // The picker form is created on first use; OnConfirmColor and
+                // OnSelectionChangeNoticed set m_Form to null, so the next access builds a new
+                // form.
+                return LazyInitializer.EnsureInitialized<ManagedServices.MaxColorPicker>(ref this.m_Form, new Func<ManagedServices.MaxColorPicker>(this.CreateForm));
+            }
+        }
+
+        public bool IsDisplaying
+        {
+            get
+            {
+                return this.m_Displaying;
+            }
+            private set
+            {
+                this.m_Displaying = value;
+            }
+        }
+
+        /// <summary>
+        /// Null until DisplayColorPicker has set a target.
+        /// </summary>
+        public object Sender
+        {
+            get
+            {
+                if (this.m_Modifier == null)
+                {
+                    return null;
+                }
+                return SenderResolver.GetSender(this.m_Modifier);
+            }
+        }
+
+        /// <summary>
+        /// Returns -1 when no column is being edited.
+        /// </summary>
+        public int ModifingColumnIndex
+        {
+            get
+            {
+                if (this.m_Modifier == null)
+                {
+                    return -1;
+                }
+                return ColumnIndexResolver.GetColumnIndex(this.m_Modifier);
+            }
+        }
+
+        public ColorCallback UpdateFunc { get; set; }
+
+        public ColorCallback ConfirmFunc { get; set; }
+
+        public ColorCallback CancelFunc { get; set; }
+
+        public MaxColorPicker(IntPtr hWnd)
+        {
+            this.m_MaxApp_hWnd = hWnd;
+        }
+
+        /// <summary>
+        /// Opens the picker at (x, y) for the cells in e. If it is already showing, its current
+        /// position is kept, so re-targeting does not move it.
+        /// </summary>
+        public void DisplayColorPicker(int x, int y, ColorMapEventArgs e, Color initialColor)
+        {
+            // The target is stored first, because the refresh and color application below read it.
+            this.m_Modifier = e;
+            ControlRefresher2.Refresh(ControlAccessor.GetControl(this), this.m_Modifier);
+            ColorApplier.Apply(this, initialColor);
+            // m_Sender keeps the full set of item colors, while m_Modifier tracks only what is
+            // being edited.
+            this.m_Sender = NodeLookup.Find(e) as ColorMapEventArgs;
+            Rectangle rectangle;
+            if (!PickerState.IsDisplaying(this))
+            {
+                this.m_Location = new Point(x, y);
+            }
+            else
+            {
+                rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
+                int x2 = RectLeftResolver.Resolve(ref rectangle);
+                rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
+                this.m_Location = new Point(x2, RectSizeReader.Read(ref rectangle));
+            }
+            PositionSetter.SetLocation(PickerHandleProvider.GetForm(this), this.m_Location);
+            // Refresh and the displaying flag are set only on the transition to shown, so repeated
+            // calls do not refresh twice.
+            if (VisibilityChecker.IsVisible(PickerHandleProvider.GetForm(this)) && !PickerState.IsDisplaying(this))
+            {
+                PickerRefresher.Refresh(this);
+                PickerVisibilitySetter.SetDisplaying(this, true);
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds both targets when the host selection changes. Items no longer selected are
+        /// dropped from m_Sender, and newly selected ones are added with their colors from pairs.
+        /// Existing entries keep their stored color.
+        /// </summary>
+        public void SelectionChangeProcess(Dictionary<IntPtr, Color> pairs)
+        {
+            // With no active target there is nothing to rebuild.
+            if (this.m_Modifier == null)
+            {
+                return;
+            }
+            ColorPickerInitializer.Initialize(this);
+            Dictionary<IntPtr, Color> dictionary = ColorMapReader.Read(NodeWrapper.GetColors(this.m_Sender));
+            foreach (KeyValuePair<IntPtr, Color> current in NodeWrapper.GetColors(this.m_Sender))
+            {
+                if (!pairs.ContainsKey(current.Key))
+                {
+                    dictionary.Remove(current.Key);
+                }
+            }
+            foreach (KeyValuePair<IntPtr, Color> current2 in pairs)
+            {
+                if (!dictionary.ContainsKey(current2.Key))
+                {
+                    dictionary[current2.Key] = current2.Value;
+                }
+            }
+            // Replace returns new argument objects, so both fields must be reassigned; the old
+            // ones are not updated.
+            this.m_Sender = NodeReplacer.Replace(SenderResolver.GetSender(this.m_Sender), ColumnIndexResolver.GetColumnIndex(this.m_Sender), dictionary);
+            this.m_Modifier = NodeReplacer.Replace(SenderResolver.GetSender(this.m_Modifier), ColumnIndexResolver.GetColumnIndex(this.m_Modifier), pairs);
+            PickerRefresher.Refresh(this);
+        }
+
+        /// <summary>
+        /// While displaying, the change handler is detached around the set, so a programmatic color
+        /// change does not recolor the scene items.
+        /// </summary>
+        public void SetCurrentColor(Color color)
+        {
+            if (PickerState.IsDisplaying(this))
+            {
+                ColorEventSubscriber.Remove(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged));
+            }
+            CurrentColorSetter.Set(PickerHandleProvider.GetForm(this), color);
+            if (PickerState.IsDisplaying(this))
+            {
+                ColorEventBinder.Add(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged));
+            }
+        }
+
+        /// <summary>
+        /// Every handler added here must be removed in UnbindEvents with a handler built from the
+        /// same method, or it stays attached.
+        /// </summary>
+        private void BindEvents()
+        {
+            ColorEventBinder.Add(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged));
+            ConfirmEventBinder.Add(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnConfirmColor));
+            SelectionEventBinder.Add(PickerHandleProvider.GetForm(this), new EventHandler(this.OnSelectionChangeNoticed));
+        }
+
+        private void UnbindEvents()
+        {
+            ColorEventUnbinder.Remove(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnConfirmColor));
+            ColorEventSubscriber.Remove(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged));
+            SelectionEventUnbinder.Remove(PickerHandleProvider.GetForm(this), new EventHandler(this.OnSelectionChangeNoticed));
+        }
+
+        /// <summary>
+        /// Applies the picked color to every item in the edited set. It does nothing when the
+        /// target has been cleared.
+        /// </summary>
+        private void OnColorChanged(object sender, ValueChangedEventArgs e)
+        {
+            if (this.m_Modifier == null)
+            {
+                return;
+            }
+            // Any other color dialog is closed and the interface released before writing, and
+            // m_Interface is disposed after the refresh, so these steps stay paired around the
+            // writes.
+            ColorDialogCloser.Close();
+            InterfaceReleaser.Release(this.m_Interface);
+            // The colors are read into a separate map first, so writing into the node collection
+            // does not change the sequence being enumerated.
+            foreach (KeyValuePair<IntPtr, Color> item in ColorMapReader.Read(NodeWrapper.GetColors(this.m_Modifier)))
+            {
+                NodeColorWriter.Write(NodeWrapper.GetColors(this.m_Modifier), item.Key, ColorValueConverter.Convert(e));
+            }
+            ControlRefresher2.Refresh(PickerOwnerResolver.Resolve(this), this.m_Modifier);
+            InterfaceDisposer.Dispose(this.m_Interface);
+        }
+
+        /// <summary>
+        /// Remembers the form's last position for the next opening, then hides it, resets it and
+        /// redraws the edited cells.
+        /// </summary>
+        private void OnConfirmColor(object sender, ValueChangedEventArgs e)
+        {
+            Rectangle rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
+            int x = RectLeftResolver.Resolve(ref rectangle);
+            rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
+            this.m_Location = new Point(x, RectSizeReader.Read(ref rectangle));
+            PickerVisibilitySetter.SetDisplaying(this, false);
+            ColorPickerInitializer.Initialize(this);
+            ControlRefresher2.Refresh(ControlAccessor.GetControl(this), this.m_Modifier);
+            PickerCloser.Close(this);
+            ColorChannelWriter.Write(this.m_Interface, ColorChannelReader.Read(this.m_Interface), 2u);
+            // The closed form is dropped so that a new one is created on next use.
+            this.m_Form = null;
+        }
+
+        /// <summary>
+        /// Closes the picker the same way as confirm, but redraws with m_Sender, the unedited set,
+        /// and skips the channel write.
+        /// </summary>
+        private void OnSelectionChangeNoticed(object sender, EventArgs e)
+        {
+            Rectangle rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
+            int x = RectLeftResolver.Resolve(ref rectangle);
+            rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
+            this.m_Location = new Point(x, RectSizeReader.Read(ref rectangle));
+            PickerVisibilitySetter.SetDisplaying(this, false);
+            ColorPickerInitializer.Initialize(this);
+            ControlRefresher2.Refresh(PickerOwnerProvider.GetOwner(this), this.m_Sender);
+            PickerCloser.Close(this);
+            this.m_Form = null;
+        }
+
+        private void ClearTarget()
+        {
+            this.m_Modifier = null;
+            this.m_Sender = null;
+        }
+
+        private ManagedServices.MaxColorPicker CreateForm()
+        {
+            return PickerFormFactory.Create(this.m_MaxApp_hWnd, false, "");
+        }
+    }
+}

@@ -1,0 +1,153 @@
+using System;
+using Autodesk.Max;
+using Autodesk.Max.GlobalDelegates;
+using Pencil4_Spreadsheet_Max.UI;
+
+namespace Pencil4_Spreadsheet_Max.Max_IF
+{
+    /// <summary>
+    /// Registers host scene notifications for the life of the sheet. The handlers refresh, save or
+    /// reload the grid, and unregister must be called to detach them.
+    /// </summary>
+    public class MaxDelegate
+    {
+        private SheetForm gMainForm;
+
+        private GradationGrid gSpreadSheet;
+
+        /// <summary>
+        /// The delegates are kept in fields so that the same instances can be passed to unregister
+        /// and stay alive while the host holds them.
+        /// </summary>
+        private Delegate5 RegisterFileChanged;
+
+        private Delegate5 RegisterSceneUndo;
+
+        private Delegate5 RegisterSceneRedo;
+
+        private Delegate5 RegisterSceneAdded;
+
+        private Delegate5 RegisterSceneClear;
+
+        private Delegate5 RegisterSelectionsetChanged;
+
+        private Delegate5 RegisterTimeRangeChanged;
+
+        private Delegate5 RegisterFileLoadComplete;
+
+        public MaxDelegate(GradationGrid spreadsheet, SheetForm main)
+        {
+            this.gSpreadSheet = spreadsheet;
+            this.gMainForm = main;
+            this.RegisterFileChanged = new Delegate5(this.OnFileChanged);
+            this.RegisterSceneUndo = new Delegate5(this.OnSceneUndo);
+            this.RegisterTimeRangeChanged = new Delegate5(this.OnTimeRangeChanged);
+            this.RegisterSceneAdded = new Delegate5(this.OnSceneAdded);
+            this.RegisterSelectionsetChanged = new Delegate5(this.OnSelectionsetChanged);
+            this.RegisterSceneRedo = new Delegate5(this.OnSceneRedo);
+            this.RegisterSceneClear = new Delegate5(this.OnSceneClear);
+            this.RegisterFileLoadComplete = new Delegate5(this.OnFileLoadComplete);
+            // Each registration is paired with a matching Unregister call in unregister(), which
+            // uses the same delegate and null parameter.
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterFileChanged, null, (SystemNotificationCode)ConstantProvider.Get(42));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneUndo, null, (SystemNotificationCode)ConstantProvider.Get(43));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneRedo, null, (SystemNotificationCode)ConstantProvider.Get(44));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneAdded, null, (SystemNotificationCode)ConstantProvider.Get(45));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneClear, null, (SystemNotificationCode)ConstantProvider.Get(46));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSelectionsetChanged, null, (SystemNotificationCode)ConstantProvider.Get(47));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterTimeRangeChanged, null, (SystemNotificationCode)ConstantProvider.Get(48));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterFileLoadComplete, null, (SystemNotificationCode)ConstantProvider.Get(49));
+        }
+
+        private void OnFileChanged(IntPtr param, INotifyInfo info)
+        {
+            SheetOpenHandler.Handle(this);
+        }
+
+        /// <summary>
+        /// Several callbacks share one handler, for example redo and scene clear, or scene added
+        /// and selection set changed, so changing a handler affects every event routed to it.
+        /// </summary>
+        private void OnSceneUndo(IntPtr param, INotifyInfo info)
+        {
+            FileSavedHandler.Handle(this);
+        }
+
+        private void OnSceneRedo(IntPtr param, INotifyInfo info)
+        {
+            FileLoadedHandler.Handle(this);
+        }
+
+        private void OnSceneAdded(IntPtr param, INotifyInfo info)
+        {
+            UndoHandler.Handle(this);
+        }
+
+        private void OnSceneClear(IntPtr param, INotifyInfo info)
+        {
+            FileLoadedHandler.Handle(this);
+        }
+
+        private void OnSelectionsetChanged(IntPtr param, INotifyInfo info)
+        {
+            UndoHandler.Handle(this);
+        }
+
+        private void OnTimeRangeChanged(IntPtr param, INotifyInfo info)
+        {
+            LayoutHandler.Handle(this);
+        }
+
+        private void OnFileLoadComplete(IntPtr param, INotifyInfo info)
+        {
+            GridHandler.Handle(this);
+        }
+
+        private void Ignore()
+        {
+        }
+
+        private void RefreshSpreadsheet()
+        {
+            SpreadsheetRefresher.Refresh(this.gSpreadSheet);
+        }
+
+        private void SaveSpreadsheet()
+        {
+            SpreadsheetSaver.Save(this.gSpreadSheet);
+        }
+
+        private void ReloadSpreadsheet()
+        {
+            SpreadsheetReloader.Reload(this.gSpreadSheet);
+        }
+
+        private void CloseSpreadsheet()
+        {
+            SpreadsheetCloser.Close(this.gSpreadSheet);
+        }
+
+        private void RefreshSheetForm()
+        {
+            SheetFormRefresher.Refresh(this.gMainForm);
+        }
+
+        /// <summary>
+        /// Unregisters all eight callbacks before dropping the grid and form references, so no
+        /// notification can reach a null reference afterward.
+        /// </summary>
+        public void unregister()
+        {
+            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterFileChanged, null);
+            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterSceneUndo, null);
+            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterSceneRedo, null);
+            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterSceneAdded, null);
+            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterSceneClear, null);
+            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterSelectionsetChanged, null);
+            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterTimeRangeChanged, null);
+            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterFileLoadComplete, null);
+            this.gSpreadSheet = null;
+            this.gMainForm = null;
+        }
+    }
+}

@@ -1,0 +1,56 @@
+namespace Pencil4_Spreadsheet_Max.Max_IF;
+using Autodesk.Max;
+using Pencil4_Spreadsheet_Max.Data;
+using System;
+
+public class MaxTexmapPicekr : IMapPicker
+{
+    private IGlobal maxGlobal = GlobalInterface.Instance;
+    private IInterface13 ip = GlobalInterface.Instance.COREInterface13;
+
+    /// <summary>
+    /// Existing map opens in the material editor's active slot; otherwise the user browses for a
+    /// new map. Non-MapParams input is returned untouched.
+    /// </summary>
+    public IMapSetting GetMap( IMapSetting mapParams, ref bool isCancel )
+    {
+        if( mapParams is MapParams args )
+        {
+            if( args.Map.Texmap != null )
+            {
+                var slot = maxGlobal.MtlEditInterface.ActiveMtlSlot;
+                // The dialog is opened before placing the map so the slot assignment lands in a
+                // visible editor.
+                ip.OpenMtlDlg();
+                ip.PutMtlToMtlEditor( args.Map.Texmap, slot );
+            }
+            else
+            {
+                var newMaterial = 0;
+                var materialBrowseFlags = MaterialBrowseFlags.MapsOnly;
+                var cancel = 0;
+
+                var texmap = (ITexmap)ip.DoMaterialBrowseDlg(
+                    IntPtr.Zero,
+                    materialBrowseFlags,
+                    ref newMaterial,
+                    ref cancel
+                );
+
+                // Map is replaced even when the browse is cancelled, so callers must check
+                // isCancel before trusting it.
+                args.Map = new MapNode( texmap );
+
+                if( cancel != 0 )
+                {
+                    isCancel = true;
+                }
+                else
+                {
+                    isCancel = false;
+                }
+            }
+        }
+        return mapParams;
+    }
+}

@@ -1,0 +1,13 @@
+internal sealed class VersionCheck : IHostAppInfo
+{
+    public bool IsHostAppSupported()
+    {
+        // The host version value is shifted and masked to one field, and hosts whose field is
+        // below the minimum are reported as unsupported; the constants are used as they stand.
+        if ((uint)((int)(FlagReader2.Read(ColorContext.GetInterface()) >> ConstantProvider.Get(6)) & ConstantProvider.Get(40)) < (uint)ConstantProvider.Get(41))
+        {
+            return false;
+        }
+        return true;
+    }
+}
