@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using CSharpUtilities;
 using System.Drawing;
 using System.Text;
-using UiViewModels;
 using MaxCustomControls;
 
 namespace Pencil4_Spreadsheet_Max.Data

@@ -1,6 +1,5 @@
 using System.Text;
 using Pencil4_Spreadsheet_Max.UI;
-using Util;
 using Autodesk.Max;
 
 namespace Pencil4_Spreadsheet_Max.Data

@@ -1,4 +1,3 @@
-using Pencil4_Spreadsheet_Max.Plugin;
 using System.Text;
 
 namespace Pencil4_Spreadsheet_Max.Data

@@ -1,5 +1,4 @@
 using Autodesk.Max;
-using Pencil4_Spreadsheet_Max.Plugin;
 using System;
 using System.Text;
 using static Pencil4_Spreadsheet_IF.Data.Constants;

@@ -1,5 +1,4 @@
 using Pencil4_Spreadsheet_Max.Data;
-using Util;
 
 namespace Pencil4_Spreadsheet_Max.Data
 {

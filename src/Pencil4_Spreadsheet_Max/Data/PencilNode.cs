@@ -5,16 +5,8 @@ using System.IO;
 using System.Text;
 using System.Xml.Serialization;
 using Autodesk.Max;
-using Pencil4_Spreadsheet_Max.CharmAndRelease;
 using Pencil4_Spreadsheet_Max.Data;
-using Pencil4_Spreadsheet_Max.Liquid;
-using Pencil4_Spreadsheet_Max.Max;
-using Pencil4_Spreadsheet_Max.Restore;
-using Pencil4_Spreadsheet_Max.Restore.Commands;
 using Pencil4_Spreadsheet_Max.UI;
-using Pencil4_Spreadsheet_Max.Vray;
-using Pencil4_Spreadsheet_Max.WcfService;
-using UiViewModels.CommonUi;
 
 namespace Pencil4_Spreadsheet_Max.Data
 {

@@ -1,9 +1,5 @@
 using Autodesk.Max;
 using CSharpUtilities;
-using Pencil4_Spreadsheet_Max.Data.BaseClasses;
-using Pencil4_Spreadsheet_Max.Data.ExClasses;
-using Pencil4_Spreadsheet_Max.ELib;
-using Pencil4_Spreadsheet_Max.UI.Tree;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,0 +1,2 @@
+// Names that stand for a class the project already has.
+global using fb = ConstantProvider;

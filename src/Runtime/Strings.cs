@@ -1,0 +1,52 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Resources;
+
+/// <summary>
+/// The code's hidden strings. Nothing is decoded: an id comes back as its own invariant decimal
+/// text, so a name written and looked up through the same id matches.
+/// </summary>
+internal static class EncodedStringTable
+{
+	public static string GetString(int id) => id.ToString(CultureInfo.InvariantCulture);
+}
+
+/// <summary>Display text for a key from the plug-in's resources; the key itself where there is none.</summary>
+internal static class ResourceLookup
+{
+	public static string GetText(string key) => Pencil4_Spreadsheet.Properties.Resources.ResourceManager().GetString(key) ?? key;
+
+	public static string GetString(string key) => GetText(key);
+
+	public static string Lookup(string key) => GetText(key);
+
+	public static string Translate(string key) => GetText(key);
+
+	public static string fxx(string key) => GetText(key);
+}
+
+internal static class ResourceManagerFactory
+{
+	public static ResourceManager fzd(string baseName, Assembly assembly) => new ResourceManager(baseName, assembly);
+}
+
+internal static class ResourceTypeHelper
+{
+	public static Assembly fzb(Type type) => type.Assembly;
+}
+
+internal static class TypeHandleProvider
+{
+	public static Type fyz(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle);
+}
+
+internal static class ResourceLoader
+{
+	public static object fzh(ResourceManager manager, string name, CultureInfo culture) => manager.GetObject(name, culture);
+}
+
+internal static class ResourceAssembly
+{
+	public static ResourceManager nku() => Pencil4_Spreadsheet.Properties.Resources.ResourceManager();
+}
