@@ -4,6 +4,22 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
+/// What the colour picker calls with the edited colours.
+/// </summary>
+public delegate void ColorCallback(ColorMapEventArgs e);
+
+/// <summary>
+/// Turns the host's keyboard accelerators on and off, so typing in a cell is not taken as a
+/// shortcut.
+/// </summary>
+public interface AccelerationControllerBase
+{
+    bool AcceleratorsEnabled { get; }
+    void EnableAccelerators();
+    void DisableAccelerators();
+}
+
+/// <summary>
 /// Contract for the colour picker the grid opens on a colour cell; the three callbacks are the
 /// hooks it reports through while the user edits.
 /// </summary>

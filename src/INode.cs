@@ -45,6 +45,33 @@ public interface INode
     string ToCSVString();
 }
 
+/// <summary>
+/// The NType codes of the nodes below the root.
+/// </summary>
+public enum NodeType
+{
+    MTL_CHILD = 3,
+    Line = 4,
+    Lineset = 5
+}
+
+/// <summary>
+/// The SelectedState codes of a selected node; 0 is not selected.
+/// </summary>
+public enum SelectionState
+{
+    MainSelected = 1,
+    Selected = 2
+}
+
+public interface IRootNode : INode
+{
+}
+
+public interface IObjectNode : INode
+{
+}
+
 public interface ILineNode : INode
 {
     ILineBasicNode Line { get; }

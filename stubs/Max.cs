@@ -79,6 +79,8 @@ namespace Autodesk.Max
 		IntPtr NativePointer { get; }
 		IIParamBlock2 GetParamBlock(int i);
 		ICustAttribContainer CustAttribContainer { get; }
+		/// <summary>Tells the objects that reference this one that it changed; the stand-in's have nothing to update.</summary>
+		void NotifyDependents();
 	}
 
 	public interface IMtlBase : IReferenceTarget

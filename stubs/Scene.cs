@@ -49,6 +49,10 @@ namespace Autodesk.Max
 
 		public ICustAttrib GetCustAttrib(int i) => CustAttribs[i];
 
+		public void NotifyDependents()
+		{
+		}
+
 		public IIParamBlock2 GetParamBlock(int i) => Blocks.TryGetValue(i, out var b) ? b : null;
 
 		/// <summary>The objects this one references: reference slots, sub-materials, node material, parameters.</summary>

@@ -10,9 +10,9 @@ namespace Pencil4_Spreadsheet_IF.Data
 {
 	public enum ShadingType
 	{
-		Normal, 
-		Realistic, 
-		Other
+		Standard, 
+		Shader, 
+		PBR
 	}
 }
 namespace Pencil4_Spreadsheet_IF.Data

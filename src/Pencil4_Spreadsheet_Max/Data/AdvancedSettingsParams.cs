@@ -354,8 +354,8 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public System.Drawing.Color Color
         {
-            get { return MaxColor.ConvertToSystemDrawingColor(); }
-            set { MaxColor = value.ConvertToMaxColor(); }
+            get { return MaxColor.ToColor(); }
+            set { MaxColor = value.ToMaxIColor(); }
         }
         public LineParams(SafeIMtl _safeMtl, int _blockID, short _onID, short _amountID, short _colorID)
         {
@@ -401,7 +401,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             ZoneList = ZoneListFactory.Create(_mtl);
             Bump = new BumpParams(_mtl);
             Reflection = new ReflectionParams(_mtl);
-            StrokeAnm = new StrokeAnimationParams(_mtl);
+            StrokeAnm = new StrokeAnmParams(_mtl);
             Other = new OtherParams(_mtl);
             NitrousViewport = new NitrousViewportParams(_mtl);
         }

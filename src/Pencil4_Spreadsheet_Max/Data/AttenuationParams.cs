@@ -23,7 +23,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlock.GetBool(_blockID, _onID);
+                return _paramBlock.GetBoolean(_blockID, _onID);
             }
             set
             {
@@ -61,7 +61,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlock2.GetBool(ConstantProvider.GetInt(5), _renderObjectID);
+                return _paramBlock2.GetBoolean(ConstantProvider.GetInt(5), _renderObjectID);
             }
             set
             {

@@ -35,61 +35,61 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             // All reads and writes use time 0, so animated values are only seen at that time.
             get => (LineSizeType)_params.GetInt(0, (short)ParametersId.LINE_SIZE);
-            set => _params.SetInt(0, (short)ParametersId.LINE_SIZE, (int)value);
+            set => _params.SetValue(0, (short)ParametersId.LINE_SIZE, (int)value);
         }
 
-        public bool AnmOn
+        public bool AnimationOn
         {
-            get => _params.GetBool(0, (short)ParametersId.ANM_ON);
-            set => _params.SetBool(0, (short)ParametersId.ANM_ON, value);
+            get => _params.GetBoolean(0, (short)ParametersId.ANM_ON);
+            set => _params.SetValue(0, (short)ParametersId.ANM_ON, value);
         }
 
         public int Interval
         {
             get => _params.GetInt(0, (short)ParametersId.INTERVAL);
-            set => _params.SetInt(0, (short)ParametersId.INTERVAL, value);
+            set => _params.SetValue(0, (short)ParametersId.INTERVAL, value);
         }
 
         public bool ApplyInMotionOnly
         {
-            get => _params.GetBool(0, (short)ParametersId.APPLY_IN_MOTION_ONLY);
-            set => _params.SetBool(0, (short)ParametersId.APPLY_IN_MOTION_ONLY, value);
+            get => _params.GetBoolean(0, (short)ParametersId.APPLY_IN_MOTION_ONLY);
+            set => _params.SetValue(0, (short)ParametersId.APPLY_IN_MOTION_ONLY, value);
         }
 
         public bool OutputRenderElements
         {
-            get => _params.GetBool(0, (short)ParametersId.OUTPUT_RENDER_ELEMENTS);
-            set => _params.SetBool(0, (short)ParametersId.OUTPUT_RENDER_ELEMENTS, value);
+            get => _params.GetBoolean(0, (short)ParametersId.OUTPUT_RENDER_ELEMENTS);
+            set => _params.SetValue(0, (short)ParametersId.OUTPUT_RENDER_ELEMENTS, value);
         }
 
         public int OverSampling
         {
             get => _params.GetInt(0, (short)ParametersId.OVER_SAMPLING);
-            set => _params.SetInt(0, (short)ParametersId.OVER_SAMPLING, value);
+            set => _params.SetValue(0, (short)ParametersId.OVER_SAMPLING, value);
         }
 
         public double Antialiasing
         {
-            get => _params.GetFloat(0, (short)ParametersId.ANTI_ALIASING);
-            set => _params.SetFloat(0, (short)ParametersId.ANTI_ALIASING, value);
+            get => _params.GetDouble(0, (short)ParametersId.ANTI_ALIASING);
+            set => _params.SetValue(0, (short)ParametersId.ANTI_ALIASING, value);
         }
 
         public double OffscreenDistance
         {
-            get => _params.GetFloat(0, (short)ParametersId.OFFSCREEN_DISTANCE);
-            set => _params.SetFloat(0, (short)ParametersId.OFFSCREEN_DISTANCE, value);
+            get => _params.GetDouble(0, (short)ParametersId.OFFSCREEN_DISTANCE);
+            set => _params.SetValue(0, (short)ParametersId.OFFSCREEN_DISTANCE, value);
         }
 
         public int RandomSeed
         {
             get => _params.GetInt(0, (short)ParametersId.RANDOM_SEED);
-            set => _params.SetInt(0, (short)ParametersId.RANDOM_SEED, value);
+            set => _params.SetValue(0, (short)ParametersId.RANDOM_SEED, value);
         }
 
         public bool Multithread
         {
-            get => _params.GetBool(0, (short)ParametersId.MULTITHREAD);
-            set => _params.SetBool(0, (short)ParametersId.MULTITHREAD, value);
+            get => _params.GetBoolean(0, (short)ParametersId.MULTITHREAD);
+            set => _params.SetValue(0, (short)ParametersId.MULTITHREAD, value);
         }
 
         /// <summary>
@@ -97,13 +97,13 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public BasicSettingsParam(SafeIEffect _safeEffect)
         {
-            _params = _safeEffect.GetEffectPBlock2();
+            _params = new ParamBlock(_safeEffect);
         }
 
         /// <summary>
         /// Writes nine comma-separated fields in a fixed order, from LineSize to RandomSeed. The
         /// column order must match the table's header. Example: LineSize first, then "True" for
-        /// AnmOn, then the Interval number, and so on.
+        /// AnimationOn, then the Interval number, and so on.
         /// </summary>
         public string ToCSVString()
         {
@@ -111,7 +111,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 
             sb.Append(LineSize.ToString());
             sb.Append(',');
-            bool tmpBool = AnmOn;
+            bool tmpBool = AnimationOn;
             sb.Append(tmpBool.ToString());
             sb.Append(',');
             int tmpInt = Interval;

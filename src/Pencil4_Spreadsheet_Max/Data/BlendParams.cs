@@ -1,6 +1,5 @@
 using Autodesk.Max;
 using Pencil4_Spreadsheet_IF.Data;
-using Pencil4_Spreadsheet_Max.UI;
 using System.Drawing;
 
 namespace Pencil4_Spreadsheet_Max.Data
@@ -47,7 +46,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return paramBlock.GetFloat(pblockID, amountPID);
+                return paramBlock.GetDouble(pblockID, amountPID);
             }
             set
             {

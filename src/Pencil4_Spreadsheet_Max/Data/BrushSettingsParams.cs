@@ -53,7 +53,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                     new ParamBlock(_texmap).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(30), value);
                     // After writing into the texmap, it is written back into the render method's
                     // map slot, the same slot the constructor read it from.
-                    _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42), _texmap.MaxObj);
+                    _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42), _texmap.Texmap);
                 }
             }
         }
@@ -75,7 +75,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (_texmap != null && !NodeValidator.IsInvalid(_texmap))
                 {
                     new ParamBlock(_texmap).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(54), value);
-                    _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42), _texmap.MaxObj);
+                    _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42), _texmap.Texmap);
                 }
             }
         }
@@ -104,7 +104,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // The reference is looked up again from the owner instead of reusing the stored
                 // render method, so a replaced reference is honored.
-                IReferenceTarget val = GetRefTargetHandler.GetRef(_safeRefTarget.MaxObj, _paramGroupID);
+                IReferenceTarget val = GetRefTargetHandler.GetRef(_safeRefTarget.RefTarget, _paramGroupID);
                 if (val != null)
                 {
                     new ParamBlock(new SafeIRefTarget(val)).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(19), ConstantProvider.GetInt(0) != 0);

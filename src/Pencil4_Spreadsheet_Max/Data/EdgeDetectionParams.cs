@@ -18,9 +18,9 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                // These flags use the block ID passed in, while On and On2 below always read a
+                // These flags use the block ID passed in, while On and OnSecondary below always read a
                 // fixed block.
-                return _paramBlocks.GetBool(_bitmapID, (short)ConstantProvider.GetInt(58));
+                return _paramBlocks.GetBoolean(_bitmapID, (short)ConstantProvider.GetInt(58));
             }
             set
             {
@@ -32,7 +32,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlocks.GetBool(_bitmapID, (short)ConstantProvider.GetInt(59));
+                return _paramBlocks.GetBoolean(_bitmapID, (short)ConstantProvider.GetInt(59));
             }
             set
             {
@@ -46,7 +46,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlocks.GetBool(_bitmapID, (short)ConstantProvider.GetInt(60));
+                return _paramBlocks.GetBoolean(_bitmapID, (short)ConstantProvider.GetInt(60));
             }
             set
             {
@@ -60,7 +60,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlocks.GetBool(_bitmapID, (short)ConstantProvider.GetInt(61));
+                return _paramBlocks.GetBoolean(_bitmapID, (short)ConstantProvider.GetInt(61));
             }
             set
             {
@@ -112,7 +112,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlocks.GetBool(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(30));
+                return _paramBlocks.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(30));
             }
             set
             {
@@ -120,11 +120,11 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
         }
 
-        public bool On2
+        public bool OnSecondary
         {
             get
             {
-                return _paramBlocks.GetBool(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31));
+                return _paramBlocks.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31));
             }
             set
             {

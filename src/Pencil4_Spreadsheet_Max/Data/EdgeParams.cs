@@ -19,7 +19,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlock.GetBool(_blockID, _onID);
+                return _paramBlock.GetBoolean(_blockID, _onID);
             }
             set
             {
@@ -31,7 +31,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlock.GetBool(_blockID, _individualID);
+                return _paramBlock.GetBoolean(_blockID, _individualID);
             }
             set
             {
@@ -56,7 +56,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // The brush reference is resolved each time, so the window opens for whichever
                 // brush is currently assigned.
-                new ParamBlock(new SafeIRefTarget(GetRefTargetHandler.GetRef(_safeRefTarget.MaxObj, _brushID))).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62), ConstantProvider.GetInt(0) != 0);
+                new ParamBlock(new SafeIRefTarget(GetRefTargetHandler.GetRef(_safeRefTarget.RefTarget, _brushID))).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62), ConstantProvider.GetInt(0) != 0);
             }
         }
 
@@ -67,7 +67,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // Only texmap references yield a name; anything else, a null reference or an
                 // invalid target gives an empty string.
-                IReferenceTarget ref2 = GetRefTargetHandler.GetRef(_safeRefTarget.MaxObj, _brushID);
+                IReferenceTarget ref2 = GetRefTargetHandler.GetRef(_safeRefTarget.RefTarget, _brushID);
                 if (ref2 != null)
                 {
                     ITexmap val = ref2 as ITexmap;

@@ -1,6 +1,5 @@
 using System.Text;
 using Autodesk.Max;
-using Pencil4_Spreadsheet_Max.UI;
 using Pencil4_Spreadsheet_IF;
 using Pencil4_Spreadsheet_IF.Data;
 
@@ -18,7 +17,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 		{ 
 			// Reads float parameter 68 of this material's block; other classes use the same index,
 			// but each binds its own material.
-			get{ return this.paramBlock.GetFloat( 0, (short)ConstantProvider.fpn(68) ); } 
+			get{ return this.paramBlock.GetDouble( 0, (short)ConstantProvider.fpn(68) ); } 
 			set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.fpn(68), value ); } 
 		}
 
@@ -44,7 +43,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			sb.Append(",");
 			// Map is assumed to be an IntMapParams; the cast throws if another implementation is
 			// assigned.
-			sb.Append( ((IntMapParams)this.Map).ToCsvString() );
+			sb.Append( ((IntMapParams)this.Map).ToCSVString() );
 			sb.Append(",");
 			sb.Append(this.OutputOffset.ToString());
 

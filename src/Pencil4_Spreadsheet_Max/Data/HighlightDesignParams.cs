@@ -1,6 +1,5 @@
 using System.Text;
 using Autodesk.Max;
-using Pencil4_Spreadsheet_Max.UI;
 using Pencil4_Spreadsheet_IF;
 using Pencil4_Spreadsheet_IF.Data;
 
@@ -21,9 +20,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 		/// <summary>
 		/// Influence and Rotate are stored as floats and returned widened to double.
 		/// </summary>
-		public	double								Influence			{ get{ return this.paramBlock.GetFloat( 0, (short)ConstantProvider.fpn(6) ); } 
+		public	double								Influence			{ get{ return this.paramBlock.GetDouble( 0, (short)ConstantProvider.fpn(6) ); } 
 																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.fpn(6), value ); } }
-		public	double								Rotate				{ get{ return this.paramBlock.GetFloat( 0, (short)ConstantProvider.fpn(63) ); } 
+		public	double								Rotate				{ get{ return this.paramBlock.GetDouble( 0, (short)ConstantProvider.fpn(63) ); } 
 																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.fpn(63), value ); } }
 
 

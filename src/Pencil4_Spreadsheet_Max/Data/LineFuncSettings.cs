@@ -1,5 +1,4 @@
 using System.Text;
-using Pencil4_Spreadsheet_Max.UI;
 using Autodesk.Max;
 
 namespace Pencil4_Spreadsheet_Max.Data

@@ -1,7 +1,6 @@
 using Autodesk.Max;
 using System;
 using System.Text;
-using static Pencil4_Spreadsheet_IF.Data.Constants;
 using static Pencil4_Spreadsheet_Max.Data.Constants;
 
 namespace Pencil4_Spreadsheet_Max.Data
@@ -12,22 +11,22 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// </summary>
     public class LineNode : PencilNode, ILineNode, INode
     {
-        public override int NType => (int)CustomNodeType.LINE;
+        public override int NType => (int)NodeType.Line;
         public SafeIEffect SafeEffect { get; private set; }
         /// <summary>
         /// Gives IntPtr.Zero when there is no wrapped effect, so callers can test for a missing
         /// native object.
         /// </summary>
-        public override IntPtr NativePtr => SafeEffect != null ? SafeEffect.NativePtr : IntPtr.Zero;
+        public override IntPtr NativePtr => SafeEffect != null ? SafeEffect.NativePointer : IntPtr.Zero;
         public override string Name
         {
             get
             {
                 // A missing or invalid effect reads as an empty name, and setting the name does
                 // nothing.
-                if (SafeEffect != null && !SafeEffect.IsInvalid)
+                if (SafeEffect != null && !SafeEffect.IsNull)
                 {
-                    return MarshalEx.PtrToStringUni(SafeEffect.Name);
+                    return SafeEffect.Effect.Name;
                 }
                 else
                 {
@@ -36,9 +35,9 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
             set
             {
-                if (SafeEffect != null && !SafeEffect.IsInvalid)
+                if (SafeEffect != null && !SafeEffect.IsNull)
                 {
-                    SafeEffect.SetName(value);
+                    SafeEffect.Effect.Name = value;
                 }
             }
         }
@@ -60,8 +59,8 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public LineNode(LineNode _src) : base(_src)
         {
-            SafeEffect = new SafeIEffect(_src.SafeEffect);
-            Line = new LineSettings(_src.Line);
+            SafeEffect = new SafeIEffect(_src.SafeEffect.Effect);
+            Line = new LineSettings(SafeEffect);
         }
 
         public override IRootNode GetRootNode()
@@ -82,7 +81,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public void GetLinesetNodeList()
         {
-            foreach (IReferenceTarget item in SafeEffect.GetEffectPBlock2().GetRefTargetList(0, (short)ConstantProvider.GetValue(16)))
+            foreach (IReferenceTarget item in new ParamBlock(SafeEffect).GetRefTargetList(0, (short)ConstantProvider.GetValue(16)))
             {
                 if (item == null || (int)item.ClassID.PartA != ConstantProvider.GetValue(52))
                 {
@@ -93,7 +92,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                     continue;
                 }
                 LinesetNode tmp = new LinesetNode(item);
-                tmp.Visibility = true;
+                tmp.IsVisible = true;
                 AddChild(tmp);
             }
         }
@@ -101,8 +100,8 @@ namespace Pencil4_Spreadsheet_Max.Data
         public override string ToCSVString()
         {
             StringBuilder sb = new StringBuilder();
-            // One indent word per TabIndex level sets the row's depth in the CSV tree.
-            for (int i = 0; i < TabIndex; ++i)
+            // One indent word per Depth level sets the row's depth in the CSV tree.
+            for (int i = 0; i < Depth; ++i)
             {
                 sb.Append(CSV_INDENT_WORD);
             }

@@ -1,4 +1,5 @@
 using System.Text;
+using static Pencil4_Spreadsheet_Max.Data.Constants;
 
 namespace Pencil4_Spreadsheet_Max.Data
 {
@@ -9,13 +10,13 @@ namespace Pencil4_Spreadsheet_Max.Data
         public LineSettings(SafeIEffect _safeEffect)
         {
             // Basic settings come only from the effect's common page.
-            BasicSetting = new BasicSettings(SafeIEffectFuncs.GetSafeIBaseObject(_safeEffect, (uint)PencilEffectParamType.CommonPage));
+            BasicSetting = new BasicSettingsParam(_safeEffect);
         }
 
         public string ToCSVString()
         {
             var sb = new StringBuilder();
-            sb.Append(BasicSetting.ToCSVString());
+            sb.Append(((BasicSettingsParam)BasicSetting).ToCSVString());
             // The trailing CSVPart matches LinesetSettings, so rows can be joined without extra
             // separators.
             sb.Append(CSVPart);

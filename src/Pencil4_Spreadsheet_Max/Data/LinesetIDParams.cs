@@ -8,7 +8,8 @@ namespace Pencil4_Spreadsheet_Max.Data
     public class LinesetIDParams : LinesetId
     {
         /// <summary>
-        /// Member order gives the parameter IDs: ON is 0 and ID is 1.
+        /// Member order gives the parameter IDs: ON is 0 and ID is 1, in block 1, since block 0
+        /// holds the line set's name and objects under these IDs.
         /// </summary>
         private enum ParametersId
         {
@@ -21,19 +22,19 @@ namespace Pencil4_Spreadsheet_Max.Data
 
         public bool On
         {
-            get => _params.GetBool(0, (short)ParametersId.ON);
-            set => _params.SetBool(0, (short)ParametersId.ON, value);
+            get => _params.GetBoolean(1, (short)ParametersId.ON);
+            set => _params.SetValue(1, (short)ParametersId.ON, value);
         }
 
         public int ID
         {
-            get => _params.GetInt(0, (short)ParametersId.ID);
-            set => _params.SetInt(0, (short)ParametersId.ID, value);
+            get => _params.GetInt(1, (short)ParametersId.ID);
+            set => _params.SetValue(1, (short)ParametersId.ID, value);
         }
 
         public LinesetIDParams(SafeIRefTarget _refTarget)
         {
-            _params = _refTarget.GetEffectPBlock2();
+            _params = new ParamBlock(_refTarget);
         }
 
         /// <summary>

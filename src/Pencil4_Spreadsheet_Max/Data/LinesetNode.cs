@@ -1,7 +1,6 @@
 using Autodesk.Max;
 using System;
 using System.Text;
-using static Pencil4_Spreadsheet_IF.Data.Constants;
 using static Pencil4_Spreadsheet_Max.Data.Constants;
 
 namespace Pencil4_Spreadsheet_Max.Data
@@ -11,29 +10,29 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// </summary>
     public class LinesetNode : PencilNode, ILinesetNode, INode
     {
-        public override int NType => (int)CustomNodeType.LINESET;
+        public override int NType => (int)NodeType.Lineset;
         public SafeIRefTarget SafeRefTarget { get; set; }
-        public override IntPtr NativePtr => SafeRefTarget.NativePtr;
+        public override IntPtr NativePtr => SafeRefTarget.NativePointer;
         public override string Name
         {
             get
             {
                 // Reads the name from string parameter 0 at time 0. When there is no parameter
-                // block it falls back to BaseName, and setting the name does nothing.
+                // block it falls back to the base name, and setting the name does nothing.
                 if (_params != null)
                 {
                     return _params.GetStr(0, 0);
                 }
                 else
                 {
-                    return BaseName;
+                    return base.Name;
                 }
             }
             set
             {
                 if (_params != null)
                 {
-                    _params.SetStr(0, 0, value);
+                    _params.SetValue(0, 0, value);
                 }
             }
         }
@@ -47,7 +46,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         public LinesetNode(IReferenceTarget _refTarget = null)
         {
             SafeRefTarget = new SafeIRefTarget(_refTarget);
-            _params = SafeRefTarget.GetEffectPBlock2();
+            _params = new ParamBlock(SafeRefTarget);
             GetObjectNodeList();
             GetMtlNodeList();
             Lineset = new LinesetSettings(SafeRefTarget);
@@ -59,9 +58,9 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public LinesetNode(LinesetNode _src) : base(_src)
         {
-            SafeRefTarget = new SafeIRefTarget(_src.SafeRefTarget);
-            _params = SafeRefTarget.GetEffectPBlock2();
-            Lineset = new LinesetSettings(_src.Lineset);
+            SafeRefTarget = new SafeIRefTarget(_src.SafeRefTarget.RefTarget);
+            _params = new ParamBlock(SafeRefTarget);
+            Lineset = new LinesetSettings(SafeRefTarget);
         }
 
         public override IRootNode GetRootNode()
@@ -84,7 +83,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             // Reference list 1 holds the objects. Only entries with class ID parts 1 and 0 are
             // kept, and each is cast to IINode.
-            foreach (IReferenceTarget item in SafeRefTarget.GetEffectPBlock2().GetRefTargetList(0, 1))
+            foreach (IReferenceTarget item in new ParamBlock(SafeRefTarget).GetRefTargetList(0, 1))
             {
                 if (item == null || (int)item.ClassID.PartA != 1)
                 {
@@ -95,7 +94,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                     continue;
                 }
                 ObjectNode objectNode = new ObjectNode((IINode)item);
-                objectNode.Visibility = true;
+                objectNode.IsVisible = true;
                 AddChild(objectNode);
             }
         }
@@ -104,14 +103,14 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             // Only null entries are skipped. Every other entry is cast to IMtl, and the cast
             // throws if an entry is not a material.
-            foreach (IReferenceTarget item in SafeRefTarget.GetEffectPBlock2().GetRefTargetList(0, (short)ConstantProvider.GetValue(3)))
+            foreach (IReferenceTarget item in new ParamBlock(SafeRefTarget).GetRefTargetList(0, (short)ConstantProvider.GetValue(3)))
             {
                 if (item == null)
                 {
                     continue;
                 }
                 MtlNode mtlNode = new MtlNode((IMtl)item);
-                mtlNode.Visibility = true;
+                mtlNode.IsVisible = true;
                 AddChild(mtlNode);
             }
         }
@@ -119,7 +118,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         public override string ToCSVString()
         {
             StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < TabIndex; ++i)
+            for (int i = 0; i < Depth; ++i)
             {
                 sb.Append(CSV_INDENT_WORD);
             }

@@ -1,4 +1,5 @@
 using System.Text;
+using static Pencil4_Spreadsheet_Max.Data.Constants;
 
 namespace Pencil4_Spreadsheet_Max.Data
 {
@@ -20,18 +21,15 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public LinesetSettings(SafeIRefTarget _safeRefTarget)
         {
-            LinesetID = new LinesetId(_safeRefTarget);
-            VisibleLineBrushSetting = new BrushSetting(SafeRefTargetFuncs.GetSafeIBaseObject(_safeRefTarget, (uint)ObjectParamType.VisibleLine));
-            HiddenLineBrushSetting = new BrushSetting(SafeRefTargetFuncs.GetSafeIBaseObject(_safeRefTarget, (uint)ObjectParamType.HiddenLine));
-            // Edge detection takes the whole target plus two short ids for its DT and UDT blocks,
-            // unlike the brush and attenuation parts, which each get a single base object.
-            VisibleLineEdgeDetection = new EdgeDetectionSetting(_safeRefTarget, (uint)ObjectParamType.VisibleEdgeDetection, (short)ObjectParamType.VisibleDT, (short)ObjectParamType.VisibleUDT);
-            HiddenLineEdgeDetection = new EdgeDetectionSetting(_safeRefTarget, (uint)ObjectParamType.HiddenEdgeDetection, (short)ObjectParamType.HiddenDT, (short)ObjectParamType.HiddenUDT);
-            VisibleAttenuationSetting = new AttenuationSetting(SafeRefTargetFuncs.GetSafeIBaseObject(_safeRefTarget, (uint)ObjectParamType.VisibleAttenuation));
-            HiddenAttenuationSetting = new AttenuationSetting(SafeRefTargetFuncs.GetSafeIBaseObject(_safeRefTarget, (uint)ObjectParamType.HiddenAttenuation));
-            // The user-definition block is fetched as a reference target rather than a base
-            // object.
-            UserDef = new IUserDefParams(SafeRefTargetFuncs.GetSafeRefTarget(_safeRefTarget, (uint)ObjectParamType.UserDefinitions));
+            LinesetID = new LinesetIDParams(_safeRefTarget);
+            VisibleLineBrushSetting = new BrushSettingsParams(_safeRefTarget, (short)ObjectParamType.VisibleLine);
+            HiddenLineBrushSetting = new BrushSettingsParams(_safeRefTarget, (short)ObjectParamType.HiddenLine);
+            VisibleLineEdgeDetection = new EdgeDetectionParams(_safeRefTarget, (int)ObjectParamType.VisibleEdgeDetection);
+            HiddenLineEdgeDetection = new EdgeDetectionParams(_safeRefTarget, (int)ObjectParamType.HiddenEdgeDetection);
+            VisibleAttenuationSetting = new AttenuationSettingsParams(_safeRefTarget, (int)ObjectParamType.VisibleAttenuation);
+            HiddenAttenuationSetting = new AttenuationSettingsParams(_safeRefTarget, (int)ObjectParamType.HiddenAttenuation);
+            // The user-definition attribute sits on the line set itself, as on a material.
+            UserDef = new UserDefParams(_safeRefTarget, 0, 0, 1);
         }
 
         /// <summary>
@@ -42,21 +40,21 @@ namespace Pencil4_Spreadsheet_Max.Data
         public string ToCSVString()
         {
             var sb = new StringBuilder();
-            sb.Append(LinesetID.ToCSVString());
+            sb.Append(((LinesetIDParams)LinesetID).ToCSVString());
             // CSVPart follows every section, the last one included, so the row ends with a
             // separator.
             sb.Append(CSVPart);
-            sb.Append(VisibleLineBrushSetting.ToCSVString());
+            sb.Append(((BrushSettingsParams)VisibleLineBrushSetting).ToCSVString());
             sb.Append(CSVPart);
-            sb.Append(HiddenLineBrushSetting.ToCSVString());
+            sb.Append(((BrushSettingsParams)HiddenLineBrushSetting).ToCSVString());
             sb.Append(CSVPart);
-            sb.Append(VisibleLineEdgeDetection.ToCSVString());
+            sb.Append(((EdgeDetectionParams)VisibleLineEdgeDetection).ToCSVString());
             sb.Append(CSVPart);
-            sb.Append(HiddenLineEdgeDetection.ToCSVString());
+            sb.Append(((EdgeDetectionParams)HiddenLineEdgeDetection).ToCSVString());
             sb.Append(CSVPart);
-            sb.Append(VisibleAttenuationSetting.ToCSVString());
+            sb.Append(((AttenuationSettingsParams)VisibleAttenuationSetting).ToCSVString());
             sb.Append(CSVPart);
-            sb.Append(HiddenAttenuationSetting.ToCSVString());
+            sb.Append(((AttenuationSettingsParams)HiddenAttenuationSetting).ToCSVString());
             sb.Append(CSVPart);
             return sb.ToString();
         }

@@ -1,6 +1,5 @@
 using Autodesk.Max;
 using Pencil4_Spreadsheet_IF.Data;
-using Pencil4_Spreadsheet_Max.UI;
 using System;
 using System.Text;
 
@@ -18,7 +17,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return paramBlock.GetBool(pbID, onPID);
+                return paramBlock.GetBoolean(pbID, onPID);
             }
             set
             {
@@ -56,7 +55,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return paramBlock.GetMap(pbID, textPID).ToSafe();
+                return paramBlock.GetTexmap(pbID, textPID).ToSafe();
             }
             set
             {
@@ -85,7 +84,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 
         public bool HasTexmap()
         {
-            if (paramBlock.GetMap(pbID, textPID) != null)
+            if (paramBlock.GetTexmap(pbID, textPID) != null)
             {
                 return true;
             }
@@ -147,7 +146,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return paramBlock.GetFloat(pbID, amountPID);
+                return paramBlock.GetDouble(pbID, amountPID);
             }
             set
             {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml.Serialization;
 
 using Autodesk.Max;
-using Pencil4_Spreadsheet_Max.UI;
 
 using System.Drawing;
 
@@ -245,7 +244,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 {
                     // Indices follow the root's enumeration order and start at 0, for example
                     // three materials get 0, 1 and 2. They are reassigned on every reload.
-                    node.Index = mtlCount++;
+                    node.No = mtlCount++;
                 }
 
                 this.zoneMax = this.GetZoneColorMax();
@@ -280,10 +279,10 @@ namespace Pencil4_Spreadsheet_Max.Data
                     // Every match is first marked Selected. Only the one that refers to the same
                     // native material as the main node is upgraded, so exactly the main entry ends
                     // up MainSelected.
-                    mtlNodeChild.SelectionState = SelectionState.Selected;
+                    mtlNodeChild.SelectedState = (int)SelectionState.Selected;
                     if (this.IsSameMtl(mtlNodeChild, _mainSelectedNode))
                     {
-                        mtlNodeChild.SelectionState = SelectionState.MainSelected;
+                        mtlNodeChild.SelectedState = (int)SelectionState.MainSelected;
                     }
                 }
             }
@@ -303,7 +302,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             IINodeTab iNodeTab;
 
             // フィルタONであれば一旦すべて非表示、OFFであればすべて表示
-            foreach (INode parent in this.mtlRoot)
+            foreach (INode parent in this.mtlRoot.Children)
             {
                 // Filter on hides everything, and only matches below become visible again. Filter
                 // off shows all entries, and the later loop changes nothing.
@@ -498,16 +497,16 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // Only material child nodes carry zone parameters; root and other node types are
                 // skipped.
-                if (NodeType.MTL_CHILD != node.NodeType)
+                if (NodeType.MTL_CHILD != (NodeType)node.NType)
                 {
                     continue;
                 }
 
                 MtlNode mtlNode = (MtlNode)node;
                 // Example: nodes with 2, 5 and 3 zones give a result of 5. An empty tree gives 0.
-                if (mtlNode.ZoneParams.Zones.Count > zoneColorMax)
+                if (mtlNode.MtlBasic.ZoneList.ZoneCnt > zoneColorMax)
                 {
-                    zoneColorMax = mtlNode.ZoneParams.Zones.Count;
+                    zoneColorMax = mtlNode.MtlBasic.ZoneList.ZoneCnt;
                 }
             }
 
@@ -524,9 +523,9 @@ namespace Pencil4_Spreadsheet_Max.Data
                 return null;
             }
 
-            // The first node with the same native material wins. With no match, the result is null
-            // and the caller skips the entry.
-            foreach (INode mtlNode in _root)
+            // The first node with the same native material wins, hidden ones included. With no
+            // match, the result is null and the caller skips the entry.
+            foreach (INode mtlNode in _root.Children)
             {
                 if (this.IsSameMtl(_mtlNode, mtlNode))
                 {
@@ -549,9 +548,9 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // Only two material child nodes can match. Null arguments or any other node type
                 // give false.
-                if (null != _otherNode && NodeType.MTL_CHILD == _mtlNode.NodeType)
+                if (null != _otherNode && NodeType.MTL_CHILD == (NodeType)_mtlNode.NType)
                 {
-                    if (NodeType.MTL_CHILD != _otherNode.NodeType)
+                    if (NodeType.MTL_CHILD != (NodeType)_otherNode.NType)
                     {
                         return false;
                     }
@@ -559,7 +558,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                     MtlNode mtlNode = (MtlNode)_mtlNode;
                     MtlNode otherNode = (MtlNode)_otherNode;
 
-                    if (null == mtlNode.Material || null == otherNode.Material)
+                    if (null == mtlNode.SafeMtl || null == otherNode.SafeMtl)
                     {
                         return false;
                     }
@@ -567,8 +566,8 @@ namespace Pencil4_Spreadsheet_Max.Data
                     // Identity is the native pointer, not the wrapper object, because separate
                     // managed wrappers can refer to one material. Two zero pointers never count as
                     // equal.
-                    if (IntPtr.Zero != mtlNode.Material.NativePointer
-                        && mtlNode.Material.NativePointer == otherNode.Material.NativePointer)
+                    if (IntPtr.Zero != mtlNode.SafeMtl.NativePointer
+                        && mtlNode.SafeMtl.NativePointer == otherNode.SafeMtl.NativePointer)
                     {
                         return true;
                     }
@@ -612,15 +611,14 @@ namespace Pencil4_Spreadsheet_Max.Data
 
             foreach (INode node in this.mtlRoot)
             {
-                if (node.NodeType != NodeType.MTL_CHILD)
+                if ((NodeType)node.NType != NodeType.MTL_CHILD)
                 {
                     continue;
                 }
 
                 mtlNode = (MtlNode)node;
-                // This assumes every material child has a label colour; reading Value throws when
-                // it is empty.
-                labelColorList.Add(mtlNode.LabelColor.Value);
+                // A material without the user-defined attribute gives Color.Empty.
+                labelColorList.Add(mtlNode.UserDef.Label);
             }
 
             return labelColorList.ToList();

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using Autodesk.Max;
-using Pencil4_Spreadsheet_Max.UI;
 using Pencil4_Spreadsheet_IF;
 using Pencil4_Spreadsheet_IF.Data;
 
@@ -23,31 +22,31 @@ namespace Pencil4_Spreadsheet_Max.Data
 
 
 		// Public Properties
-		public	Pencil4_Spreadsheet_IF.Data.ShadingType	Shading		{ get{ return this.GetShadingType( this.safeMtl.m ); } set{ this.SetShadingType( value ); } }
+		public	Pencil4_Spreadsheet_IF.Data.ShadingType	Shading		{ get{ return this.GetShadingType( this.safeMtl.Mtl ); } set{ this.SetShadingType( value ); } }
 		public	bool					TexOn
 		{
 			get{
 				int	idx = 0;
 				// Texture display is only reported for V-Ray materials; every other material reads
 				// as false.
-				if( CommonAPI.GlobalMethods.IsVRayMtl(this.safeMtl.m) ){
+				if( CommonAPI.GlobalMethods.IsVRayMtl(this.safeMtl.Mtl) ){
 					// Standard and Shader modes keep texture display in different parameters, so
 					// the index depends on the current shading mode.
 					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Standard ) idx = ConstantProvider.fpn(20);
 					else
 					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ) idx = ConstantProvider.fpn(79);
-					if( CommonAPI.GlobalMethods.GetBoolValue(this.safeMtl.m, idx)!=0 ) return true;
+					if( CommonAPI.GlobalMethods.GetBoolValue(this.safeMtl.Mtl, idx)!=0 ) return true;
 				}
 				return false;
 			}
 			set{
 				int	paramID = 0;
-				if( CommonAPI.GlobalMethods.IsVRayMtl(this.safeMtl.m) ){
+				if( CommonAPI.GlobalMethods.IsVRayMtl(this.safeMtl.Mtl) ){
 					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Standard ) paramID = ConstantProvider.fpn(20);
 					else
 					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ) paramID = ConstantProvider.fpn(79);
 					// For a PBR mode neither branch sets the parameter, so the ID stays 0.
-					CommonAPI.GlobalMethods.SetBoolValue( this.safeMtl.m, paramID, value );
+					CommonAPI.GlobalMethods.SetBoolValue( this.safeMtl.Mtl, paramID, value );
 					
 					// Switching to the other mode and back forces the viewport to pick up the new
 					// texture flag while leaving the mode unchanged.
@@ -70,17 +69,16 @@ namespace Pencil4_Spreadsheet_Max.Data
 		private void	SetShadingType( Pencil4_Spreadsheet_IF.Data.ShadingType shadingType )
 		{
 			// Sets the material itself first, then updates every material that owns it.
-			this.SetShadingType( this.safeMtl.m, shadingType );
+			this.SetShadingType( this.safeMtl.Mtl, shadingType );
 			
-			List<IMtl>	list = this.GetOwnerMtlList(this.safeMtl.m);
-			bool		isMixedModeShading = false;
+			List<IMtl>	list = this.GetOwnerMtlList(this.safeMtl.Mtl);
 			foreach( IMtl mtl in list )
 			{
+				bool		isMixedModeShading = false;
 				for( int d=0; d<mtl.NumSubMtls; d++ ){
 					IMtl	m = mtl.GetSubMtl(d);
 					// A sub-material matching both class ID parts and in Shader mode switches the
-					// owner to Shader for this and all later sub-materials, since the flag is
-					// never reset.
+					// owner to Shader for this and all later sub-materials of that owner.
 					if( m!=null && (int)m.ClassID.PartA==ConstantProvider.fpn(72) ){
 						if( (int)m.ClassID.PartB==ConstantProvider.fpn(73) && this.GetShadingType(m)==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ){
 							isMixedModeShading = true;

@@ -1,6 +1,5 @@
 using System.Text;
 using Autodesk.Max;
-using Pencil4_Spreadsheet_Max.UI;
 using Pencil4_Spreadsheet_IF;
 using Pencil4_Spreadsheet_IF.Data;
 using Pencil4_Spreadsheet_Max;
@@ -19,7 +18,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 		public double StrokeScale 
 		{
 			// Stored as a float in the block and widened to double on read.
-			get{ return paramBlock.GetFloat( 0, (short)ConstantProvider.fpn(65) ); } 
+			get{ return paramBlock.GetDouble( 0, (short)ConstantProvider.fpn(65) ); } 
 			set{ paramBlock.SetValue( 0, (short)ConstantProvider.fpn(65), value ); } 
 		}
 		public	bool								RenderStrokesOnly		{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.fpn(66) ) != 0 ? true : false; }

@@ -6,7 +6,6 @@ using System.Text;
 using System.Xml.Serialization;
 using Autodesk.Max;
 using Pencil4_Spreadsheet_Max.Data;
-using Pencil4_Spreadsheet_Max.UI;
 
 namespace Pencil4_Spreadsheet_Max.Data
 {
@@ -235,7 +234,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 		public IEnumerator<INode> GetEnumerator()
 		{
 			// Enumeration yields this node first, then only the visible direct children, each
-			// followed by its visible material nodes; deeper levels are not walked.
+			// followed by its visible descendants.
 			yield return this;
 			List<PencilNode> pNodes = ToSimpleList();
 			foreach (INode pNode in pNodes)
@@ -268,6 +267,21 @@ namespace Pencil4_Spreadsheet_Max.Data
 				}
 			}
 			return l;
+		}
+
+		/// <summary>
+		/// Every node below this one, each followed by its own descendants.
+		/// </summary>
+		public IEnumerable<INode> GetAllCMtlNode()
+		{
+			foreach (PencilNode c in Children)
+			{
+				yield return c;
+				foreach (INode d in c.GetAllCMtlNode())
+				{
+					yield return d;
+				}
+			}
 		}
 
 		public virtual string ToCSVString()

@@ -1,6 +1,5 @@
 using System.Text;
 using Autodesk.Max;
-using Pencil4_Spreadsheet_Max.UI;
 using Pencil4_Spreadsheet_IF;
 using Pencil4_Spreadsheet_IF.Data;
 
@@ -46,9 +45,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 			sb.Append(this.On.ToString());
 			sb.Append(",");
 			// The casts throw if Blend or Map is replaced by a different implementation.
-			sb.Append( ((BlendParams)this.Blend).ToCsvString() );
+			sb.Append( ((BlendParams)this.Blend).ToCSVString() );
 			sb.Append(",");
-			sb.Append( ((DblMapParams)this.Map).ToCsvString() );
+			sb.Append( ((DblMapParams)this.Map).ToCSVString() );
 			
 			return sb.ToString();
 		}

@@ -1,5 +1,4 @@
 using Autodesk.Max;
-using Pencil4_Spreadsheet_Max.UI;
 
 namespace Pencil4_Spreadsheet_Max.Data
 {
@@ -82,7 +81,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // Each custom attribute is checked in order, and the first one whose class ID
                 // matches both ID parts is the one used.
-                var ICAC = safeRefTarget.GetRefTarget().CustAttribContainer;
+                var ICAC = safeRefTarget.RefTarget.CustAttribContainer;
                 if (ICAC != null)
                 {
                     for (int i = 0; i < ICAC.NumCustAttribs; i++)
@@ -92,7 +91,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                         safeUserDefCA = ICAC.GetCustAttrib(i).ToSafe();
                         if (safeUserDefCA != null)
                         {
-                            var classID = safeUserDefCA.GetRefTarget().ClassID;
+                            var classID = safeUserDefCA.RefTarget.ClassID;
                             if ((int)classID.PartA == CustAttribClassIDs.UserDefPartA && (int)classID.PartB == CustAttribClassIDs.UserDefPartB)
                             {
                                 return new ParamBlock(safeUserDefCA);

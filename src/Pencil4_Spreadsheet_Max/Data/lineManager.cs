@@ -138,18 +138,18 @@ namespace Pencil4_Spreadsheet_Max.Data
 		public void MoveLineNode(List<ILineNode> _selectedNodeList, INode _targetNode, bool _f)
 		{
 			IRootNode root = _targetNode.GetRootNode();
-			ILineNode lineNode = _targetNode.GetParentLine();
-			int idx = this.GetNodeIndexFromNodeList(lineNode, root.GetChildren(), _f, false);
+			ILineNode lineNode = _targetNode.GetLineNode();
+			int idx = this.GetNodeIndexFromNodeList(lineNode, root.Children, _f, false);
 			List<INode> list = new List<INode>();
 			foreach (ILineNode selected in _selectedNodeList)
 			{
 				LineNode ln = (LineNode)selected;
-				list.Add(ln.Clone());
+				list.Add(new LineNode(ln));
 			}
 			// Clones are inserted before the originals are deleted, so the index computed above is
 			// taken while the originals still sit in the list; deleting first would shift the
 			// positions it counts.
-			root.InsertChildren(list, idx);
+			root.InsertRange(list, idx);
 			foreach (ILineNode selected in _selectedNodeList)
 			{
 				selected.Delete();
@@ -158,12 +158,12 @@ namespace Pencil4_Spreadsheet_Max.Data
 
 		public void MoveLinesetNode(List<ILinesetNode> _selectedNodeList, INode _targetNode, bool _f)
 		{
-			ILineNode lineNode = _targetNode.GetParentLine();
-			ILinesetNode targetLineset = _targetNode.GetParentLineset();
+			ILineNode lineNode = _targetNode.GetLineNode();
+			ILinesetNode targetLineset = _targetNode.GetLinesetNode();
 			bool isSameLine = true;
 			foreach (ILinesetNode x in _selectedNodeList)
 			{
-				if (x.GetParentLine() != lineNode)
+				if (x.GetLineNode() != lineNode)
 				{
 					isSameLine = false;
 				}
@@ -174,16 +174,16 @@ namespace Pencil4_Spreadsheet_Max.Data
 			}
 			// A null target lineset inserts the moved linesets at the front of the line's
 			// children.
-			int idx = this.GetNodeIndexFromNodeList(targetLineset, lineNode.GetChildren(), _f, true);
+			int idx = this.GetNodeIndexFromNodeList(targetLineset, lineNode.Children, _f, true);
 			List<INode> nodes = new List<INode>();
 			foreach (ILinesetNode x in _selectedNodeList)
 			{
 				LinesetNode l = (LinesetNode)x;
-				nodes.Add(l.Clone());
+				nodes.Add(new LinesetNode(l));
 			}
 			// Insert clones first, then delete the originals, so the index stays valid for the
 			// list it was computed on.
-			lineNode.InsertChildren(nodes, idx);
+			lineNode.InsertRange(nodes, idx);
 			foreach (ILinesetNode x in _selectedNodeList)
 			{
 				x.Delete();
@@ -192,8 +192,8 @@ namespace Pencil4_Spreadsheet_Max.Data
 
 		public void MoveObjectAndMtlNode(List<INode> _selectedNodeList, INode _targetNode, bool _f)
 		{
-			ILineNode lineNode = _targetNode.GetParentLine();
-			ILinesetNode linesetNode = _targetNode.GetParentLineset();
+			ILineNode lineNode = _targetNode.GetLineNode();
+			ILinesetNode linesetNode = _targetNode.GetLinesetNode();
 			List<IObjectNode> objectList = new List<IObjectNode>();
 			List<IMtlNode> mtlList = new List<IMtlNode>();
 			ObjectNode objectNode = null;
@@ -201,12 +201,12 @@ namespace Pencil4_Spreadsheet_Max.Data
 			bool isSameLine = true;
 			foreach (INode x in _selectedNodeList)
 			{
-				if (x.GetParentLine() != lineNode)
+				if (x.GetLineNode() != lineNode)
 				{
 					isSameLine = false;
 					break;
 				}
-				if (x.GetNodeType() == NodeTypeObject)
+				if (x.NType == NodeTypeObject)
 				{
 					ObjectNode selectedObject = x as ObjectNode;
 					if (selectedObject != null)
@@ -214,7 +214,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 						objectList.Add(selectedObject);
 					}
 				}
-				else if (x.GetNodeType() == NodeTypeMtl)
+				else if (x.NType == NodeTypeMtl)
 				{
 					MtlNode selectedMtl = x as MtlNode;
 					if (selectedMtl != null)
@@ -233,26 +233,26 @@ namespace Pencil4_Spreadsheet_Max.Data
 			// If there is none, the group goes relative to the lineset itself.
 			bool objectAfter = true;
 			bool mtlAfter = false;
-			if (_targetNode.GetNodeType() == NodeTypeObject)
+			if (_targetNode.NType == NodeTypeObject)
 			{
 				objectNode = _targetNode as ObjectNode;
 				objectAfter = _f;
-				// The target is an object, so the materials go after the first material in the
+				// The target is an object, so the materials go before the first material in the
 				// lineset.
-				mtlNode = this.GetMtlAfterCloseFile(linesetNode.GetChildren());
-				mtlAfter = true;
+				mtlNode = this.GetMtlAfterCloseFile(linesetNode.Children);
+				mtlAfter = false;
 			}
-			else if (_targetNode.GetNodeType() == NodeTypeMtl)
+			else if (_targetNode.NType == NodeTypeMtl)
 			{
 				// The target is a material, so the objects go after the last object in the
 				// lineset.
-				objectNode = this.GetObjectAfterCloseFile(linesetNode.GetChildren());
+				objectNode = this.GetObjectAfterCloseFile(linesetNode.Children);
 				mtlNode = _targetNode as MtlNode;
 				objectAfter = true;
 				mtlAfter = _f;
 			}
-			// With no object in the lineset, the lineset node is the target; GetObjectNode on it
-			// then yields the index anchor.
+			// With no object in the lineset, the lineset node is the target, and the objects go to
+			// the front of its children.
 			if (objectNode == null)
 			{
 				this.MoveObjectNode(objectList, linesetNode, objectAfter);
@@ -273,8 +273,8 @@ namespace Pencil4_Spreadsheet_Max.Data
 
 		public void MoveObjectNode(List<IObjectNode> _selectedNodeList, INode _targetNode, bool _f)
 		{
-			ILineNode lineNode = _targetNode.GetParentLine();
-			ILinesetNode linesetNode = _targetNode.GetParentLineset();
+			ILineNode lineNode = _targetNode.GetLineNode();
+			ILinesetNode linesetNode = _targetNode.GetLinesetNode();
 			IObjectNode objectNode = _targetNode.GetObjectNode();
 			// Both a parent line and a parent lineset are required; when either is missing the
 			// move does nothing.
@@ -287,7 +287,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			bool flag2 = true;
 			foreach (IObjectNode objectNode2 in _selectedNodeList)
 			{
-				if (objectNode2.GetParentLine() != lineNode)
+				if (objectNode2.GetLineNode() != lineNode)
 				{
 					flag2 = false;
 				}
@@ -296,13 +296,13 @@ namespace Pencil4_Spreadsheet_Max.Data
 			{
 				return;
 			}
-			int objInsertIdx = this.GetNodeIndexFromNodeList(objectNode, linesetNode.GetChildren(), _f, false);
+			int objInsertIdx = this.GetNodeIndexFromNodeList(objectNode, linesetNode.Children, _f, true);
 			List<INode> nodes = new List<INode>();
 			foreach (IObjectNode objectNode3 in _selectedNodeList)
 			{
-				nodes.Add(((ObjectNode)objectNode3).Clone());
+				nodes.Add(new ObjectNode((ObjectNode)objectNode3));
 			}
-			linesetNode.InsertChildren(nodes, objInsertIdx);
+			linesetNode.InsertRange(nodes, objInsertIdx);
 			foreach (IObjectNode objectNode4 in _selectedNodeList)
 			{
 				objectNode4.Delete();
@@ -311,8 +311,8 @@ namespace Pencil4_Spreadsheet_Max.Data
 
 		public void MoveMtlNode(List<IMtlNode> _selectedNodeList, INode _targetNode, bool _f)
 		{
-			ILineNode lineNode = _targetNode.GetParentLine();
-			ILinesetNode linesetNode = _targetNode.GetParentLineset();
+			ILineNode lineNode = _targetNode.GetLineNode();
+			ILinesetNode linesetNode = _targetNode.GetLinesetNode();
 			IMtlNode mtlNode = _targetNode.GetMtlNode();
 			if (lineNode == null || linesetNode == null)
 			{
@@ -321,7 +321,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			bool flag2 = true;
 			foreach (IMtlNode mtlNode2 in _selectedNodeList)
 			{
-				if (mtlNode2.GetParentLine() != lineNode)
+				if (mtlNode2.GetLineNode() != lineNode)
 				{
 					flag2 = false;
 				}
@@ -330,13 +330,13 @@ namespace Pencil4_Spreadsheet_Max.Data
 			{
 				return;
 			}
-			int mtlInsertIdx = this.GetNodeIndexFromNodeList(mtlNode, linesetNode.GetChildren(), _f, false);
+			int mtlInsertIdx = this.GetNodeIndexFromNodeList(mtlNode, linesetNode.Children, _f, false);
 			List<INode> nodes = new List<INode>();
 			foreach (IMtlNode mtlNode3 in _selectedNodeList)
 			{
-				nodes.Add(((MtlNode)mtlNode3).Clone());
+				nodes.Add(new MtlNode((MtlNode)mtlNode3));
 			}
-			linesetNode.InsertChildren(nodes, mtlInsertIdx);
+			linesetNode.InsertRange(nodes, mtlInsertIdx);
 			foreach (IMtlNode mtlNode4 in _selectedNodeList)
 			{
 				mtlNode4.Delete();
@@ -355,10 +355,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 					{
 						// Selected is applied first and then overwritten with Main for the main
 						// node, so the main node ends up Main only.
-						baseNode2.SetSelectState(SelectStateSelected);
+						baseNode2.SelectedState = SelectStateSelected;
 						if (this.IsSameNode(baseNode2, _mainSelectedNode))
 						{
-							baseNode2.SetSelectState(SelectStateMain);
+							baseNode2.SelectedState = SelectStateMain;
 						}
 					}
 				}
@@ -381,10 +381,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 						INode baseNode = this.FindNode(intPtr, this.LineRoot);
 						if (baseNode != null)
 						{
-							baseNode.SetSelectState(SelectStateSelected);
+							baseNode.SelectedState = SelectStateSelected;
 							if (this.IsSameNode(_mainSelectedNode, baseNode))
 							{
-								baseNode.SetSelectState(SelectStateMain);
+								baseNode.SelectedState = SelectStateMain;
 							}
 						}
 						continue;
@@ -393,13 +393,13 @@ namespace Pencil4_Spreadsheet_Max.Data
 					// is selected, not just the first.
 					foreach (INode baseNode2 in this.FindNodes(intPtr, this.LineRoot))
 					{
-						INode baseNode3 = baseNode2.GetParentLine();
+						INode baseNode3 = baseNode2.GetLineNode();
 						if (this.IsSameNode(_parentLine, baseNode3))
 						{
-							baseNode2.SetSelectState(SelectStateSelected);
+							baseNode2.SelectedState = SelectStateSelected;
 							if (this.IsSameNode(_mainSelectedNode, baseNode2))
 							{
-								baseNode2.SetSelectState(SelectStateMain);
+								baseNode2.SelectedState = SelectStateMain;
 							}
 						}
 					}
@@ -423,10 +423,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 						INode baseNode = this.FindNode(intPtr, this.LineRoot);
 						if (baseNode != null)
 						{
-							baseNode.SetSelectState(SelectStateSelected);
+							baseNode.SelectedState = SelectStateSelected;
 							if (this.IsSameNode(_mainSelectedNode, baseNode))
 							{
-								baseNode.SetSelectState(SelectStateMain);
+								baseNode.SelectedState = SelectStateMain;
 							}
 						}
 					}
@@ -446,15 +446,15 @@ namespace Pencil4_Spreadsheet_Max.Data
 						// first match per entry.
 						foreach (INode baseNode2 in this.FindNodes(_selectedNodeList[i], this.LineRoot))
 						{
-							INode baseNode3 = baseNode2.GetParentLine();
+							INode baseNode3 = baseNode2.GetLineNode();
 							if (this.IsSameNode(_parentLineList[i], baseNode3))
 							{
-								baseNode2.SetSelectState(SelectStateSelected);
+								baseNode2.SelectedState = SelectStateSelected;
 								if (!this.IsSameNode(_mainSelectedNode, baseNode2))
 								{
 									break;
 								}
-								baseNode2.SetSelectState(SelectStateMain);
+								baseNode2.SelectedState = SelectStateMain;
 								break;
 							}
 						}
@@ -473,13 +473,13 @@ namespace Pencil4_Spreadsheet_Max.Data
 			// The caller's lists then override this per node.
 			foreach (PencilNode pn in this.LineRoot)
 			{
-				if (pn.GetNodeType() == NodeTypeLine)
+				if (pn.NType == NodeTypeLine)
 				{
-					pn.SetExpanded(true);
+					pn.IsOpen = true;
 				}
-				else if (pn.GetNodeType() == NodeTypeLineset)
+				else if (pn.NType == NodeTypeLineset)
 				{
-					pn.SetExpanded(false);
+					pn.IsOpen = false;
 				}
 			}
 			foreach (INode baseNode in _closeLNodeList)
@@ -487,7 +487,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 				INode baseNode2 = this.FindNode(baseNode, this.LineRoot);
 				if (baseNode2 != null)
 				{
-					baseNode2.SetExpanded(false);
+					baseNode2.IsOpen = false;
 				}
 			}
 			foreach (INode baseNode3 in _openLSNodeList)
@@ -495,7 +495,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 				INode baseNode4 = this.FindNode(baseNode3, this.LineRoot);
 				if (baseNode4 != null)
 				{
-					baseNode4.SetExpanded(true);
+					baseNode4.IsOpen = true;
 				}
 			}
 		}
@@ -504,13 +504,13 @@ namespace Pencil4_Spreadsheet_Max.Data
 		{
 			foreach (PencilNode pn in this.LineRoot)
 			{
-				if (pn.GetNodeType() == NodeTypeLine)
+				if (pn.NType == NodeTypeLine)
 				{
-					pn.SetExpanded(true);
+					pn.IsOpen = true;
 				}
-				else if (pn.GetNodeType() == NodeTypeLineset)
+				else if (pn.NType == NodeTypeLineset)
 				{
-					pn.SetExpanded(false);
+					pn.IsOpen = false;
 				}
 			}
 			foreach (IntPtr intPtr in _closeLNodeList)
@@ -518,7 +518,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 				INode baseNode = this.FindNode(intPtr, this.LineRoot);
 				if (baseNode != null)
 				{
-					baseNode.SetExpanded(false);
+					baseNode.IsOpen = false;
 				}
 			}
 			foreach (IntPtr intPtr2 in _openLSNodeList)
@@ -526,7 +526,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 				INode baseNode2 = this.FindNode(intPtr2, this.LineRoot);
 				if (baseNode2 != null)
 				{
-					baseNode2.SetExpanded(true);
+					baseNode2.IsOpen = true;
 				}
 			}
 		}
@@ -541,10 +541,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 					INode baseNode2 = this.FindNode(baseNode, this.LineRoot);
 					if (baseNode2 != null)
 					{
-						baseNode2.SetSelectState(SelectStateSelected);
+						baseNode2.SelectedState = SelectStateSelected;
 						if (this.IsSameNode(baseNode2, _mainSelectedNode))
 						{
-							baseNode2.SetSelectState(SelectStateMain);
+							baseNode2.SelectedState = SelectStateMain;
 						}
 					}
 				}
@@ -567,23 +567,23 @@ namespace Pencil4_Spreadsheet_Max.Data
 						INode baseNode = this.FindNode(intPtr, this.LineRoot);
 						if (baseNode != null)
 						{
-							baseNode.SetSelectState(SelectStateSelected);
+							baseNode.SelectedState = SelectStateSelected;
 							if (this.IsSameNode(_mainSelectedNode, baseNode))
 							{
-								baseNode.SetSelectState(SelectStateMain);
+								baseNode.SelectedState = SelectStateMain;
 							}
 						}
 						continue;
 					}
 					foreach (INode baseNode2 in this.FindNodes(intPtr, this.LineRoot))
 					{
-						INode baseNode3 = baseNode2.GetParentLine();
+						INode baseNode3 = baseNode2.GetLineNode();
 						if (this.IsSameNode(_parentLine, baseNode3))
 						{
-							baseNode2.SetSelectState(SelectStateSelected);
+							baseNode2.SelectedState = SelectStateSelected;
 							if (this.IsSameNode(_mainSelectedNode, baseNode2))
 							{
-								baseNode2.SetSelectState(SelectStateMain);
+								baseNode2.SelectedState = SelectStateMain;
 							}
 						}
 					}
@@ -607,10 +607,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 						INode baseNode = this.FindNode(intPtr, this.LineRoot);
 						if (baseNode != null)
 						{
-							baseNode.SetSelectState(SelectStateSelected);
+							baseNode.SelectedState = SelectStateSelected;
 							if (this.IsSameNode(_mainSelectedNode, baseNode))
 							{
-								baseNode.SetSelectState(SelectStateMain);
+								baseNode.SelectedState = SelectStateMain;
 							}
 						}
 					}
@@ -625,15 +625,15 @@ namespace Pencil4_Spreadsheet_Max.Data
 					{
 						foreach (INode baseNode2 in this.FindNodes(_selectedNodeList[i], this.LineRoot))
 						{
-							INode baseNode3 = baseNode2.GetParentLine();
+							INode baseNode3 = baseNode2.GetLineNode();
 							if (this.IsSameNode(_parentLineList[i], baseNode3))
 							{
-								baseNode2.SetSelectState(SelectStateSelected);
+								baseNode2.SelectedState = SelectStateSelected;
 								if (!this.IsSameNode(_mainSelectedNode, baseNode2))
 								{
 									break;
 								}
-								baseNode2.SetSelectState(SelectStateMain);
+								baseNode2.SelectedState = SelectStateMain;
 								break;
 							}
 						}
@@ -650,18 +650,17 @@ namespace Pencil4_Spreadsheet_Max.Data
 		{
 			foreach (PencilNode pn in this.LineRoot)
 			{
-				if (pn.GetNodeType() == NodeTypeLine)
+				if (pn.NType == NodeTypeLine)
 				{
-					pn.SetExpanded(true);
+					pn.IsOpen = true;
 				}
 			}
-			// Nodes in this list are expanded, not collapsed, unlike the IntPtr overload below.
 			foreach (INode baseNode in _closeLNodeList)
 			{
 				INode baseNode2 = this.FindNode(baseNode, this.LineRoot);
 				if (baseNode2 != null)
 				{
-					baseNode2.SetExpanded(true);
+					baseNode2.IsOpen = false;
 				}
 			}
 		}
@@ -670,9 +669,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 		{
 			foreach (PencilNode pn in this.LineRoot)
 			{
-				if (pn.GetNodeType() == NodeTypeLine)
+				if (pn.NType == NodeTypeLine)
 				{
-					pn.SetExpanded(true);
+					pn.IsOpen = true;
 				}
 			}
 			foreach (IntPtr intPtr in _closeNodeList)
@@ -680,7 +679,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 				INode baseNode = this.FindNode(intPtr, this.LineRoot);
 				if (baseNode != null)
 				{
-					baseNode.SetExpanded(false);
+					baseNode.IsOpen = false;
 				}
 			}
 		}
@@ -700,7 +699,8 @@ namespace Pencil4_Spreadsheet_Max.Data
 					if (effect != null && (int)effect.ClassID.PartA == LineEffectClassIdA && (int)effect.ClassID.PartB == LineEffectClassIdB)
 					{
 						LineNode lineNode = new LineNode(effect);
-						lineNode.SetExpanded(true);
+						lineNode.IsOpen = true;
+						lineNode.IsVisible = true;
 						_root.AddChild(lineNode);
 					}
 				}
@@ -711,11 +711,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 					IFPValue fpValue = this.maxGlobal.FPValue.Create();
 					fpInterface.Invoke(LineInterfaceFunctionId, fpValue, null);
 					// When the interface call returns false, the effects gathered above are
-					// dropped. The later material pass then runs on an empty tree, and the
-					// caller's root is not cleared.
+					// dropped, so the later material pass runs on an empty tree.
 					if (!fpValue.B)
 					{
-						_root = new RootNode();
+						_root.Children.Clear();
 					}
 				}
 				// Rebuilds the material set from the scene before the pass below, which marks
@@ -723,16 +722,16 @@ namespace Pencil4_Spreadsheet_Max.Data
 				this.cleanComposite();
 				foreach (INode node in _root)
 				{
-					if (node.GetNodeType() != NodeTypeMtl)
+					if (node.NType != NodeTypeMtl)
 					{
 						continue;
 					}
 					mtlNode = node as MtlNode;
 					foreach (IMtl mtl in this.materialListForBuild)
 					{
-						if (mtl.NativePointer == mtlNode.GetMtlPtr())
+						if (mtl.NativePointer == mtlNode.NativePtr)
 						{
-							mtlNode.SetMissing(false);
+							mtlNode.IsWarning = false;
 							break;
 						}
 					}
@@ -836,10 +835,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 		/// </summary>
 		private bool CompareLineTree(INode _first, INode _second)
 		{
-			if (_first != null && _second != null && _first.GetNodePtr() == _second.GetNodePtr())
+			if (_first != null && _second != null && _first.NativePtr == _second.NativePtr)
 			{
-				List<INode> firstChildren = _first.GetChildren();
-				List<INode> secondChildren = _second.GetChildren();
+				List<INode> firstChildren = _first.Children;
+				List<INode> secondChildren = _second.Children;
 				if (firstChildren.Count != secondChildren.Count)
 				{
 					return false;
@@ -901,9 +900,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 			if (_first != null && _second != null)
 			{
 				// A zero pointer never matches anything, not even another zero pointer.
-				if (_first.GetNodePtr() != IntPtr.Zero && _second.GetNodePtr() != IntPtr.Zero)
+				if (_first.NativePtr != IntPtr.Zero && _second.NativePtr != IntPtr.Zero)
 				{
-					if (_first.GetNodePtr() == _second.GetNodePtr())
+					if (_first.NativePtr == _second.NativePtr)
 					{
 						return true;
 					}
@@ -914,9 +913,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 
 		private bool IsSameNode(IntPtr _first, INode _second)
 		{
-			if (_first != IntPtr.Zero && _second.GetNodePtr() != IntPtr.Zero)
+			if (_first != IntPtr.Zero && _second.NativePtr != IntPtr.Zero)
 			{
-				if (_first == _second.GetNodePtr())
+				if (_first == _second.NativePtr)
 				{
 					return true;
 				}
@@ -929,7 +928,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			// Writes the tree back to the scene. Each line's lineset list, and each lineset's
 			// object and material lists, are replaced with the children in tree order.
 			List<SafeIRefTarget> list = new List<SafeIRefTarget>();
-			foreach (PencilNode pn in this.LineRoot.GetChildren())
+			foreach (PencilNode pn in this.LineRoot.Children)
 			{
 				this.UpdateSub(list, pn);
 			}
@@ -939,12 +938,12 @@ namespace Pencil4_Spreadsheet_Max.Data
 		{
 			List<SafeIRefTarget> list = new List<SafeIRefTarget>();
 			List<IReferenceTarget> targets = new List<IReferenceTarget>();
-			if (_pn.GetNodeType() == NodeTypeLine)
+			if (_pn.NType == NodeTypeLine)
 			{
-				SafeIEffect effect = ((LineNode)_pn).GetEffect();
+				SafeIEffect effect = ((LineNode)_pn).SafeEffect;
 				_list.Add(effect);
 				ParamBlock paramBlock = new ParamBlock(effect);
-				foreach (PencilNode child in _pn.GetChildren())
+				foreach (PencilNode child in _pn.Children)
 				{
 					this.UpdateSub(list, child);
 				}
@@ -957,13 +956,13 @@ namespace Pencil4_Spreadsheet_Max.Data
 				paramBlock.SetValue(0, ParamIdLinesets, targets);
 				return;
 			}
-			if (_pn.GetNodeType() == NodeTypeLineset)
+			if (_pn.NType == NodeTypeLineset)
 			{
-				SafeIRefTarget linesetTarget = ((LinesetNode)_pn).GetRefTarget();
+				SafeIRefTarget linesetTarget = ((LinesetNode)_pn).SafeRefTarget;
 				ReferenceUtil.Refresh(linesetTarget.RefTarget);
 				ParamBlock paramBlock = new ParamBlock(linesetTarget);
 				_list.Add(linesetTarget);
-				foreach (PencilNode child in _pn.GetChildren())
+				foreach (PencilNode child in _pn.Children)
 				{
 					this.UpdateSub(list, child);
 				}
@@ -988,14 +987,14 @@ namespace Pencil4_Spreadsheet_Max.Data
 				paramBlock.SetValue(0, ParamIdMaterials, targets);
 				return;
 			}
-			if (_pn.GetNodeType() == NodeTypeObject)
+			if (_pn.NType == NodeTypeObject)
 			{
-				_list.Add(((ObjectNode)_pn).GetINode());
+				_list.Add(((ObjectNode)_pn).SafeObject);
 				return;
 			}
-			if (_pn.GetNodeType() == NodeTypeMtl)
+			if (_pn.NType == NodeTypeMtl)
 			{
-				_list.Add(((MtlNode)_pn).GetMtl());
+				_list.Add(((MtlNode)_pn).SafeMtl);
 			}
 		}
 
@@ -1005,14 +1004,14 @@ namespace Pencil4_Spreadsheet_Max.Data
 			HashSet<Color> hashSet = new HashSet<Color>();
 			foreach (PencilNode pn in this.LineRoot)
 			{
-				if (pn.GetNodeType() != NodeTypeLineset)
+				if (pn.NType != NodeTypeLineset)
 				{
 					continue;
 				}
 				linesetNode = (LinesetNode)pn;
 				// The HashSet drops duplicate colours, so each label colour is listed once, in no
 				// fixed order.
-				hashSet.Add(linesetNode.GetParams().GetLabelColor().Value);
+				hashSet.Add(linesetNode.Lineset.UserDef.Label);
 			}
 			return hashSet.ToList();
 		}
@@ -1056,7 +1055,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			ObjectNode result = null;
 			foreach (INode baseNode in _cnodeList)
 			{
-				if (baseNode.GetNodeType() == NodeTypeObject)
+				if (baseNode.NType == NodeTypeObject)
 				{
 					result = baseNode as ObjectNode;
 				}
@@ -1072,7 +1071,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			MtlNode result = null;
 			foreach (INode baseNode in _cnodeList)
 			{
-				if (baseNode.GetNodeType() != NodeTypeMtl)
+				if (baseNode.NType != NodeTypeMtl)
 				{
 					continue;
 				}
