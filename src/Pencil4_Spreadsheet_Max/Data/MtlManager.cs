@@ -242,8 +242,8 @@ namespace Pencil4_Spreadsheet_Max.Data
                 // 番号を振る
                 foreach (INode node in this.mtlRoot)
                 {
-                    // Indices follow the root's enumeration order and start at 0, for example
-                    // three materials get 0, 1 and 2. They are reassigned on every reload.
+                    // Indices follow the root's enumeration order and start at 0 with the root,
+                    // so three materials get 1, 2 and 3. They are reassigned on every reload.
                     node.No = mtlCount++;
                 }
 
