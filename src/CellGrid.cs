@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using Pencil4_Spreadsheet_Max.UI;
 
 internal sealed class CellGrid
 {
@@ -206,8 +207,8 @@ internal sealed class CellGrid
 		{
 			// The two stops of a zone share the same converted colour position and differ only in
 			// the offset source and the final flag.
-			Cells.Add(CellFactory.kpa(PositionCalculator.kou(p, ValueScaler.kos(this, ValueConverter.koq(DataPointConverter.koo(item)))), OffsetCalculator.koy(this, ValueTransform.kow(item)) + PointHelper.gha(ref origin), ownerIndex, markerHeight, markerWidth, trackLength, trackStart, item, ConstantProvider.fpn(0) != 0));
-			Cells.Add(CellFactory.kpa(PositionCalculator.kou(p, ValueScaler.kos(this, ValueConverter.koq(DataPointConverter.koo(item)))), OffsetCalculator.koy(this, EndValueConverter.kpe(item)) + PointHelper.gha(ref origin), ownerIndex, markerHeight, markerWidth, trackLength, trackStart, item, ConstantProvider.fpn(5) != 0));
+			Cells.Add(CellFactory.kpa(PositionCalculator.kou(p, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(ValueTransform.kow(item)) + PointHelper.gha(ref origin), ownerIndex, markerHeight, markerWidth, trackLength, trackStart, item, ConstantProvider.fpn(0) != 0));
+			Cells.Add(CellFactory.kpa(PositionCalculator.kou(p, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(EndValueConverter.kpe(item)) + PointHelper.gha(ref origin), ownerIndex, markerHeight, markerWidth, trackLength, trackStart, item, ConstantProvider.fpn(5) != 0));
 		}
 	}
 

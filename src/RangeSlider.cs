@@ -30,7 +30,7 @@ internal sealed class RangeSlider
 	/// <param name="top">上位置</param>
 	public RangeSlider(int left, int right, int top)
 	{
-		ControlInitializer.kno(this);
+		UpdateScale();
 
 		//フィールドを初期化
 		top_ = top;

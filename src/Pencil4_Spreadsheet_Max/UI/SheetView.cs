@@ -124,7 +124,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             bool found = false;
             // A special cursor is used only when the slider is visible and the point is on one of
             // its parts.
-            if (!rangeSlider.isActive || !rangeSlider.HitTest(x, y))
+            if (!rangeSlider.isActive || !rangeSlider.TrackMouseDrag(x, y))
             {
                 return;
             }
@@ -227,7 +227,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             DataLoader.Load();
             foreach (CellGrid grid in grids)
             {
-                grid.Commit(pasted, leftward);
+                grid.UpdateCellSelection(pasted, leftward);
             }
             CurrentDocument.Hold.Accept(CurrentDocument.Names[0]);
             CurrentDocument.Refresh();
@@ -315,7 +315,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                     }
 
                     CellGrid grid = new CellGrid(new Point(marginLeft, marginTop + offset), new Size(pictureBoxGraph.Width, rowHeight), gridBottom);
-                    grid.Load(line);
+                    grid.AppendDataPoints(line);
                     grids.Add(grid);
                     row += 1;
                     offset += rowHeight;
@@ -435,7 +435,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             // earlier rows are painted on top. Any grids past the cap are drawn dimmed.
             for (int index = Math.Min(grids.Count, ConstantProvider.GetInt(16)) - 1; index >= 0; index--)
             {
-                grids[index].Draw(g);
+                grids[index].DrawCells(g);
             }
             for (int index = grids.Count - 1; index >= ConstantProvider.GetInt(16); index--)
             {
@@ -501,7 +501,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 // SelectedCount is taken only after the grid's loop, so the distinct-position
                 // check in the next grid sees a nonzero count once any earlier grid had a
                 // selection.
-                selectedCount = Math.Max(selectedCount, grid.SelectedCount());
+                selectedCount = Math.Max(selectedCount, grid.CountMarkedCells());
             }
 
             if (selectedCount > 1)
@@ -510,7 +510,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             }
             if (rangeSlider.isActive)
             {
-                rangeSlider.Draw(g);
+                rangeSlider.Paint(g);
             }
 
             // The message is drawn only when there is more than one line.
@@ -550,18 +550,18 @@ namespace Pencil4_Spreadsheet_Max.UI
 
             foreach (CellGrid grid in grids)
             {
-                hit = grid.HitTest(mouseX, mouseY, true);
+                hit = grid.CheckCellRange(mouseX, mouseY, true);
                 // Without the modifier, a hit in a grid that already has a selection clears every
                 // other grid's selection. With the modifier, the other selections are kept.
                 if (hit && ((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0)
                 {
-                    if (grid.IsSelected())
+                    if (grid.IsLocked())
                     {
                         foreach (CellGrid other in grids)
                         {
                             if (other != grid)
                             {
-                                other.ClearSelection();
+                                other.ResetStates();
                             }
                         }
                     }
@@ -580,10 +580,10 @@ namespace Pencil4_Spreadsheet_Max.UI
             // stretches are applied relative to the state at the start of the drag.
             foreach (CellGrid grid in grids)
             {
-                grid.SaveOrigin();
+                grid.RefreshCells();
             }
-            rangeSlider.SaveOrigin();
-            rangeSlider.ResetDrag();
+            rangeSlider.RecalculateLastSpan();
+            rangeSlider.RecalculateSpan();
 
             if (hit)
             {
@@ -591,7 +591,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 return;
             }
 
-            if (!rangeSlider.HitTest(mouseX, mouseY))
+            if (!rangeSlider.TrackMouseDrag(mouseX, mouseY))
             {
                 dragMode = 2;
                 return;
@@ -632,21 +632,21 @@ namespace Pencil4_Spreadsheet_Max.UI
                 // stop was clicked or the mouse actually moved between press and release.
                 if (stop == null || dragStart != dragCurrent)
                 {
-                    grid.SelectInRectangle(selectionRect, additive, mouseDown);
+                    grid.UpdateStatesInRect(selectionRect, additive, mouseDown);
                 }
                 if (stop != null)
                 {
-                    grid.SelectStop(stop, additive, mouseDown);
+                    grid.UpdateNeighborStates(stop, additive, mouseDown);
                 }
-                if (grid.HasSelection())
+                if (grid.HasMarkedCell())
                 {
-                    if (grid.SelectionStart() < start)
+                    if (grid.GetFirstMarkedKey() < start)
                     {
-                        start = grid.SelectionStart();
+                        start = grid.GetFirstMarkedKey();
                     }
-                    if (grid.SelectionEnd() > end)
+                    if (grid.GetLastMarkedKey() > end)
                     {
-                        end = grid.SelectionEnd();
+                        end = grid.GetLastMarkedKey();
                     }
                     selected = true;
                 }
@@ -654,7 +654,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
             // start begins at the graph width and end at 0. When no grid has a selection the
             // slider therefore gets an inverted range (start > end), not a zero-width range at 0.
-            rangeSlider.SetRange(start, end);
+            rangeSlider.SetBounds(start, end);
             return selected;
         }
 
@@ -671,7 +671,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 {
                     foreach (CellGrid grid in grids)
                     {
-                        grid.ClearSelection();
+                        grid.ResetStates();
                     }
                 }
                 UpdateModes();
@@ -681,9 +681,9 @@ namespace Pencil4_Spreadsheet_Max.UI
             dragMode = 0;
             foreach (CellGrid grid in grids)
             {
-                grid.SaveOrigin();
+                grid.RefreshCells();
             }
-            rangeSlider.SaveOrigin();
+            rangeSlider.RecalculateLastSpan();
 
             // dragStarted is set only by ProcessDrag in a move or stretch mode, so plain clicks
             // never create an undo record. The commit direction is leftward when the release point
@@ -728,7 +728,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                     switch (dragMode - ConstantProvider.GetInt(3))
                     {
                         case 0:
-                            grid.Move(delta, snap, false, 0, 0, 0, ConstantProvider.GetInt(111), 0);
+                            grid.RedistributeValues(delta, snap, false, 0, 0, 0, ConstantProvider.GetInt(111), 0);
                             break;
                         case 1:
                             // Grids whose first stop is selected are left unchanged when the start
@@ -739,11 +739,11 @@ namespace Pencil4_Spreadsheet_Max.UI
                                 // The start handle is clamped so it cannot pass the end. Example:
                                 // Start 100, End 150, delta 70 is reduced to 50, landing exactly
                                 // on End.
-                                if (rangeSlider.Start + delta >= rangeSlider.End)
+                                if (rangeSlider.GetLeft() + delta >= rangeSlider.GetRight())
                                 {
-                                    delta = rangeSlider.End - rangeSlider.Start;
+                                    delta = rangeSlider.GetRight() - rangeSlider.GetLeft();
                                 }
-                                grid.Move(delta, snap, true, rangeSlider.End, rangeSlider.Length, 0, rangeSlider.End, ConstantProvider.GetInt(30));
+                                grid.RedistributeValues(delta, snap, true, rangeSlider.GetRight(), rangeSlider.GetLastSpan(), 0, rangeSlider.GetRight(), ConstantProvider.GetInt(30));
                             }
                             break;
                         case 2:
@@ -751,11 +751,11 @@ namespace Pencil4_Spreadsheet_Max.UI
                             {
                                 // The end handle is clamped the same way so it cannot pass Start.
                                 // delta becomes negative or zero here.
-                                if (rangeSlider.End + delta <= rangeSlider.Start)
+                                if (rangeSlider.GetRight() + delta <= rangeSlider.GetLeft())
                                 {
-                                    delta = rangeSlider.Start - rangeSlider.End;
+                                    delta = rangeSlider.GetLeft() - rangeSlider.GetRight();
                                 }
-                                grid.Move(delta, snap, true, rangeSlider.Start, rangeSlider.Length, rangeSlider.Start, ConstantProvider.GetInt(111), ConstantProvider.GetInt(31));
+                                grid.RedistributeValues(delta, snap, true, rangeSlider.GetLeft(), rangeSlider.GetLastSpan(), rangeSlider.GetLeft(), ConstantProvider.GetInt(111), ConstantProvider.GetInt(31));
                             }
                             break;
                         case 3:
@@ -785,7 +785,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                             }
                             else if (selected == 1)
                             {
-                                grid.Move(delta, snap, false, 0, 0, 0, ConstantProvider.GetInt(111), 0);
+                                grid.RedistributeValues(delta, snap, false, 0, 0, 0, ConstantProvider.GetInt(111), 0);
                             }
                             break;
                         case 5:
@@ -802,7 +802,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                             // handlePoint instead of spreading them the other way.
                             if (dragCurrent.X - handlePoint.X < 0)
                             {
-                                grid.Spread(dragCurrent.X - handlePoint.X, handlePoint.X, selected);
+                                grid.AdjustOffsets(dragCurrent.X - handlePoint.X, handlePoint.X, selected);
                             }
                             else
                             {
@@ -826,7 +826,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                             }
                             if (dragCurrent.X - handlePoint.X > 0)
                             {
-                                grid.Spread(dragCurrent.X - handlePoint.X, handlePoint.X, selected);
+                                grid.AdjustOffsets(dragCurrent.X - handlePoint.X, handlePoint.X, selected);
                             }
                             else
                             {
@@ -841,20 +841,20 @@ namespace Pencil4_Spreadsheet_Max.UI
                             break;
                     }
 
-                    if (grid.HasSelection())
+                    if (grid.HasMarkedCell())
                     {
-                        if (grid.SelectionStart() < start)
+                        if (grid.GetFirstMarkedKey() < start)
                         {
-                            start = grid.SelectionStart();
+                            start = grid.GetFirstMarkedKey();
                         }
-                        if (grid.SelectionEnd() > end)
+                        if (grid.GetLastMarkedKey() > end)
                         {
-                            end = grid.SelectionEnd();
+                            end = grid.GetLastMarkedKey();
                         }
                     }
                 }
 
-                rangeSlider.SetRange(start, end);
+                rangeSlider.SetBounds(start, end);
                 UpdateModes();
                 pictureBoxGraph.Invalidate();
                 dragPrevious = dragCurrent;
@@ -878,7 +878,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             {
                 foreach (GradientStop stop in grid.Cells)
                 {
-                    Point stopLocation = stop.Location;
+                    Point stopLocation = stop.GetCenter();
                     double distance = Math.Pow(stopLocation.X - location.X, ConstantProvider.GetDouble(1)) + Math.Pow(stopLocation.Y - location.Y, ConstantProvider.GetDouble(1));
                     // A stop counts as hovered only when the distance measure is below its Ordinal
                     // squared. Among all candidates the nearest one wins, and the starting value
@@ -993,16 +993,16 @@ namespace Pencil4_Spreadsheet_Max.UI
             // slider range matches the resized layout.
             foreach (CellGrid grid in grids)
             {
-                grid.Resize(pictureBoxGraph.Size.Width);
-                if (grid.HasSelection())
+                grid.ShiftCells(pictureBoxGraph.Size.Width);
+                if (grid.HasMarkedCell())
                 {
-                    if (grid.SelectionStart() < start)
+                    if (grid.GetFirstMarkedKey() < start)
                     {
-                        start = grid.SelectionStart();
+                        start = grid.GetFirstMarkedKey();
                     }
-                    if (grid.SelectionEnd() > end)
+                    if (grid.GetLastMarkedKey() > end)
                     {
-                        end = grid.SelectionEnd();
+                        end = grid.GetLastMarkedKey();
                     }
                 }
             }
@@ -1010,7 +1010,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             // The resize can fire from InitializeComponent before the slider exists.
             if (rangeSlider != null)
             {
-                rangeSlider.SetRange(start, end);
+                rangeSlider.SetBounds(start, end);
             }
             UpdateModes();
             pictureBoxGraph.Invalidate();
@@ -1026,7 +1026,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
             savedPoints.Clear();
             CellGrid grid = new CellGrid(new Point(marginLeft, marginTop), new Size(pictureBoxGraph.Width, ConstantProvider.GetInt(31)), gridBottom);
-            grid.Load(CurrentDocument.GetCurrentZones());
+            grid.AppendDataPoints(CurrentDocument.GetCurrentZones());
             // Stops are read in pairs as (x, y) of one saved point, so the loaded line is expected
             // to hold an even number of stops.
             for (int index = 0; index < grid.Cells.Count; index += 2)
@@ -1089,19 +1089,19 @@ namespace Pencil4_Spreadsheet_Max.UI
             int end = 0;
             foreach (CellGrid grid in grids)
             {
-                if (grid.HasSelection())
+                if (grid.HasMarkedCell())
                 {
-                    if (grid.SelectionStart() < start)
+                    if (grid.GetFirstMarkedKey() < start)
                     {
-                        start = grid.SelectionStart();
+                        start = grid.GetFirstMarkedKey();
                     }
-                    if (grid.SelectionEnd() > end)
+                    if (grid.GetLastMarkedKey() > end)
                     {
-                        end = grid.SelectionEnd();
+                        end = grid.GetLastMarkedKey();
                     }
                 }
             }
-            rangeSlider.SetRange(start, end);
+            rangeSlider.SetBounds(start, end);
 
             // The paste is always recorded as a pasted, leftward change.
             CommitChanges(true, true);

@@ -1,0 +1,36 @@
+using System.Drawing;
+
+// Calls of the gradation bar on its CellGrid and on the sheet's host context. Out of the build
+// (NotYet) until CellGrid comes in with SheetView, GradationGrid.GetContext and IApplicationContext.
+
+internal static class GridPreparer
+{
+	public static void koa(CellGrid grid) => grid.ResetCells();
+}
+
+internal static class SelectionAligner
+{
+	public static void kpg(CellGrid grid) => grid.ClearMarks();
+}
+
+internal static class ValueAdjuster
+{
+	public static double kpq(CellGrid grid, int origin, bool scaled, int delta, int pivot, int span) => grid.ScaleValue(origin, scaled, delta, pivot, span);
+}
+
+internal static class GraphicsProvider
+{
+	public static IApplicationContext gfo(GradationGrid grid) => grid.GetContext();
+
+	public static IApplicationContext Get(GradationGrid grid) => grid.GetContext();
+}
+
+internal static class FontLookup
+{
+	public static IGammaConverter kom(IApplicationContext context) => context.GammaConverter;
+}
+
+internal static class PositionCalculator
+{
+	public static Color kou(IGammaConverter converter, Color color) => converter.Convert(color);
+}
