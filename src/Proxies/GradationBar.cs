@@ -80,11 +80,15 @@ internal static class CellActivator
 internal static class DataPointConverter
 {
 	public static IBlendSetting koo(IZone zone) => zone.Blend;
+
+	public static IBlendSetting Convert(IZone zone) => zone.Blend;
 }
 
 internal static class ValueConverter
 {
 	public static Color koq(IBlendSetting blend) => blend.Color;
+
+	public static Color Convert(IBlendSetting blend) => blend.Color;
 }
 
 internal static class ValueTransform

@@ -28,9 +28,17 @@ internal static class GraphicsProvider
 internal static class FontLookup
 {
 	public static IGammaConverter kom(IApplicationContext context) => context.GammaConverter;
+
+	public static IGammaConverter Get(IApplicationContext context) => context.GammaConverter;
+
+	public static IGammaConverter Lookup(IApplicationContext context) => context.GammaConverter;
 }
 
 internal static class PositionCalculator
 {
 	public static Color kou(IGammaConverter converter, Color color) => converter.Convert(color);
+
+	public static Color GetColor(IGammaConverter converter, Color color) => converter.Convert(color);
+
+	public static Color Calculate(IGammaConverter converter, Color color) => converter.Convert(color);
 }
