@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 
 // GDI and geometry calls of the gradation bar (stops, range slider), shared with the tree cell.
 
@@ -21,6 +22,8 @@ internal static class GraphicsMeasure
 internal static class DisposeHelper
 {
 	public static void gbn(IDisposable d) => d.Dispose();
+
+	public static void Dispose(IDisposable d) => d.Dispose();
 }
 
 internal static class PointHelper
@@ -75,4 +78,63 @@ internal static class RenderOptionsProvider
 	public static Brush kgq() => Brushes.Black;
 
 	public static Brush Get() => Brushes.Black;
+}
+
+/// <summary>The text colour of a highlighted cell.</summary>
+internal static class car
+{
+	public static Color lkf() => SystemColors.HighlightText;
+}
+
+internal static class cbq
+{
+	public static float lmd(ref Color color) => color.GetBrightness();
+}
+
+internal static class cbr
+{
+	public static float lmf(ref Color color) => color.GetHue();
+}
+
+internal static class ctv
+{
+	public static float mwp(ref Color color) => color.GetSaturation();
+}
+
+internal static class ctu
+{
+	public static bool mwn(ref Color color) => color.IsEmpty;
+}
+
+internal static class sn
+{
+	public static byte gty(ref Color color) => color.R;
+}
+
+internal static class sp
+{
+	public static byte guc(ref Color color) => color.G;
+}
+
+internal static class sq
+{
+	public static byte gue(ref Color color) => color.B;
+}
+
+/// <summary>Guess: folds two channels into one level (the largest).</summary>
+internal static class cbs
+{
+	public static int lmh(int first, int second) => Math.Max(first, second);
+}
+
+/// <summary>Guess: the colour sent to the picker on a header click.</summary>
+internal static class DefaultColorProvider
+{
+	public static Color GetColor() => Color.Empty;
+}
+
+/// <summary>The alpha factor of the tinted (faded) button icons.</summary>
+internal static class cgi
+{
+	public static void lvn(ColorMatrix matrix, float factor) => matrix.Matrix33 = factor;
 }
