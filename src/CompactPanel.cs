@@ -47,7 +47,7 @@ public sealed partial class
         for (int i = 0; i < colors.Count; i++) {
             Document.Items.Add(
               sheet.DisplayColors.Convert(
-                AdjustColor(colors[i])));
+                GetBackColor(colors[i])));
         }
 
         // The separator sits after the last colour; with no colours it falls on index 0, the
@@ -180,7 +180,7 @@ public sealed partial class
           x.ToArray());
         TabHost.ResumeLayout();
 
-        UpdatePreview(
+        AddColumnsToGrid(
           0,
           s);
 

@@ -9,7 +9,7 @@ public sealed partial class GradationGrid : UserControl
     /// Counts the secondary grid's rows by node state. Only the two matched states are counted, and
     /// all others are ignored.
     /// </summary>
-    private void RefreshTotals()
+    internal void RefreshTotals()
     {
         int firstStateCount = 0;
         int secondStateCount = 0;
@@ -32,7 +32,7 @@ public sealed partial class GradationGrid : UserControl
         TotalLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7803)), secondStateCount.ToString());
     }
 
-    private void UpdateTotalLabel()
+    internal void UpdateTotalLabel()
     {
         Label label = TotalLabel;
         string format = ResourceLookup.fxx(EncodedStringTable.GetString(7703));
@@ -139,7 +139,7 @@ public sealed partial class GradationGrid : UserControl
                 sortColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
             }
             cgo.lvz(FilterBox);
-            cgp.lwb(this, false);
+            RebuildGrid(false);
             // Once loaded, a mode crossing returns here, so LastSelection and the control
             // visibility below are not updated on this path.
             if (isLoaded)
@@ -149,7 +149,7 @@ public sealed partial class GradationGrid : UserControl
         }
 
         LastSelection = comboBox.SelectedIndex;
-        ControlVisibilitySetter.lbu(this, comboBox.SelectedIndex);
+        ShowTabGroup(comboBox.SelectedIndex);
 
         // The toolbar is enabled only outside the value-3 mode and only while the grid or chart
         // tab is shown.
@@ -195,7 +195,7 @@ public sealed partial class GradationGrid : UserControl
         SetButtonEnabled(NextButton, false);
     }
 
-    private void SetBusyState(bool busy)
+    internal void SetBusyState(bool busy)
     {
         // When idle, the status color is cleared and both paging buttons are forced off, whatever
         // the offset.
@@ -216,7 +216,7 @@ public sealed partial class GradationGrid : UserControl
         if (TabHost.SelectedTab == GridTab || TabHost.SelectedTab == ChartTab)
         {
             ControlStateSetter.lcg(this, true);
-            cgt.lwj(this, ScrollOffset);
+            ShowPage(ScrollOffset);
             UpdateScrollButtons();
             return;
         }
@@ -226,7 +226,7 @@ public sealed partial class GradationGrid : UserControl
     private void OnTabSelected(object sender, EventArgs e)
     {
         TabControl tabControl = (TabControl)sender;
-        byk.lfr(this, cgu.lwl(tabControl), hr.fyp(tabControl.SelectedTab.Tag.ToString()));
+        AddColumnsToGrid(cgu.lwl(tabControl), hr.fyp(tabControl.SelectedTab.Tag.ToString()));
     }
 
     private void ResetSheet(GridView grid)
@@ -292,7 +292,7 @@ public sealed partial class GradationGrid : UserControl
         }
 
         IsDirty = true;
-        cha.lwx(this);
+        RebuildGrid();
     }
 
     /// <summary>

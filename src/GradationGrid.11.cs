@@ -85,7 +85,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     {
         if (GridStateReader.IsActive(secondaryGrid))
         {
-            PendingRowCommitter.Commit(this);
+            RefreshHandles();
             hasPendingRows = true;
         }
     }
@@ -331,7 +331,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             Cursor.Current = Cursors.WaitCursor;
 
             IMapSetting setting = (IMapSetting)StyleResolver.GetTag(grid[e.ColumnIndex, e.RowIndex]);
-            OwnerStateWriter.Prepare(OwnerLocator.GetOwner(this));
+            OwnerStateWriter.Prepare(GetUndoManager());
             // canceled starts true so that no row is changed unless the dialog reports otherwise.
             bool canceled = true;
             setting = MapSettingDialog.Show(ContextReader.GetContext(sheet), setting, ref canceled);
@@ -355,7 +355,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 }
             }
 
-            OwnerTitleWriter.SetTitle(OwnerLocator.GetOwner(this), NameListReader.GetItem(Names, 0));
+            OwnerTitleWriter.SetTitle(GetUndoManager(), NameListReader.GetItem(Names, 0));
             GridRefresher.Refresh((GridView)sender);
             BarCommitter.Commit(sheet);
             // Only the grid that is currently active is refreshed after the commit.

@@ -91,7 +91,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			return;
 		}
-		int kind = this.GetCellKind(sender, e.RowIndex, e.ColumnIndex);
+		int kind = this.ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex);
 		this.ResetSelectionState();
 		if (this.activeEditor != null && this.activeEditor.IsOpen)
 		{
@@ -99,11 +99,11 @@ public sealed partial class GradationGrid : UserControl
 		}
 		if (this.gridView.Visible)
 		{
-			this.UpdateColumnSizes();
+			this.UpdateTotalLabel();
 		}
 		else
 		{
-			this.UpdateFooter();
+			this.RefreshTotals();
 		}
 		if (this.isBusy)
 		{
@@ -119,7 +119,7 @@ public sealed partial class GradationGrid : UserControl
 			{
 				if (imageCell.ShowIcon)
 				{
-					INode node = this.GetRowNode(grid, grid.Rows[e.RowIndex]);
+					INode node = this.GetRowItem(grid, grid.Rows[e.RowIndex]);
 					switch (node.Kind - ConstantProvider.GetInt(3))
 					{
 					case 0:
@@ -172,7 +172,7 @@ public sealed partial class GradationGrid : UserControl
 				// land in order; sorting by the ascending column is left alone.
 				if (this.secondaryGrid.Visible && this.secondaryGrid.SortedColumn != null && this.secondaryGrid.SortedColumn != this.ascendingColumn)
 				{
-					this.SortGrid(this.secondaryGrid, this.secondaryGrid.SortedColumn.Index, true);
+					this.SortByColumn(this.secondaryGrid, this.secondaryGrid.SortedColumn.Index, true);
 				}
 				grid.UpdateLock.End();
 				grid.Invalidate();
@@ -220,7 +220,7 @@ public sealed partial class GradationGrid : UserControl
 
 	private void HandleCellMouseUp(object sender, DataGridViewCellEventArgs e)
 	{
-		int kind = this.GetCellKind(sender, e.RowIndex, e.ColumnIndex);
+		int kind = this.ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex);
 		if (kind == 0 || kind == ConstantProvider.GetInt(30) || kind == ConstantProvider.GetInt(62))
 		{
 			this.HandleCellEdit(sender, e);
@@ -235,7 +235,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			return;
 		}
-		int kind = this.GetCellKind(sender, grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex);
+		int kind = this.ResolveColumnKind(sender, grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex);
 		if (kind == ConstantProvider.GetInt(0) || kind == ConstantProvider.GetInt(30) || kind == ConstantProvider.GetInt(62))
 		{
 			grid.BeginEdit(true);
@@ -258,7 +258,7 @@ public sealed partial class GradationGrid : UserControl
 		return (INode)grid.GetPageNode(row).Item;
 	}
 
-	private INode GetRowItem(GridView grid, DataGridViewRow row)
+	internal INode GetRowItem(GridView grid, DataGridViewRow row)
 	{
 		// Null rows and the new-row placeholder with a negative index yield null instead of
 		// throwing.
@@ -269,7 +269,7 @@ public sealed partial class GradationGrid : UserControl
 		return (INode)grid.GetPageNode(row).Item;
 	}
 
-	private bool AreApproximatelyEqual(double first, double second)
+	internal bool AreApproximatelyEqual(double first, double second)
 	{
 		// The tolerance scales with the first value, so when first is zero only an exact zero
 		// matches.
@@ -277,7 +277,7 @@ public sealed partial class GradationGrid : UserControl
 		return Math.Abs(first - second) <= tolerance;
 	}
 
-	private int ConvertToIndex(object value)
+	internal int ConvertToIndex(object value)
 	{
 		double number = Convert.ToDouble(value);
 		// Values above the limit clamp to a fixed index; all others truncate toward zero.

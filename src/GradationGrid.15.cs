@@ -24,7 +24,7 @@ public sealed partial class GradationGrid : UserControl
                 node.Gradation.FirstZone.Enabled = Convert.ToBoolean(value);
             }
         }
-        else if (e.ColumnIndex == err.Index)
+        else if (e.ColumnIndex == textColumnD.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -36,9 +36,9 @@ public sealed partial class GradationGrid : UserControl
                 // The node may store something other than what was entered. If the read-back
                 // differs from the parsed input, the cell is rewritten with the stored value, so
                 // the grid shows what the material really holds.
-                if (!IsSameValue(node.Gradation.FirstZone.PrimaryValue, ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(node.Gradation.FirstZone.PrimaryValue, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatValue(node.Gradation.FirstZone.PrimaryValue);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.FirstZone.PrimaryValue);
                 }
             }
         }
@@ -49,9 +49,9 @@ public sealed partial class GradationGrid : UserControl
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Gradation.FirstZone.SecondaryValue = ValueExtractor.Extract(value);
-                if (!IsSameValue(node.Gradation.FirstZone.SecondaryValue, ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(node.Gradation.FirstZone.SecondaryValue, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatValue(node.Gradation.FirstZone.SecondaryValue);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.FirstZone.SecondaryValue);
                 }
             }
         }
@@ -92,9 +92,9 @@ public sealed partial class GradationGrid : UserControl
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Gradation.SecondZone.Blend.Value = ValueExtractor.Extract(value);
-                if (!IsSameValue(node.Gradation.SecondZone.Blend.Value, ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(node.Gradation.SecondZone.Blend.Value, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatValue(node.Gradation.SecondZone.Blend.Value);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.SecondZone.Blend.Value);
                 }
             }
         }
@@ -110,7 +110,7 @@ public sealed partial class GradationGrid : UserControl
                 {
                     IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                     IBlendSetting blend = node.Gradation.SecondZone.Blend;
-                    blend.Color = ToMaxColor(gradientColors[colorIndex++]);
+                    blend.Color = GetForeColor(gradientColors[colorIndex++]);
                 }
             }
         }
@@ -131,9 +131,9 @@ public sealed partial class GradationGrid : UserControl
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Gradation.SecondZone.Map.Opacity = ValueExtractor.Extract(value);
-                if (!IsSameValue(node.Gradation.SecondZone.Map.Opacity, ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(node.Gradation.SecondZone.Map.Opacity, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatValue(node.Gradation.SecondZone.Map.Opacity);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.SecondZone.Map.Opacity);
                 }
             }
         }
@@ -182,9 +182,9 @@ public sealed partial class GradationGrid : UserControl
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Gradation.ThirdZone.Blend.Value = ValueExtractor.Extract(value);
-                if (!IsSameValue(node.Gradation.ThirdZone.Blend.Value, ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(node.Gradation.ThirdZone.Blend.Value, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatValue(node.Gradation.ThirdZone.Blend.Value);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.ThirdZone.Blend.Value);
                 }
             }
         }
@@ -208,7 +208,7 @@ public sealed partial class GradationGrid : UserControl
                 {
                     IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                     IBlendSetting blend = node.Gradation.ThirdZone.SecondaryBlend;
-                    blend.Color = ToMaxColor(gradientColors[colorIndex++]);
+                    blend.Color = GetForeColor(gradientColors[colorIndex++]);
                 }
             }
         }
@@ -219,9 +219,9 @@ public sealed partial class GradationGrid : UserControl
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Gradation.ThirdZone.SecondaryBlend.Value = ValueExtractor.Extract(value);
-                if (!IsSameValue(node.Gradation.ThirdZone.SecondaryBlend.Value, ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(node.Gradation.ThirdZone.SecondaryBlend.Value, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatValue(node.Gradation.ThirdZone.SecondaryBlend.Value);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.ThirdZone.SecondaryBlend.Value);
                 }
             }
         }
@@ -297,9 +297,9 @@ public sealed partial class GradationGrid : UserControl
                 node.Gradation.FifthZone.Map.Opacity = ValueExtractor.Extract(value);
                 // As for the other numbers, a stored opacity that differs from the parsed input is
                 // written back into the cell.
-                if (!IsSameValue(node.Gradation.FifthZone.Map.Opacity, ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(node.Gradation.FifthZone.Map.Opacity, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatValue(node.Gradation.FifthZone.Map.Opacity);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.FifthZone.Map.Opacity);
                 }
             }
         }

@@ -22,28 +22,28 @@ public sealed partial class GradationGrid : UserControl
             // assumes each selected row in this grid is a material node and throws otherwise.
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                ((IMtlNode)GetNode(d, row)).Mtl.Params.Approved = (bool)new_data;
+                ((IMtlNode)GetRowItem(d, row)).Mtl.Params.Approved = (bool)new_data;
             }
         }
         else if (e.ColumnIndex == HiddenColumn2.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                ((IMtlNode)GetNode(d, row)).Mtl.Params.Hidden = (bool)new_data;
+                ((IMtlNode)GetRowItem(d, row)).Mtl.Params.Hidden = (bool)new_data;
             }
         }
         else if (e.ColumnIndex == ColorColumn2.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                ((IMtlNode)GetNode(d, row)).Mtl.Params.ColorOn = (bool)new_data;
+                ((IMtlNode)GetRowItem(d, row)).Mtl.Params.ColorOn = (bool)new_data;
             }
         }
         else if (e.ColumnIndex == ReadOnlyColumn2.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                ((IMtlNode)GetNode(d, row)).Mtl.Params.ReadOnly = (bool)new_data;
+                ((IMtlNode)GetRowItem(d, row)).Mtl.Params.ReadOnly = (bool)new_data;
             }
         }
     }
@@ -60,7 +60,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 // Rows that are not lines are skipped, so a mixed selection changes only its line
                 // rows.
                 if (node.NodeType == NodeType.Line)
@@ -73,7 +73,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 if (node.NodeType == NodeType.Line)
                 {
                     ((ILineNode)node).Line.Params.ShowFlag = (bool)new_data;
@@ -84,7 +84,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 if (node.NodeType == NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
@@ -92,7 +92,7 @@ public sealed partial class GradationGrid : UserControl
                     // selected row may hold a different entry; new_data is overwritten here, so
                     // later branches must not rely on its first value.
                     new_data = d[e.ColumnIndex, row.Index].Value;
-                    line.Line.Params.Reference = ParseNumber(new_data);
+                    line.Line.Params.Reference = ConvertToIndex(new_data);
                     // Write the stored Reference back so the cell shows the parsed form, not what
                     // was typed; any change the setter makes to the value becomes visible here.
                     d[e.ColumnIndex, row.Index].Value = line.Line.Params.Reference;
@@ -103,7 +103,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 if (node.NodeType == NodeType.Line)
                 {
                     ((ILineNode)node).Line.Params.Confirm = (bool)new_data;
@@ -114,7 +114,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 if (node.NodeType == NodeType.Line)
                 {
                     ((ILineNode)node).Line.Params.Note = (bool)new_data;
@@ -125,14 +125,14 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 if (node.NodeType == NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
                     new_data = d[e.ColumnIndex, row.Index].Value;
                     // Title goes through ParseNumber like Reference and Quantity, and the cell is
                     // rewritten with the stored value.
-                    line.Line.Params.Title = ParseNumber(new_data);
+                    line.Line.Params.Title = ConvertToIndex(new_data);
                     d[e.ColumnIndex, row.Index].Value = line.Line.Params.Title;
                 }
             }
@@ -141,7 +141,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 if (node.NodeType == NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
@@ -149,11 +149,11 @@ public sealed partial class GradationGrid : UserControl
                     line.Line.Params.Formula = (string)new_data;
                     // The cell is rewritten only when IsValidText rejects the stored Formula
                     // against what was typed, so accepted text stays exactly as entered.
-                    if (!IsValidText(line.Line.Params.Formula, (string)new_data))
+                    if (!AreApproximatelyEqual(line.Line.Params.Formula, (string)new_data))
                     {
                         // Show the stored Formula in display form so the cell matches what the
                         // line now holds.
-                        d[e.ColumnIndex, row.Index].Value = ToDisplayText(line.Line.Params.Formula);
+                        d[e.ColumnIndex, row.Index].Value = FormatDouble(line.Line.Params.Formula);
                     }
                 }
             }
@@ -162,7 +162,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 if (node.NodeType == NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
@@ -170,9 +170,9 @@ public sealed partial class GradationGrid : UserControl
                     line.Line.Params.Price = (string)new_data;
                     // Same rule as the Formula column: Price is stored as typed and the cell is
                     // replaced only when the stored text fails IsValidText.
-                    if (!IsValidText(line.Line.Params.Price, (string)new_data))
+                    if (!AreApproximatelyEqual(line.Line.Params.Price, (string)new_data))
                     {
-                        d[e.ColumnIndex, row.Index].Value = ToDisplayText(line.Line.Params.Price);
+                        d[e.ColumnIndex, row.Index].Value = FormatDouble(line.Line.Params.Price);
                     }
                 }
             }
@@ -181,14 +181,14 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 if (node.NodeType == NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
                     new_data = d[e.ColumnIndex, row.Index].Value;
                     // Quantity is stored through ParseNumber and then written back, so the cell
                     // shows the number as it was stored.
-                    line.Line.Params.Quantity = ParseNumber(new_data);
+                    line.Line.Params.Quantity = ConvertToIndex(new_data);
                     d[e.ColumnIndex, row.Index].Value = line.Line.Params.Quantity;
                 }
             }
@@ -197,7 +197,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 if (node.NodeType == NodeType.Line)
                 {
                     ((ILineNode)node).Line.Params.Locked = (bool)new_data;
@@ -218,7 +218,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 // Rows that are not line sets are left as they are, so selecting line and line set
                 // rows together changes only the line sets.
                 if (node.NodeType != NodeType.Lineset)
@@ -232,7 +232,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                INode node = GetNode(d, row);
+                INode node = GetRowItem(d, row);
                 if (node.NodeType != NodeType.Lineset)
                 {
                     continue;
@@ -241,7 +241,7 @@ public sealed partial class GradationGrid : UserControl
                 // Each selected row's own Export cell is parsed, not the edited one; the stored
                 // result is written back so the cell shows it in normalized form.
                 new_data = d[e.ColumnIndex, row.Index].Value;
-                lineset.Lineset.Params.Export = ParseNumber(new_data);
+                lineset.Lineset.Params.Export = ConvertToIndex(new_data);
                 d[e.ColumnIndex, row.Index].Value = lineset.Lineset.Params.Export;
             }
         }

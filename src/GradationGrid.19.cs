@@ -37,7 +37,7 @@ public sealed partial class GradationGrid : UserControl
             ForEachSelectedLineset(grid, (row, lineset) =>
                 SecondOptionSetter.Set(ParamBlockReader.Read(BindingResolver.Resolve(lineset)), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckF.Index)
+        else if (column == checkColumnB.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 PrimaryFlagSetter.Set(ItemOwnerReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));

@@ -153,7 +153,7 @@ public sealed partial class GradationGrid : UserControl
             ItemEnableWriter.Set(ItemPathReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.end.Index)
+      else if (e.ColumnIndex == this.checkColumnA.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {

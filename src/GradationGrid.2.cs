@@ -15,11 +15,11 @@ public sealed partial class GradationGrid : UserControl
         // other, so reordering them changes only the order in which texts are assigned.
         ControlTextWriter.SetText(ValueColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12120)));
 
-        ControlTextWriter.SetText(rangeColumnC, ResourceLookup.GetText(EncodedStringTable.GetString(12225)));
-        ControlTextWriter.SetText(rangeColumnD, ResourceLookup.GetText(EncodedStringTable.GetString(12263)));
-        ControlTextWriter.SetText(rangeColumnE, ResourceLookup.GetText(EncodedStringTable.GetString(12285)));
-        ControlTextWriter.SetText(rangeColumnF, ResourceLookup.GetText(EncodedStringTable.GetString(12179)));
-        ControlTextWriter.SetText(rangeColumnG, ResourceLookup.GetText(EncodedStringTable.GetString(12201)));
+        ControlTextWriter.SetText(middleRangeColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(12225)));
+        ControlTextWriter.SetText(middleRangeColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(12263)));
+        ControlTextWriter.SetText(middleRangeColumn4, ResourceLookup.GetText(EncodedStringTable.GetString(12285)));
+        ControlTextWriter.SetText(middleRangeColumn5, ResourceLookup.GetText(EncodedStringTable.GetString(12179)));
+        ControlTextWriter.SetText(middleRangeColumn6, ResourceLookup.GetText(EncodedStringTable.GetString(12201)));
         ControlTextWriter.SetText(lastRangeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11903)));
         ControlTextWriter.SetText(wrapColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11797)));
         ControlTextWriter.SetText(VisibleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11822)));
@@ -117,9 +117,9 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(ColumnTwentyFifthText, ResourceLookup.GetText(EncodedStringTable.GetString(12627)));
         ControlTextWriter.SetText(unitComboColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12652)));
         ControlTextWriter.SetText(dateColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12551)));
-        ControlTextWriter.SetText(headerColumnA, ResourceLookup.GetText(EncodedStringTable.GetString(12561)));
+        ControlTextWriter.SetText(idColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12561)));
         ControlTextWriter.SetText(titleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12581)));
-        ControlTextWriter.SetText(headerColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(12599)));
+        ControlTextWriter.SetText(checkedColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12599)));
         ControlTextWriter.SetText(editButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12749)));
         ControlTextWriter.SetText(descriptionColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12766)));
         ColumnHeaderWriter2.SetText(StatusLabel, ResourceLookup.GetText(EncodedStringTable.GetString(12777)));
@@ -215,12 +215,12 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(CheckColumnFour, ResourceLookup.GetText(EncodedStringTable.GetString(16099)));
         ControlTextWriter.SetText(boldColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16126)));
         ControlTextWriter.SetText(firstRangeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16011)));
-        ControlTextWriter.SetText(rangeColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(16033)));
+        ControlTextWriter.SetText(middleRangeColumn1, ResourceLookup.GetText(EncodedStringTable.GetString(16033)));
 
         ControlTextWriter.SetText(deleteButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14663)));
         ControlTextWriter.SetText(ExportColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(14702)));
         ControlTextWriter.SetText(ColumnSixteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(14595)));
-        ControlTextWriter.SetText(extraTextColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14630)));
+        ControlTextWriter.SetText(textColumnD, ResourceLookup.GetText(EncodedStringTable.GetString(14630)));
         ControlTextWriter.SetText(ColumnSecondText, ResourceLookup.GetText(EncodedStringTable.GetString(14648)));
         ControlTextWriter.SetText(NameColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(14800)));
         ControlTextWriter.SetText(SelectColumnAlt, ResourceLookup.GetText(EncodedStringTable.GetString(14838)));
@@ -258,7 +258,7 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(AmountColumnC, ResourceLookup.GetText(EncodedStringTable.GetString(15234)));
         ControlTextWriter.SetText(AmountColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(15267)));
         ControlTextWriter.SetText(CodeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14917)));
-        ControlTextWriter.SetText(optionColumnJ, ResourceLookup.GetText(EncodedStringTable.GetString(14944)));
+        ControlTextWriter.SetText(textColumnA, ResourceLookup.GetText(EncodedStringTable.GetString(14944)));
         ControlTextWriter.SetText(tooltipColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14968)));
         ControlTextWriter.SetText(colorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14865)));
         ControlTextWriter.SetText(actionColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(14901)));
@@ -305,7 +305,7 @@ public sealed partial class GradationGrid : UserControl
 
         ControlTextWriter.SetText(ColumnCheckW, ResourceLookup.GetText(EncodedStringTable.GetString(2027)));
         ControlTextWriter.SetText(publishButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1935)));
-        ControlTextWriter.SetText(ColumnCheckF, ResourceLookup.GetText(EncodedStringTable.GetString(1983)));
+        ControlTextWriter.SetText(checkColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(1983)));
         ControlTextWriter.SetText(flagButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1608)));
         ControlTextWriter.SetText(ColumnCheckA, ResourceLookup.GetText(EncodedStringTable.GetString(1661)));
         ControlTextWriter.SetText(ColumnCheckT, ResourceLookup.GetText(EncodedStringTable.GetString(1557)));

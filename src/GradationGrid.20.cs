@@ -43,7 +43,7 @@ public sealed partial class GradationGrid : UserControl {
     /// 状態表示を更新する<br/>
     /// Update the status text<br/>
     /// </summary>
-    private void UpdateStatusText(int state) {
+    internal void UpdateStatusText(int state) {
         // The label is made visible for every state, including ones outside 1 to 4, which leave
         // the previous text in place.
         statusLabel2.Visible = true;

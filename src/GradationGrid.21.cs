@@ -84,7 +84,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 if (con.mly(FontMetricsReader.lpb(sheet)))
                 {
                     currentStrLen += ho.fyj(addingStr) - ConstantProvider.fpn(0);
-                    encodedStr = coo.mma(this, encodedStr, EncodedStringTable.GetString(6524), addingStr);
+                    encodedStr = ReplaceFirstOccurrence(encodedStr, EncodedStringTable.GetString(6524), addingStr);
                 }
                 else
                 {
@@ -100,7 +100,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 functionListIdx = currentFunctionIdx + ConstantProvider.fpn(0);
                 addingStr = bkw.keo(functionListStrList, currentFunctionIdx);
                 currentStrLen += ho.fyj(addingStr) - ConstantProvider.fpn(0);
-                encodedStr = coo.mma(this, encodedStr, EncodedStringTable.GetString(6522), addingStr);
+                encodedStr = ReplaceFirstOccurrence(encodedStr, EncodedStringTable.GetString(6522), addingStr);
             }
             else if (code == ConstantProvider.fpn(163) || code == ConstantProvider.fpn(164))
             {
@@ -271,7 +271,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// expression, and the remainder is checked at the outer level. isInner changes how an empty
     /// string is judged, so an empty group "()" is refused while an empty remainder is accepted.
     /// </summary>
-    private int ResolveReference(string str, bool isInner = false)
+    internal int ResolveReference(string str, bool isInner = false)
     {
         if (bbs.jmg(str))
         {
@@ -358,7 +358,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// Only in one column-source mode are the listed columns reported with the opposite result. In
     /// every other mode all columns get the default answer.
     /// </summary>
-    private bool IsHeaderColumn(int code)
+    internal bool IsHeaderColumn(int code)
     {
         if (ConstantProvider.fpn(3) == bie.jze(columnIndexSource))
         {
@@ -400,7 +400,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         // trimming and the length check.
         if (coy.mmu(cox.mms(EncodedStringTable.GetString(6408)), cellData).Length != ho.fyj(cellData))
         {
-            cellData = coz.mmw(this, cellData);
+            cellData = ReplaceMappedText(cellData);
         }
         cellData = jf.gbl(cellData);
 

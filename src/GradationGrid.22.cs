@@ -263,12 +263,12 @@ public sealed partial class GradationGrid : UserControl
                 cre.mrg(GridOwnerProvider.kxm(this), nodes, target, dropMode == ConstantProvider.fpn(3));
             }
 
-            bkt.kei(SingletonHolder564.lyx(this));
+            bkt.kei(GetUndoManager());
             activeHandle = ColorKeyProvider.hcs(tq.gwe(target));
             crf.mri(GridOwnerProvider.kxm(this));
-            bkx.keq(SingletonHolder564.lyx(this), bkw.keo(Names, 1));
+            bkx.keq(GetUndoManager(), bkw.keo(Names, 1));
             dropMode = 0;
-            SingletonHolder527.lwb(this, true);
+            RebuildGrid(true);
         }
 
         // This cleanup runs after every drop, whether or not it was a Move.

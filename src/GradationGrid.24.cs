@@ -71,17 +71,17 @@ public sealed partial class GradationGrid : UserControl
             {
                 // The sort glyph belongs to the neighbour column, so it is drawn over that
                 // column's own header rectangle, not the merged one.
-                CellTextDrawer.mtz(this, e.Graphics, secondaryGrid.GetCellDisplayRectangle(column.Index + 1, -1, true), glyph);
+                DrawSortArrow(e.Graphics, secondaryGrid.GetCellDisplayRectangle(column.Index + 1, -1, true), glyph);
             }
         }
     }
 
-    private Color GetForeColor(Color color)
+    internal Color GetForeColor(Color color)
     {
         return color;
     }
 
-    private Color GetBackColor(Color color)
+    internal Color GetBackColor(Color color)
     {
         return color;
     }
@@ -170,7 +170,7 @@ public sealed partial class GradationGrid : UserControl
             return;
         }
 
-        EventRaiser.muf(this, sender);
+        ApplyCellStyles(sender);
 
         if (isBusy)
         {
@@ -183,7 +183,7 @@ public sealed partial class GradationGrid : UserControl
         // click is not raised again.
         if (cellEventRaised)
         {
-            CellClickRaiser.kym(this, secondaryGrid, lastCellArgs);
+            HandleCellClick(secondaryGrid, lastCellArgs);
             cellEventRaised = false;
         }
 
@@ -202,7 +202,7 @@ public sealed partial class GradationGrid : UserControl
             return;
         }
 
-        EventRaiser.muf(this, sender);
+        ApplyCellStyles(sender);
 
         if (activeEditor != null && EditorCheck.lwt(activeEditor))
         {
@@ -219,7 +219,7 @@ public sealed partial class GradationGrid : UserControl
 
         if (cellEventRaised)
         {
-            CellClickRaiser.kym(this, gridView, lastCellArgs);
+            HandleCellClick(gridView, lastCellArgs);
             cellEventRaised = false;
         }
     }
@@ -241,7 +241,7 @@ public sealed partial class GradationGrid : UserControl
         }
         else
         {
-            ScrollPositionWriter.muh(this, hoverColumnIndex);
+            RefreshPageRows(hoverColumnIndex);
         }
 
         if (grid != null && grid == CurrentRowResolver.muj(GridBindingResolver.kxu(sheet)))
@@ -287,7 +287,7 @@ public sealed partial class GradationGrid : UserControl
         // position was moved above.
         if (position != ConstantProvider.fpn(31))
         {
-            ScrollPositionWriter.muh(this, ScrollOffset);
+            RefreshPageRows(ScrollOffset);
         }
     }
 

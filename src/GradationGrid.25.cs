@@ -16,7 +16,7 @@ public sealed partial class GradationGrid : UserControl
 	{
 		// Captured before any reset, because the reset below empties the rows this selection is
 		// read from.
-		List<int> selection = SelectionCapturer.Capture(this, secondaryGrid);
+		List<int> selection = CollectRowsWithChildren(secondaryGrid);
 		cellEventRaised = false;
 		TimerHelper.Stop(refreshTimer3);
 		TimerHelper.Stop(blinkTimer);
@@ -50,7 +50,7 @@ public sealed partial class GradationGrid : UserControl
 			// The current row's node is read now, because after the reset the row objects no
 			// longer exist.
 			INode currentNode = gridView.CurrentRow == null ? null : CellStyleLookup2.GetNode(this, gridView, gridView.CurrentRow);
-			GridResetter.Reset(this, gridView);
+			ResetSheet(gridView);
 			ItemResetter.Reset(RowSourceReader.GetItems(gridView));
 			HostResetter.Reset(ControlHost.GetHost(this));
 			// Returns after the grid has already been emptied, so the grid stays cleared and the
@@ -60,12 +60,12 @@ public sealed partial class GradationGrid : UserControl
 				return;
 			}
 			HostPopulator.Populate(ControlHost.GetHost(this), selectedNodes, currentNode);
-			GridFiller.Fill(this);
-			GridFormatter.Format(this);
+			LoadRows();
+			FormatRows();
 			// A sort on commentTextColumn is not reapplied after the refill.
 			if (SortedColumnReader.GetSortedColumn(gridView) != null && SortedColumnReader.GetSortedColumn(gridView) != commentTextColumn)
 			{
-				ColumnSorter.Apply(this, gridView, ColumnHandleProvider.GetIndex(SortedColumnReader.GetSortedColumn(gridView)), true);
+				SortByColumn(gridView, ColumnHandleProvider.GetIndex(SortedColumnReader.GetSortedColumn(gridView)), true);
 			}
 			SelectionClearer.Clear(gridView);
 			foreach (DataGridViewRow row in RowChildrenProvider.GetRows(gridView))
@@ -114,7 +114,7 @@ public sealed partial class GradationGrid : UserControl
 			{
 				ScrollOffset = 0;
 			}
-			PagerUpdater.Update(this);
+			UpdateScrollButtons();
 			ViewRefresher.Refresh(this);
 			ViewStateSetter.Set(this, false);
 			if (activeEditor != null && EditorCheck.IsOpen(activeEditor))
@@ -134,14 +134,14 @@ public sealed partial class GradationGrid : UserControl
 		// again.
 		if (!hasPendingRows)
 		{
-			PendingRowsPreparer.Prepare(this);
+			RefreshHandles();
 		}
 		int firstSecondaryRowIndex = -1;
 		if (CountReader.GetCount(RowChildrenProvider.GetRows(secondaryGrid)) > 0 && FirstCellReader.GetFirstDisplayedCell(secondaryGrid) != null)
 		{
 			firstSecondaryRowIndex = FirstRowReader.GetFirstDisplayedRowIndex(secondaryGrid);
 		}
-		GridResetter.Reset(this, secondaryGrid);
+		ResetSheet(secondaryGrid);
 		ItemResetter.Reset(RowSourceReader.GetItems(secondaryGrid));
 		GridCountUpdater.Update(GridOwnerProvider.GetOwner(this));
 		if (isLoaded)
@@ -155,7 +155,7 @@ public sealed partial class GradationGrid : UserControl
 		// A sort on ascendingColumn is not reapplied here.
 		if (SortedColumnReader.GetSortedColumn(secondaryGrid) != null && SortedColumnReader.GetSortedColumn(secondaryGrid) != ascendingColumn)
 		{
-			ColumnSorter.Apply(this, secondaryGrid, ColumnHandleProvider.GetIndex(SortedColumnReader.GetSortedColumn(secondaryGrid)), true);
+			SortByColumn(secondaryGrid, ColumnHandleProvider.GetIndex(SortedColumnReader.GetSortedColumn(secondaryGrid)), true);
 		}
 		// The expansion layout is only recomputed when the grid is not dirty; IsDirty is cleared
 		// at the end of every full rebuild.
@@ -191,7 +191,7 @@ public sealed partial class GradationGrid : UserControl
 		}
 		ViewRefresher.Refresh(this);
 		ViewStateSetter.Set(this, false);
-		SelectionRestorer.Restore(this, secondaryGrid, selection);
+		AssignRowIndices(secondaryGrid, selection);
 		// The sort direction is read from the header glyph of clickedColumn and applied to
 		// sortColumn. A glyph of None skips the re-sort.
 		if (restoreSort && sortColumn != null)
@@ -290,14 +290,14 @@ public sealed partial class GradationGrid : UserControl
 			return;
 		}
 		int page = BindingPositionReader.GetPosition(columnIndexSource);
-		GridView grid = GridModelSelector.Select(this, page);
+		GridView grid = GetGridModel(page);
 		if (BindingPositionReader.GetPosition(Document) == 0)
 		{
-			GradationResetter.Reset(this, grid);
+			ProcessTable(grid);
 		}
 		else if (BindingPositionReader.GetPosition(Document) == ListCountReader.GetCount(CellStyleLookup.GetList(Document)) - 1)
 		{
-			int columnIndex = ColumnHandleProvider.GetIndex(ColumnSelector.Select(this, page));
+			int columnIndex = ColumnHandleProvider.GetIndex(GetColumn(page));
 			DataGridViewCellEventArgs args = CellEventArgsFactory.Create(columnIndex, grid.CurrentRow == null ? -1 : ColumnHandleProvider.GetIndex(grid.CurrentRow));
 			CellActivator.Activate(this, grid, args);
 			if (PageNumber < ListCountReader.GetCount(CellStyleLookup.GetList(Document)))
@@ -341,7 +341,7 @@ public sealed partial class GradationGrid : UserControl
 					{
 						if (RowOwnerReader.GetOwner(child) != null)
 						{
-							OwnerHighlighter.Highlight(this, RowOwnerReader.GetOwner(child));
+							RemoveFromParent(RowOwnerReader.GetOwner(child));
 						}
 						hideRow = false;
 					}
@@ -386,8 +386,8 @@ public sealed partial class GradationGrid : UserControl
 			ViewStateSetter.Set(this, true);
 			return;
 		}
-		GridView grid = GridModelSelector.Select(this, page);
-		DataGridViewColumn column = ColumnSelector.Select(this, page);
+		GridView grid = GetGridModel(page);
+		DataGridViewColumn column = GetColumn(page);
 		List<DataGridViewRow> selectedRows = RowListFactory.Create();
 		foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(gridView))
 		{

@@ -44,7 +44,7 @@ public sealed partial class GradationGrid : UserControl
             PageNode node2 = ctm.mvx(path2, ctl.mvv(path2) - val - 1);
             int sortColumn = ColumnHandleProvider.jsy(ctn.mvz(e));
 
-            int Compare = cto.mwb(this, sender,
+            int Compare = fcn(sender,
                 RowCellLocator.jfg(RowItemLookup.jfe(node1), sortColumn),
                 RowCellLocator.jfg(RowItemLookup.jfe(node2), sortColumn));
 
@@ -54,7 +54,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 int mode = bie.jze(columnIndexSource);
                 int column = mode == ConstantProvider.fpn(3) ? ColumnHandleProvider.jsy(columnSource) : ColumnHandleProvider.jsy(fallbackColumn);
-                Compare = cto.mwb(this, sender,
+                Compare = fcn(sender,
                     RowCellLocator.jfg(RowItemLookup.jfe(node1), column),
                     RowCellLocator.jfg(RowItemLookup.jfe(node2), column));
 
@@ -177,7 +177,7 @@ public sealed partial class GradationGrid : UserControl
                     // separately.
                     Color color1 = marker1 == null ? Color.Empty : ColorLookupService.leq(this, marker1.Color);
                     Color color2 = marker2 == null ? Color.Empty : ColorLookupService.leq(this, marker2.Color);
-                    return ctr.mwh(this, color1, color2);
+                    return fcp(color1, color2);
                 }
             case 6:
                 {
@@ -223,7 +223,7 @@ public sealed partial class GradationGrid : UserControl
                     // never receives null.
                     List<IZone> zones1 = mtl1 == null ? ZoneListCreator.hwo() : ZoneListReader.hus(TitleKeyReader.htc(RowIndexReader.lgr(mtl1)));
                     List<IZone> zones2 = mtl2 == null ? ZoneListCreator.hwo() : ZoneListReader.hus(TitleKeyReader.htc(RowIndexReader.lgr(mtl2)));
-                    return cts.mwj(this, zones1, zones2);
+                    return fco(zones1, zones2);
                 }
             default:
                 {

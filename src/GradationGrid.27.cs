@@ -22,7 +22,7 @@ public sealed partial class GradationGrid : UserControl
             return;
         }
 
-        int columnKind = GetColumnKind(grid, 0, columnIndex);
+        int columnKind = ResolveColumnKind(grid, 0, columnIndex);
         // Columns of kind 11 and 12 are never sorted; clicking them leaves the current sort
         // untouched.
         if (columnKind == 12 || columnKind == 11)
@@ -32,7 +32,7 @@ public sealed partial class GradationGrid : UserControl
 
         clickedColumn = columnIndex;
         DataGridViewColumn column = grid.Columns[columnIndex];
-        bool ascendingFirst = IsAscendingFirst(columnIndex);
+        bool ascendingFirst = fcq(columnIndex);
         ListSortDirection direction;
         if (sortColumn != null)
         {
@@ -118,11 +118,11 @@ public sealed partial class GradationGrid : UserControl
             rows.Clear();
             if (gridView.Visible)
             {
-                WriteColumnSizes();
+                UpdateTotalLabel();
             }
             else
             {
-                WriteFooter();
+                RefreshTotals();
             }
         }
 
@@ -132,7 +132,7 @@ public sealed partial class GradationGrid : UserControl
 
         sortColumn = column;
         selectedIndex = sortColumn.Index;
-        if (IsSortableColumn(sortColumn.Index))
+        if (fcr(sortColumn.Index))
         {
             selectedIndex = sortColumn.Index;
             savedOffset = ScrollOffset;
@@ -147,7 +147,7 @@ public sealed partial class GradationGrid : UserControl
 
     private void OnSortRequested(GridView grid, int columnIndex, bool reapply)
     {
-        ApplySort(grid, columnIndex, reapply);
+        SortByColumn(grid, columnIndex, reapply);
     }
 
     private void Grid_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -208,10 +208,10 @@ public sealed partial class GradationGrid : UserControl
     private void OpenCurrentItem_Click(object sender, EventArgs e)
     {
         int tabIndex = columnIndexSource.SelectedIndex;
-        GridView grid = GetGrid(tabIndex);
+        GridView grid = GetGridModel(tabIndex);
         if (grid.CurrentRow != null)
         {
-            INode item = GetItem(grid, grid.CurrentRow);
+            INode item = GetRowItem(grid, grid.CurrentRow);
             if (item != null)
             {
                 int kind = item.Kind;
@@ -235,7 +235,7 @@ public sealed partial class GradationGrid : UserControl
     {
         ItemMatcher matcher = new ItemMatcher();
         int tabIndex = columnIndexSource.SelectedIndex;
-        matcher.Owner = GetGrid(tabIndex);
+        matcher.Owner = GetGridModel(tabIndex);
         List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
         matcher.Owner.IsSelecting = true;
         List<PageNode> nodes = new List<PageNode>();
@@ -252,7 +252,7 @@ public sealed partial class GradationGrid : UserControl
             if (row.Index >= 0)
             {
                 PageNode node = matcher.Owner.GetNode(row);
-                INode item = GetItem(matcher.Owner, row);
+                INode item = GetRowItem(matcher.Owner, row);
                 if (item != null)
                 {
                     if (item.Kind == 3 || item.Kind == 2)
@@ -325,7 +325,7 @@ public sealed partial class GradationGrid : UserControl
     private void ExpandSelection()
     {
         int tabIndex = columnIndexSource.SelectedIndex;
-        GridView grid = GetGrid(tabIndex);
+        GridView grid = GetGridModel(tabIndex);
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
             PageNode node = grid.GetNode(row);

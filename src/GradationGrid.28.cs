@@ -9,7 +9,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     private void OnRemoveRowsClick(object sender, EventArgs e)
     {
         int gridIndex = ColumnIndexReader.Read(columnIndexSource);
-        GridView grid = GridLocator.Find(this, gridIndex);
+        GridView grid = GetGridModel(gridIndex);
         int columnIndex = gridIndex == ConstantProvider.Get(3)
             ? ColumnHandleProvider.IndexOf(columnSource)
             : ColumnHandleProvider.IndexOf(fallbackColumn);
@@ -82,12 +82,12 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
     private void OnNextClick(object sender, EventArgs e)
     {
-        NextPageCommand.Run(this);
+        ScrollRight(sender, e);
     }
 
     private void OnPreviousClick(object sender, EventArgs e)
     {
-        PreviousPageCommand.Run(this);
+        ScrollLeft(sender, e);
     }
 
     private void OnMouseDownGrids(object sender, MouseEventArgs e)
@@ -105,12 +105,12 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
     private void OnPreviousPageClick(object sender, EventArgs e)
     {
-        PreviousPageCommand.Run(this);
+        ScrollLeft(sender, e);
     }
 
     private void OnNextPageClick(object sender, EventArgs e)
     {
-        NextPageCommand.Run(this);
+        ScrollRight(sender, e);
     }
 
     private void OnGridKeyDown(object sender, KeyEventArgs e)
@@ -189,7 +189,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         if ((int)KeyCodeReader.Read(e) == ConstantProvider.Get(175)
             || (SecondaryModifierChecker.IsDown(e) && (int)KeyCodeReader.Read(e) == ConstantProvider.Get(176)))
         {
-            ShortcutHandler.Apply(this, grid);
+            ShowCellContextMenu(grid);
         }
     }
 

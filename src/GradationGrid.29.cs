@@ -23,7 +23,7 @@ public sealed partial class GradationGrid : UserControl
 
     private void HandleLoad(object sender, EventArgs e)
     {
-        WindowPosition.Reset(this);
+        ApplyColorGradient();
     }
 
     internal static class IniFileNative

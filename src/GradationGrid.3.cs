@@ -15,7 +15,7 @@ public sealed partial class GradationGrid : UserControl
             cellEventRaised = false;
             // Passes the last clicked cell to whichever grid is showing, falling back to
             // secondaryGrid when gridView is hidden.
-            RaiseCellClick(gridView.Visible ? gridView : secondaryGrid, lastCellArgs);
+            HandleCellClick(gridView.Visible ? gridView : secondaryGrid, lastCellArgs);
         }
     }
 

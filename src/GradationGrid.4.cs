@@ -93,7 +93,7 @@ public sealed partial class GradationGrid: UserControl
 		LayoutUpdater.lbq( this );
 
 		ControlResetter.lbs( this );
-		ControlVisibilitySetter.lbu( this, 0 );
+		ShowTabGroup( 0 );
 
 		ControlWidthSetter.lbw( columnIndexSource, 2 );
 		// The handler is attached both here and on line 90, so OnModeChanged is registered through
@@ -145,10 +145,10 @@ public sealed partial class GradationGrid: UserControl
 
 	private void WireEvents()
 	{
-		ViewInitializer.lcs( this );
-		ControlDisposer.lcu( this );
-		ControlClearer.lcw( this );
-		ControlLoader.lcy( this );
+		FillGridRows();
+		FillSummaryRows();
+		FillDetailRows();
+		FillTotalRows();
 	}
 
 	private void FillGridRows()

@@ -7,14 +7,14 @@ public sealed partial class GradationGrid : UserControl
     {
         // Every A, B and C group starts with fallbackColumn and ends with colStatus and
         // labelTextColumn, so those three stay visible whichever of these groups is chosen.
-        groupA0Columns = new List<DataGridViewColumn>
+        columnsA1 = new List<DataGridViewColumn>
         {
             fallbackColumn, bindingSource, blendModeColumn2, colKey, flagColumn, amountColumn,
             actionButtonColumn, dateColumn2, noteColumn, codeColumn2, nameColumn3, addressColumn,
             ceilColumn, clampColumn, countColumn, toggleColumn, depthColumn, colStatus, labelTextColumn
         };
 
-        groupA5Columns = new List<DataGridViewColumn> { fallbackColumn, headerLabelColumn, sortColumn2 };
+        columnsA6 = new List<DataGridViewColumn> { fallbackColumn, headerLabelColumn, sortColumn2 };
         // The same count bounds both loops below. labelColumns, detailColumns, amountColumns,
         // dropdownColumns, noteColumns, checkColumns, textColumnsFourth and buttonColumns must
         // each hold at least this many entries, or indexing throws. When count is zero or less,
@@ -22,93 +22,93 @@ public sealed partial class GradationGrid : UserControl
         int count = MaxLimiter.guu(ConstantProvider.fpn(20), bym.lfv(ControlHost.kwu(this)));
         for (int i = 0; i < count; i++)
         {
-            groupA5Columns.Add(labelColumns[i]);
+            columnsA6.Add(labelColumns[i]);
         }
-        groupA5Columns.Add(colStatus);
-        groupA5Columns.Add(labelTextColumn);
+        columnsA6.Add(colStatus);
+        columnsA6.Add(labelTextColumn);
 
-        groupA6Columns = new List<DataGridViewColumn> { fallbackColumn, stepColumnValue };
+        columnsA7 = new List<DataGridViewColumn> { fallbackColumn, stepColumnValue };
         // Each index adds its eight columns side by side, so with count 3 the group holds 2 + 24 +
         // 2 = 28 columns, grouped per index rather than per kind.
         for (int i = 0; i < count; i++)
         {
-            groupA6Columns.Add(detailColumns[i]);
-            groupA6Columns.Add(labelColumns[i]);
-            groupA6Columns.Add(amountColumns[i]);
-            groupA6Columns.Add(dropdownColumns[i]);
-            groupA6Columns.Add(noteColumns[i]);
-            groupA6Columns.Add(checkColumns[i]);
-            groupA6Columns.Add(textColumnsFourth[i]);
-            groupA6Columns.Add(buttonColumns[i]);
+            columnsA7.Add(detailColumns[i]);
+            columnsA7.Add(labelColumns[i]);
+            columnsA7.Add(amountColumns[i]);
+            columnsA7.Add(dropdownColumns[i]);
+            columnsA7.Add(noteColumns[i]);
+            columnsA7.Add(checkColumns[i]);
+            columnsA7.Add(textColumnsFourth[i]);
+            columnsA7.Add(buttonColumns[i]);
         }
-        groupA6Columns.Add(colStatus);
-        groupA6Columns.Add(labelTextColumn);
+        columnsA7.Add(colStatus);
+        columnsA7.Add(labelTextColumn);
 
-        groupA1Columns = new List<DataGridViewColumn>
+        columnsA2 = new List<DataGridViewColumn>
         {
             fallbackColumn, SelectColumn3, NameColumn4, EditColumn, VisibleColumn2, colStatus, labelTextColumn
         };
-        groupA2Columns = new List<DataGridViewColumn>
+        columnsA3 = new List<DataGridViewColumn>
         {
             fallbackColumn, LockColumn2, LabelColumn2, ClearColumn, colStatus, labelTextColumn
         };
-        groupA3Columns = new List<DataGridViewColumn>
+        columnsA4 = new List<DataGridViewColumn>
         {
             fallbackColumn, ExportColumn3, ValueColumn, HiddenColumn, colStatus, labelTextColumn
         };
-        groupA4Columns = new List<DataGridViewColumn>
+        columnsA5 = new List<DataGridViewColumn>
         {
             fallbackColumn, ReadOnlyColumn, PrintColumn2, NoteColumn3, colStatus, labelTextColumn
         };
-        groupA7Columns = new List<DataGridViewColumn> { fallbackColumn, colStatus, labelTextColumn };
-        groupA8Columns = new List<DataGridViewColumn>
+        columnsA8 = new List<DataGridViewColumn> { fallbackColumn, colStatus, labelTextColumn };
+        columnsA9 = new List<DataGridViewColumn>
         {
             fallbackColumn, ShadingColumn, ShadingTypeColumn, colStatus, labelTextColumn
         };
-        groupAColumnLists = new List<List<DataGridViewColumn>>
+        columnGroupsA = new List<List<DataGridViewColumn>>
         {
-            groupA0Columns, groupA1Columns, groupA2Columns, groupA3Columns, groupA4Columns,
-            groupA5Columns, groupA6Columns, groupA7Columns, groupA8Columns
+            columnsA1, columnsA2, columnsA3, columnsA4, columnsA5,
+            columnsA6, columnsA7, columnsA8, columnsA9
         };
 
-        groupB0Columns = new List<DataGridViewColumn>
+        columnsB1 = new List<DataGridViewColumn>
         {
             fallbackColumn, BorderColumn, FontColumn, ResetColumn, ColorColumn, colStatus, labelTextColumn
         };
-        groupB1Columns = new List<DataGridViewColumn>
+        columnsB2 = new List<DataGridViewColumn>
         {
-            fallbackColumn, enabledColumn2, ColumnFirstText, ColumnSecondText, colStatus, labelTextColumn
+            fallbackColumn, enabledColumn2, textColumnD, ColumnSecondText, colStatus, labelTextColumn
         };
-        groupB2Columns = new List<DataGridViewColumn>
+        columnsB3 = new List<DataGridViewColumn>
         {
             fallbackColumn, hiddenColumn, blendModeColumn3, ColumnThirdText, ColumnFourthText,
             ColumnFlagCheck, ColumnFifthText, ColumnActionButton, colStatus, labelTextColumn
         };
-        groupB3Columns = new List<DataGridViewColumn>
+        columnsB4 = new List<DataGridViewColumn>
         {
             fallbackColumn, boldColumn, secondBlendModeColumn, ColumnSixthText, italicColumn,
-            ColumnSeventhText, ColumnEighthText, firstRangeColumn, rangeColumn2, rangeColumn3,
-            rangeColumn4, rangeColumn5, rangeColumn6, rangeColumn7, lastRangeColumn, colStatus, labelTextColumn
+            ColumnSeventhText, ColumnEighthText, firstRangeColumn, middleRangeColumn1, middleRangeColumn2,
+            middleRangeColumn3, middleRangeColumn4, middleRangeColumn5, middleRangeColumn6, lastRangeColumn, colStatus, labelTextColumn
         };
-        groupB5Columns = new List<DataGridViewColumn> { fallbackColumn, wrapColumn, colStatus, labelTextColumn };
-        groupB6Columns = new List<DataGridViewColumn>
+        columnsB6 = new List<DataGridViewColumn> { fallbackColumn, wrapColumn, colStatus, labelTextColumn };
+        columnsB7 = new List<DataGridViewColumn>
         {
             fallbackColumn, indentColumn, marginColumn, ColumnNinthText, ColumnOptionButton, colStatus, labelTextColumn
         };
-        groupB4Columns = new List<DataGridViewColumn>
+        columnsB5 = new List<DataGridViewColumn>
         {
             fallbackColumn, CheckColumnOne, ColumnTenthText, colStatus, labelTextColumn
         };
-        // A group's position in this list is its index, not its name: groupB4Columns sits at index
-        // 4, after groupB3Columns, although it is built after groupB6Columns. Reordering these
+        // A group's position in this list is its index, not its name: columnsB5 sits at index
+        // 4, after columnsB4, although it is built after columnsB7. Reordering these
         // entries changes which columns a given groupIndex shows.
-        groupBColumnLists = new List<List<DataGridViewColumn>>
+        columnGroupsB = new List<List<DataGridViewColumn>>
         {
-            groupB0Columns, groupB1Columns, groupB2Columns, groupB3Columns,
-            groupB4Columns, groupB5Columns, groupB6Columns
+            columnsB1, columnsB2, columnsB3, columnsB4,
+            columnsB5, columnsB6, columnsB7
         };
 
-        groupC0Columns = new List<DataGridViewColumn>
+        columnsC1 = new List<DataGridViewColumn>
         {
             fallbackColumn, CheckColumnTwo, ColumnEleventhText, ColumnTwelfthText, CheckColumnThree,
             ColumnThirteenthText, ColumnFourteenthText, CheckColumnFour, ColumnFifteenthText,
@@ -118,77 +118,77 @@ public sealed partial class GradationGrid : UserControl
             ColumnTwentyFourthText, CheckColumnNine, ColumnTwentyFifthText, ColumnLastText,
             colStatus, labelTextColumn
         };
-        groupC1Columns = new List<DataGridViewColumn>
+        columnsC2 = new List<DataGridViewColumn>
         {
             fallbackColumn, ApprovedColumn2, HiddenColumn2, ColorColumn2, ReadOnlyColumn2, colStatus, labelTextColumn
         };
-        groupCColumnLists = new List<List<DataGridViewColumn>> { groupC0Columns, groupC1Columns };
+        columnGroupsC = new List<List<DataGridViewColumn>> { columnsC1, columnsC2 };
 
         // The D groups start with columnSource and end with colName and codeColumn instead of
         // fallbackColumn, colStatus and labelTextColumn. FormatRows writes only to colStatus and
         // labelTextColumn, so those two cells are hidden while a D group is shown.
-        groupD0Columns = new List<DataGridViewColumn>
+        columnsD1 = new List<DataGridViewColumn>
         {
             columnSource, dataView, ShowFlagColumn, ReferenceColumn, ConfirmColumn, NoteColumn,
             TitleColumn, FormulaColumn, PriceColumn, QuantityColumn, LockedColumn, colName, codeColumn
         };
-        groupD1Columns = new List<DataGridViewColumn>
+        columnsD2 = new List<DataGridViewColumn>
         {
             columnSource, VisibleColumn, ExportColumn, colName, codeColumn
         };
-        groupD2Columns = new List<DataGridViewColumn>
+        columnsD3 = new List<DataGridViewColumn>
         {
             columnSource, cellKeyProvider, nameColumn, gradientColumn, visibleColumn, stringColumn,
             actionColumn, tagColumn, enabledColumn, fontColumn, pickColumn, labelColumn,
             captionColumn, actionColumn2, colName, codeColumn
         };
-        groupD3Columns = new List<DataGridViewColumn>
+        columnsD4 = new List<DataGridViewColumn>
         {
-            columnSource, SelectColumn, ApproveColumn, ExtraColumn1, RejectColumn, HoldColumn,
-            ArchiveColumn, FlagColumn, PinColumn, ExtraColumn2, MuteColumn, StarColumn, ShareColumn,
-            ExtraColumn3, ExportColumn2, PrintColumn, ExtraColumn4, NotifyColumn, LockColumn,
-            ExtraColumn5, TagColumn, CommentColumn, ExtraColumn6, ExtraColumn7, ResolveColumn,
-            ExtraColumn8, OwnerColumn, DueDateColumn, ExtraColumn9, TitleColumn2, NameColumn,
+            columnSource, SelectColumn, ApproveColumn, buttonColumnA, RejectColumn, HoldColumn,
+            ArchiveColumn, FlagColumn, PinColumn, buttonColumnB, MuteColumn, StarColumn, ShareColumn,
+            buttonColumnC, ExportColumn2, PrintColumn, buttonColumnD, NotifyColumn, LockColumn,
+            buttonColumnE, TagColumn, CommentColumn, buttonColumnF, checkColumnA, ResolveColumn,
+            buttonColumnG, OwnerColumn, DueDateColumn, buttonColumnH, TitleColumn2, NameColumn,
             NoteColumn2, DetailsColumn, colName, codeColumn
         };
-        groupD5Columns = new List<DataGridViewColumn>
+        columnsD6 = new List<DataGridViewColumn>
         {
             columnSource, actionColumn3, blendModeColumn, colorColumn, visibleColumn2, opacityColumn,
-            applyButtonColumn, nameColumn2, lockedColumn, ExtraColumn10, resetButtonColumn,
+            applyButtonColumn, nameColumn2, lockedColumn, textColumnA, resetButtonColumn,
             captionColumn2, tooltipColumn, deleteColumn, colName, codeColumn
         };
-        groupD6Columns = new List<DataGridViewColumn>
+        columnsD7 = new List<DataGridViewColumn>
         {
             columnSource, ColumnCheckA, ColumnCheckB, ColumnCheckD, ColumnCheckE, detailButtonColumn,
-            ColumnCheckF, ColumnCheckG, ColumnCheckI, flagButtonColumn, ColumnCheckJ, ColumnCheckM,
+            checkColumnB, ColumnCheckG, ColumnCheckI, flagButtonColumn, ColumnCheckJ, ColumnCheckM,
             ColumnCheckK, enableButtonColumn, ColumnCheckN, ColumnCheckO, reviewButtonColumn,
             ColumnCheckQ, ColumnCheckR, exportButtonColumn, ColumnCheckT, ColumnCheckU,
             archiveButtonColumn, ColumnCheckW, ColumnCheckX, publishButtonColumn, ColumnCheckPb,
             ColumnCheckPc, deleteButtonColumn, ColumnTextZ, ColumnTextPa, colName, codeColumn
         };
-        groupD4Columns = new List<DataGridViewColumn>
+        columnsD5 = new List<DataGridViewColumn>
         {
             columnSource, SelectColumn2, NameColumn2, FormulaColumn2, ApprovedColumn, AmountColumn,
             SelectColumnAlt, LabelColumn, QuantityColumnAlt, ApprovedColumnAlt, AmountColumnAlt,
             colName, codeColumn
         };
-        groupD7Columns = new List<DataGridViewColumn>
+        columnsD8 = new List<DataGridViewColumn>
         {
             columnSource, SelectColumnB, NameColumnB, QuantityColumnB, ApprovedColumnB, AmountColumnB,
             SelectColumnC, CodeColumn, NameColumn3, ApprovedColumnC, AmountColumnC, colName, codeColumn
         };
-        groupD8Columns = new List<DataGridViewColumn> { columnSource, colName, codeColumn };
-        groupDColumnLists = new List<List<DataGridViewColumn>>
+        columnsD9 = new List<DataGridViewColumn> { columnSource, colName, codeColumn };
+        columnGroupsD = new List<List<DataGridViewColumn>>
         {
-            groupD0Columns, groupD1Columns, groupD2Columns, groupD3Columns, groupD4Columns,
-            groupD5Columns, groupD6Columns, groupD7Columns, groupD8Columns
+            columnsD1, columnsD2, columnsD3, columnsD4, columnsD5,
+            columnsD6, columnsD7, columnsD8, columnsD9
         };
 
         // The order here fixes categoryIndex in AddColumnsToGrid: 0 is the A lists, 1 the B lists,
         // 2 the C lists and 3 the D lists.
-        columnGroups = new List<List<List<DataGridViewColumn>>>
+        allColumnGroups = new List<List<List<DataGridViewColumn>>>
         {
-            groupAColumnLists, groupBColumnLists, groupCColumnLists, groupDColumnLists
+            columnGroupsA, columnGroupsB, columnGroupsC, columnGroupsD
         };
     }
 
@@ -214,12 +214,12 @@ public sealed partial class GradationGrid : UserControl
         // Indexed as [categoryIndex][groupIndex], the reverse of the parameter order. Both indexes
         // must be in range for the category's list (for example 0 to 8 for the first category and
         // 0 to 1 for the third), or an ArgumentOutOfRangeException is thrown.
-        foreach (DataGridViewColumn column in columnGroups[categoryIndex][groupIndex])
+        foreach (DataGridViewColumn column in allColumnGroups[categoryIndex][groupIndex])
         {
             byp.lgb(column, true);
         }
 
-        byt.lgj(this);
+        UpdateToolbarState();
         buh.kxk(bue.kxe(gridView));
         // Both the grid and this control are invalidated so that the new column set is repainted.
         GridInvalidator.jxa(gridView);
@@ -242,16 +242,16 @@ public sealed partial class GradationGrid : UserControl
             // the binders that follow. Each binder writes into the same page.
             IMtlAdvancedSetting advanced = RowHandleReader.lgt(node);
             FooterBinder.lgx(this, FooterKeyReader.lgv(advanced), page);
-            AltBinder.lhb(this, AltKeyReader.lgz(advanced), page);
-            AltRefresher.lhf(this, AltSourceReader.lhd(advanced), page);
-            HeaderBinder.lhj(this, HeaderKeyReader.lhh(advanced), page);
-            HeaderRefresher.lhn(this, HeaderSourceReader.lhl(advanced), page);
-            GroupBinder.lhr(this, GroupKeyReader.lhp(advanced), page);
-            GroupRefresher.lhv(this, GroupSourceReader.lht(advanced), page);
+            FillCheckCell(AltKeyReader.lgz(advanced), page);
+            FillActionCells(AltSourceReader.lhd(advanced), page);
+            FillPriceRows(HeaderKeyReader.lhh(advanced), page);
+            FillStatusCell(HeaderSourceReader.lhl(advanced), page);
+            FillTotalRow(GroupKeyReader.lhp(advanced), page);
+            FillDetailRow(GroupSourceReader.lht(advanced), page);
 
             ILineFuncSetting lineFunc = RecordKeyReader.lhx(node);
-            RecordKeyWriter.lib(this, RecordKeyResolver.lhz(lineFunc), page);
-            FlagBinder2.lif(this, FlagKeyReader.lid(lineFunc), page);
+            FillValueRow(RecordKeyResolver.lhz(lineFunc), page);
+            FillOptionRow(FlagKeyReader.lid(lineFunc), page);
 
             // The label text cell gets the formatted value of the node's item, and the status cell
             // gets an icon looked up from the same item.

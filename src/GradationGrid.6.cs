@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
 {
-    private string FormatDouble(double e)
+    internal string FormatDouble(double e)
     {
         // Uses the current culture, so the decimal separator follows system locale.
         return string.Format(EncodedStringTable.GetString(642), e);

@@ -140,20 +140,20 @@ public sealed partial class GradationGrid : UserControl
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3907)))), ItemBoolReader.lnp(ItemFlagReader.lon(detection)));
         // Button cells are found through their own column field, not by encoded key. Renaming a
         // column key does not affect them.
-        var DueDateButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(DueDateButtonColumn));
+        var DueDateButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnH));
         CellStyleApplier.kze(DueDateButton, ItemFlagReader.lon(detection));
         CellValueWriter.jqw(DueDateButton, ButtonTextProvider.lnr(ItemFlagReader.lon(detection)));
         // Columns given the value at line 96 hold check-box pairs. Button columns get the value at
         // line 98. Keep this split when adding a sub-item.
         ColumnValueSetter.kss(DueDateColumn, fb.fpn(62));
 
-        ColumnValueSetter.kss(ApproveButtonColumn, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnA, fb.fpn(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3950)))), ItemRatingReader.lnt(detection));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3846)))), ItemNotesReader.lnv(detection));
 
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3857)))), ItemBoolReader.lnp(ItemNameReader.lnl(detection)));
         ColumnValueSetter.kss(ApproveColumn, fb.fpn(62));
-        var ApproveButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ApproveButtonColumn));
+        var ApproveButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnA));
         CellStyleApplier.kze(ApproveButton, ItemNameReader.lnl(detection));
         CellValueWriter.jqw(ApproveButton, ButtonTextProvider.lnr(ItemNameReader.lnl(detection)));
 
@@ -161,9 +161,9 @@ public sealed partial class GradationGrid : UserControl
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(4041)))), ItemBoolReader.lnp(ItemDateReader.lob(detection)));
         ColumnValueSetter.kss(StarColumn, fb.fpn(62));
 
-        // DueDateButtonColumn is set a second time here with the same value already used at line
+        // buttonColumnH is set a second time here with the same value already used at line
         // 98.
-        ColumnValueSetter.kss(DueDateButtonColumn, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnH, fb.fpn(42));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(4095)))), ErrorMessageBuilder.llv(this, ItemTagReader.lop(detection)));
         ColumnValueSetter.kss(TitleColumn2, fb.fpn(3));
 
@@ -175,10 +175,10 @@ public sealed partial class GradationGrid : UserControl
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3684)))), ItemBoolReader.lnp(ItemOwnerReader.lnx(detection)));
         ColumnValueSetter.kss(FlagColumn, fb.fpn(62));
 
-        var ResolveButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ResolveButtonColumn));
+        var ResolveButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnG));
         CellStyleApplier.kze(ResolveButton, ItemSizeReader.lol(detection));
         CellValueWriter.jqw(ResolveButton, ButtonTextProvider.lnr(ItemSizeReader.lol(detection)));
-        ColumnValueSetter.kss(ResolveButtonColumn, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnG, fb.fpn(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3597)))), ItemEnabledReader.lnn(ItemFlagReader.lon(detection)));
 
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3614)))), ErrorMessageBuilder.llv(this, ItemTitleReader.lor(detection)));
@@ -187,41 +187,41 @@ public sealed partial class GradationGrid : UserControl
         // without going through a sub-item reader.
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3628)))), ccy.lot(detection));
 
-        var PrintButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(PrintButtonColumn));
+        var PrintButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnD));
         CellStyleApplier.kze(PrintButton, ItemCountReader.lof(detection));
         CellValueWriter.jqw(PrintButton, ButtonTextProvider.lnr(ItemCountReader.lof(detection)));
-        ColumnValueSetter.kss(PrintButtonColumn, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnD, fb.fpn(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3777)))), ItemEnabledReader.lnn(ItemStatusReader.loh(detection)));
 
-        var FlagButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(FlagButtonColumn));
+        var FlagButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnB));
         CellStyleApplier.kze(FlagButton, ItemOwnerReader.lnx(detection));
         CellValueWriter.jqw(FlagButton, ButtonTextProvider.lnr(ItemOwnerReader.lnx(detection)));
-        ColumnValueSetter.kss(FlagButtonColumn, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnB, fb.fpn(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3812)))), ItemLinkReader.lnz(detection));
 
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3837)))), ItemEnabledReader.lnn(ItemSizeReader.lol(detection)));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3735)))), ItemBoolReader.lnp(ItemSizeReader.lol(detection)));
         ColumnValueSetter.kss(ResolveColumn, fb.fpn(62));
 
-        var StarButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(StarButtonColumn));
+        var StarButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnC));
         CellStyleApplier.kze(StarButton, ItemDateReader.lob(detection));
         CellValueWriter.jqw(StarButton, ButtonTextProvider.lnr(ItemDateReader.lob(detection)));
-        ColumnValueSetter.kss(StarButtonColumn, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnC, fb.fpn(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3771)))), ItemPriorityReader.lod(detection));
 
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2389)))), ItemBoolReader.lnp(ItemStatusReader.loh(detection)));
         ColumnValueSetter.kss(LockColumn, fb.fpn(62));
-        var LockButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(LockButtonColumn));
+        var LockButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnE));
         CellStyleApplier.kze(LockButton, ItemStatusReader.loh(detection));
         CellValueWriter.jqw(LockButton, ButtonTextProvider.lnr(ItemStatusReader.loh(detection)));
 
         ColumnValueSetter.kss(CommentColumn, fb.fpn(62));
-        var CommentButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(CommentButtonColumn));
+        var CommentButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnF));
         CellStyleApplier.kze(CommentButton, ItemPathReader.loj(detection));
         CellValueWriter.jqw(CommentButton, ButtonTextProvider.lnr(ItemPathReader.loj(detection)));
-        ColumnValueSetter.kss(CommentButtonColumn, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnF, fb.fpn(42));
 
-        ColumnValueSetter.kss(LockButtonColumn, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnE, fb.fpn(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2306)))), ItemEnabledReader.lnn(ItemPathReader.loj(detection)));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2333)))), ItemBoolReader.lnp(ItemPathReader.loj(detection)));
 
@@ -276,7 +276,7 @@ public sealed partial class GradationGrid : UserControl
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2060)))), cbz.lmv(LockWrapper.lnd(setting)));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2081)))), ErrorMessageBuilder.llv(this, TooltipWrapper.lnh(setting)));
         ColumnValueSetter.kss(opacityColumn, fb.fpn(3));
-        ColumnValueSetter.kss(labelColumn2, fb.fpn(3));
+        ColumnValueSetter.kss(textColumnA, fb.fpn(3));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2106)))), ErrorMessageBuilder.llv(this, NameWrapper.lnb(setting)));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2260)))), ErrorMessageBuilder.llv(this, TextWrapper.lmx(ValueWrapper2.lmt(setting))));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2281)))), ErrorMessageBuilder.llv(this, CaptionWrapper.lnf(setting)));

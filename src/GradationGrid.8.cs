@@ -212,7 +212,7 @@ public sealed partial class GradationGrid : UserControl
 				// Height must be set on the slot before the next line, which reads slot.Height
 				// back.
 				slot.Height = PositionCalculator.Calculate(FontLookup.Lookup(this.sheet), ColorLookupService.Lookup(this, ValueUnwrapper.Unwrap(ItemHandleReader.Read(node))));
-				CellBindingWriter.Write(ViewModelReader.Read(slot), ViewModelWriter.Write(this, slot.Height, ConstantProvider.Get(5) != 0));
+				CellBindingWriter.Write(ViewModelReader.Read(slot), ContrastingTextColor(slot.Height, ConstantProvider.Get(5) != 0));
 
 				// Each key is bound before its matching source is refreshed on the same row. The
 				// basic, advanced and line-function groups all follow that order.
@@ -223,20 +223,20 @@ public sealed partial class GradationGrid : UserControl
 				DetailBinder.Bind(this, DetailKeyReader.Read(basicSetting), row);
 				DetailRefresher.Refresh(this, DetailSourceReader.Read(basicSetting), row);
 				SummaryBinder.Bind(this, SummaryKeyReader.Read(basicSetting), row);
-				SummaryRefresher.Refresh(this, SummarySourceReader.Read(basicSetting), row);
+				FillLookupRow(SummarySourceReader.Read(basicSetting), row);
 
 				IMtlAdvancedSetting advancedSetting = RowHandleReader.Read(node);
 				FooterBinder.Bind(this, FooterKeyReader.Read(advancedSetting), row);
-				AltBinder.Bind(this, AltKeyReader.Read(advancedSetting), row);
-				AltRefresher.Refresh(this, AltSourceReader.Read(advancedSetting), row);
-				HeaderBinder.Bind(this, HeaderKeyReader.Read(advancedSetting), row);
-				HeaderRefresher.Refresh(this, HeaderSourceReader.Read(advancedSetting), row);
-				GroupBinder.Bind(this, GroupKeyReader.Read(advancedSetting), row);
-				GroupRefresher.Refresh(this, GroupSourceReader.Read(advancedSetting), row);
+				FillCheckCell(AltKeyReader.Read(advancedSetting), row);
+				FillActionCells(AltSourceReader.Read(advancedSetting), row);
+				FillPriceRows(HeaderKeyReader.Read(advancedSetting), row);
+				FillStatusCell(HeaderSourceReader.Read(advancedSetting), row);
+				FillTotalRow(GroupKeyReader.Read(advancedSetting), row);
+				FillDetailRow(GroupSourceReader.Read(advancedSetting), row);
 
 				ILineFuncSetting lineFuncSetting = RecordKeyReader.Read(node);
-				RecordKeyWriter.Write(this, RecordKeyResolver.Resolve(lineFuncSetting), row);
-				FlagBinder2.Bind(this, FlagKeyReader.Read(lineFuncSetting), row);
+				FillValueRow(RecordKeyResolver.Resolve(lineFuncSetting), row);
+				FillOptionRow(FlagKeyReader.Read(lineFuncSetting), row);
 
 				// Label text and status icon both come from the node's handle, read separately for
 				// each cell.

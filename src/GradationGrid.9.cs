@@ -38,7 +38,7 @@ public sealed partial class GradationGrid : UserControl
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4270),
 		                      HighlightEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(ColumnFirstText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(textColumnD, ConstantProvider.GetValue(3));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4934),
 		                      ErrorMessageBuilder.Build(this, HighlightFirstAmountAccessor.Get(e)));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4952),

@@ -7,7 +7,7 @@ public sealed partial class GradationGrid : UserControl {
     #region Sort
 
     private void ApplySort() {
-        if(!IsColumnIndexValid(selectedIndex)) {
+        if(!fcr(selectedIndex)) {
             return;
         }
         DataGridViewColumnHeaderCell headerCell = gridView.Columns[selectedIndex].HeaderCell;
@@ -29,7 +29,7 @@ public sealed partial class GradationGrid : UserControl {
         // scroll happened, so their enabled state stays current.
         if(ScrollOffset > 0) {
             ScrollOffset -= 1;
-            ShowColumnsFrom(ScrollOffset);
+            ShowPage(ScrollOffset);
             RebuildVisibleColumns();
             gridView.Refresh();
             // After paging left, gridView is given secondaryGrid's size and x position and placed
@@ -46,7 +46,7 @@ public sealed partial class GradationGrid : UserControl {
         // controls and a pageSize of 10, that is 24 / 10 = 2, so the offsets are 0, 1 and 2.
         if(ScrollOffset < (Controls.Count - 1) / pageSize) {
             ScrollOffset += 1;
-            ShowColumnsFrom(ScrollOffset);
+            ShowPage(ScrollOffset);
             RebuildVisibleColumns();
             gridView.Refresh();
             gridView.Invalidate();
@@ -226,7 +226,7 @@ public sealed partial class GradationGrid : UserControl {
         // EndEdit is evaluated before the call, so the active editor on gridView is committed
         // first. The click is replayed on gridView if its commit succeeded, otherwise on
         // secondaryGrid.
-        HandleGridCellClick(gridView.EndEdit() ? gridView : secondaryGrid, lastCellArgs);
+        HandleCellClick(gridView.EndEdit() ? gridView : secondaryGrid, lastCellArgs);
         if(secondaryGrid.EndEdit()) {
             UpdateSecondaryValues();
         }

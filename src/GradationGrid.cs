@@ -7,7 +7,7 @@ public sealed partial class GradationGrid : UserControl
 	/// Gives the cell kind for a column: a kind stored in the column's Tag wins, otherwise one is
 	/// chosen from the exact column type.
 	/// </summary>
-	private int ResolveColumnKind(object sender, int rowIndex, int columnIndex)
+	internal int ResolveColumnKind(object sender, int rowIndex, int columnIndex)
 	{
 		DataGridView grid = (DataGridView)sender;
 		if (grid.Rows.Count <= ConstantProvider.GetInt(5))

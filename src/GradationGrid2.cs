@@ -161,7 +161,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if (e.ColumnIndex == env.Index)
+            else if (e.ColumnIndex == textColumnA.Index)
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {

@@ -7,7 +7,7 @@ public sealed partial class GradationGrid : UserControl
 {
     private void HandleCellEnter2(object sender, DataGridViewCellEventArgs e)
     {
-        CellEventForwarder.Forward(this, sender, e);
+        OnCellEnterCaptureText(sender, e);
         // An open editor is released only when it is still active; entering a cell with no editor
         // open does nothing beyond forwarding the event.
         if (activeEditor != null)
@@ -54,7 +54,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 PageNode child = (PageNode)(object)ItemEnumeratorCurrent.GetCurrent(items);
                 RowVisibilitySetter.SetVisible(child, true);
-                NodeProcessor.Process(this, child);
+                ProcessEntries(child);
             }
         }
         finally
@@ -76,7 +76,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 PageNode child = (PageNode)(object)ItemEnumeratorCurrent.GetCurrent(items);
                 RowVisibilitySetter.SetVisible(child, true);
-                NodeProcessor.Process(this, child);
+                ProcessEntries(child);
             }
         }
         finally
@@ -93,7 +93,7 @@ public sealed partial class GradationGrid : UserControl
         // The timer is stopped before rebuilding, so one tick causes one rebuild until something
         // restarts the timer.
         TimerHelper.Stop(refreshTimer);
-        RowsRebuilder.Rebuild(this, true);
+        RebuildGrid(true);
     }
 
     private void OnFilterKeyDown(object sender, KeyEventArgs e)
@@ -101,7 +101,7 @@ public sealed partial class GradationGrid : UserControl
         if ((int)KeyCodeReader.GetKeyCode(e) == ConstantProvider.GetValue(10))
         {
             // The filter key triggers the same rebuild as the timer, right away.
-            RowsRebuilder.Rebuild(this, true);
+            RebuildGrid(true);
             // The key is marked handled and its key press suppressed, so the text box does not
             // also act on it.
             KeyHandledSetter.SetHandled(e, true);
@@ -125,7 +125,7 @@ public sealed partial class GradationGrid : UserControl
         // straight to its own update.
         if (NodeParentReader.GetParent(node) != null)
         {
-            AncestorProcessor.Process(this, NodeParentReader.GetParent(node));
+            RemoveFromParent(NodeParentReader.GetParent(node));
         }
         NodeUpdater.Update(node);
     }

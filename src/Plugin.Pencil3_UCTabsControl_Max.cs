@@ -514,7 +514,7 @@ public sealed partial class GradationGrid : UserControl
     /// Callers therefore always get the one tied to the current sheet, and sheet must be set before
     /// this is used.
     /// </summary>
-    private IMtlManager GetMtlManager()
+    internal IMtlManager GetMtlManager()
     {
         return ModelFactory.GetMtlManager(sheet);
     }
@@ -523,7 +523,7 @@ public sealed partial class GradationGrid : UserControl
     /// Like the material manager, the line manager is resolved from sheet on every call. Nothing
     /// here keeps it between calls.
     /// </summary>
-    private ILineManager GetLineManager()
+    internal ILineManager GetLineManager()
     {
         return ExportFactory.GetLineManager(sheet);
     }
