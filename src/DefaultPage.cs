@@ -2,8 +2,7 @@ internal sealed class DefaultPage : ViewBase
 {
 	public DefaultPage()
 	{
-		// Rows added to this page are cloned from a PageNode template, so each gets a fresh NodeId
-		// through Clone.
-		RowTemplate = new PageNode();
+		// The cells of the tree column are tree cells.
+		CellTemplate = new ImageCell();
 	}
 }

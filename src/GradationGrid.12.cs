@@ -144,8 +144,8 @@ public sealed partial class GradationGrid : UserControl
 			{
 				// The update lock wraps the check changes, the preview refresh and the re-sort, so
 				// the grid redraws once, at Invalidate.
-				grid.UpdateLock.Begin();
-				PageNode page = grid.GetPageNode(grid.Rows[e.RowIndex]);
+				RedrawHelper.BeginBulkUpdate(grid.Handle);
+				PageNode page = grid.AsGridRow(grid.Rows[e.RowIndex]);
 				// With the modifier held, every page follows the inverse of the clicked page:
 				// unchecked checks all, checked unchecks all.
 				if (((int)Control.ModifierKeys & ConstantProvider.GetInt(79)) != 0)
@@ -174,7 +174,7 @@ public sealed partial class GradationGrid : UserControl
 				{
 					this.SortGrid(this.secondaryGrid, this.secondaryGrid.SortedColumn.Index, true);
 				}
-				grid.UpdateLock.End();
+				RedrawHelper.EndBulkUpdate(grid.Handle);
 				grid.Invalidate();
 			}
 			break;
@@ -255,7 +255,7 @@ public sealed partial class GradationGrid : UserControl
 		}
 		GridView grid = (GridView)sender;
 		DataGridViewRow row = grid.Rows[rowIndex];
-		return (INode)grid.GetPageNode(row).Item;
+		return (INode)grid.AsGridRow(row).Item;
 	}
 
 	private INode GetRowItem(GridView grid, DataGridViewRow row)
@@ -266,7 +266,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			return null;
 		}
-		return (INode)grid.GetPageNode(row).Item;
+		return (INode)grid.AsGridRow(row).Item;
 	}
 
 	private bool AreApproximatelyEqual(double first, double second)

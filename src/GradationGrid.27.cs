@@ -172,12 +172,12 @@ public sealed partial class GradationGrid : UserControl
 
     private void ExpandAll(PageNode node)
     {
-        if (!node.IsExpanded && node.HasChildren)
+        if (!node.IsExpanded() && node.HasChildren)
         {
-            node.Expand();
+            node.IsExpandable();
         }
 
-        foreach (ItemBase child in node.Nodes)
+        foreach (ItemBase child in node.GetRenderer())
         {
             ExpandAll((PageNode)child);
         }
@@ -189,19 +189,19 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private void CollapseAll(PageNode node)
     {
-        if (!node.IsExpanded && node.HasChildren)
+        if (!node.IsExpanded() && node.HasChildren)
         {
-            node.Expand();
+            node.IsExpandable();
         }
 
-        foreach (ItemBase child in node.Nodes)
+        foreach (ItemBase child in node.GetRenderer())
         {
             CollapseAll((PageNode)child);
         }
 
-        if (node.IsExpanded && node.HasChildren)
+        if (node.IsExpanded() && node.HasChildren)
         {
-            node.Collapse();
+            node.IsSelectable();
         }
     }
 
@@ -251,13 +251,13 @@ public sealed partial class GradationGrid : UserControl
         {
             if (row.Index >= 0)
             {
-                PageNode node = matcher.Owner.GetNode(row);
+                PageNode node = matcher.Owner.AsGridRow(row);
                 INode item = GetItem(matcher.Owner, row);
                 if (item != null)
                 {
                     if (item.Kind == 3 || item.Kind == 2)
                     {
-                        node = node.Parent;
+                        node = node.GetParentNode();
                     }
                     if (node.HasChildren && node.IsGroup)
                     {
@@ -328,13 +328,13 @@ public sealed partial class GradationGrid : UserControl
         GridView grid = GetGrid(tabIndex);
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-            PageNode node = grid.GetNode(row);
+            PageNode node = grid.AsGridRow(row);
             // A selected leaf inside a group expands the siblings from its own row downward, not
             // the whole group.
-            if (!node.HasChildren && node.Parent.IsGroup)
+            if (!node.HasChildren && node.GetParentNode().IsGroup)
             {
-                node = node.Parent;
-                foreach (ItemBase child in node.Nodes)
+                node = node.GetParentNode();
+                foreach (ItemBase child in node.GetRenderer())
                 {
                     PageNode childNode = (PageNode)child;
                     if (childNode.Index >= row.Index)

@@ -142,7 +142,7 @@ internal sealed class GridView : TreeGridBase
         {
             if (CurrentRow != null)
             {
-                AsGridRow(CurrentRow).ImageCell.IsSortable = false;
+                AsGridRow(CurrentRow).GetCell().IsSortable = false;
                 CurrentRow.DefaultCellStyle.BackColor = normalColor;
             }
             if (SelectedRows.Count > 0)
@@ -159,7 +159,7 @@ internal sealed class GridView : TreeGridBase
                 SelectedRows[index].DefaultCellStyle.BackColor = HighlightColor;
                 CurrentRow = SelectedRows[index];
                 PageNode node = AsGridRow(CurrentRow);
-                node.ImageCell.IsSortable = true;
+                node.GetCell().IsSortable = true;
                 // Clearing and re-setting Selected after IsSelecting is reset makes the selection
                 // change for the new current row go through with IsSelecting false.
                 node.Selected = false;
@@ -179,7 +179,7 @@ internal sealed class GridView : TreeGridBase
 
     public PageRenderer GetRowAdapter()
     {
-        return (rootNode as PageNode).Nodes;
+        return (rootNode as PageNode).GetRenderer();
     }
 
     protected internal void ApplySelection()
@@ -193,12 +193,12 @@ internal sealed class GridView : TreeGridBase
         // only its descendants are removed.
         if (!node.IsSited && !node.IsRoot)
             return;
-        foreach (PageNode child in node.Nodes)
+        foreach (PageNode child in node.GetRenderer())
             SelectRow(child);
         if (!node.IsRoot)
         {
             Rows.Remove(node);
-            node.OnUnsited();
+            node.ClearCells();
         }
     }
 
@@ -206,7 +206,7 @@ internal sealed class GridView : TreeGridBase
     {
         // Collapsing runs only for expanded nodes and can be cancelled by the collapsing handler.
         // The loading flag and a suspended layout cover the row removal.
-        if (node.IsExpanded)
+        if (node.IsExpanded())
         {
             NodeCollapsingEventArgs collapsing = new NodeCollapsingEventArgs(node);
             OnNodeCollapsing(collapsing);
@@ -215,8 +215,8 @@ internal sealed class GridView : TreeGridBase
                 SetIsLoading(true);
                 SuspendLayout();
                 isExpanding = true;
-                node.IsExpanded = false;
-                foreach (PageNode child in node.Nodes)
+                node.SetExpanded(false);
+                foreach (PageNode child in node.GetRenderer())
                     SelectRow(child);
                 NodeCollapsedEventArgs collapsed = new NodeCollapsedEventArgs(node);
                 OnNodeCollapsed(collapsed);
@@ -233,7 +233,7 @@ internal sealed class GridView : TreeGridBase
     protected internal bool TryCopyRows(PageNode node)
     {
         // A node that is already expanded is expanded again only when allowRepeatedExpand is set.
-        if (node.IsExpanded && !allowRepeatedExpand)
+        if (node.IsExpanded() && !allowRepeatedExpand)
             return false;
         NodeExpandingEventArgs expanding = new NodeExpandingEventArgs(node);
         OnNodeExpanding(expanding);
@@ -242,8 +242,8 @@ internal sealed class GridView : TreeGridBase
             SetIsLoading(true);
             SuspendLayout();
             isExpanding = true;
-            node.IsExpanded = true;
-            foreach (PageNode child in node.Nodes)
+            node.SetExpanded(true);
+            foreach (PageNode child in node.GetRenderer())
                 SiteNode(child);
             NodeExpandedEventArgs expanded = new NodeExpandedEventArgs(node);
             OnNodeExpanded(expanded);
@@ -260,7 +260,7 @@ internal sealed class GridView : TreeGridBase
         // The disposed flag is set first, so IsDisposed and OnMouseMove see it during teardown.
         // Exceptions from the base dispose are discarded.
         disposed = true;
-        ReleaseNodes();
+        ApplySelection();
         try
         {
             base.Dispose(disposing);
@@ -319,13 +319,13 @@ internal sealed class GridView : TreeGridBase
         {
             if (CurrentRow != null)
             {
-                AsGridRow(CurrentRow).ImageCell.IsSortable = false;
+                AsGridRow(CurrentRow).GetCell().IsSortable = false;
                 CurrentRow.DefaultCellStyle.BackColor = normalColor;
             }
             Rows[index].DefaultCellStyle.BackColor = HighlightColor;
             CurrentRow = Rows[index];
             CurrentRow.Selected = true;
-            AsGridRow(CurrentRow).ImageCell.IsSortable = true;
+            AsGridRow(CurrentRow).GetCell().IsSortable = true;
         }
     }
 
@@ -338,7 +338,7 @@ internal sealed class GridView : TreeGridBase
         }
         if (CurrentRow != null)
         {
-            AsGridRow(CurrentRow).ImageCell.IsSortable = false;
+            AsGridRow(CurrentRow).GetCell().IsSortable = false;
             CurrentRow.DefaultCellStyle.BackColor = normalColor;
             // Row 0 keeps its Selected state when the current row is cleared. Every other row is
             // deselected.
@@ -374,7 +374,7 @@ internal sealed class GridView : TreeGridBase
                 if (CurrentRow != null)
                 {
                     CurrentRow.DefaultCellStyle.BackColor = normalColor;
-                    AsGridRow(CurrentRow).ImageCell.IsSortable = false;
+                    AsGridRow(CurrentRow).GetCell().IsSortable = false;
                 }
                 else
                 {
@@ -382,7 +382,7 @@ internal sealed class GridView : TreeGridBase
                 }
                 Rows[mouseDownRowIndex].DefaultCellStyle.BackColor = HighlightColor;
                 CurrentRow = Rows[mouseDownRowIndex];
-                AsGridRow(CurrentRow).ImageCell.IsSortable = true;
+                AsGridRow(CurrentRow).GetCell().IsSortable = true;
 
                 // A Shift press with nothing selected selects only the pressed row, makes its
                 // first cell current, and skips the base handling.
@@ -394,7 +394,7 @@ internal sealed class GridView : TreeGridBase
                 }
 
                 PageNode node = AsGridRow(Rows[mouseDownRowIndex]);
-                ImageCell cell = node.ImageCell;
+                ImageCell cell = node.GetCell();
                 // The clickable text area is never narrower than the configured minimum, even for
                 // short or empty text.
                 int textWidth = cell.ContentBounds.Width;
@@ -402,13 +402,13 @@ internal sealed class GridView : TreeGridBase
                     textWidth = ConstantProvider.fpn(95);
                 cell.ShowIcon = cell.IsHeaderCell = cell.IsDrawingEnabled = false;
 
-                if (cell.HoverIndex != -1 && e.X > cell.HoverIndex && e.X < cell.HoverIndex + cell.IconWidth)
+                if (cell.HoverIndex != -1 && e.X > cell.HoverIndex && e.X < cell.HoverIndex + cell.GetImageWidth())
                     cell.ShowIcon = true;
                 else if (e.X > cell.InheritedStyle.Padding.Left && e.X < cell.ContentBounds.Left + textWidth)
                     cell.IsHeaderCell = true;
 
                 bool onIcon = false;
-                if (node.HasIcon)
+                if (node.HasChildren)
                 {
                     if (e.X >= cell.IconBounds.X && e.X <= cell.IconBounds.X + cell.IconBounds.Width)
                     {
@@ -565,7 +565,7 @@ internal sealed class GridView : TreeGridBase
                 ClearSelection();
                 foreach (DataGridViewRow row in rows)
                 {
-                    if (row.Index >= 0 && AsGridRow(row).Parent.IsExpanded)
+                    if (row.Index >= 0 && AsGridRow(row).GetParentNode().IsExpanded())
                         row.Selected = true;
                 }
                 SetCurrentIndex(mouseDownRowIndex);

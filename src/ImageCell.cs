@@ -31,11 +31,13 @@ internal sealed class ImageCell : CellBase {
         bcp.joa(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.fpn(0));
         bcq.joc(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.fpn(7));
         bcr.joe(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.fpn(7));
-        bcs.jog(this);
+        UpdateScale();
     }
 
     protected internal void Initialize() {
-        bct.joi(this);
+        dpn = Style.Padding;
+        dpm = true;
+        __n3750e03a0135a49769112a84();
     }
     protected internal override void __n3750e03a0135a49769112a84() {
         // When dpm is false the padding and image sizes are never computed, so dpp stays as it
@@ -54,7 +56,7 @@ internal sealed class ImageCell : CellBase {
         System.Drawing.Graphics graphics = atm.ivu(bcu.jok(node));
         // The measuring Graphics is released in finally, even if measuring throws.
         try {
-            preferredSize = atp.iwa(this, graphics, atn.ivw(this), ato.ivy(this), new System.Drawing.Size(ConstantProvider.fpn(5), ConstantProvider.fpn(5)));
+            preferredSize = GetPreferredSize(graphics, atn.ivw(this), ato.ivy(this), new System.Drawing.Size(ConstantProvider.fpn(5), ConstantProvider.fpn(5)));
         } finally {
             if (graphics != null) {
                 DisposeHelper.gbn(graphics);
@@ -147,9 +149,9 @@ internal sealed class ImageCell : CellBase {
         // given; any other value is replaced by this cell's own borderStyle set up in the
         // constructor.
         if ((int)bcx.joq(advancedBorderStyle) == ConstantProvider.fpn(0)) {
-            bcy.jos(this, e, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, advancedBorderStyle, paintParts);
+            base.Paint(e, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, advancedBorderStyle, paintParts);
         } else {
-            bcy.jos(this, e, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, borderStyle, paintParts);
+            base.Paint(e, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, borderStyle, paintParts);
         }
         if (!IsTextHidden && (!azf.jhg(node) || bcz.jou(this))) {
             System.Windows.Forms.Padding padding = ati.ivm(cellStyle);
@@ -385,7 +387,7 @@ internal sealed class ImageCell : CellBase {
         // Only the horizontal position is tested against IconBounds. A click anywhere in that
         // column hits the glyph whatever its height, and all other clicks go to the base handling.
         if (x < PointHelper.gha(ref iconLocation) || x > PointHelper.gha(ref iconLocation) + DimensionConverter.gbd(ref iconSize)) {
-            bdu.jqk(this, e);
+            base.OnMouseDown(e);
             return;
         }
         PageNode node = atl.ivs(this) as PageNode;
@@ -393,6 +395,7 @@ internal sealed class ImageCell : CellBase {
         // inside the glyph column do nothing.
         if (node != null && asa.isw(node)) {
             bdv.jqm(bcu.jok(node), ConstantProvider.fpn(0) != 0);
+            if (node.IsExpanded()) { node.IsSelectable(); } else { node.IsExpandable(); }
         }
     }
 }

@@ -50,13 +50,12 @@ internal sealed class LookupComboBoxEditingControl : DataGridViewComboBoxEditing
 	{
 		if (!this.DesignMode)
 		{
-			// The layout is created once, so bounds are refreshed on every paint to follow the
-			// current client size.
-			this.GetLayout().UpdateBounds(this);
+			// The layout is made again on every paint to follow the current client size.
+			this.layout = this.CreateLayout();
 			if (this.DrawMode == DrawMode.Normal)
 			{
 				Graphics graphics = e.Graphics;
-				Rectangle dropDownBounds = this.GetLayout().GetDropDownBounds();
+				Rectangle dropDownBounds = this.GetLayout().GetResultBounds();
 				// Starts one pixel inside the drop-down bounds on the left and top so the
 				// highlight does not cover the outer line.
 				Rectangle rectangle = Rectangle.FromLTRB(dropDownBounds.Left + 1, dropDownBounds.Top + 1, dropDownBounds.Right, dropDownBounds.Bottom);
@@ -165,132 +164,4 @@ internal sealed class LookupComboBoxEditingControl : DataGridViewComboBoxEditing
 	private ComboBoxLayout layout;
 
 	private IntPtr nativeHandle;
-}
-
-internal sealed class ComboBoxLayout
-{
-	public Rectangle GetDropDownBounds()
-	{
-		return this.dropDownButtonRectangle;
-	}
-
-	public void UpdateBounds(LookupComboBoxEditingControl comboBoxCtrl)
-	{
-		this.ComboBoxRectangle = comboBoxCtrl.ClientRectangle;
-		// The button width follows the system vertical scroll bar width. For example, with a
-		// 100x20 client area and a width of 17: border 99x19, text (1,1,80,17), drop-down
-		// (2,2,78,15), button (81,1,17,18).
-		int buttonWidth = SystemInformation.VerticalScrollBarWidth;
-		this.borderRectangle = new Rectangle(this.ComboBoxRectangle.Location, new Size(this.ComboBoxRectangle.Width - 1, this.ComboBoxRectangle.Height - 1));
-		this.rectangleText = new Rectangle(this.borderRectangle.X + 1, this.borderRectangle.Y + 1, this.borderRectangle.Width - buttonWidth - 2, this.borderRectangle.Height - 2);
-		this.dropDownButtonRectangle = new Rectangle(this.rectangleText.X + 1, this.rectangleText.Y + 1, this.rectangleText.Width - 2, this.rectangleText.Height - 2);
-		this.buttonRectangle = new Rectangle(this.rectangleText.Right + 1, this.rectangleText.Y, buttonWidth, this.rectangleText.Height + 1);
-	}
-
-	public ComboBoxLayout(LookupComboBoxEditingControl comboBoxCtrl, bool splitButton)
-	{
-		this.ComboBoxRectangle = comboBoxCtrl.ClientRectangle;
-		int buttonWidth = SystemInformation.VerticalScrollBarWidth;
-		this.borderRectangle = new Rectangle(this.ComboBoxRectangle.Location, new Size(this.ComboBoxRectangle.Width - 1, this.ComboBoxRectangle.Height - 1));
-		this.rectangleText = new Rectangle(this.borderRectangle.X + 1, this.borderRectangle.Y + 1, this.borderRectangle.Width - buttonWidth - 2, this.borderRectangle.Height - 2);
-		this.dropDownButtonRectangle = new Rectangle(this.rectangleText.X + 1, this.rectangleText.Y + 1, this.rectangleText.Width - 2, this.rectangleText.Height - 2);
-		this.buttonRectangle = new Rectangle(this.rectangleText.Right + 1, this.rectangleText.Y, buttonWidth, this.rectangleText.Height + 1);
-		if (splitButton)
-		{
-			int splitWidth = 16;
-			this.splitButtonRectangle = this.buttonRectangle;
-			this.splitButtonRectangle.Width = splitWidth;
-			this.buttonRectangle.X = this.buttonRectangle.X + splitWidth;
-			this.buttonRectangle.Width = this.buttonRectangle.Width - splitWidth;
-		}
-		this.RightToLeft = comboBoxCtrl.RightToLeft;
-		if (this.RightToLeft == RightToLeft.Yes)
-		{
-			// Mirrors each rectangle about the client width. For example, text with Right 81 in a
-			// 100-wide control moves to X 19. The split part gets one extra pixel.
-			this.rectangleText.X = this.ComboBoxRectangle.Width - this.rectangleText.Right;
-			this.dropDownButtonRectangle.X = this.ComboBoxRectangle.Width - this.dropDownButtonRectangle.Right;
-			this.buttonRectangle.X = this.ComboBoxRectangle.Width - this.buttonRectangle.Right;
-			this.splitButtonRectangle.X = this.ComboBoxRectangle.Width - this.splitButtonRectangle.Right + 1;
-		}
-	}
-
-	/// <summary>
-	/// A rectangle counts as collapsed when either its width or its height is zero.
-	/// </summary>
-	public bool IsCollapsed(Rectangle r)
-	{
-		if (r.Width != 0)
-		{
-			return r.Height == 0;
-		}
-		return true;
-	}
-
-	protected void DrawDropDownArrow(LookupComboBoxEditingControl comboBoxCtrl, Graphics g, Rectangle r)
-	{
-		g.FillRectangle(SystemBrushes.Control, r);
-		Brush brush = comboBoxCtrl.Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText;
-		Point center = new Point(r.Left + r.Width / 2, r.Top + r.Height / 2);
-		// When the width is odd, the arrow's centre shifts one pixel toward the trailing side. For
-		// example, width 17 gives Left+8+1 in left-to-right and Left+8-1 in right-to-left.
-		if (this.RightToLeft != RightToLeft.Yes)
-		{
-			center.X = center.X + r.Width % 2;
-		}
-		else
-		{
-			center.X = center.X - r.Width % 2;
-		}
-		Point[] points = new Point[3];
-		points[0] = new Point(center.X - 2, center.Y - 1);
-		points[1] = new Point(center.X + 3, center.Y - 1);
-		points[2] = new Point(center.X, center.Y + 2);
-		g.FillPolygon(brush, points);
-	}
-
-	protected Color GetForeColor(LookupComboBoxEditingControl comboBoxCtrl)
-	{
-		if (!comboBoxCtrl.Enabled)
-		{
-			return SystemColors.GrayText;
-		}
-		return SystemColors.ControlText;
-	}
-
-	protected Color GetTextColor(LookupComboBoxEditingControl dc, bool enabled)
-	{
-		if (!dc.Enabled)
-		{
-			return SystemColors.GrayText;
-		}
-		if (!enabled)
-		{
-			return SystemColors.ControlText;
-		}
-		return SystemColors.GrayText;
-	}
-
-	protected Color GetBackColor(LookupComboBoxEditingControl comboBoxCtrl)
-	{
-		if (!comboBoxCtrl.Enabled)
-		{
-			return SystemColors.Control;
-		}
-		return comboBoxCtrl.BackColor;
-	}
-
-	private Rectangle borderRectangle;
-
-	private Rectangle rectangleText;
-
-	private Rectangle dropDownButtonRectangle;
-
-	private Rectangle buttonRectangle;
-
-	private Rectangle splitButtonRectangle;
-
-	private Rectangle ComboBoxRectangle;
-
-	private RightToLeft RightToLeft;
 }

@@ -46,14 +46,14 @@ internal sealed class PageNode : ItemBase
 
 	public override bool IsSelectable()
 	{
-		return ((GridView)_grid).CanSelect(this);
+		return ((GridView)_grid).TryInsertRows(this);
 	}
 
 	public override bool IsExpandable()
 	{
 		if (_grid != null)
 		{
-			return ((GridView)_grid).CanExpand(this);
+			return ((GridView)_grid).TryCopyRows(this);
 		}
 		// Without a grid the node is marked expanded and reported as expandable.
 		_isExpanded = true;

@@ -22,7 +22,7 @@ internal sealed class HeaderCellLayout
 		return resultBounds;
 	}
 
-	public HeaderCellLayout(BindingTable table, bool reserveMarker)
+	public HeaderCellLayout(ComboBox table, bool reserveMarker)
 	{
 		cellBounds = CellBoundsProvider.kay(table);
 		int markerWidth = DefaultMargin.kba();
@@ -67,7 +67,12 @@ internal sealed class HeaderCellLayout
 		return ConstantProvider.fpn(0) != 0;
 	}
 
-	protected void DrawSortArrow(BindingTable table, Graphics graphics, Rectangle bounds)
+	public void PaintDropDown(ComboBox table, Graphics graphics)
+	{
+		DrawSortArrow(table, graphics, markerBounds);
+	}
+
+	protected void DrawSortArrow(ComboBox table, Graphics graphics, Rectangle bounds)
 	{
 		DrawBackground.jjg(graphics, PenProvider.kcg(), bounds);
 		// A disabled table draws the arrow with the fallback brush, so its state can be seen in
@@ -97,7 +102,7 @@ internal sealed class HeaderCellLayout
 		FillTriangle.jla(graphics, brush, triangle);
 	}
 
-	protected Color GetBorderColor(BindingTable table)
+	protected Color GetBorderColor(ComboBox table)
 	{
 		if (!IsEnabledChecker.kbu(table))
 		{
@@ -109,7 +114,7 @@ internal sealed class HeaderCellLayout
 	/// <summary>
 	/// The highlighted flag only takes effect while the table is enabled.
 	/// </summary>
-	protected Color GetHighlightColor(BindingTable table, bool highlighted)
+	protected Color GetHighlightColor(ComboBox table, bool highlighted)
 	{
 		if (!IsEnabledChecker.kbu(table))
 		{
@@ -122,7 +127,7 @@ internal sealed class HeaderCellLayout
 		return ColorNormal.kcm();
 	}
 
-	protected Color GetBackColor(BindingTable table)
+	protected Color GetBackColor(ComboBox table)
 	{
 		if (!IsEnabledChecker.kbu(table))
 		{

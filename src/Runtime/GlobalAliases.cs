@@ -1,2 +1,3 @@
 // Names that stand for a class the project already has.
 global using fb = ConstantProvider;
+global using ComboBoxLayout = HeaderCellLayout;

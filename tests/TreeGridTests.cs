@@ -1,0 +1,91 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+public class TreeGridTests
+{
+	static GridView ShowGrid(Form form, params DataGridViewColumn[] columns)
+	{
+		GridView grid = new GridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false };
+		grid.Columns.Add(new DefaultPage());
+		grid.Columns.AddRange(columns);
+		form.Controls.Add(grid);
+		form.Show();
+		return grid;
+	}
+
+	static void Click(GridView grid, Point point)
+	{
+		grid.SimulateMouseClick(point);
+		Application.DoEvents();
+	}
+
+	[Fact]
+	public void NodesGetRowsIndentedByDepthThatTheGlyphAndCodeShowAndHide()
+	{
+		using (Form form = new Form())
+		{
+			GridView grid = ShowGrid(form);
+			PageNode a = grid.GetRowAdapter().CreateNode("a");
+			PageNode b = a.GetRenderer().CreateNode("b");
+			PageNode c = b.GetRenderer().CreateNode("c");
+			Assert.Equal(new[] { a }, grid.Rows.Cast<DataGridViewRow>());
+			a.IsExpandable();
+			b.IsExpandable();
+			PageNode d = a.GetRenderer().CreateNode("d");
+			Assert.Equal(new[] { a, b, c, d }, grid.Rows.Cast<DataGridViewRow>());
+			int indent = b.GetCell().Style.Padding.Left - a.GetCell().Style.Padding.Left;
+			Assert.True(indent > 0);
+			Assert.Equal(indent, c.GetCell().Style.Padding.Left - b.GetCell().Style.Padding.Left);
+			Assert.Equal(b.GetCell().Style.Padding.Left, d.GetCell().Style.Padding.Left);
+
+			grid.Refresh();
+			Rectangle glyph = b.GetCell().IconBounds;
+			Click(grid, new Point(glyph.Right - 1, glyph.Bottom - 1));
+			Assert.Equal(new[] { a, b, d }, grid.Rows.Cast<DataGridViewRow>());
+			Click(grid, new Point(glyph.Right - 1, glyph.Bottom - 1));
+			Assert.Equal(new[] { a, b, c, d }, grid.Rows.Cast<DataGridViewRow>());
+			a.IsSelectable();
+			Assert.Equal(new[] { a }, grid.Rows.Cast<DataGridViewRow>());
+		}
+	}
+
+	[Fact]
+	public void SelectingRowsSelectsTheirNodes()
+	{
+		using (Form form = new Form())
+		{
+			GridView grid = ShowGrid(form);
+			PageNode a = grid.GetRowAdapter().CreateNode("a");
+			PageNode b = a.GetRenderer().CreateNode("b");
+			a.IsExpandable();
+			grid.Refresh();
+			Rectangle text = grid.GetCellDisplayRectangle(0, b.Index, false);
+			Click(grid, new Point(b.GetCell().Style.Padding.Left + 2, text.Y + text.Height / 2));
+			Assert.Same(b, grid.AsGridRow(grid.SelectedRows.Cast<DataGridViewRow>().Single()));
+			Assert.Same(b, grid.AsGridRow(grid.CurrentRow));
+		}
+	}
+
+	[Fact]
+	public void LookupComboColumnEditsThroughItsControlAndKeepsTheChoice()
+	{
+		using (Form form = new Form())
+		{
+			LookupComboBoxColumn column = new LookupComboBoxColumn();
+			column.Items.AddRange("x", "y");
+			GridView grid = ShowGrid(form, column);
+			PageNode a = grid.GetRowAdapter().CreateNode("a");
+			// Mono makes the form's binding context on first use, and then moves the current cell.
+			Assert.NotNull(grid.BindingContext);
+			grid.CurrentCell = a.Cells[1];
+			Assert.True(grid.BeginEdit(true));
+			LookupComboBoxEditingControl editor = Assert.IsType<LookupComboBoxEditingControl>(grid.EditingControl);
+			editor.SelectedIndex = 1;
+			editor.Refresh();
+			Assert.True(grid.EndEdit());
+			Assert.Equal("y", a.Cells[1].Value);
+		}
+	}
+}
