@@ -50,13 +50,12 @@ internal sealed class LookupComboBoxEditingControl : DataGridViewComboBoxEditing
 	{
 		if (!this.DesignMode)
 		{
-			// The layout is created once, so bounds are refreshed on every paint to follow the
-			// current client size.
-			this.GetLayout().UpdateBounds(this);
+			// The layout is made again on every paint to follow the current client size.
+			this.layout = this.CreateLayout();
 			if (this.DrawMode == DrawMode.Normal)
 			{
 				Graphics graphics = e.Graphics;
-				Rectangle dropDownBounds = this.GetLayout().GetDropDownBounds();
+				Rectangle dropDownBounds = this.GetLayout().GetResultBounds();
 				// Starts one pixel inside the drop-down bounds on the left and top so the
 				// highlight does not cover the outer line.
 				Rectangle rectangle = Rectangle.FromLTRB(dropDownBounds.Left + 1, dropDownBounds.Top + 1, dropDownBounds.Right, dropDownBounds.Bottom);
@@ -88,11 +87,11 @@ internal sealed class LookupComboBoxEditingControl : DataGridViewComboBoxEditing
 		return this.mouseEntered;
 	}
 
-	private ComboBoxLayout GetLayout()
+	private HeaderCellLayout GetLayout()
 	{
 		// The layout is built lazily on first use, from the control's size and RightToLeft setting
 		// at that moment.
-		return LazyInitializer.EnsureInitialized<ComboBoxLayout>(ref this.layout, new Func<ComboBoxLayout>(this.CreateLayout));
+		return LazyInitializer.EnsureInitialized<HeaderCellLayout>(ref this.layout, new Func<HeaderCellLayout>(this.CreateLayout));
 	}
 
 	protected override void OnMouseEnter(EventArgs e)
@@ -153,16 +152,16 @@ internal sealed class LookupComboBoxEditingControl : DataGridViewComboBoxEditing
 		}
 	}
 
-	private ComboBoxLayout CreateLayout()
+	private HeaderCellLayout CreateLayout()
 	{
-		return new ComboBoxLayout(this, false);
+		return new HeaderCellLayout(this, false);
 	}
 
 	private int dropDownButtonWidth;
 
 	private bool mouseEntered;
 
-	private ComboBoxLayout layout;
+	private HeaderCellLayout layout;
 
 	private IntPtr nativeHandle;
 }
