@@ -4,7 +4,7 @@ using System.Drawing;
 
 internal sealed class GammaColorAdjuster : IGammaConverter
 {
-    public Color ApplyGamma( Color color )
+    public Color Convert( Color color )
     {
         var gammaMgr = GlobalInterface.Instance.GammaMgr;
         // With gamma off the colour is returned unchanged.

@@ -16,10 +16,9 @@ public interface IColorPickerDialog
     int ModifingColumnIndex { get; }
     bool IsDisplaying { get; }
     /// <summary>
-    /// Row and column name the grid cell being edited, so the picker can keep the column it is
-    /// modifying while it is open.
+    /// x and y place the picker on the screen; while it is open it keeps its own position.
     /// </summary>
-    void DisplayColorPicker(int row, int column, ColorMapEventArgs args, Color currentColor);
+    void DisplayColorPicker(int x, int y, ColorMapEventArgs args, Color currentColor);
     void SetCurrentColor(Color color);
     /// <summary>
     /// Receives colours keyed by native pointer, letting the picker follow a change of selection

@@ -6,13 +6,13 @@ internal sealed class MaterialNodeUpdater : IMaterialEditor
     private IGlobal maxGlobal = GlobalInterface.Instance;
     private IInterface13 ip = GlobalInterface.Instance.COREInterface13;
 
-    public void OpenMaterial( IMtlNode node )
+    public void ShowMaterial( IMtlNode node )
     {
         if( node is MtlNode mtlNode )
         {
-            var material = mtlNode.Material;
+            var material = mtlNode.SafeMtl;
             // Deleted materials are skipped so the editor never receives a stale reference.
-            if( material != null && !material.IsDeleted )
+            if( material != null && !material.IsNull )
             {
                 var slot = maxGlobal.MtlEditInterface.ActiveMtlSlot;
                 ip.OpenMtlDlg();

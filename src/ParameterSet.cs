@@ -18,49 +18,49 @@ internal sealed class ParameterSet : IUnitConverter
     private bool isEnabled;
     private IGlobal maxGlobal;
 
-    public int Precision2
+    public int Precision
     {
         get => dispType;
         set => dispType = value;
     }
 
-    public int Scale
+    public int DisplayPrecision
     {
         get => metricDisp;
         set => metricDisp = value;
     }
 
-    public int Offset
+    public int DecimalDigits
     {
         get => usDisp;
         set => usDisp = value;
     }
 
-    public int Depth
+    public int UnitIndex
     {
         get => usFrac;
         set => usFrac = value;
     }
 
-    public string Label
+    public string UnitName
     {
         get => customName;
         set => customName = value;
     }
 
-    public float Threshold
+    public float UnitScale
     {
         get => customValue;
         set => customValue = value;
     }
 
-    public int Mode
+    public int RoundingMode
     {
         get => customUnit;
         set => customUnit = value;
     }
 
-    public bool IsEnabled
+    public bool IsMetric
     {
         get => isEnabled;
         set => isEnabled = value;
@@ -71,13 +71,13 @@ internal sealed class ParameterSet : IUnitConverter
         maxGlobal = GlobalInterface.Instance;
     }
 
-    public string ValueToString( float value )
+    public string FormatValue( float value )
     {
         return maxGlobal.FormatUniverseValue( value );
     }
 
     /// <summary>
-    /// Returns 0 and sets IsEnabled false when the host rejects the text, so 0 alone does not
+    /// Returns 0 and sets IsMetric false when the host rejects the text, so 0 alone does not
     /// signal failure.
     /// </summary>
     public float ParseValue( string text )
@@ -95,12 +95,12 @@ internal sealed class ParameterSet : IUnitConverter
 
             if( valid != 0 )
             {
-                IsEnabled = true;
+                IsMetric = true;
                 return value;
             }
             else
             {
-                IsEnabled = false;
+                IsMetric = false;
                 return 0;
             }
         }
@@ -123,13 +123,13 @@ internal sealed class ParameterSet : IUnitConverter
         var dispInfo = maxGlobal.DispInfo.Create();
         maxGlobal.GetUnitDisplayInfo( dispInfo );
 
-        Precision2 = dispInfo.DispType;
-        Scale = dispInfo.MetricDisp;
-        Offset = dispInfo.UsDisp;
-        Depth = dispInfo.UsFrac;
-        Label = dispInfo.CustomName;
-        Threshold = dispInfo.CustomValue;
-        Mode = dispInfo.CustomUnit;
+        Precision = dispInfo.DispType;
+        DisplayPrecision = dispInfo.MetricDisp;
+        DecimalDigits = dispInfo.UsDisp;
+        UnitIndex = dispInfo.UsFrac;
+        UnitName = dispInfo.CustomName;
+        UnitScale = dispInfo.CustomValue;
+        RoundingMode = dispInfo.CustomUnit;
     }
 
 }

@@ -76,3 +76,18 @@ internal static class RenderOptionsProvider
 
 	public static Brush Get() => Brushes.Black;
 }
+
+internal static class RectLeftResolver
+{
+	public static int ghs(ref Rectangle r) => r.Left;
+
+	public static int Resolve(ref Rectangle r) => r.Left;
+}
+
+// The top edge, despite the name.
+internal static class RectSizeReader
+{
+	public static int ghu(ref Rectangle r) => r.Top;
+
+	public static int Read(ref Rectangle r) => r.Top;
+}

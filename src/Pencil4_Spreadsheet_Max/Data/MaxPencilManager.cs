@@ -18,7 +18,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// <summary>
         /// Left null until the constructor runs, because it needs the owner window handle.
         /// </summary>
-        MaxColorPicker colorPicker;
+        Max_IF.MaxColorPicker colorPicker;
         MaxAccelerationController accelerationController = new MaxAccelerationController();
         MaxShortcutObserver shortcutObserver = new MaxShortcutObserver();
         MaterialNodeUpdater materialEditor = new MaterialNodeUpdater();
@@ -46,7 +46,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public MaxPencilManager(nint hWnd)
         {
-            colorPicker = new MaxColorPicker(hWnd);
+            colorPicker = new Max_IF.MaxColorPicker(hWnd);
         }
 
 

@@ -112,12 +112,13 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
                 this.m_Location = new Point(x2, RectSizeReader.Read(ref rectangle));
             }
             PositionSetter.SetLocation(PickerHandleProvider.GetForm(this), this.m_Location);
+            PickerHandleProvider.GetForm(this).Show();
             // Refresh and the displaying flag are set only on the transition to shown, so repeated
             // calls do not refresh twice.
             if (VisibilityChecker.IsVisible(PickerHandleProvider.GetForm(this)) && !PickerState.IsDisplaying(this))
             {
-                PickerRefresher.Refresh(this);
-                PickerVisibilitySetter.SetDisplaying(this, true);
+                this.BindEvents();
+                this.IsDisplaying = true;
             }
         }
 
@@ -133,7 +134,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             {
                 return;
             }
-            ColorPickerInitializer.Initialize(this);
+            this.UnbindEvents();
             Dictionary<IntPtr, Color> dictionary = ColorMapReader.Read(NodeWrapper.GetColors(this.m_Sender));
             foreach (KeyValuePair<IntPtr, Color> current in NodeWrapper.GetColors(this.m_Sender))
             {
@@ -153,7 +154,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             // ones are not updated.
             this.m_Sender = NodeReplacer.Replace(SenderResolver.GetSender(this.m_Sender), ColumnIndexResolver.GetColumnIndex(this.m_Sender), dictionary);
             this.m_Modifier = NodeReplacer.Replace(SenderResolver.GetSender(this.m_Modifier), ColumnIndexResolver.GetColumnIndex(this.m_Modifier), pairs);
-            PickerRefresher.Refresh(this);
+            this.BindEvents();
         }
 
         /// <summary>
@@ -226,8 +227,8 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             int x = RectLeftResolver.Resolve(ref rectangle);
             rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
             this.m_Location = new Point(x, RectSizeReader.Read(ref rectangle));
-            PickerVisibilitySetter.SetDisplaying(this, false);
-            ColorPickerInitializer.Initialize(this);
+            this.IsDisplaying = false;
+            this.UnbindEvents();
             ControlRefresher2.Refresh(ControlAccessor.GetControl(this), this.m_Modifier);
             PickerCloser.Close(this);
             ColorChannelWriter.Write(this.m_Interface, ColorChannelReader.Read(this.m_Interface), 2u);
@@ -245,8 +246,8 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             int x = RectLeftResolver.Resolve(ref rectangle);
             rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
             this.m_Location = new Point(x, RectSizeReader.Read(ref rectangle));
-            PickerVisibilitySetter.SetDisplaying(this, false);
-            ColorPickerInitializer.Initialize(this);
+            this.IsDisplaying = false;
+            this.UnbindEvents();
             ControlRefresher2.Refresh(PickerOwnerProvider.GetOwner(this), this.m_Sender);
             PickerCloser.Close(this);
             this.m_Form = null;

@@ -61,7 +61,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
 
         private void OnFileChanged(IntPtr param, INotifyInfo info)
         {
-            SheetOpenHandler.Handle(this);
+            this.CloseSpreadsheet();
         }
 
         /// <summary>
@@ -70,37 +70,37 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         /// </summary>
         private void OnSceneUndo(IntPtr param, INotifyInfo info)
         {
-            FileSavedHandler.Handle(this);
+            this.SaveSpreadsheet();
         }
 
         private void OnSceneRedo(IntPtr param, INotifyInfo info)
         {
-            FileLoadedHandler.Handle(this);
+            this.ReloadSpreadsheet();
         }
 
         private void OnSceneAdded(IntPtr param, INotifyInfo info)
         {
-            UndoHandler.Handle(this);
+            this.Ignore();
         }
 
         private void OnSceneClear(IntPtr param, INotifyInfo info)
         {
-            FileLoadedHandler.Handle(this);
+            this.ReloadSpreadsheet();
         }
 
         private void OnSelectionsetChanged(IntPtr param, INotifyInfo info)
         {
-            UndoHandler.Handle(this);
+            this.Ignore();
         }
 
         private void OnTimeRangeChanged(IntPtr param, INotifyInfo info)
         {
-            LayoutHandler.Handle(this);
+            this.RefreshSheetForm();
         }
 
         private void OnFileLoadComplete(IntPtr param, INotifyInfo info)
         {
-            GridHandler.Handle(this);
+            this.RefreshSpreadsheet();
         }
 
         private void Ignore()
@@ -130,6 +130,15 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         private void RefreshSheetForm()
         {
             SheetFormRefresher.Refresh(this.gMainForm);
+        }
+
+        /// <summary>
+        /// Called when the sheet's form is activated: host edits made meanwhile send none of the
+        /// notifications above, so the grid is refreshed from the scene.
+        /// </summary>
+        public void Activate()
+        {
+            this.RefreshSpreadsheet();
         }
 
         /// <summary>

@@ -12,17 +12,17 @@ public class MaxTexmapPicekr : IMapPicker
     /// Existing map opens in the material editor's active slot; otherwise the user browses for a
     /// new map. Non-MapParams input is returned untouched.
     /// </summary>
-    public IMapSetting GetMap( IMapSetting mapParams, ref bool isCancel )
+    public IMapSetting GetMap( IMapSetting mapParams, ref bool changed )
     {
         if( mapParams is MapParams args )
         {
-            if( args.Map.Texmap != null )
+            if( args.MaxTexmap.Texmap != null )
             {
                 var slot = maxGlobal.MtlEditInterface.ActiveMtlSlot;
                 // The dialog is opened before placing the map so the slot assignment lands in a
                 // visible editor.
                 ip.OpenMtlDlg();
-                ip.PutMtlToMtlEditor( args.Map.Texmap, slot );
+                ip.PutMtlToMtlEditor( args.MaxTexmap.Texmap, slot );
             }
             else
             {
@@ -37,17 +37,15 @@ public class MaxTexmapPicekr : IMapPicker
                     ref cancel
                 );
 
-                // Map is replaced even when the browse is cancelled, so callers must check
-                // isCancel before trusting it.
-                args.Map = new MapNode( texmap );
-
+                // A cancelled browse keeps the current map.
                 if( cancel != 0 )
                 {
-                    isCancel = true;
+                    changed = false;
                 }
                 else
                 {
-                    isCancel = false;
+                    changed = true;
+                    args.MaxTexmap = new SafeITexmap( texmap );
                 }
             }
         }
