@@ -14,4 +14,3 @@ global using LineSettingsBase = ILineBasicNode;
 global using LinesetSettingsBase = ILinesetSettings;
 global using MaterialManagerBase = IMtlManager;
 global using LineManagerBase = ILineManager;
-global using MapNode = Pencil4_Spreadsheet_Max.Data.SafeITexmap;
