@@ -142,8 +142,8 @@ internal static class cgi
 }
 
 // Rectangle, Point, Size and Padding parts.
-internal static class RectLeftResolver { public static int ghs(ref Rectangle r) => r.X; }
-internal static class RectSizeReader { public static int ghu(ref Rectangle r) => r.Y; }
+internal static class RectLeftResolver { public static int ghs(ref Rectangle r) => r.X; public static int Resolve(ref Rectangle r) => r.X; }
+internal static class RectSizeReader { public static int ghu(ref Rectangle r) => r.Y; public static int Read(ref Rectangle r) => r.Y; }
 internal static class RectLeft { public static int jju(ref Rectangle r) => r.Left; }
 internal static class RectTop { public static int ixq(ref Rectangle r) => r.Top; }
 internal static class RectRight { public static int ixs(ref Rectangle r) => r.Right; }
