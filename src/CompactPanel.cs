@@ -41,12 +41,12 @@ public sealed partial class
         // nothing is selected, takes the palette colours.
         List<Color> colors =
           columnIndex == 3 ?
-            GridOwner.GetGradationColors() :
-            PaletteHost.GetPaletteColors();
+            GetLineManager().GetLabelList() :
+            GetMtlManager().GetLabelList();
 
         for (int i = 0; i < colors.Count; i++) {
             Document.Items.Add(
-              sheet.DisplayColors.Convert(
+              sheet.GammaConverter.Convert(
                 GetBackColor(colors[i])));
         }
 

@@ -263,7 +263,7 @@ public sealed partial class GradationGrid : UserControl
         {
             if (EditorCheck.lwt(activeEditor))
             {
-                EditorRelease.lwv(this);
+                ReleaseEditor();
             }
         }
 

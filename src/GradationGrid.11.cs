@@ -95,7 +95,6 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         // isBusy is cleared for the whole call and set again at the end; the early return on
         // isLoaded leaves it false.
         isBusy = false;
-        GridLayoutSwitch.SetEnabled(this, false);
         if (isLoaded)
         {
             return;
@@ -133,7 +132,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
         if (UseAccent)
         {
-            ViewRefresher.Refresh(this, true);
+            RefreshColorSelection();
         }
     }
 
@@ -269,7 +268,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             }
             // Listeners are notified after every selected row has been written, so they see the
             // final state.
-            CheckStateNotifier.Notify(this, sender, e);
+            ToggleCheckBoxes(sender, e);
             GridRefresher.Refresh(grid);
         }
     }
@@ -285,7 +284,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         {
             Dictionary<IntPtr, Color> headerMap = new Dictionary<IntPtr, Color>();
             activeColumnIndex = e.ColumnIndex;
-            ColumnColorApplier.Apply(this, grid, e.ColumnIndex, headerMap, DefaultColorProvider.GetColor());
+            sheet.ColorPicker.DisplayColorPicker(Cursor.Position.X, Cursor.Position.Y, new ColorMapEventArgs(grid, e.ColumnIndex, headerMap), DefaultColorProvider.GetColor());
             return;
         }
         activeColumnIndex = e.ColumnIndex;
@@ -319,7 +318,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             return;
         }
         Color currentColor = ColorLookupService.Lookup(this, current.Color);
-        ColumnColorApplier.Apply(this, grid, e.ColumnIndex, colorMap, currentColor);
+        sheet.ColorPicker.DisplayColorPicker(Cursor.Position.X, Cursor.Position.Y, new ColorMapEventArgs(grid, e.ColumnIndex, colorMap), currentColor);
     }
 
     private void OnButtonCellClick(object sender, DataGridViewCellEventArgs e)
@@ -361,11 +360,11 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             // Only the grid that is currently active is refreshed after the commit.
             if (GridStateReader.IsActive(gridView))
             {
-                PrimaryGridRefresher.Refresh(this);
+                RebuildGrid();
             }
             else if (GridStateReader.IsActive(secondaryGrid))
             {
-                SecondaryGridRefresher.Refresh(this);
+                RebuildGrid();
             }
             Cursor.Current = Cursors.Default;
         }
@@ -381,6 +380,20 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         return new List<IZone>();
     }
 
+    /// <summary>
+    /// Hands the open gradation editor the zone lists of the selected materials, so its bars follow
+    /// the selection; copying needs a current material.
+    /// </summary>
+    internal void ReleaseEditor()
+    {
+        List<List<IZone>> zoneLists = new List<List<IZone>>();
+        foreach (DataGridViewRow row in gridView.SelectedRows)
+        {
+            zoneLists.Add(ZoneListReader.Read(TitleKeyReader.Read(RowIndexReader.Read((IMtlNode)CellStyleLookup2.GetNode(this, gridView, row)))));
+        }
+        activeEditor.UpdateGradationBarList(zoneLists, gridView.CurrentRow != null);
+    }
+
     public void ResetEditState()
     {
         EditStateResetter.Reset(gridView);
@@ -394,7 +407,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
     private void RefreshStyle(object sender, DataGridViewCellEventArgs e)
     {
-        EditorRelease.Release(this);
+        ReleaseEditor();
     }
 
     private void OnCellContentClickEmpty(object sender, DataGridViewCellEventArgs e)

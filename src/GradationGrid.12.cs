@@ -12,10 +12,10 @@ public sealed partial class GradationGrid : UserControl
 		}
 		if (e.ColumnIndex == this.actionColumn2.Index || e.ColumnIndex == this.deleteColumn.Index)
 		{
-			((ILineBrushSetting)buttonCell.Tag).Edit();
+			((ILineBrushSetting)buttonCell.Tag).OpenBrushSettingWindow();
 			return;
 		}
-		((IEdgeBrushSetting)buttonCell.Tag).Edit();
+		((IEdgeBrushSetting)buttonCell.Tag).OpenBrushSettingWindow();
 	}
 
 	private void HandleCellEnter(object sender, DataGridViewCellEventArgs e)
@@ -66,7 +66,7 @@ public sealed partial class GradationGrid : UserControl
 	{
 		foreach (DataGridViewRow row in this.gridView.Rows)
 		{
-			if (!((IMtlNode)this.GetRowNode(this.gridView, row)).IsValid)
+			if (this.GetRowNode(this.gridView, row).IsWarning)
 			{
 				return true;
 			}
@@ -92,10 +92,10 @@ public sealed partial class GradationGrid : UserControl
 			return;
 		}
 		int kind = this.ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex);
-		this.ResetSelectionState();
-		if (this.activeEditor != null && this.activeEditor.IsOpen)
+		this.gridView.IsSelecting = this.secondaryGrid.IsSelecting = false;
+		if (this.activeEditor != null && this.activeEditor.IsShown)
 		{
-			this.CloseActiveEditor();
+			this.ReleaseEditor();
 		}
 		if (this.gridView.Visible)
 		{
@@ -107,7 +107,7 @@ public sealed partial class GradationGrid : UserControl
 		}
 		if (this.isBusy)
 		{
-			this.HandleSelection(grid);
+			this.ApplyCellColor();
 		}
 		switch (kind)
 		{
@@ -120,22 +120,22 @@ public sealed partial class GradationGrid : UserControl
 				if (imageCell.ShowIcon)
 				{
 					INode node = this.GetRowItem(grid, grid.Rows[e.RowIndex]);
-					switch (node.Kind - ConstantProvider.GetInt(3))
+					switch (node.NType - ConstantProvider.GetInt(3))
 					{
 					case 0:
-						this.sheet.MaterialEditor.Open((IMtlNode)node);
+						this.sheet.MaterialEditor.ShowMaterial((IMtlNode)node);
 						break;
 					case 1:
-						this.sheet.NodeSelector.Select(node);
+						this.sheet.EffectWindow.ShowEffectFor(node);
 						break;
 					case 2:
-						this.sheet.NodeSelector.Select(node);
+						this.sheet.EffectWindow.ShowEffectFor(node);
 						break;
 					}
 				}
 				else if (imageCell.IsHeaderCell)
 				{
-					this.HandleHeaderClick(sender, e);
+					this.OnCellClickSelectTextBox(sender, e);
 				}
 			}
 			// A page toggle runs only when drawing is enabled and the excluding modifier is not
@@ -150,24 +150,24 @@ public sealed partial class GradationGrid : UserControl
 				// unchecked checks all, checked unchecks all.
 				if (((int)Control.ModifierKeys & ConstantProvider.GetInt(79)) != 0)
 				{
-					if (!page.IsChecked)
+					if (!page.IsExpanded())
 					{
-						this.CheckAll();
+						foreach (PageNode node in grid.GetRowAdapter()) this.ExpandAll(node);
 					}
 					else
 					{
-						this.UncheckAll();
+						foreach (PageNode node in grid.GetRowAdapter()) this.CollapseAll(node);
 					}
 				}
-				else if (page.IsChecked && page.CanToggle)
+				else if (page.IsExpanded() && page.HasChildren)
 				{
-					page.Uncheck();
+					page.IsSelectable();
 				}
 				else
 				{
-					page.Check();
+					page.IsExpandable();
 				}
-				this.RefreshPreview(sender);
+				this.ApplyCellStyles(sender);
 				// Re-sorts the visible secondary grid by its current column so the changed checks
 				// land in order; sorting by the ascending column is left alone.
 				if (this.secondaryGrid.Visible && this.secondaryGrid.SortedColumn != null && this.secondaryGrid.SortedColumn != this.ascendingColumn)
@@ -179,41 +179,41 @@ public sealed partial class GradationGrid : UserControl
 			}
 			break;
 		case 1:
-			this.HandleClickKind1(sender, e);
+			this.OnComboCellClick(sender, e);
 			return;
 		case 2:
-			this.HandleClickKind2(sender, e);
+			this.OnCellClickForText(sender, e);
 			return;
 		case 3:
 			// Kinds 2 and 3 share a handler, as do 4 and 11.
-			this.HandleClickKind2(sender, e);
+			this.OnCellClickForText(sender, e);
 			return;
 		case 4:
-			this.HandleClickKind4(sender, e);
+			this.OnCheckBoxCellClick(sender, e);
 			return;
 		case 5:
-			this.HandleClickKind5(sender, e);
+			this.CaptureCellColors(sender, e);
 			return;
 		case 6:
-			this.HandleClickKind6(sender, e);
+			this.OnButtonCellClick(sender, e);
 			return;
 		case 7:
-			this.HandleClickKind7(sender, e);
+			this.RefreshStyle(sender, e);
 			return;
 		case 8:
-			this.HandleClickKind8(sender, e);
+			this.OnCellClickSelectTextBox(sender, e);
 			return;
 		case 9:
-			this.HandleClickKind9(sender, e);
+			this.OnCellContentClickEmpty(sender, e);
 			return;
 		case 10:
-			this.HandleClickKind10(sender, e);
+			this.HandleCellContentClick(sender, e);
 			return;
 		case 12:
-			this.HandleClickKind12(sender, e);
+			this.OnCellEnterCaptureText(sender, e);
 			return;
 		case 11:
-			this.HandleClickKind4(sender, e);
+			this.OnCheckBoxCellClick(sender, e);
 			break;
 		}
 	}
@@ -223,7 +223,7 @@ public sealed partial class GradationGrid : UserControl
 		int kind = this.ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex);
 		if (kind == 0 || kind == ConstantProvider.GetInt(30) || kind == ConstantProvider.GetInt(62))
 		{
-			this.HandleCellEdit(sender, e);
+			this.OnCellClickSelectTextBox(sender, e);
 		}
 	}
 
@@ -255,7 +255,7 @@ public sealed partial class GradationGrid : UserControl
 		}
 		GridView grid = (GridView)sender;
 		DataGridViewRow row = grid.Rows[rowIndex];
-		return (INode)grid.AsGridRow(row).Item;
+		return (INode)grid.AsGridRow(row).Tag;
 	}
 
 	internal INode GetRowItem(GridView grid, DataGridViewRow row)
@@ -266,7 +266,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			return null;
 		}
-		return (INode)grid.AsGridRow(row).Item;
+		return (INode)grid.AsGridRow(row).Tag;
 	}
 
 	internal bool AreApproximatelyEqual(double first, double second)

@@ -280,7 +280,7 @@ public sealed partial class GradationGrid : UserControl
 				case 2:
 					value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
 					ZoneValueSetter.Set(zone, IntValueConverter.ToInt(this, value));
-					CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), ZoneValueReader.Read(zone));
+					CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), ZoneLabelReader.Read(zone));
 					break;
 				case 3:
 					{

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 public sealed partial class GradationGrid : UserControl
 {
     /// <summary>
-    /// Click handler for the first-zone columns. Switch columns copy the clicked cell's value to
+    /// Click handler for the highlight design columns. Switch columns copy the clicked cell's value to
     /// every selected row; number columns read each selected row's own cell and show the stored
     /// number again when it differs.
     /// </summary>
@@ -21,7 +21,7 @@ public sealed partial class GradationGrid : UserControl
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 // Every selected row takes the clicked cell's value, so one click switches the
                 // whole selection.
-                node.Gradation.FirstZone.Enabled = Convert.ToBoolean(value);
+                node.Advanced.HighlightDesign.On = Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == textColumnD.Index)
@@ -32,13 +32,13 @@ public sealed partial class GradationGrid : UserControl
                 value = grid[e.ColumnIndex, row.Index].Value;
                 // Each selected row reads its own cell, not the clicked one, so several rows can
                 // take different entered values in one pass.
-                node.Gradation.FirstZone.PrimaryValue = ValueExtractor.Extract(value);
+                node.Advanced.HighlightDesign.Influence = ValueExtractor.Extract(value);
                 // The node may store something other than what was entered. If the read-back
                 // differs from the parsed input, the cell is rewritten with the stored value, so
                 // the grid shows what the material really holds.
-                if (!AreApproximatelyEqual(node.Gradation.FirstZone.PrimaryValue, ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(node.Advanced.HighlightDesign.Influence, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.FirstZone.PrimaryValue);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.HighlightDesign.Influence);
                 }
             }
         }
@@ -48,17 +48,17 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Gradation.FirstZone.SecondaryValue = ValueExtractor.Extract(value);
-                if (!AreApproximatelyEqual(node.Gradation.FirstZone.SecondaryValue, ValueExtractor.Extract(value)))
+                node.Advanced.HighlightDesign.Rotate = ValueExtractor.Extract(value);
+                if (!AreApproximatelyEqual(node.Advanced.HighlightDesign.Rotate, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.FirstZone.SecondaryValue);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.HighlightDesign.Rotate);
                 }
             }
         }
     }
 
     /// <summary>
-    /// Click handler for the second-zone columns: enable switch, blend mode, blend amount, colour,
+    /// Click handler for the shadow blend columns: enable switch, blend mode, blend amount, colour,
     /// map visibility, map opacity and map texture.
     /// </summary>
     private void HandleSecondCellClick(object sender, DataGridViewCellEventArgs e)
@@ -71,7 +71,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
-                node.Gradation.SecondZone.Enabled = Convert.ToBoolean(value);
+                node.Advanced.ShadowBlend.On = Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == blendModeColumn3.Index)
@@ -82,7 +82,7 @@ public sealed partial class GradationGrid : UserControl
                 value = grid[e.ColumnIndex, row.Index].Value;
                 // The cell holds the blend mode as an integer, which is cast straight to the enum;
                 // Convert.ToInt32 throws on a value it cannot convert.
-                node.Gradation.SecondZone.Blend.BlendMode = (Pencil4_Spreadsheet_IF.Data.BlendMode)Convert.ToInt32(value);
+                node.Advanced.ShadowBlend.Blend.BMode = (Pencil4_Spreadsheet_IF.Data.BlendMode)Convert.ToInt32(value);
             }
         }
         else if (e.ColumnIndex == ColumnThirdText.Index)
@@ -91,10 +91,10 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Gradation.SecondZone.Blend.Value = ValueExtractor.Extract(value);
-                if (!AreApproximatelyEqual(node.Gradation.SecondZone.Blend.Value, ValueExtractor.Extract(value)))
+                node.Advanced.ShadowBlend.Blend.Amount = ValueExtractor.Extract(value);
+                if (!AreApproximatelyEqual(node.Advanced.ShadowBlend.Blend.Amount, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.SecondZone.Blend.Value);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.ShadowBlend.Blend.Amount);
                 }
             }
         }
@@ -109,7 +109,7 @@ public sealed partial class GradationGrid : UserControl
                 if (!row.Cells[e.ColumnIndex].ReadOnly)
                 {
                     IMtlNode node = (IMtlNode)GetRowNode(grid, row);
-                    IBlendSetting blend = node.Gradation.SecondZone.Blend;
+                    IBlendSetting blend = node.Advanced.ShadowBlend.Blend;
                     blend.Color = GetForeColor(gradientColors[colorIndex++]);
                 }
             }
@@ -121,7 +121,7 @@ public sealed partial class GradationGrid : UserControl
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 // Map visibility takes the clicked cell's value for all selected rows, like the
                 // enable switches.
-                node.Gradation.SecondZone.Map.Visible = Convert.ToBoolean(value);
+                node.Advanced.ShadowBlend.Map.On = Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == ColumnFifthText.Index)
@@ -130,10 +130,10 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Gradation.SecondZone.Map.Opacity = ValueExtractor.Extract(value);
-                if (!AreApproximatelyEqual(node.Gradation.SecondZone.Map.Opacity, ValueExtractor.Extract(value)))
+                node.Advanced.ShadowBlend.Map.Amount = ValueExtractor.Extract(value);
+                if (!AreApproximatelyEqual(node.Advanced.ShadowBlend.Map.Amount, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.SecondZone.Map.Opacity);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.ShadowBlend.Map.Amount);
                 }
             }
         }
@@ -144,13 +144,13 @@ public sealed partial class GradationGrid : UserControl
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 // The texture comes from the clicked button cell and is assigned alike to every
                 // selected row.
-                node.Gradation.SecondZone.Map.Texture = ButtonValueReader.Read(value);
+                node.Advanced.ShadowBlend.Map.Text = ButtonValueReader.Read(value);
             }
         }
     }
 
     /// <summary>
-    /// Click handler for the third-zone columns, including the secondary blend and the block of
+    /// Click handler for the light colour columns, including the replace blend and the block of
     /// flag columns from firstRangeColumn to lastRangeColumn inclusive.
     /// </summary>
     private void HandleThirdCellClick(object sender, DataGridViewCellEventArgs e)
@@ -163,7 +163,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
-                node.Gradation.ThirdZone.Enabled = Convert.ToBoolean(value);
+                node.Advanced.LightColor.On = Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == secondBlendModeColumn.Index)
@@ -172,7 +172,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Gradation.ThirdZone.Blend.BlendMode = (Pencil4_Spreadsheet_IF.Data.BlendMode)Convert.ToInt32(value);
+                node.Advanced.LightColor.Blend.BMode = (Pencil4_Spreadsheet_IF.Data.BlendMode)Convert.ToInt32(value);
             }
         }
         else if (e.ColumnIndex == ColumnSixthText.Index)
@@ -181,10 +181,10 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Gradation.ThirdZone.Blend.Value = ValueExtractor.Extract(value);
-                if (!AreApproximatelyEqual(node.Gradation.ThirdZone.Blend.Value, ValueExtractor.Extract(value)))
+                node.Advanced.LightColor.Blend.Amount = ValueExtractor.Extract(value);
+                if (!AreApproximatelyEqual(node.Advanced.LightColor.Blend.Amount, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.ThirdZone.Blend.Value);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.LightColor.Blend.Amount);
                 }
             }
         }
@@ -193,12 +193,12 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
-                node.Gradation.ThirdZone.SecondaryEnabled = Convert.ToBoolean(value);
+                node.Advanced.LightColor.ReplaceOn = Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == ColumnSeventhText.Index)
         {
-            // Same as the second-zone colour column: every writable row in gridRows takes the next
+            // Same as the shadow blend colour column: every writable row in gridRows takes the next
             // entry of gradientColors, so the list must match the writable rows one to one and in
             // order.
             int colorIndex = 0;
@@ -207,7 +207,7 @@ public sealed partial class GradationGrid : UserControl
                 if (!row.Cells[e.ColumnIndex].ReadOnly)
                 {
                     IMtlNode node = (IMtlNode)GetRowNode(grid, row);
-                    IBlendSetting blend = node.Gradation.ThirdZone.SecondaryBlend;
+                    IBlendSetting blend = node.Advanced.LightColor.ReplaceBlend;
                     blend.Color = GetForeColor(gradientColors[colorIndex++]);
                 }
             }
@@ -218,10 +218,10 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Gradation.ThirdZone.SecondaryBlend.Value = ValueExtractor.Extract(value);
-                if (!AreApproximatelyEqual(node.Gradation.ThirdZone.SecondaryBlend.Value, ValueExtractor.Extract(value)))
+                node.Advanced.LightColor.ReplaceBlend.Amount = ValueExtractor.Extract(value);
+                if (!AreApproximatelyEqual(node.Advanced.LightColor.ReplaceBlend.Amount, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.ThirdZone.SecondaryBlend.Value);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.LightColor.ReplaceBlend.Amount);
                 }
             }
         }
@@ -231,7 +231,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                List<bool> flags = node.Gradation.ThirdZone.Flags;
+                List<bool> flags = node.Advanced.LightColor.ZoneIDList;
                 // The flag index is the column's offset from firstRangeColumn: the first range
                 // column sets flags[0], the next flags[1], and so on. Flags must have at least
                 // lastRangeColumn.Index - firstRangeColumn.Index + 1 entries, or the indexer
@@ -239,13 +239,13 @@ public sealed partial class GradationGrid : UserControl
                 flags[e.ColumnIndex - firstRangeColumn.Index] = Convert.ToBoolean(value);
                 // The edited list is assigned back so the change passes through the property
                 // setter rather than resting only in the list that was read.
-                node.Gradation.ThirdZone.Flags = flags;
+                node.Advanced.LightColor.ZoneIDList = flags;
             }
         }
     }
 
     /// <summary>
-    /// Only the enable switch is handled for the fourth zone; clicks on other columns change
+    /// Only the enable switch is handled for the light influence; clicks on other columns change
     /// nothing.
     /// </summary>
     private void HandleFourthCellClick(object sender, DataGridViewCellEventArgs e)
@@ -258,13 +258,13 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
-                node.Gradation.FourthZone.Enabled = Convert.ToBoolean(value);
+                node.Advanced.LightInfluence.On = Convert.ToBoolean(value);
             }
         }
     }
 
     /// <summary>
-    /// Click handler for the fifth-zone columns: enable switch, map visibility, map opacity and map
+    /// Click handler for the transparency columns: enable switch, map visibility, map opacity and map
     /// texture.
     /// </summary>
     private void HandleFifthCellClick(object sender, DataGridViewCellEventArgs e)
@@ -277,7 +277,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
-                node.Gradation.FifthZone.Enabled = Convert.ToBoolean(value);
+                node.Advanced.TransparentMtl.On = Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == marginColumn.Index)
@@ -285,7 +285,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
-                node.Gradation.FifthZone.Map.Visible = Convert.ToBoolean(value);
+                node.Advanced.TransparentMtl.Map.On = Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == ColumnNinthText.Index)
@@ -294,12 +294,12 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Gradation.FifthZone.Map.Opacity = ValueExtractor.Extract(value);
+                node.Advanced.TransparentMtl.Map.Amount = ValueExtractor.Extract(value);
                 // As for the other numbers, a stored opacity that differs from the parsed input is
                 // written back into the cell.
-                if (!AreApproximatelyEqual(node.Gradation.FifthZone.Map.Opacity, ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(node.Advanced.TransparentMtl.Map.Amount, ValueExtractor.Extract(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Gradation.FifthZone.Map.Opacity);
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.TransparentMtl.Map.Amount);
                 }
             }
         }
@@ -308,7 +308,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
-                node.Gradation.FifthZone.Map.Texture = ButtonValueReader.Read(value);
+                node.Advanced.TransparentMtl.Map.Text = ButtonValueReader.Read(value);
             }
         }
     }

@@ -22,28 +22,28 @@ public sealed partial class GradationGrid : UserControl
             // assumes each selected row in this grid is a material node and throws otherwise.
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                ((IMtlNode)GetRowItem(d, row)).Mtl.Params.Approved = (bool)new_data;
+                ((IMtlNode)GetRowItem(d, row)).LineFunc.MtlEdgeDetection.DisableIntersection = (bool)new_data;
             }
         }
         else if (e.ColumnIndex == HiddenColumn2.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                ((IMtlNode)GetRowItem(d, row)).Mtl.Params.Hidden = (bool)new_data;
+                ((IMtlNode)GetRowItem(d, row)).LineFunc.MtlEdgeDetection.DrawHiddenLinesAsVisibleLines = (bool)new_data;
             }
         }
         else if (e.ColumnIndex == ColorColumn2.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                ((IMtlNode)GetRowItem(d, row)).Mtl.Params.ColorOn = (bool)new_data;
+                ((IMtlNode)GetRowItem(d, row)).LineFunc.MtlEdgeDetection.DrawHiddenLinesOfTargetsAsVisibleLines = (bool)new_data;
             }
         }
         else if (e.ColumnIndex == ReadOnlyColumn2.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
-                ((IMtlNode)GetRowItem(d, row)).Mtl.Params.ReadOnly = (bool)new_data;
+                ((IMtlNode)GetRowItem(d, row)).LineFunc.MtlEdgeDetection.MaskHiddenLinesOfTargets = (bool)new_data;
             }
         }
     }
@@ -63,9 +63,9 @@ public sealed partial class GradationGrid : UserControl
                 INode node = GetRowItem(d, row);
                 // Rows that are not lines are skipped, so a mixed selection changes only its line
                 // rows.
-                if (node.NodeType == NodeType.Line)
+                if (node.NType == (int)NodeType.Line)
                 {
-                    ((ILineNode)node).Line.Params.SizeType = (LineSizeType)(int)new_data;
+                    ((ILineNode)node).Line.BasicSetting.LineSize = (LineSizeType)(int)new_data;
                 }
             }
         }
@@ -74,9 +74,9 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 INode node = GetRowItem(d, row);
-                if (node.NodeType == NodeType.Line)
+                if (node.NType == (int)NodeType.Line)
                 {
-                    ((ILineNode)node).Line.Params.ShowFlag = (bool)new_data;
+                    ((ILineNode)node).Line.BasicSetting.AnimationOn = (bool)new_data;
                 }
             }
         }
@@ -85,17 +85,17 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 INode node = GetRowItem(d, row);
-                if (node.NodeType == NodeType.Line)
+                if (node.NType == (int)NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
                     // Read this row's own cell rather than the edited cell's value, since each
                     // selected row may hold a different entry; new_data is overwritten here, so
                     // later branches must not rely on its first value.
                     new_data = d[e.ColumnIndex, row.Index].Value;
-                    line.Line.Params.Reference = ConvertToIndex(new_data);
+                    line.Line.BasicSetting.Interval = ConvertToIndex(new_data);
                     // Write the stored Reference back so the cell shows the parsed form, not what
                     // was typed; any change the setter makes to the value becomes visible here.
-                    d[e.ColumnIndex, row.Index].Value = line.Line.Params.Reference;
+                    d[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.Interval;
                 }
             }
         }
@@ -104,9 +104,9 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 INode node = GetRowItem(d, row);
-                if (node.NodeType == NodeType.Line)
+                if (node.NType == (int)NodeType.Line)
                 {
-                    ((ILineNode)node).Line.Params.Confirm = (bool)new_data;
+                    ((ILineNode)node).Line.BasicSetting.ApplyInMotionOnly = (bool)new_data;
                 }
             }
         }
@@ -115,9 +115,9 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 INode node = GetRowItem(d, row);
-                if (node.NodeType == NodeType.Line)
+                if (node.NType == (int)NodeType.Line)
                 {
-                    ((ILineNode)node).Line.Params.Note = (bool)new_data;
+                    ((ILineNode)node).Line.BasicSetting.OutputRenderElements = (bool)new_data;
                 }
             }
         }
@@ -126,14 +126,14 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 INode node = GetRowItem(d, row);
-                if (node.NodeType == NodeType.Line)
+                if (node.NType == (int)NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
                     new_data = d[e.ColumnIndex, row.Index].Value;
                     // Title goes through ParseNumber like Reference and Quantity, and the cell is
                     // rewritten with the stored value.
-                    line.Line.Params.Title = ConvertToIndex(new_data);
-                    d[e.ColumnIndex, row.Index].Value = line.Line.Params.Title;
+                    line.Line.BasicSetting.OverSampling = ConvertToIndex(new_data);
+                    d[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.OverSampling;
                 }
             }
         }
@@ -142,18 +142,18 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 INode node = GetRowItem(d, row);
-                if (node.NodeType == NodeType.Line)
+                if (node.NType == (int)NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
                     new_data = d[e.ColumnIndex, row.Index].Value;
-                    line.Line.Params.Formula = (string)new_data;
-                    // The cell is rewritten only when IsValidText rejects the stored Formula
-                    // against what was typed, so accepted text stays exactly as entered.
-                    if (!AreApproximatelyEqual(line.Line.Params.Formula, (string)new_data))
+                    line.Line.BasicSetting.Antialiasing = ValueExtractor.Extract(new_data);
+                    // The cell is rewritten only when the stored antialiasing differs from the
+                    // number typed, so an accepted entry stays exactly as entered.
+                    if (!AreApproximatelyEqual(line.Line.BasicSetting.Antialiasing, ValueExtractor.Extract(new_data)))
                     {
-                        // Show the stored Formula in display form so the cell matches what the
+                        // Show the stored antialiasing in display form so the cell matches what the
                         // line now holds.
-                        d[e.ColumnIndex, row.Index].Value = FormatDouble(line.Line.Params.Formula);
+                        d[e.ColumnIndex, row.Index].Value = FormatDouble(line.Line.BasicSetting.Antialiasing);
                     }
                 }
             }
@@ -163,16 +163,16 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 INode node = GetRowItem(d, row);
-                if (node.NodeType == NodeType.Line)
+                if (node.NType == (int)NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
                     new_data = d[e.ColumnIndex, row.Index].Value;
-                    line.Line.Params.Price = (string)new_data;
-                    // Same rule as the Formula column: Price is stored as typed and the cell is
-                    // replaced only when the stored text fails IsValidText.
-                    if (!AreApproximatelyEqual(line.Line.Params.Price, (string)new_data))
+                    line.Line.BasicSetting.OffscreenDistance = ValueExtractor.Extract(new_data);
+                    // Same rule as the Formula column: the cell is replaced only when the stored
+                    // distance differs from the number typed.
+                    if (!AreApproximatelyEqual(line.Line.BasicSetting.OffscreenDistance, ValueExtractor.Extract(new_data)))
                     {
-                        d[e.ColumnIndex, row.Index].Value = FormatDouble(line.Line.Params.Price);
+                        d[e.ColumnIndex, row.Index].Value = FormatDouble(line.Line.BasicSetting.OffscreenDistance);
                     }
                 }
             }
@@ -182,14 +182,14 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 INode node = GetRowItem(d, row);
-                if (node.NodeType == NodeType.Line)
+                if (node.NType == (int)NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
                     new_data = d[e.ColumnIndex, row.Index].Value;
                     // Quantity is stored through ParseNumber and then written back, so the cell
                     // shows the number as it was stored.
-                    line.Line.Params.Quantity = ConvertToIndex(new_data);
-                    d[e.ColumnIndex, row.Index].Value = line.Line.Params.Quantity;
+                    line.Line.BasicSetting.RandomSeed = ConvertToIndex(new_data);
+                    d[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.RandomSeed;
                 }
             }
         }
@@ -198,9 +198,9 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 INode node = GetRowItem(d, row);
-                if (node.NodeType == NodeType.Line)
+                if (node.NType == (int)NodeType.Line)
                 {
-                    ((ILineNode)node).Line.Params.Locked = (bool)new_data;
+                    ((ILineNode)node).Line.BasicSetting.Multithread = (bool)new_data;
                 }
             }
         }
@@ -221,11 +221,11 @@ public sealed partial class GradationGrid : UserControl
                 INode node = GetRowItem(d, row);
                 // Rows that are not line sets are left as they are, so selecting line and line set
                 // rows together changes only the line sets.
-                if (node.NodeType != NodeType.Lineset)
+                if (node.NType != (int)NodeType.Lineset)
                 {
                     continue;
                 }
-                ((ILinesetNode)node).Lineset.Params.Visible = (bool)new_data;
+                ((ILinesetNode)node).Lineset.LinesetID.On = (bool)new_data;
             }
         }
         else if (e.ColumnIndex == ExportColumn.Index)
@@ -233,7 +233,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 INode node = GetRowItem(d, row);
-                if (node.NodeType != NodeType.Lineset)
+                if (node.NType != (int)NodeType.Lineset)
                 {
                     continue;
                 }
@@ -241,8 +241,8 @@ public sealed partial class GradationGrid : UserControl
                 // Each selected row's own Export cell is parsed, not the edited one; the stored
                 // result is written back so the cell shows it in normalized form.
                 new_data = d[e.ColumnIndex, row.Index].Value;
-                lineset.Lineset.Params.Export = ConvertToIndex(new_data);
-                d[e.ColumnIndex, row.Index].Value = lineset.Lineset.Params.Export;
+                lineset.Lineset.LinesetID.ID = ConvertToIndex(new_data);
+                d[e.ColumnIndex, row.Index].Value = lineset.Lineset.LinesetID.ID;
             }
         }
     }

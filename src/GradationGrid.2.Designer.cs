@@ -197,8 +197,8 @@ public sealed partial class GradationGrid : UserControl
           if (ResultInspector.Inspect(node) != ConstantProvider.Get(31))
             continue;
           ILinesetNode lineset = (ILinesetNode) node;
-          TitleTextWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve(lineset)), Convert.ToString(value));
-          if (!ValidationCheck.IsValid(this, ItemTagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))), Convert.ToString(value)))
+          TitleTextWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve(lineset)), ValueExtractor.Extract(value));
+          if (!ValidationCheck.IsValid(this, ItemTagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value)))
             grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ItemTagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))));
         }
       }
@@ -210,8 +210,8 @@ public sealed partial class GradationGrid : UserControl
           if (ResultInspector.Inspect(node) != ConstantProvider.Get(31))
             continue;
           ILinesetNode lineset = (ILinesetNode) node;
-          NameTextWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve(lineset)), Convert.ToString(value));
-          if (!ValidationCheck.IsValid(this, ItemTitleReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))), Convert.ToString(value)))
+          NameTextWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve(lineset)), ValueExtractor.Extract(value));
+          if (!ValidationCheck.IsValid(this, ItemTitleReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value)))
             grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ItemTitleReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))));
         }
       }

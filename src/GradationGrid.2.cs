@@ -65,12 +65,12 @@ public sealed partial class GradationGrid : UserControl
         ColumnHeaderWriter2.SetText(chartTabD, ResourceLookup.GetText(EncodedStringTable.GetString(10775)));
         ColumnHeaderWriter2.SetText(chartTabE, ResourceLookup.GetText(EncodedStringTable.GetString(10793)));
 
-        ControlTextWriter.SetText(optionColumnC, ResourceLookup.GetText(EncodedStringTable.GetString(10958)));
-        ControlTextWriter.SetText(optionColumnA, ResourceLookup.GetText(EncodedStringTable.GetString(10997)));
+        ControlTextWriter.SetText(StarColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10958)));
+        ControlTextWriter.SetText(ApproveColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10997)));
         ControlTextWriter.SetText(ExportColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(10902)));
-        ControlTextWriter.SetText(optionColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(10925)));
+        ControlTextWriter.SetText(FlagColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10925)));
         ControlTextWriter.SetText(OwnerColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13648)));
-        ControlTextWriter.SetText(optionColumnD, ResourceLookup.GetText(EncodedStringTable.GetString(13665)));
+        ControlTextWriter.SetText(PrintColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13665)));
         ControlTextWriter.SetText(FormulaColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(13582)));
         ControlTextWriter.SetText(noteColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13596)));
         ControlTextWriter.SetText(ResetColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13611)));
@@ -148,8 +148,8 @@ public sealed partial class GradationGrid : UserControl
         // as the grid columns. They are named here as they stand.
         ControlTextWriter.SetText(cellKeyProvider, ResourceLookup.GetText(EncodedStringTable.GetString(12521)));
         ControlTextWriter.SetText(nameColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12420)));
-        ControlTextWriter.SetText(settingColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(12446)));
-        ControlTextWriter.SetText(settingColumnA, ResourceLookup.GetText(EncodedStringTable.GetString(12459)));
+        ControlTextWriter.SetText(textColumnC, ResourceLookup.GetText(EncodedStringTable.GetString(12446)));
+        ControlTextWriter.SetText(textColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(12459)));
         ControlTextWriter.SetText(pickColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12474)));
         ControlTextWriter.SetText(actionColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13130)));
         ControlTextWriter.SetText(stringColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13147)));
@@ -193,15 +193,15 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(ReadOnlyColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(15402)));
         ControlTextWriter.SetText(SelectColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(15563)));
 
-        ControlTextWriter.SetText(optionColumnE, ResourceLookup.GetText(EncodedStringTable.GetString(15589)));
+        ControlTextWriter.SetText(LockColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15589)));
         ControlTextWriter.SetText(NotifyColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15501)));
-        ControlTextWriter.SetText(optionColumnF, ResourceLookup.GetText(EncodedStringTable.GetString(15520)));
+        ControlTextWriter.SetText(CommentColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15520)));
         ControlTextWriter.SetText(NameColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16223)));
         ControlTextWriter.SetText(TitleColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(16237)));
-        ControlTextWriter.SetText(optionColumnG, ResourceLookup.GetText(EncodedStringTable.GetString(16251)));
-        ControlTextWriter.SetText(optionColumnH, ResourceLookup.GetText(EncodedStringTable.GetString(16149)));
+        ControlTextWriter.SetText(checkColumnA, ResourceLookup.GetText(EncodedStringTable.GetString(16251)));
+        ControlTextWriter.SetText(ResolveColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16149)));
         ControlTextWriter.SetText(ArchiveColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16187)));
-        ControlTextWriter.SetText(optionColumnI, ResourceLookup.GetText(EncodedStringTable.GetString(16330)));
+        ControlTextWriter.SetText(DueDateColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16330)));
         ControlTextWriter.SetText(SelectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16373)));
         ControlTextWriter.SetText(TagColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16259)));
 

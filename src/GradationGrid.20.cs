@@ -12,9 +12,11 @@ public sealed partial class GradationGrid : UserControl {
     /// Cell value changed<br/>
     /// </summary>
     private void HandleCellValueChanged(object sender, DataGridViewCellEventArgs e) {
-        // Step A runs before step B on each value change.
-        ValueChangedStepA.Run(this, sender, e);
-        ValueChangedStepB.Run(this, sender, e);
+        // Step A (a number entry, whole numbers in kind 2) runs before step B (a combo choice
+        // copied to the selected rows) on each value change.
+        int kind = ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex);
+        if (kind == ConstantProvider.GetInt(7) || kind == ConstantProvider.GetInt(3)) ApplyCellValue(sender, e, kind == ConstantProvider.GetInt(7));
+        if (kind == ConstantProvider.GetInt(0)) RefreshComboBoxes(sender, e);
     }
 
     private void OnCellFormatting(object sender, DataGridViewCellEventArgs e) {

@@ -20,7 +20,7 @@ public sealed partial class GradationGrid : UserControl
             jx.gcv(ApplyButton, AccentColor);
         }
 
-        SingletonHolder545.lxl(this, true);
+        UpdateRowSelection();
     }
 
     // Scrolls up to the nearest visible row

@@ -174,7 +174,7 @@ public sealed partial class GradationGrid : UserControl
 
         if (isBusy)
         {
-            SelectionHandler.maj(this, secondaryGrid);
+            ApplyCellColor();
         }
 
         FooterWriter.lck(this);
@@ -206,12 +206,12 @@ public sealed partial class GradationGrid : UserControl
 
         if (activeEditor != null && EditorCheck.lwt(activeEditor))
         {
-            EditorRelease.lwv(this);
+            ReleaseEditor();
         }
 
         if (isBusy)
         {
-            SelectionHandler.maj(this, gridView);
+            ApplyCellColor();
         }
 
         ColumnSizeWriter.lcm(this);

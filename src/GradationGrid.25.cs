@@ -12,7 +12,7 @@ public sealed partial class GradationGrid : UserControl
 	/// uses gridView. Selection, current row, sort, expansion and first displayed row are captured
 	/// before the rows are cleared and reapplied after the refill.
 	/// </summary>
-	private void RebuildGrid(bool restoreSort = false)
+	internal void RebuildGrid(bool restoreSort = false)
 	{
 		// Captured before any reset, because the reset below empties the rows this selection is
 		// read from.
@@ -115,11 +115,10 @@ public sealed partial class GradationGrid : UserControl
 				ScrollOffset = 0;
 			}
 			UpdateScrollButtons();
-			ViewRefresher.Refresh(this);
-			ViewStateSetter.Set(this, false);
+			RefreshColorSelection();
 			if (activeEditor != null && EditorCheck.IsOpen(activeEditor))
 			{
-				EditorRelease.Release(this);
+				ReleaseEditor();
 			}
 			UpdateEnder.End(UpdateTargetProvider.GetTarget(gridView));
 			GridInvalidator.Invalidate(gridView);
@@ -189,8 +188,7 @@ public sealed partial class GradationGrid : UserControl
 				}
 			}
 		}
-		ViewRefresher.Refresh(this);
-		ViewStateSetter.Set(this, false);
+		RefreshColorSelection();
 		AssignRowIndices(secondaryGrid, selection);
 		// The sort direction is read from the header glyph of clickedColumn and applied to
 		// sortColumn. A glyph of None skips the re-sort.
@@ -257,7 +255,6 @@ public sealed partial class GradationGrid : UserControl
 		{
 			SortGlyphSetter.SetSortGlyph(CellContentReader.GetHeaderCell(SortedColumnReader.GetSortedColumn(secondaryGrid)), SortOrder.None);
 		}
-		SortStateSetter.Set(this, false);
 	}
 
 	private GridView GetGridModel(int page)
@@ -299,7 +296,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			int columnIndex = ColumnHandleProvider.GetIndex(GetColumn(page));
 			DataGridViewCellEventArgs args = CellEventArgsFactory.Create(columnIndex, grid.CurrentRow == null ? -1 : ColumnHandleProvider.GetIndex(grid.CurrentRow));
-			CellActivator.Activate(this, grid, args);
+			CaptureCellColors(grid, args);
 			if (PageNumber < ListCountReader.GetCount(CellStyleLookup.GetList(Document)))
 			{
 				// The handler is detached while the position is moved back, so restoring the
@@ -380,10 +377,9 @@ public sealed partial class GradationGrid : UserControl
 	private void OnSelectionChanged(object sender, EventArgs e)
 	{
 		int page = BindingPositionReader.GetPosition(columnIndexSource);
-		// Any entry except the last only marks the view state and returns.
+		// Any entry except the last returns: HandleLoad filters the rows once the choice is committed.
 		if (BindingPositionReader.GetPosition(Document) != ListCountReader.GetCount(CellStyleLookup.GetList(Document)) - 1)
 		{
-			ViewStateSetter.Set(this, true);
 			return;
 		}
 		GridView grid = GetGridModel(page);
@@ -393,8 +389,8 @@ public sealed partial class GradationGrid : UserControl
 		{
 			RowListWriter.Add(selectedRows, row);
 		}
-		// Rows are ordered by group key so the fallback below picks a stable first row.
-		selectedRows = selectedRows.OrderBy<DataGridViewRow, int>(RowSelectors.Instance.GetRowGroupKey).ToList();
+		// Rows are ordered by index so the fallback below picks a stable first row.
+		selectedRows = selectedRows.OrderBy<DataGridViewRow, int>(row => row.Index).ToList();
 		int columnIndex = ColumnHandleProvider.GetIndex(column);
 		int rowIndex;
 		// The emptiness test reads the page's grid, while selectedRows is taken from gridView. On
@@ -408,7 +404,7 @@ public sealed partial class GradationGrid : UserControl
 			rowIndex = -1;
 		}
 		DataGridViewCellEventArgs args = CellEventArgsFactory.Create(columnIndex, rowIndex);
-		CellActivator.Activate(this, grid, args);
+		CaptureCellColors(grid, args);
 		// Detach, set and attach keep the restore of PageNumber from raising this handler again.
 		ItemsHandlerSetter.Detach(Document, new EventHandler(OnSelectionChanged));
 		ControlBinder.SetPosition(Document, PageNumber);

@@ -160,10 +160,10 @@ public sealed partial class GradationGrid : UserControl
             // Layout is suspended around the row selection so the parent redraws once instead of
             // per change.
             grid.Parent.SuspendLayout();
-            SelectRow(grid, e.RowIndex, false);
+            grid.SetCurrentIndex(e.RowIndex);
             grid.Parent.ResumeLayout();
             grid.Invalidate();
-            if (activeEditor != null && activeEditor.IsOpen)
+            if (activeEditor != null && activeEditor.IsShown)
             {
                 ReleaseEditor();
             }
@@ -214,14 +214,14 @@ public sealed partial class GradationGrid : UserControl
             INode item = GetRowItem(grid, grid.CurrentRow);
             if (item != null)
             {
-                int kind = item.Kind;
+                int kind = item.NType;
                 if (kind == 3)
                 {
-                    sheet.MaterialEditor.Edit((IMtlNode)item);
+                    sheet.MaterialEditor.ShowMaterial((IMtlNode)item);
                 }
                 else if (kind == 4 || kind == 5)
                 {
-                    sheet.Selection.Select(item);
+                    sheet.EffectWindow.ShowEffectFor(item);
                 }
             }
         }
@@ -255,11 +255,11 @@ public sealed partial class GradationGrid : UserControl
                 INode item = GetRowItem(matcher.Owner, row);
                 if (item != null)
                 {
-                    if (item.Kind == 3 || item.Kind == 2)
+                    if (item.NType == 3 || item.NType == 2)
                     {
                         node = node.GetParentNode();
                     }
-                    if (node.HasChildren && node.IsGroup)
+                    if (node.HasChildren && node.IsExpanded())
                     {
                         CollapseAll(node);
                     }
@@ -298,6 +298,18 @@ public sealed partial class GradationGrid : UserControl
         matcher.Owner.IsSelecting = false;
     }
 
+    /// <summary>
+    /// The closure of CollapseSelectionToParents' match: a node matches when it is the current row or
+    /// its parent.
+    /// </summary>
+    private sealed class ItemMatcher
+    {
+        public GridView Owner;
+        public Func<PageNode, bool> Filter;
+
+        public bool ContainsMatch(PageNode node) => node == Owner.CurrentRow || node == Owner.AsGridRow(Owner.CurrentRow).GetParentNode();
+    }
+
     private void SecondaryGrid_SelectionChanged(object sender, EventArgs e)
     {
         GridView grid = secondaryGrid;
@@ -307,14 +319,14 @@ public sealed partial class GradationGrid : UserControl
         // The scene selection is synced only when the modifier keys under this mask are not held.
         if (((int)Control.ModifierKeys & ConstantProvider.GetValue(93)) == 0)
         {
-            UpdateSceneSelection();
+            CommitEdits();
             if (grid.CurrentRow != null)
             {
                 Rectangle cellRect = grid.GetCellDisplayRectangle(0, grid.CurrentRow.Index, false);
                 // The scroll target is offset two pixels inside the first cell so that it falls
                 // within the row rather than on its border.
                 Point location = new Point(cellRect.X + 2, cellRect.Y + 2);
-                grid.ScrollToLocation(location);
+                grid.SimulateMouseClick(location);
             }
         }
         grid.Parent.ResumeLayout();
@@ -331,7 +343,7 @@ public sealed partial class GradationGrid : UserControl
             PageNode node = grid.AsGridRow(row);
             // A selected leaf inside a group expands the siblings from its own row downward, not
             // the whole group.
-            if (!node.HasChildren && node.GetParentNode().IsGroup)
+            if (!node.HasChildren && node.GetParentNode().IsExpanded())
             {
                 node = node.GetParentNode();
                 foreach (ItemBase child in node.GetRenderer())
@@ -365,13 +377,13 @@ public sealed partial class GradationGrid : UserControl
             {
                 Rectangle cellRect = grid.GetCellDisplayRectangle(0, grid.CurrentRow.Index, false);
                 Point location = new Point(cellRect.X + 2, cellRect.Y + 2);
-                grid.ScrollToLocation(location);
+                grid.SimulateMouseClick(location);
             }
         }
 
         if (((int)Control.ModifierKeys & ConstantProvider.GetValue(93)) == 0)
         {
-            UpdateSelectionState();
+            CommitEdits();
         }
 
         grid.IsSelecting = true;

@@ -182,7 +182,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 {
                     GridEditCommitter.Commit(grid);
                 }
-                SelectionHandler.Apply(this, grid);
+                ApplyCellColor();
             }
         }
         // This shortcut runs after the modifier branch above, so one key event can trigger both.
@@ -395,7 +395,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     {
         // Returns false only when the page check passes and colorStepCount differs from
         // ScrollOffset. Every other path returns true.
-        if (PageStateChecker.Check(this, currentPage))
+        if (HasColumn(currentPage))
         {
             if (colorStepCount != ScrollOffset)
             {

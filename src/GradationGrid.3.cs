@@ -25,4 +25,27 @@ public sealed partial class GradationGrid : UserControl
         // A selection change drops any pending click.
         cellEventRaised = false;
     }
+
+    /// <summary>
+    /// The picked colours, one per node, become the gradient that the colour branches of the
+    /// cell-value handlers walk in row order; each cell takes its new marker as its value, which
+    /// raises those handlers. The picker's live updates and its confirm write alike.
+    /// </summary>
+    private void RefreshCells(ColorMapEventArgs e, bool confirm)
+    {
+        GridView grid = (GridView)e.GetData();
+        gridRows.Clear();
+        gradientColors.Clear();
+        foreach (DataGridViewRow row in grid.Rows)
+        {
+            INode node = GetRowItem(grid, row);
+            ColorMarker marker = row.Cells[e.GetCount()].Tag as ColorMarker;
+            if (node != null && marker != null && e.GetColors().ContainsKey(node.NativePtr))
+            {
+                gridRows.Add(row);
+                gradientColors.Add(e.GetColors()[node.NativePtr]);
+                row.Cells[e.GetCount()].Tag = row.Cells[e.GetCount()].Value = new ColorMarker(e.GetColors()[node.NativePtr], marker.Row, marker.Column);
+            }
+        }
+    }
 }

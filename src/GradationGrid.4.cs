@@ -18,8 +18,9 @@ public sealed partial class GradationGrid: UserControl
 
 		Bitmap result = new Bitmap( width, height );
 		// The source's resolution is copied so the result reports the same DPI as the original
-		// image.
-		result.SetResolution( image.HorizontalResolution, image.VerticalResolution );
+		// image. Mono's ImageList hands out copies without one (0 DPI), which SetResolution refuses.
+		if( image.HorizontalResolution > 0 )
+			result.SetResolution( image.HorizontalResolution, image.VerticalResolution );
 
 		using( Graphics graphics = Graphics.FromImage( result ) )
 		{
@@ -84,20 +85,20 @@ public sealed partial class GradationGrid: UserControl
 		LabelTextSetter.lbe( statusLabel, ConstantProvider.fpn( 31 ) );
 
 		LabelRefresher.lbg( statusLabel );
-		ViewRefresher.lbi( this );
+		RefreshColorSelection();
 
 		ControlBinder.lbk( Document, 0 );
-		ControlRefresher.lbm( this );
+		WireEvents();
 
-		LayoutResetter.lbo( this );
-		LayoutUpdater.lbq( this );
+		InitializeColumnGroups();
+		BuildTabGroups();
 
-		ControlResetter.lbs( this );
+		ConfigureGridColumns();
 		ShowTabGroup( 0 );
 
 		ControlWidthSetter.lbw( columnIndexSource, 2 );
-		// The handler is attached both here and on line 90, so OnModeChanged is registered through
-		// two separate calls on the same control.
+		// The handler is detached before the index is set and attached after, so setting it raises
+		// no OnModeChanged.
 		ItemsHandlerSetter.lby( columnIndexSource, new EventHandler( OnModeChanged ) );
 
 		ControlBinder.lbk( columnIndexSource, 0 );
@@ -116,12 +117,12 @@ public sealed partial class GradationGrid: UserControl
 		ItemsBinder.lci( Document, new EventHandler( HandleLoad ) );
 		FooterWriter.lck( this );
 		ColumnSizeWriter.lcm( this );
-		ColumnHeaderWriter.lco( this );
+		ApplyLocalizedTexts();
 	}
 
 	private void RefreshView()
 	{
-		ViewRefresher.lbi( this );
+		RefreshColorSelection();
 	}
 
 	private void BuildColumnMap()

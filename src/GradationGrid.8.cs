@@ -209,10 +209,10 @@ public sealed partial class GradationGrid : UserControl
 				ColumnValueSetter.Set(this.commentTextColumn, ConstantProvider.Get(7));
 
 				var slot = ColumnSlotProvider.Get(row);
-				// Height must be set on the slot before the next line, which reads slot.Height
-				// back.
-				slot.Height = PositionCalculator.Calculate(FontLookup.Lookup(this.sheet), ColorLookupService.Lookup(this, ValueUnwrapper.Unwrap(ItemHandleReader.Read(node))));
-				CellBindingWriter.Write(ViewModelReader.Read(slot), ContrastingTextColor(slot.Height, ConstantProvider.Get(5) != 0));
+				// AccentColor must be set on the slot before the next line, which reads
+				// slot.AccentColor back.
+				slot.AccentColor = PositionCalculator.Calculate(FontLookup.Lookup(this.sheet), ColorLookupService.Lookup(this, ValueUnwrapper.Unwrap(ItemHandleReader.Read(node))));
+				CellBindingWriter.Write(ViewModelReader.Read(slot), ContrastingTextColor(slot.AccentColor, ConstantProvider.Get(5) != 0));
 
 				// Each key is bound before its matching source is refreshed on the same row. The
 				// basic, advanced and line-function groups all follow that order.

@@ -30,7 +30,7 @@ public sealed partial class GradationGrid : UserControl {
         if(ScrollOffset > 0) {
             ScrollOffset -= 1;
             ShowPage(ScrollOffset);
-            RebuildVisibleColumns();
+            ApplySort();
             gridView.Refresh();
             // After paging left, gridView is given secondaryGrid's size and x position and placed
             // directly below it.
@@ -47,7 +47,7 @@ public sealed partial class GradationGrid : UserControl {
         if(ScrollOffset < (Controls.Count - 1) / pageSize) {
             ScrollOffset += 1;
             ShowPage(ScrollOffset);
-            RebuildVisibleColumns();
+            ApplySort();
             gridView.Refresh();
             gridView.Invalidate();
         }
@@ -76,8 +76,8 @@ public sealed partial class GradationGrid : UserControl {
         if(secondaryGrid.EndEdit()) {
             secondaryGrid.Update();
         }
-        SyncSelection(gridView);
-        SyncSelection(secondaryGrid);
+        ApplyCellColor();
+        ApplyCellColor();
     }
 
     private void SelectCellsOnMouseUp(object sender, MouseEventArgs e) {
@@ -87,8 +87,8 @@ public sealed partial class GradationGrid : UserControl {
         if(secondaryGrid.EndEdit()) {
             secondaryGrid.Update();
         }
-        SyncSelection(gridView);
-        SyncSelection(secondaryGrid);
+        ApplyCellColor();
+        ApplyCellColor();
     }
 
     private void ShowCellContextMenu(GridView grid) {
@@ -104,18 +104,18 @@ public sealed partial class GradationGrid : UserControl {
         menu.Items.Add(new ToolStripSeparator());
 
         ToolStripMenuItem insertItem = new ToolStripMenuItem(ResourceLookup.GetText(EncodedStringTable.GetString(6185)));
-        insertItem.Click += new EventHandler(OnInsertRowsClick);
+        insertItem.Click += delegate { ExpandSelection(); };
         insertItem.Enabled = columnIndexSource.SelectedIndex == 3 && hasSelection;
         menu.Items.Add(insertItem);
 
         ToolStripMenuItem copyItem = new ToolStripMenuItem(ResourceLookup.GetText(EncodedStringTable.GetString(6207)));
-        copyItem.Click += new EventHandler(OnCopyRowsClick);
+        copyItem.Click += delegate { CollapseSelectionToParents(); };
         copyItem.Enabled = columnIndexSource.SelectedIndex == 3 && hasSelection;
         menu.Items.Add(copyItem);
         menu.Items.Add(new ToolStripSeparator());
 
         ToolStripMenuItem clearItem = new ToolStripMenuItem(ResourceLookup.GetText(EncodedStringTable.GetString(6341)));
-        clearItem.Click += new EventHandler(OnClearRowsClick);
+        clearItem.Click += new EventHandler(OnClearClick);
         clearItem.Enabled = hasSelection;
         menu.Items.Add(clearItem);
 
@@ -155,7 +155,22 @@ public sealed partial class GradationGrid : UserControl {
         // control as loaded.
         isLoaded = true;
         ApplyBounds(location, size);
-        activeEditor.UpdateLayout();
+        ApplyBounds(activeEditor.Location, Size.Empty);
+    }
+
+    /// <summary>
+    /// Writes a window's position and, when given, its size into the settings file, where SheetForm
+    /// reads them back (the sheet's under the keys of its position and size, the gradation editor's
+    /// under its own position keys). Stored values are 96-DPI units, as SheetForm scales them.
+    /// </summary>
+    private void ApplyBounds(Point location, Size size) {
+        int[] keys = size.IsEmpty ? new[] { 9440, 9467 } : new[] { 9578, 9322 };
+        WriteSetting(Name, EncodedStringTable.GetString(keys[0]), ((int)(location.X / horizontalScale)).ToString());
+        WriteSetting(Name, EncodedStringTable.GetString(keys[1]), ((int)(location.Y / scaleFactor)).ToString());
+        if (!size.IsEmpty) {
+            WriteSetting(Name, EncodedStringTable.GetString(10093), ((int)(size.Width / horizontalScale)).ToString());
+            WriteSetting(Name, EncodedStringTable.GetString(9343), ((int)(size.Height / scaleFactor)).ToString());
+        }
     }
 
     private void OnTabSelecting(object sender, TabControlCancelEventArgs e) {
@@ -228,10 +243,10 @@ public sealed partial class GradationGrid : UserControl {
         // secondaryGrid.
         HandleCellClick(gridView.EndEdit() ? gridView : secondaryGrid, lastCellArgs);
         if(secondaryGrid.EndEdit()) {
-            UpdateSecondaryValues();
+            RebuildGrid();
         }
         if(gridView.EndEdit()) {
-            UpdatePrimaryValues();
+            RebuildGrid();
         }
         if(secondaryGrid.EndEdit()) {
             secondaryGrid.Refresh();

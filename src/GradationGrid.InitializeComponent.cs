@@ -43,18 +43,13 @@ public sealed partial class GradationGrid : UserControl
 
 	/// <summary>
 	/// Keeps the scene context and the gradation dialog, sets up texts, combo tables and column
-	/// groups, shows the first tab group and loads the rows.
+	/// groups (ApplyDpiScaling2), shows the first tab group and loads the rows.
 	/// </summary>
 	public void Initialize(IApplicationContext context, IGradationBarDialog dialog)
 	{
 		sheet = context;
 		activeEditor = dialog;
 		InitSettingsPath();
-		ApplyLocalizedTexts();
-		WireEvents();
-		InitializeColumnGroups();
-		BuildTabGroups();
-		ConfigureGridColumns();
 		BuildColumnMap();
 		ApplyDpiScaling2();
 		RebuildGrid();

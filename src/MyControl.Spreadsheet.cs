@@ -14,7 +14,7 @@ public sealed partial class GradationGrid : UserControl
         {
             if (EditorCheck.IsActive(activeEditor))
             {
-                EditorRelease.Release(this);
+                ReleaseEditor();
             }
         }
     }

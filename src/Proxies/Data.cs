@@ -125,6 +125,8 @@ internal static class MtlEdgeDetectionReader
 internal static class ReplaceLineColorReader
 {
 	public static ReplaceLineColorParams Read(SafeIMtl mtl) => new ReplaceLineColorParams(mtl);
+
+	public static Color Get(object setting) => ((IEdgeColorSetting)setting).Color;
 }
 
 internal static class NodeTypeReader
@@ -290,6 +292,14 @@ internal static class ResultInspector
 	public static int GetNodeType(INode node) => node.NType;
 
 	public static int Inspect(INode node) => node.NType;
+
+	public static int gxs(INode node) => node.NType;
+
+	public static int GetNodeKind(INode node) => node.NType;
+
+	public static int GetKind(INode node) => node.NType;
+
+	public static int Kind(INode node) => node.NType;
 }
 
 internal static class NodeObjectHelper
@@ -326,6 +336,10 @@ internal static class LinesetNodeFactory
 internal static class TitleKeyReader
 {
 	public static IZoneListSetting GetZoneList(IMtlBasicSetting settings) => settings.ZoneList;
+
+	public static IZoneListSetting Read(IMtlBasicSetting settings) => settings.ZoneList;
+
+	public static IZoneListSetting htc(IMtlBasicSetting settings) => settings.ZoneList;
 }
 
 internal static class ZoneParamsReader
@@ -351,6 +365,9 @@ internal static class NameResolver
 internal static class NodeUpdater
 {
 	public static void Update(INode root) => PencilNode.UpdateParent(root);
+
+	// The sheet's tree: a row kept for a match is shown with its ancestors (RemoveFromParent).
+	public static void Update(PageNode node) => node.Visible = true;
 }
 
 internal static class DataExtensions

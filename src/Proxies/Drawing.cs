@@ -180,7 +180,7 @@ internal static class ImageHeightReader { public static int iwg(Image image) => 
 
 // Pens, brushes, colours and disposal.
 internal static class GraphicsBrushFactory { public static SolidBrush jje(Color color) => new SolidBrush(color); }
-internal static class ColorFactory2 { public static Color guq(int alpha, int red, int green, int blue) => Color.FromArgb(alpha, red, green, blue); }
+internal static class ColorFactory2 { public static Color guq(int alpha, int red, int green, int blue) => Color.FromArgb(alpha, red, green, blue); public static Color FromArgb(int alpha, int red, int green, int blue) => Color.FromArgb(alpha, red, green, blue); }
 internal static class bdc { public static Pen jpa(Color color, float width) => new Pen(color, width); }
 internal static class baj { public static Pen jjo(Color color) => new Pen(color); }
 internal static class aug { public static Pen ixi(Brush brush, float width) => new Pen(brush, width); }

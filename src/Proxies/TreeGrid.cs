@@ -9,8 +9,8 @@ internal static class bda { public static Rectangle jow(DataGridViewCell cell) =
 internal static class bcz { public static bool jou(DataGridViewCell cell) => cell.Selected; }
 internal static class azf { public static bool jhg(DataGridViewRow row) => row.Selected; }
 internal static class ati { public static Padding ivm(DataGridViewCellStyle style) => style.Padding; }
-internal static class PaddingWriter { public static void ivk(DataGridViewCellStyle style, Padding padding) => style.Padding = padding; }
-internal static class MarginWriter { public static void jom(DataGridViewCellStyle style, Color color) => style.BackColor = color; }
+internal static class PaddingWriter { public static void ivk(DataGridViewCellStyle style, Padding padding) => style.Padding = padding; public static void SetPadding(DataGridViewCellStyle style, Padding padding) => style.Padding = padding; }
+internal static class MarginWriter { public static void jom(DataGridViewCellStyle style, Color color) => style.BackColor = color; public static void SetColor(DataGridViewCellStyle style, Color color) => style.BackColor = color; }
 internal static class CellStyleFactory { public static Color joo(DataGridViewCellStyle style) => style.BackColor; }
 internal static class TextColorProvider { public static Font jpe(DataGridViewCellStyle style) => style.Font; }
 internal static class bcn { public static DataGridViewAdvancedBorderStyle jnw() => new DataGridViewAdvancedBorderStyle(); }

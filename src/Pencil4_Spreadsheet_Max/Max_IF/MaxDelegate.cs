@@ -109,27 +109,27 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
 
         private void RefreshSpreadsheet()
         {
-            SpreadsheetRefresher.Refresh(this.gSpreadSheet);
+            this.gSpreadSheet.RebuildGrid();
         }
 
         private void SaveSpreadsheet()
         {
-            SpreadsheetSaver.Save(this.gSpreadSheet);
+            this.gSpreadSheet.CommitEdits();
         }
 
         private void ReloadSpreadsheet()
         {
-            SpreadsheetReloader.Reload(this.gSpreadSheet);
+            this.gSpreadSheet.ApplySheetSettings();
         }
 
         private void CloseSpreadsheet()
         {
-            SpreadsheetCloser.Close(this.gSpreadSheet);
+            this.gSpreadSheet.ResetEditState();
         }
 
         private void RefreshSheetForm()
         {
-            SheetFormRefresher.Refresh(this.gMainForm);
+            this.gMainForm.Refresh();
         }
 
         /// <summary>

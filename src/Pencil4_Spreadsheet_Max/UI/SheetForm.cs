@@ -58,7 +58,7 @@ private GradationGrid gradationGrid;
 private string ReadIniValue(string section, string key, string defaultValue)
 {
 StringBuilder y = new StringBuilder(255);
-NativeMethods.GetPrivateProfileString(section, key, defaultValue, y, (int) 255, this.gradationGrid.IniFilePath);
+NativeMethods.GetPrivateProfileString(section, key, defaultValue, y, (int) 255, this.gradationGrid.GetSettingsPath());
 return y.ToString();
 }
 
@@ -288,7 +288,7 @@ if (this.WindowState == FormWindowState.Minimized)
 	size = this.normalSize;
 	location = this.normalLocation;
 }
-this.gradationGrid.SetFormBounds(location, size);
+this.gradationGrid.UpdateBounds(location, size);
 }
 
 private void SheetForm_VisibleChanged(object sender, EventArgs e)
