@@ -49,6 +49,9 @@ public sealed partial class GradationGrid : UserControl
 	{
 		sheet = context;
 		activeEditor = dialog;
+		sheet.ColorPicker.UpdateFunc = HandleSelectionChanged;
+		sheet.ColorPicker.ConfirmFunc = HandleMouseDown;
+		sheet.ColorPicker.CancelFunc = HandleEditToggle;
 		InitSettingsPath();
 		BuildColumnMap();
 		ApplyDpiScaling2();
@@ -86,6 +89,50 @@ public sealed partial class GradationGrid : UserControl
 		((ISupportInitialize)this.secondaryGrid).BeginInit();
 		this.SuspendLayout();
 
+		// The partial files' handlers (which fits which event: h10's table). ColumnAdded comes first,
+		// so it sees every column.
+		foreach (GridView grid in new[] { this.gridView, this.secondaryGrid })
+		{
+			grid.ColumnAdded += this.OnColumnHeaderClick;
+			grid.CellClick += this.HandleCellClick;
+			grid.CellContentClick += this.HandleCellMouseUp;
+			grid.CellMouseDown += this.HandleCellMouseDown;
+			grid.CellMouseEnter += this.TrackHoveredCell;
+			grid.CellMouseLeave += this.ClearHoveredCell;
+			grid.CellEnter += this.HandleCellEnter2;
+			grid.CurrentCellChanged += this.HandleSelectionChanged;
+			grid.EditingControlShowing += this.OnEditingControlShowing;
+			grid.Scroll += this.OnGridScrolled;
+			grid.MouseClick += this.HandleCellClick;
+			grid.MouseDown += this.SelectCellsOnMouseDown;
+			grid.MouseUp += this.SelectCellsOnMouseUp;
+			grid.SortCompare += this.fcm;
+			grid.KeyDown += this.OnGridKeyDown;
+		}
+		this.gridView.SelectionChanged += this.HandleSelectionChanged2;
+		this.gridView.ColumnWidthChanged += this.OnColumnWidthChanged;
+		this.gridView.Resize += this.OnGridResized;
+		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { this.GridCellValueChanged, this.ZoneGridCellValueChanged, this.HandleSelectCellClick, this.HandleNameCellClick, this.HandleEditCellClick, this.HandleVisibilityCellClick, this.HandleShadingCellClick, this.HandleButtonCellClick, this.HandleFirstCellClick, this.HandleSecondCellClick, this.HandleThirdCellClick, this.HandleFourthCellClick, this.HandleFifthCellClick, this.HandleFirstColumnClick, this.PropagateCellValue, this.ApplyColumnUpdates })
+		{
+			this.gridView.CellValueChanged += handler;
+		}
+		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { this.ApplyCellChange, this.ApplyToggleChange, this.HandleCellContentClick2, this.OnCellContentClick, this.HandleCellContentClick3, this.HandleCellContentClick4, this.ApplyPrimaryColumnEdit, this.ApplySecondaryColumnEdit })
+		{
+			this.secondaryGrid.CellValueChanged += handler;
+		}
+		this.secondaryGrid.SelectionChanged += this.HandleCellClick;
+		this.secondaryGrid.Paint += this.PaintCells;
+		this.secondaryGrid.DragEnter += this.OnDragLeave;
+		this.secondaryGrid.DragLeave += this.OnDragEnd;
+		this.secondaryGrid.DragOver += this.OnDragOver;
+		this.secondaryGrid.DragDrop += this.OnContextMenuAction;
+		this.secondaryGrid.MouseUp += this.ResetDragRow;
+		this.secondaryGrid.Sorted += this.SecondaryGrid_Sorted;
+		this.TabHost.Selecting += this.OnTabSelecting;
+		this.footerPanel.Paint += this.PaintPanel;
+		this.refreshTimer.Tick += this.OnRefreshTick;
+		this.refreshTimer3.Tick += this.CommitAndRefresh;
+
 		// Icons 0 and 1 are the primaryButton and ApplyButton images that ApplyDpiScaling2 scales.
 		this.iconList.Images.AddRange(new Image[] { Pencil4_Spreadsheet.Properties.Resources.PrimaryBitmap(), Pencil4_Spreadsheet.Properties.Resources.SecondaryBitmap() });
 
@@ -120,6 +167,13 @@ public sealed partial class GradationGrid : UserControl
 		this.StatusLabel = new Label { AutoSize = true, Location = new Point(600, 7) };
 		this.PrevButton = new StyledButton { Location = new Point(660, 2), Size = new Size(20, 24) };
 		this.NextButton = new StyledButton { Location = new Point(682, 2), Size = new Size(20, 24) };
+		this.FilterBox.KeyDown += this.OnFilterKeyDown;
+		this.primaryButton.Click += this.OpenCurrentItem_Click;
+		this.ApplyButton.Click += this.ToggleButtonClick;
+		this.PrevButton.Paint += this.PaintScrollLeftButton;
+		this.NextButton.Paint += this.PaintScrollRightButton;
+		this.PrevButton.Click += this.ScrollLeft;
+		this.NextButton.Click += this.ScrollRight;
 		this.toolPanel.Controls.AddRange(new Control[] { this.rowCountLabel, this.columnIndexSource, this.columnLabel, this.Document, this.nameLabel, this.FilterBox, this.primaryButton, this.ApplyButton, this.StatusLabel, this.PrevButton, this.NextButton });
 
 		this.PositionLabel = new Label { AutoSize = true, Location = new Point(4, 4) };

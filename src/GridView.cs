@@ -23,6 +23,7 @@ internal sealed class GridView : TreeGridBase
     private int dragLastRow;
     private bool hoverEnabled;
     private bool modifierClick;
+    private readonly HashSet<int> changingColumns = new HashSet<int>();
 
     public new bool IsDisposed()
     {
@@ -267,6 +268,25 @@ internal sealed class GridView : TreeGridBase
         }
         catch
         {
+        }
+    }
+
+    /// <summary>
+    /// Mono raises CellValueChanged also when a value equal to the cell's is written (.NET does
+    /// not), so the sheet's handlers, which write the stored value back, would call themselves
+    /// without end: a column's handlers raise nothing by writing into that column.
+    /// </summary>
+    protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+    {
+        if (!changingColumns.Add(e.ColumnIndex))
+            return;
+        try
+        {
+            base.OnCellValueChanged(e);
+        }
+        finally
+        {
+            changingColumns.Remove(e.ColumnIndex);
         }
     }
 

@@ -269,6 +269,7 @@ private void SheetForm_FormClosing(object sender, FormClosingEventArgs e)
 {
 // Closing is always cancelled, so the form is only ever hidden and its instance is reused.
 e.Cancel = true;
+this.maxCloseHandle();
 }
 
 private void SheetForm_Load(object sender, EventArgs e)
