@@ -151,7 +151,7 @@ public sealed partial class GradationGrid : UserControl
 		HandleCacheBuilder.Build(GridOwnerProvider.GetOwner(this), cachedHandles, formulaHandles, pendingHandles, rootHandle, cellHandles, cellHandle);
 		// Cleared so no stale handle survives the cache rebuild above.
 		activeHandle = IntPtr.Zero;
-		ViewPreparer.Prepare(this);
+		LoadLineRows();
 		// A sort on ascendingColumn is not reapplied here.
 		if (SortedColumnReader.GetSortedColumn(secondaryGrid) != null && SortedColumnReader.GetSortedColumn(secondaryGrid) != ascendingColumn)
 		{

@@ -241,7 +241,7 @@ public sealed partial class GradationGrid : UserControl
             // The advanced settings and line-function settings are read once per row and shared by
             // the binders that follow. Each binder writes into the same page.
             IMtlAdvancedSetting advanced = RowHandleReader.lgt(node);
-            FooterBinder.lgx(this, FooterKeyReader.lgv(advanced), page);
+            FillGradationOffset(FooterKeyReader.lgv(advanced), page);
             FillCheckCell(AltKeyReader.lgz(advanced), page);
             FillActionCells(AltSourceReader.lhd(advanced), page);
             FillPriceRows(HeaderKeyReader.lhh(advanced), page);

@@ -214,19 +214,19 @@ public sealed partial class GradationGrid : UserControl
 				slot.Height = PositionCalculator.Calculate(FontLookup.Lookup(this.sheet), ColorLookupService.Lookup(this, ValueUnwrapper.Unwrap(ItemHandleReader.Read(node))));
 				CellBindingWriter.Write(ViewModelReader.Read(slot), ContrastingTextColor(slot.Height, ConstantProvider.Get(5) != 0));
 
-				// Each key is bound before its matching source is refreshed on the same row. The
-				// basic, advanced and line-function groups all follow that order.
+				// Each setting group fills its own columns, in the order of the basic, advanced and
+				// line-function interfaces.
 				IMtlBasicSetting basicSetting = RowIndexReader.Read(node);
-				LabelBinder.Bind(this, LabelKeyReader.Read(basicSetting), row);
-				TitleBinder.Bind(this, TitleKeyReader.Read(basicSetting), row);
-				TitleRefresher.Refresh(this, TitleSourceReader.Read(basicSetting), row);
-				DetailBinder.Bind(this, DetailKeyReader.Read(basicSetting), row);
-				DetailRefresher.Refresh(this, DetailSourceReader.Read(basicSetting), row);
-				SummaryBinder.Bind(this, SummaryKeyReader.Read(basicSetting), row);
+				FillHighlight(LabelKeyReader.Read(basicSetting), row);
+				FillZoneList(TitleKeyReader.GetZoneList(basicSetting), row);
+				FillBump(TitleSourceReader.Read(basicSetting), row);
+				FillReflection(DetailKeyReader.Read(basicSetting), row);
+				FillStrokeAnm(DetailSourceReader.Read(basicSetting), row);
+				FillOther(SummaryKeyReader.Read(basicSetting), row);
 				FillLookupRow(SummarySourceReader.Read(basicSetting), row);
 
 				IMtlAdvancedSetting advancedSetting = RowHandleReader.Read(node);
-				FooterBinder.Bind(this, FooterKeyReader.Read(advancedSetting), row);
+				FillGradationOffset(FooterKeyReader.Read(advancedSetting), row);
 				FillCheckCell(AltKeyReader.Read(advancedSetting), row);
 				FillActionCells(AltSourceReader.Read(advancedSetting), row);
 				FillPriceRows(HeaderKeyReader.Read(advancedSetting), row);
@@ -249,8 +249,57 @@ public sealed partial class GradationGrid : UserControl
 			// Runs even when a cast or binder throws partway through the list.
 			nodes.Dispose();
 		}
+		// The zones of the current page are written into the zone slots of all rows at once.
+		ShowPage(ScrollOffset);
 		// Written after the loop, so the label shows the final counter even if rows were skipped
 		// by the lookup. The counter is passed by ref to the converter.
 		ColumnHeaderWriter2.Write(this.PositionLabel, KeyLookup.Lookup(ResourceLookup.Lookup(EncodedStringTable.GetString(6064)), IntToStringConverter.Convert(ref this.rowCounter)));
+	}
+
+	/// <summary>
+	/// Builds secondaryGrid's line tree from the line manager's root: a row per line, under it a row
+	/// per line set filled from the set's settings, and under that a row per object and material.
+	/// Each row keeps its node and, in ascendingColumn, its position in the scene's order. Open
+	/// lines are expanded once their rows are in place; RebuildGrid then opens the open line sets.
+	/// </summary>
+	private void LoadLineRows()
+	{
+		int rowNumber = ConstantProvider.Get(0);
+		PageNode AddRow(PageRenderer rows, INode node)
+		{
+			PageNode row = RowSelector.Select(rows, NameResolver.GetName(node));
+			ColumnValueSetter.Set(row, node);
+			CellValueWriter.Write(this.ColumnCell(row, this.ascendingColumn), rowNumber++);
+			return row;
+		}
+		foreach (INode line in RecordSource.GetNodes(GridSourceProvider.kxq(GridOwnerProvider.GetOwner(this))))
+		{
+			PageNode lineRow = AddRow(RowSourceReader.Read(this.secondaryGrid), line);
+			foreach (ILinesetNode lineset in RecordSource.GetNodes(line))
+			{
+				PageNode linesetRow = AddRow(NodeChildrenReader.GetChildren(lineRow), lineset);
+				ILinesetSettings settings = BindingResolver.Resolve(lineset);
+				// Column groups D2 to D8 in order: ID, visible brush, visible edges, visible
+				// attenuation, hidden brush, hidden edges, hidden attenuation.
+				RenderCheckCells(settings.LinesetID, linesetRow);
+				RenderValueCells(cac.ljb(settings), linesetRow);
+				RenderActionCells(SettingsResolver.Resolve(settings), linesetRow);
+				FillSecondaryRow(CellOwnerResolver.Resolve(settings), linesetRow);
+				RenderOrderCells(BindingUnwrapper.Unwrap(settings), linesetRow);
+				FillPrimaryRow(ParamBlockReader.Read(settings), linesetRow);
+				FillTertiaryRow(CellLookup.Lookup(settings), linesetRow);
+				CellValueWriter.Write(this.ColumnCell(linesetRow, this.codeColumn), ValueFormatter.Format(ValueWrapperReader.Read(settings)));
+				CellStyleApplier.Apply(this.ColumnCell(linesetRow, this.colName), IconLookup.Lookup(ValueUnwrapper.Unwrap(ValueWrapperReader.Read(settings)), -1, -1));
+				foreach (INode child in RecordSource.GetNodes(lineset))
+				{
+					AddRow(NodeChildrenReader.GetChildren(linesetRow), child);
+				}
+			}
+			if (NodeSelectionChecker.IsSelected(line))
+			{
+				RowExpander.Expand(lineRow);
+			}
+		}
+		ColumnValueSetter.Set(this.ascendingColumn, ConstantProvider.Get(7));
 	}
 }

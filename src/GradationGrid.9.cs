@@ -31,6 +31,124 @@ public sealed partial class GradationGrid : UserControl
 	#region Row Filling
 
 	/// <summary>
+	/// Copies the highlight settings: the blend as a combo choice, amount and colour icon, the map
+	/// as enabled flag, amount and button, then the integer parameters and the normal-map flag.
+	/// The columns are the ones GridCellValueChanged writes back from.
+	/// </summary>
+	private void FillHighlight(IHighlightSetting e, PageNode m)
+	{
+		IBlendSetting blend = PrimarySettingReader.Read(e);
+		IAmountMapSetting map = SecondarySettingReader.Read(e);
+		int modeIndex = (int)ParameterValueReader.Read(blend);
+		CellValueWriter.Write(ColumnCell(m, bindingSource), StringBuilderText.ToText(DataRowReader.GetItem(
+			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(bindingSource), modeIndex) as DataRowView),
+			ConstantProvider.GetValue(0))));
+		CellValueWriter.Write(ColumnCell(m, blendModeColumn2), ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(blend)));
+		ColumnValueSetter.Apply(blendModeColumn2, ConstantProvider.GetValue(3));
+		CellStyleApplier.Apply(ColumnCell(m, colKey),
+		                       IconLookup.Find(ValueConverter.Convert(blend),
+		                                       ColumnHandleProvider.GetIndex(flagColumn),
+		                                       ColumnHandleProvider.GetIndex(actionButtonColumn)));
+		ColumnValueSetter.Apply(colKey, ConstantProvider.GetValue(31));
+		CellValueWriter.Write(ColumnCell(m, flagColumn), MapEnabledReader.Read(map));
+		CellValueWriter.Write(ColumnCell(m, amountColumn), ErrorMessageBuilder.Build(this, TextWrapper.Wrap(map)));
+		ColumnValueSetter.Apply(amountColumn, ConstantProvider.GetValue(3));
+		CellValueWriter.Write(ColumnCell(m, actionButtonColumn), MapNameReader.Read(map));
+		CellStyleApplier.Apply(ColumnCell(m, actionButtonColumn), map);
+		ColumnValueSetter.Apply(actionButtonColumn, ConstantProvider.GetValue(54));
+
+		// Integer parameters are written as numbers, as the edit handler writes them back.
+		CellValueWriter.Write(ColumnCell(m, dateColumn2), DateValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, noteColumn), NoteValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, codeColumn2), CodeValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, nameColumn3), NameValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, addressColumn), AddressValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, ceilColumn), CeilValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, clampColumn), ClampValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, countColumn), CountValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, toggleColumn), e.ApplyMapChToNomal);
+		CellValueWriter.Write(ColumnCell(m, depthColumn), DepthValueReader.Read(e));
+		foreach (DataGridViewColumn column in new DataGridViewColumn[] { dateColumn2, noteColumn, codeColumn2, nameColumn3, addressColumn, ceilColumn, clampColumn, countColumn, depthColumn })
+		{
+			ColumnValueSetter.Apply(column, ConstantProvider.GetValue(7));
+		}
+	}
+
+	/// <summary>
+	/// Copies the shading of the zone list. The zone slots of the current page are filled for all
+	/// rows at once by ShowPage, after LoadRows has filled every row.
+	/// </summary>
+	private void FillZoneList(IZoneListSetting e, PageNode m)
+	{
+		CellValueWriter.Write(ColumnCell(m, stepColumnValue), ErrorMessageBuilder.Build(this, StepValueReader.Read(e)));
+		ColumnValueSetter.Apply(stepColumnValue, ConstantProvider.GetValue(3));
+	}
+
+	/// <summary>
+	/// Copies the bump map (enabled flag, integer amount, button) and the highlight switch.
+	/// </summary>
+	private void FillBump(IBumpSetting e, PageNode m)
+	{
+		FillIntegerMapCells(m, TitleTargetReader.Read(e), SelectColumn3, NameColumn4, EditColumn);
+		CellValueWriter.Write(ColumnCell(m, VisibleColumn2), e.DisableForHighlight);
+	}
+
+	/// <summary>
+	/// Copies the reflection map: enabled flag, integer amount and button.
+	/// </summary>
+	private void FillReflection(IReflectionSetting e, PageNode m)
+	{
+		FillIntegerMapCells(m, DetailTargetReader.Read(e), LockColumn2, LabelColumn2, ClearColumn);
+	}
+
+	/// <summary>
+	/// Copies the stroke animation switch, its interval and the motion-only flag.
+	/// </summary>
+	private void FillStrokeAnm(IStrokeAnimationSetting e, PageNode m)
+	{
+		CellValueWriter.Write(ColumnCell(m, ExportColumn3), e.On);
+		CellValueWriter.Write(ColumnCell(m, ValueColumn), DetailTextReader.Read(e));
+		ColumnValueSetter.Apply(ValueColumn, ConstantProvider.GetValue(7));
+		CellValueWriter.Write(ColumnCell(m, HiddenColumn), e.ApplyInMotionOnly);
+	}
+
+	/// <summary>
+	/// Copies the two stroke flags and the stroke scale.
+	/// </summary>
+	private void FillOther(IOtherSetting e, PageNode m)
+	{
+		CellValueWriter.Write(ColumnCell(m, ReadOnlyColumn), e.RenderStrokesOnly);
+		CellValueWriter.Write(ColumnCell(m, PrintColumn2), e.RemoveHiddenSurface);
+		CellValueWriter.Write(ColumnCell(m, NoteColumn3), ErrorMessageBuilder.Build(this, SummaryValueReader.Read(e)));
+		ColumnValueSetter.Apply(NoteColumn3, ConstantProvider.GetValue(3));
+	}
+
+	/// <summary>
+	/// Copies the gradation offset map (enabled flag, integer amount, button) and the output
+	/// offset.
+	/// </summary>
+	private void FillGradationOffset(IGradationOffsetSetting e, PageNode m)
+	{
+		FillIntegerMapCells(m, FooterTargetReader.Read(e), BorderColumn, FontColumn, ResetColumn);
+		CellValueWriter.Write(ColumnCell(m, ColorColumn), ErrorMessageBuilder.Build(this, FooterValueReader.Read(e)));
+		ColumnValueSetter.Apply(ColorColumn, ConstantProvider.GetValue(3));
+	}
+
+	/// <summary>
+	/// An integer map fills three columns: its enabled flag, its amount as a number and its button,
+	/// which shows the map's name and keeps the map itself.
+	/// </summary>
+	private void FillIntegerMapCells(PageNode m, IIntegerMapSetting map, DataGridViewColumn mapOnColumn, DataGridViewColumn mapAmountColumn, DataGridViewColumn mapButtonColumn)
+	{
+		CellValueWriter.Write(ColumnCell(m, mapOnColumn), MapEnabledReader.Read(map));
+		CellValueWriter.Write(ColumnCell(m, mapAmountColumn), NameTextReader.Read(map));
+		ColumnValueSetter.Apply(mapAmountColumn, ConstantProvider.GetValue(7));
+		CellValueWriter.Write(ColumnCell(m, mapButtonColumn), MapNameReader.Read(map));
+		CellStyleApplier.Apply(ColumnCell(m, mapButtonColumn), map);
+		ColumnValueSetter.Apply(mapButtonColumn, ConstantProvider.GetValue(54));
+	}
+
+	/// <summary>
 	/// Copies the highlight settings into the row: the enabled flag, then the two amounts as text,
 	/// and sets the column values around them.
 	/// </summary>
