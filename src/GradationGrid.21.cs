@@ -355,6 +355,66 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     }
 
     /// <summary>
+    /// Splits the entry at the operators and brackets. A part that is not a plain number is a name
+    /// for the unit converter, or a function name when an open bracket follows it; each is listed
+    /// and replaced by its placeholder 6524/6522, which ExpandReferences finds as the char I170/I16
+    /// and replaces by the converted value or the name.
+    /// </summary>
+    private int MarkReferences(ref string encodedStr, bool isDelegation)
+    {
+        List<string> functionListStrList = new List<string>();
+        List<string> nameListStrList = new List<string>();
+        string markedStr = "";
+        string token = "";
+        // A close bracket appended as an end mark closes the last part; it is cut off below.
+        foreach (char code in encodedStr + (char)ConstantProvider.fpn(168))
+        {
+            if (code != ConstantProvider.fpn(163) && code != ConstantProvider.fpn(164) && code != ConstantProvider.fpn(165)
+                && code != ConstantProvider.fpn(166) && code != ConstantProvider.fpn(101) && code != ConstantProvider.fpn(168))
+            {
+                token += code;
+                continue;
+            }
+            // HasLetter is true for a plain number (or a blank part).
+            if (HasLetter(token.Trim()))
+            {
+                markedStr += token;
+            }
+            else if (code == ConstantProvider.fpn(101))
+            {
+                functionListStrList.Add(token.Trim());
+                markedStr += EncodedStringTable.GetString(6522);
+            }
+            else
+            {
+                nameListStrList.Add(token.Trim());
+                markedStr += EncodedStringTable.GetString(6524);
+            }
+            markedStr += code;
+            token = "";
+        }
+        encodedStr = markedStr.Substring(0, markedStr.Length - 1);
+        return ExpandReferences(ref encodedStr, encodedStr, functionListStrList, nameListStrList, isDelegation);
+    }
+
+    /// <summary>
+    /// Trial-evaluates the whole entry; text the evaluator cannot read is refused as malformed, as
+    /// ResolveReference refuses a bracket group.
+    /// </summary>
+    private int CheckExpression(string str)
+    {
+        try
+        {
+            ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), str, ""));
+        }
+        catch (System.SystemException)
+        {
+            return ConstantProvider.fpn(0);
+        }
+        return ConstantProvider.fpn(5);
+    }
+
+    /// <summary>
     /// Only in one column-source mode are the listed columns reported with the opposite result. In
     /// every other mode all columns get the default answer.
     /// </summary>
@@ -444,7 +504,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         // only if that expansion reported success.
         if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
         {
-            result = cpb.mna(this, ref cellData, isRelative);
+            result = MarkReferences(ref cellData, isRelative);
         }
         if (result == 0)
         {
@@ -460,11 +520,11 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         if (isRelative)
         {
-            result = cpc.mnc(this, KeyLookup.gbh(EncodedStringTable.GetString(6418), cellData), ConstantProvider.fpn(5) != 0);
+            result = CheckExpression(KeyLookup.gbh(EncodedStringTable.GetString(6418), cellData));
         }
         else
         {
-            result = cpc.mnc(this, cellData, ConstantProvider.fpn(5) != 0);
+            result = CheckExpression(cellData);
         }
 
         if (result != 0)
@@ -502,9 +562,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                         addingStr = com.mlw(ref gain) ?? "";
                     }
 
-                    // For one of the operators in relative mode, the row's value gets a suffix
-                    // when it lacks a certain substring before the operator text is appended. For
-                    // the other operators, encodedStr still holds the previous row's expression.
+                    // In relative mode each of the four operators builds the row's own expression:
+                    // the row's value, with a suffix when it lacks a certain substring, then the
+                    // operator text.
                     if (((operatorChar == ConstantProvider.fpn(163) || operatorChar == ConstantProvider.fpn(164) || operatorChar == ConstantProvider.fpn(165)
                         ? ConstantProvider.fpn(0)
                         : operatorChar == ConstantProvider.fpn(166) ? 1 : 0) & (isRelative ? 1 : 0)) != 0)
@@ -522,13 +582,11 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                         double tmp = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), encodedStr, ""));
                         if (cos.mmi(tmp))
                         {
-                            CellValueWriter.jqw(gridTableEntry, addingStr);
                             result = ConstantProvider.fpn(3);
                             cow.mmq(this, result);
                         }
                         else if (cpd.mne(tmp))
                         {
-                            CellValueWriter.jqw(gridTableEntry, addingStr);
                             result = ConstantProvider.fpn(3);
                             cow.mmq(this, result);
                         }
@@ -563,7 +621,6 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                     catch
                     {
-                        CellValueWriter.jqw(gridTableEntry, addingStr);
                         result = ConstantProvider.fpn(3);
                         cow.mmq(this, result);
                     }
