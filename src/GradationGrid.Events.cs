@@ -151,9 +151,6 @@ public sealed partial class GradationGrid : UserControl {
     #region Layout
 
     public void UpdateBounds(Point location, Size size) {
-        // isLoaded is set before the layout is applied, so the layout code already sees the
-        // control as loaded.
-        isLoaded = true;
         ApplyBounds(location, size);
         ApplyBounds(activeEditor.Location, Size.Empty);
     }
