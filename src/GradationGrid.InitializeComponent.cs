@@ -198,7 +198,7 @@ public sealed partial class GradationGrid : UserControl
 		// set where a reader looks the column up by that string id.
 		this.gridView.Columns.AddRange(new DataGridViewColumn[]
 		{
-			this.fallbackColumn = new DefaultPage { Name = EncodedStringTable.GetString(6471) },
+			this.fallbackColumn = new DefaultPage { Name = EncodedStringTable.GetString(6471), ReadOnly = true },
 			this.bindingSource = new LookupComboBoxColumn(),
 			this.blendModeColumn2 = new DataGridViewTextBoxColumn(),
 			this.colKey = new DataGridViewTextBoxColumn(),
@@ -340,7 +340,7 @@ public sealed partial class GradationGrid : UserControl
 
 		this.secondaryGrid.Columns.AddRange(new DataGridViewColumn[]
 		{
-			this.columnSource = new DefaultPage { Name = EncodedStringTable.GetString(6531) },
+			this.columnSource = new DefaultPage { Name = EncodedStringTable.GetString(6531), ReadOnly = true },
 			this.dataView = new LookupComboBoxColumn(),
 			this.ShowFlagColumn = new DataGridViewCheckBoxColumn(),
 			this.ReferenceColumn = new DataGridViewTextBoxColumn(),
