@@ -152,22 +152,20 @@ public sealed partial class GradationGrid : UserControl {
 
     public void UpdateBounds(Point location, Size size) {
         ApplyBounds(location, size);
-        ApplyBounds(activeEditor.Location, Size.Empty);
+        // The gradation editor's position goes beside the sheet's layout, where SheetForm reads it.
+        WriteSetting(Name, EncodedStringTable.GetString(9440), ((int)(activeEditor.Location.X / horizontalScale)).ToString());
+        WriteSetting(Name, EncodedStringTable.GetString(9467), ((int)(activeEditor.Location.Y / scaleFactor)).ToString());
     }
 
     /// <summary>
-    /// Writes a window's position and, when given, its size into the settings file, where SheetForm
-    /// reads them back (the sheet's under the keys of its position and size, the gradation editor's
-    /// under its own position keys). Stored values are 96-DPI units, as SheetForm scales them.
+    /// Writes the sheet's position and size into the settings file, where SheetForm reads them
+    /// back. Stored values are 96-DPI units, as SheetForm scales them.
     /// </summary>
     private void ApplyBounds(Point location, Size size) {
-        int[] keys = size.IsEmpty ? new[] { 9440, 9467 } : new[] { 9578, 9322 };
-        WriteSetting(Name, EncodedStringTable.GetString(keys[0]), ((int)(location.X / horizontalScale)).ToString());
-        WriteSetting(Name, EncodedStringTable.GetString(keys[1]), ((int)(location.Y / scaleFactor)).ToString());
-        if (!size.IsEmpty) {
-            WriteSetting(Name, EncodedStringTable.GetString(10093), ((int)(size.Width / horizontalScale)).ToString());
-            WriteSetting(Name, EncodedStringTable.GetString(9343), ((int)(size.Height / scaleFactor)).ToString());
-        }
+        WriteSetting(Name, EncodedStringTable.GetString(9578), ((int)(location.X / horizontalScale)).ToString());
+        WriteSetting(Name, EncodedStringTable.GetString(9322), ((int)(location.Y / scaleFactor)).ToString());
+        WriteSetting(Name, EncodedStringTable.GetString(10093), ((int)(size.Width / horizontalScale)).ToString());
+        WriteSetting(Name, EncodedStringTable.GetString(9343), ((int)(size.Height / scaleFactor)).ToString());
     }
 
     private void OnTabSelecting(object sender, TabControlCancelEventArgs e) {
