@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using Pencil4_Spreadsheet_Max.UI;
 
 internal sealed class CellGrid
@@ -702,6 +703,45 @@ internal sealed class CellGrid
 		{
 			CellRenderer.kgs(Cells[num], e, RenderOptionsProvider.kgq());
 			num -= ConstantProvider.fpn(0);
+		}
+	}
+
+	/// <summary>
+	/// Fills the grid's row with its zones' colours, then draws the stops. Each span between two
+	/// neighbouring stops blends from the left stop's colour to the right one's, so a zone is plain
+	/// between its own two stops and blends into the next zone up to that zone's start.
+	/// </summary>
+	public void Draw(Graphics e)
+	{
+		int left = trackStart;
+		for (int i = 0; Cells.Count > 0 && i <= Cells.Count; i++)
+		{
+			int right = i < Cells.Count ? CellKeyProvider.key(Cells[i]) : trackStart + trackLength;
+			if (right > left)
+			{
+				// The brush overlaps the span by a pixel on each side, so its wrapped edge colours are not drawn.
+				using (Brush brush = new LinearGradientBrush(new Rectangle(left - 1, origin.Y, right - left + 2, size.Height), Cells[Math.Max(i - 1, 0)].GetFillColor(), Cells[Math.Min(i, Cells.Count - 1)].GetFillColor(), 0f))
+				{
+					e.FillRectangle(brush, left, origin.Y, right - left, size.Height);
+				}
+				left = right;
+			}
+		}
+		DrawCells(e);
+	}
+
+	/// <summary>
+	/// Rows past the visible cap have no room for a bar: only their stops are drawn, unselected ones
+	/// in the faded look of mode 0.
+	/// </summary>
+	public void DrawDimmed(Graphics e)
+	{
+		for (int i = Cells.Count - 1; i >= 0; i--)
+		{
+			int mode = Cells[i].Mode;
+			Cells[i].Mode = mode == 3 ? 0 : mode;
+			CellRenderer.kgs(Cells[i], e, RenderOptionsProvider.kgq());
+			Cells[i].Mode = mode;
 		}
 	}
 

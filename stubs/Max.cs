@@ -28,6 +28,7 @@ namespace Autodesk.Max
 		IMtlEditInterface MtlEditInterface { get; }
 		IGammaMgr GammaMgr { get; }
 		IHold TheHold { get; }
+		IIColorManager ColorManager { get; }
 		/// <summary>The host's version word: its release in the high 16 bits.</summary>
 		uint Get3DSMAXVersion();
 		/// <summary>Null: the stand-in publishes no core interface.</summary>
@@ -230,6 +231,14 @@ namespace Autodesk.Max
 	{
 		bool IsEnabled { get; }
 		IColor DisplayGammaCorrect(IColor color);
+	}
+
+	public enum AppFrameColorTheme { DarkTheme, LightTheme }
+
+	/// <summary>The host's UI colours; the stand-in has the dark theme.</summary>
+	public interface IIColorManager
+	{
+		AppFrameColorTheme AppFrameColorTheme { get; }
 	}
 
 	/// <summary>The undo system: changes made between Begin and Accept form one step that can be undone.</summary>

@@ -236,7 +236,7 @@ namespace Autodesk.Max
 	}
 
 	/// <summary>The host: the global interface, the core interface and its managers, over the scene it holds.</summary>
-	internal sealed class Host : IGlobal, IInterface13, IMaterialViewportShading, IMtlEditInterface, IGammaMgr, IHold
+	internal sealed class Host : IGlobal, IInterface13, IMaterialViewportShading, IMtlEditInterface, IGammaMgr, IHold, IIColorManager
 	{
 		/// <summary>The class id of the Dummy holder, a reference maker with reference slot 0.</summary>
 		const uint HolderA = 100342798u, HolderB = 987945664u;
@@ -264,6 +264,8 @@ namespace Autodesk.Max
 		public IMtlEditInterface MtlEditInterface => this;
 		public IGammaMgr GammaMgr => this;
 		public IHold TheHold => this;
+		public IIColorManager ColorManager => this;
+		public AppFrameColorTheme AppFrameColorTheme => AppFrameColorTheme.DarkTheme;
 		public IntPtr MAXHWnd => IntPtr.Zero;
 		public bool AcceleratorsEnabled => accelerators;
 		public IINode RootNode => Root;

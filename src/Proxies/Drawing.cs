@@ -204,7 +204,7 @@ internal static class EmptyTableFactory { public static Color jjm() => Color.Bla
 internal static class ColorProvider { public static Color jky(Control control) => control.BackColor; }
 internal static class IsEnabledChecker { public static bool kbu(Control control) => control.Enabled; }
 internal static class RightToLeftProvider { public static RightToLeft kbg(Control control) => control.RightToLeft; }
-internal static class CellBoundsProvider { public static Rectangle kay(Control control) => control.ClientRectangle; }
+internal static class CellBoundsProvider { public static Rectangle kay(Control control) => control.ClientRectangle; public static Rectangle Get(Control control) => control.ClientRectangle; }
 internal static class DefaultMargin { public static int kba() => SystemInformation.VerticalScrollBarWidth; }
 internal static class atm { public static Graphics ivu(Control control) => control.CreateGraphics(); }
 internal static class bdl { public static bool jps() => Application.RenderWithVisualStyles; }

@@ -29,7 +29,7 @@ internal static class bym
 	public static int lfv(IMtlManager manager) => manager.ZoneMax;
 }
 
-// 0 is the dark theme. The host stand-in (stubs/) has no ColorManager yet.
+// 0 is the dark theme.
 internal static class ThemeProvider
 {
 	public static int GetCurrentTheme() => (int)GlobalInterface.Instance.ColorManager.AppFrameColorTheme;

@@ -36,7 +36,7 @@ internal static class ConstantProvider
 
 	private static readonly Dictionary<int, double> Doubles = new Dictionary<int, double>
 	{
-		[0] = 0.0, [1] = 2.0, [2] = 0.5, [3] = double.MaxValue, [4] = 100.0, [5] = 1e-5, [6] = int.MaxValue, [7] = 1e6,
+		[0] = 0.0, [1] = 2.0, [2] = 0.5, [3] = double.MaxValue, [4] = 1.0, [5] = 1e-5, [6] = int.MaxValue, [7] = 1e6,
 	};
 
 	public static int fpn(int index) => Ints[index];

@@ -24,7 +24,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 Dock = System.Windows.Forms.DockStyle.Fill
             };
             Controls.Add(_sheetView);
-            _sheetView.Target = _target;
+            _sheetView.AttachDocument(_target);
             _sheetView.SizeChanged += SheetView_SizeChanged;
             Text = ResourceLookup.GetString(EncodedStringTable.GetString(9902));
         }
@@ -41,7 +41,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
         public void UpdateGradationBarList(System.Collections.Generic.List<System.Collections.Generic.List<IZone>> zList, bool isHasMain)
         {
-            _sheetView.UpdateGradationBarList(zList, isHasMain);
+            _sheetView.RebuildLines(zList, isHasMain);
         }
 
         protected override bool ShowWithoutActivation => true;
@@ -91,7 +91,7 @@ namespace Pencil4_Spreadsheet_Max.UI
         {
             // Height follows the sheet view's actual size, so the form grows or shrinks vertically
             // with its content while the user can only resize width.
-            var virtualSize = SizeFromClientSize(_sheetView.ActualSize);
+            var virtualSize = SizeFromClientSize(_sheetView.Size);
             Size = virtualSize;
             MinimumSize = new System.Drawing.Size(MinimumSize.Width, virtualSize.Height);
             MaximumSize = new System.Drawing.Size(MaximumSize.Width, virtualSize.Height);

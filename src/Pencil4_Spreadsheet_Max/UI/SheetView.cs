@@ -223,13 +223,13 @@ namespace Pencil4_Spreadsheet_Max.UI
         /// </summary>
         private void CommitChanges(bool pasted, bool leftward)
         {
-            CurrentDocument.Hold.Begin();
+            CurrentDocument.GetUndoManager().Begin();
             DataLoader.Load();
             foreach (CellGrid grid in grids)
             {
                 grid.UpdateCellSelection(pasted, leftward);
             }
-            CurrentDocument.Hold.Accept(CurrentDocument.Names[0]);
+            CurrentDocument.GetUndoManager().Accept(CurrentDocument.Names[0]);
             CurrentDocument.Refresh();
             BarCommitter.Commit(GraphicsProvider.Get(CurrentDocument));
         }
@@ -297,7 +297,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 if (currentSize.Height != previousHeight)
                 {
                     Size = new Size(Size.Width, LocationReader.Read(this).Height);
-                    CurrentDocument.OnHeightChanged();
+                    CurrentDocument.PerformLayout();
                 }
 
                 int row = 0;
@@ -435,7 +435,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             // earlier rows are painted on top. Any grids past the cap are drawn dimmed.
             for (int index = Math.Min(grids.Count, ConstantProvider.GetInt(16)) - 1; index >= 0; index--)
             {
-                grids[index].DrawCells(g);
+                grids[index].Draw(g);
             }
             for (int index = grids.Count - 1; index >= ConstantProvider.GetInt(16); index--)
             {
@@ -535,7 +535,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             bool hit = false;
             mouseDown = true;
 
-            if (CurrentDocument.IsLocked())
+            if (CurrentDocument.ValidateRows())
             {
                 MessageBox.Show(ResourceLookup.Translate(EncodedStringTable.GetString(11422)), EncodedStringTable.GetString(11425));
                 return;
@@ -1018,7 +1018,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
         private void buttonCopy_Click(object sender, EventArgs e)
         {
-            if (CurrentDocument.IsLocked())
+            if (CurrentDocument.ValidateRows())
             {
                 MessageBox.Show(ResourceLookup.Translate(EncodedStringTable.GetString(11858)), EncodedStringTable.GetString(11877));
                 return;
@@ -1026,7 +1026,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
             savedPoints.Clear();
             CellGrid grid = new CellGrid(new Point(marginLeft, marginTop), new Size(pictureBoxGraph.Width, ConstantProvider.GetInt(31)), gridBottom);
-            grid.AppendDataPoints(CurrentDocument.GetCurrentZones());
+            grid.AppendDataPoints(CurrentDocument.GetSelectedItems());
             // Stops are read in pairs as (x, y) of one saved point, so the loaded line is expected
             // to hold an even number of stops.
             for (int index = 0; index < grid.Cells.Count; index += 2)
@@ -1047,7 +1047,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 return;
             }
 
-            if (CurrentDocument.IsLocked())
+            if (CurrentDocument.ValidateRows())
             {
                 MessageBox.Show(ResourceLookup.Translate(EncodedStringTable.GetString(11949)), EncodedStringTable.GetString(10562));
                 return;
