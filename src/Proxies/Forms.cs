@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using Autodesk.Max;
 
 // Calls of the sheet on its buttons, labels, tab pages, timers, tool tips, keys, message boxes and
 // combo-box bindings (data tables bound to the combo columns and the colour filter's combo box).
@@ -261,4 +262,37 @@ internal static class DataTableFactory
 internal static class cor
 {
 	public static object mmg(DataTable table, string expression, string filter) => table.Compute(expression, filter);
+}
+
+internal static class RectangleFactory
+{
+	public static Image kdu(Image image, int width, int height) => GradationGrid.ResizeImage(image, width, height);
+}
+
+internal static class OwnerStateWriter
+{
+	public static void Prepare(IUndoManager undoManager) => undoManager.Begin();
+}
+
+internal static class OwnerTitleWriter
+{
+	public static void SetTitle(IUndoManager undoManager, string name) => undoManager.Accept(name);
+}
+
+internal static class bua
+{
+	public static void kww(IMtlManager manager) => manager.LoadMtlsFromScene();
+}
+
+internal static class bym
+{
+	public static int lfv(IMtlManager manager) => manager.ZoneMax;
+}
+
+// 0 is the dark theme.
+internal static class ThemeProvider
+{
+	public static int GetCurrentTheme() => (int)GlobalInterface.Instance.ColorManager.AppFrameColorTheme;
+
+	public static int GetTheme() => (int)GlobalInterface.Instance.ColorManager.AppFrameColorTheme;
 }

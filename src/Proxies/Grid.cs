@@ -901,3 +901,13 @@ internal static class ItemEnumeratorCurrent
 {
 	public static ItemBase GetCurrent(IEnumerator<ItemBase> items) => items.Current;
 }
+
+internal static class NodeStateReader
+{
+	public static int GetState(INode node) => node.SelectedState;
+}
+
+internal static class NodeListWriter
+{
+	public static void Add(List<INode> nodes, INode node) => nodes.Add(node);
+}

@@ -1,8 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-// Calls of the gradation bar on its CellGrid and on the sheet's host context. Out of the build
-// (NotYet) until CellGrid comes in with SheetView, GradationGrid.GetContext and IApplicationContext.
+// Calls of the gradation bar on its CellGrid and on the sheet's host context.
 
 internal static class GridPreparer
 {
