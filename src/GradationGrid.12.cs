@@ -81,13 +81,15 @@ public sealed partial class GradationGrid : UserControl
 			return;
 		}
 		GridView grid = (GridView)sender;
-		if (grid.IsCurrentCellInEditMode)
+		// A colour cell keeps its colour in the Tag and has no Value; entering it began text editing,
+		// which does not stop its click.
+		if (grid.IsCurrentCellInEditMode && grid[e.ColumnIndex, e.RowIndex].Tag == null)
 		{
 			return;
 		}
 		// Edit mode starts before the null check, so an empty cell still enters edit mode.
 		grid.BeginEdit(true);
-		if (grid[e.ColumnIndex, e.RowIndex].Value == null)
+		if ((grid[e.ColumnIndex, e.RowIndex].Value ?? grid[e.ColumnIndex, e.RowIndex].Tag) == null)
 		{
 			return;
 		}

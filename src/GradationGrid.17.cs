@@ -65,7 +65,7 @@ public sealed partial class GradationGrid : UserControl
                 // rows.
                 if (node.NType == (int)NodeType.Line)
                 {
-                    ((ILineNode)node).Line.BasicSetting.LineSize = (LineSizeType)(int)new_data;
+                    ((ILineNode)node).Line.BasicSetting.LineSize = (LineSizeType)ConvertToIndex(new_data);
                 }
             }
         }

@@ -13,7 +13,10 @@ public sealed partial class GradationGrid : UserControl {
     /// </summary>
     private void HandleCellValueChanged(object sender, DataGridViewCellEventArgs e) {
         // Step A (a number entry, whole numbers in kind 2) runs before step B (a combo choice
-        // copied to the selected rows) on each value change.
+        // copied to the selected rows) on each change the user made in the editor: autoFit, set by
+        // the editor's key and selection handlers, tells it from the sheet's own writes.
+        if (!autoFit) return;
+        autoFit = false;
         int kind = ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex);
         if (kind == ConstantProvider.GetInt(7) || kind == ConstantProvider.GetInt(3)) ApplyCellValue(sender, e, kind == ConstantProvider.GetInt(7));
         if (kind == ConstantProvider.GetInt(0)) RefreshComboBoxes(sender, e);

@@ -29,7 +29,8 @@ public sealed partial class GradationGrid : UserControl
     /// <summary>
     /// The picked colours, one per node, become the gradient that the colour branches of the
     /// cell-value handlers walk in row order; each cell takes its new marker as its value, which
-    /// raises those handlers. The picker's live updates and its confirm write alike.
+    /// raises those handlers. The picker's live updates write the picked colour, its cancel the
+    /// colours from before.
     /// </summary>
     private void RefreshCells(ColorMapEventArgs e, bool confirm)
     {

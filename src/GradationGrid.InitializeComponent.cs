@@ -49,9 +49,9 @@ public sealed partial class GradationGrid : UserControl
 	{
 		sheet = context;
 		activeEditor = dialog;
-		sheet.ColorPicker.UpdateFunc = HandleSelectionChanged;
-		sheet.ColorPicker.ConfirmFunc = HandleMouseDown;
-		sheet.ColorPicker.CancelFunc = HandleEditToggle;
+		sheet.ColorPicker.UpdateFunc = HandleMouseDown;
+		sheet.ColorPicker.ConfirmFunc = HandleEditToggle;
+		sheet.ColorPicker.CancelFunc = HandleSelectionChanged;
 		InitSettingsPath();
 		BuildColumnMap();
 		ApplyDpiScaling2();
@@ -112,11 +112,14 @@ public sealed partial class GradationGrid : UserControl
 		this.gridView.SelectionChanged += this.HandleSelectionChanged2;
 		this.gridView.ColumnWidthChanged += this.OnColumnWidthChanged;
 		this.gridView.Resize += this.OnGridResized;
-		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { this.GridCellValueChanged, this.ZoneGridCellValueChanged, this.HandleSelectCellClick, this.HandleNameCellClick, this.HandleEditCellClick, this.HandleVisibilityCellClick, this.HandleShadingCellClick, this.HandleButtonCellClick, this.HandleFirstCellClick, this.HandleSecondCellClick, this.HandleThirdCellClick, this.HandleFourthCellClick, this.HandleFifthCellClick, this.HandleFirstColumnClick, this.PropagateCellValue, this.ApplyColumnUpdates })
+		// A value change is one undo step. HandleCellValueChanged comes first: it turns a typed entry
+		// into the values of the selected rows' cells (or restores the cell), which the appliers store.
+		DataGridViewCellEventHandler begin = (sender, e) => this.GetUndoManager().Begin(), accept = (sender, e) => this.GetUndoManager().Accept(this.Names[0]);
+		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { begin, this.HandleCellValueChanged, this.GridCellValueChanged, this.ZoneGridCellValueChanged, this.HandleSelectCellClick, this.HandleNameCellClick, this.HandleEditCellClick, this.HandleVisibilityCellClick, this.HandleShadingCellClick, this.HandleButtonCellClick, this.HandleFirstCellClick, this.HandleSecondCellClick, this.HandleThirdCellClick, this.HandleFourthCellClick, this.HandleFifthCellClick, this.HandleFirstColumnClick, this.PropagateCellValue, this.ApplyColumnUpdates, accept })
 		{
 			this.gridView.CellValueChanged += handler;
 		}
-		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { this.ApplyCellChange, this.ApplyToggleChange, this.HandleCellContentClick2, this.OnCellContentClick, this.HandleCellContentClick3, this.HandleCellContentClick4, this.ApplyPrimaryColumnEdit, this.ApplySecondaryColumnEdit })
+		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { begin, this.HandleCellValueChanged, this.ApplyCellChange, this.ApplyToggleChange, this.HandleCellContentClick2, this.OnCellContentClick, this.HandleCellContentClick3, this.HandleCellContentClick4, this.ApplyPrimaryColumnEdit, this.ApplySecondaryColumnEdit, accept })
 		{
 			this.secondaryGrid.CellValueChanged += handler;
 		}

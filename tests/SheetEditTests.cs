@@ -1,0 +1,193 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autodesk.Max;
+using Pencil4_Spreadsheet_Max.Max_IF;
+using Xunit;
+
+/// <summary>
+/// Edits in SheetForm over the stand-in's sample scene: rows 0 and 1 of the material page are
+/// Pencil Material A and B, both selected; the sheet's own writes on opening have already gone
+/// through the appliers.
+/// </summary>
+public class SheetEditTests : IDisposable
+{
+	readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+	readonly string saved = Environment.CurrentDirectory;
+	readonly SheetFormTests.Sheet form;
+	readonly GradationGrid sheet;
+	readonly GridView grid;
+
+	public SheetEditTests()
+	{
+		StandIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.scene.xml"));
+		Directory.CreateDirectory(folder);
+		Environment.CurrentDirectory = folder;
+		form = new SheetFormTests.Sheet();
+		sheet = form.Controls.OfType<GradationGrid>().Single();
+		grid = (GridView)form.Grids[0];
+	}
+
+	public void Dispose()
+	{
+		grid.CurrentCell = null;
+		form.Dispose();
+		Environment.CurrentDirectory = saved;
+		Directory.Delete(folder, true);
+	}
+
+	T Field<T>(string name) => (T)typeof(GradationGrid).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sheet);
+
+	static IIParamBlock2 Block(string id) => StandIn.Find(id).GetParamBlock(0);
+
+	static int[] Ints(short param) => new[] { Block("pencilA").GetInt(param, 0, 0), Block("pencilB").GetInt(param, 0, 0) };
+
+	static Color Colour(string id) => Color.FromArgb((int)(Block(id).GetColor(2, 0, 0).R * 255), (int)(Block(id).GetColor(2, 0, 0).G * 255), (int)(Block(id).GetColor(2, 0, 0).B * 255));
+
+	object[] Cells(int column) => new[] { grid[column, 0].Value, grid[column, 1].Value };
+
+	void Select(int column, int row) => Select(grid, column, row, 0, 1);
+
+	static void Select(DataGridView view, int column, int row, params int[] rows)
+	{
+		view.CurrentCell = view[column, row];
+		Array.ForEach(rows, r => view.Rows[r].Selected = true);
+	}
+
+	/// <summary>The user types into the current cell (a key reaches its editor) and the edit is committed.</summary>
+	static void Type(DataGridView view, string text)
+	{
+		view.BeginEdit(true);
+		typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view.EditingControl, new object[] { new KeyEventArgs(Keys.D5) });
+		view.EditingControl.Text = text;
+		view.EndEdit();
+	}
+
+	void Click(DataGridView view, int column, int row) => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new DataGridViewCellEventArgs(column, row) });
+
+	[Fact]
+	public void ATypedNumberGoesToEverySelectedRowClampedInOneUndoStep()
+	{
+		// Specular level, 0..100: 200 is clamped alike under the ids, where it is evaluated as 2006427.
+		Select(7, 0);
+		Type(grid, "200");
+		Assert.Equal(new[] { 100, 100 }, Ints(4));
+		Assert.Equal(new object[] { 100, 100 }, Cells(7));
+		StandIn.Undo();
+		Assert.Equal(new[] { 40, 70 }, Ints(4));
+	}
+
+	[Fact]
+	public void ACheckBoxOrAComboSetsEverySelectedRow()
+	{
+		// The value the grid commits for the clicked cell: a check, and a blend mode's value member
+		// (Mono's combo cell commits the display text instead).
+		Select(4, 1);
+		grid[4, 1].Value = true;
+		Assert.Equal(new[] { 1, 1 }, Ints(10));
+		Select(1, 1);
+		grid[1, 1].Value = "5";
+		Assert.Equal(new[] { 5, 5 }, Ints(3));
+		// The line's size type, a combo of the line page (its values are text too).
+		Field<ComboBox>("columnIndexSource").SelectedIndex = 3;
+		var lines = form.Grids[1];
+		lines.ClearSelection();
+		lines.Rows[0].Selected = true;
+		lines[1, 0].Value = "0";
+		Assert.Equal(0, Block("lines").GetInt(0, 0, 0));
+	}
+
+	[Fact]
+	public void AColourCellOpensThePickerWhoseColourConfirmWritesAndCancelRestores()
+	{
+		var picker = (MaxColorPicker)Field<IApplicationContext>("sheet").ColorPicker;
+		Color green = Color.FromArgb(0, 255, 0);
+		Select(3, 0);
+		Click(grid, 3, 0);
+		Assert.Equal(Colour("pencilA"), picker.ColorPickerForm.CurrentColor);
+		picker.ColorPickerForm.CurrentColor = green;
+		picker.ColorPickerForm.Cancel();
+		Assert.Equal(new[] { Color.FromArgb(255, 127, 0), Color.FromArgb(0, 0, 0) }, new[] { Colour("pencilA"), Colour("pencilB") });
+		Click(grid, 3, 0);
+		picker.ColorPickerForm.CurrentColor = green;
+		picker.ColorPickerForm.Confirm();
+		Assert.False(picker.IsDisplaying);
+		Assert.Equal(new[] { green, green }, new[] { Colour("pencilA"), Colour("pencilB") });
+	}
+
+	[Fact]
+	public void AMapCellSetsThePickedMapOnTheSelectedRowsAndACancelledPickNothing()
+	{
+		var highlightMap = StandIn.Find("highlightMap");
+		Select(6, 1);
+		StandIn.BrowseAnswer = null;
+		Click(grid, 6, 1);
+		Assert.Equal(new[] { highlightMap, null }, new[] { Block("pencilA").GetReferenceTarget(11, 0, 0), Block("pencilB").GetReferenceTarget(11, 0, 0) });
+		Select(6, 1);
+		StandIn.BrowseAnswer = (IMtlBase)StandIn.Find("zoneMap");
+		Click(grid, 6, 1);
+		Assert.All(new[] { "pencilA", "pencilB" }, id => Assert.Same(StandIn.Find("zoneMap"), Block(id).GetReferenceTarget(11, 0, 0)));
+	}
+
+	[Fact]
+	public void ButtonCellsOpenWhatTheyName()
+	{
+		int editor = StandIn.MtlDialogOpened, effects = StandIn.EffectsDialogOpened;
+		// A map button with a map, and the material's icon clicked on its current row: the material editor.
+		Click(grid, 6, 0);
+		Assert.Same(StandIn.Find("highlightMap"), StandIn.MtlEditorSlots[StandIn.ActiveMtlSlot]);
+		grid.PreviousRow = grid.Rows[0];
+		((ImageCell)grid[0, 0]).ShowIcon = true;
+		Click(grid, 0, 0);
+		Assert.Same(StandIn.Find("pencilA"), StandIn.MtlEditorSlots[StandIn.ActiveMtlSlot]);
+		Assert.Equal(editor + 2, StandIn.MtlDialogOpened);
+		// The line page: the line's icon opens the effects window, a line set's brush buttons their brush windows.
+		Field<ComboBox>("columnIndexSource").SelectedIndex = 3;
+		var lines = (GridView)form.Grids[1];
+		lines.PreviousRow = lines.Rows[0];
+		((ImageCell)lines[0, 0]).ShowIcon = true;
+		Click(lines, 0, 0);
+		Assert.Equal(effects + 1, StandIn.EffectsDialogOpened);
+		Click(lines, 25, 1);
+		Click(lines, 28, 1);
+		Assert.Equal(new[] { 1, 1 }, new[] { Block("brushAV").GetInt(12, 0, 0), StandIn.Find("edgeBrushAV").GetParamBlock(0).GetInt(11, 0, 0) });
+	}
+
+	[Fact]
+	public void ARelativeEntryNeedsItsOperatorAndGivesTheIdsNumber()
+	{
+		// The near start of the line sets' size attenuation, a unit column: 10 and 0.
+		Field<ComboBox>("columnIndexSource").SelectedIndex = 3;
+		Field<TabControl>("TabHost").SelectedIndex = 4;
+		var lines = form.Grids[1];
+		Select(lines, 102, 1, 1, 2);
+		Type(lines, "$55");
+		Assert.Equal("6472", Field<Label>("statusLabel2").Text);
+		Assert.Equal(new[] { 10f, 0f }, new[] { Block("rangeAVS").GetFloat(0, 0, 0), Block("rangeBVS").GetFloat(0, 0, 0) });
+		// Each row's value gets the hidden fragment 6430 appended, so both go past the limit.
+		Type(lines, "$+5");
+		Assert.Equal(new[] { 1e6f, 1e6f }, new[] { Block("rangeAVS").GetFloat(0, 0, 0), Block("rangeBVS").GetFloat(0, 0, 0) });
+		lines.CurrentCell = null;
+	}
+
+	[Fact]
+	public void LettersOrAnEmptyCellLeaveTheValueAndShowTheStatusText()
+	{
+		// Pencil Material A's highlight amount, shown as "642" (FormatDouble under the ids).
+		var status = Field<Label>("statusLabel2");
+		float amount = Block("pencilA").GetFloat(27, 0, 0);
+		Select(grid, 2, 0, 0);
+		foreach (string entry in new[] { "abc", "" })
+		{
+			status.Visible = false;
+			Type(grid, entry);
+			Assert.True(status.Visible);
+			Assert.Equal("6472", status.Text);
+			Assert.Equal("642", grid[2, 0].Value);
+			Assert.Equal(amount, Block("pencilA").GetFloat(27, 0, 0));
+		}
+	}
+}
