@@ -4,6 +4,18 @@ using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
 {
+    /// <summary>
+    /// The grids' CellPainting: colour swatch cells (kind 5) are painted by PaintCell; every other
+    /// cell keeps the grid's own painting.
+    /// </summary>
+    private void PaintSwatchCell(object sender, DataGridViewCellPaintingEventArgs e)
+    {
+        if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && CellStyleApplier2.maf(this, sender, e.RowIndex, e.ColumnIndex) == ConstantProvider.fpn(31))
+        {
+            PaintCell(sender, e);
+        }
+    }
+
     private void PaintCell(object sender, DataGridViewCellPaintingEventArgs e)
     {
         GridView grid = (GridView)sender;
@@ -83,6 +95,8 @@ public sealed partial class GradationGrid : UserControl
                     brush.Dispose();
             }
         }
+
+        e.Handled = true;
     }
 
     private void PaintCellText(object sender, DataGridViewCellPaintingEventArgs e)

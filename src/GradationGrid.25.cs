@@ -60,8 +60,11 @@ public sealed partial class GradationGrid : UserControl
 				return;
 			}
 			HostPopulator.Populate(ControlHost.GetHost(this), selectedNodes, currentNode);
+			// The rows are filled as the sheet's own writes (isLoading), which no edit handler stores.
+			gridView.SetIsLoading(true);
 			LoadRows();
 			FormatRows();
+			gridView.SetIsLoading(false);
 			// A sort on commentTextColumn is not reapplied after the refill.
 			if (SortedColumnReader.GetSortedColumn(gridView) != null && SortedColumnReader.GetSortedColumn(gridView) != commentTextColumn)
 			{

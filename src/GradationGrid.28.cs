@@ -252,6 +252,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 int number = pageSize * page + column + 1;
                 ControlTextWriter.Write(labelColumns[column], KeyLookup.Format(format, IntToStringConverter.Convert(ref number)));
             }
+            // The page's values are the sheet's own writes, as while RebuildGrid fills the rows.
+            bool loading = gridView.GetIsLoading();
+            gridView.SetIsLoading(true);
             foreach (DataGridViewRow row in RowChildrenProvider.Rows(gridView))
             {
                 INode node = CellStyleLookup2.Find(this, gridView, row);
@@ -339,6 +342,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     ReadOnlyWriter.Set(emptyButtonCell, true);
                 }
             }
+            gridView.SetIsLoading(loading);
         }
     }
 

@@ -99,6 +99,7 @@ public sealed partial class GradationGrid : UserControl
 			grid.CellMouseDown += this.HandleCellMouseDown;
 			grid.CellMouseEnter += this.TrackHoveredCell;
 			grid.CellMouseLeave += this.ClearHoveredCell;
+			grid.CellPainting += this.PaintSwatchCell;
 			grid.CellEnter += this.HandleCellEnter2;
 			grid.CurrentCellChanged += this.HandleSelectionChanged;
 			grid.EditingControlShowing += this.OnEditingControlShowing;
@@ -326,7 +327,7 @@ public sealed partial class GradationGrid : UserControl
 			this.HiddenColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8075) },
 			this.ColorColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8097) },
 			this.ReadOnlyColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7748) },
-			this.colStatus = new DataGridViewTextBoxColumn(),
+			this.colStatus = new DataGridViewTextBoxColumn { Tag = ConstantProvider.fpn(31) },
 			this.labelTextColumn = new DataGridViewTextBoxColumn(),
 			this.commentTextColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6060) },
 		});
@@ -461,7 +462,7 @@ public sealed partial class GradationGrid : UserControl
 			this.NameColumn3 = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5904) },
 			this.ApprovedColumnC = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(6091) },
 			this.AmountColumnC = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5265) },
-			this.colName = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6633) },
+			this.colName = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6633), Tag = ConstantProvider.fpn(31) },
 			this.codeColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6149) },
 			this.textColumnB = new DataGridViewTextBoxColumn(),
 			this.textColumnC = new DataGridViewTextBoxColumn(),

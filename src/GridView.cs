@@ -278,7 +278,9 @@ internal sealed class GridView : TreeGridBase
     /// </summary>
     protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
     {
-        if (!changingColumns.Add(e.ColumnIndex))
+        // Values the sheet writes while it fills its rows (isLoading) are no edits: the handlers
+        // would store them into the selected rows.
+        if (isLoading || !changingColumns.Add(e.ColumnIndex))
             return;
         try
         {
