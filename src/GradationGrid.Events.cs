@@ -42,9 +42,9 @@ public sealed partial class GradationGrid : UserControl {
     }
 
     private void ScrollRight(object sender, EventArgs e) {
-        // The right button stops once the offset reaches (Controls.Count - 1) / pageSize. With 25
-        // controls and a pageSize of 10, that is 24 / 10 = 2, so the offsets are 0, 1 and 2.
-        if(ScrollOffset < (Controls.Count - 1) / pageSize) {
+        // The right button stops once the offset reaches (zone count - 1) / pageSize. With 25
+        // zones and a pageSize of 10, that is 24 / 10 = 2, so the offsets are 0, 1 and 2.
+        if(ScrollOffset < (bym.lfv(ControlHost.kwu(this)) - 1) / pageSize) {
             ScrollOffset += 1;
             ShowPage(ScrollOffset);
             ApplySort();

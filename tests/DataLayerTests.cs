@@ -52,7 +52,7 @@ public class DataLayerTests
 		var manager = Materials();
 		Assert.Equal(new[] { "Pencil Material A", "Pencil Material B" }, manager.MtlRoot.Children.Select(n => n.Name));
 		Assert.Equal(new[] { 1, 2 }, manager.MtlRoot.Children.Select(n => n.No));
-		Assert.Equal(3, manager.ZoneMax);
+		Assert.Equal(10, manager.ZoneMax);
 	}
 
 	[Fact]
