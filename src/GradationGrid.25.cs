@@ -163,7 +163,9 @@ public sealed partial class GradationGrid : UserControl
 		// at the end of every full rebuild.
 		if (!IsDirty)
 		{
-			foreach (PageNode row in RowChildrenProvider.GetRows(secondaryGrid))
+			// A copy of the rows: the expansions below insert rows, and Mono's row enumerator stops
+			// at a changed collection.
+			foreach (PageNode row in RowChildrenProvider.GetRows(secondaryGrid).Cast<PageNode>().ToList())
 			{
 				INode rowNode = CellStyleLookup2.GetNode(this, secondaryGrid, row);
 				if (ChildPresenceChecker.HasChildren(row))

@@ -338,6 +338,11 @@ if (disposing && this.components != null)
 {
 	this.components.Dispose();
 }
+if (disposing)
+{
+	// A disposed sheet takes no more scene notifications.
+	this.maxDelegate?.unregister();
+}
 base.Dispose(disposing);
 }
 
