@@ -60,13 +60,14 @@ public sealed partial class GradationGrid : UserControl
 	}
 
 	/// <summary>
-	/// Returns true when at least one row holds an invalid material, and false for an empty grid.
+	/// Returns true when at least one row's zones no longer match its material's in the scene, and
+	/// false for an empty grid.
 	/// </summary>
 	public bool ValidateRows()
 	{
 		foreach (DataGridViewRow row in this.gridView.Rows)
 		{
-			if (this.GetRowNode(this.gridView, row).IsWarning)
+			if (!this.GetRowNode(this.gridView, row).CheckZoneList())
 			{
 				return true;
 			}
