@@ -50,8 +50,8 @@ public class DataLayerTests
 	public void LoadMtlsFromSceneListsEachTargetMaterialOnce()
 	{
 		var manager = Materials();
-		Assert.Equal(new[] { "Pencil Material A", "Pencil Material B" }, manager.MtlRoot.Children.Select(n => n.Name));
-		Assert.Equal(new[] { 1, 2 }, manager.MtlRoot.Children.Select(n => n.No));
+		Assert.Equal(new[] { "Pencil Material A", "Pencil Material B", "Pencil Material C" }, manager.MtlRoot.Children.Select(n => n.Name));
+		Assert.Equal(new[] { 1, 2, 3 }, manager.MtlRoot.Children.Select(n => n.No));
 		Assert.Equal(10, manager.ZoneMax);
 	}
 
@@ -144,12 +144,12 @@ public class DataLayerTests
 		Assert.True(manager.HasSelectedMaxObject());
 		StandIn.Select("Sphere001");
 		manager.Filter(true);
-		Assert.Equal(new[] { false, true }, mtls.Select(n => n.IsVisible));
+		Assert.Equal(new[] { false, true, false }, mtls.Select(n => n.IsVisible));
 		manager.Filter(false);
-		Assert.Equal(new[] { true, true }, mtls.Select(n => n.IsVisible));
+		Assert.Equal(new[] { true, true, true }, mtls.Select(n => n.IsVisible));
 		var other = Materials().MtlRoot.Children;
 		manager.Select(other, other[1]);
-		Assert.Equal(new[] { 2, 1 }, mtls.Select(n => n.SelectedState));
+		Assert.Equal(new[] { 2, 1, 2 }, mtls.Select(n => n.SelectedState));
 		StandIn.Select();
 		Assert.False(manager.HasSelectedMaxObject());
 	}
@@ -198,7 +198,7 @@ public class DataLayerTests
 	[Fact]
 	public void GetLabelListGivesTheLabelColours()
 	{
-		Assert.Equal(new[] { Color.FromArgb(0, 127, 255), Color.FromArgb(255, 0, 0) }, Materials().GetLabelList());
+		Assert.Equal(new[] { Color.FromArgb(0, 127, 255), Color.FromArgb(255, 0, 0), Color.FromArgb(255, 255, 0) }, Materials().GetLabelList());
 		Assert.Equal(new[] { Color.FromArgb(0, 255, 0) }, Lines().GetLabelList());
 	}
 }

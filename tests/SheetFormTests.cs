@@ -11,7 +11,7 @@ using Xunit;
 /// SheetForm over the stand-in's sample scene, opened as the host's menu command does. The settings
 /// file goes to a folder of its own (under Mono the sheet's settings folder is relative).
 /// </summary>
-public class SheetFormTests : IDisposable
+public partial class SheetFormTests : IDisposable
 {
 	readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 	readonly string saved = Environment.CurrentDirectory;
