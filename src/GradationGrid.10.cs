@@ -231,8 +231,10 @@ public sealed partial class GradationGrid : UserControl
 
     private void ResetSheet(GridView grid)
     {
-        cgv.lwn(grid);
+        // The current row is cleared while it is still in the grid: Mono keeps a removed row's
+        // Index, and deselecting a removed row throws.
         RowLinkSetter.lwp(grid, null);
+        cgv.lwn(grid);
     }
 
     public void ApplySheetSettings()
