@@ -25,12 +25,12 @@ public sealed partial class GradationGrid : UserControl
 	private void HandleCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
 	{
 		GridView grid = (GridView)sender;
-		// A press on the column header row snapshots the current row order into this.rows before
-		// the grid re-sorts.
+		// A press on the column header row snapshots the selected rows into this.rows, which the
+		// sort reselects.
 		if (e.RowIndex == -1)
 		{
 			this.rows.Clear();
-			foreach (DataGridViewRow row in grid.Rows)
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
 				this.rows.Add(row);
 			}

@@ -93,9 +93,9 @@ public sealed partial class GradationGrid : UserControl
             {
                 direction = grid.SortOrder == SortOrder.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending;
             }
-            // When reapplying, sortColumn must already be set; if it is null, grid.Sort and the
-            // lines after it receive a null column.
-            column = sortColumn;
+            // When reapplying, the column is the grid's own sorted column, which the callers pass:
+            // sortColumn may be the other grid's.
+            column = grid.Columns[columnIndex];
         }
 
         grid.Sort(column, direction);

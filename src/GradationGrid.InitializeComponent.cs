@@ -94,6 +94,9 @@ public sealed partial class GradationGrid : UserControl
 		foreach (GridView grid in new[] { this.gridView, this.secondaryGrid })
 		{
 			grid.ColumnAdded += this.OnColumnHeaderClick;
+			// Columns sort only through SortByColumn, which a header click starts.
+			grid.ColumnAdded += (sender, e) => e.Column.SortMode = DataGridViewColumnSortMode.NotSortable;
+			grid.ColumnHeaderMouseClick += (sender, e) => { if (e.Button == MouseButtons.Left) this.OnSortRequested((GridView)sender, e.ColumnIndex, false); };
 			grid.CellClick += this.HandleCellClick;
 			grid.CellContentClick += this.HandleCellMouseUp;
 			grid.CellMouseDown += this.HandleCellMouseDown;

@@ -30,7 +30,7 @@ public class SheetFormTests : IDisposable
 	}
 
 	/// <summary>The form as the host shows it; Activated is raised as the window manager would.</summary>
-	class Sheet : SheetForm
+	internal class Sheet : SheetForm
 	{
 		public Sheet() => Show();
 

@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Autodesk.Max;
+using Pencil4_Spreadsheet_Max.UI;
+using Xunit;
+
+/// <summary>
+/// Sorting, filters, drag and drop, keys, the right-click menu and the gradation editor on SheetForm
+/// over the sample scene. Mouse, key and drag events go in through the grids' protected On* methods,
+/// as Windows Forms delivers them: Xvfb has no real drag.
+/// </summary>
+public class SheetInteractionTests : IDisposable
+{
+	readonly SheetFormTests setup = new SheetFormTests();
+	readonly SheetFormTests.Sheet form = new SheetFormTests.Sheet();
+	readonly GradationGrid sheet;
+
+	public SheetInteractionTests() => sheet = form.Controls.OfType<GradationGrid>().Single();
+
+	public void Dispose()
+	{
+		form.Dispose();
+		setup.Dispose();
+	}
+
+	static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+	static void On(object target, string method, params object[] args) => target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
+
+	/// <summary>Presses and releases a mouse button on a cell (row -1: the column header).</summary>
+	static void Click(DataGridView grid, int column, int row, MouseButtons button = MouseButtons.Left)
+	{
+		Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+		var e = new MouseEventArgs(button, 1, cell.X + 5, cell.Y + cell.Height / 2, 0);
+		On(grid, "OnMouseDown", e);
+		On(grid, "OnMouseUp", e);
+		On(grid, "OnMouseClick", e);
+	}
+
+	static string[] Names(IEnumerable<DataGridViewRow> rows) => rows.Select(r => (string)r.Cells[0].Value).ToArray();
+
+	static string[] Visible(DataGridView grid) => Names(grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible));
+
+	static IReferenceTarget[] Refs(string id, short param) => Enumerable.Range(0, StandIn.Find(id).GetParamBlock(0).Count(param)).Select(i => (IReferenceTarget)StandIn.Find(id).GetParamBlock(0).GetReferenceTarget(param, 0, i)).ToArray();
+
+	DataGridView LinePage()
+	{
+		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 3;
+		return form.Grids[1];
+	}
+
+	[Fact]
+	public void HeaderClicksSortDescendingAscendingThenTheSceneOrderKeepingLineSetsUnderTheirLine()
+	{
+		// .NET's Sort asks SortCompare for each pair of rows (Mono's sorts by text): a line set
+		// goes after its line although its name comes first.
+		DataGridView lines = LinePage();
+		Click(lines, 0, -1);
+		int line = Array.IndexOf(Names(lines.Rows.Cast<DataGridViewRow>()), "Line Effect 1");
+		int set = Array.IndexOf(Names(lines.Rows.Cast<DataGridViewRow>()), "Detail Set");
+		var compare = new DataGridViewSortCompareEventArgs(lines.Columns[0], null, null, set, line);
+		On(lines, "OnSortCompare", compare);
+		Assert.True(compare.SortResult > 0);
+
+		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 0;
+		DataGridView grid = form.Grids[0];
+		grid.Rows[0].Selected = true;
+		var press = new DataGridViewCellMouseEventArgs(7, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+		var orders = new List<string>();
+		for (int i = 0; i < 3; i++)
+		{
+			// .NET raises CellMouseDown for a header press, where the sheet keeps the selected
+			// rows; Mono raises none.
+			On(sheet, "HandleCellMouseDown", grid, press);
+			Click(grid, 7, -1);
+			orders.Add(string.Join(",", Names(grid.Rows.Cast<DataGridViewRow>()).Select(n => n.Last())) + " " + grid.SortedColumn.Name + " " + grid.Columns[7].HeaderCell.SortGlyphDirection);
+			Assert.Equal(new[] { "Pencil Material A" }, Names(grid.SelectedRows.Cast<DataGridViewRow>()));
+		}
+		// Column 7 holds whole numbers (A 40, B 70); 6060 is the column of the scene's order.
+		Assert.Equal(new[] { "B,A  Descending", "A,B  Ascending", "A,B 6060 None" }, orders);
+		// The line page's rebuild sorts again by its own column.
+		Assert.Same(lines.Columns[0], LinePage().SortedColumn);
+	}
+}
