@@ -94,14 +94,15 @@ public sealed partial class GradationGrid : UserControl
     {
         ComboBox comboBox = (ComboBox)sender;
 
+        // The selected-objects filter acts on the material rows: off on the line set page.
         if (comboBox.SelectedIndex == ConstantProvider.fpn(3))
         {
-            ConfigureButton(ApplyButton);
+            ConfigureAltButton(ApplyButton);
             ApplyButton.BackColor = AccentColor;
         }
         else
         {
-            ConfigureAltButton(ApplyButton);
+            ConfigureButton(ApplyButton);
             if (UseAccent)
             {
                 ApplyButton.BackColor = HeaderBackColor;

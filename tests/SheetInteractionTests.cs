@@ -85,4 +85,25 @@ public class SheetInteractionTests : IDisposable
 		// The line page's rebuild sorts again by its own column.
 		Assert.Same(lines.Columns[0], LinePage().SortedColumn);
 	}
+
+	[Fact]
+	public void LabelColourAndSelectedObjectsFiltersShowOnlyTheirMaterials()
+	{
+		DataGridView grid = form.Grids[0];
+		ComboBox colours = Field<ComboBox>(sheet, "Document");
+		colours.SelectedItem = Color.FromArgb(255, 0, 0);
+		On(colours, "OnSelectionChangeCommitted", EventArgs.Empty);
+		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
+		colours.SelectedIndex = 0;
+		On(colours, "OnSelectionChangeCommitted", EventArgs.Empty);
+		Assert.Equal(2, Visible(grid).Length);
+
+		// Sphere001 has the multi/sub material that holds Material B. The filter is off on the
+		// line page only.
+		LinePage();
+		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 0;
+		StandIn.Select("Sphere001");
+		Field<Button>(sheet, "ApplyButton").PerformClick();
+		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
+	}
 }

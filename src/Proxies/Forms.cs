@@ -9,9 +9,11 @@ using Autodesk.Max;
 // Calls of the sheet on its buttons, labels, tab pages, timers, tool tips, keys, message boxes and
 // combo-box bindings (data tables bound to the combo columns and the colour filter's combo box).
 
+// Not Enabled: GG.4 sets it on both flat toolbar buttons, and only OnModeChanged enables and
+// disables ApplyButton (primaryButton would never be enabled).
 internal static class ControlEnabler
 {
-	public static void gdh(Control control, bool enabled) => control.Enabled = enabled;
+	public static void gdh(ButtonBase button, bool value) => button.UseVisualStyleBackColor = value;
 }
 
 internal static class ButtonStyleSetter
