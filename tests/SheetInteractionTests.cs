@@ -106,4 +106,29 @@ public class SheetInteractionTests : IDisposable
 		Field<Button>(sheet, "ApplyButton").PerformClick();
 		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
 	}
+
+	[Fact]
+	public void DroppedLineSetMovesInTheSceneAsOneUndoStepAndARefusedDropChangesNothing()
+	{
+		DataGridView grid = LinePage();
+		IReferenceTarget a = StandIn.Find("setA"), b = StandIn.Find("setB");
+		Click(grid, 0, 2);
+		void Drop(int row)
+		{
+			Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+			Point point = grid.PointToScreen(new Point(cell.X + 5, cell.Y + 2));
+			var e = new DragEventArgs(new DataObject(grid.SelectedRows), 0, point.X, point.Y, DragDropEffects.Move, DragDropEffects.None);
+			On(grid, "OnDragEnter", e);
+			On(grid, "OnDragOver", e);
+			On(grid, "OnDragDrop", e);
+		}
+		// Detail Set onto itself is refused; onto the upper half of Outline Set goes above it.
+		Drop(2);
+		Assert.Equal(new[] { a, b }, Refs("lines", 64));
+		Drop(1);
+		Assert.Equal(new[] { b, a }, Refs("lines", 64));
+		Assert.Equal(new[] { "Line Effect 1", "Detail Set", "Outline Set" }, Visible(grid));
+		StandIn.Undo();
+		Assert.Equal(new[] { a, b }, Refs("lines", 64));
+	}
 }
