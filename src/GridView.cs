@@ -104,7 +104,7 @@ internal sealed class GridView : TreeGridBase
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
         if (keyData == Keys.Enter || keyData == Keys.Tab)
-            return true;
+            return ProcessDataGridViewKey(new KeyEventArgs(keyData));
         return base.ProcessCmdKey(ref msg, keyData);
     }
 

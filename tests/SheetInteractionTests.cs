@@ -131,4 +131,27 @@ public class SheetInteractionTests : IDisposable
 		StandIn.Undo();
 		Assert.Equal(new[] { a, b }, Refs("lines", 64));
 	}
+
+	[Fact]
+	public void EnterCommitsControlASelectsAllAndOtherKeysAreLeftToTheHost()
+	{
+		DataGridView grid = form.Grids[0];
+		Click(grid, 7, 1);
+		grid.BeginEdit(true);
+		grid.EditingControl.Text = "50";
+		// WM_KEYDOWN, as the message loop hands it to the editing text box.
+		Message enter = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+		grid.EditingControl.PreProcessMessage(ref enter);
+		Assert.False(grid.IsCurrentCellInEditMode);
+		Assert.Equal(50, StandIn.Find("pencilB").GetParamBlock(0).GetInt(4, 0, 0));
+
+		On(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.A));
+		Assert.Equal(2, grid.SelectedRows.Count);
+
+		// The host's undo key: the sheet leaves it alone and the host's accelerators stay on.
+		var undo = new KeyEventArgs(Keys.Control | Keys.Z);
+		On(grid, "OnKeyDown", undo);
+		Assert.False(undo.Handled);
+		Assert.True(Field<IApplicationContext>(sheet, "sheet").AccelerationController.AcceleratorsEnabled);
+	}
 }
