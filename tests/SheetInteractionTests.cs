@@ -154,4 +154,18 @@ public class SheetInteractionTests : IDisposable
 		Assert.False(undo.Handled);
 		Assert.True(Field<IApplicationContext>(sheet, "sheet").AccelerationController.AcceleratorsEnabled);
 	}
+
+	[Fact]
+	public void RightClickMenuExpandsTheSelectedLineSet()
+	{
+		DataGridView grid = LinePage();
+		Click(grid, 0, 1);
+		Click(grid, 0, 1, MouseButtons.Right);
+		// The menu just shown is the sheet's only tool strip, and it has no name.
+		using (ToolStrip menu = ToolStripManager.FindToolStrip(string.Empty))
+		{
+			menu.Items[2].PerformClick();
+		}
+		Assert.Equal(new[] { "Line Effect 1", "Outline Set", "Box001", "Sphere001", "Pencil Material A", "Detail Set" }, Visible(grid));
+	}
 }
