@@ -171,7 +171,9 @@ public sealed partial class GradationGrid : UserControl
 		this.PrevButton = new StyledButton { Location = new Point(660, 2), Size = new Size(20, 24) };
 		this.NextButton = new StyledButton { Location = new Point(682, 2), Size = new Size(20, 24) };
 		this.FilterBox.KeyDown += this.OnFilterKeyDown;
-		this.primaryButton.Click += this.OpenCurrentItem_Click;
+		// primaryButton opens the gradation editor on the selected materials (OpenCurrentItem_Click,
+		// a leftover of GG.27, repeats the tree icon's second click).
+		this.primaryButton.Click += (sender, e) => { this.activeEditor.ShowModeless(); this.ReleaseEditor(); };
 		this.ApplyButton.Click += this.ToggleButtonClick;
 		this.PrevButton.Paint += this.PaintScrollLeftButton;
 		this.NextButton.Paint += this.PaintScrollRightButton;

@@ -168,4 +168,18 @@ public class SheetInteractionTests : IDisposable
 		}
 		Assert.Equal(new[] { "Line Effect 1", "Outline Set", "Box001", "Sphere001", "Pencil Material A", "Detail Set" }, Visible(grid));
 	}
+
+	[Fact]
+	public void ToolbarButtonOpensTheGradationEditorOnTheSelectedMaterials()
+	{
+		DataGridView grid = form.Grids[0];
+		Field<Button>(sheet, "primaryButton").PerformClick();
+		GradationForm editor = Application.OpenForms.OfType<GradationForm>().Single();
+		List<CellGrid> Bars() => Field<List<CellGrid>>(Field<SheetView>(editor, "_sheetView"), "grids");
+		Assert.True(editor.Visible);
+		// One bar for Material A, a stop at each end of each of its zones.
+		Assert.Equal(new[] { 2 * Refs("pencilA", 30).Length }, Bars().Select(bar => bar.Cells.Count));
+		grid.Rows[1].Selected = true;
+		Assert.Equal(2, Bars().Count);
+	}
 }
