@@ -94,14 +94,15 @@ public sealed partial class GradationGrid : UserControl
     {
         ComboBox comboBox = (ComboBox)sender;
 
+        // The selected-objects filter acts on the material rows: off on the line set page.
         if (comboBox.SelectedIndex == ConstantProvider.fpn(3))
         {
-            ConfigureButton(ApplyButton);
+            ConfigureAltButton(ApplyButton);
             ApplyButton.BackColor = AccentColor;
         }
         else
         {
-            ConfigureAltButton(ApplyButton);
+            ConfigureButton(ApplyButton);
             if (UseAccent)
             {
                 ApplyButton.BackColor = HeaderBackColor;
@@ -231,8 +232,10 @@ public sealed partial class GradationGrid : UserControl
 
     private void ResetSheet(GridView grid)
     {
-        cgv.lwn(grid);
+        // The current row is cleared while it is still in the grid: Mono keeps a removed row's
+        // Index, and deselecting a removed row throws.
         RowLinkSetter.lwp(grid, null);
+        cgv.lwn(grid);
     }
 
     public void ApplySheetSettings()

@@ -94,6 +94,9 @@ public sealed partial class GradationGrid : UserControl
 		foreach (GridView grid in new[] { this.gridView, this.secondaryGrid })
 		{
 			grid.ColumnAdded += this.OnColumnHeaderClick;
+			// Columns sort only through SortByColumn, which a header click starts.
+			grid.ColumnAdded += (sender, e) => e.Column.SortMode = DataGridViewColumnSortMode.NotSortable;
+			grid.ColumnHeaderMouseClick += (sender, e) => { if (e.Button == MouseButtons.Left) this.OnSortRequested((GridView)sender, e.ColumnIndex, false); };
 			grid.CellClick += this.HandleCellClick;
 			grid.CellContentClick += this.HandleCellMouseUp;
 			grid.CellMouseDown += this.HandleCellMouseDown;
@@ -169,7 +172,9 @@ public sealed partial class GradationGrid : UserControl
 		this.PrevButton = new StyledButton { Location = new Point(660, 2), Size = new Size(20, 24) };
 		this.NextButton = new StyledButton { Location = new Point(682, 2), Size = new Size(20, 24) };
 		this.FilterBox.KeyDown += this.OnFilterKeyDown;
-		this.primaryButton.Click += this.OpenCurrentItem_Click;
+		// primaryButton opens the gradation editor on the selected materials (OpenCurrentItem_Click,
+		// a leftover of GG.27, repeats the tree icon's second click).
+		this.primaryButton.Click += (sender, e) => { this.activeEditor.ShowModeless(); this.ReleaseEditor(); };
 		this.ApplyButton.Click += this.ToggleButtonClick;
 		this.PrevButton.Paint += this.PaintScrollLeftButton;
 		this.NextButton.Paint += this.PaintScrollRightButton;
