@@ -25,12 +25,12 @@ public sealed partial class GradationGrid : UserControl
 	private void HandleCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
 	{
 		GridView grid = (GridView)sender;
-		// A press on the column header row snapshots the current row order into this.rows before
-		// the grid re-sorts.
+		// A press on the column header row snapshots the selected rows into this.rows, which the
+		// sort reselects.
 		if (e.RowIndex == -1)
 		{
 			this.rows.Clear();
-			foreach (DataGridViewRow row in grid.Rows)
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
 				this.rows.Add(row);
 			}
@@ -60,13 +60,14 @@ public sealed partial class GradationGrid : UserControl
 	}
 
 	/// <summary>
-	/// Returns true when at least one row holds an invalid material, and false for an empty grid.
+	/// Returns true when at least one row's zones no longer match its material's in the scene, and
+	/// false for an empty grid.
 	/// </summary>
 	public bool ValidateRows()
 	{
 		foreach (DataGridViewRow row in this.gridView.Rows)
 		{
-			if (this.GetRowNode(this.gridView, row).IsWarning)
+			if (!this.GetRowNode(this.gridView, row).CheckZoneList())
 			{
 				return true;
 			}

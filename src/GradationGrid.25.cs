@@ -60,8 +60,11 @@ public sealed partial class GradationGrid : UserControl
 				return;
 			}
 			HostPopulator.Populate(ControlHost.GetHost(this), selectedNodes, currentNode);
+			// The rows are filled as the sheet's own writes (isLoading), which no edit handler stores.
+			gridView.SetIsLoading(true);
 			LoadRows();
 			FormatRows();
+			gridView.SetIsLoading(false);
 			// A sort on commentTextColumn is not reapplied after the refill.
 			if (SortedColumnReader.GetSortedColumn(gridView) != null && SortedColumnReader.GetSortedColumn(gridView) != commentTextColumn)
 			{
@@ -160,7 +163,9 @@ public sealed partial class GradationGrid : UserControl
 		// at the end of every full rebuild.
 		if (!IsDirty)
 		{
-			foreach (PageNode row in RowChildrenProvider.GetRows(secondaryGrid))
+			// A copy of the rows: the expansions below insert rows, and Mono's row enumerator stops
+			// at a changed collection.
+			foreach (PageNode row in RowChildrenProvider.GetRows(secondaryGrid).Cast<PageNode>().ToList())
 			{
 				INode rowNode = CellStyleLookup2.GetNode(this, secondaryGrid, row);
 				if (ChildPresenceChecker.HasChildren(row))

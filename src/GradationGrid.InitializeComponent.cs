@@ -94,11 +94,15 @@ public sealed partial class GradationGrid : UserControl
 		foreach (GridView grid in new[] { this.gridView, this.secondaryGrid })
 		{
 			grid.ColumnAdded += this.OnColumnHeaderClick;
+			// Columns sort only through SortByColumn, which a header click starts.
+			grid.ColumnAdded += (sender, e) => e.Column.SortMode = DataGridViewColumnSortMode.NotSortable;
+			grid.ColumnHeaderMouseClick += (sender, e) => { if (e.Button == MouseButtons.Left) this.OnSortRequested((GridView)sender, e.ColumnIndex, false); };
 			grid.CellClick += this.HandleCellClick;
 			grid.CellContentClick += this.HandleCellMouseUp;
 			grid.CellMouseDown += this.HandleCellMouseDown;
 			grid.CellMouseEnter += this.TrackHoveredCell;
 			grid.CellMouseLeave += this.ClearHoveredCell;
+			grid.CellPainting += this.PaintSwatchCell;
 			grid.CellEnter += this.HandleCellEnter2;
 			grid.CurrentCellChanged += this.HandleSelectionChanged;
 			grid.EditingControlShowing += this.OnEditingControlShowing;
@@ -171,7 +175,9 @@ public sealed partial class GradationGrid : UserControl
 		this.PrevButton = new StyledButton { Location = new Point(660, 2), Size = new Size(20, 24) };
 		this.NextButton = new StyledButton { Location = new Point(682, 2), Size = new Size(20, 24) };
 		this.FilterBox.KeyDown += this.OnFilterKeyDown;
-		this.primaryButton.Click += this.OpenCurrentItem_Click;
+		// primaryButton opens the gradation editor on the selected materials (OpenCurrentItem_Click,
+		// a leftover of GG.27, repeats the tree icon's second click).
+		this.primaryButton.Click += (sender, e) => { this.activeEditor.ShowModeless(); this.ReleaseEditor(); };
 		this.ApplyButton.Click += this.ToggleButtonClick;
 		this.PrevButton.Paint += this.PaintScrollLeftButton;
 		this.NextButton.Paint += this.PaintScrollRightButton;
@@ -329,7 +335,7 @@ public sealed partial class GradationGrid : UserControl
 			this.HiddenColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8075) },
 			this.ColorColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8097) },
 			this.ReadOnlyColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7748) },
-			this.colStatus = new DataGridViewTextBoxColumn(),
+			this.colStatus = new DataGridViewTextBoxColumn { Tag = ConstantProvider.fpn(31) },
 			this.labelTextColumn = new DataGridViewTextBoxColumn(),
 			this.commentTextColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6060) },
 		});
@@ -464,7 +470,7 @@ public sealed partial class GradationGrid : UserControl
 			this.NameColumn3 = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5904) },
 			this.ApprovedColumnC = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(6091) },
 			this.AmountColumnC = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5265) },
-			this.colName = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6633) },
+			this.colName = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6633), Tag = ConstantProvider.fpn(31) },
 			this.codeColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6149) },
 			this.textColumnB = new DataGridViewTextBoxColumn(),
 			this.textColumnC = new DataGridViewTextBoxColumn(),

@@ -104,7 +104,7 @@ internal sealed class GridView : TreeGridBase
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
         if (keyData == Keys.Enter || keyData == Keys.Tab)
-            return true;
+            return ProcessDataGridViewKey(new KeyEventArgs(keyData));
         return base.ProcessCmdKey(ref msg, keyData);
     }
 
@@ -278,7 +278,9 @@ internal sealed class GridView : TreeGridBase
     /// </summary>
     protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
     {
-        if (!changingColumns.Add(e.ColumnIndex))
+        // Values the sheet writes while it fills its rows (isLoading) are no edits: the handlers
+        // would store them into the selected rows.
+        if (isLoading || !changingColumns.Add(e.ColumnIndex))
             return;
         try
         {
