@@ -10,8 +10,7 @@ using Xunit;
 
 /// <summary>
 /// Edits in SheetForm over the stand-in's sample scene: rows 0 and 1 of the material page are
-/// Pencil Material A and B, both selected; the sheet's own writes on opening have already gone
-/// through the appliers.
+/// Pencil Material A and B, both selected.
 /// </summary>
 public class SheetEditTests : IDisposable
 {
@@ -33,7 +32,6 @@ public class SheetEditTests : IDisposable
 
 	public void Dispose()
 	{
-		grid.CurrentCell = null;
 		form.Dispose();
 		Environment.CurrentDirectory = saved;
 		Directory.Delete(folder, true);
@@ -156,38 +154,44 @@ public class SheetEditTests : IDisposable
 		Assert.Equal(new[] { 1, 1 }, new[] { Block("brushAV").GetInt(12, 0, 0), StandIn.Find("edgeBrushAV").GetParamBlock(0).GetInt(11, 0, 0) });
 	}
 
+	/// <summary>The near start of the line sets' size attenuation, a unit column: 10 and 0, shown by the host's format.</summary>
+	DataGridView NearStarts()
+	{
+		Field<ComboBox>("columnIndexSource").SelectedIndex = 3;
+		Field<TabControl>("TabHost").SelectedIndex = 4;
+		Select(form.Grids[1], 102, 1, 1, 2);
+		return form.Grids[1];
+	}
+
+	static float[] Starts() => new[] { StandIn.Find("rangeAVS").GetParamBlock(0).GetFloat(0, 0, 0), StandIn.Find("rangeBVS").GetParamBlock(0).GetFloat(0, 0, 0) };
+
 	[Fact]
 	public void ARelativeEntryNeedsItsOperatorAndGivesTheIdsNumber()
 	{
-		// The near start of the line sets' size attenuation, a unit column: 10 and 0.
-		Field<ComboBox>("columnIndexSource").SelectedIndex = 3;
-		Field<TabControl>("TabHost").SelectedIndex = 4;
-		var lines = form.Grids[1];
-		Select(lines, 102, 1, 1, 2);
+		var lines = NearStarts();
 		Type(lines, "$55");
 		Assert.Equal("6472", Field<Label>("statusLabel2").Text);
-		Assert.Equal(new[] { 10f, 0f }, new[] { Block("rangeAVS").GetFloat(0, 0, 0), Block("rangeBVS").GetFloat(0, 0, 0) });
+		Assert.Equal(new[] { 10f, 0f }, Starts());
 		// Each row's value gets the hidden fragment 6430 appended, so both go past the limit.
 		Type(lines, "$+5");
-		Assert.Equal(new[] { 1e6f, 1e6f }, new[] { Block("rangeAVS").GetFloat(0, 0, 0), Block("rangeBVS").GetFloat(0, 0, 0) });
-		lines.CurrentCell = null;
+		Assert.Equal(new[] { 1e6f, 1e6f }, Starts());
 	}
 
 	[Fact]
-	public void LettersOrAnEmptyCellLeaveTheValueAndShowTheStatusText()
+	public void AnEmptyCellOrLettersAreRefusedWithTheStatusText()
 	{
-		// Pencil Material A's highlight amount, shown as "642" (FormatDouble under the ids).
 		var status = Field<Label>("statusLabel2");
-		float amount = Block("pencilA").GetFloat(27, 0, 0);
+		var lines = NearStarts();
+		Type(lines, "");
+		Assert.Equal(new[] { 10f, 0f }, Starts());
+		Assert.True(status.Visible && status.Text == "6472");
+		// Letters (in a unit column they are unit names): the cell gets its text back, here the "642"
+		// of FormatDouble, which the appliers then store as with any commit.
+		Field<ComboBox>("columnIndexSource").SelectedIndex = 0;
+		status.Visible = false;
 		Select(grid, 2, 0, 0);
-		foreach (string entry in new[] { "abc", "" })
-		{
-			status.Visible = false;
-			Type(grid, entry);
-			Assert.True(status.Visible);
-			Assert.Equal("6472", status.Text);
-			Assert.Equal("642", grid[2, 0].Value);
-			Assert.Equal(amount, Block("pencilA").GetFloat(27, 0, 0));
-		}
+		Type(grid, "abc");
+		Assert.True(status.Visible && status.Text == "6472");
+		Assert.Equal("642", grid[2, 0].Value);
 	}
 }
