@@ -9,6 +9,7 @@ using Autodesk.Max;
 using Pencil4_Spreadsheet_Max.Data;
 using Pencil4_Spreadsheet_Max.UI;
 using Xunit;
+using static SheetFormTests;
 
 /// <summary>
 /// The gradation bar editor over the zones of the sample scene's target materials, wired to the
@@ -44,8 +45,6 @@ public class GradationEditorTests : IDisposable
 		editor.Dispose();
 		sheet.Dispose();
 	}
-
-	static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
 	List<CellGrid> Bars => Field<List<CellGrid>>(view, "grids");
 

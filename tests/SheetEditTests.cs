@@ -1,12 +1,12 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Max;
 using Pencil4_Spreadsheet_Max.Max_IF;
 using Xunit;
+using static SheetFormTests;
 
 /// <summary>
 /// Edits in SheetForm over the stand-in's sample scene: rows 0 and 1 of the material page are
@@ -14,17 +14,13 @@ using Xunit;
 /// </summary>
 public class SheetEditTests : IDisposable
 {
-	readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-	readonly string saved = Environment.CurrentDirectory;
+	readonly SheetFormTests setup = new SheetFormTests();
 	readonly SheetFormTests.Sheet form;
 	readonly GradationGrid sheet;
 	readonly GridView grid;
 
 	public SheetEditTests()
 	{
-		StandIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.scene.xml"));
-		Directory.CreateDirectory(folder);
-		Environment.CurrentDirectory = folder;
 		form = new SheetFormTests.Sheet();
 		sheet = form.Controls.OfType<GradationGrid>().Single();
 		grid = (GridView)form.Grids[0];
@@ -33,11 +29,8 @@ public class SheetEditTests : IDisposable
 	public void Dispose()
 	{
 		form.Dispose();
-		Environment.CurrentDirectory = saved;
-		Directory.Delete(folder, true);
+		setup.Dispose();
 	}
-
-	T Field<T>(string name) => (T)typeof(GradationGrid).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sheet);
 
 	static IIParamBlock2 Block(string id) => StandIn.Find(id).GetParamBlock(0);
 
@@ -90,7 +83,7 @@ public class SheetEditTests : IDisposable
 		grid[1, 1].Value = "5";
 		Assert.Equal(new[] { 5, 5 }, Ints(3));
 		// The line's size type, a combo of the line page (its values are text too).
-		Field<ComboBox>("columnIndexSource").SelectedIndex = 3;
+		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 3;
 		var lines = form.Grids[1];
 		lines.ClearSelection();
 		lines.Rows[0].Selected = true;
@@ -101,7 +94,7 @@ public class SheetEditTests : IDisposable
 	[Fact]
 	public void AColourCellOpensThePickerWhoseColourConfirmWritesAndCancelRestores()
 	{
-		var picker = (MaxColorPicker)Field<IApplicationContext>("sheet").ColorPicker;
+		var picker = (MaxColorPicker)Field<IApplicationContext>(sheet, "sheet").ColorPicker;
 		Color green = Color.FromArgb(0, 255, 0);
 		Select(3, 0);
 		Click(grid, 3, 0);
@@ -143,7 +136,7 @@ public class SheetEditTests : IDisposable
 		Assert.Same(StandIn.Find("pencilA"), StandIn.MtlEditorSlots[StandIn.ActiveMtlSlot]);
 		Assert.Equal(editor + 2, StandIn.MtlDialogOpened);
 		// The line page: the line's icon opens the effects window, a line set's brush buttons their brush windows.
-		Field<ComboBox>("columnIndexSource").SelectedIndex = 3;
+		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 3;
 		var lines = (GridView)form.Grids[1];
 		lines.PreviousRow = lines.Rows[0];
 		((ImageCell)lines[0, 0]).ShowIcon = true;
@@ -157,8 +150,8 @@ public class SheetEditTests : IDisposable
 	/// <summary>The near start of the line sets' size attenuation, a unit column: 10 and 0, shown by the host's format.</summary>
 	DataGridView NearStarts()
 	{
-		Field<ComboBox>("columnIndexSource").SelectedIndex = 3;
-		Field<TabControl>("TabHost").SelectedIndex = 4;
+		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 3;
+		Field<TabControl>(sheet, "TabHost").SelectedIndex = 4;
 		Select(form.Grids[1], 102, 1, 1, 2);
 		return form.Grids[1];
 	}
@@ -170,7 +163,7 @@ public class SheetEditTests : IDisposable
 	{
 		var lines = NearStarts();
 		Type(lines, "$55");
-		Assert.Equal("6472", Field<Label>("statusLabel2").Text);
+		Assert.Equal("6472", Field<Label>(sheet, "statusLabel2").Text);
 		Assert.Equal(new[] { 10f, 0f }, Starts());
 		// Each row's value gets the hidden fragment 6430 appended, so both go past the limit.
 		Type(lines, "$+5");
@@ -180,14 +173,14 @@ public class SheetEditTests : IDisposable
 	[Fact]
 	public void AnEmptyCellOrLettersAreRefusedWithTheStatusText()
 	{
-		var status = Field<Label>("statusLabel2");
+		var status = Field<Label>(sheet, "statusLabel2");
 		var lines = NearStarts();
 		Type(lines, "");
 		Assert.Equal(new[] { 10f, 0f }, Starts());
 		Assert.True(status.Visible && status.Text == "6472");
 		// Letters (in a unit column they are unit names): the cell gets its text back, here the "642"
 		// of FormatDouble, which the appliers then store as with any commit.
-		Field<ComboBox>("columnIndexSource").SelectedIndex = 0;
+		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 0;
 		status.Visible = false;
 		Select(grid, 2, 0, 0);
 		Type(grid, "abc");

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.Max;
 using Pencil4_Spreadsheet_Max.UI;
@@ -28,6 +29,9 @@ public partial class SheetFormTests : IDisposable
 		Environment.CurrentDirectory = saved;
 		Directory.Delete(folder, true);
 	}
+
+	/// <summary>A private field of the plug-in's controls, read as a test needs it.</summary>
+	internal static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
 	/// <summary>The form as the host shows it; Activated is raised as the window manager would.</summary>
 	internal class Sheet : SheetForm

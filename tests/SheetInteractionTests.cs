@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Autodesk.Max;
 using Pencil4_Spreadsheet_Max.UI;
 using Xunit;
+using static SheetFormTests;
 
 /// <summary>
 /// Sorting, filters, drag and drop, keys, the right-click menu and the gradation editor on SheetForm
@@ -26,8 +27,6 @@ public class SheetInteractionTests : IDisposable
 		form.Dispose();
 		setup.Dispose();
 	}
-
-	static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
 	static void On(object target, string method, params object[] args) => target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
 

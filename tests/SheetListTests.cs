@@ -13,8 +13,6 @@ using Xunit;
 /// </summary>
 public partial class SheetFormTests
 {
-	static T Field<T>(GradationGrid sheet, string name) => (T)typeof(GradationGrid).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sheet);
-
 	static object[] Values(DataGridView grid, int row, GradationGrid sheet, params string[] columns) => columns.Select(c => grid[Field<DataGridViewColumn>(sheet, c).Index, row].Value).ToArray();
 
 	/// <summary>The colour painted in the middle of a cell.</summary>
