@@ -536,8 +536,8 @@ internal sealed class GridView : TreeGridBase
             ClearSelection();
             foreach (PageNode selectedNode in selectedNodes)
             {
-                // Rows whose Index is negative are no longer in the grid and are skipped.
-                if (selectedNode.Index >= 0)
+                // Rows the click's handler removed are skipped (Mono keeps a removed row's Index).
+                if (selectedNode.DataGridView == this)
                     selectedNode.Selected = true;
             }
             if (clickedNode != null)

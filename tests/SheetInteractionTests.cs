@@ -169,6 +169,19 @@ public class SheetInteractionTests : IDisposable
 	}
 
 	[Fact]
+	public void AMapButtonClickWithTwoRowsSelectedSetsBothMapsAndLeavesTheSheetOpen()
+	{
+		// The click's handler rebuilds the rows before the press re-selects the rows it saved.
+		DataGridView grid = form.Grids[0];
+		grid.CurrentCell = grid[6, 1];
+		grid.Rows[2].Selected = true;
+		StandIn.BrowseAnswer = (IMtlBase)StandIn.Find("zoneMap");
+		Click(grid, 6, 1);
+		Assert.True(form.Visible);
+		Assert.All(new[] { "pencilB", "pencilC" }, id => Assert.Same(StandIn.Find("zoneMap"), StandIn.Find(id).GetParamBlock(0).GetReferenceTarget(11, 0, 0)));
+	}
+
+	[Fact]
 	public void ToolbarButtonOpensTheGradationEditorOnTheSelectedMaterials()
 	{
 		DataGridView grid = form.Grids[0];
