@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -24,6 +26,20 @@ internal sealed class LookupComboBoxCell : DataGridViewComboBoxCell
 		{
 			return LookupComboBoxCell.generateType;
 		}
+	}
+
+	/// <summary>
+	/// The chosen item's value member is stored, as .NET's combo cell does; Mono's would store the
+	/// display text that the editing control hands in.
+	/// </summary>
+	public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+	{
+		DataRow item = (base.DataSource as DataTable)?.Rows.Cast<DataRow>().FirstOrDefault(row => object.Equals(row[this.DisplayMember], formattedValue));
+		if (item != null)
+		{
+			return item[this.ValueMember];
+		}
+		return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
 	}
 
 	private static Type generateType;

@@ -74,8 +74,7 @@ public class SheetEditTests : IDisposable
 	[Fact]
 	public void ACheckBoxOrAComboSetsEverySelectedRow()
 	{
-		// The value the grid commits for the clicked cell: a check, and a blend mode's value member
-		// (Mono's combo cell commits the display text instead).
+		// The value the grid commits for the clicked cell: a check, and a blend mode's value member.
 		Select(4, 1);
 		grid[4, 1].Value = true;
 		Assert.Equal(new[] { 1, 1 }, Ints(10));
@@ -89,6 +88,19 @@ public class SheetEditTests : IDisposable
 		lines.Rows[0].Selected = true;
 		lines[1, 0].Value = "0";
 		Assert.Equal(0, Block("lines").GetInt(0, 0, 0));
+	}
+
+	[Fact]
+	public void AComboChoiceStoresTheItemsValueInEverySelectedRowAndAPageChangeListsIt()
+	{
+		// The click opens the blend mode's list; the user picks its fourth item, whose value member is 3.
+		Select(1, 1);
+		Click(grid, 1, 1);
+		((ComboBox)grid.EditingControl).SelectedIndex = 3;
+		Assert.Equal(new[] { 3, 3 }, Ints(3));
+		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 3;
+		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 0;
+		Assert.Equal(new object[] { "3", "3" }, Cells(1));
 	}
 
 	[Fact]
