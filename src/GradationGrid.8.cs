@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
@@ -172,7 +173,8 @@ public sealed partial class GradationGrid : UserControl
 	}
 
 	/// <summary>
-	/// Rebuilds every row from the root's node list, then writes the count into PositionLabel.
+	/// Rebuilds a row for each node of the root's list that the name box lists, then writes the count
+	/// into PositionLabel.
 	/// </summary>
 	private void LoadRows()
 	{
@@ -192,6 +194,10 @@ public sealed partial class GradationGrid : UserControl
 				// Every node in the list must be an IMtlNode. Any other type throws and aborts the
 				// load partway, leaving earlier rows filled.
 				IMtlNode node = (IMtlNode)EnumeratorCurrent4.GetCurrent(ref nodes);
+				if (!IsListed(node))
+				{
+					continue;
+				}
 				this.rowCounter += ConstantProvider.Get(0);
 				// The row is found by the node's index among gridView's existing rows, so the rows
 				// must already exist before this runs.
@@ -272,10 +278,10 @@ public sealed partial class GradationGrid : UserControl
 			CellValueWriter.Write(this.ColumnCell(row, this.ascendingColumn), rowNumber++);
 			return row;
 		}
-		foreach (INode line in RecordSource.GetNodes(GridSourceProvider.kxq(GridOwnerProvider.GetOwner(this))))
+		foreach (INode line in RecordSource.GetNodes(GridSourceProvider.kxq(GridOwnerProvider.GetOwner(this))).Where(IsListed))
 		{
 			PageNode lineRow = AddRow(RowSourceReader.Read(this.secondaryGrid), line);
-			foreach (ILinesetNode lineset in RecordSource.GetNodes(line))
+			foreach (ILinesetNode lineset in RecordSource.GetNodes(line).Where(IsListed))
 			{
 				PageNode linesetRow = AddRow(NodeChildrenReader.GetChildren(lineRow), lineset);
 				ILinesetSettings settings = BindingResolver.Resolve(lineset);
@@ -290,7 +296,7 @@ public sealed partial class GradationGrid : UserControl
 				FillTertiaryRow(CellLookup.Lookup(settings), linesetRow);
 				CellValueWriter.Write(this.ColumnCell(linesetRow, this.codeColumn), ValueFormatter.Format(ValueWrapperReader.Read(settings)));
 				CellStyleApplier.Apply(this.ColumnCell(linesetRow, this.colName), IconLookup.Lookup(ValueUnwrapper.Unwrap(ValueWrapperReader.Read(settings)), -1, -1));
-				foreach (INode child in RecordSource.GetNodes(lineset))
+				foreach (INode child in RecordSource.GetNodes(lineset).Where(IsListed))
 				{
 					AddRow(NodeChildrenReader.GetChildren(linesetRow), child);
 				}

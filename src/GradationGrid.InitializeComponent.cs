@@ -175,6 +175,8 @@ public sealed partial class GradationGrid : UserControl
 		this.PrevButton = new StyledButton { Location = new Point(660, 2), Size = new Size(20, 24) };
 		this.NextButton = new StyledButton { Location = new Point(682, 2), Size = new Size(20, 24) };
 		this.FilterBox.KeyDown += this.OnFilterKeyDown;
+		// Typing in the name box restarts refreshTimer, whose tick lists the rows of its words.
+		this.FilterBox.TextChanged += (sender, e) => { this.refreshTimer.Stop(); this.refreshTimer.Start(); };
 		// primaryButton opens the gradation editor on the selected materials (OpenCurrentItem_Click,
 		// a leftover of GG.27, repeats the tree icon's second click).
 		this.primaryButton.Click += (sender, e) => { this.activeEditor.ShowModeless(); this.ReleaseEditor(); };

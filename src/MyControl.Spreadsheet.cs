@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
@@ -117,6 +118,13 @@ public sealed partial class GradationGrid : UserControl
         // Empty entries are dropped, so runs of separators or leading and trailing separators add
         // no empty tokens, and text made only of separators gives an empty array.
         return TextSplitter.Split(text, separators, StringSplitOptions.RemoveEmptyEntries);
+    }
+
+    // A node is listed when its name holds each word of the name box, ignoring case (an empty box
+    // lists all), or when a node under it is listed, so a matching row keeps its parents.
+    private bool IsListed(INode node)
+    {
+        return SplitTokens(FilterBox.Text).All(word => NameResolver.GetName(node).IndexOf(word, StringComparison.OrdinalIgnoreCase) >= 0) || RecordSource.GetNodes(node).Any(IsListed);
     }
 
     private void RemoveFromParent(PageNode node)

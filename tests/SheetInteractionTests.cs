@@ -107,6 +107,22 @@ public class SheetInteractionTests : IDisposable
 	}
 
 	[Fact]
+	public void NameBoxWordsListOnlyTheMatchingRowsAndTheirParents()
+	{
+		TextBox box = Field<TextBox>(sheet, "FilterBox");
+		// Typing starts the timer whose tick rebuilds; Enter rebuilds at once.
+		box.Text = "b  MATERIAL";
+		Assert.True(Field<Timer>(sheet, "refreshTimer").Enabled);
+		On(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+		Assert.Equal(new[] { "Pencil Material B" }, Visible(form.Grids[0]));
+		// Box001 lies under Outline Set (collapsed), so its line set and line are listed.
+		DataGridView lines = LinePage();
+		box.Text = "box";
+		On(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+		Assert.Equal(new[] { "Line Effect 1", "Outline Set" }, Visible(lines));
+	}
+
+	[Fact]
 	public void DroppedLineSetMovesInTheSceneAsOneUndoStepAndARefusedDropChangesNothing()
 	{
 		DataGridView grid = LinePage();
