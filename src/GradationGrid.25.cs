@@ -119,6 +119,13 @@ public sealed partial class GradationGrid : UserControl
 			}
 			UpdateScrollButtons();
 			RefreshColorSelection();
+			// The label-colour and selected-objects filters hold across the rebuild. The colour's
+			// first entry shows all rows, so it goes first; the button only hides rows when it is on.
+			ApplyColorGradient();
+			if (UseAccent)
+			{
+				UpdateRowSelection();
+			}
 			if (activeEditor != null && EditorCheck.IsOpen(activeEditor))
 			{
 				ReleaseEditor();
@@ -194,6 +201,7 @@ public sealed partial class GradationGrid : UserControl
 			}
 		}
 		RefreshColorSelection();
+		ApplyColorGradient();
 		AssignRowIndices(secondaryGrid, selection);
 		// The sort direction is read from the header glyph of clickedColumn and applied to
 		// sortColumn. A glyph of None skips the re-sort.

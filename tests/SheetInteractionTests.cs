@@ -123,6 +123,24 @@ public class SheetInteractionTests : IDisposable
 	}
 
 	[Fact]
+	public void LabelColourAndSelectedObjectsFiltersHoldAcrossARebuild()
+	{
+		DataGridView grid = form.Grids[0];
+		ComboBox colours = Field<ComboBox>(sheet, "Document");
+		colours.SelectedItem = Color.FromArgb(255, 0, 0);
+		On(colours, "OnSelectionChangeCommitted", EventArgs.Empty);
+		// The window's activation refreshes from the scene.
+		form.Activated();
+		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
+		colours.SelectedIndex = 0;
+		On(colours, "OnSelectionChangeCommitted", EventArgs.Empty);
+		StandIn.Select("Box001");
+		Field<Button>(sheet, "ApplyButton").PerformClick();
+		form.Activated();
+		Assert.Equal(new[] { "Pencil Material A" }, Visible(grid));
+	}
+
+	[Fact]
 	public void DroppedLineSetMovesInTheSceneAsOneUndoStepAndARefusedDropChangesNothing()
 	{
 		DataGridView grid = LinePage();
