@@ -166,7 +166,8 @@ public sealed partial class GradationGrid : UserControl
 		this.columnIndexSource = new BindingTable { Location = new Point(60, 3), Width = 110 };
 		this.columnIndexSource.Items.AddRange(new object[] { string.Empty, string.Empty, string.Empty, string.Empty });
 		this.columnLabel = new Label { AutoSize = true, Location = new Point(180, 7) };
-		this.Document = new BindingTable { Location = new Point(236, 3), Width = 110 };
+		// The label colours: a list of swatches (BindingTable draws them).
+		this.Document = new BindingTable { Location = new Point(236, 3), Width = 110, DropDownStyle = ComboBoxStyle.DropDownList, DrawMode = DrawMode.OwnerDrawFixed };
 		this.nameLabel = new Label { AutoSize = true, Location = new Point(356, 7) };
 		this.FilterBox = new TextBox { Location = new Point(412, 3), Width = 120 };
 		this.primaryButton = new Button { Location = new Point(540, 2), Size = new Size(24, 24) };
