@@ -166,7 +166,8 @@ public sealed partial class GradationGrid : UserControl
 		this.columnIndexSource = new BindingTable { Location = new Point(60, 3), Width = 110 };
 		this.columnIndexSource.Items.AddRange(new object[] { string.Empty, string.Empty, string.Empty, string.Empty });
 		this.columnLabel = new Label { AutoSize = true, Location = new Point(180, 7) };
-		this.Document = new BindingTable { Location = new Point(236, 3), Width = 110 };
+		// The label colours: a list of swatches (BindingTable draws them).
+		this.Document = new BindingTable { Location = new Point(236, 3), Width = 110, DropDownStyle = ComboBoxStyle.DropDownList, DrawMode = DrawMode.OwnerDrawFixed };
 		this.nameLabel = new Label { AutoSize = true, Location = new Point(356, 7) };
 		this.FilterBox = new TextBox { Location = new Point(412, 3), Width = 120 };
 		this.primaryButton = new Button { Location = new Point(540, 2), Size = new Size(24, 24) };
@@ -175,6 +176,8 @@ public sealed partial class GradationGrid : UserControl
 		this.PrevButton = new StyledButton { Location = new Point(660, 2), Size = new Size(20, 24) };
 		this.NextButton = new StyledButton { Location = new Point(682, 2), Size = new Size(20, 24) };
 		this.FilterBox.KeyDown += this.OnFilterKeyDown;
+		// Typing in the name box restarts refreshTimer, whose tick lists the rows of its words.
+		this.FilterBox.TextChanged += (sender, e) => { this.refreshTimer.Stop(); this.refreshTimer.Start(); };
 		// primaryButton opens the gradation editor on the selected materials (OpenCurrentItem_Click,
 		// a leftover of GG.27, repeats the tree icon's second click).
 		this.primaryButton.Click += (sender, e) => { this.activeEditor.ShowModeless(); this.ReleaseEditor(); };

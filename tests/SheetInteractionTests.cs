@@ -107,6 +107,40 @@ public class SheetInteractionTests : IDisposable
 	}
 
 	[Fact]
+	public void NameBoxWordsListOnlyTheMatchingRowsAndTheirParents()
+	{
+		TextBox box = Field<TextBox>(sheet, "FilterBox");
+		// Typing starts the timer whose tick rebuilds; Enter rebuilds at once.
+		box.Text = "b  MATERIAL";
+		Assert.True(Field<Timer>(sheet, "refreshTimer").Enabled);
+		On(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+		Assert.Equal(new[] { "Pencil Material B" }, Visible(form.Grids[0]));
+		// Box001 lies under Outline Set (collapsed), so its line set and line are listed.
+		DataGridView lines = LinePage();
+		box.Text = "box";
+		On(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+		Assert.Equal(new[] { "Line Effect 1", "Outline Set" }, Visible(lines));
+	}
+
+	[Fact]
+	public void LabelColourAndSelectedObjectsFiltersHoldAcrossARebuild()
+	{
+		DataGridView grid = form.Grids[0];
+		ComboBox colours = Field<ComboBox>(sheet, "Document");
+		colours.SelectedItem = Color.FromArgb(255, 0, 0);
+		On(colours, "OnSelectionChangeCommitted", EventArgs.Empty);
+		// The window's activation refreshes from the scene.
+		form.Activated();
+		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
+		colours.SelectedIndex = 0;
+		On(colours, "OnSelectionChangeCommitted", EventArgs.Empty);
+		StandIn.Select("Box001");
+		Field<Button>(sheet, "ApplyButton").PerformClick();
+		form.Activated();
+		Assert.Equal(new[] { "Pencil Material A" }, Visible(grid));
+	}
+
+	[Fact]
 	public void DroppedLineSetMovesInTheSceneAsOneUndoStepAndARefusedDropChangesNothing()
 	{
 		DataGridView grid = LinePage();
