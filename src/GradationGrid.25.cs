@@ -153,7 +153,11 @@ public sealed partial class GradationGrid : UserControl
 		HandleCacheBuilder.Build(GridOwnerProvider.GetOwner(this), cachedHandles, formulaHandles, pendingHandles, rootHandle, cellHandles, cellHandle);
 		// Cleared so no stale handle survives the cache rebuild above.
 		activeHandle = IntPtr.Zero;
+		// As on the material page: the sheet's own writes, which no edit handler stores (the first
+		// row, the line's, is selected while it is filled).
+		secondaryGrid.SetIsLoading(true);
 		LoadLineRows();
+		secondaryGrid.SetIsLoading(false);
 		// A sort on ascendingColumn is not reapplied here.
 		if (SortedColumnReader.GetSortedColumn(secondaryGrid) != null && SortedColumnReader.GetSortedColumn(secondaryGrid) != ascendingColumn)
 		{

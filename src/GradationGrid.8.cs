@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
@@ -257,8 +258,9 @@ public sealed partial class GradationGrid : UserControl
 	}
 
 	/// <summary>
-	/// Builds secondaryGrid's line tree from the line manager's root: a row per line, under it a row
-	/// per line set filled from the set's settings, and under that a row per object and material.
+	/// Builds secondaryGrid's line tree from the line manager's root: a row per line filled from its
+	/// own settings, under it a row per line set filled from the set's settings, and under that a
+	/// row per object and material.
 	/// Each row keeps its node and, in ascendingColumn, its position in the scene's order. Open
 	/// lines are expanded once their rows are in place; RebuildGrid then opens the open line sets.
 	/// </summary>
@@ -275,6 +277,25 @@ public sealed partial class GradationGrid : UserControl
 		foreach (INode line in RecordSource.GetNodes(GridSourceProvider.kxq(GridOwnerProvider.GetOwner(this))))
 		{
 			PageNode lineRow = AddRow(RowSourceReader.Read(this.secondaryGrid), line);
+			// Column group D1, the line's own settings, in the cells and column kinds that
+			// ApplyCellChange reads: the size type's value member, checks, whole numbers and
+			// formatted numbers.
+			ILineSetting basic = ((ILineNode)line).Line.BasicSetting;
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.dataView), StringBuilderText.ToText(DataRowReader.GetItem(DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(this.dataView), (int)basic.LineSize) as DataRowView), ConstantProvider.GetValue(0))));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.ShowFlagColumn), basic.AnimationOn);
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.ReferenceColumn), basic.Interval);
+			ColumnValueSetter.Set(this.ReferenceColumn, ConstantProvider.Get(7));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.ConfirmColumn), basic.ApplyInMotionOnly);
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.NoteColumn), basic.OutputRenderElements);
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.TitleColumn), basic.OverSampling);
+			ColumnValueSetter.Set(this.TitleColumn, ConstantProvider.Get(7));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.FormulaColumn), ErrorMessageBuilder.Build(this, basic.Antialiasing));
+			ColumnValueSetter.Set(this.FormulaColumn, ConstantProvider.Get(3));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.PriceColumn), ErrorMessageBuilder.Build(this, basic.OffscreenDistance));
+			ColumnValueSetter.Set(this.PriceColumn, ConstantProvider.Get(3));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.QuantityColumn), basic.RandomSeed);
+			ColumnValueSetter.Set(this.QuantityColumn, ConstantProvider.Get(7));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.LockedColumn), basic.Multithread);
 			foreach (ILinesetNode lineset in RecordSource.GetNodes(line))
 			{
 				PageNode linesetRow = AddRow(NodeChildrenReader.GetChildren(lineRow), lineset);

@@ -71,6 +71,19 @@ public partial class SheetFormTests
 	}
 
 	[Fact]
+	public void TheLineRowShowsTheLineEffectsOwnSettings()
+	{
+		using (var form = new Sheet())
+		{
+			var sheet = form.Controls.OfType<GradationGrid>().Single();
+			Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 3;
+			// Size type (value of the choice), animation, interval, motion only, render elements, oversampling, antialiasing, offscreen distance, seed, multithread.
+			Assert.Equal(new object[] { "1", true, 3, false, true, 2, sheet.FormatDouble(1.5), sheet.FormatDouble(20), 42, true },
+				Values(form.Grids[1], 0, sheet, "dataView", "ShowFlagColumn", "ReferenceColumn", "ConfirmColumn", "NoteColumn", "TitleColumn", "FormulaColumn", "PriceColumn", "QuantityColumn", "LockedColumn"));
+		}
+	}
+
+	[Fact]
 	public void SceneNotificationsRefreshSaveReloadOrLeaveTheSheet()
 	{
 		using (var form = new Sheet())
