@@ -150,7 +150,8 @@ public sealed partial class GradationGrid : UserControl
 				RedrawHelper.BeginBulkUpdate(grid.Handle);
 				PageNode page = grid.AsGridRow(grid.Rows[e.RowIndex]);
 				// With the modifier held, every page follows the inverse of the clicked page:
-				// unchecked checks all, checked unchecks all.
+				// unchecked checks all, checked unchecks all. The clicked page alone was toggled
+				// by its cell on the press (ImageCell.OnMouseDown).
 				if (((int)Control.ModifierKeys & ConstantProvider.GetInt(79)) != 0)
 				{
 					if (!page.IsExpanded())
@@ -161,14 +162,6 @@ public sealed partial class GradationGrid : UserControl
 					{
 						foreach (PageNode node in grid.GetRowAdapter()) this.CollapseAll(node);
 					}
-				}
-				else if (page.IsExpanded() && page.HasChildren)
-				{
-					page.IsSelectable();
-				}
-				else
-				{
-					page.IsExpandable();
 				}
 				this.ApplyCellStyles(sender);
 				// Re-sorts the visible secondary grid by its current column so the changed checks

@@ -33,6 +33,16 @@ public partial class SheetFormTests : IDisposable
 	/// <summary>A private field of the plug-in's controls, read as a test needs it.</summary>
 	internal static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
+	/// <summary>A left or right click at a point of a grid, through its protected handlers as Windows Forms delivers it.</summary>
+	internal static void ClickAt(DataGridView grid, Point point, MouseButtons button = MouseButtons.Left)
+	{
+		var e = new MouseEventArgs(button, 1, point.X, point.Y, 0);
+		foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+		{
+			typeof(DataGridView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null).Invoke(grid, new object[] { e });
+		}
+	}
+
 	/// <summary>The form as the host shows it; Activated is raised as the window manager would.</summary>
 	internal class Sheet : SheetForm
 	{

@@ -34,10 +34,7 @@ public class SheetInteractionTests : IDisposable
 	static void Click(DataGridView grid, int column, int row, MouseButtons button = MouseButtons.Left)
 	{
 		Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
-		var e = new MouseEventArgs(button, 1, cell.X + 5, cell.Y + cell.Height / 2, 0);
-		On(grid, "OnMouseDown", e);
-		On(grid, "OnMouseUp", e);
-		On(grid, "OnMouseClick", e);
+		ClickAt(grid, new Point(cell.X + 5, cell.Y + cell.Height / 2), button);
 	}
 
 	static string[] Names(IEnumerable<DataGridViewRow> rows) => rows.Select(r => (string)r.Cells[0].Value).ToArray();
@@ -83,6 +80,25 @@ public class SheetInteractionTests : IDisposable
 		Assert.Equal(new[] { "B,A,C  Descending", "C,A,B  Ascending", "A,B,C 6060 None" }, orders);
 		// The line page's rebuild sorts again by its own column.
 		Assert.Same(lines.Columns[0], LinePage().SortedColumn);
+	}
+
+	[Fact]
+	public void AClickOnALineSetsDrawnGlyphOpensItAndASecondClosesIt()
+	{
+		DataGridView grid = LinePage();
+		Point glyph;
+		// The drawn glyph: its +/- mark, the first black pixel from the left of the row's tree cell.
+		using (var bitmap = new Bitmap(grid.Width, grid.Height))
+		{
+			grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, grid.Size));
+			Rectangle cell = grid.GetCellDisplayRectangle(0, 1, false);
+			glyph = (from x in Enumerable.Range(cell.X, cell.Width) from y in Enumerable.Range(cell.Y, cell.Height)
+			         where bitmap.GetPixel(x, y).ToArgb() == Color.Black.ToArgb() select new Point(x, y)).First();
+		}
+		ClickAt(grid, glyph);
+		Assert.Equal(new[] { "Line Effect 1", "Outline Set", "Box001", "Sphere001", "Pencil Material A", "Detail Set" }, Visible(grid));
+		ClickAt(grid, glyph);
+		Assert.Equal(new[] { "Line Effect 1", "Outline Set", "Detail Set" }, Visible(grid));
 	}
 
 	[Fact]
