@@ -58,6 +58,21 @@ public sealed partial class GradationGrid : UserControl
         }
     }
 
+    // Scrolls the line grid while a drag holds the cursor above or below its rows
+    private void OnDragScrollTick(object sender, EventArgs e)
+    {
+        Point point = secondaryGrid.PointToClient(Cursor.Position);
+        if (point.Y < secondaryGrid.ColumnHeadersHeight)
+        {
+            ScrollUp();
+        }
+        // The hit test is made at the grid's left edge, so only the cursor's height counts.
+        else if (secondaryGrid.HitTest(1, point.Y).RowIndex == -1)
+        {
+            ScrollDown();
+        }
+    }
+
     // Starts the automatic scroll timer when the drag leaves the grid
     private void OnDragLeave(object sender, DragEventArgs e)
     {

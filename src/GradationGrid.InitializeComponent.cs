@@ -139,6 +139,7 @@ public sealed partial class GradationGrid : UserControl
 		this.footerPanel.Paint += this.PaintPanel;
 		this.refreshTimer.Tick += this.OnRefreshTick;
 		this.refreshTimer3.Tick += this.CommitAndRefresh;
+		this.blinkTimer.Tick += this.OnDragScrollTick;
 
 		// Icons 0 and 1 are the primaryButton and ApplyButton images that ApplyDpiScaling2 scales.
 		this.iconList.Images.AddRange(new Image[] { Pencil4_Spreadsheet.Properties.Resources.PrimaryBitmap(), Pencil4_Spreadsheet.Properties.Resources.SecondaryBitmap() });
