@@ -197,6 +197,7 @@ public sealed partial class GradationGrid : UserControl
 				// The row is found by the node's index among gridView's existing rows, so the rows
 				// must already exist before this runs.
 				PageNode row = RowSelector.Select(RowSourceReader.Read(this.gridView), RowIndexLookup.Lookup(node));
+				row.Image = this.thumbnailList.Images[node.NType - ConstantProvider.Get(7)];
 				SelectionSetter.Set(row, ConstantProvider.Get(5));
 				// The node is stored on the row so later handlers can map the row back to its
 				// node.
@@ -270,6 +271,7 @@ public sealed partial class GradationGrid : UserControl
 		PageNode AddRow(PageRenderer rows, INode node)
 		{
 			PageNode row = RowSelector.Select(rows, NameResolver.GetName(node));
+			row.Image = this.thumbnailList.Images[node.NType - ConstantProvider.Get(7)];
 			ColumnValueSetter.Set(row, node);
 			CellValueWriter.Write(this.ColumnCell(row, this.ascendingColumn), rowNumber++);
 			return row;

@@ -77,6 +77,7 @@ public sealed partial class GradationGrid : UserControl
 		this.gridView = new GridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
 		this.secondaryGrid = new GridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowDrop = true, Visible = false };
 		this.iconList = new ImageList(this.components) { ColorDepth = ColorDepth.Depth32Bit };
+		this.thumbnailList = new ImageList(this.components) { ColorDepth = ColorDepth.Depth32Bit };
 		this.toolTip = new ToolTip(this.components);
 		this.refreshTimer = new Timer(this.components);
 		this.refreshTimer2 = new Timer(this.components);
@@ -143,6 +144,8 @@ public sealed partial class GradationGrid : UserControl
 
 		// Icons 0 and 1 are the primaryButton and ApplyButton images that ApplyDpiScaling2 scales.
 		this.iconList.Images.AddRange(new Image[] { Pencil4_Spreadsheet.Properties.Resources.PrimaryBitmap(), Pencil4_Spreadsheet.Properties.Resources.SecondaryBitmap() });
+		// The rows' images, one per node kind at NType - 2: object, material, line, line set.
+		this.thumbnailList.Images.AddRange(Array.ConvertAll(new[] { "node-object", "node-material", "node-line", "node-lineset" }, name => (Image)Pencil4_Spreadsheet.Properties.Resources.ResourceManager().GetObject(name)));
 
 		// The Tag of a page is the index of its category in allColumnGroups; OnTabSelected shows
 		// the column group of that category at the page's position.

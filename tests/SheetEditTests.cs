@@ -123,24 +123,30 @@ public class SheetEditTests : IDisposable
 		Assert.All(new[] { "pencilA", "pencilB" }, id => Assert.Same(StandIn.Find("zoneMap"), Block(id).GetReferenceTarget(11, 0, 0)));
 	}
 
+	/// <summary>A click on the image that a row's tree cell drew, at the x its painting stored.</summary>
+	static void ClickImage(DataGridView view, int row)
+	{
+		view.Refresh();
+		Rectangle cell = view.GetCellDisplayRectangle(0, row, false);
+		ClickAt(view, new Point(((ImageCell)view[0, row]).HoverIndex + 2, cell.Y + cell.Height / 2));
+	}
+
 	[Fact]
 	public void ButtonCellsOpenWhatTheyName()
 	{
 		int editor = StandIn.MtlDialogOpened, effects = StandIn.EffectsDialogOpened;
-		// A map button with a map, and the material's icon clicked on its current row: the material editor.
+		// A map button with a map, and a second click on a material row's image: the material editor.
 		Click(grid, 6, 0);
 		Assert.Same(StandIn.Find("highlightMap"), StandIn.MtlEditorSlots[StandIn.ActiveMtlSlot]);
-		grid.PreviousRow = grid.Rows[0];
-		((ImageCell)grid[0, 0]).ShowIcon = true;
-		Click(grid, 0, 0);
-		Assert.Same(StandIn.Find("pencilA"), StandIn.MtlEditorSlots[StandIn.ActiveMtlSlot]);
+		ClickImage(grid, 1);
+		ClickImage(grid, 1);
+		Assert.Same(StandIn.Find("pencilB"), StandIn.MtlEditorSlots[StandIn.ActiveMtlSlot]);
 		Assert.Equal(editor + 2, StandIn.MtlDialogOpened);
-		// The line page: the line's icon opens the effects window, a line set's brush buttons their brush windows.
+		// The line page: a second click on a line set's image opens the effects window, its brush buttons their brush windows.
 		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 3;
-		var lines = (GridView)form.Grids[1];
-		lines.PreviousRow = lines.Rows[0];
-		((ImageCell)lines[0, 0]).ShowIcon = true;
-		Click(lines, 0, 0);
+		var lines = form.Grids[1];
+		ClickImage(lines, 1);
+		ClickImage(lines, 1);
 		Assert.Equal(effects + 1, StandIn.EffectsDialogOpened);
 		Click(lines, 25, 1);
 		Click(lines, 28, 1);
