@@ -213,7 +213,8 @@ internal sealed class ImageCell : CellBase {
             }
         }
         int offset = ConstantProvider.fpn(85);
-        // Top-level rows use a different horizontal offset for connectors than nested rows do.
+        // Top-level rows use a different horizontal offset for connectors and the glyph than
+        // nested rows do.
         if (atk.ivq(this) == 0) {
             offset = ConstantProvider.fpn(5);
         }
@@ -268,9 +269,8 @@ internal sealed class ImageCell : CellBase {
             }
         }
         // IconBounds is rebuilt on every paint and is what OnMouseDown hit-tests, so clicks before
-        // the first paint test against an empty rectangle. It starts at the area's left, where the
-        // box glyph is drawn; only the connectors take the offset.
-        IconBounds = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref area), RectSizeReader.ghu(ref area) + RectHeight.gar(ref area) / ConstantProvider.fpn(7) - (int)(ConstantProvider.fpp(15) * scaleY), glyphSize, glyphSize);
+        // the first paint test against an empty rectangle.
+        IconBounds = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref area) + offset, RectSizeReader.ghu(ref area) + RectHeight.gar(ref area) / ConstantProvider.fpn(7) - (int)(ConstantProvider.fpp(15) * scaleY), glyphSize, glyphSize);
         if (asa.isw(node) || aup.iya(bcu.jok(node))) {
             // Two glyph styles exist: a triangle when bdl.jps is true, otherwise a framed box with
             // a bar mark.
@@ -320,6 +320,8 @@ internal sealed class ImageCell : CellBase {
                 int boxTop = RectSizeReader.ghu(ref area) + RectHeight.gar(ref area) / ConstantProvider.fpn(7) - ConstantProvider.fpn(30);
                 int boxWidth = ConstantProvider.fpn(20);
                 int boxHeight = ConstantProvider.fpn(20);
+                // The box is drawn at the area's left, without the offset, and is hit there.
+                IconBounds.X = boxLeft;
                 System.Drawing.Pen framePen = bdo.jpy(FallbackBrush.ixg());
                 try {
                     bdp.jqa(e, framePen, boxLeft, boxTop, boxWidth, boxHeight);
