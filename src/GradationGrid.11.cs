@@ -243,13 +243,16 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         if (checkBounds.Contains(mouse))
         {
             // The clicked cell's current value decides the new state for all selected rows, so a
-            // mixed selection ends up uniform rather than each row being inverted.
+            // mixed selection ends up uniform rather than each row being inverted. The clicked cell
+            // is left to the grid's own toggle, whose commit stores the value for every selected
+            // row: the other rows' cells are written as no edits, only to show it.
+            grid.SetIsLoading(true);
             if (Convert.ToBoolean(cell.Value))
             {
                 foreach (DataGridViewRow row in grid.SelectedRows)
                 {
                     DataGridViewCheckBoxCell target = row.Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
-                    if (target != null)
+                    if (target != null && target != cell)
                     {
                         target.Value = false;
                     }
@@ -260,15 +263,13 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow row in grid.SelectedRows)
                 {
                     DataGridViewCheckBoxCell target = row.Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
-                    if (target != null)
+                    if (target != null && target != cell)
                     {
                         target.Value = true;
                     }
                 }
             }
-            // Listeners are notified after every selected row has been written, so they see the
-            // final state.
-            ToggleCheckBoxes(sender, e);
+            grid.SetIsLoading(false);
             GridRefresher.Refresh(grid);
         }
     }

@@ -83,8 +83,8 @@ public sealed partial class GradationGrid : UserControl
 		}
 		GridView grid = (GridView)sender;
 		// A colour cell keeps its colour in the Tag and has no Value; entering it began text editing,
-		// which does not stop its click.
-		if (grid.IsCurrentCellInEditMode && grid[e.ColumnIndex, e.RowIndex].Tag == null)
+		// which does not stop its click. A check box is edited without an editing control.
+		if (grid.EditingControl != null && grid[e.ColumnIndex, e.RowIndex].Tag == null)
 		{
 			return;
 		}

@@ -30,14 +30,15 @@ public class SheetInteractionTests : IDisposable
 
 	static void On(object target, string method, params object[] args) => target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
 
-	/// <summary>Presses and releases a mouse button on a cell (row -1: the column header).</summary>
-	static void Click(DataGridView grid, int column, int row, MouseButtons button = MouseButtons.Left)
+	/// <summary>Presses and releases a mouse button on a cell (row -1: the column header), x pixels into it.</summary>
+	static void Click(DataGridView grid, int column, int row, MouseButtons button = MouseButtons.Left, int x = 5)
 	{
 		Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
-		var e = new MouseEventArgs(button, 1, cell.X + 5, cell.Y + cell.Height / 2, 0);
+		var e = new MouseEventArgs(button, 1, cell.X + x, cell.Y + cell.Height / 2, 0);
+		Cursor.Position = grid.PointToScreen(e.Location);
 		On(grid, "OnMouseDown", e);
-		On(grid, "OnMouseUp", e);
 		On(grid, "OnMouseClick", e);
+		On(grid, "OnMouseUp", e);
 	}
 
 	static string[] Names(IEnumerable<DataGridViewRow> rows) => rows.Select(r => (string)r.Cells[0].Value).ToArray();
@@ -166,6 +167,21 @@ public class SheetInteractionTests : IDisposable
 			menu.Items[2].PerformClick();
 		}
 		Assert.Equal(new[] { "Line Effect 1", "Outline Set", "Box001", "Sphere001", "Pencil Material A", "Detail Set" }, Visible(grid));
+	}
+
+	[Fact]
+	public void ACheckBoxClickShowsTheStoredValueInEverySelectedRow()
+	{
+		// Material A's check is on, B's off; with both selected, B's box is clicked, then A's.
+		DataGridView grid = form.Grids[0];
+		Click(grid, 7, 0);
+		grid.Rows[1].Selected = true;
+		foreach (var (row, stored) in new[] { (1, true), (0, false) })
+		{
+			Click(grid, 4, row, x: grid.Columns[4].Width / 2);
+			Assert.Equal(new[] { stored, stored }, new[] { "pencilA", "pencilB" }.Select(id => StandIn.Find(id).GetParamBlock(0).GetInt(10, 0, 0) == 1));
+			Assert.Equal(new object[] { stored, stored }, new[] { grid[4, 0].Value, grid[4, 1].Value });
+		}
 	}
 
 	[Fact]
