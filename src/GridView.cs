@@ -38,7 +38,8 @@ internal sealed class GridView : TreeGridBase
     public GridView()
     {
         HighlightColor = Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(95), ConstantProvider.fpn(96), ConstantProvider.fpn(97));
-        normalColor = Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(98), ConstantProvider.fpn(47), ConstantProvider.fpn(99));
+        // A row that stops being current takes no colour of its own: the grid's row background.
+        normalColor = Color.Empty;
         hoverEnabled = true;
         modifierClick = true;
         DoubleBuffered = true;
