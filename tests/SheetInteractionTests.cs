@@ -197,4 +197,16 @@ public class SheetInteractionTests : IDisposable
 		grid.Rows[1].Selected = true;
 		Assert.Equal(2, Bars().Count);
 	}
+
+	[Fact]
+	public void TheGradationEditorFirstShowsTheWholeBarAndItsButtons()
+	{
+		Field<Button>(sheet, "primaryButton").PerformClick();
+		GradationForm editor = Application.OpenForms.OfType<GradationForm>().Single(f => f.Owner == form);
+		var view = Field<SheetView>(editor, "_sheetView");
+		Rectangle Bounds(string name) { var part = Field<Control>(view, name); return editor.RectangleToClient(part.Parent.RectangleToScreen(part.Bounds)); }
+		Rectangle bar = Bounds("groupBoxGraph"), copy = Bounds("buttonCopy"), paste = Bounds("buttonPaste");
+		Assert.All(new[] { bar, copy, paste }, part => Assert.True(editor.ClientRectangle.Contains(part), part.ToString()));
+		Assert.False(bar.IntersectsWith(copy) || bar.IntersectsWith(paste));
+	}
 }

@@ -1213,7 +1213,9 @@ namespace Pencil4_Spreadsheet_Max.UI
             // groupBoxGraph
             // 
             groupBoxGraph.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            groupBoxGraph.AutoSize = true;
+            // Not AutoSize: Mono counts the docked picture box in a group box's preferred size, so a box
+            // grown with the window or the font scaling never shrank back to the first size (baseSize).
+            groupBoxGraph.AutoSize = false;
             groupBoxGraph.BackColor = Color.FromArgb(ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27));
             groupBoxGraph.Controls.Add(labelMessage);
             groupBoxGraph.Controls.Add(pictureBoxGraph);
