@@ -33,11 +33,12 @@ public partial class SheetFormTests : IDisposable
 	/// <summary>A private field of the plug-in's controls, read as a test needs it.</summary>
 	internal static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
-	/// <summary>A left or right click at a point of a grid, through its protected handlers as Windows Forms delivers it.</summary>
+	/// <summary>A left or right click at a point of a grid, through its protected handlers as Windows Forms delivers it (the click before the release), with the cursor there.</summary>
 	internal static void ClickAt(DataGridView grid, Point point, MouseButtons button = MouseButtons.Left)
 	{
 		var e = new MouseEventArgs(button, 1, point.X, point.Y, 0);
-		foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+		Cursor.Position = grid.PointToScreen(point);
+		foreach (string handler in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
 		{
 			typeof(DataGridView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null).Invoke(grid, new object[] { e });
 		}

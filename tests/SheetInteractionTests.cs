@@ -30,11 +30,11 @@ public class SheetInteractionTests : IDisposable
 
 	static void On(object target, string method, params object[] args) => target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
 
-	/// <summary>Presses and releases a mouse button on a cell (row -1: the column header).</summary>
-	static void Click(DataGridView grid, int column, int row, MouseButtons button = MouseButtons.Left)
+	/// <summary>Presses and releases a mouse button on a cell (row -1: the column header), x pixels into it.</summary>
+	static void Click(DataGridView grid, int column, int row, MouseButtons button = MouseButtons.Left, int x = 5)
 	{
 		Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
-		ClickAt(grid, new Point(cell.X + 5, cell.Y + cell.Height / 2), button);
+		ClickAt(grid, new Point(cell.X + x, cell.Y + cell.Height / 2), button);
 	}
 
 	static string[] Names(IEnumerable<DataGridViewRow> rows) => rows.Select(r => (string)r.Cells[0].Value).ToArray();
@@ -232,6 +232,21 @@ public class SheetInteractionTests : IDisposable
 	}
 
 	[Fact]
+	public void ACheckBoxClickShowsTheStoredValueInEverySelectedRow()
+	{
+		// Material A's check is on, B's off; with both selected, B's box is clicked, then A's.
+		DataGridView grid = form.Grids[0];
+		Click(grid, 7, 0);
+		grid.Rows[1].Selected = true;
+		foreach (var (row, stored) in new[] { (1, true), (0, false) })
+		{
+			Click(grid, 4, row, x: grid.Columns[4].Width / 2);
+			Assert.Equal(new[] { stored, stored }, new[] { "pencilA", "pencilB" }.Select(id => StandIn.Find(id).GetParamBlock(0).GetInt(10, 0, 0) == 1));
+			Assert.Equal(new object[] { stored, stored }, new[] { grid[4, 0].Value, grid[4, 1].Value });
+		}
+	}
+
+	[Fact]
 	public void ToolbarButtonOpensTheGradationEditorOnTheSelectedMaterials()
 	{
 		DataGridView grid = form.Grids[0];
@@ -243,5 +258,17 @@ public class SheetInteractionTests : IDisposable
 		Assert.Equal(new[] { 2 * Refs("pencilA", 30).Length }, Bars().Select(bar => bar.Cells.Count));
 		grid.Rows[1].Selected = true;
 		Assert.Equal(2, Bars().Count);
+	}
+
+	[Fact]
+	public void TheGradationEditorFirstShowsTheWholeBarAndItsButtons()
+	{
+		Field<Button>(sheet, "primaryButton").PerformClick();
+		GradationForm editor = Application.OpenForms.OfType<GradationForm>().Single(f => f.Owner == form);
+		var view = Field<SheetView>(editor, "_sheetView");
+		Rectangle Bounds(string name) { var part = Field<Control>(view, name); return editor.RectangleToClient(part.Parent.RectangleToScreen(part.Bounds)); }
+		Rectangle bar = Bounds("groupBoxGraph"), copy = Bounds("buttonCopy"), paste = Bounds("buttonPaste");
+		Assert.All(new[] { bar, copy, paste }, part => Assert.True(editor.ClientRectangle.Contains(part), part.ToString()));
+		Assert.False(bar.IntersectsWith(copy) || bar.IntersectsWith(paste));
 	}
 }
