@@ -101,16 +101,21 @@ public class SheetInteractionTests : IDisposable
 		Assert.Equal(new[] { "Line Effect 1", "Outline Set", "Detail Set" }, Visible(grid));
 	}
 
+	/// <summary>The user picks a colour of the label-colour list, or with null its first entry (all).</summary>
+	void ChooseLabelColour(Color? colour)
+	{
+		ComboBox colours = Field<ComboBox>(sheet, "Document");
+		colours.SelectedIndex = colour == null ? 0 : colours.Items.IndexOf(colour.Value);
+		On(colours, "OnSelectionChangeCommitted", EventArgs.Empty);
+	}
+
 	[Fact]
 	public void LabelColourAndSelectedObjectsFiltersShowOnlyTheirMaterials()
 	{
 		DataGridView grid = form.Grids[0];
-		ComboBox colours = Field<ComboBox>(sheet, "Document");
-		colours.SelectedItem = Color.FromArgb(255, 0, 0);
-		On(colours, "OnSelectionChangeCommitted", EventArgs.Empty);
+		ChooseLabelColour(Color.FromArgb(255, 0, 0));
 		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
-		colours.SelectedIndex = 0;
-		On(colours, "OnSelectionChangeCommitted", EventArgs.Empty);
+		ChooseLabelColour(null);
 		Assert.Equal(3, Visible(grid).Length);
 
 		// Sphere001 has the multi/sub material that holds Material B. The filter is off on the
@@ -142,14 +147,11 @@ public class SheetInteractionTests : IDisposable
 	public void LabelColourAndSelectedObjectsFiltersHoldAcrossARebuild()
 	{
 		DataGridView grid = form.Grids[0];
-		ComboBox colours = Field<ComboBox>(sheet, "Document");
-		colours.SelectedItem = Color.FromArgb(255, 0, 0);
-		On(colours, "OnSelectionChangeCommitted", EventArgs.Empty);
+		ChooseLabelColour(Color.FromArgb(255, 0, 0));
 		// The window's activation refreshes from the scene.
 		form.Activated();
 		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
-		colours.SelectedIndex = 0;
-		On(colours, "OnSelectionChangeCommitted", EventArgs.Empty);
+		ChooseLabelColour(null);
 		StandIn.Select("Box001");
 		Field<Button>(sheet, "ApplyButton").PerformClick();
 		form.Activated();
