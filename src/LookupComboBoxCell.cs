@@ -29,6 +29,20 @@ internal sealed class LookupComboBoxCell : DataGridViewComboBoxCell
 	}
 
 	/// <summary>
+	/// The cell shows the display text of the item whose value member it holds, as .NET's combo
+	/// cell does; Mono's would show the value itself.
+	/// </summary>
+	protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+	{
+		DataRow item = (base.DataSource as DataTable)?.Rows.Cast<DataRow>().FirstOrDefault(row => object.Equals(row[this.ValueMember], value));
+		if (item != null)
+		{
+			return item[this.DisplayMember];
+		}
+		return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+	}
+
+	/// <summary>
 	/// The chosen item's value member is stored, as .NET's combo cell does; Mono's would store the
 	/// display text that the editing control hands in.
 	/// </summary>

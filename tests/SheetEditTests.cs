@@ -93,14 +93,18 @@ public class SheetEditTests : IDisposable
 	[Fact]
 	public void AComboChoiceStoresTheItemsValueInEverySelectedRowAndAPageChangeListsIt()
 	{
-		// The click opens the blend mode's list; the user picks its fourth item, whose value member is 3.
+		// The click opens the blend mode's list; the user picks its fourth item, whose value member is 3;
+		// the cells show the item's text.
 		Select(1, 1);
 		Click(grid, 1, 1);
-		((ComboBox)grid.EditingControl).SelectedIndex = 3;
+		var combo = (ComboBox)grid.EditingControl;
+		combo.SelectedIndex = 3;
+		string text = combo.Text;
 		Assert.Equal(new[] { 3, 3 }, Ints(3));
 		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 3;
 		Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 0;
 		Assert.Equal(new object[] { "3", "3" }, Cells(1));
+		Assert.Equal(new object[] { text, text }, new[] { grid[1, 0].FormattedValue, grid[1, 1].FormattedValue });
 	}
 
 	[Fact]
