@@ -34,7 +34,7 @@ internal sealed class LookupComboBoxCell : DataGridViewComboBoxCell
 	/// </summary>
 	protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
 	{
-		DataRow item = (base.DataSource as DataTable)?.Rows.Cast<DataRow>().FirstOrDefault(row => object.Equals(row[this.ValueMember], value));
+		DataRow item = this.FindItem(this.ValueMember, value);
 		if (item != null)
 		{
 			return item[this.DisplayMember];
@@ -48,12 +48,20 @@ internal sealed class LookupComboBoxCell : DataGridViewComboBoxCell
 	/// </summary>
 	public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
 	{
-		DataRow item = (base.DataSource as DataTable)?.Rows.Cast<DataRow>().FirstOrDefault(row => object.Equals(row[this.DisplayMember], formattedValue));
+		DataRow item = this.FindItem(this.DisplayMember, formattedValue);
 		if (item != null)
 		{
 			return item[this.ValueMember];
 		}
 		return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+	}
+
+	/// <summary>
+	/// The item of the bound table whose member holds the given value; null when there is none.
+	/// </summary>
+	private DataRow FindItem(string member, object value)
+	{
+		return (base.DataSource as DataTable)?.Rows.Cast<DataRow>().FirstOrDefault(row => object.Equals(row[member], value));
 	}
 
 	private static Type generateType;
