@@ -233,8 +233,10 @@ public sealed partial class GradationGrid : UserControl
     private void ResetSheet(GridView grid)
     {
         // The current row is cleared while it is still in the grid: Mono keeps a removed row's
-        // Index, and deselecting a removed row throws.
+        // Index, and deselecting a removed row throws. So is the current cell: Mono moves it from
+        // each removed row to the next with a scroll, which goes wrong where the page hid its column.
         RowLinkSetter.lwp(grid, null);
+        CurrentCellSetter.SetCurrentCell(grid, null);
         cgv.lwn(grid);
     }
 

@@ -102,6 +102,15 @@ internal sealed class GridView : TreeGridBase
         return base.ProcessDialogKey(keyData);
     }
 
+    protected override bool ProcessKeyPreview(ref Message m)
+    {
+        // Mono's combo box acts on a key in a KeyDown handler of its own, before OnComboKeyDown can
+        // mark it handled, so the keys of a drop-down-list combo being edited are consumed here.
+        if (EditingControl is ComboBox comboBox && comboBox.DropDownStyle == ComboBoxStyle.DropDownList)
+            return true;
+        return base.ProcessKeyPreview(ref m);
+    }
+
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
         if (keyData == Keys.Enter || keyData == Keys.Tab)

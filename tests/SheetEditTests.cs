@@ -108,6 +108,36 @@ public class SheetEditTests : IDisposable
 	}
 
 	[Fact]
+	public void AKeyInAComboCellsOpenListLeavesTheChoiceAndTheSheetAsTheyAre()
+	{
+		// WM_KEYDOWN of Down, as the message loop hands it to the open list's combo box.
+		Select(1, 1);
+		Click(grid, 1, 1);
+		var combo = (ComboBox)grid.EditingControl;
+		combo.DroppedDown = true;
+		var down = new object[] { Message.Create(combo.Handle, 0x100, (IntPtr)Keys.Down, IntPtr.Zero) };
+		typeof(ComboBox).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, down);
+		Assert.Equal(0, combo.SelectedIndex);
+		Assert.Equal(new[] { 2, 0 }, Ints(3));
+	}
+
+	[Fact]
+	public void AfterAComboChoiceAndThreePageChangesTheMaterialPageShowsItsFirstColumns()
+	{
+		// A window narrower than the page's columns; the choice leaves the current cell in the combo's
+		// column, which the second page hides.
+		form.Bounds = new Rectangle(0, 0, 1500, 900);
+		Select(1, 1);
+		Click(grid, 1, 1);
+		((ComboBox)grid.EditingControl).SelectedIndex = 3;
+		foreach (int page in new[] { 1, 3, 0 })
+		{
+			Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = page;
+		}
+		Assert.Equal(100, grid.GetColumnDisplayRectangle(0, false).Width);
+	}
+
+	[Fact]
 	public void AColourCellOpensThePickerWhoseColourConfirmWritesAndCancelRestores()
 	{
 		var picker = (MaxColorPicker)Field<IApplicationContext>(sheet, "sheet").ColorPicker;
