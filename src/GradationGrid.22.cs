@@ -66,8 +66,9 @@ public sealed partial class GradationGrid : UserControl
         {
             ScrollUp();
         }
-        // The hit test is made at the grid's left edge, so only the cursor's height counts.
-        else if (secondaryGrid.HitTest(1, point.Y).RowIndex == -1)
+        // The hit test is made at the grid's left edge, so only the cursor's height counts; it looks
+        // one row below the cursor, so the grid's bottom row scrolls as the empty place below the rows.
+        else if (secondaryGrid.HitTest(1, point.Y + secondaryGrid.RowTemplate.Height).RowIndex == -1)
         {
             ScrollDown();
         }

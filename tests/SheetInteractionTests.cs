@@ -184,6 +184,21 @@ public class SheetInteractionTests : IDisposable
 	}
 
 	[Fact]
+	public void ADragHeldOnTheLineGridsBottomRowScrollsItDown()
+	{
+		// A window too low for the line page's three rows; Detail Set is dragged, the cursor held on
+		// the lowest shown row, and the drag's timer ticks.
+		form.Bounds = new Rectangle(0, 0, 1500, 200);
+		DataGridView grid = LinePage();
+		Click(grid, 0, 2);
+		On(grid, "OnDragEnter", new DragEventArgs(new DataObject(grid.SelectedRows), 0, 0, 0, DragDropEffects.Move, DragDropEffects.None));
+		Rectangle row = grid.GetRowDisplayRectangle(grid.FirstDisplayedScrollingRowIndex + grid.DisplayedRowCount(true) - 1, true);
+		Cursor.Position = grid.PointToScreen(new Point(5, row.Y + 5));
+		On(Field<Timer>(sheet, "blinkTimer"), "OnTick", EventArgs.Empty);
+		Assert.True(grid.FirstDisplayedScrollingRowIndex > 0);
+	}
+
+	[Fact]
 	public void EnterCommitsControlASelectsAllAndOtherKeysAreLeftToTheHost()
 	{
 		DataGridView grid = form.Grids[0];
