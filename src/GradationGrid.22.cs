@@ -21,6 +21,11 @@ public sealed partial class GradationGrid : UserControl
         }
 
         UpdateRowSelection();
+        // Turned off, the button shows every row; the chosen label colour hides the others again.
+        if (!UseAccent)
+        {
+            ApplyColorGradient();
+        }
     }
 
     // Scrolls up to the nearest visible row

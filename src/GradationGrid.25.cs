@@ -325,6 +325,8 @@ public sealed partial class GradationGrid : UserControl
 		}
 		else if (page == 3)
 		{
+			// A colour starts from all rows, so the rows an earlier colour hid are listed again.
+			ProcessTable(grid);
 			BindingPositionReader.GetPosition(Document);
 			Color targetColor = (Color)BindingCurrentReader.GetCurrent(Document);
 			foreach (ItemBase item in RowSourceReader.GetItems(secondaryGrid))
@@ -368,6 +370,7 @@ public sealed partial class GradationGrid : UserControl
 		}
 		else
 		{
+			ProcessTable(grid);
 			BindingPositionReader.GetPosition(Document);
 			Color targetColor = (Color)BindingCurrentReader.GetCurrent(Document);
 			foreach (DataGridViewRow row in RowChildrenProvider.GetRows(gridView))

@@ -23,7 +23,12 @@ public sealed partial class GradationGrid : UserControl
 
     private void HandleLoad(object sender, EventArgs e)
     {
+        // Both filters, in RebuildGrid's order: the colour shows its rows, the button hides the rest.
         ApplyColorGradient();
+        if (UseAccent)
+        {
+            UpdateRowSelection();
+        }
     }
 
     internal static class IniFileNative

@@ -115,6 +115,8 @@ public class SheetInteractionTests : IDisposable
 		DataGridView grid = form.Grids[0];
 		ChooseLabelColour(Color.FromArgb(255, 0, 0));
 		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
+		ChooseLabelColour(Color.FromArgb(255, 255, 0));
+		Assert.Equal(new[] { "Pencil Material C" }, Visible(grid));
 		ChooseLabelColour(null);
 		Assert.Equal(3, Visible(grid).Length);
 
@@ -125,6 +127,23 @@ public class SheetInteractionTests : IDisposable
 		StandIn.Select("Sphere001");
 		Field<Button>(sheet, "ApplyButton").PerformClick();
 		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
+	}
+
+	[Fact]
+	public void WithBothFiltersOnTurningEitherOffLeavesTheOthersRowsHidden()
+	{
+		// Box001 and Sphere001 hold Materials A and B; B is the red one.
+		DataGridView grid = form.Grids[0];
+		Button button = Field<Button>(sheet, "ApplyButton");
+		StandIn.Select("Box001", "Sphere001");
+		ChooseLabelColour(Color.FromArgb(255, 0, 0));
+		button.PerformClick();
+		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
+		button.PerformClick();
+		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
+		button.PerformClick();
+		ChooseLabelColour(null);
+		Assert.Equal(new[] { "Pencil Material A", "Pencil Material B" }, Visible(grid));
 	}
 
 	[Fact]
