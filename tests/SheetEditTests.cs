@@ -156,6 +156,26 @@ public class SheetEditTests : IDisposable
 	}
 
 	[Fact]
+	public void ASecondPickOnANewSelectionOpenedAndCancelledLeavesEachRowsColour()
+	{
+		// A first pick from Material B's cell, cancelled; the rows are selected anew and Material A's
+		// cell opens the picker: its opening and its cancel leave A orange and B black.
+		var picker = (MaxColorPicker)Field<IApplicationContext>(sheet, "sheet").ColorPicker;
+		Color[] before = { Colour("pencilA"), Colour("pencilB") };
+		Select(3, 1);
+		Click(grid, 3, 1);
+		picker.ColorPickerForm.CurrentColor = Color.FromArgb(255, 0, 255);
+		picker.ColorPickerForm.Cancel();
+		grid.ClearSelection();
+		Select(3, 0);
+		Click(grid, 3, 0);
+		Assert.Equal(before, new[] { Colour("pencilA"), Colour("pencilB") });
+		picker.ColorPickerForm.CurrentColor = Color.FromArgb(0, 0, 255);
+		picker.ColorPickerForm.Cancel();
+		Assert.Equal(before, new[] { Colour("pencilA"), Colour("pencilB") });
+	}
+
+	[Fact]
 	public void AMapCellSetsThePickedMapOnTheSelectedRowsAndACancelledPickNothing()
 	{
 		var highlightMap = StandIn.Find("highlightMap");

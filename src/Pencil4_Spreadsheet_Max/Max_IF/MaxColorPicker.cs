@@ -234,6 +234,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             ColorChannelWriter.Write(this.m_Interface, ColorChannelReader.Read(this.m_Interface), 2u);
             // The closed form is dropped so that a new one is created on next use.
             this.m_Form = null;
+            this.ClearTarget();
         }
 
         /// <summary>
@@ -251,6 +252,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             ControlRefresher2.Refresh(PickerOwnerProvider.GetOwner(this), this.m_Sender);
             PickerCloser.Close(this);
             this.m_Form = null;
+            this.ClearTarget();
         }
 
         private void ClearTarget()
