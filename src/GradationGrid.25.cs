@@ -119,13 +119,9 @@ public sealed partial class GradationGrid : UserControl
 			}
 			UpdateScrollButtons();
 			RefreshColorSelection();
-			// The label-colour and selected-objects filters hold across the rebuild. The colour's
-			// first entry shows all rows, so it goes first; the button only hides rows when it is on.
-			ApplyColorGradient();
-			if (UseAccent)
-			{
-				UpdateRowSelection();
-			}
+			// The label-colour and selected-objects filters hold across the rebuild, applied as after
+			// a choice in the label-colour list.
+			HandleLoad(this, EventArgs.Empty);
 			if (activeEditor != null && EditorCheck.IsOpen(activeEditor))
 			{
 				ReleaseEditor();

@@ -23,7 +23,8 @@ public sealed partial class GradationGrid : UserControl
 
     private void HandleLoad(object sender, EventArgs e)
     {
-        // Both filters, in RebuildGrid's order: the colour shows its rows, the button hides the rest.
+        // Both filters, in this order: the colour starts from all rows and shows its own, the button
+        // (only when it is on) hides the rest.
         ApplyColorGradient();
         if (UseAccent)
         {
