@@ -67,13 +67,15 @@ public sealed partial class GradationGrid : UserControl
     private void OnDragScrollTick(object sender, EventArgs e)
     {
         Point point = secondaryGrid.PointToClient(Cursor.Position);
+        int below = point.Y + secondaryGrid.RowTemplate.Height;
         if (point.Y < secondaryGrid.ColumnHeadersHeight)
         {
             ScrollUp();
         }
-        // The hit test is made at the grid's left edge, so only the cursor's height counts; it looks
-        // one row below the cursor, so the grid's bottom row scrolls as the empty place below the rows.
-        else if (secondaryGrid.HitTest(1, point.Y + secondaryGrid.RowTemplate.Height).RowIndex == -1)
+        // One row below the cursor lies past the client area, or on the scroll bar or below the rows
+        // (hit test at the grid's left edge), so the lowest shown row scrolls as the place below it.
+        // Past the client area Mono's hit test still counts the rows that follow the shown ones.
+        else if (below >= secondaryGrid.ClientSize.Height || secondaryGrid.HitTest(1, below).RowIndex == -1)
         {
             ScrollDown();
         }

@@ -205,11 +205,11 @@ public class SheetInteractionTests : IDisposable
 	[Fact]
 	public void ADragHeldOnTheLineGridsBottomRowScrollsItDown()
 	{
-		// A window too low for the line page's three rows; Detail Set is dragged, the cursor held on
-		// the lowest shown row, and the drag's timer ticks.
-		form.Bounds = new Rectangle(0, 0, 1500, 200);
+		// A window that shows the line page's first two rows, not Detail Set after them; Outline is
+		// dragged, the cursor held on the lowest shown row, and the drag's timer ticks.
+		form.Bounds = new Rectangle(0, 0, 1500, 180);
 		DataGridView grid = LinePage();
-		Click(grid, 0, 2);
+		Click(grid, 0, 1);
 		On(grid, "OnDragEnter", new DragEventArgs(new DataObject(grid.SelectedRows), 0, 0, 0, DragDropEffects.Move, DragDropEffects.None));
 		Rectangle row = grid.GetRowDisplayRectangle(grid.FirstDisplayedScrollingRowIndex + grid.DisplayedRowCount(true) - 1, true);
 		Cursor.Position = grid.PointToScreen(new Point(5, row.Y + 5));
