@@ -43,6 +43,17 @@ internal sealed class LookupComboBoxCell : DataGridViewComboBoxCell
 	}
 
 	/// <summary>
+	/// The editor opens on the cell's own item, as .NET's combo cell does; Mono's binds the list and
+	/// leaves it on the bound table's current position, the last choice.
+	/// </summary>
+	public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+	{
+		base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+		ComboBox comboBox = (ComboBox)this.DataGridView.EditingControl;
+		comboBox.SelectedIndex = comboBox.FindStringExact(initialFormattedValue as string);
+	}
+
+	/// <summary>
 	/// The chosen item's value member is stored, as .NET's combo cell does; Mono's would store the
 	/// display text that the editing control hands in.
 	/// </summary>

@@ -122,6 +122,24 @@ public class SheetEditTests : IDisposable
 	}
 
 	[Fact]
+	public void AComboCellOpensOnItsOwnItemAfterAChoiceOnAnotherRowAndLeavingItStoresNothing()
+	{
+		// B alone picks item 5; then A (item 2) alone opens its combo cell and leaves it with no choice.
+		Select(grid, 1, 1, 1);
+		Click(grid, 1, 1);
+		((ComboBox)grid.EditingControl).SelectedIndex = 5;
+		grid.ClearSelection();
+		Select(grid, 1, 0, 0);
+		Click(grid, 1, 0);
+		Assert.Equal(2, ((ComboBox)grid.EditingControl).SelectedIndex);
+		grid.CurrentCell = grid[7, 2];
+		Assert.Equal(new[] { 2, 5 }, Ints(3));
+		// The choice on B is the last undo step.
+		StandIn.Undo();
+		Assert.Equal(new[] { 2, 0 }, Ints(3));
+	}
+
+	[Fact]
 	public void AfterAComboChoiceAndThreePageChangesTheMaterialPageShowsItsFirstColumns()
 	{
 		// A window narrower than the page's columns; the choice leaves the current cell in the combo's
