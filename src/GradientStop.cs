@@ -98,10 +98,9 @@ internal sealed class GradientStop
 		this.color = color;
 		this.position = position;
 		snapPosition = position;
-		// The marker is centred on the rounded position; (width + 1) / 2 puts the extra pixel of
-		// an even width to the left of centre. For example, position 40.5 and width 8 give X = 41
-		// - 4 = 37.
-		bounds = new Rectangle((int)Math.Round(this.position, MidpointRounding.AwayFromZero) - (width + 1) / 2, top, width, height);
+		// The marker is centred on the rounded position as SetValue centres it. For example,
+		// position 40.5 and width 8 give X = 41 - 4 = 37.
+		bounds = new Rectangle((int)Math.Round(this.position, MidpointRounding.AwayFromZero) - width / 2, top, width, height);
 		lastMouseX = 0;
 		isSelected = false;
 		Mode = 3;
