@@ -106,6 +106,8 @@ namespace Pencil4_Spreadsheet_Max.UI
             cursorBitmap.MakeTransparent(cursorBitmap.GetPixel(0, 0));
             IntPtr iconHandle = cursorBitmap.GetHicon();
             customCursor = new Cursor(iconHandle);
+            cursorBitmap.Dispose();
+            cursorImage.Dispose();
         }
 
         public void AttachDocument(GradationGrid document)
