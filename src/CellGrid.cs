@@ -420,8 +420,9 @@ internal sealed class CellGrid
 
 	/// <summary>
 	/// Spreads the marked stops evenly over a span that starts at m and is e wide. The span is
-	/// first clamped to the keys of the first and last stops, and then, without the add modifier,
-	/// to the neighbours just outside the marked block.
+	/// first clamped to the keys of the first and last stops, and then, with the add modifier held
+	/// (as RedistributeValues clamps a move), to the neighbours just outside the marked block;
+	/// without it the order passes push those neighbours along.
 	/// </summary>
 	public void AdjustOffsets(int e, int m, int x)
 	{

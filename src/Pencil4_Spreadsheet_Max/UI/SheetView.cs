@@ -1058,7 +1058,8 @@ namespace Pencil4_Spreadsheet_Max.UI
             foreach (CellGrid grid in grids)
             {
                 // Each pair of stops takes the saved point with the same index. Lines with more
-                // pairs than saved points reuse the last saved point.
+                // pairs than saved points get empty pairs at the last saved point's end (Y), so
+                // their stops stay in order.
                 for (int index = 0; index < grid.Cells.Count; index += 2)
                 {
                     double first;
