@@ -202,7 +202,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             baseSize = new Size((int)(ConstantProvider.GetFloat(16) * scaleX), (int)(ConstantProvider.GetFloat(17) * scaleY));
             marginLeft = (int)(ConstantProvider.GetFloat(12) * scaleX);
             sliderSpacing = (int)(ConstantProvider.GetFloat(20) * scaleY);
-            marginTop = (int)(ConstantProvider.GetFloat(18) * scaleX);
+            marginTop = (int)(ConstantProvider.GetFloat(18) * scaleY);
             HeaderHeight = (int)(ConstantProvider.GetFloat(15) * scaleY);
             // minRowHeight is static, so every instance rewrites it with its own DPI-scaled value.
             minRowHeight = (int)(ConstantProvider.GetFloat(13) * scaleY);
