@@ -100,6 +100,16 @@ public class DataLayerTests
 	}
 
 	[Fact]
+	public void TexOnOfAPbrVRayMaterialTouchesNoParameter()
+	{
+		var viewport = new NitrousViewportParams(new SafeIMtl((IMtl)StandIn.Find("vray")));
+		Assert.Equal(ShadingType.PBR, viewport.Shading);
+		Assert.False(viewport.TexOn);
+		viewport.TexOn = true;
+		Assert.Equal(7, Block("vray").GetInt(0, 0, 0));
+	}
+
+	[Fact]
 	public void LineAndLinesetSettingsReadAndWriteTheBlocks()
 	{
 		var line = (ILineNode)Lines().LineRoot.Children[0];

@@ -35,6 +35,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Standard ) idx = ConstantProvider.fpn(20);
 					else
 					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ) idx = ConstantProvider.fpn(79);
+					else return false;
 					if( CommonAPI.GlobalMethods.GetBoolValue(this.safeMtl.Mtl, idx)!=0 ) return true;
 				}
 				return false;
@@ -45,7 +46,8 @@ namespace Pencil4_Spreadsheet_Max.Data
 					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Standard ) paramID = ConstantProvider.fpn(20);
 					else
 					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ) paramID = ConstantProvider.fpn(79);
-					// For a PBR mode neither branch sets the parameter, so the ID stays 0.
+					// A PBR mode has no texture display parameter, so nothing is written.
+					else return;
 					CommonAPI.GlobalMethods.SetBoolValue( this.safeMtl.Mtl, paramID, value );
 					
 					// Switching to the other mode and back forces the viewport to pick up the new
