@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Autodesk.Max;
@@ -133,6 +134,22 @@ public class DataLayerTests
 		Assert.Equal(new[] { 0, 0, 1, 1 }, new[] { Block("lines").GetInt(1, 0, 0), Block("setA", 1).GetInt(0, 0, 0), Block("setA").GetInt(5, 0, 0), Block("setA", 4).GetInt(5, 0, 0) });
 		Assert.Equal(new[] { 0.5f, 2f, 30f }, new[] { Block("brushDetailAV").GetFloat(4, 0, 0), Block("setA", 3).GetFloat(7, 0, 0), Block("rangeAHS").GetFloat(1, 0, 0) });
 		Assert.Equal(new[] { StandIn.Find("Box001"), StandIn.Find("Sphere001") }, Refs("setA", 1));
+	}
+
+	[Fact]
+	public void CsvRowsWriteDecimalsWithAPointUnderADecimalCommaCulture()
+	{
+		var culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			var line = (ILineNode)Lines().LineRoot.Children[0];
+			Assert.Equal("Relative,True,3,False,True,2,1.5,20,42", ((BasicSettingsParam)line.Line.BasicSetting).ToCSVString());
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]

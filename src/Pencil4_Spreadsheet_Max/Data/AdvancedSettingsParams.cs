@@ -132,9 +132,9 @@ namespace Pencil4_Spreadsheet_Max.Data
             _builder.Append(EncodedStringTable.GetString(9834));
             _builder.Append(On.ToString());
             _builder.Append(EncodedStringTable.GetString(9751));
-            // The double is formatted with the current culture, so the decimal mark can vary
-            // between machines.
-            _builder.Append(Amount.ToString());
+            // The double is formatted with the invariant culture, so the decimal mark is the
+            // same on every machine.
+            _builder.Append(Amount.ToString(System.Globalization.CultureInfo.InvariantCulture));
             return _builder.ToString();
         }
     }
@@ -309,9 +309,9 @@ namespace Pencil4_Spreadsheet_Max.Data
             StringBuilder _builder = new StringBuilder();
             _builder.Append(ID.ToString());
             _builder.Append(EncodedStringTable.GetString(9747));
-            _builder.Append(Start.ToString());
+            _builder.Append(Start.ToString(System.Globalization.CultureInfo.InvariantCulture));
             _builder.Append(EncodedStringTable.GetString(9755));
-            _builder.Append(End.ToString());
+            _builder.Append(End.ToString(System.Globalization.CultureInfo.InvariantCulture));
             _builder.Append(EncodedStringTable.GetString(9747));
             _builder.Append(((BlendParams)Blend).ToCSVString());
             _builder.Append(EncodedStringTable.GetString(9747));
@@ -375,7 +375,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             StringBuilder builder = new StringBuilder();
             builder.Append(this.On.ToString());
             builder.Append(EncodedStringTable.GetString(9745));
-            builder.Append(this.Amount.ToString());
+            builder.Append(this.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture));
             builder.Append(EncodedStringTable.GetString(9745));
             builder.Append(this.MaxColor.ToString());
             return builder.ToString();

@@ -146,10 +146,10 @@ namespace Pencil4_Spreadsheet_Max.Data
             val.Append(flag.ToString());
             val.Append(EncodedStringTable.GetString(9326));
             double num = Start;
-            val.Append(num.ToString());
+            val.Append(num.ToString(System.Globalization.CultureInfo.InvariantCulture));
             val.Append(EncodedStringTable.GetString(9326));
             num = End;
-            val.Append(num.ToString());
+            val.Append(num.ToString(System.Globalization.CultureInfo.InvariantCulture));
             val.Append(EncodedStringTable.GetString(9326));
             bool flag2 = RenderObject;
             val.Append(flag2.ToString());

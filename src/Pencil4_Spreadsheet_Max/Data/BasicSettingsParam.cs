@@ -127,12 +127,12 @@ namespace Pencil4_Spreadsheet_Max.Data
             sb.Append(tmpInt.ToString());
             sb.Append(',');
             double tmpDouble = Antialiasing;
-            // Uses the current culture's ToString, so the decimal separator follows the system
+            // Uses the invariant culture, so the decimal separator is a point in every system
             // locale.
-            sb.Append(tmpDouble.ToString());
+            sb.Append(tmpDouble.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sb.Append(',');
             tmpDouble = OffscreenDistance;
-            sb.Append(tmpDouble.ToString());
+            sb.Append(tmpDouble.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sb.Append(',');
             tmpInt = RandomSeed;
             sb.Append(tmpInt.ToString());

@@ -93,10 +93,10 @@ namespace Pencil4_Spreadsheet_Max.Data
             // mode.
             sb.Append(Color.ToString());
             sb.Append(',');
-            // Amount is formatted with the current culture, so a decimal comma in some locales
-            // adds an extra CSV field.
+            // Amount is formatted with the invariant culture, so no locale's decimal comma adds
+            // an extra CSV field.
             double temp = Amount;
-            sb.Append(temp.ToString());
+            sb.Append(temp.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sb.Append(',');
             sb.Append(BMode.ToString());
             return sb.ToString();

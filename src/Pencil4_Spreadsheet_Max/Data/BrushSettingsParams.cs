@@ -139,11 +139,11 @@ namespace Pencil4_Spreadsheet_Max.Data
             val.Append(EncodedStringTable.GetString(9644));
             val.Append(((DblMapParams)SizeMap).ToCSVString());
             val.Append(EncodedStringTable.GetString(9644));
-            val.Append(Size.ToString());
+            val.Append(Size.ToString(System.Globalization.CultureInfo.InvariantCulture));
             val.Append(EncodedStringTable.GetString(9644));
-            val.Append(Stretch.ToString());
+            val.Append(Stretch.ToString(System.Globalization.CultureInfo.InvariantCulture));
             val.Append(EncodedStringTable.GetString(9644));
-            val.Append(Angle.ToString());
+            val.Append(Angle.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             return val.ToString();
         }

@@ -187,7 +187,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             val.Append(EncodedStringTable.GetString(9642));
             val.Append(((EdgeParams)NormalAngle).ToCSVString());
             val.Append(EncodedStringTable.GetString(9642));
-            val.Append(Max.ToString());
+            val.Append(Max.ToString(System.Globalization.CultureInfo.InvariantCulture));
             val.Append(EncodedStringTable.GetString(9642));
             // Wireframe and SelectedEdge are written after Max, so columns consumers read by
             // position must keep this sequence.
@@ -195,9 +195,9 @@ namespace Pencil4_Spreadsheet_Max.Data
             val.Append(EncodedStringTable.GetString(9642));
             val.Append(((EdgeParams)SelectedEdge).ToCSVString());
             val.Append(EncodedStringTable.GetString(9642));
-            val.Append(Min.ToString());
+            val.Append(Min.ToString(System.Globalization.CultureInfo.InvariantCulture));
             val.Append(EncodedStringTable.GetString(9642));
-            val.Append(DrawThreshold.ToString());
+            val.Append(DrawThreshold.ToString(System.Globalization.CultureInfo.InvariantCulture));
             val.Append(EncodedStringTable.GetString(9642));
             val.Append(OutlineOpenEdge.ToString());
             val.Append(EncodedStringTable.GetString(9642));

@@ -45,7 +45,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			// assigned.
 			sb.Append( ((IntMapParams)this.Map).ToCSVString() );
 			sb.Append(",");
-			sb.Append(this.OutputOffset.ToString());
+			sb.Append(this.OutputOffset.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
 			return sb.ToString();
 		}

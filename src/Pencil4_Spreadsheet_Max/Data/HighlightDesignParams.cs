@@ -44,9 +44,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 			sb.Append(",");
 			sb.Append(this.On.ToString());
 			sb.Append(",");
-			sb.Append(this.Influence.ToString());
+			sb.Append(this.Influence.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			sb.Append(",");
-			sb.Append(this.Rotate.ToString());
+			sb.Append(this.Rotate.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
 			return sb.ToString();
 		}

@@ -48,7 +48,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			sb.Append(",");
 			sb.Append(this.RemoveHiddenSurface.ToString());
 			sb.Append(",");
-			sb.Append(this.StrokeScale.ToString());
+			sb.Append(this.StrokeScale.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
 			return sb.ToString();
 		}

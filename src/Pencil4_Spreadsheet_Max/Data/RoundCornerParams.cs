@@ -55,9 +55,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 			sb.Append(",");
 			sb.Append(this.Type.ToString());
 			sb.Append(",");
-			sb.Append(this.Width.ToString());
+			sb.Append(this.Width.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			sb.Append(",");
-			sb.Append(this.Expansion.ToString());
+			sb.Append(this.Expansion.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			sb.Append(",");
 			sb.Append(this.BlendOtherMtl.ToString());
 

@@ -74,9 +74,8 @@ public class ZoneListParams : IZoneListSetting
         System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
         stringBuilder.Append(EncodedStringTable.GetString(10067));
         double shading = Shading;
-        // double.ToString() follows the current culture, so the decimal mark can differ between
-        // machines.
-        stringBuilder.Append(shading.ToString());
+        // The invariant culture keeps the decimal mark the same on every machine.
+        stringBuilder.Append(shading.ToString(System.Globalization.CultureInfo.InvariantCulture));
         // Every zone is written after its own separator, so zero zones leave only the shading
         // value.
         foreach (ZoneParams zone in ZoneList)
