@@ -114,9 +114,9 @@ namespace Pencil4_Spreadsheet_Max.Data
             System.IO.FileStream fileStream = null;
             MtlManager mtlMan = null;
 
-            // Any failure while reading, deserializing or refreshing leaves the result null or
-            // half-initialized, and the exception is swallowed; callers must check for null. On
-            // failure the file stream is not closed here.
+            // Any failure while reading, deserializing or refreshing leaves the result null, and
+            // the exception is swallowed; callers must check for null. On failure the file stream
+            // is closed here.
             try
             {
                 // 使用するノードをここに登録する
@@ -145,6 +145,11 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
             catch (Exception)
             {
+                if (null != fileStream)
+                {
+                    fileStream.Close();
+                }
+                mtlMan = null;
             }
 
             return mtlMan;
@@ -186,8 +191,12 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
             catch (Exception)
             {
-                // Any I/O or serialization error is reported only as false; the stream is left
-                // open on this path.
+                // Any I/O or serialization error is reported only as false; the stream is closed
+                // on this path too.
+                if (null != fileStream)
+                {
+                    fileStream.Close();
+                }
                 return false;
             }
 
