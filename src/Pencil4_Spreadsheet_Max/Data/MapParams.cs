@@ -129,9 +129,8 @@ namespace Pencil4_Spreadsheet_Max.Data
             var sb = new System.Text.StringBuilder();
             sb.Append(On.ToString());
             sb.Append(',');
-            // The map name is appended unquoted, so a name containing a comma breaks the field
-            // count.
-            sb.Append(Text);
+            // The map name is quoted, its quotes doubled, so a comma in it adds no field.
+            sb.Append('"').Append(Text.Replace("\"", "\"\"")).Append('"');
             return sb.ToString();
         }
     }
