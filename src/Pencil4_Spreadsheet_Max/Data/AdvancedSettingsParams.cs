@@ -315,8 +315,8 @@ namespace Pencil4_Spreadsheet_Max.Data
             _builder.Append(EncodedStringTable.GetString(9747));
             _builder.Append(((BlendParams)Blend).ToCSVString());
             _builder.Append(EncodedStringTable.GetString(9747));
-            // Map is written with its plain ToString, unlike Blend, which uses its CSV form.
-            _builder.Append(Map.ToString());
+            // Map is written in its CSV form, as Blend is.
+            _builder.Append(((DblMapParams)Map).ToCSVString());
             return _builder.ToString();
         }
     }

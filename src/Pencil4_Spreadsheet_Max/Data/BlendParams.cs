@@ -89,9 +89,9 @@ namespace Pencil4_Spreadsheet_Max.Data
         public string ToCSVString()
         {
             var sb = new System.Text.StringBuilder();
-            // Fields are joined with bare commas and no quoting, in the order colour, amount,
-            // mode.
-            sb.Append(Color.ToString());
+            // Fields are joined with bare commas in the order colour, amount, mode; the colour's
+            // text holds commas, so it is quoted.
+            sb.Append('"').Append(Color.ToString()).Append('"');
             sb.Append(',');
             // Amount is formatted with the invariant culture, so no locale's decimal comma adds
             // an extra CSV field.

@@ -107,11 +107,11 @@ namespace Pencil4_Spreadsheet_Max.Data
         public string ToCSVString()
         {
             var sb = new System.Text.StringBuilder();
-            // Colour then comment, comma-joined without quoting; a comma in the comment adds a
-            // field.
-            sb.Append(Label.ToString());
+            // Colour then comment, comma-joined; both are quoted, the comment's quotes doubled, so
+            // a comma in either adds no field.
+            sb.Append('"').Append(Label.ToString()).Append('"');
             sb.Append(',');
-            sb.Append(Comment);
+            sb.Append('"').Append(Comment?.Replace("\"", "\"\"")).Append('"');
             return sb.ToString();
         }
     }
