@@ -210,13 +210,15 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
         Point mouse = grid.PointToClient(Cursor.Position);
 
-        // The display rectangle is clipped when the column is partly scrolled out of view; when it
-        // is narrower than the column, X is shifted so the checkbox offset is computed against the
-        // full column width rather than the visible part.
+        // The display rectangle is clipped when the column is partly scrolled out of view on the
+        // left; when it is narrower than the column, X is moved left by the hidden part and the
+        // width is the column's, so the checkbox offset is computed against the whole cell, where
+        // the glyph is drawn, rather than the visible part.
         Rectangle bounds = grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
         if (bounds.Width < grid.Columns[e.ColumnIndex].Width)
         {
-            bounds.X = bounds.Width - (grid.Columns[e.ColumnIndex].Width - bounds.Width);
+            bounds.X = bounds.X - (grid.Columns[e.ColumnIndex].Width - bounds.Width);
+            bounds.Width = grid.Columns[e.ColumnIndex].Width;
         }
 
         // The mouse point is made relative to the cell so it can be tested against checkBounds,
