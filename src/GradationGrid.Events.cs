@@ -32,11 +32,7 @@ public sealed partial class GradationGrid : UserControl {
             ShowPage(ScrollOffset);
             ApplySort();
             gridView.Refresh();
-            // After paging left, gridView is given secondaryGrid's size and x position and placed
-            // directly below it.
-            Rectangle bounds = secondaryGrid.Bounds;
-            bounds.Y = secondaryGrid.Bottom;
-            gridView.Bounds = bounds;
+            gridView.Invalidate();
         }
         UpdateScrollButtons();
     }

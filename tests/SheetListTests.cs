@@ -143,7 +143,11 @@ public partial class SheetFormTests
 			Assert.Equal(new object[8], Ids(0));
 			Assert.Equal(new object[] { 9, 10, null, null, null, null, null, null }, Ids(2));
 			Assert.Equal("61759", Field<DataGridViewColumn[]>(sheet, "labelColumns")[0].HeaderText);
+			// Paging back leaves the grid where it is: it is not resized, even for a moment.
+			int resized = 0;
+			grid.Resize += (sender, e) => resized++;
 			Click(Field<Button>(sheet, "PrevButton"));
+			Assert.Equal(0, resized);
 			Assert.Equal(new object[] { 1, 2, 3, null, null, null, null, null }, Ids(0));
 			Assert.Equal(Enumerable.Range(1, 8).Cast<object>(), Ids(2));
 			// Showing the pages changed no zone of the selected material A.
