@@ -141,10 +141,11 @@ public sealed partial class GradationGrid : UserControl
             }
             cgo.lvz(FilterBox);
             RebuildGrid(false);
-            // Once loaded, a mode crossing returns here, so LastSelection and the control
-            // visibility below are not updated on this path.
+            // With isLoaded set, a mode crossing returns here: LastSelection records the mode the
+            // sheets were just reset for, but the control visibility below is not updated.
             if (isLoaded)
             {
+                LastSelection = comboBox.SelectedIndex;
                 return;
             }
         }
