@@ -46,7 +46,13 @@ public sealed partial class GradationGrid : UserControl
         // The untinted icon is kept in Tag, so each call tints from the original and repeated
         // tinting never compounds.
         Image image = button.Tag as Image;
+        // The tinted bitmap it replaces is disposed; the untinted icon in Tag, shown first, is kept.
+        Image replaced = button.Image;
         button.Image = CreateTintedBitmap(image, ConstantProvider.fpp(8));
+        if (replaced != image)
+        {
+            replaced.Dispose();
+        }
     }
 
     /// <summary>
@@ -57,7 +63,12 @@ public sealed partial class GradationGrid : UserControl
     {
         button.Enabled = false;
         Image image = button.Tag as Image;
+        Image replaced = button.Image;
         button.Image = CreateTintedBitmap(image, ConstantProvider.fpp(27));
+        if (replaced != image)
+        {
+            replaced.Dispose();
+        }
     }
 
     /// <summary>
@@ -85,6 +96,7 @@ public sealed partial class GradationGrid : UserControl
                 image.Height,
                 GraphicsUnit.Pixel,
                 attributes);
+            attributes.Dispose();
             result = bitmap;
         }
         return result;

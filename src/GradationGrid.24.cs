@@ -65,6 +65,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 e.Graphics.DrawString(ResourceLookup.fxx(EncodedStringTable.GetString(6583)), style.Font, foreBrush, headerBounds, format);
             }
+            format.Dispose();
 
             SortOrder glyph = nextColumn.HeaderCell.SortGlyphDirection;
             if (glyph != SortOrder.None)

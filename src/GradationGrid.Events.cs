@@ -115,6 +115,8 @@ public sealed partial class GradationGrid : UserControl {
         clearItem.Enabled = hasSelection;
         menu.Items.Add(clearItem);
 
+        // The menu is disposed once it has closed and its item's click has run.
+        menu.Closed += delegate { BeginInvoke(new MethodInvoker(menu.Dispose)); };
         // The menu opens at the cursor, converted to this control's client coordinates, so it
         // appears where the right click happened.
         menu.Show(this, PointToClient(Cursor.Position));
