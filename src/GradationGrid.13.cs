@@ -229,10 +229,9 @@ public sealed partial class GradationGrid : UserControl
 			zoneIndex /= columnsPerRow;
 			int listIndex = zoneIndex;
 			// zoneIndex becomes an index into each row's full zone list by adding the scrolled
-			// page start. listIndex is built from colorStepCount instead, and only the gradient
-			// branch uses it.
+			// page start. listIndex is built the same way, and only the gradient branch uses it.
 			zoneIndex += ScrollOffset * pageSize;
-			listIndex += colorStepCount * pageSize;
+			listIndex += ScrollOffset * pageSize;
 			int colorIndex = ConstantProvider.Get(5);
 			// A parameter equal to ConstantProvider.Get(0) is the zone colour column. It paints a
 			// gradient over every grid row, not just the selected ones, and then returns so the

@@ -174,6 +174,22 @@ public class SheetEditTests : IDisposable
 	}
 
 	[Fact]
+	public void AZoneColourPickedOnTheSecondZonePageGoesToThatPagesZone()
+	{
+		// Material C's ninth zone, the first slot of the zone page's second page, turns blue; its first keeps its red.
+		var picker = (MaxColorPicker)Field<IApplicationContext>(sheet, "sheet").ColorPicker;
+		form.Tabs.SelectedIndex = 6;
+		typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(sheet, "NextButton"), new object[] { EventArgs.Empty });
+		int column = Field<DataGridViewColumn[]>(sheet, "labelColumns")[0].Index;
+		grid.ClearSelection();
+		Select(grid, column, 2, 2);
+		Click(grid, column, 2);
+		picker.ColorPickerForm.CurrentColor = Color.FromArgb(0, 0, 255);
+		picker.ColorPickerForm.Confirm();
+		Assert.Equal(new[] { 0.95f, 0f }, new[] { Block("zoneC1").GetColor(3, 0, 0).R, Block("zoneC9").GetColor(3, 0, 0).R });
+	}
+
+	[Fact]
 	public void ASecondPickOnANewSelectionOpenedAndCancelledLeavesEachRowsColour()
 	{
 		// A first pick from Material B's cell, cancelled; the rows are selected anew and Material A's
