@@ -401,7 +401,7 @@ public sealed partial class GradationGrid : UserControl
 		GridView grid = GetGridModel(page);
 		DataGridViewColumn column = GetColumn(page);
 		List<DataGridViewRow> selectedRows = RowListFactory.Create();
-		foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(gridView))
+		foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 		{
 			RowListWriter.Add(selectedRows, row);
 		}
@@ -409,8 +409,6 @@ public sealed partial class GradationGrid : UserControl
 		selectedRows = selectedRows.OrderBy<DataGridViewRow, int>(row => row.Index).ToList();
 		int columnIndex = ColumnHandleProvider.GetIndex(column);
 		int rowIndex;
-		// The emptiness test reads the page's grid, while selectedRows is taken from gridView. On
-		// page 3 these two can differ.
 		if (CollectionCountReader.GetCount(GridSelectionSource.GetSelectedRows(grid)) != 0)
 		{
 			rowIndex = grid.CurrentRow == null ? ColumnHandleProvider.GetIndex(RowListReader.GetAt(selectedRows, 0)) : ColumnHandleProvider.GetIndex(grid.CurrentRow);

@@ -130,6 +130,22 @@ public class SheetInteractionTests : IDisposable
 	}
 
 	[Fact]
+	public void TheLabelColourListsLastEntryOnTheLinePageOpensThePickerOnTheSelectedLineSetsColour()
+	{
+		// No material row selected; on the line page Outline Set (green) is selected with no current row.
+		form.Grids[0].ClearSelection();
+		DataGridView lines = LinePage();
+		lines.CurrentCell = null;
+		lines.Rows[1].Selected = true;
+		ComboBox colours = Field<ComboBox>(sheet, "Document");
+		colours.SelectedIndex = colours.Items.Count - 1;
+		var picker = (Pencil4_Spreadsheet_Max.Max_IF.MaxColorPicker)Field<IApplicationContext>(sheet, "sheet").ColorPicker;
+		Assert.True(picker.IsDisplaying);
+		Assert.Equal(Color.FromArgb(0, 255, 0), picker.ColorPickerForm.CurrentColor);
+		picker.ColorPickerForm.Cancel();
+	}
+
+	[Fact]
 	public void WithBothFiltersOnTurningEitherOffLeavesTheOthersRowsHidden()
 	{
 		// Box001 and Sphere001 hold Materials A and B; B is the red one.
