@@ -258,9 +258,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             foreach (DataGridViewRow row in RowChildrenProvider.Rows(gridView))
             {
                 INode node = CellStyleLookup2.Find(this, gridView, row);
-                // Only rows whose node is of this kind carry zones; every other row keeps its
-                // cells as they were.
-                if (ResultInspector.Kind(node) != ConstantProvider.Get(3))
+                // Only rows whose node is of this kind carry zones; every other row, and a row
+                // without a node, keeps its cells as they were.
+                if (node == null || ResultInspector.Kind(node) != ConstantProvider.Get(3))
                 {
                     continue;
                 }
@@ -348,7 +348,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
     /// <summary>
     /// Lighter version of the per-row pass in ShowPage: only the label cells get their icon and
-    /// read-only state, and the other six column groups are left alone. Unlike ShowPage, a null
+    /// read-only state, and the other six column groups are left alone. As in ShowPage, a null
     /// node is skipped here before its kind is read.
     /// </summary>
     public void RefreshPageRows(int page)
