@@ -75,9 +75,8 @@ public sealed partial class GradationGrid : UserControl {
     /// Replace the first occurrence<br/>
     /// </summary>
     public string ReplaceFirstOccurrence(string text, string search, string replacement) {
-        // IndexOf with a string argument uses the current culture, so matching can follow culture
-        // rules rather than an ordinal byte comparison.
-        int at = text.IndexOf(search);
+        // An ordinal match spans exactly search.Length characters, which the cut below relies on.
+        int at = text.IndexOf(search, StringComparison.Ordinal);
         if (at < 0) {
             return text;
         }
