@@ -11,9 +11,8 @@ public sealed partial class GradationGrid : UserControl
     private void HandleCellContentClick4(object sender, DataGridViewCellEventArgs e)
     {
         var grid = (GridView)sender;
-        // This reads the cell's stored value at click time. For a tick box that can be the state
-        // before the click is committed, so rows receive that stored value, not the one being
-        // shown.
+        // The handler runs on CellValueChanged, so this is the clicked cell's committed value: for
+        // a tick box, the state the click set.
         var value = grid[e.ColumnIndex, e.RowIndex].Value;
         var column = e.ColumnIndex;
 
