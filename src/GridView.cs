@@ -397,7 +397,7 @@ internal sealed class GridView : TreeGridBase
             if (IsCurrentCellInEditMode)
             {
                 // An edit ends when the press lands outside the cell being edited.
-                if (mouseDownRowIndex == -1 || !Rows[mouseDownRowIndex].Cells[columnIndex].IsInEditMode)
+                if (mouseDownRowIndex == -1 || columnIndex == -1 || !Rows[mouseDownRowIndex].Cells[columnIndex].IsInEditMode)
                     EndEdit();
             }
 

@@ -69,6 +69,24 @@ public class TreeGridTests
 	}
 
 	[Fact]
+	public void APressOnARowHeaderEndsTheEdit()
+	{
+		using (Form form = new Form())
+		{
+			GridView grid = ShowGrid(form, new DataGridViewTextBoxColumn());
+			grid.RowHeadersVisible = true;
+			PageNode a = grid.GetRowAdapter().CreateNode("a");
+			grid.CurrentCell = a.Cells[1];
+			Assert.True(grid.BeginEdit(true));
+			grid.EditingControl.Text = "x";
+			Rectangle header = grid.GetCellDisplayRectangle(-1, a.Index, false);
+			Click(grid, new Point(header.X + header.Width / 2, header.Y + header.Height / 2));
+			Assert.False(grid.IsCurrentCellInEditMode);
+			Assert.Equal("x", a.Cells[1].Value);
+		}
+	}
+
+	[Fact]
 	public void LookupComboColumnEditsThroughItsControlAndKeepsTheChoice()
 	{
 		using (Form form = new Form())
