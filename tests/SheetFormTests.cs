@@ -51,6 +51,14 @@ public partial class SheetFormTests : IDisposable
 
 		public void Activated() => OnActivated(EventArgs.Empty);
 
+		/// <summary>Closing as Windows Forms raises it for the given reason; true where the sheet cancels it.</summary>
+		public bool Closing(CloseReason reason)
+		{
+			var e = new FormClosingEventArgs(reason, false);
+			OnFormClosing(e);
+			return e.Cancel;
+		}
+
 		public DataGridView[] Grids => Controls.OfType<GradationGrid>().Single().Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<DataGridView>()).ToArray();
 
 		public TabControl Tabs => Controls.OfType<GradationGrid>().Single().Controls.OfType<TabControl>().Single();
@@ -83,6 +91,18 @@ public partial class SheetFormTests : IDisposable
 			form.Tabs.SelectedIndex = 1;
 			// Header texts are the ids of their hidden strings.
 			Assert.Equal(new[] { "15691", "13115", "12709", "12324", "15909", "1392", "12350" }, form.VisibleHeaders(form.Grids[0]));
+		}
+	}
+
+	[Fact]
+	public void AUsersCloseOnlyHidesTheSheetAndAShutdownClosesIt()
+	{
+		using (var form = new Sheet())
+		{
+			Assert.True(form.Closing(CloseReason.UserClosing));
+			Assert.False(form.Visible);
+			form.Show();
+			Assert.False(form.Closing(CloseReason.WindowsShutDown));
 		}
 	}
 

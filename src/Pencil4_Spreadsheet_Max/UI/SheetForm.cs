@@ -267,9 +267,13 @@ private void SheetForm_LocationChanged(object sender, EventArgs e)
 
 private void SheetForm_FormClosing(object sender, FormClosingEventArgs e)
 {
-// Closing is always cancelled, so the form is only ever hidden and its instance is reused.
+// A user's close is cancelled, so the form is only hidden and its instance is reused; a shutdown
+// or an application exit closes it.
+if (e.CloseReason == CloseReason.UserClosing)
+{
 e.Cancel = true;
 this.maxCloseHandle();
+}
 }
 
 private void SheetForm_Load(object sender, EventArgs e)
