@@ -101,7 +101,7 @@ internal sealed class LookupComboBoxEditingControl : DataGridViewComboBoxEditing
 		{
 			// The layout is made again on every paint to follow the current client size.
 			this.layout = this.CreateLayout();
-			if (this.DrawMode == DrawMode.Normal)
+			if (this.DrawMode != DrawMode.Normal)
 			{
 				Graphics graphics = e.Graphics;
 				Rectangle dropDownBounds = this.GetLayout().GetResultBounds();

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -102,6 +103,16 @@ public class TreeGridTests
 			LookupComboBoxEditingControl editor = Assert.IsType<LookupComboBoxEditingControl>(grid.EditingControl);
 			editor.SelectedIndex = 1;
 			editor.Refresh();
+			// The control paints its own face (owner-drawn): the chosen item and the drop-down arrow.
+			using (Bitmap face = new Bitmap(editor.Width, editor.Height))
+			{
+				using (Graphics graphics = Graphics.FromImage(face))
+				{
+					graphics.Clear(Color.White);
+					typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { new PaintEventArgs(graphics, editor.ClientRectangle) });
+				}
+				Assert.Contains(Enumerable.Range(0, face.Width).SelectMany(x => Enumerable.Range(0, face.Height).Select(y => face.GetPixel(x, y).ToArgb())), argb => argb != Color.White.ToArgb());
+			}
 			Assert.True(grid.EndEdit());
 			Assert.Equal("y", a.Cells[1].Value);
 		}
