@@ -215,7 +215,7 @@ internal sealed class ImageCell : CellBase {
         int offset = ConstantProvider.fpn(85);
         // Top-level rows use a different horizontal offset for connectors and the glyph than
         // nested rows do.
-        if (atk.ivq(this) == 0) {
+        if (atk.ivq(this) == ConstantProvider.fpn(0)) {
             offset = ConstantProvider.fpn(5);
         }
         if (aue.ixe(bcu.jok(node))) {

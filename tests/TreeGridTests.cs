@@ -53,6 +53,27 @@ public class TreeGridTests
 	}
 
 	[Fact]
+	public void TopLevelSiblingsAreJoinedByTheirTreeLine()
+	{
+		using (Form form = new Form())
+		{
+			GridView grid = ShowGrid(form);
+			PageNode a = grid.GetRowAdapter().CreateNode("a");
+			grid.GetRowAdapter().CreateNode("b");
+			Rectangle row = grid.GetCellDisplayRectangle(0, a.Index, false);
+			using (Bitmap picture = new Bitmap(grid.Width, grid.Height))
+			{
+				using (Graphics graphics = Graphics.FromImage(picture))
+				{
+					typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new PaintEventArgs(graphics, grid.ClientRectangle) });
+				}
+				// The first row's line runs down from its middle to the next sibling, in the line colour.
+				Assert.Contains(Enumerable.Range(row.X, row.Width - 1).SelectMany(x => Enumerable.Range(row.Y + row.Height / 2 + 2, row.Height / 2 - 3).Select(y => picture.GetPixel(x, y).ToArgb())), argb => argb == SystemColors.GrayText.ToArgb());
+			}
+		}
+	}
+
+	[Fact]
 	public void SelectingRowsSelectsTheirNodes()
 	{
 		using (Form form = new Form())
