@@ -180,7 +180,7 @@ internal sealed class LookupComboBoxEditingControl : DataGridViewComboBoxEditing
 		}
 		Rectangle bounds = e.Bounds;
 		RectangleF layoutRectangle = new RectangleF(bounds.Left, bounds.Top, bounds.Width, bounds.Height);
-		StringFormat stringFormat = new StringFormat();
+		using StringFormat stringFormat = new StringFormat();
 		stringFormat.LineAlignment = StringAlignment.Center;
 		if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 		{
@@ -233,6 +233,12 @@ internal sealed class ComboBoxLayout
 		this.rectangleText = new Rectangle(this.borderRectangle.X + 1, this.borderRectangle.Y + 1, this.borderRectangle.Width - buttonWidth - 2, this.borderRectangle.Height - 2);
 		this.dropDownButtonRectangle = new Rectangle(this.rectangleText.X + 1, this.rectangleText.Y + 1, this.rectangleText.Width - 2, this.rectangleText.Height - 2);
 		this.buttonRectangle = new Rectangle(this.rectangleText.Right + 1, this.rectangleText.Y, buttonWidth, this.rectangleText.Height + 1);
+		if (this.RightToLeft == RightToLeft.Yes)
+		{
+			this.rectangleText.X = this.ComboBoxRectangle.Width - this.rectangleText.Right;
+			this.dropDownButtonRectangle.X = this.ComboBoxRectangle.Width - this.dropDownButtonRectangle.Right;
+			this.buttonRectangle.X = this.ComboBoxRectangle.Width - this.buttonRectangle.Right;
+		}
 	}
 
 	public ComboBoxLayout(LookupComboBoxEditingControl comboBoxCtrl, bool splitButton)
