@@ -44,8 +44,8 @@ internal sealed class HeaderCellLayout
 			RectSetX.kbc(ref markerBounds, CellBoundsReader.gap(ref markerBounds) - ConstantProvider.fpn(31));
 		}
 		rightToLeft = RightToLeftProvider.kbg(table);
-		// Widths are only re-measured against the cell's right edge in this branch. In the other
-		// branch the widths computed above are kept as they are.
+		// Right to left, each area is mirrored about the cell's width: its X becomes the width minus
+		// its right edge (RectSetWidth sets X, see the proxy), and its width is kept.
 		if ((int)rightToLeft == ConstantProvider.fpn(0))
 		{
 			RectSetWidth.kbe(ref contentBounds, CellBoundsReader.gap(ref cellBounds) - RectRight.ixs(ref contentBounds));
