@@ -289,8 +289,9 @@ internal sealed class GridView : TreeGridBase
     protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
     {
         // Values the sheet writes while it fills its rows (isLoading) are no edits: the handlers
-        // would store them into the selected rows.
-        if (isLoading || !changingColumns.Add(e.ColumnIndex))
+        // would store them into the selected rows. Nor is a header's new text, which .NET raises
+        // with row -1 (ShowPage numbers the zone columns of each page).
+        if (isLoading || e.RowIndex < 0 || !changingColumns.Add(e.ColumnIndex))
             return;
         try
         {

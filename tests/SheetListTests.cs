@@ -140,6 +140,8 @@ public partial class SheetFormTests
 			object[] Ids(int row) => ids.Select(c => grid[c.Index, row].Value).ToArray();
 			// A page holds eight zones: material A has 3, material C 10.
 			Click(Field<Button>(sheet, "NextButton"));
+			// .NET raises CellValueChanged with row -1 for each header that ShowPage numbers anew.
+			typeof(DataGridView).GetMethod("OnCellValueChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(Field<DataGridViewColumn[]>(sheet, "labelColumns")[0].Index, -1) });
 			Assert.Equal(new object[8], Ids(0));
 			Assert.Equal(new object[] { 9, 10, null, null, null, null, null, null }, Ids(2));
 			Assert.Equal("61759", Field<DataGridViewColumn[]>(sheet, "labelColumns")[0].HeaderText);
