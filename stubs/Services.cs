@@ -50,6 +50,17 @@ namespace ManagedServices
 
 		/// <summary>The user presses Cancel (stand-in only).</summary>
 		public void Cancel() => Cancelled?.Invoke(this, EventArgs.Empty);
+
+		/// <summary>The window's close button is the user's Cancel: while Cancelled is handled, the close waits for it.</summary>
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			base.OnFormClosing(e);
+			if (e.CloseReason == CloseReason.UserClosing && Cancelled != null)
+			{
+				e.Cancel = true;
+				BeginInvoke(new Action(Cancel));
+			}
+		}
 	}
 
 	public static class GuiInterfaces
