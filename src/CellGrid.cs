@@ -45,7 +45,7 @@ internal sealed class CellGrid
 	/// </summary>
 	public void ShiftCells(int e)
 	{
-		trackLength = e - ConstantProvider.fpn(7) * trackStart;
+		trackLength = e - ConstantProvider.GetInt(7) * trackStart;
 		for (int i = 0; i < Cells.Count; i++)
 		{
 			CellShifter.knw(Cells[i], trackLength);
@@ -80,7 +80,7 @@ internal sealed class CellGrid
 	public void UpdateCellSelection(bool e, bool m)
 	{
 		GridPreparer.koa(this);
-		for (int num = Cells.Count - ConstantProvider.fpn(0); num >= ConstantProvider.fpn(5); num -= ConstantProvider.fpn(0))
+		for (int num = Cells.Count - ConstantProvider.GetInt(0); num >= ConstantProvider.GetInt(5); num -= ConstantProvider.GetInt(0))
 		{
 			CellActivator.koc(Cells[num]);
 		}
@@ -90,7 +90,7 @@ internal sealed class CellGrid
 	{
 		for (int i = 0; i < Cells.Count; i++)
 		{
-			Cells[i].Mode = ConstantProvider.fpn(3);
+			Cells[i].Mode = ConstantProvider.GetInt(3);
 		}
 	}
 
@@ -98,10 +98,10 @@ internal sealed class CellGrid
 	{
 		using (Graphics graphics = GraphicsFactory2.gfs(IntPtr.Zero))
 		{
-			float horizontalResolution = DpiHelper.fzz(graphics) / ConstantProvider.fpp(0);
-			float verticalResolution = GraphicsMeasure.gab(graphics) / ConstantProvider.fpp(0);
-			markerWidth = (int)(ConstantProvider.fpp(12) * verticalResolution);
-			markerHeight = (int)(ConstantProvider.fpp(22) * horizontalResolution);
+			float horizontalResolution = DpiHelper.fzz(graphics) / ConstantProvider.GetFloat(0);
+			float verticalResolution = GraphicsMeasure.gab(graphics) / ConstantProvider.GetFloat(0);
+			markerWidth = (int)(ConstantProvider.GetFloat(12) * verticalResolution);
+			markerHeight = (int)(ConstantProvider.GetFloat(22) * horizontalResolution);
 		}
 	}
 
@@ -111,17 +111,17 @@ internal sealed class CellGrid
 	/// </summary>
 	public CellGrid(Point e, Size m, int x)
 	{
-		markerHeight = ConstantProvider.fpn(42);
-		markerWidth = ConstantProvider.fpn(58);
+		markerHeight = ConstantProvider.GetInt(42);
+		markerWidth = ConstantProvider.GetInt(58);
 		Cells = new List<GradientStop>();
 		origin = e;
 		// The track starts at a coordinate taken from the origin, and the same value is subtracted
 		// again below to get the usable length.
 		trackStart = PointHelper.gha(ref origin);
-		locked = ConstantProvider.fpn(5) != 0;
+		locked = ConstantProvider.GetInt(5) != 0;
 		ownerIndex = x;
 		size = m;
-		trackLength = DimensionConverter.gbd(ref size) - ConstantProvider.fpn(7) * PointHelper.gha(ref origin);
+		trackLength = DimensionConverter.gbd(ref size) - ConstantProvider.GetInt(7) * PointHelper.gha(ref origin);
 	}
 
 	public void RefreshCells()
@@ -134,12 +134,12 @@ internal sealed class CellGrid
 
 	public int CountMarkedCells()
 	{
-		int num = ConstantProvider.fpn(5);
+		int num = ConstantProvider.GetInt(5);
 		for (int i = 0; i < Cells.Count; i++)
 		{
-			if (Cells[i].Mode == ConstantProvider.fpn(7))
+			if (Cells[i].Mode == ConstantProvider.GetInt(7))
 			{
-				num += ConstantProvider.fpn(0);
+				num += ConstantProvider.GetInt(0);
 			}
 		}
 		return num;
@@ -149,12 +149,12 @@ internal sealed class CellGrid
 	{
 		for (int i = 0; i < Cells.Count; i++)
 		{
-			if (Cells[i].Mode == ConstantProvider.fpn(7))
+			if (Cells[i].Mode == ConstantProvider.GetInt(7))
 			{
-				return ConstantProvider.fpn(0) != 0;
+				return ConstantProvider.GetInt(0) != 0;
 			}
 		}
-		return ConstantProvider.fpn(5) != 0;
+		return ConstantProvider.GetInt(5) != 0;
 	}
 
 	/// <summary>
@@ -166,7 +166,7 @@ internal sealed class CellGrid
 		for (int i = 0; i < Cells.Count; i++)
 		{
 			GradientStop cell = Cells[i];
-			if (cell.Mode == ConstantProvider.fpn(7))
+			if (cell.Mode == ConstantProvider.GetInt(7))
 			{
 				return CellKeyProvider.key(cell);
 			}
@@ -180,9 +180,9 @@ internal sealed class CellGrid
 	/// </summary>
 	public int GetLastMarkedKey()
 	{
-		for (int num = Cells.Count - ConstantProvider.fpn(0); num >= ConstantProvider.fpn(5); num -= ConstantProvider.fpn(0))
+		for (int num = Cells.Count - ConstantProvider.GetInt(0); num >= ConstantProvider.GetInt(5); num -= ConstantProvider.GetInt(0))
 		{
-			if (Cells[num].Mode == ConstantProvider.fpn(7))
+			if (Cells[num].Mode == ConstantProvider.GetInt(7))
 			{
 				return CellKeyProvider.key(Cells[num]);
 			}
@@ -208,8 +208,8 @@ internal sealed class CellGrid
 		{
 			// The two stops of a zone share the same converted colour position and differ only in
 			// the offset source and the final flag.
-			Cells.Add(CellFactory.kpa(PositionCalculator.kou(p, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(ValueTransform.kow(item)) + PointHelper.gha(ref origin), ownerIndex, markerHeight, markerWidth, trackLength, trackStart, item, ConstantProvider.fpn(0) != 0));
-			Cells.Add(CellFactory.kpa(PositionCalculator.kou(p, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(EndValueConverter.kpe(item)) + PointHelper.gha(ref origin), ownerIndex, markerHeight, markerWidth, trackLength, trackStart, item, ConstantProvider.fpn(5) != 0));
+			Cells.Add(CellFactory.kpa(PositionCalculator.kou(p, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(ValueTransform.kow(item)) + PointHelper.gha(ref origin), ownerIndex, markerHeight, markerWidth, trackLength, trackStart, item, ConstantProvider.GetInt(0) != 0));
+			Cells.Add(CellFactory.kpa(PositionCalculator.kou(p, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(EndValueConverter.kpe(item)) + PointHelper.gha(ref origin), ownerIndex, markerHeight, markerWidth, trackLength, trackStart, item, ConstantProvider.GetInt(5) != 0));
 		}
 	}
 
@@ -217,7 +217,7 @@ internal sealed class CellGrid
 	{
 		for (int i = 0; i < Cells.Count; i++)
 		{
-			Cells[i].Mode = ConstantProvider.fpn(5);
+			Cells[i].Mode = ConstantProvider.GetInt(5);
 		}
 	}
 
@@ -227,45 +227,45 @@ internal sealed class CellGrid
 	/// </summary>
 	public void UpdateNeighborStates(GradientStop e, bool m, bool x)
 	{
-		bool rangeMode = ((int)ModifierState.jue() & ConstantProvider.fpn(79)) == ConstantProvider.fpn(79);
-		bool addMode = (uint)((int)ModifierState.jue() & ConstantProvider.fpn(93)) > (uint)ConstantProvider.fpn(5);
+		bool rangeMode = ((int)ModifierState.jue() & ConstantProvider.GetInt(79)) == ConstantProvider.GetInt(79);
+		bool addMode = (uint)((int)ModifierState.jue() & ConstantProvider.GetInt(93)) > (uint)ConstantProvider.GetInt(5);
 		if (!m && !rangeMode && !addMode)
 		{
 			SelectionAligner.kpg(this);
 		}
-		int index = ConstantProvider.fpn(5);
+		int index = ConstantProvider.GetInt(5);
 		foreach (GradientStop cell in Cells)
 		{
 			if (cell == e)
 			{
 				// The partner is the other stop of the same zone, found by the stop's place within
 				// the pair that AppendDataPoints added together.
-				GradientStop partner = ((index % ConstantProvider.fpn(7) == 0) ? Cells[index + ConstantProvider.fpn(0)] : Cells[index - ConstantProvider.fpn(0)]);
+				GradientStop partner = ((index % ConstantProvider.GetInt(7) == 0) ? Cells[index + ConstantProvider.GetInt(0)] : Cells[index - ConstantProvider.GetInt(0)]);
 				if (rangeMode && x)
 				{
 					switch (cell.Mode)
 					{
 					case 0:
 					case 3:
-						cell.Mode = ConstantProvider.fpn(7);
-						if (partner.Mode == 0 || partner.Mode == ConstantProvider.fpn(3))
+						cell.Mode = ConstantProvider.GetInt(7);
+						if (partner.Mode == 0 || partner.Mode == ConstantProvider.GetInt(3))
 						{
-							partner.Mode = ConstantProvider.fpn(0);
+							partner.Mode = ConstantProvider.GetInt(0);
 						}
 						break;
 					case 1:
-						cell.Mode = ConstantProvider.fpn(7);
-						partner.Mode = ConstantProvider.fpn(7);
+						cell.Mode = ConstantProvider.GetInt(7);
+						partner.Mode = ConstantProvider.GetInt(7);
 						break;
 					case 2:
-						if (partner.Mode == ConstantProvider.fpn(7))
+						if (partner.Mode == ConstantProvider.GetInt(7))
 						{
-							cell.Mode = ConstantProvider.fpn(0);
+							cell.Mode = ConstantProvider.GetInt(0);
 						}
 						else
 						{
-							cell.Mode = ConstantProvider.fpn(5);
-							partner.Mode = ConstantProvider.fpn(5);
+							cell.Mode = ConstantProvider.GetInt(5);
+							partner.Mode = ConstantProvider.GetInt(5);
 						}
 						break;
 					}
@@ -276,28 +276,28 @@ internal sealed class CellGrid
 					{
 					case 0:
 					case 3:
-						cell.Mode = ConstantProvider.fpn(7);
-						if (partner.Mode == 0 || partner.Mode == ConstantProvider.fpn(3))
+						cell.Mode = ConstantProvider.GetInt(7);
+						if (partner.Mode == 0 || partner.Mode == ConstantProvider.GetInt(3))
 						{
-							partner.Mode = ConstantProvider.fpn(0);
+							partner.Mode = ConstantProvider.GetInt(0);
 						}
 						break;
 					case 1:
-						cell.Mode = ConstantProvider.fpn(7);
-						partner.Mode = ConstantProvider.fpn(7);
+						cell.Mode = ConstantProvider.GetInt(7);
+						partner.Mode = ConstantProvider.GetInt(7);
 						break;
 					}
 				}
 				else
 				{
-					cell.Mode = ConstantProvider.fpn(7);
-					if (partner.Mode == 0 || partner.Mode == ConstantProvider.fpn(3))
+					cell.Mode = ConstantProvider.GetInt(7);
+					if (partner.Mode == 0 || partner.Mode == ConstantProvider.GetInt(3))
 					{
-						partner.Mode = ConstantProvider.fpn(0);
+						partner.Mode = ConstantProvider.GetInt(0);
 					}
 				}
 			}
-			index += ConstantProvider.fpn(0);
+			index += ConstantProvider.GetInt(0);
 		}
 	}
 
@@ -307,43 +307,43 @@ internal sealed class CellGrid
 	/// </summary>
 	public void UpdateStatesInRect(Rectangle e, bool m, bool x)
 	{
-		bool rangeMode = ((int)ModifierState.jue() & ConstantProvider.fpn(79)) == ConstantProvider.fpn(79);
-		bool addMode = (uint)((int)ModifierState.jue() & ConstantProvider.fpn(93)) > (uint)ConstantProvider.fpn(5);
+		bool rangeMode = ((int)ModifierState.jue() & ConstantProvider.GetInt(79)) == ConstantProvider.GetInt(79);
+		bool addMode = (uint)((int)ModifierState.jue() & ConstantProvider.GetInt(93)) > (uint)ConstantProvider.GetInt(5);
 		if (!m && !rangeMode && !addMode)
 		{
 			SelectionAligner.kpg(this);
 		}
-		int index = ConstantProvider.fpn(5);
+		int index = ConstantProvider.GetInt(5);
 		foreach (GradientStop cell in Cells)
 		{
 			if (CellBoundsTester.kpi(cell, e))
 			{
-				GradientStop partner = ((index % ConstantProvider.fpn(7) == 0) ? Cells[index + ConstantProvider.fpn(0)] : Cells[index - ConstantProvider.fpn(0)]);
+				GradientStop partner = ((index % ConstantProvider.GetInt(7) == 0) ? Cells[index + ConstantProvider.GetInt(0)] : Cells[index - ConstantProvider.GetInt(0)]);
 				if (rangeMode)
 				{
 					switch (cell.Mode)
 					{
 					case 1:
-						cell.Mode = ConstantProvider.fpn(7);
-						partner.Mode = ConstantProvider.fpn(7);
+						cell.Mode = ConstantProvider.GetInt(7);
+						partner.Mode = ConstantProvider.GetInt(7);
 						break;
 					case 2:
-						if (partner.Mode == ConstantProvider.fpn(7))
+						if (partner.Mode == ConstantProvider.GetInt(7))
 						{
-							cell.Mode = ConstantProvider.fpn(0);
+							cell.Mode = ConstantProvider.GetInt(0);
 						}
 						else
 						{
-							cell.Mode = ConstantProvider.fpn(5);
-							partner.Mode = ConstantProvider.fpn(5);
+							cell.Mode = ConstantProvider.GetInt(5);
+							partner.Mode = ConstantProvider.GetInt(5);
 						}
 						break;
 					case 0:
 					case 3:
-						cell.Mode = ConstantProvider.fpn(7);
-						if (partner.Mode == 0 || partner.Mode == ConstantProvider.fpn(3))
+						cell.Mode = ConstantProvider.GetInt(7);
+						if (partner.Mode == 0 || partner.Mode == ConstantProvider.GetInt(3))
 						{
-							partner.Mode = ConstantProvider.fpn(0);
+							partner.Mode = ConstantProvider.GetInt(0);
 						}
 						break;
 					}
@@ -354,28 +354,28 @@ internal sealed class CellGrid
 					{
 					case 0:
 					case 3:
-						cell.Mode = ConstantProvider.fpn(7);
-						if (partner.Mode == 0 || partner.Mode == ConstantProvider.fpn(3))
+						cell.Mode = ConstantProvider.GetInt(7);
+						if (partner.Mode == 0 || partner.Mode == ConstantProvider.GetInt(3))
 						{
-							partner.Mode = ConstantProvider.fpn(0);
+							partner.Mode = ConstantProvider.GetInt(0);
 						}
 						break;
 					case 1:
-						cell.Mode = ConstantProvider.fpn(7);
-						partner.Mode = ConstantProvider.fpn(7);
+						cell.Mode = ConstantProvider.GetInt(7);
+						partner.Mode = ConstantProvider.GetInt(7);
 						break;
 					}
 				}
 				else
 				{
-					cell.Mode = ConstantProvider.fpn(7);
-					if (partner.Mode == 0 || partner.Mode == ConstantProvider.fpn(3))
+					cell.Mode = ConstantProvider.GetInt(7);
+					if (partner.Mode == 0 || partner.Mode == ConstantProvider.GetInt(3))
 					{
-						partner.Mode = ConstantProvider.fpn(0);
+						partner.Mode = ConstantProvider.GetInt(0);
 					}
 				}
 			}
-			index += ConstantProvider.fpn(0);
+			index += ConstantProvider.GetInt(0);
 		}
 	}
 
@@ -392,18 +392,18 @@ internal sealed class CellGrid
 			{
 				continue;
 			}
-			if (cell.Mode != ConstantProvider.fpn(7) && ((int)ModifierState.jue() & ConstantProvider.fpn(93)) == 0 && ((int)ModifierState.jue() & ConstantProvider.fpn(79)) == 0)
+			if (cell.Mode != ConstantProvider.GetInt(7) && ((int)ModifierState.jue() & ConstantProvider.GetInt(93)) == 0 && ((int)ModifierState.jue() & ConstantProvider.GetInt(79)) == 0)
 			{
-				locked = ConstantProvider.fpn(0) != 0;
+				locked = ConstantProvider.GetInt(0) != 0;
 				SelectionAligner.kpg(this);
 			}
 			else
 			{
-				locked = ConstantProvider.fpn(5) != 0;
+				locked = ConstantProvider.GetInt(5) != 0;
 			}
-			return ConstantProvider.fpn(0) != 0;
+			return ConstantProvider.GetInt(0) != 0;
 		}
-		return ConstantProvider.fpn(5) != 0;
+		return ConstantProvider.GetInt(5) != 0;
 	}
 
 	/// <summary>
@@ -427,27 +427,27 @@ internal sealed class CellGrid
 	public void AdjustOffsets(int e, int m, int x)
 	{
 		int num = x;
-		bool flag = ConstantProvider.fpn(5) != 0;
-		if (((int)ModifierState.jue() & ConstantProvider.fpn(93)) != 0)
+		bool flag = ConstantProvider.GetInt(5) != 0;
+		if (((int)ModifierState.jue() & ConstantProvider.GetInt(93)) != 0)
 		{
-			flag = ConstantProvider.fpn(0) != 0;
+			flag = ConstantProvider.GetInt(0) != 0;
 		}
 		// This clamp indexes the first and last stops directly, so an empty list throws here.
-		if (e + m >= CellKeyProvider.key(Cells[Cells.Count - ConstantProvider.fpn(0)]))
+		if (e + m >= CellKeyProvider.key(Cells[Cells.Count - ConstantProvider.GetInt(0)]))
 		{
-			e = CellKeyProvider.key(Cells[Cells.Count - ConstantProvider.fpn(0)]) - m;
+			e = CellKeyProvider.key(Cells[Cells.Count - ConstantProvider.GetInt(0)]) - m;
 		}
-		if (e + m <= CellKeyProvider.key(Cells[ConstantProvider.fpn(5)]))
+		if (e + m <= CellKeyProvider.key(Cells[ConstantProvider.GetInt(5)]))
 		{
-			e = CellKeyProvider.key(Cells[ConstantProvider.fpn(5)]) - m;
+			e = CellKeyProvider.key(Cells[ConstantProvider.GetInt(5)]) - m;
 		}
 		if (flag)
 		{
 			int num2 = Cells.Count;
-			int num3 = ConstantProvider.fpn(5);
-			for (int i = ConstantProvider.fpn(0); i < Cells.Count - ConstantProvider.fpn(0); i += ConstantProvider.fpn(0))
+			int num3 = ConstantProvider.GetInt(5);
+			for (int i = ConstantProvider.GetInt(0); i < Cells.Count - ConstantProvider.GetInt(0); i += ConstantProvider.GetInt(0))
 			{
-				if (Cells[i].Mode == ConstantProvider.fpn(7))
+				if (Cells[i].Mode == ConstantProvider.GetInt(7))
 				{
 					if (num2 > i)
 					{
@@ -459,33 +459,33 @@ internal sealed class CellGrid
 					}
 				}
 			}
-			if (e + m >= CellKeyProvider.key(Cells[num3 + ConstantProvider.fpn(0)]))
+			if (e + m >= CellKeyProvider.key(Cells[num3 + ConstantProvider.GetInt(0)]))
 			{
-				e = CellKeyProvider.key(Cells[num3 + ConstantProvider.fpn(0)]) - m;
+				e = CellKeyProvider.key(Cells[num3 + ConstantProvider.GetInt(0)]) - m;
 			}
-			if (e + m <= CellKeyProvider.key(Cells[num2 - ConstantProvider.fpn(0)]))
+			if (e + m <= CellKeyProvider.key(Cells[num2 - ConstantProvider.GetInt(0)]))
 			{
-				e = CellKeyProvider.key(Cells[num2 - ConstantProvider.fpn(0)]) - m;
+				e = CellKeyProvider.key(Cells[num2 - ConstantProvider.GetInt(0)]) - m;
 			}
 		}
-		int num4 = ConstantProvider.fpn(5);
+		int num4 = ConstantProvider.GetInt(5);
 		// Nothing is spread when the count x is too small to give a step; this also avoids
 		// dividing by zero just below.
-		if (num <= ConstantProvider.fpn(0))
+		if (num <= ConstantProvider.GetInt(0))
 		{
 			return;
 		}
-		float num5 = (float)e / (float)(num - ConstantProvider.fpn(0));
-		if (e > ConstantProvider.fpn(5))
+		float num5 = (float)e / (float)(num - ConstantProvider.GetInt(0));
+		if (e > ConstantProvider.GetInt(5))
 		{
 			float num6 = m;
 			foreach (GradientStop item in Cells)
 			{
-				if (item.Mode == ConstantProvider.fpn(7))
+				if (item.Mode == ConstantProvider.GetInt(7))
 				{
 					CellPositionWriter.kjg(item, num6);
 					num6 += num5;
-					num4 += ConstantProvider.fpn(0);
+					num4 += ConstantProvider.GetInt(0);
 					if (num4 == num)
 					{
 						// The last marked stop is pinned exactly to m + e, so float rounding in
@@ -496,11 +496,11 @@ internal sealed class CellGrid
 			}
 			// A forward pass raises any stop that is not past its predecessor, which keeps keys
 			// ordered after the spread.
-			for (int j = ConstantProvider.fpn(0); j < Cells.Count - ConstantProvider.fpn(0); j += ConstantProvider.fpn(0))
+			for (int j = ConstantProvider.GetInt(0); j < Cells.Count - ConstantProvider.GetInt(0); j += ConstantProvider.GetInt(0))
 			{
-				if (CellKeyProvider.key(Cells[j]) <= CellKeyProvider.key(Cells[j - ConstantProvider.fpn(0)]))
+				if (CellKeyProvider.key(Cells[j]) <= CellKeyProvider.key(Cells[j - ConstantProvider.GetInt(0)]))
 				{
-					CellPositionWriter.kjg(Cells[j], CellKeyProvider.key(Cells[j - ConstantProvider.fpn(0)]));
+					CellPositionWriter.kjg(Cells[j], CellKeyProvider.key(Cells[j - ConstantProvider.GetInt(0)]));
 				}
 			}
 			return;
@@ -510,17 +510,17 @@ internal sealed class CellGrid
 		float num7 = m + e;
 		foreach (GradientStop item2 in Cells)
 		{
-			if (item2.Mode == ConstantProvider.fpn(7))
+			if (item2.Mode == ConstantProvider.GetInt(7))
 			{
 				CellPositionWriter.kjg(item2, num7);
 				num7 -= num5;
 			}
 		}
-		for (int num8 = Cells.Count - ConstantProvider.fpn(7); num8 > ConstantProvider.fpn(5); num8 -= ConstantProvider.fpn(0))
+		for (int num8 = Cells.Count - ConstantProvider.GetInt(7); num8 > ConstantProvider.GetInt(5); num8 -= ConstantProvider.GetInt(0))
 		{
-			if (CellKeyProvider.key(Cells[num8]) <= CellKeyProvider.key(Cells[num8 - ConstantProvider.fpn(0)]))
+			if (CellKeyProvider.key(Cells[num8]) <= CellKeyProvider.key(Cells[num8 - ConstantProvider.GetInt(0)]))
 			{
-				CellPositionWriter.kjg(Cells[num8 - ConstantProvider.fpn(0)], CellKeyProvider.key(Cells[num8]));
+				CellPositionWriter.kjg(Cells[num8 - ConstantProvider.GetInt(0)], CellKeyProvider.key(Cells[num8]));
 			}
 		}
 	}
@@ -536,27 +536,27 @@ internal sealed class CellGrid
 		// The flag clamps e only once, at the leading marked stop, against its neighbour or the
 		// track end, so the whole group keeps its spacing. num4 can turn this clamp off in one
 		// direction.
-		bool flag = ConstantProvider.fpn(0) != 0;
+		bool flag = ConstantProvider.GetInt(0) != 0;
 		if (m)
 		{
-			if (num5 > ConstantProvider.fpq(0))
+			if (num5 > ConstantProvider.GetDouble(0))
 			{
-				for (int num6 = Cells.Count - ConstantProvider.fpn(7); num6 > ConstantProvider.fpn(5); num6 -= ConstantProvider.fpn(0))
+				for (int num6 = Cells.Count - ConstantProvider.GetInt(7); num6 > ConstantProvider.GetInt(5); num6 -= ConstantProvider.GetInt(0))
 				{
-					if (Cells[num6].Mode != ConstantProvider.fpn(7))
+					if (Cells[num6].Mode != ConstantProvider.GetInt(7))
 					{
 						continue;
 					}
 					// With m set, a stop may not pass the next stop; the last stop is bounded by
 					// the track end instead.
-					int num7 = ((num6 != Cells.Count - ConstantProvider.fpn(0)) ? CellKeyProvider.key(Cells[num6 + ConstantProvider.fpn(0)]) : (trackLength + trackStart));
-					if (flag && num4 != ConstantProvider.fpn(30))
+					int num7 = ((num6 != Cells.Count - ConstantProvider.GetInt(0)) ? CellKeyProvider.key(Cells[num6 + ConstantProvider.GetInt(0)]) : (trackLength + trackStart));
+					if (flag && num4 != ConstantProvider.GetInt(30))
 					{
 						if (CellKeyProvider.key(Cells[num6]) + num5 >= num7)
 						{
 							e = num7 - CellKeyProvider.key(Cells[num6]);
 						}
-						flag = ConstantProvider.fpn(5) != 0;
+						flag = ConstantProvider.GetInt(5) != 0;
 					}
 					num7 = MaxLimiter.guu(num7, num3);
 					num5 = ValueAdjuster.kpq(this, CellValueSelector.kpo(Cells[num6]), x, e, y, num);
@@ -569,22 +569,22 @@ internal sealed class CellGrid
 				}
 				return;
 			}
-			if (num5 < ConstantProvider.fpq(0))
+			if (num5 < ConstantProvider.GetDouble(0))
 			{
-				for (int num8 = ConstantProvider.fpn(0); num8 < Cells.Count - ConstantProvider.fpn(0); num8 += ConstantProvider.fpn(0))
+				for (int num8 = ConstantProvider.GetInt(0); num8 < Cells.Count - ConstantProvider.GetInt(0); num8 += ConstantProvider.GetInt(0))
 				{
-					if (Cells[num8].Mode != ConstantProvider.fpn(7))
+					if (Cells[num8].Mode != ConstantProvider.GetInt(7))
 					{
 						continue;
 					}
-					int num9 = ((num8 != 0) ? CellKeyProvider.key(Cells[num8 - ConstantProvider.fpn(0)]) : trackStart);
-					if (flag && num4 != ConstantProvider.fpn(31))
+					int num9 = ((num8 != 0) ? CellKeyProvider.key(Cells[num8 - ConstantProvider.GetInt(0)]) : trackStart);
+					if (flag && num4 != ConstantProvider.GetInt(31))
 					{
 						if (CellKeyProvider.key(Cells[num8]) + num5 <= num9)
 						{
 							e = num9 - CellKeyProvider.key(Cells[num8]);
 						}
-						flag = ConstantProvider.fpn(5) != 0;
+						flag = ConstantProvider.GetInt(5) != 0;
 					}
 					num9 = MinLimiter.gus(num9, num2);
 					num5 = ValueAdjuster.kpq(this, CellValueSelector.kpo(Cells[num8]), x, e, y, num);
@@ -598,31 +598,31 @@ internal sealed class CellGrid
 			}
 			return;
 		}
-		if (num5 > ConstantProvider.fpq(0))
+		if (num5 > ConstantProvider.GetDouble(0))
 		{
-			for (int num10 = Cells.Count - ConstantProvider.fpn(7); num10 > ConstantProvider.fpn(5); num10 -= ConstantProvider.fpn(0))
+			for (int num10 = Cells.Count - ConstantProvider.GetInt(7); num10 > ConstantProvider.GetInt(5); num10 -= ConstantProvider.GetInt(0))
 			{
-				if (Cells[num10].Mode != ConstantProvider.fpn(7))
+				if (Cells[num10].Mode != ConstantProvider.GetInt(7))
 				{
 					continue;
 				}
 				// Without m, stops are bounded only by the track ends, and any later stops they
 				// overtake are pushed along to keep the list ordered.
 				int num11 = trackLength + trackStart;
-				if (flag && num4 != ConstantProvider.fpn(30))
+				if (flag && num4 != ConstantProvider.GetInt(30))
 				{
 					if (CellKeyProvider.key(Cells[num10]) + num5 >= num11)
 					{
 						e = num11 - CellKeyProvider.key(Cells[num10]);
 					}
-					flag = ConstantProvider.fpn(5) != 0;
+					flag = ConstantProvider.GetInt(5) != 0;
 				}
 				num11 = MaxLimiter.guu(num11, num3);
 				num5 = ValueAdjuster.kpq(this, CellValueSelector.kpo(Cells[num10]), x, e, y, num);
 				if (CellKeyProvider.key(Cells[num10]) + num5 < num11)
 				{
 					CellValueWriter2.kps(Cells[num10], num5);
-					for (int num12 = num10 + ConstantProvider.fpn(0); num12 < Cells.Count; num12 += ConstantProvider.fpn(0))
+					for (int num12 = num10 + ConstantProvider.GetInt(0); num12 < Cells.Count; num12 += ConstantProvider.GetInt(0))
 					{
 						if (CellValueGetter.kku(Cells[num10]) >= CellValueGetter.kku(Cells[num12]))
 						{
@@ -634,7 +634,7 @@ internal sealed class CellGrid
 				else
 				{
 					CellPositionWriter.kjg(Cells[num10], num11);
-					for (int num13 = num10 + ConstantProvider.fpn(0); num13 < Cells.Count; num13 += ConstantProvider.fpn(0))
+					for (int num13 = num10 + ConstantProvider.GetInt(0); num13 < Cells.Count; num13 += ConstantProvider.GetInt(0))
 					{
 						if (CellValueGetter.kku(Cells[num10]) >= CellValueGetter.kku(Cells[num13]))
 						{
@@ -646,31 +646,31 @@ internal sealed class CellGrid
 			}
 			return;
 		}
-		if (!(num5 < ConstantProvider.fpq(0)))
+		if (!(num5 < ConstantProvider.GetDouble(0)))
 		{
 			return;
 		}
-		for (int num14 = ConstantProvider.fpn(0); num14 < Cells.Count - ConstantProvider.fpn(0); num14 += ConstantProvider.fpn(0))
+		for (int num14 = ConstantProvider.GetInt(0); num14 < Cells.Count - ConstantProvider.GetInt(0); num14 += ConstantProvider.GetInt(0))
 		{
-			if (Cells[num14].Mode != ConstantProvider.fpn(7))
+			if (Cells[num14].Mode != ConstantProvider.GetInt(7))
 			{
 				continue;
 			}
 			int num15 = trackStart;
-			if (flag && num4 != ConstantProvider.fpn(31))
+			if (flag && num4 != ConstantProvider.GetInt(31))
 			{
 				if (CellKeyProvider.key(Cells[num14]) + num5 <= num15)
 				{
 					e = num15 - CellKeyProvider.key(Cells[num14]);
 				}
-				flag = ConstantProvider.fpn(5) != 0;
+				flag = ConstantProvider.GetInt(5) != 0;
 			}
 			num15 = MinLimiter.gus(num15, num2);
 			num5 = ValueAdjuster.kpq(this, CellValueSelector.kpo(Cells[num14]), x, e, y, num);
 			if (CellKeyProvider.key(Cells[num14]) + num5 > num15)
 			{
 				CellValueWriter2.kps(Cells[num14], num5);
-				for (int num16 = num14 - ConstantProvider.fpn(0); num16 > ConstantProvider.fpn(5); num16 -= ConstantProvider.fpn(0))
+				for (int num16 = num14 - ConstantProvider.GetInt(0); num16 > ConstantProvider.GetInt(5); num16 -= ConstantProvider.GetInt(0))
 				{
 					if (CellValueGetter.kku(Cells[num14]) <= CellValueGetter.kku(Cells[num16]))
 					{
@@ -682,7 +682,7 @@ internal sealed class CellGrid
 			else
 			{
 				CellPositionWriter.kjg(Cells[num14], num15);
-				for (int num17 = num14 - ConstantProvider.fpn(0); num17 > ConstantProvider.fpn(5); num17 -= ConstantProvider.fpn(0))
+				for (int num17 = num14 - ConstantProvider.GetInt(0); num17 > ConstantProvider.GetInt(5); num17 -= ConstantProvider.GetInt(0))
 				{
 					if (CellValueGetter.kku(Cells[num14]) <= CellValueGetter.kku(Cells[num17]))
 					{
@@ -699,11 +699,11 @@ internal sealed class CellGrid
 	/// </summary>
 	public void DrawCells(Graphics e)
 	{
-		int num = Cells.Count - ConstantProvider.fpn(0);
-		while (num >= ConstantProvider.fpn(5))
+		int num = Cells.Count - ConstantProvider.GetInt(0);
+		while (num >= ConstantProvider.GetInt(5))
 		{
 			CellRenderer.kgs(Cells[num], e, RenderOptionsProvider.kgq());
-			num -= ConstantProvider.fpn(0);
+			num -= ConstantProvider.GetInt(0);
 		}
 	}
 
@@ -748,6 +748,6 @@ internal sealed class CellGrid
 
 	private double ToTrackUnits(double e)
 	{
-		return trackLength * e / ConstantProvider.fpq(4);
+		return trackLength * e / ConstantProvider.GetDouble(4);
 	}
 }

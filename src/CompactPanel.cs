@@ -34,7 +34,7 @@ public sealed partial class
           columnIndexSource.SelectedIndex;
 
         Document.Items.Add(
-          ResourceLookup.Translate(
+          ResourceLookup.GetText(
             EncodedStringTable.GetString(891)));
 
         // Column index 3 takes the grid's gradation colours; every other column, including -1 when
@@ -56,7 +56,7 @@ public sealed partial class
           Document.Items.Count - 1;
 
         Document.Items.Add(
-          ResourceLookup.Translate(
+          ResourceLookup.GetText(
             EncodedStringTable.GetString(776)));
 
         // The handler is detached so resetting to index 0 and restoring the old colour do not

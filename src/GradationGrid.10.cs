@@ -17,25 +17,25 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in GridSelectionSource.kyq(secondaryGrid))
         {
             INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
-            if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+            if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
             {
                 firstStateCount++;
             }
-            else if (ResultInspector.gxs(node) == ConstantProvider.fpn(3))
+            else if (ResultInspector.gxs(node) == ConstantProvider.GetInt(3))
             {
                 secondStateCount++;
             }
         }
 
         // Both counters pass through the same localized format lookup as the other status labels.
-        RowsLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7781)), firstStateCount.ToString());
-        TotalLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7803)), secondStateCount.ToString());
+        RowsLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7781)), firstStateCount.ToString());
+        TotalLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7803)), secondStateCount.ToString());
     }
 
     internal void UpdateTotalLabel()
     {
         Label label = TotalLabel;
-        string format = ResourceLookup.fxx(EncodedStringTable.GetString(7703));
+        string format = ResourceLookup.GetText(EncodedStringTable.GetString(7703));
         int count = CollectionCountReader.jtc(GridSelectionSource.kyq(gridView));
         label.Text = KeyLookup.gbh(format, count.ToString());
     }
@@ -48,7 +48,7 @@ public sealed partial class GradationGrid : UserControl
         Image image = button.Tag as Image;
         // The tinted bitmap it replaces is disposed; the untinted icon in Tag, shown first, is kept.
         Image replaced = button.Image;
-        button.Image = CreateTintedBitmap(image, ConstantProvider.fpp(8));
+        button.Image = CreateTintedBitmap(image, ConstantProvider.GetFloat(8));
         if (replaced != image)
         {
             replaced.Dispose();
@@ -64,7 +64,7 @@ public sealed partial class GradationGrid : UserControl
         button.Enabled = false;
         Image image = button.Tag as Image;
         Image replaced = button.Image;
-        button.Image = CreateTintedBitmap(image, ConstantProvider.fpp(27));
+        button.Image = CreateTintedBitmap(image, ConstantProvider.GetFloat(27));
         if (replaced != image)
         {
             replaced.Dispose();
@@ -107,7 +107,7 @@ public sealed partial class GradationGrid : UserControl
         ComboBox comboBox = (ComboBox)sender;
 
         // The selected-objects filter acts on the material rows: off on the line set page.
-        if (comboBox.SelectedIndex == ConstantProvider.fpn(3))
+        if (comboBox.SelectedIndex == ConstantProvider.GetInt(3))
         {
             ConfigureAltButton(ApplyButton);
             ApplyButton.BackColor = AccentColor;
@@ -127,8 +127,8 @@ public sealed partial class GradationGrid : UserControl
 
         // The handlers and sheets are rebuilt only when the mode crosses into or out of the
         // value-3 mode, not on a switch between two other modes.
-        if ((comboBox.SelectedIndex == ConstantProvider.fpn(3) && LastSelection != ConstantProvider.fpn(3))
-            || (comboBox.SelectedIndex != ConstantProvider.fpn(3) && LastSelection == ConstantProvider.fpn(3)))
+        if ((comboBox.SelectedIndex == ConstantProvider.GetInt(3) && LastSelection != ConstantProvider.GetInt(3))
+            || (comboBox.SelectedIndex != ConstantProvider.GetInt(3) && LastSelection == ConstantProvider.GetInt(3)))
         {
             // The selection handler is detached before the binder reset and reattached after it,
             // so the reset does not raise OnSelectionChanged partway through.
@@ -136,7 +136,7 @@ public sealed partial class GradationGrid : UserControl
             ControlBinder.lbk(Document, 0);
             EventAttacher.lca(Document, new EventHandler(OnSelectionChanged));
 
-            if (comboBox.SelectedIndex == ConstantProvider.fpn(3))
+            if (comboBox.SelectedIndex == ConstantProvider.GetInt(3))
             {
                 ResetSheet(gridView);
                 ColumnSizeWriter.lcm(this);
@@ -167,7 +167,7 @@ public sealed partial class GradationGrid : UserControl
 
         // The toolbar is enabled only outside the value-3 mode and only while the grid or chart
         // tab is shown.
-        if (comboBox.SelectedIndex != ConstantProvider.fpn(3)
+        if (comboBox.SelectedIndex != ConstantProvider.GetInt(3)
             && (TabHost.SelectedTab == GridTab || TabHost.SelectedTab == ChartTab))
         {
             ControlStateSetter.lcg(this, true);
@@ -181,10 +181,10 @@ public sealed partial class GradationGrid : UserControl
         button.Enabled = enabled;
         if (enabled)
         {
-            button.BackColor = Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(25), ConstantProvider.fpn(25), ConstantProvider.fpn(25));
+            button.BackColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(25), ConstantProvider.GetInt(25), ConstantProvider.GetInt(25));
             return;
         }
-        button.BackColor = Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(27), ConstantProvider.fpn(27), ConstantProvider.fpn(27));
+        button.BackColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27));
     }
 
     private void UpdateScrollButtons()
@@ -215,7 +215,7 @@ public sealed partial class GradationGrid : UserControl
         // the offset.
         if (busy)
         {
-            TabPageSelector.gcz(StatusLabel, Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(97), ConstantProvider.fpn(97), ConstantProvider.fpn(97)));
+            TabPageSelector.gcz(StatusLabel, Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97)));
             UpdateScrollButtons();
             return;
         }
@@ -272,8 +272,8 @@ public sealed partial class GradationGrid : UserControl
         ItemsHandlerSetter.lby(Document, new EventHandler(OnSelectionChanged));
         bxs.leg(CellStyleLookup.kuc(Document));
         bxt.lei(Document);
-        bxu.lek(CellStyleLookup.kuc(Document), ResourceLookup.fxx(EncodedStringTable.GetString(7715)));
-        bxu.lek(CellStyleLookup.kuc(Document), ResourceLookup.fxx(EncodedStringTable.GetString(7728)));
+        bxu.lek(CellStyleLookup.kuc(Document), ResourceLookup.GetText(EncodedStringTable.GetString(7715)));
+        bxu.lek(CellStyleLookup.kuc(Document), ResourceLookup.GetText(EncodedStringTable.GetString(7728)));
         ControlBinder.lbk(Document, 0);
         EventAttacher.lca(Document, new EventHandler(OnSelectionChanged));
 
@@ -322,10 +322,10 @@ public sealed partial class GradationGrid : UserControl
         ns.gkm(statusLabel2, false);
 
         int zero = 0;
-        PositionLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7924)), zero.ToString());
-        SelectionLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7814)), zero.ToString());
-        PageLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7910)), zero.ToString());
-        RowsLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7831)), zero.ToString());
-        TotalLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(7882)), zero.ToString());
+        PositionLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7924)), zero.ToString());
+        SelectionLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7814)), zero.ToString());
+        PageLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7910)), zero.ToString());
+        RowsLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7831)), zero.ToString());
+        TotalLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7882)), zero.ToString());
     }
 }

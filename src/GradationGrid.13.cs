@@ -43,7 +43,7 @@ public sealed partial class GradationGrid : UserControl
 		}
 		else if (columnIndex == ColumnHandleProvider.GetIndex(colKey))
 		{
-			int colorIndex = ConstantProvider.Get(5);
+			int colorIndex = ConstantProvider.GetInt(5);
 			// The colour gradient covers all grid rows, whether or not they are selected. Rows
 			// with a null cell in this column are skipped and use no gradient step.
 			foreach (DataGridViewRow row in gridRows)
@@ -54,7 +54,7 @@ public sealed partial class GradationGrid : UserControl
 					int currentIndex = colorIndex;
 					// The index advances only for rows that received a colour, so the gradient has
 					// no gaps where rows were skipped.
-					colorIndex = currentIndex + ConstantProvider.Get(0);
+					colorIndex = currentIndex + ConstantProvider.GetInt(0);
 					ColorSetter.Set(setting, ColorCellHandler.Convert(this, ColorAtIndex.Get(gradientColors, currentIndex)));
 				}
 			}
@@ -224,7 +224,7 @@ public sealed partial class GradationGrid : UserControl
 			// The edited column's offset from the first zone detail column encodes both the zone
 			// and the parameter. Each zone spans columnsPerRow columns, so with columnsPerRow = 8
 			// an offset of 19 gives parameter 3 of zone 2.
-			int zoneIndex = columnIndex - ColumnHandleProvider.GetIndex(detailColumns[ConstantProvider.Get(5)]);
+			int zoneIndex = columnIndex - ColumnHandleProvider.GetIndex(detailColumns[ConstantProvider.GetInt(5)]);
 			int parameter = zoneIndex % columnsPerRow;
 			zoneIndex /= columnsPerRow;
 			int listIndex = zoneIndex;
@@ -232,11 +232,11 @@ public sealed partial class GradationGrid : UserControl
 			// page start. listIndex is built the same way, and only the gradient branch uses it.
 			zoneIndex += ScrollOffset * pageSize;
 			listIndex += ScrollOffset * pageSize;
-			int colorIndex = ConstantProvider.Get(5);
+			int colorIndex = ConstantProvider.GetInt(5);
 			// A parameter equal to ConstantProvider.Get(0) is the zone colour column. It paints a
 			// gradient over every grid row, not just the selected ones, and then returns so the
 			// per-row loop below never runs.
-			if (parameter == ConstantProvider.Get(0))
+			if (parameter == ConstantProvider.GetInt(0))
 			{
 				foreach (DataGridViewRow row in gridRows)
 				{
@@ -251,7 +251,7 @@ public sealed partial class GradationGrid : UserControl
 						// The gradient position moves on only after a colour is applied. The next
 						// qualifying row therefore gets the next colour, not one chosen by its
 						// grid position.
-						colorIndex = currentIndex + ConstantProvider.Get(0);
+						colorIndex = currentIndex + ConstantProvider.GetInt(0);
 						ColorSetter.Set(setting, ColorCellHandler.Convert(this, ColorAtIndex.Get(gradientColors, currentIndex)));
 					}
 				}

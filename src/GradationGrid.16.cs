@@ -55,7 +55,7 @@ public sealed partial class GradationGrid : UserControl
 
 	private void ApplyGradientColors(GridView grid, int columnIndex, Func<IMtlNode, IEdgeColorSetting> selectSetting)
 	{
-		int colorIndex = ConstantProvider.Get(5);
+		int colorIndex = ConstantProvider.GetInt(5);
 		// This walks gridRows instead of the selection. Cells for which CellNullCheck holds are
 		// skipped and do not advance colorIndex, so the gradient stays contiguous across the rows
 		// that get a colour.
@@ -67,7 +67,7 @@ public sealed partial class GradationGrid : UserControl
 				// current keeps the index before the step is added. The row therefore takes the
 				// colour at the pre-step position, which starts at ConstantProvider.Get(5).
 				int current = colorIndex;
-				colorIndex = current + ConstantProvider.Get(0);
+				colorIndex = current + ConstantProvider.GetInt(0);
 				// gradientColors must hold enough entries for every row that gets a colour.
 				// Otherwise indexing past its end throws.
 				ColorAssigner.Assign(setting, ColorCellHandler.Convert(this, gradientColors[current]));

@@ -20,7 +20,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         var node = CellStyleLookup2.kys(this, grid, row);
         // Rows whose node does not give this result are skipped. Only those that pass are cast to
         // ILinesetNode, so the casts below depend on this guard.
-        if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+        if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
         {
           // Every selected lineset gets the same blend mode, converted from the clicked cell's
           // value.
@@ -35,7 +35,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
         {
           var node = CellStyleLookup2.kys(this, grid, row);
-          if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+          if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
           {
             var lineset = (ILinesetNode)(object)node;
             // This re-reads the value from the same column in this row, so each selected row keeps
@@ -59,13 +59,13 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
       {
         if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(gradientColumn))
         {
-          var colorIndex = ConstantProvider.fpn(5);
+          var colorIndex = ConstantProvider.GetInt(5);
           // This loop walks every row in gridRows, not just the selected ones, so the gradient is
           // applied to all qualifying rows in grid order whatever the selection is.
           foreach (var row in gridRows)
           {
             var node = CellStyleLookup2.kys(this, grid, row);
-            if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+            if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
             {
               var blendSetting = BindingWrapper.lmn(cac.ljb(BindingResolver.liv((ILinesetNode)(object)node)));
               var colors = gradientColors;
@@ -73,7 +73,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
               // color at the index it was reached with. The next row starts from the advanced
               // value.
               var index = colorIndex;
-              colorIndex = index + ConstantProvider.fpn(0);
+              colorIndex = index + ConstantProvider.GetInt(0);
               // The color comes from gradientColors at the captured index, so the rows take colors
               // in the order they appear in gridRows.
               ColorSetter.mcs(blendSetting, ColorCellHandler.kzc(this, ColorAtIndex.leo(colors, index)));
@@ -87,7 +87,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
             {
               var node = CellStyleLookup2.kys(this, grid, row);
-              if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+              if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
               {
                 // The flag is converted from the clicked cell, so all selected rows take the same
                 // visibility.
@@ -102,7 +102,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
               foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
               {
                 var node = CellStyleLookup2.kys(this, grid, row);
-                if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
                 {
                   var lineset = (ILinesetNode)(object)node;
                   // This re-reads the value per row, as in the name column, so a multi-row
@@ -125,7 +125,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                 {
                   var node = CellStyleLookup2.kys(this, grid, row);
-                  if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                  if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
                   {
                     // The button value comes from the clicked cell and is passed to every selected
                     // row.
@@ -140,7 +140,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                   foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                   {
                     var node = CellStyleLookup2.kys(this, grid, row);
-                    if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                    if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
                     {
                       var lineset = (ILinesetNode)(object)node;
                       // Each row's own cell is the source, so rows with different entries get
@@ -163,7 +163,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                     {
                       var node = CellStyleLookup2.kys(this, grid, row);
-                      if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                      if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
                       {
                         // This uses the same setter as the visible column but on the lock wrapper,
                         // with one flag for all selected rows.
@@ -178,7 +178,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                       foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                       {
                         var node = CellStyleLookup2.kys(this, grid, row);
-                        if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                        if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
                         {
                           var lineset = (ILinesetNode)(object)node;
                           // This re-reads the value per row before writing it through the lock
@@ -201,7 +201,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                         foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                         {
                           var node = CellStyleLookup2.kys(this, grid, row);
-                          if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                          if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
                           {
                             // The clicked cell's button value goes to the lock wrapper of each
                             // selected row.
@@ -216,7 +216,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                           foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                           {
                             var node = CellStyleLookup2.kys(this, grid, row);
-                            if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                            if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
                             {
                               var lineset = (ILinesetNode)(object)node;
                               // Each row supplies its own value for the caption.
@@ -238,7 +238,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                             foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                             {
                               var node = CellStyleLookup2.kys(this, grid, row);
-                              if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                              if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
                               {
                                 var lineset = (ILinesetNode)(object)node;
                                 // Each row supplies its own value for the tooltip.

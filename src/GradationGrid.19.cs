@@ -162,7 +162,7 @@ public sealed partial class GradationGrid : UserControl
             var node = CellStyleLookup2.GetRowNode(this, grid, row);
             // Rows whose node kind differs from ConstantProvider.Get(31) are skipped silently.
             // This keeps the cast on the next line from failing on rows of other kinds.
-            if (ResultInspector.GetKind(node) != ConstantProvider.Get(31))
+            if (ResultInspector.GetKind(node) != ConstantProvider.GetInt(31))
                 continue;
             action(row, (ILinesetNode)node);
         }

@@ -12,7 +12,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) != ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) != ConstantProvider.GetInt(31))
             continue;
           ItemOnWriter.Set(ItemNameReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
@@ -22,7 +22,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) != ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) != ConstantProvider.GetInt(31))
             continue;
           ItemEnableWriter.Set(ItemNameReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
@@ -32,7 +32,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             RejectFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
         }
       }
@@ -41,7 +41,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             HoldFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
         }
       }
@@ -50,7 +50,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemOnWriter.Set(ItemOwnerReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -59,7 +59,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemEnableWriter.Set(ItemOwnerReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -68,7 +68,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             PinFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
         }
       }
@@ -77,7 +77,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemOnWriter.Set(ItemDateReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -86,7 +86,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemEnableWriter.Set(ItemDateReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -95,7 +95,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ShareFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
         }
       }
@@ -104,7 +104,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemOnWriter.Set(ItemCountReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -113,7 +113,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemEnableWriter.Set(ItemCountReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -122,7 +122,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemOnWriter.Set(ItemStatusReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -131,7 +131,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemEnableWriter.Set(ItemStatusReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -140,7 +140,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemOnWriter.Set(ItemPathReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -149,7 +149,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemEnableWriter.Set(ItemPathReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -158,7 +158,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemOnWriter.Set(ItemSizeReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -167,7 +167,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemEnableWriter.Set(ItemSizeReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -176,7 +176,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemOnWriter.Set(ItemFlagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -185,7 +185,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             ItemEnableWriter.Set(ItemFlagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
@@ -194,7 +194,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) != ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) != ConstantProvider.GetInt(31))
             continue;
           ILinesetNode lineset = (ILinesetNode) node;
           TitleTextWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve(lineset)), ValueExtractor.Extract(value));
@@ -207,7 +207,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) != ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) != ConstantProvider.GetInt(31))
             continue;
           ILinesetNode lineset = (ILinesetNode) node;
           NameTextWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve(lineset)), ValueExtractor.Extract(value));
@@ -220,7 +220,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             NoteFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
         }
       }
@@ -229,7 +229,7 @@ public sealed partial class GradationGrid : UserControl
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
           INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.Get(31))
+          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
             DetailsFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
         }
       }

@@ -133,15 +133,15 @@ public sealed partial class GradationGrid : UserControl
         // columnIndexSource. ConstantProvider.GetValue selects the item, so that list must already
         // hold at least as many entries as the largest index used here, or the call has no item to
         // write.
-        CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetValue(3), ResourceLookup.GetText(EncodedStringTable.GetString(12382)));
-        CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetValue(5), ResourceLookup.GetText(EncodedStringTable.GetString(12397)));
+        CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetInt(3), ResourceLookup.GetText(EncodedStringTable.GetString(12382)));
+        CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetInt(5), ResourceLookup.GetText(EncodedStringTable.GetString(12397)));
         ControlTextWriter.SetText(clampColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12413)));
         // These item writes are spread among the column header calls and do not run in index
         // order. Each write targets its own index, so the order does not matter.
-        CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetValue(0), ResourceLookup.GetText(EncodedStringTable.GetString(12309)));
+        CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetInt(0), ResourceLookup.GetText(EncodedStringTable.GetString(12309)));
         ControlTextWriter.SetText(EditColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12324)));
         ControlTextWriter.SetText(labelTextColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12350)));
-        CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetValue(7), ResourceLookup.GetText(EncodedStringTable.GetString(12480)));
+        CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetInt(7), ResourceLookup.GetText(EncodedStringTable.GetString(12480)));
 
         ControlTextWriter.SetText(gradientColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12511)));
         // cellKeyProvider, bindingSource and dataView are captioned through the same column writer
@@ -342,25 +342,25 @@ public sealed partial class GradationGrid : UserControl
             if (column.GetType() == typeof(DataGridViewButtonColumn))
             {
                 DataGridViewButtonColumn buttonColumn = (DataGridViewButtonColumn)column;
-                ButtonColumnStyler.SetFlatStyle(buttonColumn, (FlatStyle)ConstantProvider.GetValue(5));
+                ButtonColumnStyler.SetFlatStyle(buttonColumn, (FlatStyle)ConstantProvider.GetInt(5));
                 // Each cell style call passes the result of ColumnCellAccessor.GetStyle again. The
                 // padding, colour and alignment therefore all land on whatever style object that
                 // call returns each time.
-                PaddingWriter.SetPadding(ColumnCellAccessor.GetStyle(buttonColumn), new Padding(ConstantProvider.GetValue(0), ConstantProvider.GetValue(0), ConstantProvider.GetValue(0), ConstantProvider.GetValue(0)));
+                PaddingWriter.SetPadding(ColumnCellAccessor.GetStyle(buttonColumn), new Padding(ConstantProvider.GetInt(0), ConstantProvider.GetInt(0), ConstantProvider.GetInt(0), ConstantProvider.GetInt(0)));
                 // The four values go to FromArgb in alpha, red, green, blue order when that
                 // factory follows the usual Color.FromArgb order. The first value is the alpha,
                 // and the last three are equal, so the colour is a grey.
-                MarginWriter.SetColor(ColumnCellAccessor.GetStyle(buttonColumn), ColorFactory2.FromArgb(ConstantProvider.GetValue(32), ConstantProvider.GetValue(27), ConstantProvider.GetValue(27), ConstantProvider.GetValue(27)));
+                MarginWriter.SetColor(ColumnCellAccessor.GetStyle(buttonColumn), ColorFactory2.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27)));
                 // The integer is cast to the enum without any check. A value that matches no
                 // DataGridViewContentAlignment member is still passed on as an undefined
                 // alignment.
-                AlignmentWriter.SetAlignment(ColumnCellAccessor.GetStyle(buttonColumn), (DataGridViewContentAlignment)ConstantProvider.GetValue(6));
+                AlignmentWriter.SetAlignment(ColumnCellAccessor.GetStyle(buttonColumn), (DataGridViewContentAlignment)ConstantProvider.GetInt(6));
             }
             // This is also an exact type check, so a derived check-box column type keeps its
             // default flat style.
             if (column.GetType() == typeof(DataGridViewCheckBoxColumn))
             {
-                CheckBoxStyler.SetFlatStyle((DataGridViewCheckBoxColumn)column, (FlatStyle)ConstantProvider.GetValue(3));
+                CheckBoxStyler.SetFlatStyle((DataGridViewCheckBoxColumn)column, (FlatStyle)ConstantProvider.GetInt(3));
             }
             // These two calls run for every column, including button and check-box columns. The
             // binding source is found again for each column, and Create builds a new one on every
@@ -379,14 +379,14 @@ public sealed partial class GradationGrid : UserControl
             if (column.GetType() == typeof(DataGridViewButtonColumn))
             {
                 DataGridViewButtonColumn buttonColumn = (DataGridViewButtonColumn)column;
-                ButtonColumnStyler.SetFlatStyle(buttonColumn, (FlatStyle)ConstantProvider.GetValue(5));
-                PaddingWriter.SetPadding(ColumnCellAccessor.GetStyle(buttonColumn), new Padding(ConstantProvider.GetValue(0), ConstantProvider.GetValue(0), ConstantProvider.GetValue(0), ConstantProvider.GetValue(0)));
-                MarginWriter.SetColor(ColumnCellAccessor.GetStyle(buttonColumn), ColorFactory2.FromArgb(ConstantProvider.GetValue(32), ConstantProvider.GetValue(27), ConstantProvider.GetValue(27), ConstantProvider.GetValue(27)));
-                AlignmentWriter.SetAlignment(ColumnCellAccessor.GetStyle(buttonColumn), (DataGridViewContentAlignment)ConstantProvider.GetValue(6));
+                ButtonColumnStyler.SetFlatStyle(buttonColumn, (FlatStyle)ConstantProvider.GetInt(5));
+                PaddingWriter.SetPadding(ColumnCellAccessor.GetStyle(buttonColumn), new Padding(ConstantProvider.GetInt(0), ConstantProvider.GetInt(0), ConstantProvider.GetInt(0), ConstantProvider.GetInt(0)));
+                MarginWriter.SetColor(ColumnCellAccessor.GetStyle(buttonColumn), ColorFactory2.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27)));
+                AlignmentWriter.SetAlignment(ColumnCellAccessor.GetStyle(buttonColumn), (DataGridViewContentAlignment)ConstantProvider.GetInt(6));
             }
             if (column.GetType() == typeof(DataGridViewCheckBoxColumn))
             {
-                CheckBoxStyler.SetFlatStyle((DataGridViewCheckBoxColumn)column, (FlatStyle)ConstantProvider.GetValue(3));
+                CheckBoxStyler.SetFlatStyle((DataGridViewCheckBoxColumn)column, (FlatStyle)ConstantProvider.GetInt(3));
             }
             // The binding setup here mirrors that of secondaryGrid but looks up gridView's own
             // source.
@@ -395,10 +395,10 @@ public sealed partial class GradationGrid : UserControl
             // Runs once per gridView column with the same value each time, so the repeats have no
             // extra effect. If gridView has no columns, neither grid's ReadOnly is set by this
             // method.
-            ReadOnlyWriter.SetReadOnly(gridView, ConstantProvider.GetValue(5) != 0);
+            ReadOnlyWriter.SetReadOnly(gridView, ConstantProvider.GetInt(5) != 0);
             // The read-only state of secondaryGrid is set inside the gridView loop, so it depends
             // on gridView having at least one column, not on secondaryGrid's own columns.
-            ReadOnlyWriter.SetReadOnly(secondaryGrid, ConstantProvider.GetValue(5) != 0);
+            ReadOnlyWriter.SetReadOnly(secondaryGrid, ConstantProvider.GetInt(5) != 0);
         }
     }
 }

@@ -35,27 +35,27 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         if (bbs.jmg(encodedStr))
         {
-            return ConstantProvider.fpn(0);
+            return ConstantProvider.GetInt(0);
         }
 
-        operandCount = ConstantProvider.fpn(5);
+        operandCount = ConstantProvider.GetInt(5);
         originalStr = encodedStr;
         addingStr = "";
-        nameListIdx = ConstantProvider.fpn(5);
-        functionListIdx = ConstantProvider.fpn(5);
-        currentStrLen = ConstantProvider.fpn(5);
-        functionNestCount = ConstantProvider.fpn(5);
-        signPending = ConstantProvider.fpn(5) != 0;
-        groupHasReference = ConstantProvider.fpn(5) != 0;
-        groupFlagArray = new bool[ConstantProvider.fpn(169)];
+        nameListIdx = ConstantProvider.GetInt(5);
+        functionListIdx = ConstantProvider.GetInt(5);
+        currentStrLen = ConstantProvider.GetInt(5);
+        functionNestCount = ConstantProvider.GetInt(5);
+        signPending = ConstantProvider.GetInt(5) != 0;
+        groupHasReference = ConstantProvider.GetInt(5) != 0;
+        groupFlagArray = new bool[ConstantProvider.GetInt(169)];
         // In delegation mode the expression starts as if an operand were already present, which
         // suppresses the leading default insertion.
         if (isDelegation)
         {
-            operandCount = ConstantProvider.fpn(0);
+            operandCount = ConstantProvider.GetInt(0);
         }
 
-        for (int i = ConstantProvider.fpn(5); i < ho.fyj(originalStr); i += ConstantProvider.fpn(0), currentStrLen += ConstantProvider.fpn(0))
+        for (int i = ConstantProvider.GetInt(5); i < ho.fyj(originalStr); i += ConstantProvider.GetInt(0), currentStrLen += ConstantProvider.GetInt(0))
         {
             code = hp.fyl(originalStr, i);
 
@@ -63,19 +63,19 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             // nameListStrList in order. The value is converted through the sheet's unit converter
             // and spliced in place of the placeholder token. currentStrLen tracks the extra
             // characters so later insertions land at the right offset.
-            if (code == ConstantProvider.fpn(170))
+            if (code == ConstantProvider.GetInt(170))
             {
                 // A second reference with a sign still pending means two operands with no operator
                 // between them, so the expression is refused.
-                if (operandCount > ConstantProvider.fpn(5) & signPending)
+                if (operandCount > ConstantProvider.GetInt(5) & signPending)
                 {
-                    return ConstantProvider.fpn(30);
+                    return ConstantProvider.GetInt(30);
                 }
-                operandCount += ConstantProvider.fpn(0);
+                operandCount += ConstantProvider.GetInt(0);
 
                 IUnitConverter converter = FontMetricsReader.lpb(sheet);
                 int currentNameIdx = nameListIdx;
-                nameListIdx = currentNameIdx + ConstantProvider.fpn(0);
+                nameListIdx = currentNameIdx + ConstantProvider.GetInt(0);
                 convertedValue = ValueComputer.mim(converter, bkw.keo(nameListStrList, currentNameIdx));
                 addingStr = com.mlw(ref convertedValue) ?? "";
 
@@ -83,56 +83,56 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 // instead of writing a partial string.
                 if (con.mly(FontMetricsReader.lpb(sheet)))
                 {
-                    currentStrLen += ho.fyj(addingStr) - ConstantProvider.fpn(0);
+                    currentStrLen += ho.fyj(addingStr) - ConstantProvider.GetInt(0);
                     encodedStr = ReplaceFirstOccurrence(encodedStr, EncodedStringTable.GetString(6524), addingStr);
                 }
                 else
                 {
-                    return ConstantProvider.fpn(0);
+                    return ConstantProvider.GetInt(0);
                 }
-                groupFlagArray[functionNestCount] = ConstantProvider.fpn(0) != 0;
+                groupFlagArray[functionNestCount] = ConstantProvider.GetInt(0) != 0;
             }
-            else if (code == ConstantProvider.fpn(16))
+            else if (code == ConstantProvider.GetInt(16))
             {
                 // Function markers consume functionListStrList in the same sequential way,
                 // replacing their own placeholder token.
                 int currentFunctionIdx = functionListIdx;
-                functionListIdx = currentFunctionIdx + ConstantProvider.fpn(0);
+                functionListIdx = currentFunctionIdx + ConstantProvider.GetInt(0);
                 addingStr = bkw.keo(functionListStrList, currentFunctionIdx);
-                currentStrLen += ho.fyj(addingStr) - ConstantProvider.fpn(0);
+                currentStrLen += ho.fyj(addingStr) - ConstantProvider.GetInt(0);
                 encodedStr = ReplaceFirstOccurrence(encodedStr, EncodedStringTable.GetString(6522), addingStr);
             }
-            else if (code == ConstantProvider.fpn(163) || code == ConstantProvider.fpn(164))
+            else if (code == ConstantProvider.GetInt(163) || code == ConstantProvider.GetInt(164))
             {
-                if (functionNestCount == ConstantProvider.fpn(5) | groupHasReference)
+                if (functionNestCount == ConstantProvider.GetInt(5) | groupHasReference)
                 {
                     // Before an operator, when no operand has been seen yet and the previous
                     // character is not an operator or an open bracket, a converted default value
                     // is inserted at currentStrLen so the operator has a left operand.
                     if (operandCount == 0
-                        && i > ConstantProvider.fpn(5)
-                        && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(163)
-                        && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(164)
-                        && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(165)
-                        && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(166)
-                        && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(101))
+                        && i > ConstantProvider.GetInt(5)
+                        && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(163)
+                        && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(164)
+                        && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(165)
+                        && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(166)
+                        && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(101))
                     {
                         convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
                         addingStr = com.mlw(ref convertedValue) ?? "";
                         encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), addingStr));
-                        currentStrLen += ho.fyj(addingStr) + ConstantProvider.fpn(0);
+                        currentStrLen += ho.fyj(addingStr) + ConstantProvider.GetInt(0);
                     }
 
                     if (functionNestCount == 0)
                     {
-                        groupHasReference = ConstantProvider.fpn(5) != 0;
-                        if (i > ConstantProvider.fpn(5)
-                            && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(165)
-                            && hp.fyl(originalStr, i - ConstantProvider.fpn(0)) != ConstantProvider.fpn(166)
+                        groupHasReference = ConstantProvider.GetInt(5) != 0;
+                        if (i > ConstantProvider.GetInt(5)
+                            && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(165)
+                            && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(166)
                             || i == 0)
                         {
-                            signPending = ConstantProvider.fpn(5) != 0;
-                            operandCount = ConstantProvider.fpn(5);
+                            signPending = ConstantProvider.GetInt(5) != 0;
+                            operandCount = ConstantProvider.GetInt(5);
                         }
                     }
                 }
@@ -140,56 +140,56 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 // A sign that directly follows another operator, or that opens the string, is
                 // treated as unary and keeps the operand state; the check against zero lets the
                 // first character still reset it.
-                if (i <= ConstantProvider.fpn(5)
-                    || hp.fyl(originalStr, i - ConstantProvider.fpn(0)) == ConstantProvider.fpn(165)
-                    || hp.fyl(originalStr, i - ConstantProvider.fpn(0)) == ConstantProvider.fpn(166))
+                if (i <= ConstantProvider.GetInt(5)
+                    || hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) == ConstantProvider.GetInt(165)
+                    || hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) == ConstantProvider.GetInt(166))
                 {
                     if (i != 0)
                     {
                         continue;
                     }
                 }
-                signPending = ConstantProvider.fpn(5) != 0;
-                operandCount = ConstantProvider.fpn(5);
+                signPending = ConstantProvider.GetInt(5) != 0;
+                operandCount = ConstantProvider.GetInt(5);
             }
-            else if (code == ConstantProvider.fpn(165) || code == ConstantProvider.fpn(166))
+            else if (code == ConstantProvider.GetInt(165) || code == ConstantProvider.GetInt(166))
             {
-                signPending = ConstantProvider.fpn(0) != 0;
+                signPending = ConstantProvider.GetInt(0) != 0;
             }
-            else if (code == ConstantProvider.fpn(101))
+            else if (code == ConstantProvider.GetInt(101))
             {
-                functionNestCount += ConstantProvider.fpn(0);
+                functionNestCount += ConstantProvider.GetInt(0);
                 // Records, for the new nesting depth, whether an operand was already pending when
                 // the bracket opened; the matching close bracket reads this slot back. The array
                 // size caps how deep nesting can go before indexing fails.
                 groupFlagArray[functionNestCount] = (signPending
-                    ? (operandCount > ConstantProvider.fpn(5) ? 1 : 0)
-                    : ConstantProvider.fpn(5)) != 0;
+                    ? (operandCount > ConstantProvider.GetInt(5) ? 1 : 0)
+                    : ConstantProvider.GetInt(5)) != 0;
 
                 // Only the outermost group is pre-scanned, to learn whether any reference occurs
                 // before its matching close and so set groupHasReference for the whole group.
-                if (functionNestCount == ConstantProvider.fpn(0))
+                if (functionNestCount == ConstantProvider.GetInt(0))
                 {
                     int scanIdx;
-                    for (scanIdx = i + ConstantProvider.fpn(0); scanIdx < ho.fyj(originalStr); scanIdx += ConstantProvider.fpn(0))
+                    for (scanIdx = i + ConstantProvider.GetInt(0); scanIdx < ho.fyj(originalStr); scanIdx += ConstantProvider.GetInt(0))
                     {
-                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.fpn(170))
+                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.GetInt(170))
                         {
-                            groupHasReference = ConstantProvider.fpn(0) != 0;
+                            groupHasReference = ConstantProvider.GetInt(0) != 0;
                         }
-                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.fpn(101))
+                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.GetInt(101))
                         {
-                            functionNestCount += ConstantProvider.fpn(0);
+                            functionNestCount += ConstantProvider.GetInt(0);
                         }
-                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.fpn(168))
+                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.GetInt(168))
                         {
-                            functionNestCount -= ConstantProvider.fpn(0);
+                            functionNestCount -= ConstantProvider.GetInt(0);
                             if (functionNestCount == 0)
                             {
                                 // The scan reuses functionNestCount as its own depth counter. When
                                 // the depth falls back to zero, this line puts it back to the
                                 // outermost level the main loop expects.
-                                functionNestCount += ConstantProvider.fpn(0);
+                                functionNestCount += ConstantProvider.GetInt(0);
                                 break;
                             }
                         }
@@ -198,41 +198,41 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     // A reference-bearing group that opens while a sign is pending and an operand
                     // is already counted is rejected with the same code as two adjacent
                     // references.
-                    if ((signPending & groupHasReference) && operandCount > ConstantProvider.fpn(5))
+                    if ((signPending & groupHasReference) && operandCount > ConstantProvider.GetInt(5))
                     {
-                        return ConstantProvider.fpn(30);
+                        return ConstantProvider.GetInt(30);
                     }
 
                     // If the scan ran to the end of the string without finding a matching close,
                     // the brackets are unbalanced and the nonzero code is returned.
                     if (scanIdx == ho.fyj(originalStr))
                     {
-                        return ConstantProvider.fpn(0);
+                        return ConstantProvider.GetInt(0);
                     }
                 }
             }
-            else if (code == ConstantProvider.fpn(168))
+            else if (code == ConstantProvider.GetInt(168))
             {
                 // A close bracket reached with no operand inside a reference group gets the same
                 // inserted default value as an empty operand before an operator.
-                if (operandCount == ConstantProvider.fpn(5) & groupHasReference)
+                if (operandCount == ConstantProvider.GetInt(5) & groupHasReference)
                 {
                     convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
                     addingStr = com.mlw(ref convertedValue) ?? "";
                     encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), addingStr));
-                    currentStrLen += ho.fyj(addingStr) + ConstantProvider.fpn(0);
+                    currentStrLen += ho.fyj(addingStr) + ConstantProvider.GetInt(0);
                 }
 
                 // On a close bracket the operand state is restored from the flag saved when the
                 // matching group opened, so a group that started mid-operand resumes that state.
                 // The slot is then reset so a later group at the same depth starts from a clean
                 // flag.
-                operandCount = (uint)(groupFlagArray[functionNestCount] ? 1 : 0) > (uint)ConstantProvider.fpn(5) ? 1 : 0;
-                groupFlagArray[functionNestCount] = ConstantProvider.fpn(5) != 0;
-                functionNestCount -= ConstantProvider.fpn(0);
+                operandCount = (uint)(groupFlagArray[functionNestCount] ? 1 : 0) > (uint)ConstantProvider.GetInt(5) ? 1 : 0;
+                groupFlagArray[functionNestCount] = ConstantProvider.GetInt(5) != 0;
+                functionNestCount -= ConstantProvider.GetInt(0);
                 if (functionNestCount == 0)
                 {
-                    groupHasReference = ConstantProvider.fpn(5) != 0;
+                    groupHasReference = ConstantProvider.GetInt(5) != 0;
                 }
             }
         }
@@ -244,10 +244,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
             addingStr = com.mlw(ref convertedValue) ?? "";
             encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), addingStr));
-            currentStrLen += ho.fyj(addingStr) - ConstantProvider.fpn(0);
+            currentStrLen += ho.fyj(addingStr) - ConstantProvider.GetInt(0);
         }
 
-        return ConstantProvider.fpn(5);
+        return ConstantProvider.GetInt(5);
     }
 
     /// <summary>
@@ -256,14 +256,14 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// </summary>
     private bool HasLetter(string str)
     {
-        for (int i = ConstantProvider.fpn(5); i < ho.fyj(str); i += ConstantProvider.fpn(0))
+        for (int i = ConstantProvider.GetInt(5); i < ho.fyj(str); i += ConstantProvider.GetInt(0))
         {
-            if (!coi.mlo(hp.fyl(str, i)) && hp.fyl(str, i) != ConstantProvider.fpn(9))
+            if (!coi.mlo(hp.fyl(str, i)) && hp.fyl(str, i) != ConstantProvider.GetInt(9))
             {
-                return ConstantProvider.fpn(5) != 0;
+                return ConstantProvider.GetInt(5) != 0;
             }
         }
-        return ConstantProvider.fpn(0) != 0;
+        return ConstantProvider.GetInt(0) != 0;
     }
 
     /// <summary>
@@ -276,9 +276,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         if (bbs.jmg(str))
         {
             if (!isInner)
-            { return ConstantProvider.fpn(5); }
+            { return ConstantProvider.GetInt(5); }
             else
-            { return ConstantProvider.fpn(0); }
+            { return ConstantProvider.GetInt(0); }
         }
 
         int openIdx = coj.mlq(str, EncodedStringTable.GetString(6404));
@@ -286,30 +286,30 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         // A close bracket appearing before the first open bracket fails at once.
         if (closeIdx > -1 && openIdx > closeIdx && openIdx > -1)
         {
-            return ConstantProvider.fpn(0);
+            return ConstantProvider.GetInt(0);
         }
 
         if (openIdx == -1)
         {
             if (closeIdx > -1)
             {
-                return ConstantProvider.fpn(0);
+                return ConstantProvider.GetInt(0);
             }
-            return ConstantProvider.fpn(5);
+            return ConstantProvider.GetInt(5);
         }
 
-        int nestCount = ConstantProvider.fpn(0);
+        int nestCount = ConstantProvider.GetInt(0);
         int finalIdx = -1;
-        for (int curIdx = openIdx + ConstantProvider.fpn(0); curIdx < ho.fyj(str); curIdx += ConstantProvider.fpn(0))
+        for (int curIdx = openIdx + ConstantProvider.GetInt(0); curIdx < ho.fyj(str); curIdx += ConstantProvider.GetInt(0))
         {
             char code = hp.fyl(str, curIdx);
-            if (code == ConstantProvider.fpn(101))
+            if (code == ConstantProvider.GetInt(101))
             {
-                nestCount += ConstantProvider.fpn(0);
+                nestCount += ConstantProvider.GetInt(0);
             }
-            else if (code == ConstantProvider.fpn(168))
+            else if (code == ConstantProvider.GetInt(168))
             {
-                nestCount -= ConstantProvider.fpn(0);
+                nestCount -= ConstantProvider.GetInt(0);
             }
             if (nestCount == 0)
             {
@@ -320,20 +320,20 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         if (finalIdx == -1)
         {
-            return ConstantProvider.fpn(0);
+            return ConstantProvider.GetInt(0);
         }
 
         // The inner text is trial-evaluated with a DataTable expression. A result rejected by
         // cos.mmi returns a separate code. Any SystemException thrown by the evaluator is treated
         // as malformed input.
-        string innerStr = cok.mls(str, openIdx + ConstantProvider.fpn(0), finalIdx - openIdx - ConstantProvider.fpn(0));
-        int item = coq.mme(this, innerStr, ConstantProvider.fpn(0) != 0);
+        string innerStr = cok.mls(str, openIdx + ConstantProvider.GetInt(0), finalIdx - openIdx - ConstantProvider.GetInt(0));
+        int item = coq.mme(this, innerStr, ConstantProvider.GetInt(0) != 0);
         if (item != 0)
         {
             return item;
         }
-        string restStr = cok.mls(str, finalIdx + ConstantProvider.fpn(0), ho.fyj(str) - finalIdx - ConstantProvider.fpn(0));
-        item = coq.mme(this, restStr, ConstantProvider.fpn(5) != 0);
+        string restStr = cok.mls(str, finalIdx + ConstantProvider.GetInt(0), ho.fyj(str) - finalIdx - ConstantProvider.GetInt(0));
+        item = coq.mme(this, restStr, ConstantProvider.GetInt(5) != 0);
         if (item != 0)
         {
             return item;
@@ -344,14 +344,14 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             double num = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), innerStr, ""));
             if (cos.mmi(num))
             {
-                return ConstantProvider.fpn(3);
+                return ConstantProvider.GetInt(3);
             }
         }
         catch (System.SystemException)
         {
-            return ConstantProvider.fpn(0);
+            return ConstantProvider.GetInt(0);
         }
-        return ConstantProvider.fpn(5);
+        return ConstantProvider.GetInt(5);
     }
 
     /// <summary>
@@ -367,10 +367,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         string markedStr = "";
         string token = "";
         // A close bracket appended as an end mark closes the last part; it is cut off below.
-        foreach (char code in encodedStr + (char)ConstantProvider.fpn(168))
+        foreach (char code in encodedStr + (char)ConstantProvider.GetInt(168))
         {
-            if (code != ConstantProvider.fpn(163) && code != ConstantProvider.fpn(164) && code != ConstantProvider.fpn(165)
-                && code != ConstantProvider.fpn(166) && code != ConstantProvider.fpn(101) && code != ConstantProvider.fpn(168))
+            if (code != ConstantProvider.GetInt(163) && code != ConstantProvider.GetInt(164) && code != ConstantProvider.GetInt(165)
+                && code != ConstantProvider.GetInt(166) && code != ConstantProvider.GetInt(101) && code != ConstantProvider.GetInt(168))
             {
                 token += code;
                 continue;
@@ -380,7 +380,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 markedStr += token;
             }
-            else if (code == ConstantProvider.fpn(101))
+            else if (code == ConstantProvider.GetInt(101))
             {
                 functionListStrList.Add(token.Trim());
                 markedStr += EncodedStringTable.GetString(6522);
@@ -409,9 +409,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
         catch (System.SystemException)
         {
-            return ConstantProvider.fpn(0);
+            return ConstantProvider.GetInt(0);
         }
-        return ConstantProvider.fpn(5);
+        return ConstantProvider.GetInt(5);
     }
 
     /// <summary>
@@ -420,7 +420,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// </summary>
     internal bool IsHeaderColumn(int code)
     {
-        if (ConstantProvider.fpn(3) == bie.jze(columnIndexSource))
+        if (ConstantProvider.GetInt(3) == bie.jze(columnIndexSource))
         {
             if (code == ColumnHandleProvider.jsy(FormulaColumn2)
                 || code == ColumnHandleProvider.jsy(QuantityColumnB)
@@ -431,10 +431,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 || code == ColumnHandleProvider.jsy(NameColumn2)
                 || code == ColumnHandleProvider.jsy(NameColumn3))
             {
-                return ConstantProvider.fpn(0) != 0;
+                return ConstantProvider.GetInt(0) != 0;
             }
         }
-        return ConstantProvider.fpn(5) != 0;
+        return ConstantProvider.GetInt(5) != 0;
     }
 
     /// <summary>
@@ -444,13 +444,13 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     private void ApplyCellValue(object vTable, DataGridViewCellEventArgs rowCol, bool intMode)
     {
         GridView dataView = (GridView)vTable;
-        int result = ConstantProvider.fpn(5);
+        int result = ConstantProvider.GetInt(5);
         object newVal = CellValueReader.lyd(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)));
 
         if (newVal == null)
         {
             CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
-            result = ConstantProvider.fpn(0);
+            result = ConstantProvider.GetInt(0);
             cow.mmq(this, result);
             return;
         }
@@ -468,33 +468,33 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         {
             cpa.mmy(this, CellColumnResolver.lyb(rowCol));
             CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
-            result = ConstantProvider.fpn(7);
+            result = ConstantProvider.GetInt(7);
             cow.mmq(this, result);
             return;
         }
 
-        bool isRelative = ConstantProvider.fpn(5) != 0;
-        char operatorChar = (char)ConstantProvider.fpn(163);
+        bool isRelative = ConstantProvider.GetInt(5) != 0;
+        char operatorChar = (char)ConstantProvider.GetInt(163);
         // A leading prefix character marks a relative edit. The next non-blank character must be
         // one of the four operators, or the entry is refused. The operator is then applied to each
         // selected row's own value.
-        if (ho.fyj(cellData) > ConstantProvider.fpn(7) && hp.fyl(cellData, ConstantProvider.fpn(5)) == ConstantProvider.fpn(171))
+        if (ho.fyj(cellData) > ConstantProvider.GetInt(7) && hp.fyl(cellData, ConstantProvider.GetInt(5)) == ConstantProvider.GetInt(171))
         {
-            isRelative = ConstantProvider.fpn(0) != 0;
-            cellData = col.mlu(cellData, ConstantProvider.fpn(0));
+            isRelative = ConstantProvider.GetInt(0) != 0;
+            cellData = col.mlu(cellData, ConstantProvider.GetInt(0));
             cellData = jf.gbl(cellData);
-            if (ho.fyj(cellData) > ConstantProvider.fpn(0)
-                && (hp.fyl(cellData, ConstantProvider.fpn(5)) == ConstantProvider.fpn(163)
-                || hp.fyl(cellData, ConstantProvider.fpn(5)) == ConstantProvider.fpn(164)
-                || hp.fyl(cellData, ConstantProvider.fpn(5)) == ConstantProvider.fpn(165)
-                || hp.fyl(cellData, ConstantProvider.fpn(5)) == ConstantProvider.fpn(166)))
+            if (ho.fyj(cellData) > ConstantProvider.GetInt(0)
+                && (hp.fyl(cellData, ConstantProvider.GetInt(5)) == ConstantProvider.GetInt(163)
+                || hp.fyl(cellData, ConstantProvider.GetInt(5)) == ConstantProvider.GetInt(164)
+                || hp.fyl(cellData, ConstantProvider.GetInt(5)) == ConstantProvider.GetInt(165)
+                || hp.fyl(cellData, ConstantProvider.GetInt(5)) == ConstantProvider.GetInt(166)))
             {
-                operatorChar = hp.fyl(cellData, ConstantProvider.fpn(5));
+                operatorChar = hp.fyl(cellData, ConstantProvider.GetInt(5));
             }
             else
             {
                 CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
-                result = ConstantProvider.fpn(0);
+                result = ConstantProvider.GetInt(0);
                 cow.mmq(this, result);
                 return;
             }
@@ -508,7 +508,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
         if (result == 0)
         {
-            result = coq.mme(this, cellData, ConstantProvider.fpn(5) != 0);
+            result = coq.mme(this, cellData, ConstantProvider.GetInt(5) != 0);
         }
         if (result != 0)
         {
@@ -565,11 +565,11 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     // In relative mode each of the four operators builds the row's own expression:
                     // the row's value, with a suffix when it lacks a certain substring, then the
                     // operator text.
-                    if (((operatorChar == ConstantProvider.fpn(163) || operatorChar == ConstantProvider.fpn(164) || operatorChar == ConstantProvider.fpn(165)
-                        ? ConstantProvider.fpn(0)
-                        : operatorChar == ConstantProvider.fpn(166) ? 1 : 0) & (isRelative ? 1 : 0)) != 0)
+                    if (((operatorChar == ConstantProvider.GetInt(163) || operatorChar == ConstantProvider.GetInt(164) || operatorChar == ConstantProvider.GetInt(165)
+                        ? ConstantProvider.GetInt(0)
+                        : operatorChar == ConstantProvider.GetInt(166) ? 1 : 0) & (isRelative ? 1 : 0)) != 0)
                     {
-                        if (coj.mlq(addingStr, EncodedStringTable.GetString(6416)) < ConstantProvider.fpn(5))
+                        if (coj.mlq(addingStr, EncodedStringTable.GetString(6416)) < ConstantProvider.GetInt(5))
                         {
                             addingStr = KeyLookup.gbh(addingStr, EncodedStringTable.GetString(6430));
                         }
@@ -582,12 +582,12 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                         double tmp = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), encodedStr, ""));
                         if (cos.mmi(tmp))
                         {
-                            result = ConstantProvider.fpn(3);
+                            result = ConstantProvider.GetInt(3);
                             cow.mmq(this, result);
                         }
                         else if (cpd.mne(tmp))
                         {
-                            result = ConstantProvider.fpn(3);
+                            result = ConstantProvider.GetInt(3);
                             cow.mmq(this, result);
                         }
                         else
@@ -595,9 +595,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                             // Results above the upper bound are clamped to it before writing. Rows
                             // whose result fails either validity check keep their original text
                             // and report an error, while other rows still update.
-                            if (tmp > ConstantProvider.fpq(7))
+                            if (tmp > ConstantProvider.GetDouble(7))
                             {
-                                tmp = ConstantProvider.fpq(7);
+                                tmp = ConstantProvider.GetDouble(7);
                             }
 
                             if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
@@ -621,7 +621,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                     catch
                     {
-                        result = ConstantProvider.fpn(3);
+                        result = ConstantProvider.GetInt(3);
                         cow.mmq(this, result);
                     }
                 }
@@ -641,33 +641,33 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         encodedStr = KeyLookup.gbh(encodedStr, EncodedStringTable.GetString(6427));
         // In absolute mode the expression is evaluated once, and the same value is then written to
         // every selected row.
-        double newValue = ConstantProvider.fpq(0);
+        double newValue = ConstantProvider.GetDouble(0);
         try
         {
             double tmp2 = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), encodedStr, ""));
             if (cos.mmi(tmp2))
             {
-                result = ConstantProvider.fpn(3);
+                result = ConstantProvider.GetInt(3);
                 cow.mmq(this, result);
             }
             else if (cpd.mne(tmp2))
             {
-                result = ConstantProvider.fpn(3);
+                result = ConstantProvider.GetInt(3);
                 cow.mmq(this, result);
             }
             else
             {
-                if (tmp2 > ConstantProvider.fpq(7))
+                if (tmp2 > ConstantProvider.GetDouble(7))
                 {
-                    tmp2 = ConstantProvider.fpq(7);
+                    tmp2 = ConstantProvider.GetDouble(7);
                 }
-                result = ConstantProvider.fpn(5);
+                result = ConstantProvider.GetInt(5);
                 newValue = tmp2;
             }
         }
         catch
         {
-            result = ConstantProvider.fpn(3);
+            result = ConstantProvider.GetInt(3);
             cow.mmq(this, result);
         }
 
@@ -731,7 +731,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             while (EnumeratorMoveNext3.hao(rowEntry))
             {
                 DataGridViewCell cell2 = RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(rowEntry)), CellColumnResolver.lyb(rowCol));
-                if (TypeMatcher.kte(ColumnTypeAccessor.jau(cell2), TypeHandleProvider.fyz(typeof(DataGridViewCheckBoxCell).TypeHandle)))
+                if (TypeMatcher.kte(ColumnTypeAccessor.jau(cell2), TypeHandleProvider.GetTypeFromHandle(typeof(DataGridViewCheckBoxCell).TypeHandle)))
                 {
                     CellValueWriter.jqw((DataGridViewCheckBoxCell)cell2, newVal);
                 }

@@ -87,7 +87,7 @@ public sealed partial class GradationGrid : UserControl
         // Leaving the grid mid-drag starts blinkTimer, so scrolling can continue while the cursor
         // is outside.
         blinkTimer.Enabled = true;
-        blinkTimer.Interval = ConstantProvider.fpn(33);
+        blinkTimer.Interval = ConstantProvider.GetInt(33);
     }
 
     // Stops the automatic scroll timer when the drag ends
@@ -203,7 +203,7 @@ public sealed partial class GradationGrid : UserControl
                 return;
             }
 
-            hk.fyb(ResourceLookup.fxx(EncodedStringTable.GetString(6604)), EncodedStringTable.GetString(6623));
+            hk.fyb(ResourceLookup.GetText(EncodedStringTable.GetString(6604)), EncodedStringTable.GetString(6623));
             blinkTimer.Enabled = false;
             SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6633)].Index);
             dragRowIndex = -1;
@@ -234,7 +234,7 @@ public sealed partial class GradationGrid : UserControl
             rows.Sort(new Comparison<DataGridViewRow>(CompareRowsByIndex));
 
             int kind = ResultInspector.gxs(dragged);
-            if (kind == ConstantProvider.fpn(30))
+            if (kind == ConstantProvider.GetInt(30))
             {
                 // Only selected rows of the dragged kind are moved; rows of other kinds are
                 // skipped.
@@ -242,7 +242,7 @@ public sealed partial class GradationGrid : UserControl
                 foreach (DataGridViewRow row in rows)
                 {
                     INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
-                    if (ResultInspector.gxs(node) != ConstantProvider.fpn(30))
+                    if (ResultInspector.gxs(node) != ConstantProvider.GetInt(30))
                     {
                         continue;
                     }
@@ -250,20 +250,20 @@ public sealed partial class GradationGrid : UserControl
                 }
                 // The flag is true when the cursor was in the lower half of the target row (see
                 // SetDropZone).
-                cra.mqy(GridOwnerProvider.kxm(this), lines, target, dropMode == ConstantProvider.fpn(3));
+                cra.mqy(GridOwnerProvider.kxm(this), lines, target, dropMode == ConstantProvider.GetInt(3));
             }
-            else if (kind == ConstantProvider.fpn(31))
+            else if (kind == ConstantProvider.GetInt(31))
             {
                 List<ILinesetNode> linesets = new List<ILinesetNode>();
                 foreach (DataGridViewRow row in rows)
                 {
                     INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
-                    if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                    if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
                     {
                         linesets.Add((ILinesetNode)(object)node);
                     }
                 }
-                crd.mre(GridOwnerProvider.kxm(this), linesets, target, dropMode == ConstantProvider.fpn(3));
+                crd.mre(GridOwnerProvider.kxm(this), linesets, target, dropMode == ConstantProvider.GetInt(3));
             }
             else
             {
@@ -271,7 +271,7 @@ public sealed partial class GradationGrid : UserControl
                 foreach (DataGridViewRow row in rows)
                 {
                     INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
-                    if (ResultInspector.gxs(node) == ConstantProvider.fpn(3) || ResultInspector.gxs(node) == ConstantProvider.fpn(7))
+                    if (ResultInspector.gxs(node) == ConstantProvider.GetInt(3) || ResultInspector.gxs(node) == ConstantProvider.GetInt(7))
                     {
                         nodes.Add(node);
                     }
@@ -279,11 +279,11 @@ public sealed partial class GradationGrid : UserControl
 
                 // A target of any kind other than 31 is replaced by ub.gxa(target) before the
                 // move.
-                if (ResultInspector.gxs(target) != ConstantProvider.fpn(31))
+                if (ResultInspector.gxs(target) != ConstantProvider.GetInt(31))
                 {
                     target = ub.gxa(target);
                 }
-                cre.mrg(GridOwnerProvider.kxm(this), nodes, target, dropMode == ConstantProvider.fpn(3));
+                cre.mrg(GridOwnerProvider.kxm(this), nodes, target, dropMode == ConstantProvider.GetInt(3));
             }
 
             bkt.kei(GetUndoManager());
@@ -312,7 +312,7 @@ public sealed partial class GradationGrid : UserControl
             return;
         }
 
-        dropMode = ConstantProvider.fpn(3);
+        dropMode = ConstantProvider.GetInt(3);
     }
 
     // Event process while rows are dragged over the grid
@@ -323,7 +323,7 @@ public sealed partial class GradationGrid : UserControl
         INode dragged = CellStyleLookup2.kys(this, secondaryGrid, secondaryGrid.CurrentRow);
         // While the grid is sorted by a column other than ascendingColumn, kind-31 rows cannot be
         // dropped.
-        if (cjc.mbc(secondaryGrid) != null && (object)cjc.mbc(secondaryGrid) != (object)ascendingColumn && ResultInspector.gxs(dragged) == ConstantProvider.fpn(31))
+        if (cjc.mbc(secondaryGrid) != null && (object)cjc.mbc(secondaryGrid) != (object)ascendingColumn && ResultInspector.gxs(dragged) == ConstantProvider.GetInt(31))
         {
             SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6531)].Index);
             dragRowIndex = -1;
@@ -376,13 +376,13 @@ public sealed partial class GradationGrid : UserControl
             INode target = CellStyleLookup2.kys(this, secondaryGrid, targetRow);
             int kind = ResultInspector.gxs(dragged);
 
-            if (kind == ConstantProvider.fpn(31))
+            if (kind == ConstantProvider.GetInt(31))
             {
                 // Kind-31 rows move only within their own owner. A target of kind fpn(3)+1 takes
                 // them inside (mode 1), and fpn(3)+2 places them above or below.
                 if (ReferenceEquals(tq.gwe(dragged), tq.gwe(target)))
                 {
-                    switch (ResultInspector.gxs(target) - ConstantProvider.fpn(3))
+                    switch (ResultInspector.gxs(target) - ConstantProvider.GetInt(3))
                     {
                         case 1:
                             e.Effect = DragDropEffects.Move;
@@ -404,7 +404,7 @@ public sealed partial class GradationGrid : UserControl
                     dropMode = 0;
                 }
             }
-            else if (kind == ConstantProvider.fpn(30))
+            else if (kind == ConstantProvider.GetInt(30))
             {
                 // Kind-30 rows are never accepted as a drop here.
                 e.Effect = DragDropEffects.None;
@@ -413,12 +413,12 @@ public sealed partial class GradationGrid : UserControl
             else if (ReferenceEquals(tq.gwe(dragged), tq.gwe(target)))
             {
                 int targetKind = ResultInspector.gxs(target);
-                if (targetKind == ConstantProvider.fpn(30))
+                if (targetKind == ConstantProvider.GetInt(30))
                 {
                     e.Effect = DragDropEffects.None;
                     dropMode = 0;
                 }
-                else if (targetKind == ConstantProvider.fpn(31))
+                else if (targetKind == ConstantProvider.GetInt(31))
                 {
                     // The set starts with the target's ub.gxa handle. Move is allowed only if some
                     // selected row adds a different handle; a count of 1 means nothing would
@@ -428,11 +428,11 @@ public sealed partial class GradationGrid : UserControl
                     foreach (DataGridViewRow row in secondaryGrid.SelectedRows)
                     {
                         INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
-                        if (ResultInspector.gxs(node) == ConstantProvider.fpn(3) || ResultInspector.gxs(node) == ConstantProvider.fpn(7))
+                        if (ResultInspector.gxs(node) == ConstantProvider.GetInt(3) || ResultInspector.gxs(node) == ConstantProvider.GetInt(7))
                         {
                             parents.Add(ColorKeyProvider.hcs(ub.gxa(node)));
                         }
-                        else if (ResultInspector.gxs(node) == ConstantProvider.fpn(31))
+                        else if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
                         {
                             // Kind-31 rows count only when vk.gzs holds for them and the target.
                             if (vk.gzs(ColorKeyProvider.hcs(node), ColorKeyProvider.hcs(target)))

@@ -10,7 +10,7 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private void PaintSwatchCell(object sender, DataGridViewCellPaintingEventArgs e)
     {
-        if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && CellStyleApplier2.maf(this, sender, e.RowIndex, e.ColumnIndex) == ConstantProvider.fpn(31))
+        if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && CellStyleApplier2.maf(this, sender, e.RowIndex, e.ColumnIndex) == ConstantProvider.GetInt(31))
         {
             PaintCell(sender, e);
         }
@@ -35,14 +35,14 @@ public sealed partial class GradationGrid : UserControl
         }
         else
         {
-            e.CellStyle.BackColor = Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(8), ConstantProvider.fpn(8), ConstantProvider.fpn(8));
+            e.CellStyle.BackColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(8), ConstantProvider.GetInt(8), ConstantProvider.GetInt(8));
         }
 
         bool drawEmptyMark = false;
 
         // Only cells in this state are colour swatches. Their Tag must be null or a ColorMarker;
         // any other Tag type makes the cast throw.
-        if (cellState == ConstantProvider.fpn(31))
+        if (cellState == ConstantProvider.GetInt(31))
         {
             DataGridViewCell cell = grid[e.ColumnIndex, e.RowIndex];
             ColorMarker marker = cell.Tag != null ? (ColorMarker)cell.Tag : null;
@@ -54,7 +54,7 @@ public sealed partial class GradationGrid : UserControl
                 drawEmptyMark = true;
                 // An empty swatch reuses the unselected background, so selection never tints it
                 // and the slash stays on a plain ground.
-                e.CellStyle.BackColor = Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(8), ConstantProvider.fpn(8), ConstantProvider.fpn(8));
+                e.CellStyle.BackColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(8), ConstantProvider.GetInt(8), ConstantProvider.GetInt(8));
             }
             else
             {
@@ -106,7 +106,7 @@ public sealed partial class GradationGrid : UserControl
         StringFormat format = new StringFormat();
         format.Alignment = StringAlignment.Near;
         format.LineAlignment = StringAlignment.Center;
-        format.FormatFlags = (StringFormatFlags)ConstantProvider.fpn(106);
+        format.FormatFlags = (StringFormatFlags)ConstantProvider.GetInt(106);
         format.Trimming = StringTrimming.None;
 
         Padding padding = e.CellStyle.Padding;
@@ -135,11 +135,11 @@ public sealed partial class GradationGrid : UserControl
         // and down by the scale factor.
         if (e.RowIndex == highlightedColumnIndex && e.ColumnIndex == highlightedRowIndex)
         {
-            textBounds.Width = textBounds.Width - (int)(ConstantProvider.fpp(15) * horizontalScale);
-            textBounds.X = textBounds.X + (int)(ConstantProvider.fpp(15) * horizontalScale);
+            textBounds.Width = textBounds.Width - (int)(ConstantProvider.GetFloat(15) * horizontalScale);
+            textBounds.X = textBounds.X + (int)(ConstantProvider.GetFloat(15) * horizontalScale);
             textBounds.Y = textBounds.Y + (int)scaleFactor;
 
-            backBrush = new SolidBrush(Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(173), ConstantProvider.fpn(173), ConstantProvider.fpn(173)));
+            backBrush = new SolidBrush(Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(173), ConstantProvider.GetInt(173), ConstantProvider.GetInt(173)));
         }
         else
         {
@@ -175,20 +175,20 @@ public sealed partial class GradationGrid : UserControl
         // than the control's.
         using (Graphics screen = Graphics.FromHwnd(IntPtr.Zero))
         {
-            float scaleX = screen.DpiX / ConstantProvider.fpp(0);
-            float scaleY = screen.DpiY / ConstantProvider.fpp(0);
+            float scaleX = screen.DpiX / ConstantProvider.GetFloat(0);
+            float scaleY = screen.DpiY / ConstantProvider.GetFloat(0);
 
             // The box is square and sized by the vertical scale only.
-            int boxSize = (int)(ConstantProvider.fpp(21) * scaleY);
+            int boxSize = (int)(ConstantProvider.GetFloat(21) * scaleY);
 
             box = new Rectangle(
-                e.CellBounds.X + e.CellBounds.Width / 2 - (int)(ConstantProvider.fpp(11) * scaleX),
+                e.CellBounds.X + e.CellBounds.Width / 2 - (int)(ConstantProvider.GetFloat(11) * scaleX),
                 e.CellBounds.Y + (e.CellBounds.Height - boxSize) / 2 - (int)scaleY,
                 boxSize,
                 boxSize);
         }
 
-        using (Brush brush = new SolidBrush(Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(8), ConstantProvider.fpn(8), ConstantProvider.fpn(8))))
+        using (Brush brush = new SolidBrush(Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(8), ConstantProvider.GetInt(8), ConstantProvider.GetInt(8))))
         {
             e.Graphics.FillRectangle(brush, box);
         }
@@ -197,7 +197,7 @@ public sealed partial class GradationGrid : UserControl
 
         if (isChecked)
         {
-            using (Pen pen = new Pen(e.CellStyle.ForeColor, ConstantProvider.fpp(8)))
+            using (Pen pen = new Pen(e.CellStyle.ForeColor, ConstantProvider.GetFloat(8)))
             {
                 int left = box.X + 2;
                 int top = box.Y + box.Height / 2;
@@ -240,31 +240,31 @@ public sealed partial class GradationGrid : UserControl
     {
         Point origin = new Point(0, 0);
         Rectangle area = bounds;
-        float scaleX = ConstantProvider.fpp(8);
-        float scaleY = ConstantProvider.fpp(8);
+        float scaleX = ConstantProvider.GetFloat(8);
+        float scaleY = ConstantProvider.GetFloat(8);
 
         using (Graphics screen = Graphics.FromHwnd(IntPtr.Zero))
         {
-            scaleX = screen.DpiX / ConstantProvider.fpp(0);
-            scaleY = screen.DpiY / ConstantProvider.fpp(0);
+            scaleX = screen.DpiX / ConstantProvider.GetFloat(0);
+            scaleY = screen.DpiY / ConstantProvider.GetFloat(0);
         }
 
         area.Offset(0, 1);
-        area.Width = area.Width - (int)(ConstantProvider.fpp(33) * scaleX);
-        area.Height = area.Height - (int)(ConstantProvider.fpp(9) * scaleY);
+        area.Width = area.Width - (int)(ConstantProvider.GetFloat(33) * scaleX);
+        area.Height = area.Height - (int)(ConstantProvider.GetFloat(9) * scaleY);
 
         // The arrow sits just right of the shrunk header area and is centred on its height.
-        origin = new Point(area.Right + (int)(ConstantProvider.fpp(4) * scaleX), area.Top + (area.Height - arrowHeight) / 2);
+        origin = new Point(area.Right + (int)(ConstantProvider.GetFloat(4) * scaleX), area.Top + (area.Height - arrowHeight) / 2);
         origin.Y = origin.Y - 1;
 
-        int leftMargin = (int)(ConstantProvider.fpp(15) * scaleX);
-        int rightMargin = (int)(ConstantProvider.fpp(9) * scaleX);
+        int leftMargin = (int)(ConstantProvider.GetFloat(15) * scaleX);
+        int rightMargin = (int)(ConstantProvider.GetFloat(9) * scaleX);
 
         // The grey band is drawn first and the white arrow on top of it. Reversing this order
         // would hide the arrow.
         if (sortOrder == SortOrder.Ascending)
         {
-            using (Pen pen = new Pen(Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(115), ConstantProvider.fpn(115), ConstantProvider.fpn(115))))
+            using (Pen pen = new Pen(Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(115), ConstantProvider.GetInt(115), ConstantProvider.GetInt(115))))
             {
                 g.DrawLine(pen, origin.X - leftMargin, origin.Y + arrowHeight, origin.X + arrowWidth + rightMargin, origin.Y + arrowHeight);
                 g.DrawLine(pen, origin.X - leftMargin, origin.Y + arrowHeight + scaleY, origin.X + arrowWidth + rightMargin, origin.Y + arrowHeight + scaleY);
@@ -285,9 +285,9 @@ public sealed partial class GradationGrid : UserControl
             return;
         }
 
-        int bodyOffset = (int)(ConstantProvider.fpp(9) * scaleY);
+        int bodyOffset = (int)(ConstantProvider.GetFloat(9) * scaleY);
 
-        using (Pen pen = new Pen(Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(115), ConstantProvider.fpn(115), ConstantProvider.fpn(115))))
+        using (Pen pen = new Pen(Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(115), ConstantProvider.GetInt(115), ConstantProvider.GetInt(115))))
         {
             g.DrawLine(pen, origin.X - leftMargin, origin.Y + scaleY, origin.X + arrowWidth + rightMargin, origin.Y + scaleY);
             g.DrawLine(pen, origin.X - leftMargin, origin.Y, origin.X + arrowWidth + rightMargin, origin.Y);
@@ -317,7 +317,7 @@ public sealed partial class GradationGrid : UserControl
         if (glyph != SortOrder.None)
         {
             e.PaintBackground(e.CellBounds, true);
-            e.Paint(e.CellBounds, (DataGridViewPaintParts)ConstantProvider.fpn(20));
+            e.Paint(e.CellBounds, (DataGridViewPaintParts)ConstantProvider.GetInt(20));
 
             DrawSortArrow(e.Graphics, e.CellBounds, glyph);
 

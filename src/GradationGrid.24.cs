@@ -43,8 +43,8 @@ public sealed partial class GradationGrid : UserControl
             // sixteenthSectionColumns needs a following column or the Columns lookup above throws.
             headerBounds.Width = column.Width + nextColumn.Width;
             headerBounds.X += 1;
-            headerBounds.Y -= ConstantProvider.fpn(7);
-            headerBounds.Width -= ConstantProvider.fpn(7);
+            headerBounds.Y -= ConstantProvider.GetInt(7);
+            headerBounds.Width -= ConstantProvider.GetInt(7);
             headerBounds.Height += 1;
 
             DataGridViewCellStyle style = secondaryGrid.ColumnHeadersDefaultCellStyle;
@@ -56,14 +56,14 @@ public sealed partial class GradationGrid : UserControl
 
             StringFormat format = new StringFormat();
             headerBounds.Height += 1;
-            format.FormatFlags = (StringFormatFlags)ConstantProvider.fpn(106);
+            format.FormatFlags = (StringFormatFlags)ConstantProvider.GetInt(106);
             format.Alignment = StringAlignment.Near;
             format.LineAlignment = StringAlignment.Center;
             format.Trimming = StringTrimming.None;
 
             using (Brush foreBrush = new SolidBrush(style.ForeColor))
             {
-                e.Graphics.DrawString(ResourceLookup.fxx(EncodedStringTable.GetString(6583)), style.Font, foreBrush, headerBounds, format);
+                e.Graphics.DrawString(ResourceLookup.GetText(EncodedStringTable.GetString(6583)), style.Font, foreBrush, headerBounds, format);
             }
             format.Dispose();
 
@@ -234,9 +234,9 @@ public sealed partial class GradationGrid : UserControl
         Dictionary<nint, Color> colors = new Dictionary<nint, Color>();
 
         DataGridViewCell cell = grid == null ? null : CellResolver.lxv(grid);
-        int position = cell == null ? ConstantProvider.fpn(31) : CellStyleApplier2.maf(this, grid, cell.RowIndex, cell.ColumnIndex);
+        int position = cell == null ? ConstantProvider.GetInt(31) : CellStyleApplier2.maf(this, grid, cell.RowIndex, cell.ColumnIndex);
 
-        if (position == ConstantProvider.fpn(31))
+        if (position == ConstantProvider.GetInt(31))
         {
             hoverColumnIndex = ScrollOffset;
         }
@@ -286,7 +286,7 @@ public sealed partial class GradationGrid : UserControl
 
         // Puts the scroll position back to ScrollOffset after a cell position was found and the
         // position was moved above.
-        if (position != ConstantProvider.fpn(31))
+        if (position != ConstantProvider.GetInt(31))
         {
             RefreshPageRows(ScrollOffset);
         }
@@ -321,7 +321,7 @@ public sealed partial class GradationGrid : UserControl
             }
         }
 
-        SelectionLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(6246)), pageCount.ToString());
-        PageLabel.Text = KeyLookup.gbh(ResourceLookup.fxx(EncodedStringTable.GetString(6263)), linesetCount.ToString());
+        SelectionLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(6246)), pageCount.ToString());
+        PageLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(6263)), linesetCount.ToString());
     }
 }

@@ -427,6 +427,6 @@ public sealed partial class GradationGrid : UserControl
 
 	private void OnColumnHeaderClick(object sender, DataGridViewColumnEventArgs e)
 	{
-		ColumnSortModeSetter.Set(ColumnEventReader.GetColumn(e), ConstantProvider.GetConstant(22));
+		ColumnSortModeSetter.Set(ColumnEventReader.GetColumn(e), ConstantProvider.GetFloat(22));
 	}
 }

@@ -53,14 +53,14 @@ public sealed partial class GradationGrid : UserControl
             if (Compare == 0)
             {
                 int mode = bie.jze(columnIndexSource);
-                int column = mode == ConstantProvider.fpn(3) ? ColumnHandleProvider.jsy(columnSource) : ColumnHandleProvider.jsy(fallbackColumn);
+                int column = mode == ConstantProvider.GetInt(3) ? ColumnHandleProvider.jsy(columnSource) : ColumnHandleProvider.jsy(fallbackColumn);
                 Compare = fcn(sender,
                     RowCellLocator.jfg(RowItemLookup.jfe(node1), column),
                     RowCellLocator.jfg(RowItemLookup.jfe(node2), column));
 
                 if (Compare == 0)
                 {
-                    column = mode == ConstantProvider.fpn(3) ? ColumnHandleProvider.jsy(ascendingColumn) : ColumnHandleProvider.jsy(commentTextColumn);
+                    column = mode == ConstantProvider.GetInt(3) ? ColumnHandleProvider.jsy(ascendingColumn) : ColumnHandleProvider.jsy(commentTextColumn);
                     string str1 = ButtonValueReader.mcy(CellValueReader.lyd(RowCellLocator.jfg(RowItemLookup.jfe(node1), column)));
                     string str2 = ButtonValueReader.mcy(CellValueReader.lyd(RowCellLocator.jfg(RowItemLookup.jfe(node2), column)));
                     Compare = cps.moi(str1, str2);
@@ -117,11 +117,11 @@ public sealed partial class GradationGrid : UserControl
                     // when descending, whatever their text.
                     if (o_item != null && o_item2 != null)
                     {
-                        if (ResultInspector.gxs(o_item) == ConstantProvider.fpn(7) && ResultInspector.gxs(o_item2) == ConstantProvider.fpn(3))
+                        if (ResultInspector.gxs(o_item) == ConstantProvider.GetInt(7) && ResultInspector.gxs(o_item2) == ConstantProvider.GetInt(3))
                         {
                             return ascending ? -1 : 1;
                         }
-                        if (ResultInspector.gxs(o_item2) == ConstantProvider.fpn(7) && ResultInspector.gxs(o_item) == ConstantProvider.fpn(3))
+                        if (ResultInspector.gxs(o_item2) == ConstantProvider.GetInt(7) && ResultInspector.gxs(o_item) == ConstantProvider.GetInt(3))
                         {
                             return ascending ? 1 : -1;
                         }
@@ -154,12 +154,12 @@ public sealed partial class GradationGrid : UserControl
                     // through font metrics from the cell's text, and all others through the value
                     // directly.
                     double value1 = CellValueReader.lyd(cell1) == null
-                        ? ConstantProvider.fpq(0)
+                        ? ConstantProvider.GetDouble(0)
                         : cpa.mmy(this, CellColumnIndexReader.mcg(cell1))
                             ? ValueComputer.mim(FontMetricsReader.lpb(sheet), ButtonValueReader.mcy(CellValueReader.lyd(cell1)))
                             : ValueExtractor.mci(CellValueReader.lyd(cell1));
                     double value2 = CellValueReader.lyd(cell2) == null
-                        ? ConstantProvider.fpq(0)
+                        ? ConstantProvider.GetDouble(0)
                         : cpa.mmy(this, CellColumnIndexReader.mcg(cell2))
                             ? ValueComputer.mim(FontMetricsReader.lpb(sheet), ButtonValueReader.mcy(CellValueReader.lyd(cell2)))
                             : ValueExtractor.mci(CellValueReader.lyd(cell2));
@@ -279,8 +279,8 @@ public sealed partial class GradationGrid : UserControl
         float s1 = ctv.mwp(ref color1);
         float s2 = ctv.mwp(ref color2);
 
-        if (s1 <= ConstantProvider.fpp(6) && ConstantProvider.fpp(6) < s2) { return -1; }
-        if (ConstantProvider.fpp(6) < s1 && s2 <= ConstantProvider.fpp(6)) { return 1; }
+        if (s1 <= ConstantProvider.GetFloat(6) && ConstantProvider.GetFloat(6) < s2) { return -1; }
+        if (ConstantProvider.GetFloat(6) < s1 && s2 <= ConstantProvider.GetFloat(6)) { return 1; }
 
         float h1 = cbr.lmf(ref color1);
         float h2 = cbr.lmf(ref color2);
@@ -305,7 +305,7 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     bool fcq(int column)
     {
-        if (bie.jze(columnIndexSource) != ConstantProvider.fpn(3))
+        if (bie.jze(columnIndexSource) != ConstantProvider.GetInt(3))
         {
             if (column == ColumnHandleProvider.jsy(fallbackColumn)) { return true; }
             foreach (var DBC in amountColumns)

@@ -154,7 +154,7 @@ public sealed partial class GradationGrid : UserControl
     {
         // Acts only for the mouse button matched by this constant; other clicks fall through
         // without changing the selection.
-        if ((int)e.Button == ConstantProvider.GetValue(104))
+        if ((int)e.Button == ConstantProvider.GetInt(104))
         {
             GridView grid = (GridView)sender;
             // Layout is suspended around the row selection so the parent redraws once instead of
@@ -317,7 +317,7 @@ public sealed partial class GradationGrid : UserControl
         grid.Parent.SuspendLayout();
         DataLoader.Load();
         // The scene selection is synced only when the modifier keys under this mask are not held.
-        if (((int)Control.ModifierKeys & ConstantProvider.GetValue(93)) == 0)
+        if (((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0)
         {
             CommitEdits();
             if (grid.CurrentRow != null)
@@ -381,7 +381,7 @@ public sealed partial class GradationGrid : UserControl
             }
         }
 
-        if (((int)Control.ModifierKeys & ConstantProvider.GetValue(93)) == 0)
+        if (((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0)
         {
             CommitEdits();
         }

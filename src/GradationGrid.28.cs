@@ -10,7 +10,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     {
         int gridIndex = ColumnIndexReader.Read(columnIndexSource);
         GridView grid = GetGridModel(gridIndex);
-        int columnIndex = gridIndex == ConstantProvider.Get(3)
+        int columnIndex = gridIndex == ConstantProvider.GetInt(3)
             ? ColumnHandleProvider.IndexOf(columnSource)
             : ColumnHandleProvider.IndexOf(fallbackColumn);
         // The selected rows are copied before the current cell moves, because setting CurrentCell
@@ -27,7 +27,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             grid.IsSelecting = true;
             GridFlagWriter.Set(grid, true);
             CellBindingWriter.Write(ViewModelReader.Read(CellResolver.Resolve(grid)),
-                ColorFactory2.FromArgb(ConstantProvider.Get(32), ConstantProvider.Get(97), ConstantProvider.Get(97), ConstantProvider.Get(97)));
+                ColorFactory2.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97)));
             // The new current cell stays in the current row but moves to the column chosen above,
             // which depends on which grid was resolved.
             CurrentCellWriter.Set(grid, RowCellLocator.At(RowCellsReader.Cells(grid.CurrentRow), columnIndex));
@@ -118,7 +118,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         GridView grid = (GridView)sender;
         // For either of these two keys the grid's default handling is cancelled and the key press
         // is swallowed.
-        if ((int)KeyCodeReader.Read(e) == ConstantProvider.Get(10) || (int)KeyCodeReader.Read(e) == ConstantProvider.Get(57))
+        if ((int)KeyCodeReader.Read(e) == ConstantProvider.GetInt(10) || (int)KeyCodeReader.Read(e) == ConstantProvider.GetInt(57))
         {
             KeyHandledWriter.Set(e, true);
             KeyPressSuppressor.Set(e, true);
@@ -126,7 +126,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         if (PrimaryModifierChecker.IsDown(e))
         {
             Keys key = KeyCodeReader.Read(e);
-            if ((int)key == ConstantProvider.Get(174))
+            if ((int)key == ConstantProvider.GetInt(174))
             {
                 // The pending edit is committed only if ending it succeeded. Otherwise the grid
                 // stays in edit mode and nothing is written.
@@ -176,7 +176,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if ((int)key == ConstantProvider.Get(27))
+            else if ((int)key == ConstantProvider.GetInt(27))
             {
                 if (GridEditEnder.EndEdit(grid))
                 {
@@ -186,8 +186,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             }
         }
         // This shortcut runs after the modifier branch above, so one key event can trigger both.
-        if ((int)KeyCodeReader.Read(e) == ConstantProvider.Get(175)
-            || (SecondaryModifierChecker.IsDown(e) && (int)KeyCodeReader.Read(e) == ConstantProvider.Get(176)))
+        if ((int)KeyCodeReader.Read(e) == ConstantProvider.GetInt(175)
+            || (SecondaryModifierChecker.IsDown(e) && (int)KeyCodeReader.Read(e) == ConstantProvider.GetInt(176)))
         {
             ShowCellContextMenu(grid);
         }
@@ -246,7 +246,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             }
             for (int column = 0; column < pageSize; column++)
             {
-                string format = ResourceLookup.Lookup(EncodedStringTable.GetString(6175));
+                string format = ResourceLookup.GetText(EncodedStringTable.GetString(6175));
                 // Column headers are numbered from one across pages. With pageSize 10, page 2 and
                 // column 0, the header gets 21.
                 int number = pageSize * page + column + 1;
@@ -260,7 +260,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 INode node = CellStyleLookup2.Find(this, gridView, row);
                 // Only rows whose node is of this kind carry zones; every other row, and a row
                 // without a node, keeps its cells as they were.
-                if (node == null || ResultInspector.Kind(node) != ConstantProvider.Get(3))
+                if (node == null || ResultInspector.Kind(node) != ConstantProvider.GetInt(3))
                 {
                     continue;
                 }
@@ -356,7 +356,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         foreach (DataGridViewRow row in RowChildrenProvider.Rows(gridView))
         {
             INode node = CellStyleLookup2.Find(this, gridView, row);
-            if (node == null || ResultInspector.Kind(node) != ConstantProvider.Get(3))
+            if (node == null || ResultInspector.Kind(node) != ConstantProvider.GetInt(3))
             {
                 continue;
             }

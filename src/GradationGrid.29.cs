@@ -15,10 +15,10 @@ public sealed partial class GradationGrid : UserControl
         FooterText = EncodedStringTable.GetString(31944);
         EmptyText = EncodedStringTable.GetString(31975);
         // Colour built from four values; ConstantProvider.fpn supplies each one.
-        HeaderBackColor = ColorFactory2.guq(ConstantProvider.fpn(32), ConstantProvider.fpn(95), ConstantProvider.fpn(96), ConstantProvider.fpn(97));
-        AccentColor = ColorFactory2.guq(ConstantProvider.fpn(32), ConstantProvider.fpn(27), ConstantProvider.fpn(27), ConstantProvider.fpn(27));
-        BorderWidth = ConstantProvider.fpn(169);
-        rowCount2 = ConstantProvider.fpn(20);
+        HeaderBackColor = ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(95), ConstantProvider.GetInt(96), ConstantProvider.GetInt(97));
+        AccentColor = ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27));
+        BorderWidth = ConstantProvider.GetInt(169);
+        rowCount2 = ConstantProvider.GetInt(20);
     }
 
     private void HandleLoad(object sender, EventArgs e)

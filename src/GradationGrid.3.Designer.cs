@@ -11,7 +11,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ListSetter.Set(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
                 }
@@ -22,7 +22,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
                     value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
@@ -41,7 +41,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
                     value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
@@ -60,7 +60,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ListAppender.Append(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
                 }
@@ -71,7 +71,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     IntegerSetter.Set(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
                 }
@@ -82,7 +82,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ListSetter.Set(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
                 }
@@ -93,7 +93,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
                     value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
@@ -112,7 +112,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
                     value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
@@ -131,7 +131,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ListAppender.Append(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
                 }
@@ -142,7 +142,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     IntegerSetter.Set(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
                 }
@@ -159,7 +159,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ListSetter.Set(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
                 }
@@ -170,7 +170,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
                     value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
@@ -189,7 +189,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
                     value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
@@ -208,7 +208,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ListAppender.Append(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
                 }
@@ -219,7 +219,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     IntegerSetter.Set(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
                 }
@@ -230,7 +230,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ListSetter.Set(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
                 }
@@ -241,7 +241,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
                     value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
@@ -260,7 +260,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
                     value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
@@ -279,7 +279,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     ListAppender.Append(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
                 }
@@ -290,7 +290,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetValue(31))
+                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
                 {
                     IntegerSetter.Set(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
                 }

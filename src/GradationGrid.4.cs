@@ -67,7 +67,7 @@ public sealed partial class GradationGrid: UserControl
 		ButtonStyleSetter.knc( primaryButton, FlatStyle.Flat );
 		ButtonPaddingSetter.law( ButtonHandleProvider.kmy( primaryButton ), 0 );
 
-		ButtonImageSetter.kna( ButtonHandleProvider.kmy( primaryButton ), Color.FromArgb( 0, ConstantProvider.fpn( 32 ), ConstantProvider.fpn( 32 ), ConstantProvider.fpn( 32 ) ) );
+		ButtonImageSetter.kna( ButtonHandleProvider.kmy( primaryButton ), Color.FromArgb( 0, ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ) ) );
 		// Each icon is scaled by the screen-DPI ratio, so at 144 DPI a 16x16 icon becomes 24x24;
 		// the int cast truncates, so 120 DPI turns 16 into 20 but 15 into 18.
 		primaryButton.Image = RectangleFactory.kdu( iconList.Images[ 0 ], (int)( iconList.Images[ 0 ].Width * scaleX ), (int)( iconList.Images[ 0 ].Height * scaleY ) );
@@ -78,11 +78,11 @@ public sealed partial class GradationGrid: UserControl
 		ButtonStyleSetter.knc( ApplyButton, FlatStyle.Flat );
 		ButtonPaddingSetter.law( ButtonHandleProvider.kmy( ApplyButton ), 0 );
 
-		ButtonImageSetter.kna( ButtonHandleProvider.kmy( ApplyButton ), Color.FromArgb( 0, ConstantProvider.fpn( 32 ), ConstantProvider.fpn( 32 ), ConstantProvider.fpn( 32 ) ) );
+		ButtonImageSetter.kna( ButtonHandleProvider.kmy( ApplyButton ), Color.FromArgb( 0, ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ) ) );
 		ApplyButton.Image = RectangleFactory.kdu( iconList.Images[ 1 ], (int)( iconList.Images[ 1 ].Width * scaleX ), (int)( iconList.Images[ 1 ].Height * scaleY ) );
 
 		ButtonTextSetter.lba( ApplyButton, ButtonTextReader.lbc( ApplyButton ) );
-		LabelTextSetter.lbe( statusLabel, ConstantProvider.fpn( 31 ) );
+		LabelTextSetter.lbe( statusLabel, ConstantProvider.GetInt( 31 ) );
 
 		LabelRefresher.lbg( statusLabel );
 		RefreshColorSelection();
@@ -163,9 +163,9 @@ public sealed partial class GradationGrid: UserControl
 
 		// One localized choice is built per index from 0 up to the returned count, so each row's
 		// index matches its position in the list.
-		for( int i = 0; i < ConstantProvider.fpn( 6 ); i++ )
+		for( int i = 0; i < ConstantProvider.GetInt( 6 ); i++ )
 		{
-			items.Add( ResourceLookup.fxx( KeyLookup.gbh( EncodedStringTable.GetString( 248 ), i.ToString() ) ) );
+			items.Add( ResourceLookup.GetText( KeyLookup.gbh( EncodedStringTable.GetString( 248 ), i.ToString() ) ) );
 		}
 
 		int index = 0;
@@ -219,8 +219,8 @@ public sealed partial class GradationGrid: UserControl
 		table.Columns.Add( new DataColumn( EncodedStringTable.GetString( 142 ), typeof( string ) ) );
 
 		List< string > items = new List< string >();
-		items.Add( ResourceLookup.fxx( EncodedStringTable.GetString( 147 ) ) );
-		items.Add( ResourceLookup.fxx( EncodedStringTable.GetString( 165 ) ) );
+		items.Add( ResourceLookup.GetText( EncodedStringTable.GetString( 147 ) ) );
+		items.Add( ResourceLookup.GetText( EncodedStringTable.GetString( 165 ) ) );
 
 		int index = 0;
 
@@ -268,8 +268,8 @@ public sealed partial class GradationGrid: UserControl
 		table.Columns.Add( new DataColumn( EncodedStringTable.GetString( 861 ), typeof( string ) ) );
 
 		List< string > items = new List< string >();
-		items.Add( ResourceLookup.fxx( EncodedStringTable.GetString( 871 ) ) );
-		items.Add( ResourceLookup.fxx( EncodedStringTable.GetString( 873 ) ) );
+		items.Add( ResourceLookup.GetText( EncodedStringTable.GetString( 871 ) ) );
+		items.Add( ResourceLookup.GetText( EncodedStringTable.GetString( 873 ) ) );
 
 		int index = 0;
 

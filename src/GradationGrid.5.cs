@@ -19,7 +19,7 @@ public sealed partial class GradationGrid : UserControl
         // dropdownColumns, noteColumns, checkColumns, textColumnsFourth and buttonColumns must
         // each hold at least this many entries, or indexing throws. When count is zero or less,
         // neither loop runs, and groups A5 and A6 keep only their fixed columns.
-        int count = MaxLimiter.guu(ConstantProvider.fpn(20), bym.lfv(ControlHost.kwu(this)));
+        int count = MaxLimiter.guu(ConstantProvider.GetInt(20), bym.lfv(ControlHost.kwu(this)));
         for (int i = 0; i < count; i++)
         {
             columnsA6.Add(labelColumns[i]);

@@ -18,30 +18,30 @@ public sealed partial class GradationGrid : UserControl
         // The first test reads the colour through cbq.lmd. If that value is below the threshold,
         // the colour from line 19 is returned, so the lightness band further down is never
         // checked.
-        if (cbq.lmd(ref color) < fb.fpp(24))
+        if (cbq.lmd(ref color) < ConstantProvider.GetFloat(24))
         {
-            return ColorFactory2.guq(fb.fpn(32), fb.fpn(97), fb.fpn(97), fb.fpn(97));
+            return ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
         }
         var Lightness = cbr.lmf(ref color);
         // Only colours whose lightness lies inside this closed band get the second test. Both
         // bounds are inclusive, so a value exactly on either edge counts as inside. Colours
         // outside the band fall through to the colour at line 30.
-        if (Lightness <= fb.fpp(26) && Lightness >= fb.fpp(25))
+        if (Lightness <= ConstantProvider.GetFloat(26) && Lightness >= ConstantProvider.GetFloat(25))
         {
             // Two channels are folded into one level first. That level is then combined with the
             // third channel at line 25 and divided before the comparison.
             var Level = cbs.lmh(sn.gty(ref color), sp.guc(ref color));
             // This uses the same threshold as line 17, so both paths agree on what counts as below
             // the cut-off.
-            if (cbs.lmh(sq.gue(ref color), Level) / fb.fpp(7) < fb.fpp(24))
+            if (cbs.lmh(sq.gue(ref color), Level) / ConstantProvider.GetFloat(7) < ConstantProvider.GetFloat(24))
             {
                 // This is the same colour as line 19. If you change one, change the other too, or
                 // colours inside the band will be handled differently from colours that fail the
                 // first test.
-                return ColorFactory2.guq(fb.fpn(32), fb.fpn(97), fb.fpn(97), fb.fpn(97));
+                return ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
             }
         }
-        return ColorFactory2.guq(fb.fpn(32), fb.fpn(11), fb.fpn(11), fb.fpn(11));
+        return ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(11), ConstantProvider.GetInt(11), ConstantProvider.GetInt(11));
     }
 
     /// <summary>
@@ -58,7 +58,7 @@ public sealed partial class GradationGrid : UserControl
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3142)))), cbu.lml(lineset));
         // This setter acts on a whole column, not on one cell. Because it runs for every row
         // rendered, it only repeats the same value.
-        ColumnValueSetter.kss(ExportColumn, fb.fpn(7));
+        ColumnValueSetter.kss(ExportColumn, ConstantProvider.GetInt(7));
     }
 
     /// <summary>
@@ -76,16 +76,16 @@ public sealed partial class GradationGrid : UserControl
         var Index = (int)cbw.lmp(BindingWrapper.lmn(setting));
         // The `as` cast gives null when the item is not a DataRowView, so the text helpers receive
         // null in that case.
-        CellValueWriter.jqw(Selector, StringBuilderText.ggw(biw.kao(biv.kam(cbf.llh(cbe.llf(cellKeyProvider), Index) as DataRowView), fb.fpn(0))));
+        CellValueWriter.jqw(Selector, StringBuilderText.ggw(biw.kao(biv.kam(cbf.llh(cbe.llf(cellKeyProvider), Index) as DataRowView), ConstantProvider.GetInt(0))));
 
         // Text cells get their value through ErrorMessageBuilder.llv with this control passed in.
         // The value is not written to the cell directly.
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3169)))), ErrorMessageBuilder.llv(this, CaptionWrapper.lnf(setting)));
-        ColumnValueSetter.kss(labelColumn, fb.fpn(3));
-        ColumnValueSetter.kss(fontColumn, fb.fpn(3));
+        ColumnValueSetter.kss(labelColumn, ConstantProvider.GetInt(3));
+        ColumnValueSetter.kss(fontColumn, ConstantProvider.GetInt(3));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3198)))), cbz.lmv(ValueWrapper2.lmt(setting)));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3085)))), ErrorMessageBuilder.llv(this, TextWrapper.lmx(LockWrapper.lnd(setting))));
-        ColumnValueSetter.kss(nameColumn, fb.fpn(3));
+        ColumnValueSetter.kss(nameColumn, ConstantProvider.GetInt(3));
 
         // This button cell is styled and given its text from the setting itself. The other buttons
         // use one of the setting's sub-values instead.
@@ -105,13 +105,13 @@ public sealed partial class GradationGrid : UserControl
 
         // These two action columns are given different display modes, even though they sit next to
         // each other.
-        ColumnValueSetter.kss(actionColumn2, fb.fpn(42));
-        ColumnValueSetter.kss(actionColumn, fb.fpn(54));
+        ColumnValueSetter.kss(actionColumn2, ConstantProvider.GetInt(42));
+        ColumnValueSetter.kss(actionColumn, ConstantProvider.GetInt(54));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3270)))), cbz.lmv(LockWrapper.lnd(setting)));
-        ColumnValueSetter.kss(gradientColumn, fb.fpn(31));
-        ColumnValueSetter.kss(tagColumn, fb.fpn(3));
+        ColumnValueSetter.kss(gradientColumn, ConstantProvider.GetInt(31));
+        ColumnValueSetter.kss(tagColumn, ConstantProvider.GetInt(3));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3281)))), ErrorMessageBuilder.llv(this, TextWrapper.lmx(ValueWrapper2.lmt(setting))));
-        ColumnValueSetter.kss(stringColumn, fb.fpn(3));
+        ColumnValueSetter.kss(stringColumn, ConstantProvider.GetInt(3));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3308)))), ErrorMessageBuilder.llv(this, ValidationWrapper.lmr(BindingWrapper.lmn(setting))));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3206)))), ErrorMessageBuilder.llv(this, TooltipWrapper.lnh(setting)));
 
@@ -121,8 +121,8 @@ public sealed partial class GradationGrid : UserControl
         CellValueWriter.jqw(LockButton, ccb.lmz(LockWrapper.lnd(setting)));
         CellStyleApplier.kze(LockButton, LockWrapper.lnd(setting));
 
-        ColumnValueSetter.kss(pickColumn, fb.fpn(54));
-        ColumnValueSetter.kss(captionColumn, fb.fpn(3));
+        ColumnValueSetter.kss(pickColumn, ConstantProvider.GetInt(54));
+        ColumnValueSetter.kss(captionColumn, ConstantProvider.GetInt(3));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3237)))), ErrorMessageBuilder.llv(this, NameWrapper.lnb(setting)));
     }
 
@@ -145,44 +145,44 @@ public sealed partial class GradationGrid : UserControl
         CellValueWriter.jqw(DueDateButton, ButtonTextProvider.lnr(ItemFlagReader.lon(detection)));
         // Columns given the value at line 96 hold check-box pairs. Button columns get the value at
         // line 98. Keep this split when adding a sub-item.
-        ColumnValueSetter.kss(DueDateColumn, fb.fpn(62));
+        ColumnValueSetter.kss(DueDateColumn, ConstantProvider.GetInt(62));
 
-        ColumnValueSetter.kss(buttonColumnA, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnA, ConstantProvider.GetInt(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3950)))), ItemRatingReader.lnt(detection));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3846)))), ItemNotesReader.lnv(detection));
 
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3857)))), ItemBoolReader.lnp(ItemNameReader.lnl(detection)));
-        ColumnValueSetter.kss(ApproveColumn, fb.fpn(62));
+        ColumnValueSetter.kss(ApproveColumn, ConstantProvider.GetInt(62));
         var ApproveButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnA));
         CellStyleApplier.kze(ApproveButton, ItemNameReader.lnl(detection));
         CellValueWriter.jqw(ApproveButton, ButtonTextProvider.lnr(ItemNameReader.lnl(detection)));
 
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3888)))), ItemEnabledReader.lnn(ItemDateReader.lob(detection)));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(4041)))), ItemBoolReader.lnp(ItemDateReader.lob(detection)));
-        ColumnValueSetter.kss(StarColumn, fb.fpn(62));
+        ColumnValueSetter.kss(StarColumn, ConstantProvider.GetInt(62));
 
         // buttonColumnH is set a second time here with the same value already used at line
         // 98.
-        ColumnValueSetter.kss(buttonColumnH, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnH, ConstantProvider.GetInt(42));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(4095)))), ErrorMessageBuilder.llv(this, ItemTagReader.lop(detection)));
-        ColumnValueSetter.kss(TitleColumn2, fb.fpn(3));
+        ColumnValueSetter.kss(TitleColumn2, ConstantProvider.GetInt(3));
 
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3981)))), ItemEnabledReader.lnn(ItemCountReader.lof(detection)));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(4004)))), ItemBoolReader.lnp(ItemCountReader.lof(detection)));
-        ColumnValueSetter.kss(PrintColumn, fb.fpn(62));
+        ColumnValueSetter.kss(PrintColumn, ConstantProvider.GetInt(62));
 
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3669)))), ItemEnabledReader.lnn(ItemOwnerReader.lnx(detection)));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3684)))), ItemBoolReader.lnp(ItemOwnerReader.lnx(detection)));
-        ColumnValueSetter.kss(FlagColumn, fb.fpn(62));
+        ColumnValueSetter.kss(FlagColumn, ConstantProvider.GetInt(62));
 
         var ResolveButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnG));
         CellStyleApplier.kze(ResolveButton, ItemSizeReader.lol(detection));
         CellValueWriter.jqw(ResolveButton, ButtonTextProvider.lnr(ItemSizeReader.lol(detection)));
-        ColumnValueSetter.kss(buttonColumnG, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnG, ConstantProvider.GetInt(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3597)))), ItemEnabledReader.lnn(ItemFlagReader.lon(detection)));
 
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3614)))), ErrorMessageBuilder.llv(this, ItemTitleReader.lor(detection)));
-        ColumnValueSetter.kss(NameColumn, fb.fpn(3));
+        ColumnValueSetter.kss(NameColumn, ConstantProvider.GetInt(3));
         // This check box and those at lines 144, 154 and 172 read the detection object directly,
         // without going through a sub-item reader.
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3628)))), ccy.lot(detection));
@@ -190,38 +190,38 @@ public sealed partial class GradationGrid : UserControl
         var PrintButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnD));
         CellStyleApplier.kze(PrintButton, ItemCountReader.lof(detection));
         CellValueWriter.jqw(PrintButton, ButtonTextProvider.lnr(ItemCountReader.lof(detection)));
-        ColumnValueSetter.kss(buttonColumnD, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnD, ConstantProvider.GetInt(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3777)))), ItemEnabledReader.lnn(ItemStatusReader.loh(detection)));
 
         var FlagButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnB));
         CellStyleApplier.kze(FlagButton, ItemOwnerReader.lnx(detection));
         CellValueWriter.jqw(FlagButton, ButtonTextProvider.lnr(ItemOwnerReader.lnx(detection)));
-        ColumnValueSetter.kss(buttonColumnB, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnB, ConstantProvider.GetInt(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3812)))), ItemLinkReader.lnz(detection));
 
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3837)))), ItemEnabledReader.lnn(ItemSizeReader.lol(detection)));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3735)))), ItemBoolReader.lnp(ItemSizeReader.lol(detection)));
-        ColumnValueSetter.kss(ResolveColumn, fb.fpn(62));
+        ColumnValueSetter.kss(ResolveColumn, ConstantProvider.GetInt(62));
 
         var StarButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnC));
         CellStyleApplier.kze(StarButton, ItemDateReader.lob(detection));
         CellValueWriter.jqw(StarButton, ButtonTextProvider.lnr(ItemDateReader.lob(detection)));
-        ColumnValueSetter.kss(buttonColumnC, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnC, ConstantProvider.GetInt(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(3771)))), ItemPriorityReader.lod(detection));
 
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2389)))), ItemBoolReader.lnp(ItemStatusReader.loh(detection)));
-        ColumnValueSetter.kss(LockColumn, fb.fpn(62));
+        ColumnValueSetter.kss(LockColumn, ConstantProvider.GetInt(62));
         var LockButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnE));
         CellStyleApplier.kze(LockButton, ItemStatusReader.loh(detection));
         CellValueWriter.jqw(LockButton, ButtonTextProvider.lnr(ItemStatusReader.loh(detection)));
 
-        ColumnValueSetter.kss(CommentColumn, fb.fpn(62));
+        ColumnValueSetter.kss(CommentColumn, ConstantProvider.GetInt(62));
         var CommentButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(buttonColumnF));
         CellStyleApplier.kze(CommentButton, ItemPathReader.loj(detection));
         CellValueWriter.jqw(CommentButton, ButtonTextProvider.lnr(ItemPathReader.loj(detection)));
-        ColumnValueSetter.kss(buttonColumnF, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnF, ConstantProvider.GetInt(42));
 
-        ColumnValueSetter.kss(buttonColumnE, fb.fpn(42));
+        ColumnValueSetter.kss(buttonColumnE, ConstantProvider.GetInt(42));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2306)))), ItemEnabledReader.lnn(ItemPathReader.loj(detection)));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2333)))), ItemBoolReader.lnp(ItemPathReader.loj(detection)));
 
@@ -240,32 +240,32 @@ public sealed partial class GradationGrid : UserControl
         // The index comes from the setting, and the lookup is the same as at line 47. A value
         // outside the data source's range is not checked here.
         var Index = (int)cbw.lmp(BindingWrapper.lmn(setting));
-        CellValueWriter.jqw(Selector, StringBuilderText.ggw(biw.kao(biv.kam(cbf.llh(cbe.llf(cellKeyProvider), Index) as DataRowView), fb.fpn(0))));
+        CellValueWriter.jqw(Selector, StringBuilderText.ggw(biw.kao(biv.kam(cbf.llh(cbe.llf(cellKeyProvider), Index) as DataRowView), ConstantProvider.GetInt(0))));
 
-        ColumnValueSetter.kss(colorColumn, fb.fpn(31));
-        ColumnValueSetter.kss(nameColumn2, fb.fpn(3));
+        ColumnValueSetter.kss(colorColumn, ConstantProvider.GetInt(31));
+        ColumnValueSetter.kss(nameColumn2, ConstantProvider.GetInt(3));
         // The style is chosen from visibleColumn2 and applyButtonColumn, which are the
         // counterparts of the columns used at line 61.
         CellStyleApplier.kze((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2558)))), IconLookup.lil(ValueConverter.koq(BindingWrapper.lmn(setting)), ColumnHandleProvider.jsy(visibleColumn2), ColumnHandleProvider.jsy(applyButtonColumn)));
-        ColumnValueSetter.kss(captionColumn2, fb.fpn(3));
+        ColumnValueSetter.kss(captionColumn2, ConstantProvider.GetInt(3));
 
         var LockButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2450))));
         CellValueWriter.jqw(LockButton, ccb.lmz(LockWrapper.lnd(setting)));
         CellStyleApplier.kze(LockButton, LockWrapper.lnd(setting));
 
-        ColumnValueSetter.kss(deleteColumn, fb.fpn(42));
+        ColumnValueSetter.kss(deleteColumn, ConstantProvider.GetInt(42));
 
         var ValueButton = (DataGridViewButtonCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2476))));
         CellValueWriter.jqw(ValueButton, ccb.lmz(ValueWrapper2.lmt(setting)));
         CellStyleApplier.kze(ValueButton, ValueWrapper2.lmt(setting));
 
-        ColumnValueSetter.kss(applyButtonColumn, fb.fpn(54));
-        ColumnValueSetter.kss(tooltipColumn, fb.fpn(3));
+        ColumnValueSetter.kss(applyButtonColumn, ConstantProvider.GetInt(54));
+        ColumnValueSetter.kss(tooltipColumn, ConstantProvider.GetInt(3));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2119)))), ErrorMessageBuilder.llv(this, ValidationWrapper.lmr(BindingWrapper.lmn(setting))));
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2139)))), cbz.lmv(ValueWrapper2.lmt(setting)));
-        ColumnValueSetter.kss(blendModeColumn, fb.fpn(3));
+        ColumnValueSetter.kss(blendModeColumn, ConstantProvider.GetInt(3));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2164)))), ErrorMessageBuilder.llv(this, TextWrapper.lmx(LockWrapper.lnd(setting))));
-        ColumnValueSetter.kss(resetButtonColumn, fb.fpn(54));
+        ColumnValueSetter.kss(resetButtonColumn, ConstantProvider.GetInt(54));
 
         // The delete button is styled and labelled from the whole setting, matching the action
         // button at line 57.
@@ -275,8 +275,8 @@ public sealed partial class GradationGrid : UserControl
 
         CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2060)))), cbz.lmv(LockWrapper.lnd(setting)));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2081)))), ErrorMessageBuilder.llv(this, TooltipWrapper.lnh(setting)));
-        ColumnValueSetter.kss(opacityColumn, fb.fpn(3));
-        ColumnValueSetter.kss(textColumnA, fb.fpn(3));
+        ColumnValueSetter.kss(opacityColumn, ConstantProvider.GetInt(3));
+        ColumnValueSetter.kss(textColumnA, ConstantProvider.GetInt(3));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2106)))), ErrorMessageBuilder.llv(this, NameWrapper.lnb(setting)));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2260)))), ErrorMessageBuilder.llv(this, TextWrapper.lmx(ValueWrapper2.lmt(setting))));
         CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(Row, ColumnHandleProvider.jsy(ColumnCatalog.lkx(Columns, EncodedStringTable.GetString(2281)))), ErrorMessageBuilder.llv(this, CaptionWrapper.lnf(setting)));

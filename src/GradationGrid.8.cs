@@ -36,11 +36,11 @@ public sealed partial class GradationGrid : UserControl
 		var nameSetting = ItemNameReader.Read(edge);
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2176), ItemEnabledReader.Read(nameSetting));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 3016), ItemBoolReader.Read(nameSetting));
-		ColumnValueSetter.Set(this.ColumnCheckB, ConstantProvider.Get(62));
+		ColumnValueSetter.Set(this.ColumnCheckB, ConstantProvider.GetInt(62));
 		DataGridViewButtonCell detailButton = (DataGridViewButtonCell)this.ColumnCell(row, this.detailButtonColumn);
 		CellStyleApplier.Apply(detailButton, nameSetting);
 		CellValueWriter.Write(detailButton, ButtonTextProvider.GetText(nameSetting));
-		ColumnValueSetter.Set(this.detailButtonColumn, ConstantProvider.Get(42));
+		ColumnValueSetter.Set(this.detailButtonColumn, ConstantProvider.GetInt(42));
 		// These cells read from the edge itself, not from the group's setting.
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2707), ItemRatingReader.Read(edge));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2741), ItemNotesReader.Read(edge));
@@ -48,74 +48,74 @@ public sealed partial class GradationGrid : UserControl
 		var ownerSetting = ItemOwnerReader.Read(edge);
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2200), ItemEnabledReader.Read(ownerSetting));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2225), ItemBoolReader.Read(ownerSetting));
-		ColumnValueSetter.Set(this.ColumnCheckG, ConstantProvider.Get(62));
+		ColumnValueSetter.Set(this.ColumnCheckG, ConstantProvider.GetInt(62));
 		DataGridViewButtonCell flagButton = (DataGridViewButtonCell)this.ColumnCell(row, this.flagButtonColumn);
 		CellStyleApplier.Apply(flagButton, ownerSetting);
 		CellValueWriter.Write(flagButton, ButtonTextProvider.GetText(ownerSetting));
-		ColumnValueSetter.Set(this.flagButtonColumn, ConstantProvider.Get(42));
+		ColumnValueSetter.Set(this.flagButtonColumn, ConstantProvider.GetInt(42));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5426), ItemLinkReader.Read(edge));
 
 		var dateSetting = ItemDateReader.Read(edge);
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 3057), ItemEnabledReader.Read(dateSetting));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2964), ItemBoolReader.Read(dateSetting));
-		ColumnValueSetter.Set(this.ColumnCheckK, ConstantProvider.Get(62));
+		ColumnValueSetter.Set(this.ColumnCheckK, ConstantProvider.GetInt(62));
 		DataGridViewButtonCell enableButton = (DataGridViewButtonCell)this.ColumnCell(row, this.enableButtonColumn);
 		CellStyleApplier.Apply(enableButton, dateSetting);
 		CellValueWriter.Write(enableButton, ButtonTextProvider.GetText(dateSetting));
-		ColumnValueSetter.Set(this.enableButtonColumn, ConstantProvider.Get(42));
+		ColumnValueSetter.Set(this.enableButtonColumn, ConstantProvider.GetInt(42));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2628), ItemPriorityReader.Read(edge));
 
 		var countSetting = ItemCountReader.Read(edge);
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2940), ItemEnabledReader.Read(countSetting));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2845), ItemBoolReader.Read(countSetting));
-		ColumnValueSetter.Set(this.ColumnCheckO, ConstantProvider.Get(62));
+		ColumnValueSetter.Set(this.ColumnCheckO, ConstantProvider.GetInt(62));
 		DataGridViewButtonCell reviewButton = (DataGridViewButtonCell)this.ColumnCell(row, this.reviewButtonColumn);
 		CellStyleApplier.Apply(reviewButton, countSetting);
 		CellValueWriter.Write(reviewButton, ButtonTextProvider.GetText(countSetting));
-		ColumnValueSetter.Set(this.reviewButtonColumn, ConstantProvider.Get(42));
+		ColumnValueSetter.Set(this.reviewButtonColumn, ConstantProvider.GetInt(42));
 
 		var statusSetting = ItemStatusReader.Read(edge);
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2592), ItemEnabledReader.Read(statusSetting));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5579), ItemBoolReader.Read(statusSetting));
-		ColumnValueSetter.Set(this.ColumnCheckR, ConstantProvider.Get(62));
+		ColumnValueSetter.Set(this.ColumnCheckR, ConstantProvider.GetInt(62));
 		DataGridViewButtonCell exportButton = (DataGridViewButtonCell)this.ColumnCell(row, this.exportButtonColumn);
 		CellStyleApplier.Apply(exportButton, statusSetting);
 		CellValueWriter.Write(exportButton, ButtonTextProvider.GetText(statusSetting));
-		ColumnValueSetter.Set(this.exportButtonColumn, ConstantProvider.Get(42));
+		ColumnValueSetter.Set(this.exportButtonColumn, ConstantProvider.GetInt(42));
 
 		var pathSetting = ItemPathReader.Read(edge);
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5450), ItemEnabledReader.Read(pathSetting));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5487), ItemBoolReader.Read(pathSetting));
-		ColumnValueSetter.Set(this.ColumnCheckU, ConstantProvider.Get(62));
+		ColumnValueSetter.Set(this.ColumnCheckU, ConstantProvider.GetInt(62));
 		DataGridViewButtonCell archiveButton = (DataGridViewButtonCell)this.ColumnCell(row, this.archiveButtonColumn);
 		CellStyleApplier.Apply(archiveButton, pathSetting);
 		CellValueWriter.Write(archiveButton, ButtonTextProvider.GetText(pathSetting));
-		ColumnValueSetter.Set(this.archiveButtonColumn, ConstantProvider.Get(42));
+		ColumnValueSetter.Set(this.archiveButtonColumn, ConstantProvider.GetInt(42));
 
 		var sizeSetting = ItemSizeReader.Read(edge);
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5406), ItemEnabledReader.Read(sizeSetting));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2789), ItemBoolReader.Read(sizeSetting));
-		ColumnValueSetter.Set(this.ColumnCheckX, ConstantProvider.Get(62));
+		ColumnValueSetter.Set(this.ColumnCheckX, ConstantProvider.GetInt(62));
 		DataGridViewButtonCell publishButton = (DataGridViewButtonCell)this.ColumnCell(row, this.publishButtonColumn);
 		CellStyleApplier.Apply(publishButton, sizeSetting);
 		CellValueWriter.Write(publishButton, ButtonTextProvider.GetText(sizeSetting));
-		ColumnValueSetter.Set(this.publishButtonColumn, ConstantProvider.Get(42));
+		ColumnValueSetter.Set(this.publishButtonColumn, ConstantProvider.GetInt(42));
 
 		var flagSetting = ItemFlagReader.Read(edge);
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2656), ItemEnabledReader.Read(flagSetting));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2683), ItemBoolReader.Read(flagSetting));
-		ColumnValueSetter.Set(this.ColumnCheckPc, ConstantProvider.Get(62));
+		ColumnValueSetter.Set(this.ColumnCheckPc, ConstantProvider.GetInt(62));
 		DataGridViewButtonCell deleteButton = (DataGridViewButtonCell)this.ColumnCell(row, this.deleteButtonColumn);
 		CellStyleApplier.Apply(deleteButton, flagSetting);
 		CellValueWriter.Write(deleteButton, ButtonTextProvider.GetText(flagSetting));
-		ColumnValueSetter.Set(this.deleteButtonColumn, ConstantProvider.Get(42));
+		ColumnValueSetter.Set(this.deleteButtonColumn, ConstantProvider.GetInt(42));
 
 		// The text cells are built with this control passed in, unlike the checkbox and button
 		// cells.
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 2916), ErrorMessageBuilder.Build(this, ItemTagReader.Read(edge)));
-		ColumnValueSetter.Set(this.ColumnTextZ, ConstantProvider.Get(3));
+		ColumnValueSetter.Set(this.ColumnTextZ, ConstantProvider.GetInt(3));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 2765), ErrorMessageBuilder.Build(this, ItemTitleReader.Read(edge)));
-		ColumnValueSetter.Set(this.ColumnTextPa, ConstantProvider.Get(3));
+		ColumnValueSetter.Set(this.ColumnTextPa, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
@@ -128,22 +128,22 @@ public sealed partial class GradationGrid : UserControl
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5506), StateReader.Read(nearTarget));
 		// Every numeric cell is formatted with the sheet's font metrics, read fresh for each cell.
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5345), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(nearTarget)));
-		ColumnValueSetter.Set(this.NameColumn2, ConstantProvider.Get(3));
+		ColumnValueSetter.Set(this.NameColumn2, ConstantProvider.GetInt(3));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5532), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(nearTarget)));
-		ColumnValueSetter.Set(this.FormulaColumn2, ConstantProvider.Get(3));
+		ColumnValueSetter.Set(this.FormulaColumn2, ConstantProvider.GetInt(3));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5185), StatusLookup.Lookup(nearTarget));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5160), SizeFormatter.Format(nearTarget));
-		ColumnValueSetter.Set(this.AmountColumn, ConstantProvider.Get(20));
+		ColumnValueSetter.Set(this.AmountColumn, ConstantProvider.GetInt(20));
 
 		var farTarget = CellOwnerLookup.Lookup(attenuation);
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5209), StateReader.Read(farTarget));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5312), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(farTarget)));
-		ColumnValueSetter.Set(this.LabelColumn, ConstantProvider.Get(3));
+		ColumnValueSetter.Set(this.LabelColumn, ConstantProvider.GetInt(3));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5149), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(farTarget)));
-		ColumnValueSetter.Set(this.QuantityColumnAlt, ConstantProvider.Get(3));
+		ColumnValueSetter.Set(this.QuantityColumnAlt, ConstantProvider.GetInt(3));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5232), StatusLookup.Lookup(farTarget));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5546), SizeFormatter.Format(farTarget));
-		ColumnValueSetter.Set(this.AmountColumnAlt, ConstantProvider.Get(20));
+		ColumnValueSetter.Set(this.AmountColumnAlt, ConstantProvider.GetInt(20));
 	}
 
 	/// <summary>
@@ -155,22 +155,22 @@ public sealed partial class GradationGrid : UserControl
 		var nearTarget = CellValueTarget.Get(attenuation);
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5373), StateReader.Read(nearTarget));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5941), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(nearTarget)));
-		ColumnValueSetter.Set(this.NameColumnB, ConstantProvider.Get(3));
+		ColumnValueSetter.Set(this.NameColumnB, ConstantProvider.GetInt(3));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 6036), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(nearTarget)));
-		ColumnValueSetter.Set(this.QuantityColumnB, ConstantProvider.Get(3));
+		ColumnValueSetter.Set(this.QuantityColumnB, ConstantProvider.GetInt(3));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 6014), StatusLookup.Lookup(nearTarget));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 6130), SizeFormatter.Format(nearTarget));
-		ColumnValueSetter.Set(this.AmountColumnB, ConstantProvider.Get(20));
+		ColumnValueSetter.Set(this.AmountColumnB, ConstantProvider.GetInt(20));
 
 		var farTarget = CellOwnerLookup.Lookup(attenuation);
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5298), StateReader.Read(farTarget));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5971), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(farTarget)));
-		ColumnValueSetter.Set(this.CodeColumn, ConstantProvider.Get(3));
+		ColumnValueSetter.Set(this.CodeColumn, ConstantProvider.GetInt(3));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5904), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(farTarget)));
-		ColumnValueSetter.Set(this.NameColumn3, ConstantProvider.Get(3));
+		ColumnValueSetter.Set(this.NameColumn3, ConstantProvider.GetInt(3));
 		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 6091), StatusLookup.Lookup(farTarget));
 		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5265), SizeFormatter.Format(farTarget));
-		ColumnValueSetter.Set(this.AmountColumnC, ConstantProvider.Get(20));
+		ColumnValueSetter.Set(this.AmountColumnC, ConstantProvider.GetInt(20));
 	}
 
 	/// <summary>
@@ -183,8 +183,8 @@ public sealed partial class GradationGrid : UserControl
 		IRootNode root = RowSetFactory.Create(ControlHost.GetHost(this));
 		// The counter is reset before the loop so that a reload does not add to the previous
 		// count.
-		this.rowCounter = ConstantProvider.Get(5);
-		int rowNumber = ConstantProvider.Get(0);
+		this.rowCounter = ConstantProvider.GetInt(5);
+		int rowNumber = ConstantProvider.GetInt(0);
 		// List<T>.Enumerator is a struct and is passed by ref. A copy would not advance and would
 		// not be the instance disposed in the finally block.
 		List<INode>.Enumerator nodes = NodeListUtil.GetEnumerator(RecordSource.GetNodes(root));
@@ -199,12 +199,12 @@ public sealed partial class GradationGrid : UserControl
 				{
 					continue;
 				}
-				this.rowCounter += ConstantProvider.Get(0);
+				this.rowCounter += ConstantProvider.GetInt(0);
 				// The row is found by the node's index among gridView's existing rows, so the rows
 				// must already exist before this runs.
 				PageNode row = RowSelector.Select(RowSourceReader.Read(this.gridView), RowIndexLookup.Lookup(node));
-				row.Image = this.thumbnailList.Images[node.NType - ConstantProvider.Get(7)];
-				SelectionSetter.Set(row, ConstantProvider.Get(5));
+				row.Image = this.thumbnailList.Images[node.NType - ConstantProvider.GetInt(7)];
+				SelectionSetter.Set(row, ConstantProvider.GetInt(5));
 				// The node is stored on the row so later handlers can map the row back to its
 				// node.
 				ColumnValueSetter.Set(row, node);
@@ -212,15 +212,15 @@ public sealed partial class GradationGrid : UserControl
 				DataGridViewCell numberCell = CellFinder.Find(RowItemLookup.Lookup(row), EncodedStringTable.GetString(6060));
 				// The row gets the value from before the increment.
 				int number = rowNumber;
-				rowNumber = number + ConstantProvider.Get(0);
+				rowNumber = number + ConstantProvider.GetInt(0);
 				CellValueWriter.Write(numberCell, number);
-				ColumnValueSetter.Set(this.commentTextColumn, ConstantProvider.Get(7));
+				ColumnValueSetter.Set(this.commentTextColumn, ConstantProvider.GetInt(7));
 
 				var slot = ColumnSlotProvider.Get(row);
 				// AccentColor must be set on the slot before the next line, which reads
 				// slot.AccentColor back.
 				slot.AccentColor = PositionCalculator.Calculate(FontLookup.Lookup(this.sheet), ColorLookupService.Lookup(this, ValueUnwrapper.Unwrap(ItemHandleReader.Read(node))));
-				CellBindingWriter.Write(ViewModelReader.Read(slot), ContrastingTextColor(slot.AccentColor, ConstantProvider.Get(5) != 0));
+				CellBindingWriter.Write(ViewModelReader.Read(slot), ContrastingTextColor(slot.AccentColor, ConstantProvider.GetInt(5) != 0));
 
 				// Each setting group fills its own columns, in the order of the basic, advanced and
 				// line-function interfaces.
@@ -261,7 +261,7 @@ public sealed partial class GradationGrid : UserControl
 		ShowPage(ScrollOffset);
 		// Written after the loop, so the label shows the final counter even if rows were skipped
 		// by the lookup. The counter is passed by ref to the converter.
-		ColumnHeaderWriter2.Write(this.PositionLabel, KeyLookup.Lookup(ResourceLookup.Lookup(EncodedStringTable.GetString(6064)), IntToStringConverter.Convert(ref this.rowCounter)));
+		ColumnHeaderWriter2.Write(this.PositionLabel, KeyLookup.Lookup(ResourceLookup.GetText(EncodedStringTable.GetString(6064)), IntToStringConverter.Convert(ref this.rowCounter)));
 	}
 
 	/// <summary>
@@ -273,11 +273,11 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void LoadLineRows()
 	{
-		int rowNumber = ConstantProvider.Get(0);
+		int rowNumber = ConstantProvider.GetInt(0);
 		PageNode AddRow(PageRenderer rows, INode node)
 		{
 			PageNode row = RowSelector.Select(rows, NameResolver.GetName(node));
-			row.Image = this.thumbnailList.Images[node.NType - ConstantProvider.Get(7)];
+			row.Image = this.thumbnailList.Images[node.NType - ConstantProvider.GetInt(7)];
 			ColumnValueSetter.Set(row, node);
 			CellValueWriter.Write(this.ColumnCell(row, this.ascendingColumn), rowNumber++);
 			return row;
@@ -289,20 +289,20 @@ public sealed partial class GradationGrid : UserControl
 			// ApplyCellChange reads: the size type's value member, checks, whole numbers and
 			// formatted numbers.
 			ILineSetting basic = ((ILineNode)line).Line.BasicSetting;
-			CellValueWriter.Write(this.ColumnCell(lineRow, this.dataView), StringBuilderText.ToText(DataRowReader.GetItem(DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(this.dataView), (int)basic.LineSize) as DataRowView), ConstantProvider.GetValue(0))));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.dataView), StringBuilderText.ToText(DataRowReader.GetItem(DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(this.dataView), (int)basic.LineSize) as DataRowView), ConstantProvider.GetInt(0))));
 			CellValueWriter.Write(this.ColumnCell(lineRow, this.ShowFlagColumn), basic.AnimationOn);
 			CellValueWriter.Write(this.ColumnCell(lineRow, this.ReferenceColumn), basic.Interval);
-			ColumnValueSetter.Set(this.ReferenceColumn, ConstantProvider.Get(7));
+			ColumnValueSetter.Set(this.ReferenceColumn, ConstantProvider.GetInt(7));
 			CellValueWriter.Write(this.ColumnCell(lineRow, this.ConfirmColumn), basic.ApplyInMotionOnly);
 			CellValueWriter.Write(this.ColumnCell(lineRow, this.NoteColumn), basic.OutputRenderElements);
 			CellValueWriter.Write(this.ColumnCell(lineRow, this.TitleColumn), basic.OverSampling);
-			ColumnValueSetter.Set(this.TitleColumn, ConstantProvider.Get(7));
+			ColumnValueSetter.Set(this.TitleColumn, ConstantProvider.GetInt(7));
 			CellValueWriter.Write(this.ColumnCell(lineRow, this.FormulaColumn), ErrorMessageBuilder.Build(this, basic.Antialiasing));
-			ColumnValueSetter.Set(this.FormulaColumn, ConstantProvider.Get(3));
+			ColumnValueSetter.Set(this.FormulaColumn, ConstantProvider.GetInt(3));
 			CellValueWriter.Write(this.ColumnCell(lineRow, this.PriceColumn), ErrorMessageBuilder.Build(this, basic.OffscreenDistance));
-			ColumnValueSetter.Set(this.PriceColumn, ConstantProvider.Get(3));
+			ColumnValueSetter.Set(this.PriceColumn, ConstantProvider.GetInt(3));
 			CellValueWriter.Write(this.ColumnCell(lineRow, this.QuantityColumn), basic.RandomSeed);
-			ColumnValueSetter.Set(this.QuantityColumn, ConstantProvider.Get(7));
+			ColumnValueSetter.Set(this.QuantityColumn, ConstantProvider.GetInt(7));
 			CellValueWriter.Write(this.ColumnCell(lineRow, this.LockedColumn), basic.Multithread);
 			foreach (ILinesetNode lineset in RecordSource.GetNodes(line).Where(IsListed))
 			{
@@ -329,6 +329,6 @@ public sealed partial class GradationGrid : UserControl
 				RowExpander.Expand(lineRow);
 			}
 		}
-		ColumnValueSetter.Set(this.ascendingColumn, ConstantProvider.Get(7));
+		ColumnValueSetter.Set(this.ascendingColumn, ConstantProvider.GetInt(7));
 	}
 }

@@ -42,20 +42,20 @@ public sealed partial class GradationGrid : UserControl
 		int modeIndex = (int)ParameterValueReader.Read(blend);
 		CellValueWriter.Write(ColumnCell(m, bindingSource), StringBuilderText.ToText(DataRowReader.GetItem(
 			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(bindingSource), modeIndex) as DataRowView),
-			ConstantProvider.GetValue(0))));
+			ConstantProvider.GetInt(0))));
 		CellValueWriter.Write(ColumnCell(m, blendModeColumn2), ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(blend)));
-		ColumnValueSetter.Apply(blendModeColumn2, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(blendModeColumn2, ConstantProvider.GetInt(3));
 		CellStyleApplier.Apply(ColumnCell(m, colKey),
 		                       IconLookup.Find(ValueConverter.Convert(blend),
 		                                       ColumnHandleProvider.GetIndex(flagColumn),
 		                                       ColumnHandleProvider.GetIndex(actionButtonColumn)));
-		ColumnValueSetter.Apply(colKey, ConstantProvider.GetValue(31));
+		ColumnValueSetter.Apply(colKey, ConstantProvider.GetInt(31));
 		CellValueWriter.Write(ColumnCell(m, flagColumn), MapEnabledReader.Read(map));
 		CellValueWriter.Write(ColumnCell(m, amountColumn), ErrorMessageBuilder.Build(this, TextWrapper.Wrap(map)));
-		ColumnValueSetter.Apply(amountColumn, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(amountColumn, ConstantProvider.GetInt(3));
 		CellValueWriter.Write(ColumnCell(m, actionButtonColumn), MapNameReader.Read(map));
 		CellStyleApplier.Apply(ColumnCell(m, actionButtonColumn), map);
-		ColumnValueSetter.Apply(actionButtonColumn, ConstantProvider.GetValue(54));
+		ColumnValueSetter.Apply(actionButtonColumn, ConstantProvider.GetInt(54));
 
 		// Integer parameters are written as numbers, as the edit handler writes them back.
 		CellValueWriter.Write(ColumnCell(m, dateColumn2), DateValueReader.Read(e));
@@ -70,7 +70,7 @@ public sealed partial class GradationGrid : UserControl
 		CellValueWriter.Write(ColumnCell(m, depthColumn), DepthValueReader.Read(e));
 		foreach (DataGridViewColumn column in new DataGridViewColumn[] { dateColumn2, noteColumn, codeColumn2, nameColumn3, addressColumn, ceilColumn, clampColumn, countColumn, depthColumn })
 		{
-			ColumnValueSetter.Apply(column, ConstantProvider.GetValue(7));
+			ColumnValueSetter.Apply(column, ConstantProvider.GetInt(7));
 		}
 	}
 
@@ -81,7 +81,7 @@ public sealed partial class GradationGrid : UserControl
 	private void FillZoneList(IZoneListSetting e, PageNode m)
 	{
 		CellValueWriter.Write(ColumnCell(m, stepColumnValue), ErrorMessageBuilder.Build(this, StepValueReader.Read(e)));
-		ColumnValueSetter.Apply(stepColumnValue, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(stepColumnValue, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
@@ -108,7 +108,7 @@ public sealed partial class GradationGrid : UserControl
 	{
 		CellValueWriter.Write(ColumnCell(m, ExportColumn3), e.On);
 		CellValueWriter.Write(ColumnCell(m, ValueColumn), DetailTextReader.Read(e));
-		ColumnValueSetter.Apply(ValueColumn, ConstantProvider.GetValue(7));
+		ColumnValueSetter.Apply(ValueColumn, ConstantProvider.GetInt(7));
 		CellValueWriter.Write(ColumnCell(m, HiddenColumn), e.ApplyInMotionOnly);
 	}
 
@@ -120,7 +120,7 @@ public sealed partial class GradationGrid : UserControl
 		CellValueWriter.Write(ColumnCell(m, ReadOnlyColumn), e.RenderStrokesOnly);
 		CellValueWriter.Write(ColumnCell(m, PrintColumn2), e.RemoveHiddenSurface);
 		CellValueWriter.Write(ColumnCell(m, NoteColumn3), ErrorMessageBuilder.Build(this, SummaryValueReader.Read(e)));
-		ColumnValueSetter.Apply(NoteColumn3, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(NoteColumn3, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
@@ -131,7 +131,7 @@ public sealed partial class GradationGrid : UserControl
 	{
 		FillIntegerMapCells(m, FooterTargetReader.Read(e), BorderColumn, FontColumn, ResetColumn);
 		CellValueWriter.Write(ColumnCell(m, ColorColumn), ErrorMessageBuilder.Build(this, FooterValueReader.Read(e)));
-		ColumnValueSetter.Apply(ColorColumn, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColorColumn, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
@@ -142,10 +142,10 @@ public sealed partial class GradationGrid : UserControl
 	{
 		CellValueWriter.Write(ColumnCell(m, mapOnColumn), MapEnabledReader.Read(map));
 		CellValueWriter.Write(ColumnCell(m, mapAmountColumn), NameTextReader.Read(map));
-		ColumnValueSetter.Apply(mapAmountColumn, ConstantProvider.GetValue(7));
+		ColumnValueSetter.Apply(mapAmountColumn, ConstantProvider.GetInt(7));
 		CellValueWriter.Write(ColumnCell(m, mapButtonColumn), MapNameReader.Read(map));
 		CellStyleApplier.Apply(ColumnCell(m, mapButtonColumn), map);
-		ColumnValueSetter.Apply(mapButtonColumn, ConstantProvider.GetValue(54));
+		ColumnValueSetter.Apply(mapButtonColumn, ConstantProvider.GetInt(54));
 	}
 
 	/// <summary>
@@ -156,12 +156,12 @@ public sealed partial class GradationGrid : UserControl
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4270),
 		                      HighlightEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(textColumnD, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(textColumnD, ConstantProvider.GetInt(3));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4934),
 		                      ErrorMessageBuilder.Build(this, HighlightFirstAmountAccessor.Get(e)));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4952),
 		                      ErrorMessageBuilder.Build(this, HighlightSecondAmountAccessor.Get(e)));
-		ColumnValueSetter.Apply(ColumnSecondText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnSecondText, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
@@ -172,7 +172,7 @@ public sealed partial class GradationGrid : UserControl
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4976),
 		                      ShadowBlendEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(ColumnActionButton, ConstantProvider.GetValue(54));
+		ColumnValueSetter.Apply(ColumnActionButton, ConstantProvider.GetInt(54));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4876),
 		                      ErrorMessageBuilder.Build(this, TextWrapper.Wrap(ShadowBlendMapAccessor.Get(e))));
 		// The icon for the mode cell is looked up with the indices of the flag-check and
@@ -191,9 +191,9 @@ public sealed partial class GradationGrid : UserControl
 		int modeIndex = (int)ParameterValueReader.Read(ShadowBlendModeAccessor.Get(e));
 		CellValueWriter.Write(modeCell, StringBuilderText.ToText(DataRowReader.GetItem(
 			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(blendModeColumn3), modeIndex) as DataRowView),
-			ConstantProvider.GetValue(0))));
+			ConstantProvider.GetInt(0))));
 
-		ColumnValueSetter.Apply(ColumnThirdText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnThirdText, ConstantProvider.GetInt(3));
 
 		// The button cell shows the map's name and also takes its style from the map itself.
 		DataGridViewButtonCell mapCell = GetRowCell<DataGridViewButtonCell>(m, 5097);
@@ -202,8 +202,8 @@ public sealed partial class GradationGrid : UserControl
 
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 5113),
 		                      ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(ShadowBlendModeAccessor.Get(e))));
-		ColumnValueSetter.Apply(ColumnFourthText, ConstantProvider.GetValue(31));
-		ColumnValueSetter.Apply(ColumnFifthText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnFourthText, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(ColumnFifthText, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
@@ -214,11 +214,11 @@ public sealed partial class GradationGrid : UserControl
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 5010),
 		                      LightColorEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(ColumnSeventhText, ConstantProvider.GetValue(31));
-		ColumnValueSetter.Apply(ColumnSixthText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnSeventhText, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(ColumnSixthText, ConstantProvider.GetInt(3));
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 5039),
 		                      LightColorSecondEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(ColumnEighthText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnEighthText, ConstantProvider.GetInt(3));
 
 		DataGridViewComboBoxCell modeCell = GetRowCell<DataGridViewComboBoxCell>(m, 4677);
 		// Same lookup as the shadow blend mode, but against secondBlendModeColumn's source; an
@@ -226,13 +226,13 @@ public sealed partial class GradationGrid : UserControl
 		int modeIndex = (int)ParameterValueReader.Read(LightColorModeAccessor.Get(e));
 		CellValueWriter.Write(modeCell, StringBuilderText.ToText(DataRowReader.GetItem(
 			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(secondBlendModeColumn), modeIndex) as DataRowView),
-			ConstantProvider.GetValue(0))));
+			ConstantProvider.GetInt(0))));
 
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4699),
 		                      ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(LightColorAmountAccessor.Get(e))));
 		// The loop counter starts from the same provider value that it later steps by and
 		// subtracts for the list position.
-		int index = ConstantProvider.GetValue(0);
+		int index = ConstantProvider.GetInt(0);
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4612),
 		                      ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(LightColorModeAccessor.Get(e))));
 		List<bool> flags = LightColorFlagsAccessor.Get(e);
@@ -248,10 +248,10 @@ public sealed partial class GradationGrid : UserControl
 			                                    IntToStringConverter.Convert(ref index),
 			                                    EncodedStringTable.GetString(4809));
 			CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, columnName),
-			                      ListIndexChecker.GetAt(flags, index - ConstantProvider.GetValue(0)));
+			                      ListIndexChecker.GetAt(flags, index - ConstantProvider.GetInt(0)));
 			// The index advances by the same ConstantProvider value it started from, so the start,
 			// the step and the list offset all depend on that one value.
-			index += ConstantProvider.GetValue(0);
+			index += ConstantProvider.GetInt(0);
 		}
 	}
 
@@ -274,10 +274,10 @@ public sealed partial class GradationGrid : UserControl
 		                      TransparentMtlEnabledAccessor.Get(e));
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4750),
 		                      MapEnabledReader.Read(TransparentMtlMapAccessor.Get(e)));
-		ColumnValueSetter.Apply(ColumnNinthText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnNinthText, ConstantProvider.GetInt(3));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4774),
 		                      ErrorMessageBuilder.Build(this, TextWrapper.Wrap(TransparentMtlMapAccessor.Get(e))));
-		ColumnValueSetter.Apply(ColumnOptionButton, ConstantProvider.GetValue(54));
+		ColumnValueSetter.Apply(ColumnOptionButton, ConstantProvider.GetInt(54));
 
 		DataGridViewButtonCell mapCell = GetRowCell<DataGridViewButtonCell>(m, 4797);
 		CellValueWriter.Write(mapCell, MapNameReader.Read(TransparentMtlMapAccessor.Get(e)));
@@ -293,7 +293,7 @@ public sealed partial class GradationGrid : UserControl
 		                      ZoneAntialiasingEnabledAccessor.Get(e));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 7521),
 		                      ErrorMessageBuilder.Build(this, ZoneAntialiasingAmountAccessor.Get(e)));
-		ColumnValueSetter.Apply(ColumnTenthText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnTenthText, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
@@ -311,22 +311,22 @@ public sealed partial class GradationGrid : UserControl
 		FillLineCells(m, ReplaceLineSeventhAccessor.Get(e), 7671, 7168, 7204);
 		FillLineCells(m, ReplaceLineEighthAccessor.Get(e), 7433, 7555, 7452);
 
-		ColumnValueSetter.Apply(ColumnEleventhText, ConstantProvider.GetValue(31));
-		ColumnValueSetter.Apply(ColumnTwelfthText, ConstantProvider.GetValue(3));
-		ColumnValueSetter.Apply(ColumnThirteenthText, ConstantProvider.GetValue(31));
-		ColumnValueSetter.Apply(ColumnFourteenthText, ConstantProvider.GetValue(3));
-		ColumnValueSetter.Apply(ColumnFifteenthText, ConstantProvider.GetValue(31));
-		ColumnValueSetter.Apply(ColumnSixteenthText, ConstantProvider.GetValue(3));
-		ColumnValueSetter.Apply(ColumnSeventeenthText, ConstantProvider.GetValue(31));
-		ColumnValueSetter.Apply(ColumnEighteenthText, ConstantProvider.GetValue(3));
-		ColumnValueSetter.Apply(ColumnNineteenthText, ConstantProvider.GetValue(31));
-		ColumnValueSetter.Apply(ColumnTwentiethText, ConstantProvider.GetValue(3));
-		ColumnValueSetter.Apply(ColumnTwentyFirstText, ConstantProvider.GetValue(31));
-		ColumnValueSetter.Apply(ColumnTwentySecondText, ConstantProvider.GetValue(3));
-		ColumnValueSetter.Apply(ColumnTwentyThirdText, ConstantProvider.GetValue(31));
-		ColumnValueSetter.Apply(ColumnTwentyFourthText, ConstantProvider.GetValue(3));
-		ColumnValueSetter.Apply(ColumnTwentyFifthText, ConstantProvider.GetValue(31));
-		ColumnValueSetter.Apply(ColumnLastText, ConstantProvider.GetValue(3));
+		ColumnValueSetter.Apply(ColumnEleventhText, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(ColumnTwelfthText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(ColumnThirteenthText, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(ColumnFourteenthText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(ColumnFifteenthText, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(ColumnSixteenthText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(ColumnSeventeenthText, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(ColumnEighteenthText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(ColumnNineteenthText, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(ColumnTwentiethText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(ColumnTwentyFirstText, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(ColumnTwentySecondText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(ColumnTwentyThirdText, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(ColumnTwentyFourthText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(ColumnTwentyFifthText, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(ColumnLastText, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>

@@ -11,7 +11,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 		CellValueWriter.SetValue(lookupCell,
 			StringBuilderText.ToText(DataRowItemReader.GetItem(
 				DataRowViewAccessor.GetRow(ComboItemIndexer.GetAt(ComboItemsAccessor.GetItems(ShadingColumn), selectedIndex) as DataRowView),
-				ConstantProvider.GetValue(0))));
+				ConstantProvider.GetInt(0))));
 
 		CellValueWriter.SetValue((DataGridViewCheckBoxCell)RowCellLocator.GetCell(RowItemLookup.GetRow(m),
 			ColumnHandleProvider.GetIndex(ColumnCatalog.GetColumn(ColumnCollectionSource.GetColumns(gridView), EncodedStringTable.GetString(4137)))),

@@ -252,13 +252,13 @@ public sealed partial class GradationGrid : UserControl
 			this.gridView.Columns.AddRange(new DataGridViewColumn[]
 			{
 				this.detailColumns[i] = new DataGridViewTextBoxColumn(),
-				this.labelColumns[i] = new DataGridViewTextBoxColumn { Tag = ConstantProvider.fpn(31) },
-				this.amountColumns[i] = new DataGridViewTextBoxColumn { Tag = ConstantProvider.fpn(7) },
+				this.labelColumns[i] = new DataGridViewTextBoxColumn { Tag = ConstantProvider.GetInt(31) },
+				this.amountColumns[i] = new DataGridViewTextBoxColumn { Tag = ConstantProvider.GetInt(7) },
 				this.dropdownColumns[i] = new LookupComboBoxColumn(),
-				this.noteColumns[i] = new DataGridViewTextBoxColumn { Tag = ConstantProvider.fpn(3) },
+				this.noteColumns[i] = new DataGridViewTextBoxColumn { Tag = ConstantProvider.GetInt(3) },
 				this.checkColumns[i] = new DataGridViewCheckBoxColumn(),
-				this.textColumnsFourth[i] = new DataGridViewTextBoxColumn { Tag = ConstantProvider.fpn(3) },
-				this.buttonColumns[i] = new DataGridViewButtonColumn { Tag = ConstantProvider.fpn(54) },
+				this.textColumnsFourth[i] = new DataGridViewTextBoxColumn { Tag = ConstantProvider.GetInt(3) },
+				this.buttonColumns[i] = new DataGridViewButtonColumn { Tag = ConstantProvider.GetInt(54) },
 			});
 		}
 
@@ -342,7 +342,7 @@ public sealed partial class GradationGrid : UserControl
 			this.HiddenColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8075) },
 			this.ColorColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8097) },
 			this.ReadOnlyColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7748) },
-			this.colStatus = new DataGridViewTextBoxColumn { Tag = ConstantProvider.fpn(31) },
+			this.colStatus = new DataGridViewTextBoxColumn { Tag = ConstantProvider.GetInt(31) },
 			this.labelTextColumn = new DataGridViewTextBoxColumn(),
 			this.commentTextColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6060) },
 		});
@@ -477,7 +477,7 @@ public sealed partial class GradationGrid : UserControl
 			this.NameColumn3 = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5904) },
 			this.ApprovedColumnC = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(6091) },
 			this.AmountColumnC = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5265) },
-			this.colName = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6633), Tag = ConstantProvider.fpn(31) },
+			this.colName = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6633), Tag = ConstantProvider.GetInt(31) },
 			this.codeColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6149) },
 			this.textColumnB = new DataGridViewTextBoxColumn(),
 			this.textColumnC = new DataGridViewTextBoxColumn(),

@@ -25,7 +25,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 // The kind check must come before the ILinesetNode cast below. For a row of
                 // another kind the cast would throw an InvalidCastException and abort the
                 // remaining rows.
-                if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                 {
                     var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                     // The read value is cast to sd.BlendMode, so every row gets the same blend
@@ -41,7 +41,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
                     INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                     {
                         var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                         IBlendSetting setting = BindingWrapper.GetBlendSetting(binding);
@@ -73,7 +73,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow r in this.gridRows)
                 {
                     INode node = CellStyleLookup2.GetNode(this, dataGridView, r);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                     {
                         var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                         IBlendSetting setting = BindingWrapper.GetBlendSetting(binding);
@@ -86,7 +86,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
                     INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                     {
                         var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                         // Every selected row gets the boolean from the clicked cell, not from its
@@ -100,7 +100,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
                     INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                     {
                         var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                         // Opacity follows the same pattern: read the row's cell, set it, then
@@ -119,7 +119,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
                     INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                     {
                         var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                         // The button value is read once from the clicked cell and passed on for
@@ -133,7 +133,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
                     INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                     {
                         var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
@@ -152,7 +152,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
                     INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                     {
                         var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                         // LockWrapper.Get is used here, so this column writes its boolean through
@@ -166,7 +166,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
                     INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                     {
                         var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
@@ -185,7 +185,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
                     INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                     {
                         var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                         ButtonHandler.Apply(LockWrapper.Get(binding), ButtonValueReader.Read(value));
@@ -197,7 +197,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
                     INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                     {
                         var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
@@ -216,7 +216,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
                     INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.Get(31))
+                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
                     {
                         var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
                         value = dataGridView[e.ColumnIndex, row.Index].Value;

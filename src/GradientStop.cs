@@ -5,7 +5,7 @@ internal sealed class GradientStop
 {
 	public int Ordinal;
 
-	private int hitMargin = ConstantProvider.GetInt32(31);
+	private int hitMargin = ConstantProvider.GetInt(31);
 
 	public int TopOffset = 3;
 
@@ -83,10 +83,10 @@ internal sealed class GradientStop
 		{
 			// The factor is the screen DPI relative to a base value, so margins grow on high-DPI
 			// displays.
-			float num = graphics.DpiX / ConstantProvider.GetSingle(0);
-			hitMargin = (int)(ConstantProvider.GetSingle(13) * num);
-			float num2 = graphics.DpiY / ConstantProvider.GetSingle(0);
-			TopOffset = (int)(ConstantProvider.GetSingle(15) * num2);
+			float num = graphics.DpiX / ConstantProvider.GetFloat(0);
+			hitMargin = (int)(ConstantProvider.GetFloat(13) * num);
+			float num2 = graphics.DpiY / ConstantProvider.GetFloat(0);
+			TopOffset = (int)(ConstantProvider.GetFloat(15) * num2);
 		}
 	}
 
@@ -156,10 +156,10 @@ internal sealed class GradientStop
 			new Point(apex.X + size / 2, apex.Y - size / 2)
 		};
 		Rectangle inner = new Rectangle(rec.X + 1, rec.Y + 1, rec.Width - 1, rec.Height - 1);
-		int alpha = ConstantProvider.GetInt32(123);
-		int gray = ConstantProvider.GetInt32(124);
-		int opaque = ConstantProvider.GetInt32(32);
-		int shade = ConstantProvider.GetInt32(27);
+		int alpha = ConstantProvider.GetInt(123);
+		int gray = ConstantProvider.GetInt(124);
+		int opaque = ConstantProvider.GetInt(32);
+		int shade = ConstantProvider.GetInt(27);
 		// Mode selects the drawing style; any value outside 0 to 3 draws nothing.
 		switch (Mode)
 		{

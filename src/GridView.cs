@@ -37,7 +37,7 @@ internal sealed class GridView : TreeGridBase
 
     public GridView()
     {
-        HighlightColor = Color.FromArgb(ConstantProvider.fpn(32), ConstantProvider.fpn(95), ConstantProvider.fpn(96), ConstantProvider.fpn(97));
+        HighlightColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(95), ConstantProvider.GetInt(96), ConstantProvider.GetInt(97));
         // A row that stops being current takes no colour of its own: the grid's row background.
         normalColor = Color.Empty;
         hoverEnabled = true;
@@ -431,8 +431,8 @@ internal sealed class GridView : TreeGridBase
                 // The clickable text area is never narrower than the configured minimum, even for
                 // short or empty text.
                 int textWidth = cell.ContentBounds.Width;
-                if (textWidth < ConstantProvider.fpn(95))
-                    textWidth = ConstantProvider.fpn(95);
+                if (textWidth < ConstantProvider.GetInt(95))
+                    textWidth = ConstantProvider.GetInt(95);
                 cell.ShowIcon = cell.IsHeaderCell = cell.IsDrawingEnabled = false;
 
                 if (cell.HoverIndex != -1 && e.X > cell.HoverIndex && e.X < cell.HoverIndex + cell.GetImageWidth())
@@ -472,8 +472,8 @@ internal sealed class GridView : TreeGridBase
                     Size dragSize = SystemInformation.DragSize;
                     dragBox = new Rectangle(
                         new Point(
-                            (int)(e.X - dragSize.Width / ConstantProvider.fpq(1) + ConstantProvider.fpq(2)),
-                            (int)(e.Y - dragSize.Height / ConstantProvider.fpq(1) + ConstantProvider.fpq(2))),
+                            (int)(e.X - dragSize.Width / ConstantProvider.GetDouble(1) + ConstantProvider.GetDouble(2)),
+                            (int)(e.Y - dragSize.Height / ConstantProvider.GetDouble(1) + ConstantProvider.GetDouble(2))),
                         dragSize);
                     mouseDownArgs = e;
                     if ((MultiSelect || AllowDrop) && SelectedRows.Contains(Rows[mouseDownRowIndex]))

@@ -1,8 +1,8 @@
 internal sealed class ImageCell : CellBase {
-    private int lineOffset = ConstantProvider.fpn(30);
-    private int glyphSize = ConstantProvider.fpn(42);
-    private float scaleX = ConstantProvider.fpp(8);
-    private float scaleY = ConstantProvider.fpp(8);
+    private int lineOffset = ConstantProvider.GetInt(30);
+    private int glyphSize = ConstantProvider.GetInt(42);
+    private float scaleX = ConstantProvider.GetFloat(8);
+    private float scaleY = ConstantProvider.GetFloat(8);
     private System.Windows.Forms.DataGridViewAdvancedBorderStyle borderStyle;
     public bool IsHovered = false;
     public int Alignment;
@@ -15,22 +15,22 @@ internal sealed class ImageCell : CellBase {
     public System.Drawing.Color AccentColor = bcm.jnu();
     public System.Drawing.Rectangle IconBounds;
     public int HoverIndex = -1;
-    private byte indentUnit = (byte) ConstantProvider.fpn(7);
-    private byte triangleSize = (byte) ConstantProvider.fpn(57);
-    private byte verticalUnit = (byte) ConstantProvider.fpn(55);
+    private byte indentUnit = (byte) ConstantProvider.GetInt(7);
+    private byte triangleSize = (byte) ConstantProvider.GetInt(57);
+    private byte verticalUnit = (byte) ConstantProvider.GetInt(55);
     public int GetImageWidth() {
         return dpo;
     }
     public ImageCell() {
         // These base defaults are replaced by the DPI-based values when UpdateScale runs.
-        dpk = ConstantProvider.fpn(6);
-        dpl = ConstantProvider.fpn(5);
-        dpm = ConstantProvider.fpn(5) != 0;
+        dpk = ConstantProvider.GetInt(6);
+        dpl = ConstantProvider.GetInt(5);
+        dpm = ConstantProvider.GetInt(5) != 0;
         borderStyle = bcn.jnw();
-        bco.jny(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.fpn(0));
-        bcp.joa(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.fpn(0));
-        bcq.joc(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.fpn(7));
-        bcr.joe(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.fpn(7));
+        bco.jny(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(0));
+        bcp.joa(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(0));
+        bcq.joc(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(7));
+        bcr.joe(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(7));
         UpdateScale();
     }
 
@@ -56,7 +56,7 @@ internal sealed class ImageCell : CellBase {
         System.Drawing.Graphics graphics = atm.ivu(bcu.jok(node));
         // The measuring Graphics is released in finally, even if measuring throws.
         try {
-            preferredSize = GetPreferredSize(graphics, atn.ivw(this), ato.ivy(this), new System.Drawing.Size(ConstantProvider.fpn(5), ConstantProvider.fpn(5)));
+            preferredSize = GetPreferredSize(graphics, atn.ivw(this), ato.ivy(this), new System.Drawing.Size(ConstantProvider.GetInt(5), ConstantProvider.GetInt(5)));
         } finally {
             if (graphics != null) {
                 DisposeHelper.gbn(graphics);
@@ -64,11 +64,11 @@ internal sealed class ImageCell : CellBase {
         }
         System.Drawing.Image image = atq.iwc(atl.ivs(this));
         if (image != null) {
-            dpo = ImageWidthReader.iwe(image) + ConstantProvider.fpn(7);
-            dpp = ImageHeightReader.iwg(image) + ConstantProvider.fpn(7);
+            dpo = ImageWidthReader.iwe(image) + ConstantProvider.GetInt(7);
+            dpp = ImageHeightReader.iwg(image) + ConstantProvider.GetInt(7);
         } else {
             dpo = dpk;
-            dpp = ConstantProvider.fpn(5);
+            dpp = ConstantProvider.GetInt(5);
         }
         // Scaling is applied after the margin is added, so dpo and dpp end up in device pixels,
         // and the padding and image placement are computed from those values.
@@ -81,20 +81,20 @@ internal sealed class ImageCell : CellBase {
         if (HeightReader.ggm(ref preferredSize) >= dpp) {
             PaddingWriter.ivk(atg.ivi(this), new System.Windows.Forms.Padding(att.iwi(ref padding) + num * dpi + dpo, atu.iwk(ref padding), atv.iwm(ref padding), atw.iwo(ref padding)));
         } else {
-            PaddingWriter.ivk(atg.ivi(this), new System.Windows.Forms.Padding(att.iwi(ref padding) + num * dpi + dpo, atu.iwk(ref padding) + dpp / ConstantProvider.fpn(7), atv.iwm(ref padding), atw.iwo(ref padding) + dpp / ConstantProvider.fpn(7)));
-            dpq = ConstantProvider.fpn(7);
+            PaddingWriter.ivk(atg.ivi(this), new System.Windows.Forms.Padding(att.iwi(ref padding) + num * dpi + dpo, atu.iwk(ref padding) + dpp / ConstantProvider.GetInt(7), atv.iwm(ref padding), atw.iwo(ref padding) + dpp / ConstantProvider.GetInt(7)));
+            dpq = ConstantProvider.GetInt(7);
         }
         // dpl is the content start: the depth times the indent step, plus the image width and the
         // gap dpj.
-        dpl = (num - ConstantProvider.fpn(0)) * dpk + dpo + dpj;
+        dpl = (num - ConstantProvider.GetInt(0)) * dpk + dpo + dpj;
         // The left padding is reduced by the current dpk before dpk is overwritten, so these two
         // statements must stay in this order.
         if (IsTextHidden) {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle = atg.ivi(this);
             System.Windows.Forms.Padding current = ati.ivm(atg.ivi(this));
             PaddingWriter.ivk(dataGridViewCellStyle, new System.Windows.Forms.Padding(att.iwi(ref current) - dpk, atu.iwk(ref padding), atv.iwm(ref padding), atw.iwo(ref padding)));
-            dpk = ConstantProvider.fpn(5);
-            dpl -= ConstantProvider.fpn(58);
+            dpk = ConstantProvider.GetInt(5);
+            dpl -= ConstantProvider.GetInt(58);
         }
     }
 
@@ -103,8 +103,8 @@ internal sealed class ImageCell : CellBase {
         // sizes are computed.
         System.Drawing.Graphics graphics = GraphicsFactory2.gfs(System.IntPtr.Zero);
         try {
-            scaleX = DpiHelper.fzz(graphics) / ConstantProvider.fpp(0);
-            scaleY = GraphicsMeasure.gab(graphics) / ConstantProvider.fpp(0);
+            scaleX = DpiHelper.fzz(graphics) / ConstantProvider.GetFloat(0);
+            scaleY = GraphicsMeasure.gab(graphics) / ConstantProvider.GetFloat(0);
         } finally {
             if (graphics != null) {
                 DisposeHelper.gbn(graphics);
@@ -112,12 +112,12 @@ internal sealed class ImageCell : CellBase {
         }
         // The byte casts drop the high bits, so a scaled size above 255 wraps round instead of
         // clamping.
-        indentUnit = (byte)(ConstantProvider.fpp(9) * scaleX);
-        triangleSize = (byte)(ConstantProvider.fpp(10) * scaleX);
-        verticalUnit = (byte)(ConstantProvider.fpp(11) * scaleY);
-        dpi = (int)(ConstantProvider.fpp(12) * scaleX);
-        dpj = (int)(ConstantProvider.fpp(13) * scaleX);
-        dpk = (int)(ConstantProvider.fpp(14) * scaleX);
+        indentUnit = (byte)(ConstantProvider.GetFloat(9) * scaleX);
+        triangleSize = (byte)(ConstantProvider.GetFloat(10) * scaleX);
+        verticalUnit = (byte)(ConstantProvider.GetFloat(11) * scaleY);
+        dpi = (int)(ConstantProvider.GetFloat(12) * scaleX);
+        dpj = (int)(ConstantProvider.GetFloat(13) * scaleX);
+        dpk = (int)(ConstantProvider.GetFloat(14) * scaleX);
         // lineOffset and glyphSize are scaled in place, so each extra call to UpdateScale
         // multiplies them again, while the other sizes are rebuilt from constants every time.
         lineOffset = (int)(lineOffset * scaleX);
@@ -136,9 +136,9 @@ internal sealed class ImageCell : CellBase {
             atj.ivo(this);
         }
         if (UseAlternateBackground) {
-            MarginWriter.jom(cellStyle, ColorFactory2.guq(ConstantProvider.fpn(32), ConstantProvider.fpn(95), ConstantProvider.fpn(96), ConstantProvider.fpn(97)));
+            MarginWriter.jom(cellStyle, ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(95), ConstantProvider.GetInt(96), ConstantProvider.GetInt(97)));
         } else {
-            MarginWriter.jom(cellStyle, ColorFactory2.guq(ConstantProvider.fpn(32), ConstantProvider.fpn(27), ConstantProvider.fpn(27), ConstantProvider.fpn(27)));
+            MarginWriter.jom(cellStyle, ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27)));
         }
         // The background is read before AccentColor is written into the same style, because the
         // fill and the glyph edge pens below need the row background colour rather than the
@@ -148,7 +148,7 @@ internal sealed class ImageCell : CellBase {
         // When the caller's advanced border style equals the constant tested here, it is used as
         // given; any other value is replaced by this cell's own borderStyle set up in the
         // constructor.
-        if ((int)bcx.joq(advancedBorderStyle) == ConstantProvider.fpn(0)) {
+        if ((int)bcx.joq(advancedBorderStyle) == ConstantProvider.GetInt(0)) {
             base.Paint(e, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, advancedBorderStyle, paintParts);
         } else {
             base.Paint(e, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, borderStyle, paintParts);
@@ -157,10 +157,10 @@ internal sealed class ImageCell : CellBase {
             System.Windows.Forms.Padding padding = ati.ivm(cellStyle);
             // The fill width comes from the left padding minus the glyph and gap sizes, so it
             // covers the indent area to the left of the content.
-            int width = att.iwi(ref padding) - dpk - ConstantProvider.fpn(42) - ConstantProvider.fpn(7) * dpj;
+            int width = att.iwi(ref padding) - dpk - ConstantProvider.GetInt(42) - ConstantProvider.GetInt(7) * dpj;
             System.Drawing.Brush brush = GraphicsBrushFactory.jje(background);
             try {
-                DrawBackground.jjg(e, brush, new System.Drawing.Rectangle(RectLeft.jju(ref cellBounds) + ConstantProvider.fpn(0), RectTop.ixq(ref cellBounds), width, RectHeight.gar(ref cellBounds)));
+                DrawBackground.jjg(e, brush, new System.Drawing.Rectangle(RectLeft.jju(ref cellBounds) + ConstantProvider.GetInt(0), RectTop.ixq(ref cellBounds), width, RectHeight.gar(ref cellBounds)));
             } finally {
                 if (brush != null) {
                     DisposeHelper.gbn(brush);
@@ -169,42 +169,42 @@ internal sealed class ImageCell : CellBase {
         }
         // area is one indent column wide (dpi), starting after the cell's base offset; connectors
         // and the glyph are placed relative to it.
-        System.Drawing.Rectangle area = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref cellBounds) + atz.iwu(this), RectSizeReader.ghu(ref cellBounds), dpi, RectHeight.gar(ref cellBounds) - ConstantProvider.fpn(0));
+        System.Drawing.Rectangle area = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref cellBounds) + atz.iwu(this), RectSizeReader.ghu(ref cellBounds), dpi, RectHeight.gar(ref cellBounds) - ConstantProvider.GetInt(0));
         if (IsHovered) {
             System.Drawing.Rectangle content = bda.jow(this);
             // The highlight spans the content area and extends by lineOffset in height.
-            System.Drawing.Rectangle highlight = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref content) + RectLeftResolver.ghs(ref cellBounds), RectSizeReader.ghu(ref cellBounds) + ConstantProvider.fpn(0), CellBoundsReader.gap(ref content) + ConstantProvider.fpn(7), RectHeight.gar(ref content) + lineOffset);
+            System.Drawing.Rectangle highlight = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref content) + RectLeftResolver.ghs(ref cellBounds), RectSizeReader.ghu(ref cellBounds) + ConstantProvider.GetInt(0), CellBoundsReader.gap(ref content) + ConstantProvider.GetInt(7), RectHeight.gar(ref content) + lineOffset);
             RectangleFiller.jjq(e, bdb.joy(), highlight);
         }
         // A negative Alignment draws no insertion marker. The values tested below choose a line at
         // the top, a line at the bottom, a filled block with text, or a further top line.
-        if (Alignment >= ConstantProvider.fpn(0)) {
-            System.Drawing.Pen pen = bdc.jpa(ColorFactory2.guq(ConstantProvider.fpn(32), ConstantProvider.fpn(32), ConstantProvider.fpn(32), ConstantProvider.fpn(5)), ConstantProvider.fpp(9));
+        if (Alignment >= ConstantProvider.GetInt(0)) {
+            System.Drawing.Pen pen = bdc.jpa(ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(5)), ConstantProvider.GetFloat(9));
             try {
-                if (Alignment == ConstantProvider.fpn(7)) {
-                    aum.ixu(e, pen, RectLeftResolver.ghs(ref area) + lineOffset, RectSizeReader.ghu(ref cellBounds) - ConstantProvider.fpn(0), RectRight.ixs(ref cellBounds) - ConstantProvider.fpn(7), RectSizeReader.ghu(ref cellBounds) - ConstantProvider.fpn(0));
-                } else if (Alignment == ConstantProvider.fpn(3)) {
-                    aum.ixu(e, pen, RectLeftResolver.ghs(ref area) + lineOffset, aun.ixw(ref cellBounds) - ConstantProvider.fpn(0), RectRight.ixs(ref cellBounds) - ConstantProvider.fpn(7), aun.ixw(ref cellBounds) - ConstantProvider.fpn(0));
-                } else if (Alignment == ConstantProvider.fpn(0)) {
-                    System.Drawing.SolidBrush fill = GraphicsBrushFactory.jje(ColorFactory2.guq(ConstantProvider.fpn(32), ConstantProvider.fpn(32), ConstantProvider.fpn(32), ConstantProvider.fpn(5)));
+                if (Alignment == ConstantProvider.GetInt(7)) {
+                    aum.ixu(e, pen, RectLeftResolver.ghs(ref area) + lineOffset, RectSizeReader.ghu(ref cellBounds) - ConstantProvider.GetInt(0), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), RectSizeReader.ghu(ref cellBounds) - ConstantProvider.GetInt(0));
+                } else if (Alignment == ConstantProvider.GetInt(3)) {
+                    aum.ixu(e, pen, RectLeftResolver.ghs(ref area) + lineOffset, aun.ixw(ref cellBounds) - ConstantProvider.GetInt(0), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), aun.ixw(ref cellBounds) - ConstantProvider.GetInt(0));
+                } else if (Alignment == ConstantProvider.GetInt(0)) {
+                    System.Drawing.SolidBrush fill = GraphicsBrushFactory.jje(ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(5)));
                     try {
-                        bdd.jpc(e, fill, RectLeftResolver.ghs(ref area) - ConstantProvider.fpn(54), RectSizeReader.ghu(ref cellBounds), CellBoundsReader.gap(ref cellBounds) - RectLeftResolver.ghs(ref area) + ConstantProvider.fpn(31), RectHeight.gar(ref cellBounds));
+                        bdd.jpc(e, fill, RectLeftResolver.ghs(ref area) - ConstantProvider.GetInt(54), RectSizeReader.ghu(ref cellBounds), CellBoundsReader.gap(ref cellBounds) - RectLeftResolver.ghs(ref area) + ConstantProvider.GetInt(31), RectHeight.gar(ref cellBounds));
                     } finally {
                         if (fill != null) {
                             DisposeHelper.gbn(fill);
                         }
                     }
-                    System.Drawing.SolidBrush textBrush = GraphicsBrushFactory.jje(ColorFactory2.guq(ConstantProvider.fpn(32), ConstantProvider.fpn(62), ConstantProvider.fpn(62), ConstantProvider.fpn(62)));
+                    System.Drawing.SolidBrush textBrush = GraphicsBrushFactory.jje(ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(62), ConstantProvider.GetInt(62), ConstantProvider.GetInt(62)));
                     try {
                         System.Drawing.Rectangle content = bda.jow(this);
-                        bdg.jpi(e, (string)formattedValue, TextColorProvider.jpe(cellStyle), textBrush, RectLeftResolver.ghs(ref content) + RectLeftResolver.ghs(ref cellBounds), RectSizeReader.ghu(ref cellBounds) + ConstantProvider.fpn(31), bdf.jpg());
+                        bdg.jpi(e, (string)formattedValue, TextColorProvider.jpe(cellStyle), textBrush, RectLeftResolver.ghs(ref content) + RectLeftResolver.ghs(ref cellBounds), RectSizeReader.ghu(ref cellBounds) + ConstantProvider.GetInt(31), bdf.jpg());
                     } finally {
                         if (textBrush != null) {
                             DisposeHelper.gbn(textBrush);
                         }
                     }
-                } else if (Alignment == ConstantProvider.fpn(30)) {
-                    aum.ixu(e, pen, RectLeftResolver.ghs(ref area) + lineOffset, RectSizeReader.ghu(ref cellBounds), RectRight.ixs(ref cellBounds) - ConstantProvider.fpn(7), RectSizeReader.ghu(ref cellBounds));
+                } else if (Alignment == ConstantProvider.GetInt(30)) {
+                    aum.ixu(e, pen, RectLeftResolver.ghs(ref area) + lineOffset, RectSizeReader.ghu(ref cellBounds), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), RectSizeReader.ghu(ref cellBounds));
                 }
             } finally {
                 if (pen != null) {
@@ -212,26 +212,26 @@ internal sealed class ImageCell : CellBase {
                 }
             }
         }
-        int offset = ConstantProvider.fpn(85);
+        int offset = ConstantProvider.GetInt(85);
         // Top-level rows use a different horizontal offset for connectors and the glyph than
         // nested rows do.
-        if (atk.ivq(this) == ConstantProvider.fpn(0)) {
-            offset = ConstantProvider.fpn(5);
+        if (atk.ivq(this) == ConstantProvider.GetInt(0)) {
+            offset = ConstantProvider.GetInt(5);
         }
         if (aue.ixe(bcu.jok(node))) {
-            System.Drawing.Pen linePen = aug.ixi(FallbackBrush.ixg(), ConstantProvider.fpp(8));
+            System.Drawing.Pen linePen = aug.ixi(FallbackBrush.ixg(), ConstantProvider.GetFloat(8));
             try {
-                auh.ixk(linePen, (System.Drawing.Drawing2D.DashStyle)ConstantProvider.fpn(7));
+                auh.ixk(linePen, (System.Drawing.Drawing2D.DashStyle)ConstantProvider.GetInt(7));
                 bool isLast = bdh.jpk(node);
                 bool isFirst = bdi.jpm(node);
                 int lineLeft = RectLeftResolver.ghs(ref area) + lineOffset + offset;
                 int top = RectTop.ixq(ref cellBounds);
-                int middle = RectTop.ixq(ref cellBounds) + RectHeight.gar(ref cellBounds) / ConstantProvider.fpn(7);
+                int middle = RectTop.ixq(ref cellBounds) + RectHeight.gar(ref cellBounds) / ConstantProvider.GetInt(7);
                 aum.ixu(e, linePen, lineLeft, middle, RectRight.ixs(ref area) + offset, middle);
                 // For top-level nodes an only child gets no vertical line. The last child's line
                 // stops at the middle of the row, and the first child's line starts there, so the
                 // trunk does not run past either end.
-                if (atx.iwq(node) == ConstantProvider.fpn(0)) {
+                if (atx.iwq(node) == ConstantProvider.GetInt(0)) {
                     if (!(isFirst && isLast)) {
                         if (isLast) {
                             aum.ixu(e, linePen, lineLeft, top, lineLeft, middle);
@@ -270,7 +270,7 @@ internal sealed class ImageCell : CellBase {
         }
         // IconBounds is rebuilt on every paint and is what OnMouseDown hit-tests, so clicks before
         // the first paint test against an empty rectangle.
-        IconBounds = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref area) + offset, RectSizeReader.ghu(ref area) + RectHeight.gar(ref area) / ConstantProvider.fpn(7) - (int)(ConstantProvider.fpp(15) * scaleY), glyphSize, glyphSize);
+        IconBounds = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref area) + offset, RectSizeReader.ghu(ref area) + RectHeight.gar(ref area) / ConstantProvider.GetInt(7) - (int)(ConstantProvider.GetFloat(15) * scaleY), glyphSize, glyphSize);
         if (asa.isw(node) || aup.iya(bcu.jok(node))) {
             // Two glyph styles exist: a triangle when bdl.jps is true, otherwise a framed box with
             // a bar mark.
@@ -278,48 +278,48 @@ internal sealed class ImageCell : CellBase {
                 System.Drawing.Rectangle glyph = IconBounds;
                 int left = RectLeftResolver.ghs(ref glyph);
                 int top = RectSizeReader.ghu(ref glyph);
-                int half = triangleSize / ConstantProvider.fpn(7);
+                int half = triangleSize / ConstantProvider.GetInt(7);
                 if (bdm.jpu(node)) {
                     System.Drawing.Pen edgePen = baj.jjo(background);
                     try {
                         // Background-coloured edge lines are drawn first and reach one step past
                         // the filled rows. The filled rows and then the tip are drawn over them,
                         // so the triangle gets a clean outline against the connectors.
-                        aum.ixu(e, edgePen, left - ConstantProvider.fpn(7), top + ConstantProvider.fpn(0), left + triangleSize + ConstantProvider.fpn(0), top + ConstantProvider.fpn(0));
-                        for (int i = ConstantProvider.fpn(5); i < half + ConstantProvider.fpn(7); i += ConstantProvider.fpn(0)) {
-                            aum.ixu(e, edgePen, left + i - ConstantProvider.fpn(7), top + i + ConstantProvider.fpn(7), left + triangleSize - i + ConstantProvider.fpn(0), top + i + ConstantProvider.fpn(7));
+                        aum.ixu(e, edgePen, left - ConstantProvider.GetInt(7), top + ConstantProvider.GetInt(0), left + triangleSize + ConstantProvider.GetInt(0), top + ConstantProvider.GetInt(0));
+                        for (int i = ConstantProvider.GetInt(5); i < half + ConstantProvider.GetInt(7); i += ConstantProvider.GetInt(0)) {
+                            aum.ixu(e, edgePen, left + i - ConstantProvider.GetInt(7), top + i + ConstantProvider.GetInt(7), left + triangleSize - i + ConstantProvider.GetInt(0), top + i + ConstantProvider.GetInt(7));
                         }
                     } finally {
                         if (edgePen != null) {
                             DisposeHelper.gbn(edgePen);
                         }
                     }
-                    for (int i = ConstantProvider.fpn(5); i < half; i += ConstantProvider.fpn(0)) {
-                        aum.ixu(e, bdn.jpw(), left + i, top + i + ConstantProvider.fpn(7), left + triangleSize - i - ConstantProvider.fpn(0), top + i + ConstantProvider.fpn(7));
+                    for (int i = ConstantProvider.GetInt(5); i < half; i += ConstantProvider.GetInt(0)) {
+                        aum.ixu(e, bdn.jpw(), left + i, top + i + ConstantProvider.GetInt(7), left + triangleSize - i - ConstantProvider.GetInt(0), top + i + ConstantProvider.GetInt(7));
                     }
-                    aum.ixu(e, bdn.jpw(), left + half, top + half + ConstantProvider.fpn(0), left + half, top + half + ConstantProvider.fpn(7));
+                    aum.ixu(e, bdn.jpw(), left + half, top + half + ConstantProvider.GetInt(0), left + half, top + half + ConstantProvider.GetInt(7));
                 } else {
                     System.Drawing.Pen edgePen = baj.jjo(background);
                     try {
-                        aum.ixu(e, edgePen, left + ConstantProvider.fpn(0), top - ConstantProvider.fpn(7), left + ConstantProvider.fpn(0), top + triangleSize + ConstantProvider.fpn(0));
-                        for (int i = ConstantProvider.fpn(5); i < half + ConstantProvider.fpn(7); i += ConstantProvider.fpn(0)) {
-                            aum.ixu(e, edgePen, left + i + ConstantProvider.fpn(7), top + i - ConstantProvider.fpn(7), left + i + ConstantProvider.fpn(7), top + triangleSize - i + ConstantProvider.fpn(0));
+                        aum.ixu(e, edgePen, left + ConstantProvider.GetInt(0), top - ConstantProvider.GetInt(7), left + ConstantProvider.GetInt(0), top + triangleSize + ConstantProvider.GetInt(0));
+                        for (int i = ConstantProvider.GetInt(5); i < half + ConstantProvider.GetInt(7); i += ConstantProvider.GetInt(0)) {
+                            aum.ixu(e, edgePen, left + i + ConstantProvider.GetInt(7), top + i - ConstantProvider.GetInt(7), left + i + ConstantProvider.GetInt(7), top + triangleSize - i + ConstantProvider.GetInt(0));
                         }
                     } finally {
                         if (edgePen != null) {
                             DisposeHelper.gbn(edgePen);
                         }
                     }
-                    for (int i = ConstantProvider.fpn(5); i < half; i += ConstantProvider.fpn(0)) {
-                        aum.ixu(e, bdn.jpw(), left + i + ConstantProvider.fpn(7), top + i, left + i + ConstantProvider.fpn(7), top + triangleSize - i - ConstantProvider.fpn(0));
+                    for (int i = ConstantProvider.GetInt(5); i < half; i += ConstantProvider.GetInt(0)) {
+                        aum.ixu(e, bdn.jpw(), left + i + ConstantProvider.GetInt(7), top + i, left + i + ConstantProvider.GetInt(7), top + triangleSize - i - ConstantProvider.GetInt(0));
                     }
-                    aum.ixu(e, bdn.jpw(), left + half + ConstantProvider.fpn(0), top + half, left + half + ConstantProvider.fpn(7), top + half);
+                    aum.ixu(e, bdn.jpw(), left + half + ConstantProvider.GetInt(0), top + half, left + half + ConstantProvider.GetInt(7), top + half);
                 }
             } else {
                 int boxLeft = RectLeftResolver.ghs(ref area);
-                int boxTop = RectSizeReader.ghu(ref area) + RectHeight.gar(ref area) / ConstantProvider.fpn(7) - ConstantProvider.fpn(30);
-                int boxWidth = ConstantProvider.fpn(20);
-                int boxHeight = ConstantProvider.fpn(20);
+                int boxTop = RectSizeReader.ghu(ref area) + RectHeight.gar(ref area) / ConstantProvider.GetInt(7) - ConstantProvider.GetInt(30);
+                int boxWidth = ConstantProvider.GetInt(20);
+                int boxHeight = ConstantProvider.GetInt(20);
                 // The box is drawn at the area's left, without the offset, and is hit there.
                 IconBounds.X = boxLeft;
                 System.Drawing.Pen framePen = bdo.jpy(FallbackBrush.ixg());
@@ -332,7 +332,7 @@ internal sealed class ImageCell : CellBase {
                 }
                 System.Drawing.SolidBrush boxBrush = GraphicsBrushFactory.jje(bdq.jqc());
                 try {
-                    bdd.jpc(e, boxBrush, boxLeft + ConstantProvider.fpn(0), boxTop + ConstantProvider.fpn(0), boxWidth - ConstantProvider.fpn(0), boxHeight - ConstantProvider.fpn(0));
+                    bdd.jpc(e, boxBrush, boxLeft + ConstantProvider.GetInt(0), boxTop + ConstantProvider.GetInt(0), boxWidth - ConstantProvider.GetInt(0), boxHeight - ConstantProvider.GetInt(0));
                 } finally {
                     if (boxBrush != null) {
                         DisposeHelper.gbn(boxBrush);
@@ -342,11 +342,11 @@ internal sealed class ImageCell : CellBase {
                 try {
                     System.Drawing.Pen markPen = bdo.jpy(markBrush);
                     try {
-                        aum.ixu(e, markPen, boxLeft + ConstantProvider.fpn(7), boxTop + ConstantProvider.fpn(30), boxLeft + boxWidth - ConstantProvider.fpn(7), boxTop + ConstantProvider.fpn(30));
+                        aum.ixu(e, markPen, boxLeft + ConstantProvider.GetInt(7), boxTop + ConstantProvider.GetInt(30), boxLeft + boxWidth - ConstantProvider.GetInt(7), boxTop + ConstantProvider.GetInt(30));
                         // The horizontal bar is always drawn; the vertical bar is added only when
                         // bdm.jpu is false, which turns the mark into a cross.
                         if (!bdm.jpu(node)) {
-                            aum.ixu(e, markPen, boxLeft + ConstantProvider.fpn(30), boxTop + ConstantProvider.fpn(7), boxLeft + ConstantProvider.fpn(30), boxTop + boxHeight - ConstantProvider.fpn(7));
+                            aum.ixu(e, markPen, boxLeft + ConstantProvider.GetInt(30), boxTop + ConstantProvider.GetInt(7), boxLeft + ConstantProvider.GetInt(30), boxTop + boxHeight - ConstantProvider.GetInt(7));
                         }
                     } finally {
                         if (markPen != null) {
@@ -367,7 +367,7 @@ internal sealed class ImageCell : CellBase {
             if (dpp > RectHeight.gar(ref cellBounds)) {
                 location = new System.Drawing.Point(RectLeftResolver.ghs(ref area) + dpk, RectSizeReader.ghu(ref cellBounds) + dpq);
             } else {
-                location = new System.Drawing.Point(RectLeftResolver.ghs(ref area) + dpk, RectHeight.gar(ref cellBounds) / ConstantProvider.fpn(7) - dpp / ConstantProvider.fpn(7) + RectSizeReader.ghu(ref cellBounds) + dpq);
+                location = new System.Drawing.Point(RectLeftResolver.ghs(ref area) + dpk, RectHeight.gar(ref cellBounds) / ConstantProvider.GetInt(7) - dpp / ConstantProvider.GetInt(7) + RectSizeReader.ghu(ref cellBounds) + dpq);
             }
             // HoverIndex takes the image's x position, not an index.
             HoverIndex = PointHelper.gha(ref location);
@@ -377,7 +377,7 @@ internal sealed class ImageCell : CellBase {
             aub.iwy(e, cellBounds);
             // The destination size is the scaled image size, while the source rectangle is the
             // whole unscaled image.
-            bdr.jqe(e, image, new System.Drawing.Rectangle(location, new System.Drawing.Size((int)(ImageWidthReader.iwe(image) * scaleX), (int)(ImageHeightReader.iwg(image) * scaleY))), new System.Drawing.Rectangle(ConstantProvider.fpn(5), ConstantProvider.fpn(5), ImageWidthReader.iwe(image), ImageHeightReader.iwg(image)), (System.Drawing.GraphicsUnit)ConstantProvider.fpn(7));
+            bdr.jqe(e, image, new System.Drawing.Rectangle(location, new System.Drawing.Size((int)(ImageWidthReader.iwe(image) * scaleX), (int)(ImageHeightReader.iwg(image) * scaleY))), new System.Drawing.Rectangle(ConstantProvider.GetInt(5), ConstantProvider.GetInt(5), ImageWidthReader.iwe(image), ImageHeightReader.iwg(image)), (System.Drawing.GraphicsUnit)ConstantProvider.GetInt(7));
             aud.ixc(e, container);
         }
     }
@@ -396,7 +396,7 @@ internal sealed class ImageCell : CellBase {
         // Expansion toggles only for PageNode items that pass asa.isw; clicks on other items
         // inside the glyph column do nothing.
         if (node != null && asa.isw(node)) {
-            bdv.jqm(bcu.jok(node), ConstantProvider.fpn(0) != 0);
+            bdv.jqm(bcu.jok(node), ConstantProvider.GetInt(0) != 0);
             if (node.IsExpanded()) { node.IsSelectable(); } else { node.IsExpandable(); }
         }
     }

@@ -99,7 +99,7 @@ public sealed partial class GradationGrid : UserControl
 
     private void OnFilterKeyDown(object sender, KeyEventArgs e)
     {
-        if ((int)KeyCodeReader.GetKeyCode(e) == ConstantProvider.GetValue(10))
+        if ((int)KeyCodeReader.GetKeyCode(e) == ConstantProvider.GetInt(10))
         {
             // The filter key triggers the same rebuild as the timer, right away.
             RebuildGrid(true);
@@ -112,9 +112,9 @@ public sealed partial class GradationGrid : UserControl
 
     private string[] SplitTokens(string text)
     {
-        char[] separators = new char[ConstantProvider.GetValue(7)];
-        separators[0] = (char)ConstantProvider.GetValue(21);
-        separators[1] = (char)ConstantProvider.GetValue(167);
+        char[] separators = new char[ConstantProvider.GetInt(7)];
+        separators[0] = (char)ConstantProvider.GetInt(21);
+        separators[1] = (char)ConstantProvider.GetInt(167);
         // Empty entries are dropped, so runs of separators or leading and trailing separators add
         // no empty tokens, and text made only of separators gives an empty array.
         return TextSplitter.Split(text, separators, StringSplitOptions.RemoveEmptyEntries);

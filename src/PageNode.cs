@@ -7,13 +7,13 @@ internal sealed class PageNode : ItemBase
 
 	protected internal PageNode(GridView grid) : base(grid)
 	{
-		Height = ConstantProvider.GetInt32(59);
+		Height = ConstantProvider.GetInt(59);
 		ScaleHeight();
 	}
 
 	public PageNode()
 	{
-		Height = ConstantProvider.GetInt32(59);
+		Height = ConstantProvider.GetInt(59);
 		ScaleHeight();
 	}
 

@@ -587,8 +587,8 @@ public sealed partial class GradationGrid : UserControl
     {
         // The capacity set here must match the size argument on the next line. Change both
         // together.
-        StringBuilder result = TextBuilderFactory.Create(ConstantProvider.GetValue(32));
-        ReportWriter.ReadValue(section, key, defaultValue, result, ConstantProvider.GetValue(32), settingsFilePath);
+        StringBuilder result = TextBuilderFactory.Create(ConstantProvider.GetInt(32));
+        ReportWriter.ReadValue(section, key, defaultValue, result, ConstantProvider.GetInt(32), settingsFilePath);
         // Returns the buffer's contents as they stand after the read. An empty result is a valid
         // answer, and callers cannot tell it apart from a stored empty value.
         return StringBuilderText.GetText(result);
@@ -605,7 +605,7 @@ public sealed partial class GradationGrid : UserControl
         // The special folder is chosen by a value cast to Environment.SpecialFolder. Whatever that
         // value resolves to must be a defined folder for the current user, or the base path will
         // be empty.
-        settingsFilePath = FolderLocator.GetFolderPath((Environment.SpecialFolder)ConstantProvider.GetValue(9));
+        settingsFilePath = FolderLocator.GetFolderPath((Environment.SpecialFolder)ConstantProvider.GetInt(9));
         settingsFilePath = PathJoiner.Combine(settingsFilePath, EncodedStringTable.GetString(8283));
         // The existence check and the creation apply to the folder path only. This happens before
         // the file name is appended, so the file itself is never created here; it is left to the

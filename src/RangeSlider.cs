@@ -18,9 +18,9 @@ internal sealed class RangeSlider
 	public bool isActive;
 	int movedWidth_;
 
-	int buttonW_ = ConstantProvider.fpn(42);
-	int buttonH_ = ConstantProvider.fpn(55);
-	int minW_    = ConstantProvider.fpn(31);
+	int buttonW_ = ConstantProvider.GetInt(42);
+	int buttonH_ = ConstantProvider.GetInt(55);
+	int minW_    = ConstantProvider.GetInt(31);
 
 	/// <summary>
 	/// コンストラクタ
@@ -35,7 +35,7 @@ internal sealed class RangeSlider
 		//フィールドを初期化
 		top_ = top;
 		BoundsUpdater.knq(this, left, right);
-		activePart = ConstantProvider.fpn(5); //なにも選択していないモード
+		activePart = ConstantProvider.GetInt(5); //なにも選択していないモード
 	}//RangeSlider()
 
 	/// <summary>
@@ -49,14 +49,14 @@ internal sealed class RangeSlider
 		{
 			// The Graphics is disposed in the finally block, so it is released even if one of the
 			// measurements throws.
-			float scaleW = DpiHelper.fzz(e) / ConstantProvider.fpp(0);
-			scaleH = GraphicsMeasure.gab(e) / ConstantProvider.fpp(0);
+			float scaleW = DpiHelper.fzz(e) / ConstantProvider.GetFloat(0);
+			scaleH = GraphicsMeasure.gab(e) / ConstantProvider.GetFloat(0);
 
 			// Widths scale by the horizontal factor and the height by the vertical one, so the two
 			// axes can grow by different amounts.
-			buttonW_ = (int)(ConstantProvider.fpp(22) * scaleW);
-			buttonH_ = (int)(ConstantProvider.fpp(11) * scaleH);
-			minW_    = (int)(ConstantProvider.fpp(13) * scaleW);
+			buttonW_ = (int)(ConstantProvider.GetFloat(22) * scaleW);
+			buttonH_ = (int)(ConstantProvider.GetFloat(11) * scaleH);
+			minW_    = (int)(ConstantProvider.GetFloat(13) * scaleW);
 		}
 		finally
 		{
@@ -114,9 +114,9 @@ internal sealed class RangeSlider
 		left_ = left;
 		// The handle rectangle starts to the left of the stored position by part of the button
 		// width, so the position falls inside the handle, not at its left edge.
-		rectLeft_ = new Rectangle(left_ - (buttonW_ + ConstantProvider.fpn(0)) / ConstantProvider.fpn(7), top_, buttonW_, buttonH_);
+		rectLeft_ = new Rectangle(left_ - (buttonW_ + ConstantProvider.GetInt(0)) / ConstantProvider.GetInt(7), top_, buttonW_, buttonH_);
 		right_ = right;
-		rectRight_ = new Rectangle(right_ - (buttonW_ + ConstantProvider.fpn(0)) / ConstantProvider.fpn(7), top_, buttonW_, buttonH_);
+		rectRight_ = new Rectangle(right_ - (buttonW_ + ConstantProvider.GetInt(0)) / ConstantProvider.GetInt(7), top_, buttonW_, buttonH_);
 	}//SetBounds()
 
 	/// <summary>
@@ -127,14 +127,14 @@ internal sealed class RangeSlider
 	/// <returns>true:選択した false:していない</returns>
 	public bool TrackMouseDrag(int x, int y)
 	{
-		bool flag = ConstantProvider.fpn(5) != 0;
+		bool flag = ConstantProvider.GetInt(5) != 0;
 
 		// activePart is reset on every call, so a miss never leaves the previous selection in
 		// place.
-		activePart = ConstantProvider.fpn(5);
+		activePart = ConstantProvider.GetInt(5);
 
-		int middle = (buttonH_ + ConstantProvider.fpn(0)) / ConstantProvider.fpn(7);
-		int centerY = top_ + (buttonH_ - middle) / ConstantProvider.fpn(7);
+		int middle = (buttonH_ + ConstantProvider.GetInt(0)) / ConstantProvider.GetInt(7);
+		int centerY = top_ + (buttonH_ - middle) / ConstantProvider.GetInt(7);
 
 		//上下の範囲外
 		if (DistanceCalculator.kge(y - centerY) >= buttonH_ + minW_)
@@ -146,28 +146,28 @@ internal sealed class RangeSlider
 		int distLeft = DistanceCalculator.kge(x - left_);
 		if (distLeft < buttonW_ + minW_)
 		{
-			activePart = ConstantProvider.fpn(0);
-			flag = ConstantProvider.fpn(0) != 0;
+			activePart = ConstantProvider.GetInt(0);
+			flag = ConstantProvider.GetInt(0) != 0;
 		}//
 
 		//右部分付近を選択した
 		if (distLeft > DistanceCalculator.kge(x - right_) && DistanceCalculator.kge(x - right_) < buttonW_ + minW_)
 		{
-			activePart = ConstantProvider.fpn(7);
-			flag = ConstantProvider.fpn(0) != 0;
+			activePart = ConstantProvider.GetInt(7);
+			flag = ConstantProvider.GetInt(0) != 0;
 		}//
 
 		//親指部分を選択した
 		if (activePart == 0 && x > left_ && x < right_)
 		{
-			activePart = ConstantProvider.fpn(3);
-			flag = ConstantProvider.fpn(0) != 0;
+			activePart = ConstantProvider.GetInt(3);
+			flag = ConstantProvider.GetInt(0) != 0;
 		}//
 
 		//左右が重なっているとき
 		if (DistanceCalculator.kge(x - left_) < buttonW_ + minW_ && left_ == right_)
 		{
-			activePart = ConstantProvider.fpn(30);
+			activePart = ConstantProvider.GetInt(30);
 		}//
 
 		return flag;
@@ -179,8 +179,8 @@ internal sealed class RangeSlider
 	/// <param name="e">グラフィックオブジェクト</param>
 	public void Paint(Graphics e)
 	{
-		int middle = (buttonH_ + ConstantProvider.fpn(0)) / ConstantProvider.fpn(7);
-		int y = top_ + (buttonH_ - middle) / ConstantProvider.fpn(7) + ConstantProvider.fpn(0);
+		int middle = (buttonH_ + ConstantProvider.GetInt(0)) / ConstantProvider.GetInt(7);
+		int y = top_ + (buttonH_ - middle) / ConstantProvider.GetInt(7) + ConstantProvider.GetInt(0);
 
 		//親指
 		Rectangle temp = new Rectangle(left_, y, right_ - left_, middle);

@@ -4,7 +4,7 @@ internal sealed class VersionCheck : IHostAppInfo
     {
         // The host version value is shifted and masked to one field, and hosts whose field is
         // below the minimum are reported as unsupported; the constants are used as they stand.
-        if ((uint)((int)(FlagReader2.Read(ColorContext.GetInterface()) >> ConstantProvider.Get(6)) & ConstantProvider.Get(40)) < (uint)ConstantProvider.Get(41))
+        if ((uint)((int)(FlagReader2.Read(ColorContext.GetInterface()) >> ConstantProvider.GetInt(6)) & ConstantProvider.GetInt(40)) < (uint)ConstantProvider.GetInt(41))
         {
             return false;
         }

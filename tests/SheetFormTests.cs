@@ -49,10 +49,10 @@ public partial class SheetFormTests : IDisposable
 	{
 		public Sheet() => Show();
 
-		public void Activated() => OnActivated(EventArgs.Empty);
+		public void RaiseActivated() => OnActivated(EventArgs.Empty);
 
 		/// <summary>Closing as Windows Forms raises it for the given reason; true where the sheet cancels it.</summary>
-		public bool Closing(CloseReason reason)
+		public bool RaiseClosing(CloseReason reason)
 		{
 			var e = new FormClosingEventArgs(reason, false);
 			OnFormClosing(e);
@@ -99,10 +99,10 @@ public partial class SheetFormTests : IDisposable
 	{
 		using (var form = new Sheet())
 		{
-			Assert.True(form.Closing(CloseReason.UserClosing));
+			Assert.True(form.RaiseClosing(CloseReason.UserClosing));
 			Assert.False(form.Visible);
 			form.Show();
-			Assert.False(form.Closing(CloseReason.WindowsShutDown));
+			Assert.False(form.RaiseClosing(CloseReason.WindowsShutDown));
 		}
 	}
 
@@ -112,13 +112,13 @@ public partial class SheetFormTests : IDisposable
 		using (var form = new Sheet())
 		{
 			form.Bounds = new Rectangle(100, 120, 640, 480);
-			form.Activated();
+			form.RaiseActivated();
 		}
 		using (var form = new Sheet())
 		{
 			Assert.Equal(new Rectangle(100, 120, 640, 480), form.Bounds);
 			form.Location = new Point(-5000, 130);
-			form.Activated();
+			form.RaiseActivated();
 		}
 		using (var form = new Sheet())
 		{

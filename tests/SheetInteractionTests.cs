@@ -184,12 +184,12 @@ public class SheetInteractionTests : IDisposable
 		DataGridView grid = form.Grids[0];
 		ChooseLabelColour(Color.FromArgb(255, 0, 0));
 		// The window's activation refreshes from the scene.
-		form.Activated();
+		form.RaiseActivated();
 		Assert.Equal(new[] { "Pencil Material B" }, Visible(grid));
 		ChooseLabelColour(null);
 		StandIn.Select("Box001");
 		Field<Button>(sheet, "ApplyButton").PerformClick();
-		form.Activated();
+		form.RaiseActivated();
 		Assert.Equal(new[] { "Pencil Material A" }, Visible(grid));
 	}
 

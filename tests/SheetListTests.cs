@@ -36,7 +36,7 @@ public partial class SheetFormTests
 		{
 			var sheet = form.Controls.OfType<GradationGrid>().Single();
 			var grid = form.Grids[0];
-			form.Activated();
+			form.RaiseActivated();
 			Assert.Equal(new[] { "Pencil Material A", "Pencil Material B", "Pencil Material C" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
 			// Material A's highlight: blend choice (value of the choice), amount, map on, map name; an integer setting; the label text.
 			Assert.Equal(new object[] { "2", sheet.FormatDouble(0.75), true, "Highlight Gradient", 40, "hero material" },

@@ -28,25 +28,25 @@ internal static class ResourceLookup
 
 internal static class ResourceManagerFactory
 {
-	public static ResourceManager fzd(string baseName, Assembly assembly) => new ResourceManager(baseName, assembly);
+	public static ResourceManager Create(string baseName, Assembly assembly) => new ResourceManager(baseName, assembly);
 }
 
 internal static class ResourceTypeHelper
 {
-	public static Assembly fzb(Type type) => type.Assembly;
+	public static Assembly GetAssembly(Type type) => type.Assembly;
 }
 
 internal static class TypeHandleProvider
 {
-	public static Type fyz(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle);
+	public static Type GetTypeFromHandle(RuntimeTypeHandle handle) => Type.GetTypeFromHandle(handle);
 }
 
 internal static class ResourceLoader
 {
-	public static object fzh(ResourceManager manager, string name, CultureInfo culture) => manager.GetObject(name, culture);
+	public static object GetObject(ResourceManager manager, string name, CultureInfo culture) => manager.GetObject(name, culture);
 }
 
 internal static class ResourceAssembly
 {
-	public static ResourceManager nku() => Pencil4_Spreadsheet.Properties.Resources.ResourceManager();
+	public static ResourceManager GetResourceManager() => Pencil4_Spreadsheet.Properties.Resources.ResourceManager();
 }

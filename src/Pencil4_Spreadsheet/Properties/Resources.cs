@@ -19,24 +19,24 @@ namespace Pencil4_Spreadsheet.Properties
 		{
 			if (resourceManager == null)
 			{
-				resourceManager = ResourceManagerFactory.fzd("Pencil4_Spreadsheet_Max.UI.Properties.PencilResources", ResourceTypeHelper.fzb(TypeHandleProvider.fyz(typeof(Resources).TypeHandle)));
+				resourceManager = ResourceManagerFactory.Create("Pencil4_Spreadsheet_Max.UI.Properties.PencilResources", ResourceTypeHelper.GetAssembly(TypeHandleProvider.GetTypeFromHandle(typeof(Resources).TypeHandle)));
 			}
 			return resourceManager;
 		}
 
 		internal static Bitmap PrimaryBitmap()
 		{
-			return (Bitmap)ResourceLoader.fzh(ResourceAssembly.nku(), "spreadsheets-add", resourceCulture);
+			return (Bitmap)ResourceLoader.GetObject(ResourceAssembly.GetResourceManager(), "spreadsheets-add", resourceCulture);
 		}
 
 		internal static Bitmap SecondaryBitmap()
 		{
-			return (Bitmap)ResourceLoader.fzh(ResourceAssembly.nku(), "spreadsheets-export", resourceCulture);
+			return (Bitmap)ResourceLoader.GetObject(ResourceAssembly.GetResourceManager(), "spreadsheets-export", resourceCulture);
 		}
 
 		internal static Bitmap TertiaryBitmap()
 		{
-			return (Bitmap)ResourceLoader.fzh(ResourceAssembly.nku(), "spreadsheets-import", resourceCulture);
+			return (Bitmap)ResourceLoader.GetObject(ResourceAssembly.GetResourceManager(), "spreadsheets-import", resourceCulture);
 		}
 	}
 }

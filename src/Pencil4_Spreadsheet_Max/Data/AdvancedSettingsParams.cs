@@ -16,24 +16,24 @@ namespace Pencil4_Spreadsheet_Max.Data
     {
         public bool On
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(42)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(42), value); }
+            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42)); }
+            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42), value); }
         }
-        public IBlendParams Blend { get; set; }
+        public IBlendSetting Blend { get; set; }
         public bool ReplaceOn
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(60)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(60), value); }
+            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(60)); }
+            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(60), value); }
         }
-        public IBlendParams ReplaceBlend { get; set; }
+        public IBlendSetting ReplaceBlend { get; set; }
         /// <summary>
         /// The whole list is read or written as a unit. Changing one element of a returned list
         /// does not reach the block until the list is assigned back.
         /// </summary>
         public List<bool> ZoneIDList
         {
-            get { return BoolListParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(48)); }
-            set { BoolListParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(48), value); }
+            get { return BoolListParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(48)); }
+            set { BoolListParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(48), value); }
         }
         private ParamBlock _advParamBlock;
         /// <summary>
@@ -43,8 +43,8 @@ namespace Pencil4_Spreadsheet_Max.Data
         public LightColorParams(SafeIMtl _safeAdvMtl)
         {
             _advParamBlock = ParamBlockBuilder.Build(_safeAdvMtl);
-            Blend = ParamBlockFactory.CreateBlend(_safeAdvMtl, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(58), (short)ConstantProvider.GetValue(62), -1);
-            ReplaceBlend = ParamBlockFactory.CreateBlend(_safeAdvMtl, ConstantProvider.GetValue(5), -1, (short)ConstantProvider.GetValue(65), (short)ConstantProvider.GetValue(59));
+            Blend = ParamBlockFactory.CreateBlend(_safeAdvMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(58), (short)ConstantProvider.GetInt(62), -1);
+            ReplaceBlend = ParamBlockFactory.CreateBlend(_safeAdvMtl, ConstantProvider.GetInt(5), -1, (short)ConstantProvider.GetInt(65), (short)ConstantProvider.GetInt(59));
         }
     }
 
@@ -55,8 +55,8 @@ namespace Pencil4_Spreadsheet_Max.Data
     {
         public bool On
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(69)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(69), value); }
+            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(69)); }
+            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(69), value); }
         }
         private ParamBlock _advParamBlock;
         public LightInfluenceParams(SafeIMtl _safeAdvMtl)
@@ -80,15 +80,15 @@ namespace Pencil4_Spreadsheet_Max.Data
     {
         public bool On
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(77)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(77), value); }
+            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(77)); }
+            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(77), value); }
         }
-        public IDblMapParams Map { get; set; }
+        public IAmountMapSetting Map { get; set; }
         private ParamBlock _advParamBlock;
         public TransparentMtlParams(SafeIMtl _safeAdvMtl)
         {
             _advParamBlock = ParamBlockBuilder.Build(_safeAdvMtl);
-            Map = MapParamsFactory.CreateDblMap(_safeAdvMtl, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(70), (short)ConstantProvider.GetValue(78), (short)ConstantProvider.GetValue(71));
+            Map = MapParamsFactory.CreateDblMap(_safeAdvMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(70), (short)ConstantProvider.GetInt(78), (short)ConstantProvider.GetInt(71));
         }
 
         public string ToCSVString()
@@ -111,13 +111,13 @@ namespace Pencil4_Spreadsheet_Max.Data
     {
         public bool On
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(66)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(66), value); }
+            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(66)); }
+            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(66), value); }
         }
         public double Amount
         {
-            get { return DoubleParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(61)); }
-            set { DoubleParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(61), value); }
+            get { return DoubleParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(61)); }
+            set { DoubleParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(61), value); }
         }
         
         private ParamBlock _advParamBlock;
@@ -156,14 +156,14 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public ReplaceLineColorParams(SafeIMtl _lineFuncMtl)
         {
-            Outline = new LineParams(_lineFuncMtl, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(30), (short)ConstantProvider.GetValue(6), (short)ConstantProvider.GetValue(42));
-            Object = new LineParams(_lineFuncMtl, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(31), (short)ConstantProvider.GetValue(63), (short)ConstantProvider.GetValue(62));
-            Intersection = new LineParams(_lineFuncMtl, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(54), (short)ConstantProvider.GetValue(48), (short)ConstantProvider.GetValue(19));
-            SmoothingGroupBoundary = new LineParams(_lineFuncMtl, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(55), (short)ConstantProvider.GetValue(61), (short)ConstantProvider.GetValue(10));
-            MtlIDBoundary = new LineParams(_lineFuncMtl, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(20), (short)ConstantProvider.GetValue(58), (short)ConstantProvider.GetValue(11));
-            SelectedEdge = new LineParams(_lineFuncMtl, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(68), (short)ConstantProvider.GetValue(67), (short)ConstantProvider.GetValue(69));
-            NormalAngle = new LineParams(_lineFuncMtl, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(57), (short)ConstantProvider.GetValue(60), (short)ConstantProvider.GetValue(64));
-            Wireframe = new LineParams(_lineFuncMtl, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(59), (short)ConstantProvider.GetValue(66), (short)ConstantProvider.GetValue(65));
+            Outline = new LineParams(_lineFuncMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(30), (short)ConstantProvider.GetInt(6), (short)ConstantProvider.GetInt(42));
+            Object = new LineParams(_lineFuncMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(63), (short)ConstantProvider.GetInt(62));
+            Intersection = new LineParams(_lineFuncMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(54), (short)ConstantProvider.GetInt(48), (short)ConstantProvider.GetInt(19));
+            SmoothingGroupBoundary = new LineParams(_lineFuncMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(55), (short)ConstantProvider.GetInt(61), (short)ConstantProvider.GetInt(10));
+            MtlIDBoundary = new LineParams(_lineFuncMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(20), (short)ConstantProvider.GetInt(58), (short)ConstantProvider.GetInt(11));
+            SelectedEdge = new LineParams(_lineFuncMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(68), (short)ConstantProvider.GetInt(67), (short)ConstantProvider.GetInt(69));
+            NormalAngle = new LineParams(_lineFuncMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(57), (short)ConstantProvider.GetInt(60), (short)ConstantProvider.GetInt(64));
+            Wireframe = new LineParams(_lineFuncMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(59), (short)ConstantProvider.GetInt(66), (short)ConstantProvider.GetInt(65));
         }
 
         /// <summary>
@@ -200,23 +200,23 @@ namespace Pencil4_Spreadsheet_Max.Data
     {
         public bool DisableIntersection
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(5)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(5), value); }
+            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5)); }
+            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5), value); }
         }
         public bool DrawHiddenLinesAsVisibleLines
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(0)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(0), value); }
+            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0)); }
+            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0), value); }
         }
         public bool DrawHiddenLinesOfTargetsAsVisibleLines
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(7)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(7), value); }
+            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(7)); }
+            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(7), value); }
         }
         public bool MaskHiddenLinesOfTargets
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(3)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(3), value); }
+            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(3)); }
+            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(3), value); }
         }
         private ParamBlock _advParamBlock;
         public MtlEdgeDetectionParams(SafeIMtl _lineFuncMtl)
@@ -251,8 +251,8 @@ namespace Pencil4_Spreadsheet_Max.Data
         public SafeIRefTarget SafeRefTarget { get; set; }
         public int ID
         {
-            get { return IntParamReader2.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(62)); }
-            set { IntParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(62), value); }
+            get { return IntParamReader2.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62)); }
+            set { IntParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62), value); }
         }
         private double _start;
         private double _end;
@@ -264,7 +264,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             set
             {
                 _start = value;
-                DoubleParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(5), value);
+                DoubleParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5), value);
             }
         }
         public double End
@@ -273,11 +273,11 @@ namespace Pencil4_Spreadsheet_Max.Data
             set
             {
                 _end = value;
-                DoubleParamWriter.Write(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(0), value);
+                DoubleParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0), value);
             }
         }
-        public IBlendParams Blend { get; set; }
-        public IDblMapParams Map { get; set; }
+        public IBlendSetting Blend { get; set; }
+        public IAmountMapSetting Map { get; set; }
         private ParamBlock _advParamBlock;
         /// <summary>
         /// The raw reference target is wrapped first, and the block, the cached range, Blend and
@@ -290,10 +290,10 @@ namespace Pencil4_Spreadsheet_Max.Data
             // Start and End are read from the block once, here, and cached. Their getters return
             // only this cached value, so a change made to the block by other code after
             // construction is not seen until a new ZoneParams is built.
-            _start = DoubleParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(5));
-            _end = DoubleParamReader.Read(_advParamBlock, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(0));
-            Blend = ParamBlockFactory.CreateBlend(SafeRefTarget, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(55), (short)ConstantProvider.GetValue(20), (short)ConstantProvider.GetValue(3));
-            Map = MapParamsFactory.CreateDblMap(SafeRefTarget, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(31), (short)ConstantProvider.GetValue(30), (short)ConstantProvider.GetValue(10));
+            _start = DoubleParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5));
+            _end = DoubleParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0));
+            Blend = ParamBlockFactory.CreateBlend(SafeRefTarget, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(55), (short)ConstantProvider.GetInt(20), (short)ConstantProvider.GetInt(3));
+            Map = MapParamsFactory.CreateDblMap(SafeRefTarget, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(30), (short)ConstantProvider.GetInt(10));
         }
 
         public SafeIRefTarget GetSafeIRefTarget()
@@ -437,7 +437,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             // Every sub-group below is built on the material referenced from this block slot, not
             // on the material passed in. The reference is resolved only once, so a sub-material
             // swapped in later is not followed.
-            _safeAdvMtl = MtlSafeFactory.Create(ParamBlockAccessor2.GetReference(_pb, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(69)));
+            _safeAdvMtl = MtlSafeFactory.Create(ParamBlockAccessor2.GetReference(_pb, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(69)));
             // Each sub-group builds its own parameter-block wrapper from the same sub-material.
             // They share no state beyond that material.
             GradationOffset = new GradationOffsetParams(_safeAdvMtl);

@@ -5,7 +5,7 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// <summary>
     /// Pairs the size and alpha attenuation ranges that share one block ID.
     /// </summary>
-    public class AttenuationSettingsParams : AttenuationSetting
+    public class AttenuationSettingsParams : IAttenuationSetting
     {
         public IAttenuationRange SizeReduction { get; set; }
 

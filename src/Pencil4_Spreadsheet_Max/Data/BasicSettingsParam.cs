@@ -7,7 +7,7 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// Every property reads or writes the effect's parameter block directly. Nothing is cached, so
     /// values always reflect the scene.
     /// </summary>
-    public class BasicSettingsParam : BasicSettings
+    public class BasicSettingsParam : ILineSetting
     {
         /// <summary>
         /// The member order gives the parameter IDs: LINE_SIZE is 0 through MULTITHREAD at 9,

@@ -8,7 +8,7 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// Reads and writes one blend mode, amount and colour held in a single parameter block; the IDs
     /// passed in pick which parameters are used.
     /// </summary>
-    public class BlendParams : IBlendParams
+    public class BlendParams : IBlendSetting
     {
         ParamBlock paramBlock;
         int       pblockID;

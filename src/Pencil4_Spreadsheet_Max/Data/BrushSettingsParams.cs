@@ -7,7 +7,7 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// Wraps one brush's settings read from the render method held at the given reference index of
     /// the owning target.
     /// </summary>
-    public class BrushSettingsParams : BrushSetting
+    public class BrushSettingsParams : ILineBrushSetting
     {
         private SafeIRefTarget _safeRefTarget;
         private SafeIRefTarget _renderMethod;
@@ -15,9 +15,9 @@ namespace Pencil4_Spreadsheet_Max.Data
         private short _paramGroupID;
         private ParamBlock _paramBlock;
 
-        public IBlendParams Blend { get; set; }
-        public IDblMapParams Map { get; set; }
-        public IDblMapParams SizeMap { get; set; }
+        public IBlendSetting Blend { get; set; }
+        public IAmountMapSetting Map { get; set; }
+        public IAmountMapSetting SizeMap { get; set; }
         public double Size
         {
             get

@@ -5,11 +5,11 @@ namespace Pencil4_Spreadsheet_Max.Data;
 /// </summary>
 public class BumpParams : IBumpSetting
 {
-    private IIntMapParams map_;
+    private IIntegerMapSetting map_;
 
     private ParamBlock paramBlock_;
 
-    public IIntMapParams Map
+    public IIntegerMapSetting Map
     {
         get
         {
@@ -25,11 +25,11 @@ public class BumpParams : IBumpSetting
     {
         get
         {
-            return BoolParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.Get(21));
+            return BoolParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(21));
         }
         set
         {
-            BoolParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(21), value);
+            BoolParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(21), value);
         }
     }
 
@@ -48,7 +48,7 @@ public class BumpParams : IBumpSetting
     public BumpParams(SafeIMtl mtl)
     {
         // The three IDs pick the amount, map and enable parameters of the bump slot.
-        Map = BumpParamsFactory.Create(mtl, 0, (short)ConstantProvider.Get(11), (short)ConstantProvider.Get(64), (short)ConstantProvider.Get(6));
+        Map = BumpParamsFactory.Create(mtl, 0, (short)ConstantProvider.GetInt(11), (short)ConstantProvider.GetInt(64), (short)ConstantProvider.GetInt(6));
         ParamBlockData = ParamBlockBuilder.Create(mtl);
     }
 

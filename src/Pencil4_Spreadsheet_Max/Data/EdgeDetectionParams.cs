@@ -7,7 +7,7 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// Exposes edge-detection toggles and ranges; the block ID chooses which set of brush reference
     /// indices the edge groups use.
     /// </summary>
-    public class EdgeDetectionParams : EdgeDetectionSetting
+    public class EdgeDetectionParams : IEdgeDetection
     {
         private ParamBlock _paramBlocks;
         private int _bitmapID;

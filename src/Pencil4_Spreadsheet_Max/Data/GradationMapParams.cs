@@ -13,8 +13,8 @@ namespace Pencil4_Spreadsheet_Max.Data
 		private	ParamBlock	paramBlock;
 
 		// Public Properties
-		public	bool									On					{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.fpn(68) ) !=0?true:false; }
-																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.fpn(68), value ); } }
+		public	bool									On					{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(68) ) !=0?true:false; }
+																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(68), value ); } }
 
 
 

@@ -12,13 +12,13 @@ namespace Pencil4_Spreadsheet_Max.Data
 	public class GradationOffsetParams : IGradationOffsetSetting
 	{
 		// Public Properties
-		public IIntMapParams Map { get; set; }
+		public IIntegerMapSetting Map { get; set; }
 		public double OutputOffset
 		{ 
 			// Reads float parameter 68 of this material's block; other classes use the same index,
 			// but each binds its own material.
-			get{ return this.paramBlock.GetDouble( 0, (short)ConstantProvider.fpn(68) ); } 
-			set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.fpn(68), value ); } 
+			get{ return this.paramBlock.GetDouble( 0, (short)ConstantProvider.GetInt(68) ); } 
+			set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(68), value ); } 
 		}
 
 		private		ParamBlock	paramBlock;

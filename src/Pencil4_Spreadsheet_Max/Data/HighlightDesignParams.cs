@@ -15,15 +15,15 @@ namespace Pencil4_Spreadsheet_Max.Data
 		private	ParamBlock	paramBlock;
 
 		// Public Properties
-		public	bool									On					{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.fpn(64) ) !=0?true:false; }
-																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.fpn(64), value ); } }
+		public	bool									On					{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(64) ) !=0?true:false; }
+																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(64), value ); } }
 		/// <summary>
 		/// Influence and Rotate are stored as floats and returned widened to double.
 		/// </summary>
-		public	double								Influence			{ get{ return this.paramBlock.GetDouble( 0, (short)ConstantProvider.fpn(6) ); } 
-																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.fpn(6), value ); } }
-		public	double								Rotate				{ get{ return this.paramBlock.GetDouble( 0, (short)ConstantProvider.fpn(63) ); } 
-																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.fpn(63), value ); } }
+		public	double								Influence			{ get{ return this.paramBlock.GetDouble( 0, (short)ConstantProvider.GetInt(6) ); } 
+																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(6), value ); } }
+		public	double								Rotate				{ get{ return this.paramBlock.GetDouble( 0, (short)ConstantProvider.GetInt(63) ); } 
+																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(63), value ); } }
 
 
 

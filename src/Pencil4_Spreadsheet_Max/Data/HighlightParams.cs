@@ -7,13 +7,13 @@ namespace Pencil4_Spreadsheet_Max.Data;
 /// </summary>
 public class HighlightParams : IHighlightSetting
 {
-    private IBlendParams blend_;
+    private IBlendSetting blend_;
 
-    private IDblMapParams map_;
+    private IAmountMapSetting map_;
 
     private ParamBlock paramBlock_;
 
-    public IBlendParams Blend
+    public IBlendSetting Blend
     {
         get
         {
@@ -25,7 +25,7 @@ public class HighlightParams : IHighlightSetting
         }
     }
 
-    public IDblMapParams Map
+    public IAmountMapSetting Map
     {
         get
         {
@@ -43,11 +43,11 @@ public class HighlightParams : IHighlightSetting
         {
             // Each getter and setter uses block 0 with its own parameter ID, so reading after a
             // write returns the stored material value, not a local copy.
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(30));
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(30));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(30), value);
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(30), value);
         }
     }
 
@@ -55,11 +55,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(31));
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(31));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(31), value);
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(31), value);
         }
     }
 
@@ -67,11 +67,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(55));
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(55));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(55), value);
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(55), value);
         }
     }
 
@@ -79,11 +79,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(20));
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(20));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(20), value);
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(20), value);
         }
     }
 
@@ -91,11 +91,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(54));
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(54));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(54), value);
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(54), value);
         }
     }
 
@@ -103,11 +103,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(24));
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(24));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(24), value);
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(24), value);
         }
     }
 
@@ -115,11 +115,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(76));
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(76));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(76), value);
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(76), value);
         }
     }
 
@@ -127,11 +127,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(77));
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(77));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(77), value);
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(77), value);
         }
     }
 
@@ -139,11 +139,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return BoolParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.Get(70));
+            return BoolParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(70));
         }
         set
         {
-            BoolParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(70), value);
+            BoolParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(70), value);
         }
     }
 
@@ -151,11 +151,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.Get(71));
+            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(71));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.Get(71), value);
+            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(71), value);
         }
     }
 
@@ -180,8 +180,8 @@ public class HighlightParams : IHighlightSetting
     /// </summary>
     public HighlightParams(SafeIMtl _safeMtl)
     {
-        Blend = ParamBlockFactory.Create(_safeMtl, 0, (short)ConstantProvider.Get(3), (short)ConstantProvider.Get(67), (short)ConstantProvider.Get(7));
-        Map = MapParamsFactory.Create(_safeMtl, 0, (short)ConstantProvider.Get(42), (short)ConstantProvider.Get(57), (short)ConstantProvider.Get(62));
+        Blend = ParamBlockFactory.Create(_safeMtl, 0, (short)ConstantProvider.GetInt(3), (short)ConstantProvider.GetInt(67), (short)ConstantProvider.GetInt(7));
+        Map = MapParamsFactory.Create(_safeMtl, 0, (short)ConstantProvider.GetInt(42), (short)ConstantProvider.GetInt(57), (short)ConstantProvider.GetInt(62));
         ParamBlockData = ParamBlockBuilder.Create(_safeMtl);
     }
 

@@ -42,7 +42,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			paramsBase = ParamBlockBuilder.Build(_safeMtl);
 			// The material is read from the parameter block, so the readers below see that
 			// material rather than the one passed in.
-			safeMtl = MtlSafeFactory.Create(ParamBlockAccessor2.GetMtl(paramsBase, ConstantProvider.GetValue(5), (short)ConstantProvider.GetValue(81)));
+			safeMtl = MtlSafeFactory.Create(ParamBlockAccessor2.GetMtl(paramsBase, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(81)));
 			MtlEdgeDetection = MtlEdgeDetectionReader.Read(safeMtl);
 			ReplaceLineColor = ReplaceLineColorReader.Read(safeMtl);
 		}

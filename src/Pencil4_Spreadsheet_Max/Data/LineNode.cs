@@ -41,7 +41,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 }
             }
         }
-        public LineSettingsBase Line { get; set; }
+        public ILineBasicNode Line { get; set; }
 
         /// <summary>
         /// Linesets are gathered as children before the settings wrapper is built, so the whole
@@ -81,13 +81,13 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public void GetLinesetNodeList()
         {
-            foreach (IReferenceTarget item in new ParamBlock(SafeEffect).GetRefTargetList(0, (short)ConstantProvider.GetValue(16)))
+            foreach (IReferenceTarget item in new ParamBlock(SafeEffect).GetRefTargetList(0, (short)ConstantProvider.GetInt(16)))
             {
-                if (item == null || (int)item.ClassID.PartA != ConstantProvider.GetValue(52))
+                if (item == null || (int)item.ClassID.PartA != ConstantProvider.GetInt(52))
                 {
                     continue;
                 }
-                if ((int)item.ClassID.PartB != ConstantProvider.GetValue(53))
+                if ((int)item.ClassID.PartB != ConstantProvider.GetInt(53))
                 {
                     continue;
                 }

@@ -5,7 +5,7 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// <summary>
     /// Lineset ID on/off flag and value, read and written live at time 0.
     /// </summary>
-    public class LinesetIDParams : LinesetId
+    public class LinesetIDParams : ILinesetId
     {
         /// <summary>
         /// Member order gives the parameter IDs: ON is 0 and ID is 1, in block 1, since block 0

@@ -36,7 +36,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 }
             }
         }
-        public LinesetSettingsBase Lineset { get; set; }
+        public ILinesetSettings Lineset { get; set; }
         private ParamBlock _params { get; set; }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             // Only null entries are skipped. Every other entry is cast to IMtl, and the cast
             // throws if an entry is not a material.
-            foreach (IReferenceTarget item in new ParamBlock(SafeRefTarget).GetRefTargetList(0, (short)ConstantProvider.GetValue(3)))
+            foreach (IReferenceTarget item in new ParamBlock(SafeRefTarget).GetRefTargetList(0, (short)ConstantProvider.GetInt(3)))
             {
                 if (item == null)
                 {

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace Pencil4_Spreadsheet_Max.Data
 {
-    public class MapParams : IMapParams
+    public class MapParams : IMapSetting
     {
         protected ParamBlock paramBlock { get; set; }
         protected int pbID;
@@ -91,7 +91,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             return false;
         }
 
-        public bool SetTexmap(IMapParams map)
+        public bool SetTexmap(IMapSetting map)
         {
             MapParams source = null;
             if (map != null)
@@ -135,7 +135,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         }
     }
 
-    public class DblMapParams : MapParams, IDblMapParams
+    public class DblMapParams : MapParams, IAmountMapSetting
     {
         /// <summary>
         /// The amount is stored as a float parameter; IntMapParams reads the same amount ID as an
@@ -159,7 +159,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         }
     }
 
-    public class IntMapParams : MapParams, IIntMapParams
+    public class IntMapParams : MapParams, IIntegerMapSetting
     {
         public int Amount
         {

@@ -13,19 +13,19 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// <summary>
     /// マテリアルツリー。
     /// </summary>
-    public class MtlManager : MaterialManagerBase
+    public class MtlManager : IMtlManager
     {
         /// <summary>
         /// 対象マテリアルのクラスID
         /// </summary>
-        private static readonly int TargetClassIdPartA = ConstantProvider.GetValue(72);
-        private static readonly int TargetClassIdPartB = ConstantProvider.GetValue(73);
+        private static readonly int TargetClassIdPartA = ConstantProvider.GetInt(72);
+        private static readonly int TargetClassIdPartB = ConstantProvider.GetInt(73);
 
         /// <summary>
         /// 問い合わせに使用するインターフェースID
         /// </summary>
-        private static readonly uint InterfaceIdPartA = (uint)ConstantProvider.GetValue(1);
-        private static readonly uint InterfaceIdPartB = (uint)ConstantProvider.GetValue(2);
+        private static readonly uint InterfaceIdPartA = (uint)ConstantProvider.GetInt(1);
+        private static readonly uint InterfaceIdPartB = (uint)ConstantProvider.GetInt(2);
 
         /// <summary>
         /// マテリアルルート。

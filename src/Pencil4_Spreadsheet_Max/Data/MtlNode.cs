@@ -20,11 +20,11 @@ public class MtlNode : PencilNode, IMtlNode, INode
 
     private ILineFuncSetting lineFunc_;
 
-    private IUserDefParams userDef_;
+    private IUserDefinedSetting userDef_;
 
     private IZoneListSetting zoneList_;
 
-    public override int NType => ConstantProvider.Get(3);
+    public override int NType => ConstantProvider.GetInt(3);
 
     public SafeIMtl SafeMtl
     {
@@ -117,7 +117,7 @@ public class MtlNode : PencilNode, IMtlNode, INode
         }
     }
 
-    public IUserDefParams UserDef
+    public IUserDefinedSetting UserDef
     {
         get
         {
@@ -233,11 +233,11 @@ public class MtlNode : PencilNode, IMtlNode, INode
     {
         if (SafeMtl != null)
         {
-            if ((int)BasicTypeReader.GetPartA(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) != ConstantProvider.Get(72))
+            if ((int)BasicTypeReader.GetPartA(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) != ConstantProvider.GetInt(72))
             {
                 return false;
             }
-            if ((int)MtlFlagReader.GetPartB(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) != ConstantProvider.Get(73))
+            if ((int)MtlFlagReader.GetPartB(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) != ConstantProvider.GetInt(73))
             {
                 return false;
             }
@@ -251,7 +251,7 @@ public class MtlNode : PencilNode, IMtlNode, INode
     /// </summary>
     public bool IsDoubleSidedMtl()
     {
-        if (SafeMtl != null && (int)BasicTypeReader.GetPartA(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) == ConstantProvider.Get(74))
+        if (SafeMtl != null && (int)BasicTypeReader.GetPartA(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) == ConstantProvider.GetInt(74))
         {
             if (MtlFlagReader.GetPartB(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) == 0u)
             {
@@ -266,7 +266,7 @@ public class MtlNode : PencilNode, IMtlNode, INode
     /// </summary>
     public bool IsMultiSubMtl()
     {
-        if (SafeMtl != null && (int)BasicTypeReader.GetPartA(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) == ConstantProvider.Get(75))
+        if (SafeMtl != null && (int)BasicTypeReader.GetPartA(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) == ConstantProvider.GetInt(75))
         {
             if (MtlFlagReader.GetPartB(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) == 0u)
             {

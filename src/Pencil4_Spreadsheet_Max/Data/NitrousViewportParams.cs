@@ -32,9 +32,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 				if( CommonAPI.GlobalMethods.IsVRayMtl(this.safeMtl.Mtl) ){
 					// Standard and Shader modes keep texture display in different parameters, so
 					// the index depends on the current shading mode.
-					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Standard ) idx = ConstantProvider.fpn(20);
+					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Standard ) idx = ConstantProvider.GetInt(20);
 					else
-					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ) idx = ConstantProvider.fpn(79);
+					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ) idx = ConstantProvider.GetInt(79);
 					else return false;
 					if( CommonAPI.GlobalMethods.GetBoolValue(this.safeMtl.Mtl, idx)!=0 ) return true;
 				}
@@ -43,9 +43,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 			set{
 				int	paramID = 0;
 				if( CommonAPI.GlobalMethods.IsVRayMtl(this.safeMtl.Mtl) ){
-					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Standard ) paramID = ConstantProvider.fpn(20);
+					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Standard ) paramID = ConstantProvider.GetInt(20);
 					else
-					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ) paramID = ConstantProvider.fpn(79);
+					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ) paramID = ConstantProvider.GetInt(79);
 					// A PBR mode has no texture display parameter, so nothing is written.
 					else return;
 					CommonAPI.GlobalMethods.SetBoolValue( this.safeMtl.Mtl, paramID, value );
@@ -81,8 +81,8 @@ namespace Pencil4_Spreadsheet_Max.Data
 					IMtl	m = mtl.GetSubMtl(d);
 					// A sub-material matching both class ID parts and in Shader mode switches the
 					// owner to Shader for this and all later sub-materials of that owner.
-					if( m!=null && (int)m.ClassID.PartA==ConstantProvider.fpn(72) ){
-						if( (int)m.ClassID.PartB==ConstantProvider.fpn(73) && this.GetShadingType(m)==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ){
+					if( m!=null && (int)m.ClassID.PartA==ConstantProvider.GetInt(72) ){
+						if( (int)m.ClassID.PartB==ConstantProvider.GetInt(73) && this.GetShadingType(m)==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ){
 							isMixedModeShading = true;
 						}
 					}
@@ -139,7 +139,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 				// The iterator returns null once all dependents have been visited.
 				if( r==null ) break;
 				
-				if( (int)r.SuperClassID!=ConstantProvider.fpn(80) ) continue;
+				if( (int)r.SuperClassID!=ConstantProvider.GetInt(80) ) continue;
 				
 				mtl2 = r as IMtl;
 				if( mtl2!=null ){

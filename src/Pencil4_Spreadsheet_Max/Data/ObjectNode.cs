@@ -11,7 +11,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 		{
 			get
 			{
-				return ConstantProvider.GetValue(7);
+				return ConstantProvider.GetInt(7);
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			// When the inspection result equals the constant, a new line node is built from this
 			// object; otherwise the existing node is cast, which yields null if it is not a
 			// LineNode.
-			if (ResultInspector.Inspect(NodeObjectHelper.GetNode(this)) == ConstantProvider.GetValue(0))
+			if (ResultInspector.Inspect(NodeObjectHelper.GetNode(this)) == ConstantProvider.GetInt(0))
 			{
 				return LineNodeFactory.Create(this);
 			}
@@ -88,7 +88,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 		{
 			// Same rule as GetLineNode, returning null when the existing node is not a
 			// LinesetNode.
-			if (ResultInspector.Inspect(NodeObjectHelper.GetNode(this)) == ConstantProvider.GetValue(0))
+			if (ResultInspector.Inspect(NodeObjectHelper.GetNode(this)) == ConstantProvider.GetInt(0))
 			{
 				return LinesetNodeFactory.Create(this);
 			}

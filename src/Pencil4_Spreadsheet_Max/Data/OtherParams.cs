@@ -18,13 +18,13 @@ namespace Pencil4_Spreadsheet_Max.Data
 		public double StrokeScale 
 		{
 			// Stored as a float in the block and widened to double on read.
-			get{ return paramBlock.GetDouble( 0, (short)ConstantProvider.fpn(65) ); } 
-			set{ paramBlock.SetValue( 0, (short)ConstantProvider.fpn(65), value ); } 
+			get{ return paramBlock.GetDouble( 0, (short)ConstantProvider.GetInt(65) ); } 
+			set{ paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(65), value ); } 
 		}
-		public	bool								RenderStrokesOnly		{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.fpn(66) ) != 0 ? true : false; }
-																			  set{ paramBlock.SetValue( 0, (short)ConstantProvider.fpn(66), value ); } }
-		public	bool								RemoveHiddenSurface		{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.fpn(68) ) != 0 ? true : false; }
-																			  set{ paramBlock.SetValue( 0, (short)ConstantProvider.fpn(68), value ); } }
+		public	bool								RenderStrokesOnly		{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(66) ) != 0 ? true : false; }
+																			  set{ paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(66), value ); } }
+		public	bool								RemoveHiddenSurface		{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(68) ) != 0 ? true : false; }
+																			  set{ paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(68), value ); } }
 
 
 

@@ -5,9 +5,9 @@ namespace Pencil4_Spreadsheet_Max.Data;
 /// </summary>
 public class ReflectionParams : IReflectionSetting
 {
-    private IIntMapParams map_;
+    private IIntegerMapSetting map_;
 
-    public IIntMapParams Map
+    public IIntegerMapSetting Map
     {
         get
         {
@@ -21,7 +21,7 @@ public class ReflectionParams : IReflectionSetting
 
     public ReflectionParams(SafeIMtl _safeMtl)
     {
-        Map = BumpParamsFactory.Create(_safeMtl, 0, (short)ConstantProvider.Get(63), (short)ConstantProvider.Get(48), (short)ConstantProvider.Get(61));
+        Map = BumpParamsFactory.Create(_safeMtl, 0, (short)ConstantProvider.GetInt(63), (short)ConstantProvider.GetInt(48), (short)ConstantProvider.GetInt(61));
     }
 
     /// <summary>

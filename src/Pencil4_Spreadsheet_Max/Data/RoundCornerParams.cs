@@ -35,8 +35,8 @@ namespace Pencil4_Spreadsheet_Max.Data
 			// Starts switched on with zero width and expansion; the material passed in is not
 			// consulted for these values.
 			this.On					= true;
-			this.Width				= ConstantProvider.fpq(0);
-			this.Expansion			= ConstantProvider.fpq(0);
+			this.Width				= ConstantProvider.GetDouble(0);
+			this.Expansion			= ConstantProvider.GetDouble(0);
 			this.BlendOtherMtl		= false;
 		}
 

@@ -15,10 +15,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 		private	ParamBlock	paramBlock;
 
 		// Public Properties
-		public	bool								On		{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.fpn(3) ) !=0?true:false; }
-																	  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.fpn(3), value ); } }
-		public	IBlendParams						Blend	{ get; set; }
-		public	IDblMapParams						Map		{ get; set; }
+		public	bool								On		{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(3) ) !=0?true:false; }
+																	  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(3), value ); } }
+		public	IBlendSetting						Blend	{ get; set; }
+		public	IAmountMapSetting						Map		{ get; set; }
 
 
 
@@ -29,9 +29,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 			
 			// The three IDs passed here choose which block parameters this blend setting reads and
 			// writes.
-			this.Blend					= new BlendParams(_safeAdvMtl, 0, (short)ConstantProvider.fpn(20), (short)ConstantProvider.fpn(57), (short)ConstantProvider.fpn(30));
+			this.Blend					= new BlendParams(_safeAdvMtl, 0, (short)ConstantProvider.GetInt(20), (short)ConstantProvider.GetInt(57), (short)ConstantProvider.GetInt(30));
 			
-			this.Map					= new DblMapParams(_safeAdvMtl, 0, (short)ConstantProvider.fpn(54), (short)ConstantProvider.fpn(31), (short)ConstantProvider.fpn(55));
+			this.Map					= new DblMapParams(_safeAdvMtl, 0, (short)ConstantProvider.GetInt(54), (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(55));
 		}
 
 

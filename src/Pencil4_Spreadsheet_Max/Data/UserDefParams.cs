@@ -6,7 +6,7 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// Looks up the parameter block on every access instead of holding it, so a user-defined
     /// attribute added or removed later is picked up.
     /// </summary>
-    public class UserDefParams : IUserDefParams
+    public class UserDefParams : IUserDefinedSetting
     {
         SafeIRefTarget ownerRefTarget;
         SafeCustAttrib safeUserDefCA;

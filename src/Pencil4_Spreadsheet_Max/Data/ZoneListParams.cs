@@ -61,7 +61,7 @@ public class ZoneListParams : IZoneListSetting
         ParamBlockData = ParamBlockBuilder.Create(_safeMtl);
         // An empty reference list gives an empty zone list and a count of zero, which
         // CheckZoneList still compares like any other count.
-        List<IReferenceTarget> refs = ReferenceParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.Get(78));
+        List<IReferenceTarget> refs = ReferenceParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(78));
         for (int i = 0; i < refs.Count; i++)
         {
             ZoneParams item = ZoneEntryWrapper.Wrap(refs[i]);

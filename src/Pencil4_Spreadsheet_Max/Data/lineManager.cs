@@ -10,24 +10,24 @@ using System.Xml.Serialization;
 
 namespace Pencil4_Spreadsheet_Max.Data
 {
-	public class LineManager : LineManagerBase
+	public class LineManager : ILineManager
 	{
 		private const int NodeTypeObject = 2;
 		private const int NodeTypeMtl = 3;
-		private static readonly int NodeTypeLine = ConstantProvider.GetValue(30);
-		private static readonly int NodeTypeLineset = ConstantProvider.GetValue(31);
+		private static readonly int NodeTypeLine = ConstantProvider.GetInt(30);
+		private static readonly int NodeTypeLineset = ConstantProvider.GetInt(31);
 
 		private const int SelectStateMain = 1;
 		private const int SelectStateSelected = 2;
 
 		private const short ParamIdObjects = 1;
 		private const short ParamIdMaterials = 3;
-		private static readonly short ParamIdLinesets = (short)ConstantProvider.GetValue(16);
+		private static readonly short ParamIdLinesets = (short)ConstantProvider.GetInt(16);
 
-		private static readonly int LineEffectClassIdA = ConstantProvider.GetValue(50);
-		private static readonly int LineEffectClassIdB = ConstantProvider.GetValue(51);
-		private static readonly uint LineInterfaceIdA = (uint)ConstantProvider.GetValue(1);
-		private static readonly uint LineInterfaceIdB = (uint)ConstantProvider.GetValue(2);
+		private static readonly int LineEffectClassIdA = ConstantProvider.GetInt(50);
+		private static readonly int LineEffectClassIdB = ConstantProvider.GetInt(51);
+		private static readonly uint LineInterfaceIdA = (uint)ConstantProvider.GetInt(1);
+		private static readonly uint LineInterfaceIdB = (uint)ConstantProvider.GetInt(2);
 		private const short LineInterfaceFunctionId = 1;
 
 		public LineManager()

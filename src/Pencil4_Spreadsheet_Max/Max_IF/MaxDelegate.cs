@@ -49,14 +49,14 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             this.RegisterFileLoadComplete = new Delegate5(this.OnFileLoadComplete);
             // Each registration is paired with a matching Unregister call in unregister(), which
             // uses the same delegate and null parameter.
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterFileChanged, null, (SystemNotificationCode)ConstantProvider.Get(42));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneUndo, null, (SystemNotificationCode)ConstantProvider.Get(43));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneRedo, null, (SystemNotificationCode)ConstantProvider.Get(44));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneAdded, null, (SystemNotificationCode)ConstantProvider.Get(45));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneClear, null, (SystemNotificationCode)ConstantProvider.Get(46));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSelectionsetChanged, null, (SystemNotificationCode)ConstantProvider.Get(47));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterTimeRangeChanged, null, (SystemNotificationCode)ConstantProvider.Get(48));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterFileLoadComplete, null, (SystemNotificationCode)ConstantProvider.Get(49));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterFileChanged, null, (SystemNotificationCode)ConstantProvider.GetInt(42));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneUndo, null, (SystemNotificationCode)ConstantProvider.GetInt(43));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneRedo, null, (SystemNotificationCode)ConstantProvider.GetInt(44));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneAdded, null, (SystemNotificationCode)ConstantProvider.GetInt(45));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneClear, null, (SystemNotificationCode)ConstantProvider.GetInt(46));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSelectionsetChanged, null, (SystemNotificationCode)ConstantProvider.GetInt(47));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterTimeRangeChanged, null, (SystemNotificationCode)ConstantProvider.GetInt(48));
+            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterFileLoadComplete, null, (SystemNotificationCode)ConstantProvider.GetInt(49));
         }
 
         private void OnFileChanged(IntPtr param, INotifyInfo info)

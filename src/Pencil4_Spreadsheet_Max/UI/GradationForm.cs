@@ -26,7 +26,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             Controls.Add(_sheetView);
             _sheetView.AttachDocument(_target);
             _sheetView.SizeChanged += SheetView_SizeChanged;
-            Text = ResourceLookup.GetString(EncodedStringTable.GetString(9902));
+            Text = ResourceLookup.GetText(EncodedStringTable.GetString(9902));
         }
 
         public override System.Windows.Forms.DialogResult ShowModal()

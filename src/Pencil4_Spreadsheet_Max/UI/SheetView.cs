@@ -211,11 +211,11 @@ namespace Pencil4_Spreadsheet_Max.UI
 
         private void ApplyTexts()
         {
-            groupBoxGraph.Text = ResourceLookup.Translate(EncodedStringTable.GetString(8199));
-            labelHint.Text = ResourceLookup.Translate(EncodedStringTable.GetString(11749));
-            buttonCopy.Text = ResourceLookup.Translate(EncodedStringTable.GetString(11760));
-            labelMessage.Text = ResourceLookup.Translate(EncodedStringTable.GetString(11648));
-            buttonPaste.Text = ResourceLookup.Translate(EncodedStringTable.GetString(11703));
+            groupBoxGraph.Text = ResourceLookup.GetText(EncodedStringTable.GetString(8199));
+            labelHint.Text = ResourceLookup.GetText(EncodedStringTable.GetString(11749));
+            buttonCopy.Text = ResourceLookup.GetText(EncodedStringTable.GetString(11760));
+            labelMessage.Text = ResourceLookup.GetText(EncodedStringTable.GetString(11648));
+            buttonPaste.Text = ResourceLookup.GetText(EncodedStringTable.GetString(11703));
         }
 
         /// <summary>
@@ -539,7 +539,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
             if (CurrentDocument.ValidateRows())
             {
-                MessageBox.Show(ResourceLookup.Translate(EncodedStringTable.GetString(11422)), EncodedStringTable.GetString(11425));
+                MessageBox.Show(ResourceLookup.GetText(EncodedStringTable.GetString(11422)), EncodedStringTable.GetString(11425));
                 return;
             }
 
@@ -1022,7 +1022,7 @@ namespace Pencil4_Spreadsheet_Max.UI
         {
             if (CurrentDocument.ValidateRows())
             {
-                MessageBox.Show(ResourceLookup.Translate(EncodedStringTable.GetString(11858)), EncodedStringTable.GetString(11877));
+                MessageBox.Show(ResourceLookup.GetText(EncodedStringTable.GetString(11858)), EncodedStringTable.GetString(11877));
                 return;
             }
 
@@ -1051,7 +1051,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
             if (CurrentDocument.ValidateRows())
             {
-                MessageBox.Show(ResourceLookup.Translate(EncodedStringTable.GetString(11949)), EncodedStringTable.GetString(10562));
+                MessageBox.Show(ResourceLookup.GetText(EncodedStringTable.GetString(11949)), EncodedStringTable.GetString(10562));
                 return;
             }
 
