@@ -34,18 +34,18 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private void RefreshCells(ColorMapEventArgs e, bool confirm)
     {
-        GridView grid = (GridView)e.GetData();
+        GridView grid = (GridView)e.GetSender();
         gridRows.Clear();
         gradientColors.Clear();
         foreach (DataGridViewRow row in grid.Rows)
         {
             INode node = GetRowItem(grid, row);
-            ColorMarker marker = row.Cells[e.GetCount()].Tag as ColorMarker;
+            ColorMarker marker = row.Cells[e.GetColumnIndex()].Tag as ColorMarker;
             if (node != null && marker != null && e.GetColors().ContainsKey(node.NativePtr))
             {
                 gridRows.Add(row);
                 gradientColors.Add(e.GetColors()[node.NativePtr]);
-                row.Cells[e.GetCount()].Tag = row.Cells[e.GetCount()].Value = new ColorMarker(e.GetColors()[node.NativePtr], marker.Row, marker.Column);
+                row.Cells[e.GetColumnIndex()].Tag = row.Cells[e.GetColumnIndex()].Value = new ColorMarker(e.GetColors()[node.NativePtr], marker.Row, marker.Column);
             }
         }
     }

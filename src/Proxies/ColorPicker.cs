@@ -55,12 +55,12 @@ internal static class ControlRefresher2
 
 internal static class SenderResolver
 {
-	public static object GetSender(ColorMapEventArgs e) => e.GetData();
+	public static object GetSender(ColorMapEventArgs e) => e.GetSender();
 }
 
 internal static class ColumnIndexResolver
 {
-	public static int GetColumnIndex(ColorMapEventArgs e) => e.GetCount();
+	public static int GetColumnIndex(ColorMapEventArgs e) => e.GetColumnIndex();
 }
 
 internal static class NodeWrapper

@@ -200,28 +200,28 @@ namespace Pencil4_Spreadsheet_Max.Data
     {
         public bool DisableIntersection
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5), value); }
+            get { return BoolParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5)); }
+            set { BoolParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5), value); }
         }
         public bool DrawHiddenLinesAsVisibleLines
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0), value); }
+            get { return BoolParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0)); }
+            set { BoolParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0), value); }
         }
         public bool DrawHiddenLinesOfTargetsAsVisibleLines
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(7)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(7), value); }
+            get { return BoolParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(7)); }
+            set { BoolParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(7), value); }
         }
         public bool MaskHiddenLinesOfTargets
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(3)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(3), value); }
+            get { return BoolParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(3)); }
+            set { BoolParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(3), value); }
         }
-        private ParamBlock _advParamBlock;
+        private ParamBlock _paramBlock;
         public MtlEdgeDetectionParams(SafeIMtl _lineFuncMtl)
         {
-            _advParamBlock = ParamBlockBuilder.Build(_lineFuncMtl);
+            _paramBlock = ParamBlockBuilder.Build(_lineFuncMtl);
         }
 
         /// <summary>
@@ -251,8 +251,8 @@ namespace Pencil4_Spreadsheet_Max.Data
         public SafeIRefTarget SafeRefTarget { get; set; }
         public int ID
         {
-            get { return IntParamReader2.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62)); }
-            set { IntParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62), value); }
+            get { return IntParamReader2.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62)); }
+            set { IntParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62), value); }
         }
         private double _start;
         private double _end;
@@ -264,7 +264,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             set
             {
                 _start = value;
-                DoubleParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5), value);
+                DoubleParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5), value);
             }
         }
         public double End
@@ -273,12 +273,12 @@ namespace Pencil4_Spreadsheet_Max.Data
             set
             {
                 _end = value;
-                DoubleParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0), value);
+                DoubleParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0), value);
             }
         }
         public IBlendSetting Blend { get; set; }
         public IAmountMapSetting Map { get; set; }
-        private ParamBlock _advParamBlock;
+        private ParamBlock _paramBlock;
         /// <summary>
         /// The raw reference target is wrapped first, and the block, the cached range, Blend and
         /// Map are all taken from that wrapper.
@@ -286,12 +286,12 @@ namespace Pencil4_Spreadsheet_Max.Data
         public ZoneParams(IReferenceTarget _refTarget)
         {
             SafeRefTarget = SafeRefTargetFactory.Create(_refTarget);
-            _advParamBlock = ParamBlockBuilder.Build(SafeRefTarget);
+            _paramBlock = ParamBlockBuilder.Build(SafeRefTarget);
             // Start and End are read from the block once, here, and cached. Their getters return
             // only this cached value, so a change made to the block by other code after
             // construction is not seen until a new ZoneParams is built.
-            _start = DoubleParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5));
-            _end = DoubleParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0));
+            _start = DoubleParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5));
+            _end = DoubleParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0));
             Blend = ParamBlockFactory.CreateBlend(SafeRefTarget, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(55), (short)ConstantProvider.GetInt(20), (short)ConstantProvider.GetInt(3));
             Map = MapParamsFactory.CreateDblMap(SafeRefTarget, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(30), (short)ConstantProvider.GetInt(10));
         }
@@ -327,26 +327,26 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// </summary>
     public class LineParams : IEdgeColorSetting
     {
-        private ParamBlock _pb;
-        private int MasterPBlockID;
+        private ParamBlock _paramBlock;
+        private int BlockID;
         private short OnID;
         private short AmountID;
         private short ColorID;
 
         public IColor MaxColor
         {
-            get { return ColorParamReader.Read(_pb, MasterPBlockID, ColorID); }
-            set { ColorParamWriter.Write(_pb, MasterPBlockID, ColorID, value); }
+            get { return ColorParamReader.Read(_paramBlock, BlockID, ColorID); }
+            set { ColorParamWriter.Write(_paramBlock, BlockID, ColorID, value); }
         }
         public bool On
         {
-            get { return BoolParamReader.Read(_pb, MasterPBlockID, OnID); }
-            set { BoolParamWriter.Write(_pb, MasterPBlockID, OnID, value); }
+            get { return BoolParamReader.Read(_paramBlock, BlockID, OnID); }
+            set { BoolParamWriter.Write(_paramBlock, BlockID, OnID, value); }
         }
         public double Amount
         {
-            get { return DoubleParamReader.Read(_pb, MasterPBlockID, AmountID); }
-            set { DoubleParamWriter.Write(_pb, MasterPBlockID, AmountID, value); }
+            get { return DoubleParamReader.Read(_paramBlock, BlockID, AmountID); }
+            set { DoubleParamWriter.Write(_paramBlock, BlockID, AmountID, value); }
         }
         /// <summary>
         /// This wraps MaxColor. Every get or set converts between the Max colour and
@@ -359,8 +359,8 @@ namespace Pencil4_Spreadsheet_Max.Data
         }
         public LineParams(SafeIMtl _safeMtl, int _blockID, short _onID, short _amountID, short _colorID)
         {
-            _pb = ParamBlockBuilder.Build(_safeMtl);
-            MasterPBlockID = _blockID;
+            _paramBlock = ParamBlockBuilder.Build(_safeMtl);
+            BlockID = _blockID;
             OnID = _onID;
             AmountID = _amountID;
             ColorID = _colorID;
@@ -427,17 +427,17 @@ namespace Pencil4_Spreadsheet_Max.Data
         public ITransparentMtlSetting TransparentMtl { get; set; }
         public IZoneAntialiasingSetting ZoneAntialiasing { get; set; }
         private SafeIMtl _safeAdvMtl;
-        private ParamBlock _pb;
+        private ParamBlock _paramBlock;
         /// <summary>
         /// The passed material is only used to find the advanced sub-material through this block.
         /// </summary>
         public AdvancedSettings(SafeIMtl _safeMtl)
         {
-            _pb = ParamBlockBuilder.Build(_safeMtl);
+            _paramBlock = ParamBlockBuilder.Build(_safeMtl);
             // Every sub-group below is built on the material referenced from this block slot, not
             // on the material passed in. The reference is resolved only once, so a sub-material
             // swapped in later is not followed.
-            _safeAdvMtl = MtlSafeFactory.Create(ParamBlockAccessor2.GetReference(_pb, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(69)));
+            _safeAdvMtl = MtlSafeFactory.Create(ParamBlockAccessor2.GetReference(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(69)));
             // Each sub-group builds its own parameter-block wrapper from the same sub-material.
             // They share no state beyond that material.
             GradationOffset = new GradationOffsetParams(_safeAdvMtl);

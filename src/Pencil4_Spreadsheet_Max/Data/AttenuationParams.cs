@@ -9,9 +9,9 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// </summary>
     public class AttenuationParams : IAttenuationRange
     {
-        private SafeIRefTarget _safeRefTarget;
+        private SafeIRefTarget _rangeTarget;
         private ParamBlock _paramBlock;
-        private ParamBlock _paramBlock2;
+        private ParamBlock _rangeParamBlock;
         private int _blockID;
         private short _onID;
         private short _startID;
@@ -37,11 +37,11 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // Start, End, RenderObject and Object always use the fixed block on the
                 // sub-target, independent of the block ID.
-                return _paramBlock2.GetDouble(ConstantProvider.GetInt(5), _startID);
+                return _rangeParamBlock.GetDouble(ConstantProvider.GetInt(5), _startID);
             }
             set
             {
-                _paramBlock2.SetValue(ConstantProvider.GetInt(5), _startID, value);
+                _rangeParamBlock.SetValue(ConstantProvider.GetInt(5), _startID, value);
             }
         }
 
@@ -49,11 +49,11 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlock2.GetDouble(ConstantProvider.GetInt(5), _endID);
+                return _rangeParamBlock.GetDouble(ConstantProvider.GetInt(5), _endID);
             }
             set
             {
-                _paramBlock2.SetValue(ConstantProvider.GetInt(5), _endID, value);
+                _rangeParamBlock.SetValue(ConstantProvider.GetInt(5), _endID, value);
             }
         }
 
@@ -61,11 +61,11 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlock2.GetBoolean(ConstantProvider.GetInt(5), _renderObjectID);
+                return _rangeParamBlock.GetBoolean(ConstantProvider.GetInt(5), _renderObjectID);
             }
             set
             {
-                _paramBlock2.SetValue(ConstantProvider.GetInt(5), _renderObjectID, value);
+                _rangeParamBlock.SetValue(ConstantProvider.GetInt(5), _renderObjectID, value);
             }
         }
 
@@ -75,10 +75,10 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // With no node assigned, a localized placeholder text is returned in place of a
                 // name.
-                IINode val = _paramBlock2.GetINode(ConstantProvider.GetInt(5), _objectID);
-                if (val != null)
+                IINode node = _rangeParamBlock.GetINode(ConstantProvider.GetInt(5), _objectID);
+                if (node != null)
                 {
-                    return val.Name;
+                    return node.Name;
                 }
 
                 return ResourceLookup.GetText(EncodedStringTable.GetString(9304));
@@ -86,10 +86,10 @@ namespace Pencil4_Spreadsheet_Max.Data
             // Setting renames the assigned node itself, and does nothing when no node is assigned.
             set
             {
-                IINode val = _paramBlock2.GetINode(ConstantProvider.GetInt(5), _objectID);
-                if (val != null)
+                IINode node = _rangeParamBlock.GetINode(ConstantProvider.GetInt(5), _objectID);
+                if (node != null)
                 {
-                    val.Name = value;
+                    node.Name = value;
                 }
             }
         }
@@ -104,12 +104,12 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (_isSize)
                 {
-                    this._safeRefTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(63));
+                    this._rangeTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(63));
                     _onID = (short)ConstantProvider.GetInt(5);
                 }
                 else
                 {
-                    this._safeRefTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(48));
+                    this._rangeTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(48));
                     _onID = (short)ConstantProvider.GetInt(31);
                 }
             }
@@ -117,18 +117,18 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (_isSize)
                 {
-                    this._safeRefTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(70));
+                    this._rangeTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(70));
                     _onID = (short)ConstantProvider.GetInt(5);
                 }
                 else
                 {
-                    this._safeRefTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(71));
+                    this._rangeTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(71));
                     _onID = (short)ConstantProvider.GetInt(31);
                 }
             }
 
             // This must follow the branch above, because it wraps the sub-target chosen there.
-            _paramBlock2 = new ParamBlock(this._safeRefTarget);
+            _rangeParamBlock = new ParamBlock(this._rangeTarget);
             _endID = (short)ConstantProvider.GetInt(0);
             _renderObjectID = (short)ConstantProvider.GetInt(7);
             _startID = (short)ConstantProvider.GetInt(5);
@@ -140,23 +140,23 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public string ToCSVString()
         {
-            var val = new StringBuilder();
+            var sb = new StringBuilder();
 
             bool flag = On;
-            val.Append(flag.ToString());
-            val.Append(EncodedStringTable.GetString(9326));
+            sb.Append(flag.ToString());
+            sb.Append(EncodedStringTable.GetString(9326));
             double num = Start;
-            val.Append(num.ToString(System.Globalization.CultureInfo.InvariantCulture));
-            val.Append(EncodedStringTable.GetString(9326));
+            sb.Append(num.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(EncodedStringTable.GetString(9326));
             num = End;
-            val.Append(num.ToString(System.Globalization.CultureInfo.InvariantCulture));
-            val.Append(EncodedStringTable.GetString(9326));
+            sb.Append(num.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(EncodedStringTable.GetString(9326));
             bool flag2 = RenderObject;
-            val.Append(flag2.ToString());
-            val.Append(EncodedStringTable.GetString(9326));
-            val.Append(Object.ToString());
+            sb.Append(flag2.ToString());
+            sb.Append(EncodedStringTable.GetString(9326));
+            sb.Append(Object.ToString());
 
-            return val.ToString();
+            return sb.ToString();
         }
     }
 }

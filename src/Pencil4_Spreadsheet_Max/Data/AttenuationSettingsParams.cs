@@ -20,14 +20,14 @@ namespace Pencil4_Spreadsheet_Max.Data
 
         public string ToCSVString()
         {
-            var val = new StringBuilder();
+            var sb = new StringBuilder();
 
             // Size always comes before alpha in the row.
-            val.Append(((AttenuationParams)SizeReduction).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9282));
-            val.Append(((AttenuationParams)AlphaReduction).ToCSVString());
+            sb.Append(((AttenuationParams)SizeReduction).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9282));
+            sb.Append(((AttenuationParams)AlphaReduction).ToCSVString());
 
-            return val.ToString();
+            return sb.ToString();
         }
     }
 }

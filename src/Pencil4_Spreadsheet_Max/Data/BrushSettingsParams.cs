@@ -12,7 +12,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         private SafeIRefTarget _safeRefTarget;
         private SafeIRefTarget _renderMethod;
         private SafeITexmap _texmap;
-        private short _paramGroupID;
+        private short _brushRefIndex;
         private ParamBlock _paramBlock;
 
         public IBlendSetting Blend { get; set; }
@@ -88,7 +88,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             this._safeRefTarget = _safeRefTarget;
             _renderMethod = GetRefTargetHandler.GetRef(_safeRefTarget, _refIndex);
-            _paramGroupID = _refIndex;
+            _brushRefIndex = _refIndex;
             _paramBlock = new ParamBlock(_renderMethod);
             // The texmap is captured once here; if the map slot later changes, Stretch and Angle
             // still address this one.
@@ -104,10 +104,10 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // The reference is looked up again from the owner instead of reusing the stored
                 // render method, so a replaced reference is honored.
-                IReferenceTarget val = GetRefTargetHandler.GetRef(_safeRefTarget.RefTarget, _paramGroupID);
-                if (val != null)
+                IReferenceTarget renderMethod = GetRefTargetHandler.GetRef(_safeRefTarget.RefTarget, _brushRefIndex);
+                if (renderMethod != null)
                 {
-                    new ParamBlock(new SafeIRefTarget(val)).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(19), ConstantProvider.GetInt(0) != 0);
+                    new ParamBlock(new SafeIRefTarget(renderMethod)).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(19), ConstantProvider.GetInt(0) != 0);
                 }
             }
         }
@@ -117,10 +117,10 @@ namespace Pencil4_Spreadsheet_Max.Data
             string result = "";
             // Unlike Stretch and Angle, the name is read from the current map slot, not from the
             // texmap captured at construction.
-            ITexmap val = _paramBlock.GetTexmap(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42));
-            if (val != null)
+            ITexmap texmap = _paramBlock.GetTexmap(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42));
+            if (texmap != null)
             {
-                result = val.Name;
+                result = texmap.Name;
             }
 
             return result;
@@ -131,21 +131,21 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public string ToCSVString()
         {
-            var val = new StringBuilder();
+            var sb = new StringBuilder();
 
-            val.Append(((BlendParams)Blend).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9644));
-            val.Append(((DblMapParams)Map).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9644));
-            val.Append(((DblMapParams)SizeMap).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9644));
-            val.Append(Size.ToString(System.Globalization.CultureInfo.InvariantCulture));
-            val.Append(EncodedStringTable.GetString(9644));
-            val.Append(Stretch.ToString(System.Globalization.CultureInfo.InvariantCulture));
-            val.Append(EncodedStringTable.GetString(9644));
-            val.Append(Angle.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(((BlendParams)Blend).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9644));
+            sb.Append(((DblMapParams)Map).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9644));
+            sb.Append(((DblMapParams)SizeMap).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9644));
+            sb.Append(Size.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(EncodedStringTable.GetString(9644));
+            sb.Append(Stretch.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(EncodedStringTable.GetString(9644));
+            sb.Append(Angle.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
-            return val.ToString();
+            return sb.ToString();
         }
     }
 }

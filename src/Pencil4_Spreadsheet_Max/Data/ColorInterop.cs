@@ -11,9 +11,9 @@ public class ColorInterop
     public static IColor IColorFromColor( Color color )
     {
         return GlobalInterface.Instance.Color.Create(
-            ToLinearFloat( color.R / 255.0f ),
-            ToLinearFloat( color.G / 255.0f ),
-            ToLinearFloat( color.B / 255.0f )
+            ClampToUnit( color.R / 255.0f ),
+            ClampToUnit( color.G / 255.0f ),
+            ClampToUnit( color.B / 255.0f )
         );
     }
 
@@ -24,18 +24,18 @@ public class ColorInterop
     public static Color ColorFromIColor( IColor color )
     {
         return Color.FromArgb(
-            red: ToSrgbInt( (int)( color.R * 255.0f ) ),
-            green: ToSrgbInt( (int)( color.G * 255.0f ) ),
-            blue: ToSrgbInt( (int)( color.B * 255.0f ) )
+            red: ClampToByte( (int)( color.R * 255.0f ) ),
+            green: ClampToByte( (int)( color.G * 255.0f ) ),
+            blue: ClampToByte( (int)( color.B * 255.0f ) )
         );
     }
 
-    static int ToSrgbInt( int value )
+    static int ClampToByte( int value )
     {
         return Math.Min( Math.Max( value, 0 ), 255 );
     }
 
-    static float ToLinearFloat( float value )
+    static float ClampToUnit( float value )
     {
         return Math.Min( Math.Max( value, 0.0f ), 1.0f );
     }

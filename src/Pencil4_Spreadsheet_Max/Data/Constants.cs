@@ -13,7 +13,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// <summary>
         /// Separates the sections of a line and line set row.
         /// </summary>
-        public const string CSVPart = ",";
+        public const string CSVSeparator = ",";
     }
 
     /// <summary>

@@ -9,8 +9,8 @@ namespace Pencil4_Spreadsheet_Max.Data
     /// </summary>
     public class EdgeDetectionParams : IEdgeDetection
     {
-        private ParamBlock _paramBlocks;
-        private int _bitmapID;
+        private ParamBlock _paramBlock;
+        private int _paramBlockID;
 
         public IEdgeBrushSetting Outline { get; set; }
 
@@ -20,11 +20,11 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // These flags use the block ID passed in, while On and OnSecondary below always read a
                 // fixed block.
-                return _paramBlocks.GetBoolean(_bitmapID, (short)ConstantProvider.GetInt(58));
+                return _paramBlock.GetBoolean(_paramBlockID, (short)ConstantProvider.GetInt(58));
             }
             set
             {
-                _paramBlocks.SetValue(_bitmapID, (short)ConstantProvider.GetInt(58), value);
+                _paramBlock.SetValue(_paramBlockID, (short)ConstantProvider.GetInt(58), value);
             }
         }
 
@@ -32,11 +32,11 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlocks.GetBoolean(_bitmapID, (short)ConstantProvider.GetInt(59));
+                return _paramBlock.GetBoolean(_paramBlockID, (short)ConstantProvider.GetInt(59));
             }
             set
             {
-                _paramBlocks.SetValue(_bitmapID, (short)ConstantProvider.GetInt(59), value);
+                _paramBlock.SetValue(_paramBlockID, (short)ConstantProvider.GetInt(59), value);
             }
         }
 
@@ -46,11 +46,11 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlocks.GetBoolean(_bitmapID, (short)ConstantProvider.GetInt(60));
+                return _paramBlock.GetBoolean(_paramBlockID, (short)ConstantProvider.GetInt(60));
             }
             set
             {
-                _paramBlocks.SetValue(_bitmapID, (short)ConstantProvider.GetInt(60), value);
+                _paramBlock.SetValue(_paramBlockID, (short)ConstantProvider.GetInt(60), value);
             }
         }
 
@@ -60,11 +60,11 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlocks.GetBoolean(_bitmapID, (short)ConstantProvider.GetInt(61));
+                return _paramBlock.GetBoolean(_paramBlockID, (short)ConstantProvider.GetInt(61));
             }
             set
             {
-                _paramBlocks.SetValue(_bitmapID, (short)ConstantProvider.GetInt(61), value);
+                _paramBlock.SetValue(_paramBlockID, (short)ConstantProvider.GetInt(61), value);
             }
         }
 
@@ -88,11 +88,11 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlocks.GetDouble(_bitmapID, (short)ConstantProvider.GetInt(54));
+                return _paramBlock.GetDouble(_paramBlockID, (short)ConstantProvider.GetInt(54));
             }
             set
             {
-                _paramBlocks.SetValue(_bitmapID, (short)ConstantProvider.GetInt(54), value);
+                _paramBlock.SetValue(_paramBlockID, (short)ConstantProvider.GetInt(54), value);
             }
         }
 
@@ -100,11 +100,11 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlocks.GetDouble(_bitmapID, (short)ConstantProvider.GetInt(55));
+                return _paramBlock.GetDouble(_paramBlockID, (short)ConstantProvider.GetInt(55));
             }
             set
             {
-                _paramBlocks.SetValue(_bitmapID, (short)ConstantProvider.GetInt(55), value);
+                _paramBlock.SetValue(_paramBlockID, (short)ConstantProvider.GetInt(55), value);
             }
         }
 
@@ -112,11 +112,11 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlocks.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(30));
+                return _paramBlock.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(30));
             }
             set
             {
-                _paramBlocks.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(30), value);
+                _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(30), value);
             }
         }
 
@@ -124,47 +124,47 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return _paramBlocks.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31));
+                return _paramBlock.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31));
             }
             set
             {
-                _paramBlocks.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31), value);
+                _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31), value);
             }
         }
 
         public EdgeDetectionParams(SafeIRefTarget _refTarget, int _blockID)
         {
-            _bitmapID = _blockID;
+            _paramBlockID = _blockID;
             // Only the brush reference index differs between the two branches; the on and
             // individual indices are the same for each edge group.
             if (_blockID == ConstantProvider.GetInt(7))
             {
                 // Arguments are block, on index, individual index and brush reference index, in
                 // that order.
-                Outline = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(57), (short)ConstantProvider.GetInt(55));
-                Wireframe = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(0), (short)ConstantProvider.GetInt(42), (short)ConstantProvider.GetInt(20));
-                Intersection = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(7), (short)ConstantProvider.GetInt(62), (short)ConstantProvider.GetInt(57));
-                Object = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(3), (short)ConstantProvider.GetInt(19), (short)ConstantProvider.GetInt(42));
-                SmoothingGroupBoundary = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(30), (short)ConstantProvider.GetInt(10), (short)ConstantProvider.GetInt(62));
-                SelectedEdge = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(63), (short)ConstantProvider.GetInt(48), (short)ConstantProvider.GetInt(11));
-                MtlIDBoundary = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(11), (short)ConstantProvider.GetInt(19));
-                NormalAngle = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(64), (short)ConstantProvider.GetInt(6), (short)ConstantProvider.GetInt(10));
+                Outline = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(57), (short)ConstantProvider.GetInt(55));
+                Wireframe = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(0), (short)ConstantProvider.GetInt(42), (short)ConstantProvider.GetInt(20));
+                Intersection = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(7), (short)ConstantProvider.GetInt(62), (short)ConstantProvider.GetInt(57));
+                Object = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(3), (short)ConstantProvider.GetInt(19), (short)ConstantProvider.GetInt(42));
+                SmoothingGroupBoundary = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(30), (short)ConstantProvider.GetInt(10), (short)ConstantProvider.GetInt(62));
+                SelectedEdge = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(63), (short)ConstantProvider.GetInt(48), (short)ConstantProvider.GetInt(11));
+                MtlIDBoundary = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(11), (short)ConstantProvider.GetInt(19));
+                NormalAngle = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(64), (short)ConstantProvider.GetInt(6), (short)ConstantProvider.GetInt(10));
             }
             else
             {
-                Outline = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(57), (short)ConstantProvider.GetInt(58));
-                Wireframe = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(0), (short)ConstantProvider.GetInt(42), (short)ConstantProvider.GetInt(60));
-                Intersection = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(7), (short)ConstantProvider.GetInt(62), (short)ConstantProvider.GetInt(59));
-                Object = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(3), (short)ConstantProvider.GetInt(19), (short)ConstantProvider.GetInt(65));
-                SmoothingGroupBoundary = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(30), (short)ConstantProvider.GetInt(10), (short)ConstantProvider.GetInt(66));
-                SelectedEdge = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(63), (short)ConstantProvider.GetInt(48), (short)ConstantProvider.GetInt(67));
-                MtlIDBoundary = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(11), (short)ConstantProvider.GetInt(68));
-                NormalAngle = new EdgeParams(_refTarget, _bitmapID, (short)ConstantProvider.GetInt(64), (short)ConstantProvider.GetInt(6), (short)ConstantProvider.GetInt(69));
+                Outline = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(57), (short)ConstantProvider.GetInt(58));
+                Wireframe = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(0), (short)ConstantProvider.GetInt(42), (short)ConstantProvider.GetInt(60));
+                Intersection = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(7), (short)ConstantProvider.GetInt(62), (short)ConstantProvider.GetInt(59));
+                Object = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(3), (short)ConstantProvider.GetInt(19), (short)ConstantProvider.GetInt(65));
+                SmoothingGroupBoundary = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(30), (short)ConstantProvider.GetInt(10), (short)ConstantProvider.GetInt(66));
+                SelectedEdge = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(63), (short)ConstantProvider.GetInt(48), (short)ConstantProvider.GetInt(67));
+                MtlIDBoundary = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(11), (short)ConstantProvider.GetInt(68));
+                NormalAngle = new EdgeParams(_refTarget, _paramBlockID, (short)ConstantProvider.GetInt(64), (short)ConstantProvider.GetInt(6), (short)ConstantProvider.GetInt(69));
             }
 
             // The block wrapper is created after the edge groups, so the properties above must not
             // be read inside this constructor.
-            _paramBlocks = new ParamBlock(_refTarget);
+            _paramBlock = new ParamBlock(_refTarget);
         }
 
         /// <summary>
@@ -173,37 +173,37 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public string ToCSVString()
         {
-            var val = new StringBuilder();
+            var sb = new StringBuilder();
 
-            val.Append(((EdgeParams)Outline).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9642));
-            val.Append(((EdgeParams)Object).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9642));
-            val.Append(((EdgeParams)Intersection).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9642));
-            val.Append(((EdgeParams)SmoothingGroupBoundary).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9642));
-            val.Append(((EdgeParams)MtlIDBoundary).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9642));
-            val.Append(((EdgeParams)NormalAngle).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9642));
-            val.Append(Max.ToString(System.Globalization.CultureInfo.InvariantCulture));
-            val.Append(EncodedStringTable.GetString(9642));
+            sb.Append(((EdgeParams)Outline).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9642));
+            sb.Append(((EdgeParams)Object).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9642));
+            sb.Append(((EdgeParams)Intersection).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9642));
+            sb.Append(((EdgeParams)SmoothingGroupBoundary).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9642));
+            sb.Append(((EdgeParams)MtlIDBoundary).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9642));
+            sb.Append(((EdgeParams)NormalAngle).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9642));
+            sb.Append(Max.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(EncodedStringTable.GetString(9642));
             // Wireframe and SelectedEdge are written after Max, so columns consumers read by
             // position must keep this sequence.
-            val.Append(((EdgeParams)Wireframe).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9642));
-            val.Append(((EdgeParams)SelectedEdge).ToCSVString());
-            val.Append(EncodedStringTable.GetString(9642));
-            val.Append(Min.ToString(System.Globalization.CultureInfo.InvariantCulture));
-            val.Append(EncodedStringTable.GetString(9642));
-            val.Append(DrawThreshold.ToString(System.Globalization.CultureInfo.InvariantCulture));
-            val.Append(EncodedStringTable.GetString(9642));
-            val.Append(OutlineOpenEdge.ToString());
-            val.Append(EncodedStringTable.GetString(9642));
-            val.Append(OutlineGroup.ToString());
+            sb.Append(((EdgeParams)Wireframe).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9642));
+            sb.Append(((EdgeParams)SelectedEdge).ToCSVString());
+            sb.Append(EncodedStringTable.GetString(9642));
+            sb.Append(Min.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(EncodedStringTable.GetString(9642));
+            sb.Append(DrawThreshold.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(EncodedStringTable.GetString(9642));
+            sb.Append(OutlineOpenEdge.ToString());
+            sb.Append(EncodedStringTable.GetString(9642));
+            sb.Append(OutlineGroup.ToString());
 
-            return val.ToString();
+            return sb.ToString();
         }
     }
 }

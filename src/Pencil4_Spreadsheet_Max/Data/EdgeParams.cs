@@ -67,13 +67,13 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // Only texmap references yield a name; anything else, a null reference or an
                 // invalid target gives an empty string.
-                IReferenceTarget ref2 = GetRefTargetHandler.GetRef(_safeRefTarget.RefTarget, _brushID);
-                if (ref2 != null)
+                IReferenceTarget brushRef = GetRefTargetHandler.GetRef(_safeRefTarget.RefTarget, _brushID);
+                if (brushRef != null)
                 {
-                    ITexmap val = ref2 as ITexmap;
-                    if (val != null)
+                    ITexmap brushMap = brushRef as ITexmap;
+                    if (brushMap != null)
                     {
-                        result = val.Name;
+                        result = brushMap.Name;
                     }
                 }
             }
@@ -83,16 +83,16 @@ namespace Pencil4_Spreadsheet_Max.Data
 
         public string ToCSVString()
         {
-            var val = new StringBuilder();
+            var sb = new StringBuilder();
 
             // The row holds two fields, On then Individual.
             bool flag = On;
-            val.Append(flag.ToString());
-            val.Append(EncodedStringTable.GetString(9306));
+            sb.Append(flag.ToString());
+            sb.Append(EncodedStringTable.GetString(9306));
             bool flag2 = Individual;
-            val.Append(flag2.ToString());
+            sb.Append(flag2.ToString());
 
-            return val.ToString();
+            return sb.ToString();
         }
     }
 }

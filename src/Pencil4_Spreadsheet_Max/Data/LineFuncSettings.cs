@@ -11,7 +11,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 
 		private SafeIMtl safeMtl;
 
-		private ParamBlock paramsBase;
+		private ParamBlock paramBlock;
 
 		public IReplaceLineColorSetting ReplaceLineColor
 		{
@@ -39,10 +39,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 
 		public LineFuncSettings(SafeIMtl _safeMtl)
 		{
-			paramsBase = ParamBlockBuilder.Build(_safeMtl);
+			paramBlock = ParamBlockBuilder.Build(_safeMtl);
 			// The material is read from the parameter block, so the readers below see that
 			// material rather than the one passed in.
-			safeMtl = MtlSafeFactory.Create(ParamBlockAccessor2.GetMtl(paramsBase, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(81)));
+			safeMtl = MtlSafeFactory.Create(ParamBlockAccessor2.GetMtl(paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(81)));
 			MtlEdgeDetection = MtlEdgeDetectionReader.Read(safeMtl);
 			ReplaceLineColor = ReplaceLineColorReader.Read(safeMtl);
 		}

@@ -91,9 +91,9 @@ namespace Pencil4_Spreadsheet_Max.Data
                 {
                     continue;
                 }
-                LinesetNode tmp = new LinesetNode(item);
-                tmp.IsVisible = true;
-                AddChild(tmp);
+                LinesetNode linesetNode = new LinesetNode(item);
+                linesetNode.IsVisible = true;
+                AddChild(linesetNode);
             }
         }
 

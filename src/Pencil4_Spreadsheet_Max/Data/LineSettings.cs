@@ -17,9 +17,9 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             var sb = new StringBuilder();
             sb.Append(((BasicSettingsParam)BasicSetting).ToCSVString());
-            // The trailing CSVPart matches LinesetSettings, so rows can be joined without extra
+            // The trailing CSVSeparator matches LinesetSettings, so rows can be joined without extra
             // separators.
-            sb.Append(CSVPart);
+            sb.Append(CSVSeparator);
             return sb.ToString();
         }
     }

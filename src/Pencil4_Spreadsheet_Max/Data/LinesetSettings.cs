@@ -41,21 +41,21 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             var sb = new StringBuilder();
             sb.Append(((LinesetIDParams)LinesetID).ToCSVString());
-            // CSVPart follows every section, the last one included, so the row ends with a
+            // CSVSeparator follows every section, the last one included, so the row ends with a
             // separator.
-            sb.Append(CSVPart);
+            sb.Append(CSVSeparator);
             sb.Append(((BrushSettingsParams)VisibleLineBrushSetting).ToCSVString());
-            sb.Append(CSVPart);
+            sb.Append(CSVSeparator);
             sb.Append(((BrushSettingsParams)HiddenLineBrushSetting).ToCSVString());
-            sb.Append(CSVPart);
+            sb.Append(CSVSeparator);
             sb.Append(((EdgeDetectionParams)VisibleLineEdgeDetection).ToCSVString());
-            sb.Append(CSVPart);
+            sb.Append(CSVSeparator);
             sb.Append(((EdgeDetectionParams)HiddenLineEdgeDetection).ToCSVString());
-            sb.Append(CSVPart);
+            sb.Append(CSVSeparator);
             sb.Append(((AttenuationSettingsParams)VisibleAttenuationSetting).ToCSVString());
-            sb.Append(CSVPart);
+            sb.Append(CSVSeparator);
             sb.Append(((AttenuationSettingsParams)HiddenAttenuationSetting).ToCSVString());
-            sb.Append(CSVPart);
+            sb.Append(CSVSeparator);
             return sb.ToString();
         }
     }

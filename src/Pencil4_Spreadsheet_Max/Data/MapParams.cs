@@ -11,7 +11,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         protected int pbID;
         protected short onPID;
         protected short amountPID;
-        protected short textPID;
+        protected short texmapPID;
 
         public bool On
         {
@@ -35,7 +35,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (tm != null)
                 {
                     tm.Name = value;
-                    paramBlock.SetValue(pbID, textPID, tm);
+                    paramBlock.SetValue(pbID, texmapPID, tm);
                 }
             }
             get
@@ -55,12 +55,12 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                return paramBlock.GetTexmap(pbID, textPID).ToSafe();
+                return paramBlock.GetTexmap(pbID, texmapPID).ToSafe();
             }
             set
             {
                 // A null value here would throw when ToITexmap is called on it.
-                paramBlock.SetValue(pbID, textPID, value.ToITexmap());
+                paramBlock.SetValue(pbID, texmapPID, value.ToITexmap());
             }
         }
 
@@ -72,19 +72,19 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
         }
 
-        public MapParams(SafeIRefTarget _safeRefTarget, int _bID, short _oID, short _aID, short _tID)
+        public MapParams(SafeIRefTarget _safeRefTarget, int _blockID, short _onID, short _amountID, short _texmapID)
         {
             paramBlock = new ParamBlock(_safeRefTarget);
-            pbID = _bID;
-            onPID = _oID;
-            amountPID = _aID;
-            textPID = _tID;
+            pbID = _blockID;
+            onPID = _onID;
+            amountPID = _amountID;
+            texmapPID = _texmapID;
         }
 
 
         public bool HasTexmap()
         {
-            if (paramBlock.GetTexmap(pbID, textPID) != null)
+            if (paramBlock.GetTexmap(pbID, texmapPID) != null)
             {
                 return true;
             }
@@ -154,7 +154,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         }
 
 
-        public DblMapParams(SafeIRefTarget _safeRefTarget, int _bID, short _oID, short _aID, short _tID) : base(_safeRefTarget, _bID, _oID, _aID, _tID)
+        public DblMapParams(SafeIRefTarget _safeRefTarget, int _blockID, short _onID, short _amountID, short _texmapID) : base(_safeRefTarget, _blockID, _onID, _amountID, _texmapID)
         {
         }
     }
@@ -173,7 +173,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
         }
 
-        public IntMapParams(SafeIRefTarget _safeRefTarget, int _bID, short _oID, short _aID, short _tID) : base(_safeRefTarget, _bID, _oID, _aID, _tID)
+        public IntMapParams(SafeIRefTarget _safeRefTarget, int _blockID, short _onID, short _amountID, short _texmapID) : base(_safeRefTarget, _blockID, _onID, _amountID, _texmapID)
         {
         }
     }

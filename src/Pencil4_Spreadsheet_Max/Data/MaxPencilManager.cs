@@ -24,7 +24,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         MaterialNodeUpdater materialEditor = new MaterialNodeUpdater();
         ActionHandler effectWindow = new ActionHandler();
         GammaColorAdjuster gammaConverter = new GammaColorAdjuster();
-        ParameterSet unitCoverter = new ParameterSet();
+        ParameterSet unitConverter = new ParameterSet();
         VersionCheck hostAppInfo = new VersionCheck();
 
 
@@ -38,7 +38,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         public IMaterialEditor MaterialEditor { get { return materialEditor; } }
         public IEffectWindow EffectWindow { get { return effectWindow; } }
         public IGammaConverter GammaConverter { get { return gammaConverter; } }
-        public IUnitConverter UnitConverter { get { return unitCoverter; } }
+        public IUnitConverter UnitConverter { get { return unitConverter; } }
         public IHostAppInfo HostAppInfo { get { return hostAppInfo; } }
 
         /// <summary>

@@ -43,8 +43,8 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// <summary>
         /// インターフェース
         /// </summary>
-        private IGlobal ip;
-        private IInterface13 ip13;
+        private IGlobal maxGlobal;
+        private IInterface13 maxInterface;
 
         // Properties ----------------
         /// <summary>
@@ -85,8 +85,8 @@ namespace Pencil4_Spreadsheet_Max.Data
             // The seed is static, so every new instance, including copies, overwrites it for all
             // instances.
             MtlManager.RandSeed = Environment.TickCount;
-            this.ip = Autodesk.Max.GlobalInterface.Instance;
-            this.ip13 = this.ip.COREInterface13;
+            this.maxGlobal = Autodesk.Max.GlobalInterface.Instance;
+            this.maxInterface = this.maxGlobal.COREInterface13;
         }
 
         /// <summary>
@@ -98,8 +98,8 @@ namespace Pencil4_Spreadsheet_Max.Data
             this.mtlRoot = _src.MtlRoot;
             this.zoneMax = _src.ZoneMax;
             MtlManager.RandSeed = Environment.TickCount;
-            this.ip = Autodesk.Max.GlobalInterface.Instance;
-            this.ip13 = this.ip.COREInterface13;
+            this.maxGlobal = Autodesk.Max.GlobalInterface.Instance;
+            this.maxInterface = this.maxGlobal.COREInterface13;
         }
 
         // XML読み書き ----------------
@@ -216,12 +216,12 @@ namespace Pencil4_Spreadsheet_Max.Data
             try
             {
                 // 全シーンオブジェクトのマテリアルとそのサブマテリアルを取得する
-                foreach (IMtl sceneMtl in this.GetSelfOrSubMtls(this.ip13.RootNode))
+                foreach (IMtl sceneMtl in this.GetSelfOrSubMtls(this.maxInterface.RootNode))
                 {
                     // Only materials that pass the class-ID check are kept, searched through every
                     // nested sub-material level. The set removes a material reachable from several
                     // scene nodes or parents.
-                    foreach (IMtl mtl in this.GetSubMtls(sceneMtl))
+                    foreach (IMtl mtl in this.GetTargetMtls(sceneMtl))
                     {
                         nodeMtls.Add(mtl);
                     }
@@ -229,12 +229,12 @@ namespace Pencil4_Spreadsheet_Max.Data
 
                 // The interface ID is built from two parts and queried on the core. If the
                 // interface is absent, the collected materials are kept unchanged.
-                IInterface_ID interfaceId = this.ip.Interface_ID.Create(InterfaceIdPartA, InterfaceIdPartB);
-                IFPInterface fp = this.ip.GetCOREInterface(interfaceId);
+                IInterface_ID interfaceId = this.maxGlobal.Interface_ID.Create(InterfaceIdPartA, InterfaceIdPartB);
+                IFPInterface fp = this.maxGlobal.GetCOREInterface(interfaceId);
 
                 if (null != fp)
                 {
-                    IFPValue fpv = this.ip.FPValue.Create();
+                    IFPValue fpv = this.maxGlobal.FPValue.Create();
                     // Function 1 fills a boolean result. When it is false the tree is built empty,
                     // so the sheet shows no materials.
                     fp.Invoke(1, fpv, null);
@@ -277,7 +277,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 foreach (INode mtlNode in _selectedList)
                 {
-                    INode mtlNodeChild = this.GetMtlToSelect(mtlNode, this.mtlRoot);
+                    INode mtlNodeChild = this.FindSameMtlNode(mtlNode, this.mtlRoot);
 
                     // 見つからなったので何もしない
                     if (mtlNodeChild == null)
@@ -319,11 +319,11 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
 
             // Maxで選択されているもののマテリアルを取得する
-            iNodeTab = this.ip.INodeTab.Create();
-            this.ip13.GetSelNodeTab(iNodeTab);
+            iNodeTab = this.maxGlobal.INodeTab.Create();
+            this.maxInterface.GetSelNodeTab(iNodeTab);
             foreach (IMtl iMtl in this.GetSelfOrSubMtls(iNodeTab))
             {
-                foreach (IMtl subMtl in this.GetSubMtls(iMtl))
+                foreach (IMtl subMtl in this.GetTargetMtls(iMtl))
                 {
                     nodeMtls.Add(subMtl);
                 }
@@ -332,7 +332,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             // 対応するノードを表示する
             foreach (INode node in this.BuildTreeFromMtls(nodeMtls))
             {
-                INode mtlNode = this.GetMtlToSelect(node, this.mtlRoot);
+                INode mtlNode = this.FindSameMtlNode(node, this.mtlRoot);
                 if (null != mtlNode)
                 {
                     mtlNode.IsVisible = true;
@@ -346,8 +346,8 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// <returns></returns>
         public bool HasSelectedMaxObject()
         {
-            IINodeTab iNodeTab = this.ip.INodeTab.Create();
-            this.ip13.GetSelNodeTab(iNodeTab);
+            IINodeTab iNodeTab = this.maxGlobal.INodeTab.Create();
+            this.maxInterface.GetSelNodeTab(iNodeTab);
 
             // The result is true when at least one scene node is selected.
             return 0 != iNodeTab.Count ? true : false;
@@ -442,7 +442,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// <summary>
         /// マテリアル自身とその全サブマテリアルのうち対象のものを取得して返します
         /// </summary>
-        private HashSet<IMtl> GetSubMtls(IMtl _mtl)
+        private HashSet<IMtl> GetTargetMtls(IMtl _mtl)
         {
             var subMtls = new HashSet<IMtl>();
 
@@ -461,7 +461,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 
                     if (null != subMtl)
                     {
-                        foreach (IMtl mtl in this.GetSubMtls(subMtl))
+                        foreach (IMtl mtl in this.GetTargetMtls(subMtl))
                         {
                             subMtls.Add(mtl);
                         }
@@ -525,7 +525,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// <summary>
         /// 指定したノードと同じマテリアルを持つノードを取得して返します。
         /// </summary>
-        private INode GetMtlToSelect(INode _mtlNode, INode _root)
+        private INode FindSameMtlNode(INode _mtlNode, INode _root)
         {
             if (null == _mtlNode)
             {

@@ -26,17 +26,17 @@ namespace Pencil4_Spreadsheet_Max.Data
 		public	bool					TexOn
 		{
 			get{
-				int	idx = 0;
+				int	paramID = 0;
 				// Texture display is only reported for V-Ray materials; every other material reads
 				// as false.
 				if( CommonAPI.GlobalMethods.IsVRayMtl(this.safeMtl.Mtl) ){
 					// Standard and Shader modes keep texture display in different parameters, so
 					// the index depends on the current shading mode.
-					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Standard ) idx = ConstantProvider.GetInt(20);
+					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Standard ) paramID = ConstantProvider.GetInt(20);
 					else
-					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ) idx = ConstantProvider.GetInt(79);
+					if( this.Shading==Pencil4_Spreadsheet_IF.Data.ShadingType.Shader ) paramID = ConstantProvider.GetInt(79);
 					else return false;
-					if( CommonAPI.GlobalMethods.GetBoolValue(this.safeMtl.Mtl, idx)!=0 ) return true;
+					if( CommonAPI.GlobalMethods.GetBoolValue(this.safeMtl.Mtl, paramID)!=0 ) return true;
 				}
 				return false;
 			}
@@ -131,19 +131,19 @@ namespace Pencil4_Spreadsheet_Max.Data
 		/// </summary>
 		private	List<IMtl>	GetOwnerMtlList( IMtl mtl )
 		{
-			IMtl						mtl2 = null;
+			IMtl						ownerMtl = null;
 			List<IMtl>					list = new List<IMtl>();
-			IDependentIterator			ie = this.global.DependentIterator.Create(mtl);
+			IDependentIterator			iterator = this.global.DependentIterator.Create(mtl);
 			while( true ){
-				IReferenceMaker		r = ie.Next();
+				IReferenceMaker		r = iterator.Next();
 				// The iterator returns null once all dependents have been visited.
 				if( r==null ) break;
 				
 				if( (int)r.SuperClassID!=ConstantProvider.GetInt(80) ) continue;
 				
-				mtl2 = r as IMtl;
-				if( mtl2!=null ){
-					list.Add(mtl2);
+				ownerMtl = r as IMtl;
+				if( ownerMtl!=null ){
+					list.Add(ownerMtl);
 				}
 			}
 			return list;

@@ -312,7 +312,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         public bool GetBoolean(int _paramBlockID, short _paramID)
         {
             IIParamBlock2 pb = null;
-            int def = 0;
+            int storedValue = 0;
             bool data = false;
 
             try
@@ -325,12 +325,12 @@ namespace Pencil4_Spreadsheet_Max.Data
 
                     // The integer is read only when both identifiers are valid, so with a missing
                     // target or a -1 block the result stays false.
-                    def = pb.GetInt(_paramID, 0, 0);
+                    storedValue = pb.GetInt(_paramID, 0, 0);
                 }
 
                 // Any non-zero stored integer reads as true, not just 1, which matches the 0/1
                 // encoding used by the setters.
-                if (def != 0)
+                if (storedValue != 0)
                 {
                     data = true;
                 }

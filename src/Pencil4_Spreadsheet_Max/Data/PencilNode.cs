@@ -11,7 +11,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 {
 	public abstract class PencilNode : INode
 	{
-		protected static int num;
+		protected static int nodeCounter;
 
 		private int no;
 
@@ -137,7 +137,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 		{
 			// Numbers come from a static counter shared by every subclass, so each new node gets a
 			// distinct, increasing No within the process.
-			No = num++;
+			No = nodeCounter++;
 			Enabled = true;
 			Children = new List<INode>();
 			SelectedState = 0;
@@ -258,7 +258,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 					continue;
 				}
 				l.Add(c);
-				foreach (PencilNode m in c.GetAllCMtlNode())
+				foreach (PencilNode m in c.GetDescendants())
 				{
 					if (m.IsVisible)
 					{
@@ -272,12 +272,12 @@ namespace Pencil4_Spreadsheet_Max.Data
 		/// <summary>
 		/// Every node below this one, each followed by its own descendants.
 		/// </summary>
-		public IEnumerable<INode> GetAllCMtlNode()
+		public IEnumerable<INode> GetDescendants()
 		{
 			foreach (PencilNode c in Children)
 			{
 				yield return c;
-				foreach (INode d in c.GetAllCMtlNode())
+				foreach (INode d in c.GetDescendants())
 				{
 					yield return d;
 				}
@@ -439,18 +439,18 @@ public sealed class ColorMapEventArgs : EventArgs, ICloneable
 {
 	private object sender;
 
-	private int no;
+	private int columnIndex;
 
 	private Dictionary<nint, System.Drawing.Color> replaceColors;
 
-	public object GetData()
+	public object GetSender()
 	{
 		return sender;
 	}
 
-	public int GetCount()
+	public int GetColumnIndex()
 	{
-		return no;
+		return columnIndex;
 	}
 
 	public Dictionary<nint, System.Drawing.Color> GetColors()
@@ -458,10 +458,10 @@ public sealed class ColorMapEventArgs : EventArgs, ICloneable
 		return replaceColors;
 	}
 
-	public ColorMapEventArgs(object _sender, int _no, Dictionary<nint, System.Drawing.Color> _replaceColors)
+	public ColorMapEventArgs(object _sender, int _columnIndex, Dictionary<nint, System.Drawing.Color> _replaceColors)
 	{
 		sender = _sender;
-		no = _no;
+		columnIndex = _columnIndex;
 		replaceColors = _replaceColors;
 	}
 
@@ -469,6 +469,6 @@ public sealed class ColorMapEventArgs : EventArgs, ICloneable
 	{
 		// Only the dictionary is copied; the sender and the color values are shared with the
 		// original.
-		return new ColorMapEventArgs(sender, no, replaceColors.ShallowCopy());
+		return new ColorMapEventArgs(sender, columnIndex, replaceColors.ShallowCopy());
 	}
 }

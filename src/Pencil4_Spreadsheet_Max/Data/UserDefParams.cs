@@ -12,17 +12,17 @@ namespace Pencil4_Spreadsheet_Max.Data
         SafeCustAttrib safeUserDefCA;
 
         int blockID;
-        short lblColorID;
+        short labelColorID;
         short commentID;
 
         public System.Drawing.Color Label
         {
             get
             {
-                var pblock = doGetParamBlock(ownerRefTarget);
+                var pblock = GetUserDefParamBlock(ownerRefTarget);
                 if (pblock != null)
                 {
-                    var c = pblock.GetColor(blockID, lblColorID);
+                    var c = pblock.GetColor(blockID, labelColorID);
                     if (c != null)
                     {
                         return c.ToColor();
@@ -34,10 +34,10 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
             set
             {
-                var pblock = doGetParamBlock(ownerRefTarget);
+                var pblock = GetUserDefParamBlock(ownerRefTarget);
                 if (pblock != null)
                 {
-                    pblock.SetValue(blockID, lblColorID, value.ToMaxIColor());
+                    pblock.SetValue(blockID, labelColorID, value.ToMaxIColor());
                 }
             }
         }
@@ -46,7 +46,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                var pblock = doGetParamBlock(ownerRefTarget);
+                var pblock = GetUserDefParamBlock(ownerRefTarget);
                 if (pblock != null)
                 {
                     return pblock.GetStr(blockID, commentID);
@@ -57,7 +57,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
             set
             {
-                var pblock = doGetParamBlock(ownerRefTarget);
+                var pblock = GetUserDefParamBlock(ownerRefTarget);
                 if (pblock != null)
                 {
                     pblock.SetValue(blockID, commentID, value);
@@ -70,25 +70,25 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             ownerRefTarget = _safeRefTarget;
             blockID = _blockID;
-            lblColorID = _colorID;
+            labelColorID = _colorID;
             commentID = _commentID;
         }
 
 
-        private ParamBlock doGetParamBlock(SafeIRefTarget safeRefTarget)
+        private ParamBlock GetUserDefParamBlock(SafeIRefTarget safeRefTarget)
         {
             if (safeRefTarget != null)
             {
                 // Each custom attribute is checked in order, and the first one whose class ID
                 // matches both ID parts is the one used.
-                var ICAC = safeRefTarget.RefTarget.CustAttribContainer;
-                if (ICAC != null)
+                var container = safeRefTarget.RefTarget.CustAttribContainer;
+                if (container != null)
                 {
-                    for (int i = 0; i < ICAC.NumCustAttribs; i++)
+                    for (int i = 0; i < container.NumCustAttribs; i++)
                     {
                         // This field is overwritten on each iteration, so after a search that
                         // finds no match it holds the last attribute checked, not a matching one.
-                        safeUserDefCA = ICAC.GetCustAttrib(i).ToSafe();
+                        safeUserDefCA = container.GetCustAttrib(i).ToSafe();
                         if (safeUserDefCA != null)
                         {
                             var classID = safeUserDefCA.RefTarget.ClassID;

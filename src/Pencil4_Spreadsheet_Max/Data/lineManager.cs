@@ -53,7 +53,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 
 		public IRootNode LineRoot { get; set; }
 
-		private HashSet<IMtl> materialListForBuild = new HashSet<IMtl>();
+		private HashSet<IMtl> sceneMaterials = new HashSet<IMtl>();
 
 		/// <summary>
 		/// Any read or parse failure returns null instead of throwing. NodeUpdater runs only on a
@@ -135,11 +135,11 @@ namespace Pencil4_Spreadsheet_Max.Data
 			return false;
 		}
 
-		public void MoveLineNode(List<ILineNode> _selectedNodeList, INode _targetNode, bool _f)
+		public void MoveLineNode(List<ILineNode> _selectedNodeList, INode _targetNode, bool _after)
 		{
 			IRootNode root = _targetNode.GetRootNode();
 			ILineNode lineNode = _targetNode.GetLineNode();
-			int idx = this.GetNodeIndexFromNodeList(lineNode, root.Children, _f, false);
+			int idx = this.GetNodeIndexFromNodeList(lineNode, root.Children, _after, false);
 			List<INode> list = new List<INode>();
 			foreach (ILineNode selected in _selectedNodeList)
 			{
@@ -156,7 +156,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			}
 		}
 
-		public void MoveLinesetNode(List<ILinesetNode> _selectedNodeList, INode _targetNode, bool _f)
+		public void MoveLinesetNode(List<ILinesetNode> _selectedNodeList, INode _targetNode, bool _after)
 		{
 			ILineNode lineNode = _targetNode.GetLineNode();
 			ILinesetNode targetLineset = _targetNode.GetLinesetNode();
@@ -174,7 +174,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			}
 			// A null target lineset inserts the moved linesets at the front of the line's
 			// children.
-			int idx = this.GetNodeIndexFromNodeList(targetLineset, lineNode.Children, _f, true);
+			int idx = this.GetNodeIndexFromNodeList(targetLineset, lineNode.Children, _after, true);
 			List<INode> nodes = new List<INode>();
 			foreach (ILinesetNode x in _selectedNodeList)
 			{
@@ -190,7 +190,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			}
 		}
 
-		public void MoveObjectAndMtlNode(List<INode> _selectedNodeList, INode _targetNode, bool _f)
+		public void MoveObjectAndMtlNode(List<INode> _selectedNodeList, INode _targetNode, bool _after)
 		{
 			ILineNode lineNode = _targetNode.GetLineNode();
 			ILinesetNode linesetNode = _targetNode.GetLinesetNode();
@@ -236,20 +236,20 @@ namespace Pencil4_Spreadsheet_Max.Data
 			if (_targetNode.NType == NodeTypeObject)
 			{
 				objectNode = _targetNode as ObjectNode;
-				objectAfter = _f;
+				objectAfter = _after;
 				// The target is an object, so the materials go before the first material in the
 				// lineset.
-				mtlNode = this.GetMtlAfterCloseFile(linesetNode.Children);
+				mtlNode = this.GetFirstMtlNode(linesetNode.Children);
 				mtlAfter = false;
 			}
 			else if (_targetNode.NType == NodeTypeMtl)
 			{
 				// The target is a material, so the objects go after the last object in the
 				// lineset.
-				objectNode = this.GetObjectAfterCloseFile(linesetNode.Children);
+				objectNode = this.GetLastObjectNode(linesetNode.Children);
 				mtlNode = _targetNode as MtlNode;
 				objectAfter = true;
-				mtlAfter = _f;
+				mtlAfter = _after;
 			}
 			// With no object in the lineset, the lineset node is the target, and the objects go to
 			// the front of its children.
@@ -271,7 +271,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			}
 		}
 
-		public void MoveObjectNode(List<IObjectNode> _selectedNodeList, INode _targetNode, bool _f)
+		public void MoveObjectNode(List<IObjectNode> _selectedNodeList, INode _targetNode, bool _after)
 		{
 			ILineNode lineNode = _targetNode.GetLineNode();
 			ILinesetNode linesetNode = _targetNode.GetLinesetNode();
@@ -284,32 +284,32 @@ namespace Pencil4_Spreadsheet_Max.Data
 			}
 			// The whole move is refused if any selected node belongs to a different line than the
 			// target.
-			bool flag2 = true;
-			foreach (IObjectNode objectNode2 in _selectedNodeList)
+			bool isSameLine = true;
+			foreach (IObjectNode selected in _selectedNodeList)
 			{
-				if (objectNode2.GetLineNode() != lineNode)
+				if (selected.GetLineNode() != lineNode)
 				{
-					flag2 = false;
+					isSameLine = false;
 				}
 			}
-			if (!flag2)
+			if (!isSameLine)
 			{
 				return;
 			}
-			int objInsertIdx = this.GetNodeIndexFromNodeList(objectNode, linesetNode.Children, _f, true);
+			int objInsertIdx = this.GetNodeIndexFromNodeList(objectNode, linesetNode.Children, _after, true);
 			List<INode> nodes = new List<INode>();
-			foreach (IObjectNode objectNode3 in _selectedNodeList)
+			foreach (IObjectNode selected in _selectedNodeList)
 			{
-				nodes.Add(new ObjectNode((ObjectNode)objectNode3));
+				nodes.Add(new ObjectNode((ObjectNode)selected));
 			}
 			linesetNode.InsertRange(nodes, objInsertIdx);
-			foreach (IObjectNode objectNode4 in _selectedNodeList)
+			foreach (IObjectNode selected in _selectedNodeList)
 			{
-				objectNode4.Delete();
+				selected.Delete();
 			}
 		}
 
-		public void MoveMtlNode(List<IMtlNode> _selectedNodeList, INode _targetNode, bool _f)
+		public void MoveMtlNode(List<IMtlNode> _selectedNodeList, INode _targetNode, bool _after)
 		{
 			ILineNode lineNode = _targetNode.GetLineNode();
 			ILinesetNode linesetNode = _targetNode.GetLinesetNode();
@@ -318,28 +318,28 @@ namespace Pencil4_Spreadsheet_Max.Data
 			{
 				return;
 			}
-			bool flag2 = true;
-			foreach (IMtlNode mtlNode2 in _selectedNodeList)
+			bool isSameLine = true;
+			foreach (IMtlNode selected in _selectedNodeList)
 			{
-				if (mtlNode2.GetLineNode() != lineNode)
+				if (selected.GetLineNode() != lineNode)
 				{
-					flag2 = false;
+					isSameLine = false;
 				}
 			}
-			if (!flag2)
+			if (!isSameLine)
 			{
 				return;
 			}
-			int mtlInsertIdx = this.GetNodeIndexFromNodeList(mtlNode, linesetNode.Children, _f, false);
+			int mtlInsertIdx = this.GetNodeIndexFromNodeList(mtlNode, linesetNode.Children, _after, false);
 			List<INode> nodes = new List<INode>();
-			foreach (IMtlNode mtlNode3 in _selectedNodeList)
+			foreach (IMtlNode selected in _selectedNodeList)
 			{
-				nodes.Add(new MtlNode((MtlNode)mtlNode3));
+				nodes.Add(new MtlNode((MtlNode)selected));
 			}
 			linesetNode.InsertRange(nodes, mtlInsertIdx);
-			foreach (IMtlNode mtlNode4 in _selectedNodeList)
+			foreach (IMtlNode selected in _selectedNodeList)
 			{
-				mtlNode4.Delete();
+				selected.Delete();
 			}
 		}
 
@@ -350,15 +350,15 @@ namespace Pencil4_Spreadsheet_Max.Data
 				this.OpenAndSelectSub(_closeLNodeList, _openLSNodeList);
 				foreach (INode baseNode in _selectedNodeList)
 				{
-					INode baseNode2 = this.FindNode(baseNode, this.LineRoot);
-					if (baseNode2 != null)
+					INode found = this.FindNode(baseNode, this.LineRoot);
+					if (found != null)
 					{
 						// Selected is applied first and then overwritten with Main for the main
 						// node, so the main node ends up Main only.
-						baseNode2.SelectedState = SelectStateSelected;
-						if (this.IsSameNode(baseNode2, _mainSelectedNode))
+						found.SelectedState = SelectStateSelected;
+						if (this.IsSameNode(found, _mainSelectedNode))
 						{
-							baseNode2.SelectedState = SelectStateMain;
+							found.SelectedState = SelectStateMain;
 						}
 					}
 				}
@@ -391,23 +391,23 @@ namespace Pencil4_Spreadsheet_Max.Data
 					}
 					// A pointer may occur under several lines; every occurrence under _parentLine
 					// is selected, not just the first.
-					foreach (INode baseNode2 in this.FindNodes(intPtr, this.LineRoot))
+					foreach (INode candidate in this.FindNodes(intPtr, this.LineRoot))
 					{
-						INode baseNode3 = baseNode2.GetLineNode();
-						if (this.IsSameNode(_parentLine, baseNode3))
+						INode lineOfNode = candidate.GetLineNode();
+						if (this.IsSameNode(_parentLine, lineOfNode))
 						{
-							baseNode2.SelectedState = SelectStateSelected;
-							if (this.IsSameNode(_mainSelectedNode, baseNode2))
+							candidate.SelectedState = SelectStateSelected;
+							if (this.IsSameNode(_mainSelectedNode, candidate))
 							{
-								baseNode2.SelectedState = SelectStateMain;
+								candidate.SelectedState = SelectStateMain;
 							}
 						}
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(ex2.Message, EncodedStringTable.GetString(9640));
+				MessageBox.Show(ex.Message, EncodedStringTable.GetString(9640));
 			}
 		}
 
@@ -444,26 +444,26 @@ namespace Pencil4_Spreadsheet_Max.Data
 						// The same scene pointer can appear under several lines, so a node is
 						// matched only when its parent line matches. The break keeps only the
 						// first match per entry.
-						foreach (INode baseNode2 in this.FindNodes(_selectedNodeList[i], this.LineRoot))
+						foreach (INode candidate in this.FindNodes(_selectedNodeList[i], this.LineRoot))
 						{
-							INode baseNode3 = baseNode2.GetLineNode();
-							if (this.IsSameNode(_parentLineList[i], baseNode3))
+							INode lineOfNode = candidate.GetLineNode();
+							if (this.IsSameNode(_parentLineList[i], lineOfNode))
 							{
-								baseNode2.SelectedState = SelectStateSelected;
-								if (!this.IsSameNode(_mainSelectedNode, baseNode2))
+								candidate.SelectedState = SelectStateSelected;
+								if (!this.IsSameNode(_mainSelectedNode, candidate))
 								{
 									break;
 								}
-								baseNode2.SelectedState = SelectStateMain;
+								candidate.SelectedState = SelectStateMain;
 								break;
 							}
 						}
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(ex2.Message, EncodedStringTable.GetString(9280));
+				MessageBox.Show(ex.Message, EncodedStringTable.GetString(9280));
 			}
 		}
 
@@ -484,18 +484,18 @@ namespace Pencil4_Spreadsheet_Max.Data
 			}
 			foreach (INode baseNode in _closeLNodeList)
 			{
-				INode baseNode2 = this.FindNode(baseNode, this.LineRoot);
-				if (baseNode2 != null)
+				INode found = this.FindNode(baseNode, this.LineRoot);
+				if (found != null)
 				{
-					baseNode2.IsOpen = false;
+					found.IsOpen = false;
 				}
 			}
-			foreach (INode baseNode3 in _openLSNodeList)
+			foreach (INode openNode in _openLSNodeList)
 			{
-				INode baseNode4 = this.FindNode(baseNode3, this.LineRoot);
-				if (baseNode4 != null)
+				INode found = this.FindNode(openNode, this.LineRoot);
+				if (found != null)
 				{
-					baseNode4.IsOpen = true;
+					found.IsOpen = true;
 				}
 			}
 		}
@@ -521,12 +521,12 @@ namespace Pencil4_Spreadsheet_Max.Data
 					baseNode.IsOpen = false;
 				}
 			}
-			foreach (IntPtr intPtr2 in _openLSNodeList)
+			foreach (IntPtr openPtr in _openLSNodeList)
 			{
-				INode baseNode2 = this.FindNode(intPtr2, this.LineRoot);
-				if (baseNode2 != null)
+				INode found = this.FindNode(openPtr, this.LineRoot);
+				if (found != null)
 				{
-					baseNode2.IsOpen = true;
+					found.IsOpen = true;
 				}
 			}
 		}
@@ -538,13 +538,13 @@ namespace Pencil4_Spreadsheet_Max.Data
 				this.OpenAndSelectSub(_closeNodeList);
 				foreach (INode baseNode in _selectedNodeList)
 				{
-					INode baseNode2 = this.FindNode(baseNode, this.LineRoot);
-					if (baseNode2 != null)
+					INode found = this.FindNode(baseNode, this.LineRoot);
+					if (found != null)
 					{
-						baseNode2.SelectedState = SelectStateSelected;
-						if (this.IsSameNode(baseNode2, _mainSelectedNode))
+						found.SelectedState = SelectStateSelected;
+						if (this.IsSameNode(found, _mainSelectedNode))
 						{
-							baseNode2.SelectedState = SelectStateMain;
+							found.SelectedState = SelectStateMain;
 						}
 					}
 				}
@@ -575,23 +575,23 @@ namespace Pencil4_Spreadsheet_Max.Data
 						}
 						continue;
 					}
-					foreach (INode baseNode2 in this.FindNodes(intPtr, this.LineRoot))
+					foreach (INode candidate in this.FindNodes(intPtr, this.LineRoot))
 					{
-						INode baseNode3 = baseNode2.GetLineNode();
-						if (this.IsSameNode(_parentLine, baseNode3))
+						INode lineOfNode = candidate.GetLineNode();
+						if (this.IsSameNode(_parentLine, lineOfNode))
 						{
-							baseNode2.SelectedState = SelectStateSelected;
-							if (this.IsSameNode(_mainSelectedNode, baseNode2))
+							candidate.SelectedState = SelectStateSelected;
+							if (this.IsSameNode(_mainSelectedNode, candidate))
 							{
-								baseNode2.SelectedState = SelectStateMain;
+								candidate.SelectedState = SelectStateMain;
 							}
 						}
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(ex2.Message, EncodedStringTable.GetString(9420));
+				MessageBox.Show(ex.Message, EncodedStringTable.GetString(9420));
 			}
 		}
 
@@ -623,26 +623,26 @@ namespace Pencil4_Spreadsheet_Max.Data
 					}
 					for (int i = 0; i < _selectedNodeList.Count; i++)
 					{
-						foreach (INode baseNode2 in this.FindNodes(_selectedNodeList[i], this.LineRoot))
+						foreach (INode candidate in this.FindNodes(_selectedNodeList[i], this.LineRoot))
 						{
-							INode baseNode3 = baseNode2.GetLineNode();
-							if (this.IsSameNode(_parentLineList[i], baseNode3))
+							INode lineOfNode = candidate.GetLineNode();
+							if (this.IsSameNode(_parentLineList[i], lineOfNode))
 							{
-								baseNode2.SelectedState = SelectStateSelected;
-								if (!this.IsSameNode(_mainSelectedNode, baseNode2))
+								candidate.SelectedState = SelectStateSelected;
+								if (!this.IsSameNode(_mainSelectedNode, candidate))
 								{
 									break;
 								}
-								baseNode2.SelectedState = SelectStateMain;
+								candidate.SelectedState = SelectStateMain;
 								break;
 							}
 						}
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(ex2.Message, EncodedStringTable.GetString(9366));
+				MessageBox.Show(ex.Message, EncodedStringTable.GetString(9366));
 			}
 		}
 
@@ -657,10 +657,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 			}
 			foreach (INode baseNode in _closeLNodeList)
 			{
-				INode baseNode2 = this.FindNode(baseNode, this.LineRoot);
-				if (baseNode2 != null)
+				INode found = this.FindNode(baseNode, this.LineRoot);
+				if (found != null)
 				{
-					baseNode2.IsOpen = false;
+					found.IsOpen = false;
 				}
 			}
 		}
@@ -719,7 +719,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 				}
 				// Rebuilds the material set from the scene before the pass below, which marks
 				// material nodes as present by native pointer.
-				this.cleanComposite();
+				this.CollectSceneMaterials();
 				foreach (INode node in _root)
 				{
 					if (node.NType != NodeTypeMtl)
@@ -727,7 +727,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 						continue;
 					}
 					mtlNode = node as MtlNode;
-					foreach (IMtl mtl in this.materialListForBuild)
+					foreach (IMtl mtl in this.sceneMaterials)
 					{
 						if (mtl.NativePointer == mtlNode.NativePtr)
 						{
@@ -744,16 +744,16 @@ namespace Pencil4_Spreadsheet_Max.Data
 			return true;
 		}
 
-		private void cleanComposite()
+		private void CollectSceneMaterials()
 		{
 			try
 			{
-				this.materialListForBuild = new HashSet<IMtl>();
-				foreach (IMtl x in this.GetMaterialListFromScene(this.maxInterface.RootNode))
+				this.sceneMaterials = new HashSet<IMtl>();
+				foreach (IMtl sceneMtl in this.GetMaterialListFromScene(this.maxInterface.RootNode))
 				{
-					foreach (IMtl x2 in this.GetMaterialListFromMtl(x))
+					foreach (IMtl mtl in this.GetMaterialListFromMtl(sceneMtl))
 					{
-						this.materialListForBuild.Add(x2);
+						this.sceneMaterials.Add(mtl);
 					}
 				}
 			}
@@ -1017,15 +1017,15 @@ namespace Pencil4_Spreadsheet_Max.Data
 		}
 
 		/// <summary>
-		/// Counts the position of _node in _nodeList by reference; _isBase true gives the slot
-		/// after it. Example: list [A,B,C], node B gives 1, or 2 with _isBase. If the node is
-		/// absent the result is the list count, so inserts go to the end. With _isPencilNode a null
+		/// Counts the position of _node in _nodeList by reference; _after true gives the slot
+		/// after it. Example: list [A,B,C], node B gives 1, or 2 with _after. If the node is
+		/// absent the result is the list count, so inserts go to the end. With _nullAtFront a null
 		/// node gives 0 (front of the list).
 		/// </summary>
-		private int GetNodeIndexFromNodeList(INode _node, List<INode> _nodeList, bool _isBase, bool _isPencilNode = false)
+		private int GetNodeIndexFromNodeList(INode _node, List<INode> _nodeList, bool _after, bool _nullAtFront = false)
 		{
 			int num = 0;
-			if (_isPencilNode)
+			if (_nullAtFront)
 			{
 				if (_node == null)
 				{
@@ -1036,7 +1036,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			{
 				if (node == _node)
 				{
-					if (_isBase)
+					if (_after)
 					{
 						num = num + 1;
 					}
@@ -1050,10 +1050,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 		/// <summary>
 		/// Returns the last object child, or null if there is none.
 		/// </summary>
-		private ObjectNode GetObjectAfterCloseFile(List<INode> _cnodeList)
+		private ObjectNode GetLastObjectNode(List<INode> _children)
 		{
 			ObjectNode result = null;
-			foreach (INode baseNode in _cnodeList)
+			foreach (INode baseNode in _children)
 			{
 				if (baseNode.NType == NodeTypeObject)
 				{
@@ -1066,10 +1066,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 		/// <summary>
 		/// Returns the first material child, or null if there is none.
 		/// </summary>
-		private MtlNode GetMtlAfterCloseFile(List<INode> _cnodeList)
+		private MtlNode GetFirstMtlNode(List<INode> _children)
 		{
 			MtlNode result = null;
-			foreach (INode baseNode in _cnodeList)
+			foreach (INode baseNode in _children)
 			{
 				if (baseNode.NType != NodeTypeMtl)
 				{
