@@ -14,16 +14,16 @@ internal sealed class CellGrid
 	private static int trackStart;
 
 
-	public List<GradientStop> Cells;
+	public List<GradientStop> Stops;
 
 
-	private int ownerIndex;
+	private int stopTop;
 
 
-	private int markerHeight;
+	private int stopWidth;
 
 
-	private int markerWidth;
+	private int stopHeight;
 
 
 	private bool locked;
@@ -43,20 +43,20 @@ internal sealed class CellGrid
 	/// Recomputes the shared static track length with the same formula as the constructor, then
 	/// hands the new length to every stop.
 	/// </summary>
-	public void ShiftCells(int e)
+	public void Resize(int width)
 	{
-		trackLength = e - ConstantProvider.GetInt(7) * trackStart;
-		for (int i = 0; i < Cells.Count; i++)
+		trackLength = width - ConstantProvider.GetInt(7) * trackStart;
+		for (int i = 0; i < Stops.Count; i++)
 		{
-			CellShifter.knw(Cells[i], trackLength);
+			CellShifter.knw(Stops[i], trackLength);
 		}
 	}
 
 	public void ResetCells()
 	{
-		for (int i = 0; i < Cells.Count; i++)
+		for (int i = 0; i < Stops.Count; i++)
 		{
-			CellResetter.kny(Cells[i]);
+			CellResetter.kny(Stops[i]);
 		}
 	}
 
@@ -80,17 +80,17 @@ internal sealed class CellGrid
 	public void UpdateCellSelection(bool e, bool m)
 	{
 		GridPreparer.koa(this);
-		for (int num = Cells.Count - ConstantProvider.GetInt(0); num >= ConstantProvider.GetInt(5); num -= ConstantProvider.GetInt(0))
+		for (int num = Stops.Count - ConstantProvider.GetInt(0); num >= ConstantProvider.GetInt(5); num -= ConstantProvider.GetInt(0))
 		{
-			CellActivator.koc(Cells[num]);
+			CellActivator.koc(Stops[num]);
 		}
 	}
 
 	public void ResetStates()
 	{
-		for (int i = 0; i < Cells.Count; i++)
+		for (int i = 0; i < Stops.Count; i++)
 		{
-			Cells[i].Mode = ConstantProvider.GetInt(3);
+			Stops[i].Mode = ConstantProvider.GetInt(3);
 		}
 	}
 
@@ -100,8 +100,8 @@ internal sealed class CellGrid
 		{
 			float horizontalResolution = DpiHelper.fzz(graphics) / ConstantProvider.GetFloat(0);
 			float verticalResolution = GraphicsMeasure.gab(graphics) / ConstantProvider.GetFloat(0);
-			markerWidth = (int)(ConstantProvider.GetFloat(12) * verticalResolution);
-			markerHeight = (int)(ConstantProvider.GetFloat(22) * horizontalResolution);
+			stopHeight = (int)(ConstantProvider.GetFloat(12) * verticalResolution);
+			stopWidth = (int)(ConstantProvider.GetFloat(22) * horizontalResolution);
 		}
 	}
 
@@ -109,35 +109,35 @@ internal sealed class CellGrid
 	/// Every new grid overwrites the static trackStart and trackLength, so it changes the extents
 	/// that all other grids and their stops read.
 	/// </summary>
-	public CellGrid(Point e, Size m, int x)
+	public CellGrid(Point location, Size barSize, int top)
 	{
-		markerHeight = ConstantProvider.GetInt(42);
-		markerWidth = ConstantProvider.GetInt(58);
-		Cells = new List<GradientStop>();
-		origin = e;
+		stopWidth = ConstantProvider.GetInt(42);
+		stopHeight = ConstantProvider.GetInt(58);
+		Stops = new List<GradientStop>();
+		origin = location;
 		// The track starts at a coordinate taken from the origin, and the same value is subtracted
 		// again below to get the usable length.
 		trackStart = PointHelper.gha(ref origin);
 		locked = ConstantProvider.GetInt(5) != 0;
-		ownerIndex = x;
-		size = m;
+		stopTop = top;
+		size = barSize;
 		trackLength = DimensionConverter.gbd(ref size) - ConstantProvider.GetInt(7) * PointHelper.gha(ref origin);
 	}
 
-	public void RefreshCells()
+	public void ResetSnaps()
 	{
-		for (int i = 0; i < Cells.Count; i++)
+		for (int i = 0; i < Stops.Count; i++)
 		{
-			CellInvalidator.koi(Cells[i]);
+			CellInvalidator.koi(Stops[i]);
 		}
 	}
 
-	public int CountMarkedCells()
+	public int CountMarkedStops()
 	{
 		int num = ConstantProvider.GetInt(5);
-		for (int i = 0; i < Cells.Count; i++)
+		for (int i = 0; i < Stops.Count; i++)
 		{
-			if (Cells[i].Mode == ConstantProvider.GetInt(7))
+			if (Stops[i].Mode == ConstantProvider.GetInt(7))
 			{
 				num += ConstantProvider.GetInt(0);
 			}
@@ -145,11 +145,11 @@ internal sealed class CellGrid
 		return num;
 	}
 
-	public bool HasMarkedCell()
+	public bool HasMarkedStop()
 	{
-		for (int i = 0; i < Cells.Count; i++)
+		for (int i = 0; i < Stops.Count; i++)
 		{
-			if (Cells[i].Mode == ConstantProvider.GetInt(7))
+			if (Stops[i].Mode == ConstantProvider.GetInt(7))
 			{
 				return ConstantProvider.GetInt(0) != 0;
 			}
@@ -163,9 +163,9 @@ internal sealed class CellGrid
 	/// </summary>
 	public int GetFirstMarkedKey()
 	{
-		for (int i = 0; i < Cells.Count; i++)
+		for (int i = 0; i < Stops.Count; i++)
 		{
-			GradientStop cell = Cells[i];
+			GradientStop cell = Stops[i];
 			if (cell.Mode == ConstantProvider.GetInt(7))
 			{
 				return CellKeyProvider.key(cell);
@@ -180,19 +180,19 @@ internal sealed class CellGrid
 	/// </summary>
 	public int GetLastMarkedKey()
 	{
-		for (int num = Cells.Count - ConstantProvider.GetInt(0); num >= ConstantProvider.GetInt(5); num -= ConstantProvider.GetInt(0))
+		for (int num = Stops.Count - ConstantProvider.GetInt(0); num >= ConstantProvider.GetInt(5); num -= ConstantProvider.GetInt(0))
 		{
-			if (Cells[num].Mode == ConstantProvider.GetInt(7))
+			if (Stops[num].Mode == ConstantProvider.GetInt(7))
 			{
-				return CellKeyProvider.key(Cells[num]);
+				return CellKeyProvider.key(Stops[num]);
 			}
 		}
 		return -1;
 	}
 
-	private Color AdjustColor(Color e)
+	private Color AdjustColor(Color color)
 	{
-		return e;
+		return color;
 	}
 
 	/// <summary>
@@ -200,24 +200,24 @@ internal sealed class CellGrid
 	/// for its end value. The pairing code elsewhere depends on this order, so a zone must never
 	/// add only one stop.
 	/// </summary>
-	public void AppendDataPoints(List<IZone> e)
+	public void LoadZones(List<IZone> zones)
 	{
-		Cells.Clear();
-		IGammaConverter p = FontLookup.kom(GraphicsProvider.gfo(SheetView.CurrentDocument));
-		foreach (IZone item in e)
+		Stops.Clear();
+		IGammaConverter gammaConverter = FontLookup.kom(GraphicsProvider.gfo(SheetView.CurrentDocument));
+		foreach (IZone item in zones)
 		{
 			// The two stops of a zone share the same converted colour position and differ only in
 			// the offset source and the final flag.
-			Cells.Add(CellFactory.kpa(PositionCalculator.kou(p, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(ValueTransform.kow(item)) + PointHelper.gha(ref origin), ownerIndex, markerHeight, markerWidth, trackLength, trackStart, item, ConstantProvider.GetInt(0) != 0));
-			Cells.Add(CellFactory.kpa(PositionCalculator.kou(p, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(EndValueConverter.kpe(item)) + PointHelper.gha(ref origin), ownerIndex, markerHeight, markerWidth, trackLength, trackStart, item, ConstantProvider.GetInt(5) != 0));
+			Stops.Add(CellFactory.kpa(PositionCalculator.kou(gammaConverter, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(ValueTransform.kow(item)) + PointHelper.gha(ref origin), stopTop, stopWidth, stopHeight, trackLength, trackStart, item, ConstantProvider.GetInt(0) != 0));
+			Stops.Add(CellFactory.kpa(PositionCalculator.kou(gammaConverter, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(EndValueConverter.kpe(item)) + PointHelper.gha(ref origin), stopTop, stopWidth, stopHeight, trackLength, trackStart, item, ConstantProvider.GetInt(5) != 0));
 		}
 	}
 
 	public void ClearMarks()
 	{
-		for (int i = 0; i < Cells.Count; i++)
+		for (int i = 0; i < Stops.Count; i++)
 		{
-			Cells[i].Mode = ConstantProvider.GetInt(5);
+			Stops[i].Mode = ConstantProvider.GetInt(5);
 		}
 	}
 
@@ -225,23 +225,23 @@ internal sealed class CellGrid
 	/// Selection rules for one clicked stop. The modifier state is read here, and the current
 	/// selection is realigned only for a plain click that is not told to keep it.
 	/// </summary>
-	public void UpdateNeighborStates(GradientStop e, bool m, bool x)
+	public void SelectStop(GradientStop stop, bool keepSelection, bool allowRange)
 	{
 		bool rangeMode = ((int)ModifierState.jue() & ConstantProvider.GetInt(79)) == ConstantProvider.GetInt(79);
 		bool addMode = (uint)((int)ModifierState.jue() & ConstantProvider.GetInt(93)) > (uint)ConstantProvider.GetInt(5);
-		if (!m && !rangeMode && !addMode)
+		if (!keepSelection && !rangeMode && !addMode)
 		{
 			SelectionAligner.kpg(this);
 		}
 		int index = ConstantProvider.GetInt(5);
-		foreach (GradientStop cell in Cells)
+		foreach (GradientStop cell in Stops)
 		{
-			if (cell == e)
+			if (cell == stop)
 			{
 				// The partner is the other stop of the same zone, found by the stop's place within
-				// the pair that AppendDataPoints added together.
-				GradientStop partner = ((index % ConstantProvider.GetInt(7) == 0) ? Cells[index + ConstantProvider.GetInt(0)] : Cells[index - ConstantProvider.GetInt(0)]);
-				if (rangeMode && x)
+				// the pair that LoadZones added together.
+				GradientStop partner = ((index % ConstantProvider.GetInt(7) == 0) ? Stops[index + ConstantProvider.GetInt(0)] : Stops[index - ConstantProvider.GetInt(0)]);
+				if (rangeMode && allowRange)
 				{
 					switch (cell.Mode)
 					{
@@ -305,20 +305,20 @@ internal sealed class CellGrid
 	/// Same rules as the single-click version, applied to every stop that the rectangle hits.
 	/// Unlike the click, the range branch here does not need an extra flag.
 	/// </summary>
-	public void UpdateStatesInRect(Rectangle e, bool m, bool x)
+	public void SelectStopsInRect(Rectangle rect, bool keepSelection, bool x)
 	{
 		bool rangeMode = ((int)ModifierState.jue() & ConstantProvider.GetInt(79)) == ConstantProvider.GetInt(79);
 		bool addMode = (uint)((int)ModifierState.jue() & ConstantProvider.GetInt(93)) > (uint)ConstantProvider.GetInt(5);
-		if (!m && !rangeMode && !addMode)
+		if (!keepSelection && !rangeMode && !addMode)
 		{
 			SelectionAligner.kpg(this);
 		}
 		int index = ConstantProvider.GetInt(5);
-		foreach (GradientStop cell in Cells)
+		foreach (GradientStop cell in Stops)
 		{
-			if (CellBoundsTester.kpi(cell, e))
+			if (CellBoundsTester.kpi(cell, rect))
 			{
-				GradientStop partner = ((index % ConstantProvider.GetInt(7) == 0) ? Cells[index + ConstantProvider.GetInt(0)] : Cells[index - ConstantProvider.GetInt(0)]);
+				GradientStop partner = ((index % ConstantProvider.GetInt(7) == 0) ? Stops[index + ConstantProvider.GetInt(0)] : Stops[index - ConstantProvider.GetInt(0)]);
 				if (rangeMode)
 				{
 					switch (cell.Mode)
@@ -384,11 +384,11 @@ internal sealed class CellGrid
 	/// and realigns the selection; any other hit leaves locked in its other state. Returns one
 	/// result on a hit and the other when nothing matched.
 	/// </summary>
-	public bool CheckCellRange(int e, int m, bool x)
+	public bool HitTestStops(int mouseX, int mouseY, bool select)
 	{
-		foreach (GradientStop cell in Cells)
+		foreach (GradientStop cell in Stops)
 		{
-			if (!CellRangeMatcher.kpk(cell, e, m, x))
+			if (!CellRangeMatcher.kpk(cell, mouseX, mouseY, select))
 			{
 				continue;
 			}
@@ -407,47 +407,47 @@ internal sealed class CellGrid
 	}
 
 	/// <summary>
-	/// When m is false, the input value is ignored and x is returned unchanged.
+	/// When scaled is false, the input value is ignored and delta is returned unchanged.
 	/// </summary>
-	public double ScaleValue(double e, bool m, int x, int y, int num)
+	public double ScaleValue(double position, bool scaled, int delta, int pivot, int span)
 	{
-		if (m)
+		if (scaled)
 		{
-			return NumericHelper.kpm(e - y) * x / num;
+			return NumericHelper.kpm(position - pivot) * delta / span;
 		}
-		return x;
+		return delta;
 	}
 
 	/// <summary>
-	/// Spreads the marked stops evenly over a span that starts at m and is e wide. The span is
+	/// Spreads the marked stops evenly over a span that starts at start and is width wide. The span is
 	/// first clamped to the keys of the first and last stops, and then, with the add modifier held
-	/// (as RedistributeValues clamps a move), to the neighbours just outside the marked block;
+	/// (as MoveMarkedStops clamps a move), to the neighbours just outside the marked block;
 	/// without it the order passes push those neighbours along.
 	/// </summary>
-	public void AdjustOffsets(int e, int m, int x)
+	public void SpreadMarkedStops(int width, int start, int count)
 	{
-		int num = x;
+		int num = count;
 		bool flag = ConstantProvider.GetInt(5) != 0;
 		if (((int)ModifierState.jue() & ConstantProvider.GetInt(93)) != 0)
 		{
 			flag = ConstantProvider.GetInt(0) != 0;
 		}
 		// This clamp indexes the first and last stops directly, so an empty list throws here.
-		if (e + m >= CellKeyProvider.key(Cells[Cells.Count - ConstantProvider.GetInt(0)]))
+		if (width + start >= CellKeyProvider.key(Stops[Stops.Count - ConstantProvider.GetInt(0)]))
 		{
-			e = CellKeyProvider.key(Cells[Cells.Count - ConstantProvider.GetInt(0)]) - m;
+			width = CellKeyProvider.key(Stops[Stops.Count - ConstantProvider.GetInt(0)]) - start;
 		}
-		if (e + m <= CellKeyProvider.key(Cells[ConstantProvider.GetInt(5)]))
+		if (width + start <= CellKeyProvider.key(Stops[ConstantProvider.GetInt(5)]))
 		{
-			e = CellKeyProvider.key(Cells[ConstantProvider.GetInt(5)]) - m;
+			width = CellKeyProvider.key(Stops[ConstantProvider.GetInt(5)]) - start;
 		}
 		if (flag)
 		{
-			int num2 = Cells.Count;
+			int num2 = Stops.Count;
 			int num3 = ConstantProvider.GetInt(5);
-			for (int i = ConstantProvider.GetInt(0); i < Cells.Count - ConstantProvider.GetInt(0); i += ConstantProvider.GetInt(0))
+			for (int i = ConstantProvider.GetInt(0); i < Stops.Count - ConstantProvider.GetInt(0); i += ConstantProvider.GetInt(0))
 			{
-				if (Cells[i].Mode == ConstantProvider.GetInt(7))
+				if (Stops[i].Mode == ConstantProvider.GetInt(7))
 				{
 					if (num2 > i)
 					{
@@ -459,27 +459,27 @@ internal sealed class CellGrid
 					}
 				}
 			}
-			if (e + m >= CellKeyProvider.key(Cells[num3 + ConstantProvider.GetInt(0)]))
+			if (width + start >= CellKeyProvider.key(Stops[num3 + ConstantProvider.GetInt(0)]))
 			{
-				e = CellKeyProvider.key(Cells[num3 + ConstantProvider.GetInt(0)]) - m;
+				width = CellKeyProvider.key(Stops[num3 + ConstantProvider.GetInt(0)]) - start;
 			}
-			if (e + m <= CellKeyProvider.key(Cells[num2 - ConstantProvider.GetInt(0)]))
+			if (width + start <= CellKeyProvider.key(Stops[num2 - ConstantProvider.GetInt(0)]))
 			{
-				e = CellKeyProvider.key(Cells[num2 - ConstantProvider.GetInt(0)]) - m;
+				width = CellKeyProvider.key(Stops[num2 - ConstantProvider.GetInt(0)]) - start;
 			}
 		}
 		int num4 = ConstantProvider.GetInt(5);
-		// Nothing is spread when the count x is too small to give a step; this also avoids
+		// Nothing is spread when the count count is too small to give a step; this also avoids
 		// dividing by zero just below.
 		if (num <= ConstantProvider.GetInt(0))
 		{
 			return;
 		}
-		float num5 = (float)e / (float)(num - ConstantProvider.GetInt(0));
-		if (e > ConstantProvider.GetInt(5))
+		float num5 = (float)width / (float)(num - ConstantProvider.GetInt(0));
+		if (width > ConstantProvider.GetInt(5))
 		{
-			float num6 = m;
-			foreach (GradientStop item in Cells)
+			float num6 = start;
+			foreach (GradientStop item in Stops)
 			{
 				if (item.Mode == ConstantProvider.GetInt(7))
 				{
@@ -488,27 +488,27 @@ internal sealed class CellGrid
 					num4 += ConstantProvider.GetInt(0);
 					if (num4 == num)
 					{
-						// The last marked stop is pinned exactly to m + e, so float rounding in
+						// The last marked stop is pinned exactly to start + width, so float rounding in
 						// the accumulated step cannot leave it short.
-						CellPositionWriter.kjg(item, m + e);
+						CellPositionWriter.kjg(item, start + width);
 					}
 				}
 			}
 			// A forward pass raises any stop that is not past its predecessor, which keeps keys
 			// ordered after the spread.
-			for (int j = ConstantProvider.GetInt(0); j < Cells.Count - ConstantProvider.GetInt(0); j += ConstantProvider.GetInt(0))
+			for (int j = ConstantProvider.GetInt(0); j < Stops.Count - ConstantProvider.GetInt(0); j += ConstantProvider.GetInt(0))
 			{
-				if (CellKeyProvider.key(Cells[j]) <= CellKeyProvider.key(Cells[j - ConstantProvider.GetInt(0)]))
+				if (CellKeyProvider.key(Stops[j]) <= CellKeyProvider.key(Stops[j - ConstantProvider.GetInt(0)]))
 				{
-					CellPositionWriter.kjg(Cells[j], CellKeyProvider.key(Cells[j - ConstantProvider.GetInt(0)]));
+					CellPositionWriter.kjg(Stops[j], CellKeyProvider.key(Stops[j - ConstantProvider.GetInt(0)]));
 				}
 			}
 			return;
 		}
 		// For a negative width the stops are placed from the far end downwards, and the order pass
 		// runs backwards to match.
-		float num7 = m + e;
-		foreach (GradientStop item2 in Cells)
+		float num7 = start + width;
+		foreach (GradientStop item2 in Stops)
 		{
 			if (item2.Mode == ConstantProvider.GetInt(7))
 			{
@@ -516,178 +516,178 @@ internal sealed class CellGrid
 				num7 -= num5;
 			}
 		}
-		for (int num8 = Cells.Count - ConstantProvider.GetInt(7); num8 > ConstantProvider.GetInt(5); num8 -= ConstantProvider.GetInt(0))
+		for (int num8 = Stops.Count - ConstantProvider.GetInt(7); num8 > ConstantProvider.GetInt(5); num8 -= ConstantProvider.GetInt(0))
 		{
-			if (CellKeyProvider.key(Cells[num8]) <= CellKeyProvider.key(Cells[num8 - ConstantProvider.GetInt(0)]))
+			if (CellKeyProvider.key(Stops[num8]) <= CellKeyProvider.key(Stops[num8 - ConstantProvider.GetInt(0)]))
 			{
-				CellPositionWriter.kjg(Cells[num8 - ConstantProvider.GetInt(0)], CellKeyProvider.key(Cells[num8]));
+				CellPositionWriter.kjg(Stops[num8 - ConstantProvider.GetInt(0)], CellKeyProvider.key(Stops[num8]));
 			}
 		}
 	}
 
 	/// <summary>
-	/// Moves the marked stops by e. Positive moves walk from the end and negative moves walk from
-	/// the start, so the leading stop is clamped first. Each move is limited by num3 above and num2
+	/// Moves the marked stops by delta. Positive moves walk from the end and negative moves walk from
+	/// the start, so the leading stop is clamped first. Each move is limited by upperLimit above and lowerLimit
 	/// below.
 	/// </summary>
-	public void RedistributeValues(int e, bool m, bool x = false, int y = 0, int num = 0, int num2 = 0, int num3 = 1000000, int num4 = 0)
+	public void MoveMarkedStops(int delta, bool keepOrder, bool scaled = false, int pivot = 0, int span = 0, int lowerLimit = 0, int upperLimit = 1000000, int unclampedSide = 0)
 	{
-		double num5 = e;
-		// The flag clamps e only once, at the leading marked stop, against its neighbour or the
-		// track end, so the whole group keeps its spacing. num4 can turn this clamp off in one
+		double step = delta;
+		// The flag clamps delta only once, at the leading marked stop, against its neighbour or the
+		// track end, so the whole group keeps its spacing. unclampedSide can turn this clamp off in one
 		// direction.
 		bool flag = ConstantProvider.GetInt(0) != 0;
-		if (m)
+		if (keepOrder)
 		{
-			if (num5 > ConstantProvider.GetDouble(0))
+			if (step > ConstantProvider.GetDouble(0))
 			{
-				for (int num6 = Cells.Count - ConstantProvider.GetInt(7); num6 > ConstantProvider.GetInt(5); num6 -= ConstantProvider.GetInt(0))
+				for (int num6 = Stops.Count - ConstantProvider.GetInt(7); num6 > ConstantProvider.GetInt(5); num6 -= ConstantProvider.GetInt(0))
 				{
-					if (Cells[num6].Mode != ConstantProvider.GetInt(7))
+					if (Stops[num6].Mode != ConstantProvider.GetInt(7))
 					{
 						continue;
 					}
-					// With m set, a stop may not pass the next stop; the last stop is bounded by
+					// With keepOrder set, a stop may not pass the next stop; the last stop is bounded by
 					// the track end instead.
-					int num7 = ((num6 != Cells.Count - ConstantProvider.GetInt(0)) ? CellKeyProvider.key(Cells[num6 + ConstantProvider.GetInt(0)]) : (trackLength + trackStart));
-					if (flag && num4 != ConstantProvider.GetInt(30))
+					int num7 = ((num6 != Stops.Count - ConstantProvider.GetInt(0)) ? CellKeyProvider.key(Stops[num6 + ConstantProvider.GetInt(0)]) : (trackLength + trackStart));
+					if (flag && unclampedSide != ConstantProvider.GetInt(30))
 					{
-						if (CellKeyProvider.key(Cells[num6]) + num5 >= num7)
+						if (CellKeyProvider.key(Stops[num6]) + step >= num7)
 						{
-							e = num7 - CellKeyProvider.key(Cells[num6]);
+							delta = num7 - CellKeyProvider.key(Stops[num6]);
 						}
 						flag = ConstantProvider.GetInt(5) != 0;
 					}
-					num7 = MaxLimiter.guu(num7, num3);
-					num5 = ValueAdjuster.kpq(this, CellValueSelector.kpo(Cells[num6]), x, e, y, num);
-					if (CellKeyProvider.key(Cells[num6]) + num5 < num7)
+					num7 = MaxLimiter.guu(num7, upperLimit);
+					step = ValueAdjuster.kpq(this, CellValueSelector.kpo(Stops[num6]), scaled, delta, pivot, span);
+					if (CellKeyProvider.key(Stops[num6]) + step < num7)
 					{
-						CellValueWriter2.kps(Cells[num6], num5);
+						CellValueWriter2.kps(Stops[num6], step);
 						continue;
 					}
-					CellPositionWriter.kjg(Cells[num6], num7);
+					CellPositionWriter.kjg(Stops[num6], num7);
 				}
 				return;
 			}
-			if (num5 < ConstantProvider.GetDouble(0))
+			if (step < ConstantProvider.GetDouble(0))
 			{
-				for (int num8 = ConstantProvider.GetInt(0); num8 < Cells.Count - ConstantProvider.GetInt(0); num8 += ConstantProvider.GetInt(0))
+				for (int num8 = ConstantProvider.GetInt(0); num8 < Stops.Count - ConstantProvider.GetInt(0); num8 += ConstantProvider.GetInt(0))
 				{
-					if (Cells[num8].Mode != ConstantProvider.GetInt(7))
+					if (Stops[num8].Mode != ConstantProvider.GetInt(7))
 					{
 						continue;
 					}
-					int num9 = ((num8 != 0) ? CellKeyProvider.key(Cells[num8 - ConstantProvider.GetInt(0)]) : trackStart);
-					if (flag && num4 != ConstantProvider.GetInt(31))
+					int num9 = ((num8 != 0) ? CellKeyProvider.key(Stops[num8 - ConstantProvider.GetInt(0)]) : trackStart);
+					if (flag && unclampedSide != ConstantProvider.GetInt(31))
 					{
-						if (CellKeyProvider.key(Cells[num8]) + num5 <= num9)
+						if (CellKeyProvider.key(Stops[num8]) + step <= num9)
 						{
-							e = num9 - CellKeyProvider.key(Cells[num8]);
+							delta = num9 - CellKeyProvider.key(Stops[num8]);
 						}
 						flag = ConstantProvider.GetInt(5) != 0;
 					}
-					num9 = MinLimiter.gus(num9, num2);
-					num5 = ValueAdjuster.kpq(this, CellValueSelector.kpo(Cells[num8]), x, e, y, num);
-					if (CellKeyProvider.key(Cells[num8]) + num5 > num9)
+					num9 = MinLimiter.gus(num9, lowerLimit);
+					step = ValueAdjuster.kpq(this, CellValueSelector.kpo(Stops[num8]), scaled, delta, pivot, span);
+					if (CellKeyProvider.key(Stops[num8]) + step > num9)
 					{
-						CellValueWriter2.kps(Cells[num8], num5);
+						CellValueWriter2.kps(Stops[num8], step);
 						continue;
 					}
-					CellPositionWriter.kjg(Cells[num8], num9);
+					CellPositionWriter.kjg(Stops[num8], num9);
 				}
 			}
 			return;
 		}
-		if (num5 > ConstantProvider.GetDouble(0))
+		if (step > ConstantProvider.GetDouble(0))
 		{
-			for (int num10 = Cells.Count - ConstantProvider.GetInt(7); num10 > ConstantProvider.GetInt(5); num10 -= ConstantProvider.GetInt(0))
+			for (int num10 = Stops.Count - ConstantProvider.GetInt(7); num10 > ConstantProvider.GetInt(5); num10 -= ConstantProvider.GetInt(0))
 			{
-				if (Cells[num10].Mode != ConstantProvider.GetInt(7))
+				if (Stops[num10].Mode != ConstantProvider.GetInt(7))
 				{
 					continue;
 				}
-				// Without m, stops are bounded only by the track ends, and any later stops they
+				// Without keepOrder, stops are bounded only by the track ends, and any later stops they
 				// overtake are pushed along to keep the list ordered.
 				int num11 = trackLength + trackStart;
-				if (flag && num4 != ConstantProvider.GetInt(30))
+				if (flag && unclampedSide != ConstantProvider.GetInt(30))
 				{
-					if (CellKeyProvider.key(Cells[num10]) + num5 >= num11)
+					if (CellKeyProvider.key(Stops[num10]) + step >= num11)
 					{
-						e = num11 - CellKeyProvider.key(Cells[num10]);
+						delta = num11 - CellKeyProvider.key(Stops[num10]);
 					}
 					flag = ConstantProvider.GetInt(5) != 0;
 				}
-				num11 = MaxLimiter.guu(num11, num3);
-				num5 = ValueAdjuster.kpq(this, CellValueSelector.kpo(Cells[num10]), x, e, y, num);
-				if (CellKeyProvider.key(Cells[num10]) + num5 < num11)
+				num11 = MaxLimiter.guu(num11, upperLimit);
+				step = ValueAdjuster.kpq(this, CellValueSelector.kpo(Stops[num10]), scaled, delta, pivot, span);
+				if (CellKeyProvider.key(Stops[num10]) + step < num11)
 				{
-					CellValueWriter2.kps(Cells[num10], num5);
-					for (int num12 = num10 + ConstantProvider.GetInt(0); num12 < Cells.Count; num12 += ConstantProvider.GetInt(0))
+					CellValueWriter2.kps(Stops[num10], step);
+					for (int num12 = num10 + ConstantProvider.GetInt(0); num12 < Stops.Count; num12 += ConstantProvider.GetInt(0))
 					{
-						if (CellValueGetter.kku(Cells[num10]) >= CellValueGetter.kku(Cells[num12]))
+						if (CellValueGetter.kku(Stops[num10]) >= CellValueGetter.kku(Stops[num12]))
 						{
-							CellPositionWriter.kjg(Cells[num12], CellValueGetter.kku(Cells[num10]));
-							CellPositionWriter.kjg(Cells[num10], CellValueGetter.kku(Cells[num10]));
+							CellPositionWriter.kjg(Stops[num12], CellValueGetter.kku(Stops[num10]));
+							CellPositionWriter.kjg(Stops[num10], CellValueGetter.kku(Stops[num10]));
 						}
 					}
 				}
 				else
 				{
-					CellPositionWriter.kjg(Cells[num10], num11);
-					for (int num13 = num10 + ConstantProvider.GetInt(0); num13 < Cells.Count; num13 += ConstantProvider.GetInt(0))
+					CellPositionWriter.kjg(Stops[num10], num11);
+					for (int num13 = num10 + ConstantProvider.GetInt(0); num13 < Stops.Count; num13 += ConstantProvider.GetInt(0))
 					{
-						if (CellValueGetter.kku(Cells[num10]) >= CellValueGetter.kku(Cells[num13]))
+						if (CellValueGetter.kku(Stops[num10]) >= CellValueGetter.kku(Stops[num13]))
 						{
-							CellPositionWriter.kjg(Cells[num13], CellValueGetter.kku(Cells[num10]));
-							CellPositionWriter.kjg(Cells[num10], CellValueGetter.kku(Cells[num10]));
+							CellPositionWriter.kjg(Stops[num13], CellValueGetter.kku(Stops[num10]));
+							CellPositionWriter.kjg(Stops[num10], CellValueGetter.kku(Stops[num10]));
 						}
 					}
 				}
 			}
 			return;
 		}
-		if (!(num5 < ConstantProvider.GetDouble(0)))
+		if (!(step < ConstantProvider.GetDouble(0)))
 		{
 			return;
 		}
-		for (int num14 = ConstantProvider.GetInt(0); num14 < Cells.Count - ConstantProvider.GetInt(0); num14 += ConstantProvider.GetInt(0))
+		for (int num14 = ConstantProvider.GetInt(0); num14 < Stops.Count - ConstantProvider.GetInt(0); num14 += ConstantProvider.GetInt(0))
 		{
-			if (Cells[num14].Mode != ConstantProvider.GetInt(7))
+			if (Stops[num14].Mode != ConstantProvider.GetInt(7))
 			{
 				continue;
 			}
 			int num15 = trackStart;
-			if (flag && num4 != ConstantProvider.GetInt(31))
+			if (flag && unclampedSide != ConstantProvider.GetInt(31))
 			{
-				if (CellKeyProvider.key(Cells[num14]) + num5 <= num15)
+				if (CellKeyProvider.key(Stops[num14]) + step <= num15)
 				{
-					e = num15 - CellKeyProvider.key(Cells[num14]);
+					delta = num15 - CellKeyProvider.key(Stops[num14]);
 				}
 				flag = ConstantProvider.GetInt(5) != 0;
 			}
-			num15 = MinLimiter.gus(num15, num2);
-			num5 = ValueAdjuster.kpq(this, CellValueSelector.kpo(Cells[num14]), x, e, y, num);
-			if (CellKeyProvider.key(Cells[num14]) + num5 > num15)
+			num15 = MinLimiter.gus(num15, lowerLimit);
+			step = ValueAdjuster.kpq(this, CellValueSelector.kpo(Stops[num14]), scaled, delta, pivot, span);
+			if (CellKeyProvider.key(Stops[num14]) + step > num15)
 			{
-				CellValueWriter2.kps(Cells[num14], num5);
+				CellValueWriter2.kps(Stops[num14], step);
 				for (int num16 = num14 - ConstantProvider.GetInt(0); num16 > ConstantProvider.GetInt(5); num16 -= ConstantProvider.GetInt(0))
 				{
-					if (CellValueGetter.kku(Cells[num14]) <= CellValueGetter.kku(Cells[num16]))
+					if (CellValueGetter.kku(Stops[num14]) <= CellValueGetter.kku(Stops[num16]))
 					{
-						CellPositionWriter.kjg(Cells[num16], CellValueGetter.kku(Cells[num14]));
-						CellPositionWriter.kjg(Cells[num14], CellValueGetter.kku(Cells[num14]));
+						CellPositionWriter.kjg(Stops[num16], CellValueGetter.kku(Stops[num14]));
+						CellPositionWriter.kjg(Stops[num14], CellValueGetter.kku(Stops[num14]));
 					}
 				}
 			}
 			else
 			{
-				CellPositionWriter.kjg(Cells[num14], num15);
+				CellPositionWriter.kjg(Stops[num14], num15);
 				for (int num17 = num14 - ConstantProvider.GetInt(0); num17 > ConstantProvider.GetInt(5); num17 -= ConstantProvider.GetInt(0))
 				{
-					if (CellValueGetter.kku(Cells[num14]) <= CellValueGetter.kku(Cells[num17]))
+					if (CellValueGetter.kku(Stops[num14]) <= CellValueGetter.kku(Stops[num17]))
 					{
-						CellPositionWriter.kjg(Cells[num17], CellValueGetter.kku(Cells[num14]));
-						CellPositionWriter.kjg(Cells[num14], CellValueGetter.kku(Cells[num14]));
+						CellPositionWriter.kjg(Stops[num17], CellValueGetter.kku(Stops[num14]));
+						CellPositionWriter.kjg(Stops[num14], CellValueGetter.kku(Stops[num14]));
 					}
 				}
 			}
@@ -697,12 +697,12 @@ internal sealed class CellGrid
 	/// <summary>
 	/// Draws in reverse list order, so lower-index stops are painted last and appear on top.
 	/// </summary>
-	public void DrawCells(Graphics e)
+	public void DrawStops(Graphics graphics)
 	{
-		int num = Cells.Count - ConstantProvider.GetInt(0);
+		int num = Stops.Count - ConstantProvider.GetInt(0);
 		while (num >= ConstantProvider.GetInt(5))
 		{
-			CellRenderer.kgs(Cells[num], e, RenderOptionsProvider.kgq());
+			CellRenderer.kgs(Stops[num], graphics, RenderOptionsProvider.kgq());
 			num -= ConstantProvider.GetInt(0);
 		}
 	}
@@ -712,42 +712,42 @@ internal sealed class CellGrid
 	/// neighbouring stops blends from the left stop's colour to the right one's, so a zone is plain
 	/// between its own two stops and blends into the next zone up to that zone's start.
 	/// </summary>
-	public void Draw(Graphics e)
+	public void Draw(Graphics graphics)
 	{
 		int left = trackStart;
-		for (int i = 0; Cells.Count > 0 && i <= Cells.Count; i++)
+		for (int i = 0; Stops.Count > 0 && i <= Stops.Count; i++)
 		{
-			int right = i < Cells.Count ? CellKeyProvider.key(Cells[i]) : trackStart + trackLength;
+			int right = i < Stops.Count ? CellKeyProvider.key(Stops[i]) : trackStart + trackLength;
 			if (right > left)
 			{
 				// The brush overlaps the span by a pixel on each side, so its wrapped edge colours are not drawn.
-				using (Brush brush = new LinearGradientBrush(new Rectangle(left - 1, origin.Y, right - left + 2, size.Height), Cells[Math.Max(i - 1, 0)].GetFillColor(), Cells[Math.Min(i, Cells.Count - 1)].GetFillColor(), 0f))
+				using (Brush brush = new LinearGradientBrush(new Rectangle(left - 1, origin.Y, right - left + 2, size.Height), Stops[Math.Max(i - 1, 0)].GetFillColor(), Stops[Math.Min(i, Stops.Count - 1)].GetFillColor(), 0f))
 				{
-					e.FillRectangle(brush, left, origin.Y, right - left, size.Height);
+					graphics.FillRectangle(brush, left, origin.Y, right - left, size.Height);
 				}
 				left = right;
 			}
 		}
-		DrawCells(e);
+		DrawStops(graphics);
 	}
 
 	/// <summary>
 	/// Rows past the visible cap have no room for a bar: only their stops are drawn, unselected ones
 	/// in the faded look of mode 0.
 	/// </summary>
-	public void DrawDimmed(Graphics e)
+	public void DrawDimmed(Graphics graphics)
 	{
-		for (int i = Cells.Count - 1; i >= 0; i--)
+		for (int i = Stops.Count - 1; i >= 0; i--)
 		{
-			int mode = Cells[i].Mode;
-			Cells[i].Mode = mode == 3 ? 0 : mode;
-			CellRenderer.kgs(Cells[i], e, RenderOptionsProvider.kgq());
-			Cells[i].Mode = mode;
+			int mode = Stops[i].Mode;
+			Stops[i].Mode = mode == 3 ? 0 : mode;
+			CellRenderer.kgs(Stops[i], graphics, RenderOptionsProvider.kgq());
+			Stops[i].Mode = mode;
 		}
 	}
 
-	private double ToTrackUnits(double e)
+	private double ToTrackUnits(double value)
 	{
-		return trackLength * e / ConstantProvider.GetDouble(4);
+		return trackLength * value / ConstantProvider.GetDouble(4);
 	}
 }

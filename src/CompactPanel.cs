@@ -134,34 +134,34 @@ public sealed partial class
     }
 
     /// <summary>
-    /// Only 0 to 3 pick a group; any other value leaves x null and ToArray throws after the tab
+    /// Only 0 to 3 pick a group; any other value leaves pages null and ToArray throws after the tab
     /// handler has been detached.
     /// </summary>
     void
-      ShowTabGroup(int s) {
-        List<TabPage> x = null;
+      ShowTabGroup(int group) {
+        List<TabPage> pages = null;
 
         gridView.Visible = true;
         secondaryGrid.Visible = false;
 
-        switch (s) {
+        switch (group) {
             default:
                 break;
 
             case 0:
-                x = primaryTabPages;
+                pages = primaryTabPages;
                 break;
 
             case 1:
-                x = secondaryTabPages;
+                pages = secondaryTabPages;
                 break;
 
             case 2:
-                x = tertiaryTabPages;
+                pages = tertiaryTabPages;
                 break;
 
             case 3:
-                x = extraTabPages;
+                pages = extraTabPages;
 
                 // Group 3 swaps which grid is shown; the other groups reset to gridView.
                 gridView.Visible = false;
@@ -177,12 +177,12 @@ public sealed partial class
         lockedTab.Enabled = true;
         TabHost.TabPages.Clear();
         TabHost.TabPages.AddRange(
-          x.ToArray());
+          pages.ToArray());
         TabHost.ResumeLayout();
 
         AddColumnsToGrid(
           0,
-          s);
+          group);
 
         TabHost.SelectedIndexChanged += OnTabSelected;
         TabHost.Invalidate();

@@ -41,7 +41,7 @@ public sealed partial class GradationGrid : UserControl
 		// value and button checks below.
 		bool controlOnSelectedHeader = ((int)Control.ModifierKeys & ConstantProvider.GetInt(79)) != 0
 			&& grid.Rows[e.RowIndex].Selected
-			&& imageCell.IsHeaderCell;
+			&& imageCell.TextPressed;
 		if (!controlOnSelectedHeader)
 		{
 			if (e.ColumnIndex == 0 || grid[e.ColumnIndex, e.RowIndex].Value == null || (int)e.Button != ConstantProvider.GetInt(104))
@@ -120,7 +120,7 @@ public sealed partial class GradationGrid : UserControl
 			// current.
 			if (grid.PreviousRow != null && e.RowIndex == grid.PreviousRow.Index)
 			{
-				if (imageCell.ShowIcon)
+				if (imageCell.ImagePressed)
 				{
 					INode node = this.GetRowItem(grid, grid.Rows[e.RowIndex]);
 					switch (node.NType - ConstantProvider.GetInt(3))
@@ -136,14 +136,14 @@ public sealed partial class GradationGrid : UserControl
 						break;
 					}
 				}
-				else if (imageCell.IsHeaderCell)
+				else if (imageCell.TextPressed)
 				{
 					this.OnCellClickSelectTextBox(sender, e);
 				}
 			}
 			// A page toggle runs only when drawing is enabled and the excluding modifier is not
 			// held.
-			if (imageCell.IsDrawingEnabled && ((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0)
+			if (imageCell.GlyphPressed && ((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0)
 			{
 				// The update lock wraps the check changes, the preview refresh and the re-sort, so
 				// the grid redraws once, at Invalidate.
@@ -156,11 +156,11 @@ public sealed partial class GradationGrid : UserControl
 				{
 					if (!page.IsExpanded())
 					{
-						foreach (PageNode node in grid.GetRowAdapter()) this.ExpandAll(node);
+						foreach (PageNode node in grid.GetNodes()) this.ExpandAll(node);
 					}
 					else
 					{
-						foreach (PageNode node in grid.GetRowAdapter()) this.CollapseAll(node);
+						foreach (PageNode node in grid.GetNodes()) this.CollapseAll(node);
 					}
 				}
 				this.ApplyCellStyles(sender);

@@ -15,7 +15,7 @@ public sealed partial class GradationGrid : UserControl
 		DataLoader.Prepare();
 		// Each branch below takes the edit and applies it to the setting of every selected row's
 		// material. Only the colour branch walks all rows instead of just the selected ones.
-		if (columnIndex == ColumnHandleProvider.GetIndex(bindingSource))
+		if (columnIndex == ColumnHandleProvider.GetIndex(highlightBlendModeColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -24,7 +24,7 @@ public sealed partial class GradationGrid : UserControl
 				BlendModeSetter.Set(PrimarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))), (BlendMode)blendMode);
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(blendModeColumn2))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(highlightBlendAmountColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -59,7 +59,7 @@ public sealed partial class GradationGrid : UserControl
 				}
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(flagColumn))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(highlightMapOnColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -68,7 +68,7 @@ public sealed partial class GradationGrid : UserControl
 				VisibilitySetter.Set(SecondarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read((IMtlNode)CellStyleLookup2.GetNode(this, grid, row)))), BoolConverter.ToBool(value));
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(amountColumn))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(highlightMapAmountColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -83,7 +83,7 @@ public sealed partial class GradationGrid : UserControl
 				}
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(actionButtonColumn))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(highlightMapColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -92,7 +92,7 @@ public sealed partial class GradationGrid : UserControl
 				ButtonHandler.Apply(SecondarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))), ButtonValueReader.Read(value));
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(dateColumn2))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(specularLevelColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -105,7 +105,7 @@ public sealed partial class GradationGrid : UserControl
 				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), DateValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(noteColumn))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(glossinessColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -115,7 +115,7 @@ public sealed partial class GradationGrid : UserControl
 				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), NoteValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(codeColumn2))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(anisotropicColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -125,7 +125,7 @@ public sealed partial class GradationGrid : UserControl
 				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), CodeValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(nameColumn3))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(orientationColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -135,7 +135,7 @@ public sealed partial class GradationGrid : UserControl
 				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), NameValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(addressColumn))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(sharpnessColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -145,7 +145,7 @@ public sealed partial class GradationGrid : UserControl
 				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), AddressValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(ceilColumn))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(squashColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -155,7 +155,7 @@ public sealed partial class GradationGrid : UserControl
 				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), CeilValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(clampColumn))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(diffractionEffectColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -165,7 +165,7 @@ public sealed partial class GradationGrid : UserControl
 				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), ClampValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(countColumn))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(rangeColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -175,14 +175,14 @@ public sealed partial class GradationGrid : UserControl
 				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), CountValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(toggleColumn))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(applyMapChToNormalColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
 				ToggleValueSetter.Set(LabelKeyReader.Read(RowIndexReader.Read((IMtlNode)CellStyleLookup2.GetNode(this, grid, row))), BoolConverter.ToBool(value));
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(depthColumn))
+		else if (columnIndex == ColumnHandleProvider.GetIndex(channelColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{
@@ -203,7 +203,7 @@ public sealed partial class GradationGrid : UserControl
 		GridView grid = (GridView)sender;
 		int columnIndex = CellColumnResolver.GetColumnIndex(e);
 		object value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, CellIndexResolver.GetRowIndex(e)));
-		if (columnIndex == ColumnHandleProvider.GetIndex(stepColumnValue))
+		if (columnIndex == ColumnHandleProvider.GetIndex(zoneShadingColumn))
 		{
 			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 			{

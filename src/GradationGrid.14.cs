@@ -15,7 +15,7 @@ public sealed partial class GradationGrid : UserControl
         // branches, so those rows all receive the same value whatever their own cells hold.
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == SelectColumn3.Index)
+        if (e.ColumnIndex == bumpMapOnColumn.Index)
         {
             // All selected rows take the on/off state of the clicked cell, not the state their own
             // checkboxes show.
@@ -25,7 +25,7 @@ public sealed partial class GradationGrid : UserControl
                 VisibilitySetter.Set(TitleTargetReader.Read(TitleSourceReader.Read(RowIndexReader.Read(node))), BoolConverter.Convert(value));
             }
         }
-        else if (e.ColumnIndex == NameColumn4.Index)
+        else if (e.ColumnIndex == bumpMapAmountColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -39,7 +39,7 @@ public sealed partial class GradationGrid : UserControl
                 grid[e.ColumnIndex, row.Index].Value = NameTextReader.Read(TitleTargetReader.Read(TitleSourceReader.Read(RowIndexReader.Read(node))));
             }
         }
-        else if (e.ColumnIndex == EditColumn.Index)
+        else if (e.ColumnIndex == bumpMapColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -47,7 +47,7 @@ public sealed partial class GradationGrid : UserControl
                 ButtonHandler.Set(TitleTargetReader.Read(TitleSourceReader.Read(RowIndexReader.Read(node))), ButtonValueReader.Read(value));
             }
         }
-        else if (e.ColumnIndex == VisibleColumn2.Index)
+        else if (e.ColumnIndex == disableForHighlightColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -68,7 +68,7 @@ public sealed partial class GradationGrid : UserControl
         var grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == LockColumn2.Index)
+        if (e.ColumnIndex == reflectionMapOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -76,7 +76,7 @@ public sealed partial class GradationGrid : UserControl
                 VisibilitySetter.Set(DetailTargetReader.Read(DetailKeyReader.Read(RowIndexReader.Read(node))), BoolConverter.Convert(value));
             }
         }
-        else if (e.ColumnIndex == LabelColumn2.Index)
+        else if (e.ColumnIndex == reflectionMapAmountColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -88,7 +88,7 @@ public sealed partial class GradationGrid : UserControl
                 grid[e.ColumnIndex, row.Index].Value = NameTextReader.Read(DetailTargetReader.Read(DetailKeyReader.Read(RowIndexReader.Read(node))));
             }
         }
-        else if (e.ColumnIndex == ClearColumn.Index)
+        else if (e.ColumnIndex == reflectionMapColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -104,7 +104,7 @@ public sealed partial class GradationGrid : UserControl
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
         // This handler works on the detail source directly, with no extra target step.
-        if (e.ColumnIndex == ExportColumn3.Index)
+        if (e.ColumnIndex == strokeAnimationOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -112,7 +112,7 @@ public sealed partial class GradationGrid : UserControl
                 DetailVisibilitySetter.Set(DetailSourceReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
             }
         }
-        else if (e.ColumnIndex == ValueColumn.Index)
+        else if (e.ColumnIndex == strokeAnimationIntervalsColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -124,7 +124,7 @@ public sealed partial class GradationGrid : UserControl
                 grid[e.ColumnIndex, row.Index].Value = DetailTextReader.Read(DetailSourceReader.Read(RowIndexReader.Read(node)));
             }
         }
-        else if (e.ColumnIndex == HiddenColumn.Index)
+        else if (e.ColumnIndex == strokeAnimationInMotionOnlyColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -140,7 +140,7 @@ public sealed partial class GradationGrid : UserControl
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
         // Summary columns go through the summary key of each row.
-        if (e.ColumnIndex == ReadOnlyColumn.Index)
+        if (e.ColumnIndex == renderStrokesOnlyColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -148,7 +148,7 @@ public sealed partial class GradationGrid : UserControl
                 SummaryVisibilitySetter.Set(SummaryKeyReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
             }
         }
-        else if (e.ColumnIndex == PrintColumn2.Index)
+        else if (e.ColumnIndex == removeHiddenSurfaceColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -156,7 +156,7 @@ public sealed partial class GradationGrid : UserControl
                 SummaryFlagSetter.Set(SummaryKeyReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
             }
         }
-        else if (e.ColumnIndex == NoteColumn3.Index)
+        else if (e.ColumnIndex == strokeScaleColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -218,7 +218,7 @@ public sealed partial class GradationGrid : UserControl
         var grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == BorderColumn.Index)
+        if (e.ColumnIndex == gradationOffsetMapOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -226,7 +226,7 @@ public sealed partial class GradationGrid : UserControl
                 VisibilitySetter.Set(FooterTargetReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))), BoolConverter.Convert(value));
             }
         }
-        else if (e.ColumnIndex == FontColumn.Index)
+        else if (e.ColumnIndex == gradationOffsetMapAmountColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -236,7 +236,7 @@ public sealed partial class GradationGrid : UserControl
                 grid[e.ColumnIndex, row.Index].Value = NameTextReader.Read(FooterTargetReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))));
             }
         }
-        else if (e.ColumnIndex == ResetColumn.Index)
+        else if (e.ColumnIndex == gradationOffsetMapColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -244,7 +244,7 @@ public sealed partial class GradationGrid : UserControl
                 ButtonHandler.Set(FooterTargetReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))), ButtonValueReader.Read(value));
             }
         }
-        else if (e.ColumnIndex == ColorColumn.Index)
+        else if (e.ColumnIndex == outputOffsetColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {

@@ -56,7 +56,7 @@ public sealed partial class GradationGrid : UserControl
         GridView d = (GridView)sender;
         object new_data = d[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == dataView.Index)
+        if (e.ColumnIndex == lineSizeColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
@@ -69,7 +69,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ShowFlagColumn.Index)
+        else if (e.ColumnIndex == animationOnColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
@@ -80,7 +80,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ReferenceColumn.Index)
+        else if (e.ColumnIndex == intervalColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
@@ -99,7 +99,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ConfirmColumn.Index)
+        else if (e.ColumnIndex == applyInMotionOnlyColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
@@ -110,7 +110,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == NoteColumn.Index)
+        else if (e.ColumnIndex == outputRenderElementsColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
@@ -121,7 +121,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == TitleColumn.Index)
+        else if (e.ColumnIndex == overSamplingColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
@@ -137,7 +137,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == FormulaColumn.Index)
+        else if (e.ColumnIndex == antialiasingColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
@@ -158,7 +158,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == PriceColumn.Index)
+        else if (e.ColumnIndex == offscreenDistanceColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
@@ -177,7 +177,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == QuantityColumn.Index)
+        else if (e.ColumnIndex == randomSeedColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
@@ -193,7 +193,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == LockedColumn.Index)
+        else if (e.ColumnIndex == multithreadColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {

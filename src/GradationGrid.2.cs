@@ -13,7 +13,7 @@ public sealed partial class GradationGrid : UserControl
     {
         // Controls are grouped in blocks of about eleven calls. The blocks do not depend on each
         // other, so reordering them changes only the order in which texts are assigned.
-        ControlTextWriter.SetText(ValueColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12120)));
+        ControlTextWriter.SetText(strokeAnimationIntervalsColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12120)));
 
         ControlTextWriter.SetText(middleRangeColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(12225)));
         ControlTextWriter.SetText(middleRangeColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(12263)));
@@ -24,7 +24,7 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(wrapColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11797)));
         ControlTextWriter.SetText(VisibleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11822)));
         ControlTextWriter.SetText(NoteColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(11973)));
-        ControlTextWriter.SetText(toggleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11994)));
+        ControlTextWriter.SetText(applyMapChToNormalColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11994)));
         ControlTextWriter.SetText(ShadingTypeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12030)));
 
         ControlTextWriter.SetText(ColumnTwentyThirdText, ResourceLookup.GetText(EncodedStringTable.GetString(11915)));
@@ -37,9 +37,9 @@ public sealed partial class GradationGrid : UserControl
         ColumnHeaderWriter2.SetText(TotalLabel, ResourceLookup.GetText(EncodedStringTable.GetString(10513)));
         ControlTextWriter.SetText(ColumnFourteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(10541)));
         ControlTextWriter.SetText(ColumnThirteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(10694)));
-        ControlTextWriter.SetText(PriceColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10717)));
+        ControlTextWriter.SetText(offscreenDistanceColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10717)));
         ControlTextWriter.SetText(commentTextColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10741)));
-        ControlTextWriter.SetText(nameColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(10745)));
+        ControlTextWriter.SetText(orientationColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10745)));
 
         ControlTextWriter.SetText(applyButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10647)));
         ControlTextWriter.SetText(opacityColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10658)));
@@ -53,10 +53,10 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(ColumnTextPa, ResourceLookup.GetText(EncodedStringTable.GetString(10410)));
         ControlTextWriter.SetText(ColumnTextZ, ResourceLookup.GetText(EncodedStringTable.GetString(11074)));
 
-        ControlTextWriter.SetText(dateColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(11098)));
-        ControlTextWriter.SetText(ceilColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11126)));
+        ControlTextWriter.SetText(specularLevelColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11098)));
+        ControlTextWriter.SetText(squashColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11126)));
         ControlTextWriter.SetText(NameColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(11009)));
-        ControlTextWriter.SetText(NoteColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(11230)));
+        ControlTextWriter.SetText(strokeScaleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11230)));
         ColumnHeaderWriter2.SetText(styleTab, ResourceLookup.GetText(EncodedStringTable.GetString(11241)));
         ColumnHeaderWriter2.SetText(lockedTab, ResourceLookup.GetText(EncodedStringTable.GetString(11248)));
         ColumnHeaderWriter2.SetText(chartTabA, ResourceLookup.GetText(EncodedStringTable.GetString(11142)));
@@ -72,10 +72,10 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(OwnerColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13648)));
         ControlTextWriter.SetText(PrintColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13665)));
         ControlTextWriter.SetText(FormulaColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(13582)));
-        ControlTextWriter.SetText(noteColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13596)));
-        ControlTextWriter.SetText(ResetColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13611)));
-        ControlTextWriter.SetText(FontColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13762)));
-        ControlTextWriter.SetText(ColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13799)));
+        ControlTextWriter.SetText(glossinessColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13596)));
+        ControlTextWriter.SetText(gradationOffsetMapColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13611)));
+        ControlTextWriter.SetText(gradationOffsetMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13762)));
+        ControlTextWriter.SetText(outputOffsetColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13799)));
 
         ColumnHeaderWriter2.SetText(chartTabF, ResourceLookup.GetText(EncodedStringTable.GetString(13819)));
         ColumnHeaderWriter2.SetText(viewTabA, ResourceLookup.GetText(EncodedStringTable.GetString(13697)));
@@ -89,17 +89,17 @@ public sealed partial class GradationGrid : UserControl
         ColumnHeaderWriter2.SetText(dataTabE, ResourceLookup.GetText(EncodedStringTable.GetString(13394)));
         ColumnHeaderWriter2.SetText(dataTabF, ResourceLookup.GetText(EncodedStringTable.GetString(13400)));
 
-        ControlTextWriter.SetText(flagColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13422)));
+        ControlTextWriter.SetText(highlightMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13422)));
         ControlTextWriter.SetText(CheckColumnSix, ResourceLookup.GetText(EncodedStringTable.GetString(13433)));
-        ControlTextWriter.SetText(LockedColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13342)));
+        ControlTextWriter.SetText(multithreadColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13342)));
         ControlTextWriter.SetText(CheckColumnEight, ResourceLookup.GetText(EncodedStringTable.GetString(13354)));
         ControlTextWriter.SetText(CheckColumnThree, ResourceLookup.GetText(EncodedStringTable.GetString(13510)));
         ControlTextWriter.SetText(PinColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13527)));
         ControlTextWriter.SetText(CheckColumnTwo, ResourceLookup.GetText(EncodedStringTable.GetString(13536)));
         ControlTextWriter.SetText(HoldColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13552)));
         ControlTextWriter.SetText(RejectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13451)));
-        ControlTextWriter.SetText(NoteColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13475)));
-        ControlTextWriter.SetText(ShowFlagColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14147)));
+        ControlTextWriter.SetText(outputRenderElementsColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13475)));
+        ControlTextWriter.SetText(animationOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14147)));
 
         ControlTextWriter.SetText(ColumnCheckK, ResourceLookup.GetText(EncodedStringTable.GetString(14190)));
         ControlTextWriter.SetText(ColumnCheckR, ResourceLookup.GetText(EncodedStringTable.GetString(14110)));
@@ -123,10 +123,10 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(editButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12749)));
         ControlTextWriter.SetText(descriptionColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12766)));
         ColumnHeaderWriter2.SetText(StatusLabel, ResourceLookup.GetText(EncodedStringTable.GetString(12777)));
-        ControlTextWriter.SetText(stepColumnValue, ResourceLookup.GetText(EncodedStringTable.GetString(12677)));
+        ControlTextWriter.SetText(zoneShadingColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12677)));
 
-        ControlTextWriter.SetText(depthColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12691)));
-        ControlTextWriter.SetText(NameColumn4, ResourceLookup.GetText(EncodedStringTable.GetString(12709)));
+        ControlTextWriter.SetText(channelColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12691)));
+        ControlTextWriter.SetText(bumpMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12709)));
         ControlTextWriter.SetText(MuteColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12733)));
         ColumnHeaderWriter2.SetText(rowCountLabel, ResourceLookup.GetText(EncodedStringTable.GetString(12374)));
         // Sets individual items of the list that CellStyleLookup.GetItems returns for
@@ -135,16 +135,16 @@ public sealed partial class GradationGrid : UserControl
         // write.
         CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetInt(3), ResourceLookup.GetText(EncodedStringTable.GetString(12382)));
         CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetInt(5), ResourceLookup.GetText(EncodedStringTable.GetString(12397)));
-        ControlTextWriter.SetText(clampColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12413)));
+        ControlTextWriter.SetText(diffractionEffectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12413)));
         // These item writes are spread among the column header calls and do not run in index
         // order. Each write targets its own index, so the order does not matter.
         CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetInt(0), ResourceLookup.GetText(EncodedStringTable.GetString(12309)));
-        ControlTextWriter.SetText(EditColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12324)));
+        ControlTextWriter.SetText(bumpMapColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12324)));
         ControlTextWriter.SetText(labelTextColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12350)));
         CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetInt(7), ResourceLookup.GetText(EncodedStringTable.GetString(12480)));
 
         ControlTextWriter.SetText(gradientColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12511)));
-        // cellKeyProvider, bindingSource and dataView are captioned through the same column writer
+        // cellKeyProvider, highlightBlendModeColumn and dataView are captioned through the same column writer
         // as the grid columns. They are named here as they stand.
         ControlTextWriter.SetText(cellKeyProvider, ResourceLookup.GetText(EncodedStringTable.GetString(12521)));
         ControlTextWriter.SetText(nameColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12420)));
@@ -158,12 +158,12 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(labelColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13075)));
 
         ControlTextWriter.SetText(enabledColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13088)));
-        ControlTextWriter.SetText(SelectColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(13115)));
+        ControlTextWriter.SetText(bumpMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13115)));
         ControlTextWriter.SetText(HiddenColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(13270)));
-        ControlTextWriter.SetText(ReadOnlyColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13292)));
+        ControlTextWriter.SetText(renderStrokesOnlyColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13292)));
         ControlTextWriter.SetText(ColorColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(13189)));
-        ControlTextWriter.SetText(HiddenColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13208)));
-        ControlTextWriter.SetText(BorderColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13240)));
+        ControlTextWriter.SetText(strokeAnimationInMotionOnlyColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13208)));
+        ControlTextWriter.SetText(gradationOffsetMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13240)));
         ControlTextWriter.SetText(SelectColumnC, ResourceLookup.GetText(EncodedStringTable.GetString(12880)));
         ControlTextWriter.SetText(ApprovedColumnC, ResourceLookup.GetText(EncodedStringTable.GetString(12913)));
         ControlTextWriter.SetText(visibleColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(12824)));
@@ -174,17 +174,17 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(colName, ResourceLookup.GetText(EncodedStringTable.GetString(13041)));
         ControlTextWriter.SetText(columnSource, ResourceLookup.GetText(EncodedStringTable.GetString(12942)));
         ControlTextWriter.SetText(ascendingColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12952)));
-        ControlTextWriter.SetText(actionButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12981)));
-        ControlTextWriter.SetText(amountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12987)));
+        ControlTextWriter.SetText(highlightMapColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12981)));
+        ControlTextWriter.SetText(highlightMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12987)));
         ControlTextWriter.SetText(fallbackColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15691)));
         ControlTextWriter.SetText(ColumnTwentiethText, ResourceLookup.GetText(EncodedStringTable.GetString(15708)));
         ControlTextWriter.SetText(ColumnNineteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(15737)));
         ControlTextWriter.SetText(ColumnTwentyFourthText, ResourceLookup.GetText(EncodedStringTable.GetString(15652)));
 
-        ControlTextWriter.SetText(ConfirmColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15672)));
+        ControlTextWriter.SetText(applyInMotionOnlyColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15672)));
         ControlTextWriter.SetText(ApprovedColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15861)));
-        ControlTextWriter.SetText(LockColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(15757)));
-        ControlTextWriter.SetText(PrintColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(15770)));
+        ControlTextWriter.SetText(reflectionMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15757)));
+        ControlTextWriter.SetText(removeHiddenSurfaceColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15770)));
         ControlTextWriter.SetText(italicColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15806)));
         ControlTextWriter.SetText(CheckColumnSeven, ResourceLookup.GetText(EncodedStringTable.GetString(15444)));
         ControlTextWriter.SetText(ShareColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15471)));
@@ -210,7 +210,7 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(SelectColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(15954)));
         ControlTextWriter.SetText(DetailsColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15990)));
         ControlTextWriter.SetText(enabledColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(15885)));
-        ControlTextWriter.SetText(VisibleColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(15909)));
+        ControlTextWriter.SetText(disableForHighlightColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15909)));
         ControlTextWriter.SetText(ApprovedColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(16071)));
         ControlTextWriter.SetText(CheckColumnFour, ResourceLookup.GetText(EncodedStringTable.GetString(16099)));
         ControlTextWriter.SetText(boldColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16126)));
@@ -218,7 +218,7 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(middleRangeColumn1, ResourceLookup.GetText(EncodedStringTable.GetString(16033)));
 
         ControlTextWriter.SetText(deleteButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14663)));
-        ControlTextWriter.SetText(ExportColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(14702)));
+        ControlTextWriter.SetText(strokeAnimationOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14702)));
         ControlTextWriter.SetText(ColumnSixteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(14595)));
         ControlTextWriter.SetText(textColumnD, ResourceLookup.GetText(EncodedStringTable.GetString(14630)));
         ControlTextWriter.SetText(ColumnSecondText, ResourceLookup.GetText(EncodedStringTable.GetString(14648)));
@@ -229,15 +229,15 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(ColumnFifteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(14772)));
         ControlTextWriter.SetText(ApprovedColumnAlt, ResourceLookup.GetText(EncodedStringTable.GetString(14421)));
 
-        ControlTextWriter.SetText(codeColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(14450)));
+        ControlTextWriter.SetText(anisotropicColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14450)));
         ControlTextWriter.SetText(ColumnTenthText, ResourceLookup.GetText(EncodedStringTable.GetString(14337)));
         ControlTextWriter.SetText(QuantityColumnAlt, ResourceLookup.GetText(EncodedStringTable.GetString(14361)));
         ControlTextWriter.SetText(AmountColumnAlt, ResourceLookup.GetText(EncodedStringTable.GetString(14388)));
         ControlTextWriter.SetText(AmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14539)));
         ControlTextWriter.SetText(LabelColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14563)));
         ControlTextWriter.SetText(colKey, ResourceLookup.GetText(EncodedStringTable.GetString(14468)));
-        ControlTextWriter.SetText(bindingSource, ResourceLookup.GetText(EncodedStringTable.GetString(14483)));
-        ControlTextWriter.SetText(blendModeColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(14499)));
+        ControlTextWriter.SetText(highlightBlendModeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14483)));
+        ControlTextWriter.SetText(highlightBlendAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14499)));
         ControlTextWriter.SetText(fontColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14514)));
         ControlTextWriter.SetText(captionColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15168)));
 
@@ -281,14 +281,14 @@ public sealed partial class GradationGrid : UserControl
 
         ControlTextWriter.SetText(ColumnTwelfthText, ResourceLookup.GetText(EncodedStringTable.GetString(1531)));
         ControlTextWriter.SetText(ColumnEleventhText, ResourceLookup.GetText(EncodedStringTable.GetString(1427)));
-        ControlTextWriter.SetText(TitleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1449)));
-        ControlTextWriter.SetText(ReferenceColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1094)));
-        ControlTextWriter.SetText(FormulaColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1124)));
-        ControlTextWriter.SetText(dataView, ResourceLookup.GetText(EncodedStringTable.GetString(1146)));
-        ControlTextWriter.SetText(QuantityColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1045)));
-        ControlTextWriter.SetText(countColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1060)));
-        ControlTextWriter.SetText(ClearColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1064)));
-        ControlTextWriter.SetText(LabelColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(1220)));
+        ControlTextWriter.SetText(overSamplingColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1449)));
+        ControlTextWriter.SetText(intervalColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1094)));
+        ControlTextWriter.SetText(antialiasingColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1124)));
+        ControlTextWriter.SetText(lineSizeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1146)));
+        ControlTextWriter.SetText(randomSeedColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1045)));
+        ControlTextWriter.SetText(rangeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1060)));
+        ControlTextWriter.SetText(reflectionMapColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1064)));
+        ControlTextWriter.SetText(reflectionMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1220)));
         ColumnHeaderWriter2.SetText(nameLabel, ResourceLookup.GetText(EncodedStringTable.GetString(1246)));
 
         ControlTextWriter.SetText(ColumnTwentySecondText, ResourceLookup.GetText(EncodedStringTable.GetString(1255)));
@@ -299,7 +299,7 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(ColumnThirdText, ResourceLookup.GetText(EncodedStringTable.GetString(1872)));
         ControlTextWriter.SetText(ColumnActionButton, ResourceLookup.GetText(EncodedStringTable.GetString(1897)));
         ControlTextWriter.SetText(ColumnFifthText, ResourceLookup.GetText(EncodedStringTable.GetString(1913)));
-        ControlTextWriter.SetText(addressColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1822)));
+        ControlTextWriter.SetText(sharpnessColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1822)));
         ControlTextWriter.SetText(ColumnEighteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(1838)));
         ControlTextWriter.SetText(ColumnSeventeenthText, ResourceLookup.GetText(EncodedStringTable.GetString(1999)));
 

@@ -20,7 +20,7 @@ public sealed partial class GradationGrid : UserControl
             jx.gcv(ApplyButton, AccentColor);
         }
 
-        UpdateRowSelection();
+        ApplyNodeFilter();
         // Turned off, the button shows every row; the chosen label colour hides the others again.
         if (!UseAccent)
         {

@@ -303,7 +303,7 @@ public sealed partial class GradationGrid : UserControl
 		GridView grid = GetGridModel(page);
 		if (BindingPositionReader.GetPosition(Document) == 0)
 		{
-			ProcessTable(grid);
+			ShowAllRows(grid);
 		}
 		else if (BindingPositionReader.GetPosition(Document) == ListCountReader.GetCount(CellStyleLookup.GetList(Document)) - 1)
 		{
@@ -322,7 +322,7 @@ public sealed partial class GradationGrid : UserControl
 		else if (page == 3)
 		{
 			// A colour starts from all rows, so the rows an earlier colour hid are listed again.
-			ProcessTable(grid);
+			ShowAllRows(grid);
 			BindingPositionReader.GetPosition(Document);
 			Color targetColor = (Color)BindingCurrentReader.GetCurrent(Document);
 			foreach (ItemBase item in RowSourceReader.GetItems(secondaryGrid))
@@ -353,7 +353,7 @@ public sealed partial class GradationGrid : UserControl
 					{
 						if (RowOwnerReader.GetOwner(child) != null)
 						{
-							RemoveFromParent(RowOwnerReader.GetOwner(child));
+							ShowWithAncestors(RowOwnerReader.GetOwner(child));
 						}
 						hideRow = false;
 					}
@@ -366,7 +366,7 @@ public sealed partial class GradationGrid : UserControl
 		}
 		else
 		{
-			ProcessTable(grid);
+			ShowAllRows(grid);
 			BindingPositionReader.GetPosition(Document);
 			Color targetColor = (Color)BindingCurrentReader.GetCurrent(Document);
 			foreach (DataGridViewRow row in RowChildrenProvider.GetRows(gridView))

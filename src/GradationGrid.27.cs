@@ -174,10 +174,10 @@ public sealed partial class GradationGrid : UserControl
     {
         if (!node.IsExpanded() && node.HasChildren)
         {
-            node.IsExpandable();
+            node.Expand();
         }
 
-        foreach (ItemBase child in node.GetRenderer())
+        foreach (ItemBase child in node.GetNodes())
         {
             ExpandAll((PageNode)child);
         }
@@ -191,17 +191,17 @@ public sealed partial class GradationGrid : UserControl
     {
         if (!node.IsExpanded() && node.HasChildren)
         {
-            node.IsExpandable();
+            node.Expand();
         }
 
-        foreach (ItemBase child in node.GetRenderer())
+        foreach (ItemBase child in node.GetNodes())
         {
             CollapseAll((PageNode)child);
         }
 
         if (node.IsExpanded() && node.HasChildren)
         {
-            node.IsSelectable();
+            node.Collapse();
         }
     }
 
@@ -346,7 +346,7 @@ public sealed partial class GradationGrid : UserControl
             if (!node.HasChildren && node.GetParentNode().IsExpanded())
             {
                 node = node.GetParentNode();
-                foreach (ItemBase child in node.GetRenderer())
+                foreach (ItemBase child in node.GetNodes())
                 {
                     PageNode childNode = (PageNode)child;
                     if (childNode.Index >= row.Index)

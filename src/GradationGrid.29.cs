@@ -28,7 +28,7 @@ public sealed partial class GradationGrid : UserControl
         ApplyColorGradient();
         if (UseAccent)
         {
-            UpdateRowSelection();
+            ApplyNodeFilter();
         }
     }
 

@@ -179,9 +179,9 @@ public sealed partial class GradationGrid: UserControl
 
 		// The same table is bound to every dropdown column below, so all of them show the same
 		// choices with the same indices.
-		ColumnBinder.ldu( bindingSource, table );
-		ColumnLabelSetter.ldw( bindingSource, EncodedStringTable.GetString( 243 ) );
-		ColumnTextSetter.ldy( bindingSource, EncodedStringTable.GetString( 254 ) );
+		ColumnBinder.ldu( highlightBlendModeColumn, table );
+		ColumnLabelSetter.ldw( highlightBlendModeColumn, EncodedStringTable.GetString( 243 ) );
+		ColumnTextSetter.ldy( highlightBlendModeColumn, EncodedStringTable.GetString( 254 ) );
 
 		// rowCount2 must not exceed the length of dropdownColumns, or indexing throws.
 		for( int j = 0; j < rowCount2; j++ )
@@ -229,9 +229,9 @@ public sealed partial class GradationGrid: UserControl
 			table.Rows.Add( new object[] { item, RowValueReader.ldo( index++ ) } );
 		}
 
-		ColumnBinder.ldu( dataView, table );
-		ColumnLabelSetter.ldw( dataView, EncodedStringTable.GetString( 136 ) );
-		ColumnTextSetter.ldy( dataView, EncodedStringTable.GetString( 142 ) );
+		ColumnBinder.ldu( lineSizeColumn, table );
+		ColumnLabelSetter.ldw( lineSizeColumn, EncodedStringTable.GetString( 136 ) );
+		ColumnTextSetter.ldy( lineSizeColumn, EncodedStringTable.GetString( 142 ) );
 	}
 
 	/// <summary>

@@ -9,9 +9,9 @@ public sealed partial class GradationGrid : UserControl
         // labelTextColumn, so those three stay visible whichever of these groups is chosen.
         columnsA1 = new List<DataGridViewColumn>
         {
-            fallbackColumn, bindingSource, blendModeColumn2, colKey, flagColumn, amountColumn,
-            actionButtonColumn, dateColumn2, noteColumn, codeColumn2, nameColumn3, addressColumn,
-            ceilColumn, clampColumn, countColumn, toggleColumn, depthColumn, colStatus, labelTextColumn
+            fallbackColumn, highlightBlendModeColumn, highlightBlendAmountColumn, colKey, highlightMapOnColumn, highlightMapAmountColumn,
+            highlightMapColumn, specularLevelColumn, glossinessColumn, anisotropicColumn, orientationColumn, sharpnessColumn,
+            squashColumn, diffractionEffectColumn, rangeColumn, applyMapChToNormalColumn, channelColumn, colStatus, labelTextColumn
         };
 
         columnsA6 = new List<DataGridViewColumn> { fallbackColumn, headerLabelColumn, sortColumn2 };
@@ -27,7 +27,7 @@ public sealed partial class GradationGrid : UserControl
         columnsA6.Add(colStatus);
         columnsA6.Add(labelTextColumn);
 
-        columnsA7 = new List<DataGridViewColumn> { fallbackColumn, stepColumnValue };
+        columnsA7 = new List<DataGridViewColumn> { fallbackColumn, zoneShadingColumn };
         // Each index adds its eight columns side by side, so with count 3 the group holds 2 + 24 +
         // 2 = 28 columns, grouped per index rather than per kind.
         for (int i = 0; i < count; i++)
@@ -46,19 +46,19 @@ public sealed partial class GradationGrid : UserControl
 
         columnsA2 = new List<DataGridViewColumn>
         {
-            fallbackColumn, SelectColumn3, NameColumn4, EditColumn, VisibleColumn2, colStatus, labelTextColumn
+            fallbackColumn, bumpMapOnColumn, bumpMapAmountColumn, bumpMapColumn, disableForHighlightColumn, colStatus, labelTextColumn
         };
         columnsA3 = new List<DataGridViewColumn>
         {
-            fallbackColumn, LockColumn2, LabelColumn2, ClearColumn, colStatus, labelTextColumn
+            fallbackColumn, reflectionMapOnColumn, reflectionMapAmountColumn, reflectionMapColumn, colStatus, labelTextColumn
         };
         columnsA4 = new List<DataGridViewColumn>
         {
-            fallbackColumn, ExportColumn3, ValueColumn, HiddenColumn, colStatus, labelTextColumn
+            fallbackColumn, strokeAnimationOnColumn, strokeAnimationIntervalsColumn, strokeAnimationInMotionOnlyColumn, colStatus, labelTextColumn
         };
         columnsA5 = new List<DataGridViewColumn>
         {
-            fallbackColumn, ReadOnlyColumn, PrintColumn2, NoteColumn3, colStatus, labelTextColumn
+            fallbackColumn, renderStrokesOnlyColumn, removeHiddenSurfaceColumn, strokeScaleColumn, colStatus, labelTextColumn
         };
         columnsA8 = new List<DataGridViewColumn> { fallbackColumn, colStatus, labelTextColumn };
         columnsA9 = new List<DataGridViewColumn>
@@ -73,7 +73,7 @@ public sealed partial class GradationGrid : UserControl
 
         columnsB1 = new List<DataGridViewColumn>
         {
-            fallbackColumn, BorderColumn, FontColumn, ResetColumn, ColorColumn, colStatus, labelTextColumn
+            fallbackColumn, gradationOffsetMapOnColumn, gradationOffsetMapAmountColumn, gradationOffsetMapColumn, outputOffsetColumn, colStatus, labelTextColumn
         };
         columnsB2 = new List<DataGridViewColumn>
         {
@@ -129,8 +129,8 @@ public sealed partial class GradationGrid : UserControl
         // labelTextColumn, so those two cells are hidden while a D group is shown.
         columnsD1 = new List<DataGridViewColumn>
         {
-            columnSource, dataView, ShowFlagColumn, ReferenceColumn, ConfirmColumn, NoteColumn,
-            TitleColumn, FormulaColumn, PriceColumn, QuantityColumn, LockedColumn, colName, codeColumn
+            columnSource, lineSizeColumn, animationOnColumn, intervalColumn, applyInMotionOnlyColumn, outputRenderElementsColumn,
+            overSamplingColumn, antialiasingColumn, offscreenDistanceColumn, randomSeedColumn, multithreadColumn, colName, codeColumn
         };
         columnsD2 = new List<DataGridViewColumn>
         {

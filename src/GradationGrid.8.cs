@@ -289,21 +289,21 @@ public sealed partial class GradationGrid : UserControl
 			// ApplyCellChange reads: the size type's value member, checks, whole numbers and
 			// formatted numbers.
 			ILineSetting basic = ((ILineNode)line).Line.BasicSetting;
-			CellValueWriter.Write(this.ColumnCell(lineRow, this.dataView), StringBuilderText.ToText(DataRowReader.GetItem(DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(this.dataView), (int)basic.LineSize) as DataRowView), ConstantProvider.GetInt(0))));
-			CellValueWriter.Write(this.ColumnCell(lineRow, this.ShowFlagColumn), basic.AnimationOn);
-			CellValueWriter.Write(this.ColumnCell(lineRow, this.ReferenceColumn), basic.Interval);
-			ColumnValueSetter.Set(this.ReferenceColumn, ConstantProvider.GetInt(7));
-			CellValueWriter.Write(this.ColumnCell(lineRow, this.ConfirmColumn), basic.ApplyInMotionOnly);
-			CellValueWriter.Write(this.ColumnCell(lineRow, this.NoteColumn), basic.OutputRenderElements);
-			CellValueWriter.Write(this.ColumnCell(lineRow, this.TitleColumn), basic.OverSampling);
-			ColumnValueSetter.Set(this.TitleColumn, ConstantProvider.GetInt(7));
-			CellValueWriter.Write(this.ColumnCell(lineRow, this.FormulaColumn), ErrorMessageBuilder.Build(this, basic.Antialiasing));
-			ColumnValueSetter.Set(this.FormulaColumn, ConstantProvider.GetInt(3));
-			CellValueWriter.Write(this.ColumnCell(lineRow, this.PriceColumn), ErrorMessageBuilder.Build(this, basic.OffscreenDistance));
-			ColumnValueSetter.Set(this.PriceColumn, ConstantProvider.GetInt(3));
-			CellValueWriter.Write(this.ColumnCell(lineRow, this.QuantityColumn), basic.RandomSeed);
-			ColumnValueSetter.Set(this.QuantityColumn, ConstantProvider.GetInt(7));
-			CellValueWriter.Write(this.ColumnCell(lineRow, this.LockedColumn), basic.Multithread);
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.lineSizeColumn), StringBuilderText.ToText(DataRowReader.GetItem(DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(this.lineSizeColumn), (int)basic.LineSize) as DataRowView), ConstantProvider.GetInt(0))));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.animationOnColumn), basic.AnimationOn);
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.intervalColumn), basic.Interval);
+			ColumnValueSetter.Set(this.intervalColumn, ConstantProvider.GetInt(7));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.applyInMotionOnlyColumn), basic.ApplyInMotionOnly);
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.outputRenderElementsColumn), basic.OutputRenderElements);
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.overSamplingColumn), basic.OverSampling);
+			ColumnValueSetter.Set(this.overSamplingColumn, ConstantProvider.GetInt(7));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.antialiasingColumn), ErrorMessageBuilder.Build(this, basic.Antialiasing));
+			ColumnValueSetter.Set(this.antialiasingColumn, ConstantProvider.GetInt(3));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.offscreenDistanceColumn), ErrorMessageBuilder.Build(this, basic.OffscreenDistance));
+			ColumnValueSetter.Set(this.offscreenDistanceColumn, ConstantProvider.GetInt(3));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.randomSeedColumn), basic.RandomSeed);
+			ColumnValueSetter.Set(this.randomSeedColumn, ConstantProvider.GetInt(7));
+			CellValueWriter.Write(this.ColumnCell(lineRow, this.multithreadColumn), basic.Multithread);
 			foreach (ILinesetNode lineset in RecordSource.GetNodes(line).Where(IsListed))
 			{
 				PageNode linesetRow = AddRow(NodeChildrenReader.GetChildren(lineRow), lineset);

@@ -40,35 +40,35 @@ public sealed partial class GradationGrid : UserControl
 		IBlendSetting blend = PrimarySettingReader.Read(e);
 		IAmountMapSetting map = SecondarySettingReader.Read(e);
 		int modeIndex = (int)ParameterValueReader.Read(blend);
-		CellValueWriter.Write(ColumnCell(m, bindingSource), StringBuilderText.ToText(DataRowReader.GetItem(
-			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(bindingSource), modeIndex) as DataRowView),
+		CellValueWriter.Write(ColumnCell(m, highlightBlendModeColumn), StringBuilderText.ToText(DataRowReader.GetItem(
+			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(highlightBlendModeColumn), modeIndex) as DataRowView),
 			ConstantProvider.GetInt(0))));
-		CellValueWriter.Write(ColumnCell(m, blendModeColumn2), ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(blend)));
-		ColumnValueSetter.Apply(blendModeColumn2, ConstantProvider.GetInt(3));
+		CellValueWriter.Write(ColumnCell(m, highlightBlendAmountColumn), ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(blend)));
+		ColumnValueSetter.Apply(highlightBlendAmountColumn, ConstantProvider.GetInt(3));
 		CellStyleApplier.Apply(ColumnCell(m, colKey),
 		                       IconLookup.Find(ValueConverter.Convert(blend),
-		                                       ColumnHandleProvider.GetIndex(flagColumn),
-		                                       ColumnHandleProvider.GetIndex(actionButtonColumn)));
+		                                       ColumnHandleProvider.GetIndex(highlightMapOnColumn),
+		                                       ColumnHandleProvider.GetIndex(highlightMapColumn)));
 		ColumnValueSetter.Apply(colKey, ConstantProvider.GetInt(31));
-		CellValueWriter.Write(ColumnCell(m, flagColumn), MapEnabledReader.Read(map));
-		CellValueWriter.Write(ColumnCell(m, amountColumn), ErrorMessageBuilder.Build(this, TextWrapper.Wrap(map)));
-		ColumnValueSetter.Apply(amountColumn, ConstantProvider.GetInt(3));
-		CellValueWriter.Write(ColumnCell(m, actionButtonColumn), MapNameReader.Read(map));
-		CellStyleApplier.Apply(ColumnCell(m, actionButtonColumn), map);
-		ColumnValueSetter.Apply(actionButtonColumn, ConstantProvider.GetInt(54));
+		CellValueWriter.Write(ColumnCell(m, highlightMapOnColumn), MapEnabledReader.Read(map));
+		CellValueWriter.Write(ColumnCell(m, highlightMapAmountColumn), ErrorMessageBuilder.Build(this, TextWrapper.Wrap(map)));
+		ColumnValueSetter.Apply(highlightMapAmountColumn, ConstantProvider.GetInt(3));
+		CellValueWriter.Write(ColumnCell(m, highlightMapColumn), MapNameReader.Read(map));
+		CellStyleApplier.Apply(ColumnCell(m, highlightMapColumn), map);
+		ColumnValueSetter.Apply(highlightMapColumn, ConstantProvider.GetInt(54));
 
 		// Integer parameters are written as numbers, as the edit handler writes them back.
-		CellValueWriter.Write(ColumnCell(m, dateColumn2), DateValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, noteColumn), NoteValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, codeColumn2), CodeValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, nameColumn3), NameValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, addressColumn), AddressValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, ceilColumn), CeilValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, clampColumn), ClampValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, countColumn), CountValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, toggleColumn), e.ApplyMapChToNomal);
-		CellValueWriter.Write(ColumnCell(m, depthColumn), DepthValueReader.Read(e));
-		foreach (DataGridViewColumn column in new DataGridViewColumn[] { dateColumn2, noteColumn, codeColumn2, nameColumn3, addressColumn, ceilColumn, clampColumn, countColumn, depthColumn })
+		CellValueWriter.Write(ColumnCell(m, specularLevelColumn), DateValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, glossinessColumn), NoteValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, anisotropicColumn), CodeValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, orientationColumn), NameValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, sharpnessColumn), AddressValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, squashColumn), CeilValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, diffractionEffectColumn), ClampValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, rangeColumn), CountValueReader.Read(e));
+		CellValueWriter.Write(ColumnCell(m, applyMapChToNormalColumn), e.ApplyMapChToNomal);
+		CellValueWriter.Write(ColumnCell(m, channelColumn), DepthValueReader.Read(e));
+		foreach (DataGridViewColumn column in new DataGridViewColumn[] { specularLevelColumn, glossinessColumn, anisotropicColumn, orientationColumn, sharpnessColumn, squashColumn, diffractionEffectColumn, rangeColumn, channelColumn })
 		{
 			ColumnValueSetter.Apply(column, ConstantProvider.GetInt(7));
 		}
@@ -80,8 +80,8 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillZoneList(IZoneListSetting e, PageNode m)
 	{
-		CellValueWriter.Write(ColumnCell(m, stepColumnValue), ErrorMessageBuilder.Build(this, StepValueReader.Read(e)));
-		ColumnValueSetter.Apply(stepColumnValue, ConstantProvider.GetInt(3));
+		CellValueWriter.Write(ColumnCell(m, zoneShadingColumn), ErrorMessageBuilder.Build(this, StepValueReader.Read(e)));
+		ColumnValueSetter.Apply(zoneShadingColumn, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
@@ -89,8 +89,8 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillBump(IBumpSetting e, PageNode m)
 	{
-		FillIntegerMapCells(m, TitleTargetReader.Read(e), SelectColumn3, NameColumn4, EditColumn);
-		CellValueWriter.Write(ColumnCell(m, VisibleColumn2), e.DisableForHighlight);
+		FillIntegerMapCells(m, TitleTargetReader.Read(e), bumpMapOnColumn, bumpMapAmountColumn, bumpMapColumn);
+		CellValueWriter.Write(ColumnCell(m, disableForHighlightColumn), e.DisableForHighlight);
 	}
 
 	/// <summary>
@@ -98,7 +98,7 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillReflection(IReflectionSetting e, PageNode m)
 	{
-		FillIntegerMapCells(m, DetailTargetReader.Read(e), LockColumn2, LabelColumn2, ClearColumn);
+		FillIntegerMapCells(m, DetailTargetReader.Read(e), reflectionMapOnColumn, reflectionMapAmountColumn, reflectionMapColumn);
 	}
 
 	/// <summary>
@@ -106,10 +106,10 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillStrokeAnm(IStrokeAnimationSetting e, PageNode m)
 	{
-		CellValueWriter.Write(ColumnCell(m, ExportColumn3), e.On);
-		CellValueWriter.Write(ColumnCell(m, ValueColumn), DetailTextReader.Read(e));
-		ColumnValueSetter.Apply(ValueColumn, ConstantProvider.GetInt(7));
-		CellValueWriter.Write(ColumnCell(m, HiddenColumn), e.ApplyInMotionOnly);
+		CellValueWriter.Write(ColumnCell(m, strokeAnimationOnColumn), e.On);
+		CellValueWriter.Write(ColumnCell(m, strokeAnimationIntervalsColumn), DetailTextReader.Read(e));
+		ColumnValueSetter.Apply(strokeAnimationIntervalsColumn, ConstantProvider.GetInt(7));
+		CellValueWriter.Write(ColumnCell(m, strokeAnimationInMotionOnlyColumn), e.ApplyInMotionOnly);
 	}
 
 	/// <summary>
@@ -117,10 +117,10 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillOther(IOtherSetting e, PageNode m)
 	{
-		CellValueWriter.Write(ColumnCell(m, ReadOnlyColumn), e.RenderStrokesOnly);
-		CellValueWriter.Write(ColumnCell(m, PrintColumn2), e.RemoveHiddenSurface);
-		CellValueWriter.Write(ColumnCell(m, NoteColumn3), ErrorMessageBuilder.Build(this, SummaryValueReader.Read(e)));
-		ColumnValueSetter.Apply(NoteColumn3, ConstantProvider.GetInt(3));
+		CellValueWriter.Write(ColumnCell(m, renderStrokesOnlyColumn), e.RenderStrokesOnly);
+		CellValueWriter.Write(ColumnCell(m, removeHiddenSurfaceColumn), e.RemoveHiddenSurface);
+		CellValueWriter.Write(ColumnCell(m, strokeScaleColumn), ErrorMessageBuilder.Build(this, SummaryValueReader.Read(e)));
+		ColumnValueSetter.Apply(strokeScaleColumn, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
@@ -129,9 +129,9 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillGradationOffset(IGradationOffsetSetting e, PageNode m)
 	{
-		FillIntegerMapCells(m, FooterTargetReader.Read(e), BorderColumn, FontColumn, ResetColumn);
-		CellValueWriter.Write(ColumnCell(m, ColorColumn), ErrorMessageBuilder.Build(this, FooterValueReader.Read(e)));
-		ColumnValueSetter.Apply(ColorColumn, ConstantProvider.GetInt(3));
+		FillIntegerMapCells(m, FooterTargetReader.Read(e), gradationOffsetMapOnColumn, gradationOffsetMapAmountColumn, gradationOffsetMapColumn);
+		CellValueWriter.Write(ColumnCell(m, outputOffsetColumn), ErrorMessageBuilder.Build(this, FooterValueReader.Read(e)));
+		ColumnValueSetter.Apply(outputOffsetColumn, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>

@@ -71,7 +71,7 @@ public sealed partial class GradationGrid : UserControl
 	{
 		this.components = new Container();
 		this.toolPanel = new Panel { Dock = DockStyle.Top, Height = 28 };
-		this.TabHost = new OwnerDrawTabControl { Dock = DockStyle.Top, Height = 24 };
+		this.TabHost = new ToolboxTabControl { Dock = DockStyle.Top, Height = 24 };
 		this.contentPanel = new Panel { Dock = DockStyle.Fill };
 		this.footerPanel = new Panel { Dock = DockStyle.Bottom, Height = 22 };
 		this.gridView = new GridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
@@ -104,7 +104,7 @@ public sealed partial class GradationGrid : UserControl
 			grid.CellMouseEnter += this.TrackHoveredCell;
 			grid.CellMouseLeave += this.ClearHoveredCell;
 			grid.CellPainting += this.PaintSwatchCell;
-			grid.CellEnter += this.HandleCellEnter2;
+			grid.CellEnter += this.HandleCellEnterReleaseEditor;
 			grid.CurrentCellChanged += this.HandleSelectionChanged;
 			grid.EditingControlShowing += this.OnEditingControlShowing;
 			grid.Scroll += this.OnGridScrolled;
@@ -215,25 +215,25 @@ public sealed partial class GradationGrid : UserControl
 		this.gridView.Columns.AddRange(new DataGridViewColumn[]
 		{
 			this.fallbackColumn = new DefaultPage { Name = EncodedStringTable.GetString(6471), ReadOnly = true },
-			this.bindingSource = new LookupComboBoxColumn(),
-			this.blendModeColumn2 = new DataGridViewTextBoxColumn(),
+			this.highlightBlendModeColumn = new LookupComboBoxColumn(),
+			this.highlightBlendAmountColumn = new DataGridViewTextBoxColumn(),
 			this.colKey = new DataGridViewTextBoxColumn(),
-			this.flagColumn = new DataGridViewCheckBoxColumn(),
-			this.amountColumn = new DataGridViewTextBoxColumn(),
-			this.actionButtonColumn = new DataGridViewButtonColumn(),
-			this.dateColumn2 = new DataGridViewTextBoxColumn(),
-			this.noteColumn = new DataGridViewTextBoxColumn(),
-			this.codeColumn2 = new DataGridViewTextBoxColumn(),
-			this.nameColumn3 = new DataGridViewTextBoxColumn(),
-			this.addressColumn = new DataGridViewTextBoxColumn(),
-			this.ceilColumn = new DataGridViewTextBoxColumn(),
-			this.clampColumn = new DataGridViewTextBoxColumn(),
-			this.countColumn = new DataGridViewTextBoxColumn(),
-			this.toggleColumn = new DataGridViewCheckBoxColumn(),
-			this.depthColumn = new DataGridViewTextBoxColumn(),
+			this.highlightMapOnColumn = new DataGridViewCheckBoxColumn(),
+			this.highlightMapAmountColumn = new DataGridViewTextBoxColumn(),
+			this.highlightMapColumn = new DataGridViewButtonColumn(),
+			this.specularLevelColumn = new DataGridViewTextBoxColumn(),
+			this.glossinessColumn = new DataGridViewTextBoxColumn(),
+			this.anisotropicColumn = new DataGridViewTextBoxColumn(),
+			this.orientationColumn = new DataGridViewTextBoxColumn(),
+			this.sharpnessColumn = new DataGridViewTextBoxColumn(),
+			this.squashColumn = new DataGridViewTextBoxColumn(),
+			this.diffractionEffectColumn = new DataGridViewTextBoxColumn(),
+			this.rangeColumn = new DataGridViewTextBoxColumn(),
+			this.applyMapChToNormalColumn = new DataGridViewCheckBoxColumn(),
+			this.channelColumn = new DataGridViewTextBoxColumn(),
 			this.headerLabelColumn = new DataGridViewTextBoxColumn(),
 			this.sortColumn2 = new DataGridViewTextBoxColumn(),
-			this.stepColumnValue = new DataGridViewTextBoxColumn(),
+			this.zoneShadingColumn = new DataGridViewTextBoxColumn(),
 		});
 
 		// Zone slots: each slot's eight columns sit side by side in the order the zone editor
@@ -264,25 +264,25 @@ public sealed partial class GradationGrid : UserControl
 
 		this.gridView.Columns.AddRange(new DataGridViewColumn[]
 		{
-			this.SelectColumn3 = new DataGridViewCheckBoxColumn(),
-			this.NameColumn4 = new DataGridViewTextBoxColumn(),
-			this.EditColumn = new DataGridViewButtonColumn(),
-			this.VisibleColumn2 = new DataGridViewCheckBoxColumn(),
-			this.LockColumn2 = new DataGridViewCheckBoxColumn(),
-			this.LabelColumn2 = new DataGridViewTextBoxColumn(),
-			this.ClearColumn = new DataGridViewButtonColumn(),
-			this.ExportColumn3 = new DataGridViewCheckBoxColumn(),
-			this.ValueColumn = new DataGridViewTextBoxColumn(),
-			this.HiddenColumn = new DataGridViewCheckBoxColumn(),
-			this.ReadOnlyColumn = new DataGridViewCheckBoxColumn(),
-			this.PrintColumn2 = new DataGridViewCheckBoxColumn(),
-			this.NoteColumn3 = new DataGridViewTextBoxColumn(),
+			this.bumpMapOnColumn = new DataGridViewCheckBoxColumn(),
+			this.bumpMapAmountColumn = new DataGridViewTextBoxColumn(),
+			this.bumpMapColumn = new DataGridViewButtonColumn(),
+			this.disableForHighlightColumn = new DataGridViewCheckBoxColumn(),
+			this.reflectionMapOnColumn = new DataGridViewCheckBoxColumn(),
+			this.reflectionMapAmountColumn = new DataGridViewTextBoxColumn(),
+			this.reflectionMapColumn = new DataGridViewButtonColumn(),
+			this.strokeAnimationOnColumn = new DataGridViewCheckBoxColumn(),
+			this.strokeAnimationIntervalsColumn = new DataGridViewTextBoxColumn(),
+			this.strokeAnimationInMotionOnlyColumn = new DataGridViewCheckBoxColumn(),
+			this.renderStrokesOnlyColumn = new DataGridViewCheckBoxColumn(),
+			this.removeHiddenSurfaceColumn = new DataGridViewCheckBoxColumn(),
+			this.strokeScaleColumn = new DataGridViewTextBoxColumn(),
 			this.ShadingColumn = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(4135) },
 			this.ShadingTypeColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4137) },
-			this.BorderColumn = new DataGridViewCheckBoxColumn(),
-			this.FontColumn = new DataGridViewTextBoxColumn(),
-			this.ResetColumn = new DataGridViewButtonColumn(),
-			this.ColorColumn = new DataGridViewTextBoxColumn(),
+			this.gradationOffsetMapOnColumn = new DataGridViewCheckBoxColumn(),
+			this.gradationOffsetMapAmountColumn = new DataGridViewTextBoxColumn(),
+			this.gradationOffsetMapColumn = new DataGridViewButtonColumn(),
+			this.outputOffsetColumn = new DataGridViewTextBoxColumn(),
 			this.enabledColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4270) },
 			this.textColumnD = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4934) },
 			this.ColumnSecondText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4952) },
@@ -357,16 +357,16 @@ public sealed partial class GradationGrid : UserControl
 		this.secondaryGrid.Columns.AddRange(new DataGridViewColumn[]
 		{
 			this.columnSource = new DefaultPage { Name = EncodedStringTable.GetString(6531), ReadOnly = true },
-			this.dataView = new LookupComboBoxColumn(),
-			this.ShowFlagColumn = new DataGridViewCheckBoxColumn(),
-			this.ReferenceColumn = new DataGridViewTextBoxColumn(),
-			this.ConfirmColumn = new DataGridViewCheckBoxColumn(),
-			this.NoteColumn = new DataGridViewCheckBoxColumn(),
-			this.TitleColumn = new DataGridViewTextBoxColumn(),
-			this.FormulaColumn = new DataGridViewTextBoxColumn(),
-			this.PriceColumn = new DataGridViewTextBoxColumn(),
-			this.QuantityColumn = new DataGridViewTextBoxColumn(),
-			this.LockedColumn = new DataGridViewCheckBoxColumn(),
+			this.lineSizeColumn = new LookupComboBoxColumn(),
+			this.animationOnColumn = new DataGridViewCheckBoxColumn(),
+			this.intervalColumn = new DataGridViewTextBoxColumn(),
+			this.applyInMotionOnlyColumn = new DataGridViewCheckBoxColumn(),
+			this.outputRenderElementsColumn = new DataGridViewCheckBoxColumn(),
+			this.overSamplingColumn = new DataGridViewTextBoxColumn(),
+			this.antialiasingColumn = new DataGridViewTextBoxColumn(),
+			this.offscreenDistanceColumn = new DataGridViewTextBoxColumn(),
+			this.randomSeedColumn = new DataGridViewTextBoxColumn(),
+			this.multithreadColumn = new DataGridViewCheckBoxColumn(),
 			this.VisibleColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3503) },
 			this.ExportColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3142) },
 			this.cellKeyProvider = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(3158) },

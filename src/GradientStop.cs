@@ -3,7 +3,7 @@ using System.Drawing;
 
 internal sealed class GradientStop
 {
-	public int Ordinal;
+	public int HitRadius;
 
 	private int hitMargin = ConstantProvider.GetInt(31);
 
@@ -111,7 +111,7 @@ internal sealed class GradientStop
 		this.offset = offset;
 		// Ordinal is half the marker width plus the DPI-scaled hit margin, so it follows from
 		// UpdateDpiMetrics having run first.
-		Ordinal = bounds.Width / 2 + hitMargin;
+		HitRadius = bounds.Width / 2 + hitMargin;
 	}
 
 	public bool HitTest(Rectangle area)

@@ -153,7 +153,7 @@ internal sealed class GridView : TreeGridBase
         {
             if (CurrentRow != null)
             {
-                AsGridRow(CurrentRow).GetCell().IsSortable = false;
+                AsGridRow(CurrentRow).GetCell().IsCurrentRow = false;
                 CurrentRow.DefaultCellStyle.BackColor = normalColor;
             }
             if (SelectedRows.Count > 0)
@@ -170,7 +170,7 @@ internal sealed class GridView : TreeGridBase
                 SelectedRows[index].DefaultCellStyle.BackColor = HighlightColor;
                 CurrentRow = SelectedRows[index];
                 PageNode node = AsGridRow(CurrentRow);
-                node.GetCell().IsSortable = true;
+                node.GetCell().IsCurrentRow = true;
                 // Clearing and re-setting Selected after IsSelecting is reset makes the selection
                 // change for the new current row go through with IsSelecting false.
                 node.Selected = false;
@@ -188,24 +188,24 @@ internal sealed class GridView : TreeGridBase
         }
     }
 
-    public PageRenderer GetRowAdapter()
+    public PageRenderer GetNodes()
     {
-        return (rootNode as PageNode).GetRenderer();
+        return (rootNode as PageNode).GetNodes();
     }
 
-    protected internal void ApplySelection()
+    protected internal void RemoveAllNodeRows()
     {
-        SelectRow(rootNode as PageNode);
+        RemoveNodeRows(rootNode as PageNode);
     }
 
-    protected internal void SelectRow(PageNode node)
+    protected internal void RemoveNodeRows(PageNode node)
     {
         // Subtrees are removed children first, and only for sited nodes. The root stays in place;
         // only its descendants are removed.
         if (!node.IsSited && !node.IsRoot)
             return;
-        foreach (PageNode child in node.GetRenderer())
-            SelectRow(child);
+        foreach (PageNode child in node.GetNodes())
+            RemoveNodeRows(child);
         if (!node.IsRoot)
         {
             Rows.Remove(node);
@@ -213,7 +213,7 @@ internal sealed class GridView : TreeGridBase
         }
     }
 
-    protected internal bool TryInsertRows(PageNode node)
+    protected internal bool CollapseNode(PageNode node)
     {
         // Collapsing runs only for expanded nodes and can be cancelled by the collapsing handler.
         // The loading flag and a suspended layout cover the row removal.
@@ -227,8 +227,8 @@ internal sealed class GridView : TreeGridBase
                 SuspendLayout();
                 isExpanding = true;
                 node.SetExpanded(false);
-                foreach (PageNode child in node.GetRenderer())
-                    SelectRow(child);
+                foreach (PageNode child in node.GetNodes())
+                    RemoveNodeRows(child);
                 NodeCollapsedEventArgs collapsed = new NodeCollapsedEventArgs(node);
                 OnNodeCollapsed(collapsed);
                 isExpanding = false;
@@ -241,7 +241,7 @@ internal sealed class GridView : TreeGridBase
         return false;
     }
 
-    protected internal bool TryCopyRows(PageNode node)
+    protected internal bool ExpandNode(PageNode node)
     {
         // A node that is already expanded is expanded again only when allowRepeatedExpand is set.
         if (node.IsExpanded() && !allowRepeatedExpand)
@@ -254,7 +254,7 @@ internal sealed class GridView : TreeGridBase
             SuspendLayout();
             isExpanding = true;
             node.SetExpanded(true);
-            foreach (PageNode child in node.GetRenderer())
+            foreach (PageNode child in node.GetNodes())
                 SiteNode(child);
             NodeExpandedEventArgs expanded = new NodeExpandedEventArgs(node);
             OnNodeExpanded(expanded);
@@ -271,7 +271,7 @@ internal sealed class GridView : TreeGridBase
         // The disposed flag is set first, so IsDisposed and OnMouseMove see it during teardown.
         // Exceptions from the base dispose are discarded.
         disposed = true;
-        ApplySelection();
+        RemoveAllNodeRows();
         try
         {
             base.Dispose(disposing);
@@ -346,19 +346,19 @@ internal sealed class GridView : TreeGridBase
     public void SetCurrentIndex(int index)
     {
         // Out-of-range indexes are ignored and leave the current row unchanged. Only one row
-        // carries the highlight colour and IsSortable at a time, because the old current row is
+        // carries the highlight colour and IsCurrentRow at a time, because the old current row is
         // reset first.
         if (index >= 0 && index < Rows.Count)
         {
             if (CurrentRow != null)
             {
-                AsGridRow(CurrentRow).GetCell().IsSortable = false;
+                AsGridRow(CurrentRow).GetCell().IsCurrentRow = false;
                 CurrentRow.DefaultCellStyle.BackColor = normalColor;
             }
             Rows[index].DefaultCellStyle.BackColor = HighlightColor;
             CurrentRow = Rows[index];
             CurrentRow.Selected = true;
-            AsGridRow(CurrentRow).GetCell().IsSortable = true;
+            AsGridRow(CurrentRow).GetCell().IsCurrentRow = true;
         }
     }
 
@@ -371,7 +371,7 @@ internal sealed class GridView : TreeGridBase
         }
         if (CurrentRow != null)
         {
-            AsGridRow(CurrentRow).GetCell().IsSortable = false;
+            AsGridRow(CurrentRow).GetCell().IsCurrentRow = false;
             CurrentRow.DefaultCellStyle.BackColor = normalColor;
             // Row 0 keeps its Selected state when the current row is cleared. Every other row is
             // deselected.
@@ -407,7 +407,7 @@ internal sealed class GridView : TreeGridBase
                 if (CurrentRow != null)
                 {
                     CurrentRow.DefaultCellStyle.BackColor = normalColor;
-                    AsGridRow(CurrentRow).GetCell().IsSortable = false;
+                    AsGridRow(CurrentRow).GetCell().IsCurrentRow = false;
                 }
                 else
                 {
@@ -415,7 +415,7 @@ internal sealed class GridView : TreeGridBase
                 }
                 Rows[mouseDownRowIndex].DefaultCellStyle.BackColor = HighlightColor;
                 CurrentRow = Rows[mouseDownRowIndex];
-                AsGridRow(CurrentRow).GetCell().IsSortable = true;
+                AsGridRow(CurrentRow).GetCell().IsCurrentRow = true;
 
                 // A Shift press with nothing selected selects only the pressed row, makes its
                 // first cell current, and skips the base handling.
@@ -433,29 +433,29 @@ internal sealed class GridView : TreeGridBase
                 int textWidth = cell.ContentBounds.Width;
                 if (textWidth < ConstantProvider.GetInt(95))
                     textWidth = ConstantProvider.GetInt(95);
-                cell.ShowIcon = cell.IsHeaderCell = cell.IsDrawingEnabled = false;
+                cell.ImagePressed = cell.TextPressed = cell.GlyphPressed = false;
 
-                if (cell.HoverIndex != -1 && e.X > cell.HoverIndex && e.X < cell.HoverIndex + cell.GetImageWidth())
-                    cell.ShowIcon = true;
+                if (cell.ImageLeft != -1 && e.X > cell.ImageLeft && e.X < cell.ImageLeft + cell.GetImageWidth())
+                    cell.ImagePressed = true;
                 else if (e.X > cell.InheritedStyle.Padding.Left && e.X < cell.ContentBounds.Left + textWidth)
-                    cell.IsHeaderCell = true;
+                    cell.TextPressed = true;
 
-                bool onIcon = false;
+                bool onGlyph = false;
                 if (node.HasChildren)
                 {
-                    if (e.X >= cell.IconBounds.X && e.X <= cell.IconBounds.X + cell.IconBounds.Width)
+                    if (e.X >= cell.GlyphBounds.X && e.X <= cell.GlyphBounds.X + cell.GlyphBounds.Width)
                     {
-                        onIcon = true;
+                        onGlyph = true;
                         clickedNode = AsGridRow(Rows[mouseDownRowIndex]);
                         if ((ModifierKeys & Keys.Control) != 0)
                             toggle = true;
                     }
-                    cell.IsDrawingEnabled = onIcon;
+                    cell.GlyphPressed = onGlyph;
                 }
 
                 // A plain press on an unselected row, or a non-Shift press on the icon, selects
                 // just this row. This only happens when the press falls within the text area.
-                if ((!SelectedRows.Contains(Rows[mouseDownRowIndex]) && !shift && !control) || (onIcon && !shift))
+                if ((!SelectedRows.Contains(Rows[mouseDownRowIndex]) && !shift && !control) || (onGlyph && !shift))
                 {
                     if (e.X > cell.InheritedStyle.Padding.Left && e.X < cell.ContentBounds.Left + textWidth)
                     {
@@ -467,7 +467,7 @@ internal sealed class GridView : TreeGridBase
 
                 // A press on an already selected row, or on the icon, arms a possible drag. The
                 // drag box is built from the system drag size around the press point.
-                if ((SelectedRows.Contains(Rows[mouseDownRowIndex]) && !shift && !control) || (onIcon && !shift))
+                if ((SelectedRows.Contains(Rows[mouseDownRowIndex]) && !shift && !control) || (onGlyph && !shift))
                 {
                     Size dragSize = SystemInformation.DragSize;
                     dragBox = new Rectangle(
@@ -492,7 +492,7 @@ internal sealed class GridView : TreeGridBase
                     dragBox = Rectangle.Empty;
                     // Without a toggle, a plain press, or a non-Shift press on the icon, disarms
                     // the drag. Modifier presses keep mouseDownArgs.
-                    if ((!shift && !control) || (cell.IsDrawingEnabled && !shift))
+                    if ((!shift && !control) || (cell.GlyphPressed && !shift))
                         mouseDownArgs = null;
                 }
             }

@@ -101,7 +101,7 @@ public interface IUnitConverter
     string UnitName { get; set; }
     float UnitScale { get; set; }
     int RoundingMode { get; set; }
-    bool IsMetric { get; set; }
+    bool IsValid { get; set; }
     string FormatValue(float value);
     float ParseValue(string text);
     void ResetUnits();

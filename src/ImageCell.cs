@@ -5,27 +5,27 @@ internal sealed class ImageCell : CellBase {
     private float scaleY = ConstantProvider.GetFloat(8);
     private System.Windows.Forms.DataGridViewAdvancedBorderStyle borderStyle;
     public bool IsHovered = false;
-    public int Alignment;
-    public bool ShowIcon = false;
-    public bool IsHeaderCell = false;
-    public bool IsDrawingEnabled = false;
+    public int InsertionMarker;
+    public bool ImagePressed = false;
+    public bool TextPressed = false;
+    public bool GlyphPressed = false;
     public bool UseAlternateBackground = false;
-    public bool IsSortable = false;
+    public bool IsCurrentRow = false;
     public bool IsTextHidden = false;
     public System.Drawing.Color AccentColor = bcm.jnu();
-    public System.Drawing.Rectangle IconBounds;
-    public int HoverIndex = -1;
+    public System.Drawing.Rectangle GlyphBounds;
+    public int ImageLeft = -1;
     private byte indentUnit = (byte) ConstantProvider.GetInt(7);
     private byte triangleSize = (byte) ConstantProvider.GetInt(57);
     private byte verticalUnit = (byte) ConstantProvider.GetInt(55);
     public int GetImageWidth() {
-        return dpo;
+        return imageWidth;
     }
     public ImageCell() {
         // These base defaults are replaced by the DPI-based values when UpdateScale runs.
-        dpk = ConstantProvider.GetInt(6);
-        dpl = ConstantProvider.GetInt(5);
-        dpm = ConstantProvider.GetInt(5) != 0;
+        glyphWidth = ConstantProvider.GetInt(6);
+        contentStart = ConstantProvider.GetInt(5);
+        isSited = ConstantProvider.GetInt(5) != 0;
         borderStyle = bcn.jnw();
         bco.jny(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(0));
         bcp.joa(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(0));
@@ -35,18 +35,18 @@ internal sealed class ImageCell : CellBase {
     }
 
     protected internal void Initialize() {
-        dpn = Style.Padding;
-        dpm = true;
-        __n3750e03a0135a49769112a84();
+        unsitedPadding = Style.Padding;
+        isSited = true;
+        UpdateLayout();
     }
-    protected internal override void __n3750e03a0135a49769112a84() {
-        // When dpm is false the padding and image sizes are never computed, so dpp stays as it
+    protected internal override void UpdateLayout() {
+        // When isSited is false the padding and image sizes are never computed, so imageHeight stays as it
         // was.
-        if (!dpm) {
+        if (!isSited) {
             return;
         }
         int num = atk.ivq(this);
-        System.Windows.Forms.Padding padding = dpn;
+        System.Windows.Forms.Padding padding = unsitedPadding;
         // Cells whose item is not a PageNode keep their current padding.
         PageNode node = atl.ivs(this) as PageNode;
         if (node == null) {
@@ -64,37 +64,37 @@ internal sealed class ImageCell : CellBase {
         }
         System.Drawing.Image image = atq.iwc(atl.ivs(this));
         if (image != null) {
-            dpo = ImageWidthReader.iwe(image) + ConstantProvider.GetInt(7);
-            dpp = ImageHeightReader.iwg(image) + ConstantProvider.GetInt(7);
+            imageWidth = ImageWidthReader.iwe(image) + ConstantProvider.GetInt(7);
+            imageHeight = ImageHeightReader.iwg(image) + ConstantProvider.GetInt(7);
         } else {
-            dpo = dpk;
-            dpp = ConstantProvider.GetInt(5);
+            imageWidth = glyphWidth;
+            imageHeight = ConstantProvider.GetInt(5);
         }
-        // Scaling is applied after the margin is added, so dpo and dpp end up in device pixels,
+        // Scaling is applied after the margin is added, so imageWidth and imageHeight end up in device pixels,
         // and the padding and image placement are computed from those values.
-        dpo = (int)(dpo * scaleX);
-        dpp = (int)(dpp * scaleY);
+        imageWidth = (int)(imageWidth * scaleX);
+        imageHeight = (int)(imageHeight * scaleY);
         // When the text's preferred height already covers the image, only the left padding grows,
         // by the depth indent plus the image width. Otherwise the top and bottom padding also grow
-        // by a share of the image height, and dpq records that offset for the image position in
+        // by a share of the image height, and imageOffsetY records that offset for the image position in
         // Paint.
-        if (HeightReader.ggm(ref preferredSize) >= dpp) {
-            PaddingWriter.ivk(atg.ivi(this), new System.Windows.Forms.Padding(att.iwi(ref padding) + num * dpi + dpo, atu.iwk(ref padding), atv.iwm(ref padding), atw.iwo(ref padding)));
+        if (HeightReader.ggm(ref preferredSize) >= imageHeight) {
+            PaddingWriter.ivk(atg.ivi(this), new System.Windows.Forms.Padding(att.iwi(ref padding) + num * indentWidth + imageWidth, atu.iwk(ref padding), atv.iwm(ref padding), atw.iwo(ref padding)));
         } else {
-            PaddingWriter.ivk(atg.ivi(this), new System.Windows.Forms.Padding(att.iwi(ref padding) + num * dpi + dpo, atu.iwk(ref padding) + dpp / ConstantProvider.GetInt(7), atv.iwm(ref padding), atw.iwo(ref padding) + dpp / ConstantProvider.GetInt(7)));
-            dpq = ConstantProvider.GetInt(7);
+            PaddingWriter.ivk(atg.ivi(this), new System.Windows.Forms.Padding(att.iwi(ref padding) + num * indentWidth + imageWidth, atu.iwk(ref padding) + imageHeight / ConstantProvider.GetInt(7), atv.iwm(ref padding), atw.iwo(ref padding) + imageHeight / ConstantProvider.GetInt(7)));
+            imageOffsetY = ConstantProvider.GetInt(7);
         }
-        // dpl is the content start: the depth times the indent step, plus the image width and the
-        // gap dpj.
-        dpl = (num - ConstantProvider.GetInt(0)) * dpk + dpo + dpj;
-        // The left padding is reduced by the current dpk before dpk is overwritten, so these two
+        // contentStart is the content start: the depth times the indent step, plus the image width and the
+        // gap indentMargin.
+        contentStart = (num - ConstantProvider.GetInt(0)) * glyphWidth + imageWidth + indentMargin;
+        // The left padding is reduced by the current glyphWidth before glyphWidth is overwritten, so these two
         // statements must stay in this order.
         if (IsTextHidden) {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle = atg.ivi(this);
             System.Windows.Forms.Padding current = ati.ivm(atg.ivi(this));
-            PaddingWriter.ivk(dataGridViewCellStyle, new System.Windows.Forms.Padding(att.iwi(ref current) - dpk, atu.iwk(ref padding), atv.iwm(ref padding), atw.iwo(ref padding)));
-            dpk = ConstantProvider.GetInt(5);
-            dpl -= ConstantProvider.GetInt(58);
+            PaddingWriter.ivk(dataGridViewCellStyle, new System.Windows.Forms.Padding(att.iwi(ref current) - glyphWidth, atu.iwk(ref padding), atv.iwm(ref padding), atw.iwo(ref padding)));
+            glyphWidth = ConstantProvider.GetInt(5);
+            contentStart -= ConstantProvider.GetInt(58);
         }
     }
 
@@ -115,24 +115,24 @@ internal sealed class ImageCell : CellBase {
         indentUnit = (byte)(ConstantProvider.GetFloat(9) * scaleX);
         triangleSize = (byte)(ConstantProvider.GetFloat(10) * scaleX);
         verticalUnit = (byte)(ConstantProvider.GetFloat(11) * scaleY);
-        dpi = (int)(ConstantProvider.GetFloat(12) * scaleX);
-        dpj = (int)(ConstantProvider.GetFloat(13) * scaleX);
-        dpk = (int)(ConstantProvider.GetFloat(14) * scaleX);
+        indentWidth = (int)(ConstantProvider.GetFloat(12) * scaleX);
+        indentMargin = (int)(ConstantProvider.GetFloat(13) * scaleX);
+        glyphWidth = (int)(ConstantProvider.GetFloat(14) * scaleX);
         // lineOffset and glyphSize are scaled in place, so each extra call to UpdateScale
         // multiplies them again, while the other sizes are rebuilt from constants every time.
         lineOffset = (int)(lineOffset * scaleX);
         glyphSize = (int)(glyphSize * scaleX);
     }
-    protected override void Paint(System.Drawing.Graphics e, System.Drawing.Rectangle clipBounds, System.Drawing.Rectangle cellBounds, int rowIndex, System.Windows.Forms.DataGridViewElementStates cellState, object value, object formattedValue, string cellErrorText, System.Windows.Forms.DataGridViewCellStyle cellStyle, System.Windows.Forms.DataGridViewAdvancedBorderStyle advancedBorderStyle, System.Windows.Forms.DataGridViewPaintParts paintParts) {
+    protected override void Paint(System.Drawing.Graphics graphics, System.Drawing.Rectangle clipBounds, System.Drawing.Rectangle cellBounds, int rowIndex, System.Windows.Forms.DataGridViewElementStates cellState, object value, object formattedValue, string cellErrorText, System.Windows.Forms.DataGridViewCellStyle cellStyle, System.Windows.Forms.DataGridViewAdvancedBorderStyle advancedBorderStyle, System.Windows.Forms.DataGridViewPaintParts paintParts) {
         PageNode node = atl.ivs(this) as PageNode;
         if (node == null) {
             return;
         }
         System.Drawing.Image image = atq.iwc(node);
-        // A zero dpp while an image exists means layout has not run yet, so it is triggered here
+        // A zero imageHeight while an image exists means layout has not run yet, so it is triggered here
         // before any size is used; otherwise the image would be placed with zero height and
         // offset.
-        if (dpp == 0 && image != null) {
+        if (imageHeight == 0 && image != null) {
             atj.ivo(this);
         }
         if (UseAlternateBackground) {
@@ -149,18 +149,18 @@ internal sealed class ImageCell : CellBase {
         // given; any other value is replaced by this cell's own borderStyle set up in the
         // constructor.
         if ((int)bcx.joq(advancedBorderStyle) == ConstantProvider.GetInt(0)) {
-            base.Paint(e, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, advancedBorderStyle, paintParts);
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, advancedBorderStyle, paintParts);
         } else {
-            base.Paint(e, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, borderStyle, paintParts);
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, borderStyle, paintParts);
         }
         if (!IsTextHidden && (!azf.jhg(node) || bcz.jou(this))) {
             System.Windows.Forms.Padding padding = ati.ivm(cellStyle);
             // The fill width comes from the left padding minus the glyph and gap sizes, so it
             // covers the indent area to the left of the content.
-            int width = att.iwi(ref padding) - dpk - ConstantProvider.GetInt(42) - ConstantProvider.GetInt(7) * dpj;
+            int width = att.iwi(ref padding) - glyphWidth - ConstantProvider.GetInt(42) - ConstantProvider.GetInt(7) * indentMargin;
             System.Drawing.Brush brush = GraphicsBrushFactory.jje(background);
             try {
-                DrawBackground.jjg(e, brush, new System.Drawing.Rectangle(RectLeft.jju(ref cellBounds) + ConstantProvider.GetInt(0), RectTop.ixq(ref cellBounds), width, RectHeight.gar(ref cellBounds)));
+                DrawBackground.jjg(graphics, brush, new System.Drawing.Rectangle(RectLeft.jju(ref cellBounds) + ConstantProvider.GetInt(0), RectTop.ixq(ref cellBounds), width, RectHeight.gar(ref cellBounds)));
             } finally {
                 if (brush != null) {
                     DisposeHelper.gbn(brush);
@@ -169,26 +169,26 @@ internal sealed class ImageCell : CellBase {
         }
         // area is one indent column wide (dpi), starting after the cell's base offset; connectors
         // and the glyph are placed relative to it.
-        System.Drawing.Rectangle area = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref cellBounds) + atz.iwu(this), RectSizeReader.ghu(ref cellBounds), dpi, RectHeight.gar(ref cellBounds) - ConstantProvider.GetInt(0));
+        System.Drawing.Rectangle area = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref cellBounds) + atz.iwu(this), RectSizeReader.ghu(ref cellBounds), indentWidth, RectHeight.gar(ref cellBounds) - ConstantProvider.GetInt(0));
         if (IsHovered) {
             System.Drawing.Rectangle content = bda.jow(this);
             // The highlight spans the content area and extends by lineOffset in height.
             System.Drawing.Rectangle highlight = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref content) + RectLeftResolver.ghs(ref cellBounds), RectSizeReader.ghu(ref cellBounds) + ConstantProvider.GetInt(0), CellBoundsReader.gap(ref content) + ConstantProvider.GetInt(7), RectHeight.gar(ref content) + lineOffset);
-            RectangleFiller.jjq(e, bdb.joy(), highlight);
+            RectangleFiller.jjq(graphics, bdb.joy(), highlight);
         }
         // A negative Alignment draws no insertion marker. The values tested below choose a line at
         // the top, a line at the bottom, a filled block with text, or a further top line.
-        if (Alignment >= ConstantProvider.GetInt(0)) {
+        if (InsertionMarker >= ConstantProvider.GetInt(0)) {
             System.Drawing.Pen pen = bdc.jpa(ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(5)), ConstantProvider.GetFloat(9));
             try {
-                if (Alignment == ConstantProvider.GetInt(7)) {
-                    aum.ixu(e, pen, RectLeftResolver.ghs(ref area) + lineOffset, RectSizeReader.ghu(ref cellBounds) - ConstantProvider.GetInt(0), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), RectSizeReader.ghu(ref cellBounds) - ConstantProvider.GetInt(0));
-                } else if (Alignment == ConstantProvider.GetInt(3)) {
-                    aum.ixu(e, pen, RectLeftResolver.ghs(ref area) + lineOffset, aun.ixw(ref cellBounds) - ConstantProvider.GetInt(0), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), aun.ixw(ref cellBounds) - ConstantProvider.GetInt(0));
-                } else if (Alignment == ConstantProvider.GetInt(0)) {
+                if (InsertionMarker == ConstantProvider.GetInt(7)) {
+                    aum.ixu(graphics, pen, RectLeftResolver.ghs(ref area) + lineOffset, RectSizeReader.ghu(ref cellBounds) - ConstantProvider.GetInt(0), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), RectSizeReader.ghu(ref cellBounds) - ConstantProvider.GetInt(0));
+                } else if (InsertionMarker == ConstantProvider.GetInt(3)) {
+                    aum.ixu(graphics, pen, RectLeftResolver.ghs(ref area) + lineOffset, aun.ixw(ref cellBounds) - ConstantProvider.GetInt(0), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), aun.ixw(ref cellBounds) - ConstantProvider.GetInt(0));
+                } else if (InsertionMarker == ConstantProvider.GetInt(0)) {
                     System.Drawing.SolidBrush fill = GraphicsBrushFactory.jje(ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(5)));
                     try {
-                        bdd.jpc(e, fill, RectLeftResolver.ghs(ref area) - ConstantProvider.GetInt(54), RectSizeReader.ghu(ref cellBounds), CellBoundsReader.gap(ref cellBounds) - RectLeftResolver.ghs(ref area) + ConstantProvider.GetInt(31), RectHeight.gar(ref cellBounds));
+                        bdd.jpc(graphics, fill, RectLeftResolver.ghs(ref area) - ConstantProvider.GetInt(54), RectSizeReader.ghu(ref cellBounds), CellBoundsReader.gap(ref cellBounds) - RectLeftResolver.ghs(ref area) + ConstantProvider.GetInt(31), RectHeight.gar(ref cellBounds));
                     } finally {
                         if (fill != null) {
                             DisposeHelper.gbn(fill);
@@ -197,14 +197,14 @@ internal sealed class ImageCell : CellBase {
                     System.Drawing.SolidBrush textBrush = GraphicsBrushFactory.jje(ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(62), ConstantProvider.GetInt(62), ConstantProvider.GetInt(62)));
                     try {
                         System.Drawing.Rectangle content = bda.jow(this);
-                        bdg.jpi(e, (string)formattedValue, TextColorProvider.jpe(cellStyle), textBrush, RectLeftResolver.ghs(ref content) + RectLeftResolver.ghs(ref cellBounds), RectSizeReader.ghu(ref cellBounds) + ConstantProvider.GetInt(31), bdf.jpg());
+                        bdg.jpi(graphics, (string)formattedValue, TextColorProvider.jpe(cellStyle), textBrush, RectLeftResolver.ghs(ref content) + RectLeftResolver.ghs(ref cellBounds), RectSizeReader.ghu(ref cellBounds) + ConstantProvider.GetInt(31), bdf.jpg());
                     } finally {
                         if (textBrush != null) {
                             DisposeHelper.gbn(textBrush);
                         }
                     }
-                } else if (Alignment == ConstantProvider.GetInt(30)) {
-                    aum.ixu(e, pen, RectLeftResolver.ghs(ref area) + lineOffset, RectSizeReader.ghu(ref cellBounds), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), RectSizeReader.ghu(ref cellBounds));
+                } else if (InsertionMarker == ConstantProvider.GetInt(30)) {
+                    aum.ixu(graphics, pen, RectLeftResolver.ghs(ref area) + lineOffset, RectSizeReader.ghu(ref cellBounds), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), RectSizeReader.ghu(ref cellBounds));
                 }
             } finally {
                 if (pen != null) {
@@ -227,39 +227,39 @@ internal sealed class ImageCell : CellBase {
                 int lineLeft = RectLeftResolver.ghs(ref area) + lineOffset + offset;
                 int top = RectTop.ixq(ref cellBounds);
                 int middle = RectTop.ixq(ref cellBounds) + RectHeight.gar(ref cellBounds) / ConstantProvider.GetInt(7);
-                aum.ixu(e, linePen, lineLeft, middle, RectRight.ixs(ref area) + offset, middle);
+                aum.ixu(graphics, linePen, lineLeft, middle, RectRight.ixs(ref area) + offset, middle);
                 // For top-level nodes an only child gets no vertical line. The last child's line
                 // stops at the middle of the row, and the first child's line starts there, so the
                 // trunk does not run past either end.
                 if (atx.iwq(node) == ConstantProvider.GetInt(0)) {
                     if (!(isFirst && isLast)) {
                         if (isLast) {
-                            aum.ixu(e, linePen, lineLeft, top, lineLeft, middle);
+                            aum.ixu(graphics, linePen, lineLeft, top, lineLeft, middle);
                         } else if (isFirst) {
-                            aum.ixu(e, linePen, lineLeft, middle, lineLeft, aun.ixw(ref cellBounds));
+                            aum.ixu(graphics, linePen, lineLeft, middle, lineLeft, aun.ixw(ref cellBounds));
                         } else {
-                            aum.ixu(e, linePen, lineLeft, top, lineLeft, aun.ixw(ref cellBounds));
+                            aum.ixu(graphics, linePen, lineLeft, top, lineLeft, aun.ixw(ref cellBounds));
                         }
                     }
                 } else {
                     // Below the top level the line always enters from the row top, and it
                     // continues to the bottom unless this is the last sibling.
                     if (isLast) {
-                        aum.ixu(e, linePen, lineLeft, top, lineLeft, middle);
+                        aum.ixu(graphics, linePen, lineLeft, top, lineLeft, middle);
                     } else {
-                        aum.ixu(e, linePen, lineLeft, top, lineLeft, aun.ixw(ref cellBounds));
+                        aum.ixu(graphics, linePen, lineLeft, top, lineLeft, aun.ixw(ref cellBounds));
                     }
                     PageNode parent = bdj.jpo(node);
-                    int parentLineX = RectLeftResolver.ghs(ref area) + lineOffset - dpi + offset;
+                    int parentLineX = RectLeftResolver.ghs(ref area) + lineOffset - indentWidth + offset;
                     // Walks up the ancestors. For each one that passes asa.isw and has later
                     // siblings, a vertical continuation line is drawn, one indent column further
                     // left per level.
                     while (!bdk.jpq(parent)) {
                         if (asa.isw(parent) && !bdh.jpk(parent)) {
-                            aum.ixu(e, linePen, parentLineX, RectTop.ixq(ref cellBounds), parentLineX, aun.ixw(ref cellBounds));
+                            aum.ixu(graphics, linePen, parentLineX, RectTop.ixq(ref cellBounds), parentLineX, aun.ixw(ref cellBounds));
                         }
                         parent = bdj.jpo(parent);
-                        parentLineX -= dpi;
+                        parentLineX -= indentWidth;
                     }
                 }
             } finally {
@@ -268,14 +268,14 @@ internal sealed class ImageCell : CellBase {
                 }
             }
         }
-        // IconBounds is rebuilt on every paint and is what OnMouseDown hit-tests, so clicks before
+        // GlyphBounds is rebuilt on every paint and is what OnMouseDown hit-tests, so clicks before
         // the first paint test against an empty rectangle.
-        IconBounds = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref area) + offset, RectSizeReader.ghu(ref area) + RectHeight.gar(ref area) / ConstantProvider.GetInt(7) - (int)(ConstantProvider.GetFloat(15) * scaleY), glyphSize, glyphSize);
+        GlyphBounds = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref area) + offset, RectSizeReader.ghu(ref area) + RectHeight.gar(ref area) / ConstantProvider.GetInt(7) - (int)(ConstantProvider.GetFloat(15) * scaleY), glyphSize, glyphSize);
         if (asa.isw(node) || aup.iya(bcu.jok(node))) {
             // Two glyph styles exist: a triangle when bdl.jps is true, otherwise a framed box with
             // a bar mark.
             if (bdl.jps()) {
-                System.Drawing.Rectangle glyph = IconBounds;
+                System.Drawing.Rectangle glyph = GlyphBounds;
                 int left = RectLeftResolver.ghs(ref glyph);
                 int top = RectSizeReader.ghu(ref glyph);
                 int half = triangleSize / ConstantProvider.GetInt(7);
@@ -285,9 +285,9 @@ internal sealed class ImageCell : CellBase {
                         // Background-coloured edge lines are drawn first and reach one step past
                         // the filled rows. The filled rows and then the tip are drawn over them,
                         // so the triangle gets a clean outline against the connectors.
-                        aum.ixu(e, edgePen, left - ConstantProvider.GetInt(7), top + ConstantProvider.GetInt(0), left + triangleSize + ConstantProvider.GetInt(0), top + ConstantProvider.GetInt(0));
+                        aum.ixu(graphics, edgePen, left - ConstantProvider.GetInt(7), top + ConstantProvider.GetInt(0), left + triangleSize + ConstantProvider.GetInt(0), top + ConstantProvider.GetInt(0));
                         for (int i = ConstantProvider.GetInt(5); i < half + ConstantProvider.GetInt(7); i += ConstantProvider.GetInt(0)) {
-                            aum.ixu(e, edgePen, left + i - ConstantProvider.GetInt(7), top + i + ConstantProvider.GetInt(7), left + triangleSize - i + ConstantProvider.GetInt(0), top + i + ConstantProvider.GetInt(7));
+                            aum.ixu(graphics, edgePen, left + i - ConstantProvider.GetInt(7), top + i + ConstantProvider.GetInt(7), left + triangleSize - i + ConstantProvider.GetInt(0), top + i + ConstantProvider.GetInt(7));
                         }
                     } finally {
                         if (edgePen != null) {
@@ -295,15 +295,15 @@ internal sealed class ImageCell : CellBase {
                         }
                     }
                     for (int i = ConstantProvider.GetInt(5); i < half; i += ConstantProvider.GetInt(0)) {
-                        aum.ixu(e, bdn.jpw(), left + i, top + i + ConstantProvider.GetInt(7), left + triangleSize - i - ConstantProvider.GetInt(0), top + i + ConstantProvider.GetInt(7));
+                        aum.ixu(graphics, bdn.jpw(), left + i, top + i + ConstantProvider.GetInt(7), left + triangleSize - i - ConstantProvider.GetInt(0), top + i + ConstantProvider.GetInt(7));
                     }
-                    aum.ixu(e, bdn.jpw(), left + half, top + half + ConstantProvider.GetInt(0), left + half, top + half + ConstantProvider.GetInt(7));
+                    aum.ixu(graphics, bdn.jpw(), left + half, top + half + ConstantProvider.GetInt(0), left + half, top + half + ConstantProvider.GetInt(7));
                 } else {
                     System.Drawing.Pen edgePen = baj.jjo(background);
                     try {
-                        aum.ixu(e, edgePen, left + ConstantProvider.GetInt(0), top - ConstantProvider.GetInt(7), left + ConstantProvider.GetInt(0), top + triangleSize + ConstantProvider.GetInt(0));
+                        aum.ixu(graphics, edgePen, left + ConstantProvider.GetInt(0), top - ConstantProvider.GetInt(7), left + ConstantProvider.GetInt(0), top + triangleSize + ConstantProvider.GetInt(0));
                         for (int i = ConstantProvider.GetInt(5); i < half + ConstantProvider.GetInt(7); i += ConstantProvider.GetInt(0)) {
-                            aum.ixu(e, edgePen, left + i + ConstantProvider.GetInt(7), top + i - ConstantProvider.GetInt(7), left + i + ConstantProvider.GetInt(7), top + triangleSize - i + ConstantProvider.GetInt(0));
+                            aum.ixu(graphics, edgePen, left + i + ConstantProvider.GetInt(7), top + i - ConstantProvider.GetInt(7), left + i + ConstantProvider.GetInt(7), top + triangleSize - i + ConstantProvider.GetInt(0));
                         }
                     } finally {
                         if (edgePen != null) {
@@ -311,9 +311,9 @@ internal sealed class ImageCell : CellBase {
                         }
                     }
                     for (int i = ConstantProvider.GetInt(5); i < half; i += ConstantProvider.GetInt(0)) {
-                        aum.ixu(e, bdn.jpw(), left + i + ConstantProvider.GetInt(7), top + i, left + i + ConstantProvider.GetInt(7), top + triangleSize - i - ConstantProvider.GetInt(0));
+                        aum.ixu(graphics, bdn.jpw(), left + i + ConstantProvider.GetInt(7), top + i, left + i + ConstantProvider.GetInt(7), top + triangleSize - i - ConstantProvider.GetInt(0));
                     }
-                    aum.ixu(e, bdn.jpw(), left + half + ConstantProvider.GetInt(0), top + half, left + half + ConstantProvider.GetInt(7), top + half);
+                    aum.ixu(graphics, bdn.jpw(), left + half + ConstantProvider.GetInt(0), top + half, left + half + ConstantProvider.GetInt(7), top + half);
                 }
             } else {
                 int boxLeft = RectLeftResolver.ghs(ref area);
@@ -321,10 +321,10 @@ internal sealed class ImageCell : CellBase {
                 int boxWidth = ConstantProvider.GetInt(20);
                 int boxHeight = ConstantProvider.GetInt(20);
                 // The box is drawn at the area's left, without the offset, and is hit there.
-                IconBounds.X = boxLeft;
+                GlyphBounds.X = boxLeft;
                 System.Drawing.Pen framePen = bdo.jpy(FallbackBrush.ixg());
                 try {
-                    bdp.jqa(e, framePen, boxLeft, boxTop, boxWidth, boxHeight);
+                    bdp.jqa(graphics, framePen, boxLeft, boxTop, boxWidth, boxHeight);
                 } finally {
                     if (framePen != null) {
                         DisposeHelper.gbn(framePen);
@@ -332,7 +332,7 @@ internal sealed class ImageCell : CellBase {
                 }
                 System.Drawing.SolidBrush boxBrush = GraphicsBrushFactory.jje(bdq.jqc());
                 try {
-                    bdd.jpc(e, boxBrush, boxLeft + ConstantProvider.GetInt(0), boxTop + ConstantProvider.GetInt(0), boxWidth - ConstantProvider.GetInt(0), boxHeight - ConstantProvider.GetInt(0));
+                    bdd.jpc(graphics, boxBrush, boxLeft + ConstantProvider.GetInt(0), boxTop + ConstantProvider.GetInt(0), boxWidth - ConstantProvider.GetInt(0), boxHeight - ConstantProvider.GetInt(0));
                 } finally {
                     if (boxBrush != null) {
                         DisposeHelper.gbn(boxBrush);
@@ -342,11 +342,11 @@ internal sealed class ImageCell : CellBase {
                 try {
                     System.Drawing.Pen markPen = bdo.jpy(markBrush);
                     try {
-                        aum.ixu(e, markPen, boxLeft + ConstantProvider.GetInt(7), boxTop + ConstantProvider.GetInt(30), boxLeft + boxWidth - ConstantProvider.GetInt(7), boxTop + ConstantProvider.GetInt(30));
+                        aum.ixu(graphics, markPen, boxLeft + ConstantProvider.GetInt(7), boxTop + ConstantProvider.GetInt(30), boxLeft + boxWidth - ConstantProvider.GetInt(7), boxTop + ConstantProvider.GetInt(30));
                         // The horizontal bar is always drawn; the vertical bar is added only when
                         // bdm.jpu is false, which turns the mark into a cross.
                         if (!bdm.jpu(node)) {
-                            aum.ixu(e, markPen, boxLeft + ConstantProvider.GetInt(30), boxTop + ConstantProvider.GetInt(7), boxLeft + ConstantProvider.GetInt(30), boxTop + boxHeight - ConstantProvider.GetInt(7));
+                            aum.ixu(graphics, markPen, boxLeft + ConstantProvider.GetInt(30), boxTop + ConstantProvider.GetInt(7), boxLeft + ConstantProvider.GetInt(30), boxTop + boxHeight - ConstantProvider.GetInt(7));
                         }
                     } finally {
                         if (markPen != null) {
@@ -362,31 +362,31 @@ internal sealed class ImageCell : CellBase {
         }
         if (image != null) {
             System.Drawing.Point location;
-            // An image taller than the cell is placed at the top plus dpq; otherwise it is centred
-            // vertically, with dpq added.
-            if (dpp > RectHeight.gar(ref cellBounds)) {
-                location = new System.Drawing.Point(RectLeftResolver.ghs(ref area) + dpk, RectSizeReader.ghu(ref cellBounds) + dpq);
+            // An image taller than the cell is placed at the top plus imageOffsetY; otherwise it is centred
+            // vertically, with imageOffsetY added.
+            if (imageHeight > RectHeight.gar(ref cellBounds)) {
+                location = new System.Drawing.Point(RectLeftResolver.ghs(ref area) + glyphWidth, RectSizeReader.ghu(ref cellBounds) + imageOffsetY);
             } else {
-                location = new System.Drawing.Point(RectLeftResolver.ghs(ref area) + dpk, RectHeight.gar(ref cellBounds) / ConstantProvider.GetInt(7) - dpp / ConstantProvider.GetInt(7) + RectSizeReader.ghu(ref cellBounds) + dpq);
+                location = new System.Drawing.Point(RectLeftResolver.ghs(ref area) + glyphWidth, RectHeight.gar(ref cellBounds) / ConstantProvider.GetInt(7) - imageHeight / ConstantProvider.GetInt(7) + RectSizeReader.ghu(ref cellBounds) + imageOffsetY);
             }
-            // HoverIndex takes the image's x position, not an index.
-            HoverIndex = PointHelper.gha(ref location);
+            // ImageLeft takes the image's x position, not an index.
+            ImageLeft = PointHelper.gha(ref location);
             // The clip is set inside a saved container and restored afterwards, so the image
             // cannot spill over neighbouring cells and the clip does not leak into later painting.
-            System.Drawing.Drawing2D.GraphicsContainer container = aua.iww(e);
-            aub.iwy(e, cellBounds);
+            System.Drawing.Drawing2D.GraphicsContainer container = aua.iww(graphics);
+            aub.iwy(graphics, cellBounds);
             // The destination size is the scaled image size, while the source rectangle is the
             // whole unscaled image.
-            bdr.jqe(e, image, new System.Drawing.Rectangle(location, new System.Drawing.Size((int)(ImageWidthReader.iwe(image) * scaleX), (int)(ImageHeightReader.iwg(image) * scaleY))), new System.Drawing.Rectangle(ConstantProvider.GetInt(5), ConstantProvider.GetInt(5), ImageWidthReader.iwe(image), ImageHeightReader.iwg(image)), (System.Drawing.GraphicsUnit)ConstantProvider.GetInt(7));
-            aud.ixc(e, container);
+            bdr.jqe(graphics, image, new System.Drawing.Rectangle(location, new System.Drawing.Size((int)(ImageWidthReader.iwe(image) * scaleX), (int)(ImageHeightReader.iwg(image) * scaleY))), new System.Drawing.Rectangle(ConstantProvider.GetInt(5), ConstantProvider.GetInt(5), ImageWidthReader.iwe(image), ImageHeightReader.iwg(image)), (System.Drawing.GraphicsUnit)ConstantProvider.GetInt(7));
+            aud.ixc(graphics, container);
         }
     }
     protected override void OnMouseDown(System.Windows.Forms.DataGridViewCellMouseEventArgs e) {
         System.Drawing.Point hitTestInfo = bds.jqg(awc.jba(this), aus.iyg(e));
         int x = PointHelper.gha(ref hitTestInfo);
-        System.Drawing.Point iconLocation = RectLocation.jjc(ref IconBounds);
-        System.Drawing.Size iconSize = bdt.jqi(ref IconBounds);
-        // Only the horizontal position is tested against IconBounds. A click anywhere in that
+        System.Drawing.Point iconLocation = RectLocation.jjc(ref GlyphBounds);
+        System.Drawing.Size iconSize = bdt.jqi(ref GlyphBounds);
+        // Only the horizontal position is tested against GlyphBounds. A click anywhere in that
         // column hits the glyph whatever its height, and all other clicks go to the base handling.
         if (x < PointHelper.gha(ref iconLocation) || x > PointHelper.gha(ref iconLocation) + DimensionConverter.gbd(ref iconSize)) {
             base.OnMouseDown(e);
@@ -397,7 +397,7 @@ internal sealed class ImageCell : CellBase {
         // inside the glyph column do nothing.
         if (node != null && asa.isw(node)) {
             bdv.jqm(bcu.jok(node), ConstantProvider.GetInt(0) != 0);
-            if (node.IsExpanded()) { node.IsSelectable(); } else { node.IsExpandable(); }
+            if (node.IsExpanded()) { node.Collapse(); } else { node.Expand(); }
         }
     }
 }

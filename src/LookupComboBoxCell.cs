@@ -13,7 +13,7 @@ internal sealed class LookupComboBoxCell : DataGridViewComboBoxCell
 	{
 		// EditType returns this cached type, and the grid uses it to create or reuse the editing
 		// control.
-		LookupComboBoxCell.generateType = typeof(LookupComboBoxEditingControl);
+		LookupComboBoxCell.editingControlType = typeof(LookupComboBoxEditingControl);
 	}
 
 	public LookupComboBoxCell()
@@ -24,7 +24,7 @@ internal sealed class LookupComboBoxCell : DataGridViewComboBoxCell
 	{
 		get
 		{
-			return LookupComboBoxCell.generateType;
+			return LookupComboBoxCell.editingControlType;
 		}
 	}
 
@@ -75,7 +75,7 @@ internal sealed class LookupComboBoxCell : DataGridViewComboBoxCell
 		return (base.DataSource as DataTable)?.Rows.Cast<DataRow>().FirstOrDefault(row => object.Equals(row[member], value));
 	}
 
-	private static Type generateType;
+	private static Type editingControlType;
 }
 
 [ComVisible(true)]
@@ -104,15 +104,15 @@ internal sealed class LookupComboBoxEditingControl : DataGridViewComboBoxEditing
 			if (this.DrawMode != DrawMode.Normal)
 			{
 				Graphics graphics = e.Graphics;
-				Rectangle dropDownBounds = this.GetLayout().GetResultBounds();
+				Rectangle textBounds = this.GetLayout().GetInnerTextBounds();
 				// Starts one pixel inside the drop-down bounds on the left and top so the
 				// highlight does not cover the outer line.
-				Rectangle rectangle = Rectangle.FromLTRB(dropDownBounds.Left + 1, dropDownBounds.Top + 1, dropDownBounds.Right, dropDownBounds.Bottom);
+				Rectangle rectangle = Rectangle.FromLTRB(textBounds.Left + 1, textBounds.Top + 1, textBounds.Right, textBounds.Bottom);
 				if (this.Focused)
 				{
 					graphics.FillRectangle(SystemBrushes.Highlight, rectangle);
 				}
-				this.GetLayout().PaintDropDown(this, graphics);
+				this.GetLayout().PaintDropDownButton(this, graphics);
 				DrawItemEventArgs e2 = new DrawItemEventArgs(graphics, base.Font, rectangle, base.SelectedIndex, DrawItemState.None, this.Focused ? SystemColors.HighlightText : this.ForeColor, this.Focused ? SystemColors.Highlight : this.BackColor);
 				this.DrawCellText(e2, false);
 			}
@@ -126,7 +126,7 @@ internal sealed class LookupComboBoxEditingControl : DataGridViewComboBoxEditing
 		base.OnDrawItem(e);
 	}
 
-	public bool HasCustomStyle()
+	public bool IsUserPaint()
 	{
 		return base.GetStyle(ControlStyles.UserPaint);
 	}

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
 {
-    private void HandleCellEnter2(object sender, DataGridViewCellEventArgs e)
+    private void HandleCellEnterReleaseEditor(object sender, DataGridViewCellEventArgs e)
     {
         OnCellEnterCaptureText(sender, e);
         // An open editor is released only when it is still active; entering a cell with no editor
@@ -44,7 +44,7 @@ public sealed partial class GradationGrid : UserControl
     {
     }
 
-    private void ProcessEntries(PageNode node)
+    private void ShowChildRows(PageNode node)
     {
         IEnumerator<ItemBase> items = ItemEnumeratorFactory.Create(NodeChildrenReader.GetChildren(node));
         try
@@ -55,7 +55,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 PageNode child = (PageNode)(object)ItemEnumeratorCurrent.GetCurrent(items);
                 RowVisibilitySetter.SetVisible(child, true);
-                ProcessEntries(child);
+                ShowChildRows(child);
             }
         }
         finally
@@ -68,7 +68,7 @@ public sealed partial class GradationGrid : UserControl
         }
     }
 
-    private void ProcessTable(GridView grid)
+    private void ShowAllRows(GridView grid)
     {
         IEnumerator<ItemBase> items = ItemEnumeratorFactory.Create(RowSourceReader.GetRows(grid));
         try
@@ -77,7 +77,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 PageNode child = (PageNode)(object)ItemEnumeratorCurrent.GetCurrent(items);
                 RowVisibilitySetter.SetVisible(child, true);
-                ProcessEntries(child);
+                ShowChildRows(child);
             }
         }
         finally
@@ -127,18 +127,18 @@ public sealed partial class GradationGrid : UserControl
         return SplitTokens(FilterBox.Text).All(word => NameResolver.GetName(node).IndexOf(word, StringComparison.OrdinalIgnoreCase) >= 0) || RecordSource.GetNodes(node).Any(IsListed);
     }
 
-    private void RemoveFromParent(PageNode node)
+    private void ShowWithAncestors(PageNode node)
     {
         // Ancestors are processed before the node is updated; a node without a parent skips
         // straight to its own update.
         if (NodeParentReader.GetParent(node) != null)
         {
-            RemoveFromParent(NodeParentReader.GetParent(node));
+            ShowWithAncestors(NodeParentReader.GetParent(node));
         }
         NodeUpdater.Update(node);
     }
 
-    private void DetachAllItems()
+    private void ShowCellModelAncestors()
     {
         List<PageNode>.Enumerator enumerator = NodeListEnumeratorFactory.Create(cellModels);
         try
@@ -161,7 +161,7 @@ public sealed partial class GradationGrid : UserControl
         }
     }
 
-    private void UpdateRowSelection()
+    private void ApplyNodeFilter()
     {
         AccentApplier.Apply(ControlHost.GetHost(this), UseAccent);
         IEnumerator rows;

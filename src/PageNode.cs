@@ -44,16 +44,16 @@ internal sealed class PageNode : ItemBase
 		_isSited = false;
 	}
 
-	public override bool IsSelectable()
+	public override bool Collapse()
 	{
-		return ((GridView)_grid).TryInsertRows(this);
+		return ((GridView)_grid).CollapseNode(this);
 	}
 
-	public override bool IsExpandable()
+	public override bool Expand()
 	{
 		if (_grid != null)
 		{
-			return ((GridView)_grid).TryCopyRows(this);
+			return ((GridView)_grid).ExpandNode(this);
 		}
 		// Without a grid the node is marked expanded and reported as expandable.
 		_isExpanded = true;
@@ -63,7 +63,7 @@ internal sealed class PageNode : ItemBase
 	/// <summary>
 	/// The child list is created on first use, so asking for it always gives a non-null renderer.
 	/// </summary>
-	public PageRenderer GetRenderer()
+	public PageRenderer GetNodes()
 	{
 		if (_children == null)
 		{
@@ -106,10 +106,10 @@ internal sealed class PageNode : ItemBase
 	/// Returns true when no visible sibling has a lower Index, meaning this node is the first
 	/// visible child. It needs a parent node.
 	/// </summary>
-	public bool HasEarlierSiblings()
+	public bool IsFirstVisibleSibling()
 	{
 		bool result = true;
-		foreach (PageNode sibling in GetParentNode().GetRenderer())
+		foreach (PageNode sibling in GetParentNode().GetNodes())
 		{
 			if (sibling.Visible && sibling.Index < Index)
 			{
@@ -123,13 +123,13 @@ internal sealed class PageNode : ItemBase
 	/// Returns true when no visible sibling has a higher Index. A node with no parent, or a parent
 	/// without children, counts as last.
 	/// </summary>
-	public bool HasLaterSiblings()
+	public bool IsLastVisibleSibling()
 	{
 		bool result = true;
 		PageNode parent = GetParentNode();
 		if (parent != null && parent.HasChildren)
 		{
-			foreach (PageNode sibling in parent.GetRenderer())
+			foreach (PageNode sibling in parent.GetNodes())
 			{
 				if (sibling.Visible && sibling.Index > Index)
 				{

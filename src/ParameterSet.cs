@@ -15,7 +15,7 @@ internal sealed class ParameterSet : IUnitConverter
     private string customName;
     private float customValue;
     private int customUnit;
-    private bool isEnabled;
+    private bool isValid;
     private IGlobal maxGlobal;
 
     public int Precision
@@ -60,10 +60,10 @@ internal sealed class ParameterSet : IUnitConverter
         set => customUnit = value;
     }
 
-    public bool IsMetric
+    public bool IsValid
     {
-        get => isEnabled;
-        set => isEnabled = value;
+        get => isValid;
+        set => isValid = value;
     }
 
     public ParameterSet()
@@ -95,12 +95,12 @@ internal sealed class ParameterSet : IUnitConverter
 
             if( valid != 0 )
             {
-                IsMetric = true;
+                IsValid = true;
                 return value;
             }
             else
             {
-                IsMetric = false;
+                IsValid = false;
                 return 0;
             }
         }

@@ -3,62 +3,62 @@ using System.Windows.Forms;
 
 internal sealed class HeaderCellLayout
 {
-	private Rectangle frameBounds;
+	private Rectangle borderBounds;
 
-	private Rectangle contentBounds;
+	private Rectangle textBounds;
 
-	private Rectangle resultBounds;
+	private Rectangle innerTextBounds;
 
-	private Rectangle markerBounds;
+	private Rectangle buttonBounds;
 
-	private Rectangle secondaryMarkerBounds;
+	private Rectangle splitButtonBounds;
 
-	private Rectangle cellBounds;
+	private Rectangle clientBounds;
 
 	private RightToLeft rightToLeft;
 
-	public Rectangle GetResultBounds()
+	public Rectangle GetInnerTextBounds()
 	{
-		return resultBounds;
+		return innerTextBounds;
 	}
 
-	public HeaderCellLayout(ComboBox table, bool reserveMarker)
+	public HeaderCellLayout(ComboBox comboBox, bool splitButton)
 	{
-		cellBounds = CellBoundsProvider.kay(table);
-		int markerWidth = DefaultMargin.kba();
-		frameBounds = new Rectangle(RectLocation.jjc(ref cellBounds), new Size(CellBoundsReader.gap(ref cellBounds) - ConstantProvider.GetInt(0), RectHeight.gar(ref cellBounds) - ConstantProvider.GetInt(0)));
-		// The content area gives up markerWidth of the frame so the sort marker can sit beside it
+		clientBounds = CellBoundsProvider.kay(comboBox);
+		int buttonWidth = DefaultMargin.kba();
+		borderBounds = new Rectangle(RectLocation.jjc(ref clientBounds), new Size(CellBoundsReader.gap(ref clientBounds) - ConstantProvider.GetInt(0), RectHeight.gar(ref clientBounds) - ConstantProvider.GetInt(0)));
+		// The content area gives up buttonWidth of the frame so the sort marker can sit beside it
 		// rather than over the text.
-		contentBounds = new Rectangle(RectLeftResolver.ghs(ref frameBounds) + ConstantProvider.GetInt(0), RectSizeReader.ghu(ref frameBounds) + ConstantProvider.GetInt(0), CellBoundsReader.gap(ref frameBounds) - markerWidth - ConstantProvider.GetInt(7), RectHeight.gar(ref frameBounds) - ConstantProvider.GetInt(7));
-		resultBounds = new Rectangle(RectLeftResolver.ghs(ref contentBounds) + ConstantProvider.GetInt(0), RectSizeReader.ghu(ref contentBounds) + ConstantProvider.GetInt(0), CellBoundsReader.gap(ref contentBounds) - ConstantProvider.GetInt(7), RectHeight.gar(ref contentBounds) - ConstantProvider.GetInt(7));
+		textBounds = new Rectangle(RectLeftResolver.ghs(ref borderBounds) + ConstantProvider.GetInt(0), RectSizeReader.ghu(ref borderBounds) + ConstantProvider.GetInt(0), CellBoundsReader.gap(ref borderBounds) - buttonWidth - ConstantProvider.GetInt(7), RectHeight.gar(ref borderBounds) - ConstantProvider.GetInt(7));
+		innerTextBounds = new Rectangle(RectLeftResolver.ghs(ref textBounds) + ConstantProvider.GetInt(0), RectSizeReader.ghu(ref textBounds) + ConstantProvider.GetInt(0), CellBoundsReader.gap(ref textBounds) - ConstantProvider.GetInt(7), RectHeight.gar(ref textBounds) - ConstantProvider.GetInt(7));
 		// The marker starts at the content's right edge, so the content and marker share the frame
 		// width without overlapping.
-		markerBounds = new Rectangle(RectRight.ixs(ref contentBounds) + ConstantProvider.GetInt(0), RectSizeReader.ghu(ref contentBounds), markerWidth, RectHeight.gar(ref contentBounds) + ConstantProvider.GetInt(0));
-		if (reserveMarker)
+		buttonBounds = new Rectangle(RectRight.ixs(ref textBounds) + ConstantProvider.GetInt(0), RectSizeReader.ghu(ref textBounds), buttonWidth, RectHeight.gar(ref textBounds) + ConstantProvider.GetInt(0));
+		if (splitButton)
 		{
-			// The copy is taken before markerBounds is changed below, so the secondary marker
+			// The copy is taken before buttonBounds is changed below, so the secondary marker
 			// keeps the original height and top.
-			secondaryMarkerBounds = markerBounds;
-			RectSetX.kbc(ref secondaryMarkerBounds, ConstantProvider.GetInt(31));
-			RectSetWidth.kbe(ref markerBounds, RectLeftResolver.ghs(ref markerBounds) + ConstantProvider.GetInt(31));
-			RectSetX.kbc(ref markerBounds, CellBoundsReader.gap(ref markerBounds) - ConstantProvider.GetInt(31));
+			splitButtonBounds = buttonBounds;
+			RectSetX.kbc(ref splitButtonBounds, ConstantProvider.GetInt(31));
+			RectSetWidth.kbe(ref buttonBounds, RectLeftResolver.ghs(ref buttonBounds) + ConstantProvider.GetInt(31));
+			RectSetX.kbc(ref buttonBounds, CellBoundsReader.gap(ref buttonBounds) - ConstantProvider.GetInt(31));
 		}
-		rightToLeft = RightToLeftProvider.kbg(table);
+		rightToLeft = RightToLeftProvider.kbg(comboBox);
 		// Right to left, each area is mirrored about the cell's width: its X becomes the width minus
 		// its right edge (RectSetWidth sets X, see the proxy), and its width is kept.
 		if ((int)rightToLeft == ConstantProvider.GetInt(0))
 		{
-			RectSetWidth.kbe(ref contentBounds, CellBoundsReader.gap(ref cellBounds) - RectRight.ixs(ref contentBounds));
-			RectSetWidth.kbe(ref resultBounds, CellBoundsReader.gap(ref cellBounds) - RectRight.ixs(ref resultBounds));
-			RectSetWidth.kbe(ref markerBounds, CellBoundsReader.gap(ref cellBounds) - RectRight.ixs(ref markerBounds));
-			RectSetWidth.kbe(ref secondaryMarkerBounds, CellBoundsReader.gap(ref cellBounds) - RectRight.ixs(ref secondaryMarkerBounds) + ConstantProvider.GetInt(0));
+			RectSetWidth.kbe(ref textBounds, CellBoundsReader.gap(ref clientBounds) - RectRight.ixs(ref textBounds));
+			RectSetWidth.kbe(ref innerTextBounds, CellBoundsReader.gap(ref clientBounds) - RectRight.ixs(ref innerTextBounds));
+			RectSetWidth.kbe(ref buttonBounds, CellBoundsReader.gap(ref clientBounds) - RectRight.ixs(ref buttonBounds));
+			RectSetWidth.kbe(ref splitButtonBounds, CellBoundsReader.gap(ref clientBounds) - RectRight.ixs(ref splitButtonBounds) + ConstantProvider.GetInt(0));
 		}
 	}
 
 	/// <summary>
 	/// A zero width always reports no marker, whatever the height is.
 	/// </summary>
-	public bool HasMarker(Rectangle bounds)
+	public bool IsCollapsed(Rectangle bounds)
 	{
 		if (CellBoundsReader.gap(ref bounds) != 0)
 		{
@@ -67,17 +67,17 @@ internal sealed class HeaderCellLayout
 		return ConstantProvider.GetInt(0) != 0;
 	}
 
-	public void PaintDropDown(ComboBox table, Graphics graphics)
+	public void PaintDropDownButton(ComboBox comboBox, Graphics graphics)
 	{
-		DrawSortArrow(table, graphics, markerBounds);
+		DrawDropDownArrow(comboBox, graphics, buttonBounds);
 	}
 
-	protected void DrawSortArrow(ComboBox table, Graphics graphics, Rectangle bounds)
+	protected void DrawDropDownArrow(ComboBox comboBox, Graphics graphics, Rectangle bounds)
 	{
 		DrawBackground.jjg(graphics, PenProvider.kcg(), bounds);
 		// A disabled table draws the arrow with the fallback brush, so its state can be seen in
 		// the header.
-		Brush brush = IsEnabledChecker.kbu(table) ? BrushProvider.kci() : FallbackBrush.ixg();
+		Brush brush = IsEnabledChecker.kbu(comboBox) ? BrushProvider.kci() : FallbackBrush.ixg();
 		Point center = new Point(RectLeft.jju(ref bounds) + CellBoundsReader.gap(ref bounds) / ConstantProvider.GetInt(7), RectTop.ixq(ref bounds) + RectHeight.gar(ref bounds) / ConstantProvider.GetInt(7));
 		// The centre is nudged by the width remainder in opposite directions, so the arrow mirrors
 		// with the layout direction.
@@ -102,9 +102,9 @@ internal sealed class HeaderCellLayout
 		FillTriangle.jla(graphics, brush, triangle);
 	}
 
-	protected Color GetBorderColor(ComboBox table)
+	protected Color GetForeColor(ComboBox comboBox)
 	{
-		if (!IsEnabledChecker.kbu(table))
+		if (!IsEnabledChecker.kbu(comboBox))
 		{
 			return ColorNormal.kcm();
 		}
@@ -114,9 +114,9 @@ internal sealed class HeaderCellLayout
 	/// <summary>
 	/// The highlighted flag only takes effect while the table is enabled.
 	/// </summary>
-	protected Color GetHighlightColor(ComboBox table, bool highlighted)
+	protected Color GetTextColor(ComboBox comboBox, bool highlighted)
 	{
-		if (!IsEnabledChecker.kbu(table))
+		if (!IsEnabledChecker.kbu(comboBox))
 		{
 			return ColorNormal.kcm();
 		}
@@ -127,12 +127,12 @@ internal sealed class HeaderCellLayout
 		return ColorNormal.kcm();
 	}
 
-	protected Color GetBackColor(ComboBox table)
+	protected Color GetBackColor(ComboBox comboBox)
 	{
-		if (!IsEnabledChecker.kbu(table))
+		if (!IsEnabledChecker.kbu(comboBox))
 		{
 			return FallbackColor.jia();
 		}
-		return ColorProvider.jky(table);
+		return ColorProvider.jky(comboBox);
 	}
 }

@@ -14,7 +14,7 @@ internal sealed class RangeSlider
 	Rectangle rectRight_;
 	public int activePart;
 	int top_;
-	int middle_;
+	int thumbWidth_;
 	public bool isActive;
 	int movedWidth_;
 
@@ -73,7 +73,7 @@ internal sealed class RangeSlider
 	public void RecalculateSpan()
 	{
 		// This is negative when right_ is smaller than left_; nothing here keeps the two in order.
-		middle_ = right_ - left_;
+		thumbWidth_ = right_ - left_;
 	}//RecalculateSpan()
 
 	/// <summary>
@@ -176,23 +176,23 @@ internal sealed class RangeSlider
 	/// <summary>
 	/// 描画する
 	/// </summary>
-	/// <param name="e">グラフィックオブジェクト</param>
-	public void Paint(Graphics e)
+	/// <param name="graphics">グラフィックオブジェクト</param>
+	public void Paint(Graphics graphics)
 	{
 		int middle = (buttonH_ + ConstantProvider.GetInt(0)) / ConstantProvider.GetInt(7);
 		int y = top_ + (buttonH_ - middle) / ConstantProvider.GetInt(7) + ConstantProvider.GetInt(0);
 
 		//親指
 		Rectangle temp = new Rectangle(left_, y, right_ - left_, middle);
-		DrawBackground.jjg(e, ColorSource.kns(), temp);
+		DrawBackground.jjg(graphics, ColorSource.kns(), temp);
 
 		//右
-		DrawBackground.jjg(e, PenSource.knu(), rectRight_);
-		RectangleFiller.jjq(e, BrushSource.kgk(), rectRight_);
+		DrawBackground.jjg(graphics, PenSource.knu(), rectRight_);
+		RectangleFiller.jjq(graphics, BrushSource.kgk(), rectRight_);
 
 		//左
-		DrawBackground.jjg(e, PenSource.knu(), rectLeft_);
-		RectangleFiller.jjq(e, BrushSource.kgk(), rectLeft_);
+		DrawBackground.jjg(graphics, PenSource.knu(), rectLeft_);
+		RectangleFiller.jjq(graphics, BrushSource.kgk(), rectLeft_);
 	}//Paint()
 
 	/// <summary>

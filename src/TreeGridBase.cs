@@ -99,9 +99,9 @@ internal abstract class ItemBase : DataGridViewRow
 
 	public int Level => _parent == null ? 0 : _parent.Level + 1;
 
-	public abstract bool IsSelectable();
+	public abstract bool Collapse();
 
-	public abstract bool IsExpandable();
+	public abstract bool Expand();
 
 	protected void ScaleHeight()
 	{
@@ -135,31 +135,31 @@ internal class ControlBase : Collection<ItemBase>
 }
 
 /// <summary>
-/// The tree cell. dpi is the indent per level, dpj the indent margin, dpk the glyph width, dpl the
-/// content start, dpm whether the cell is sited, dpn its padding before siting, dpo and dpp the
-/// image size and dpq the image's vertical offset.
+/// The tree cell. dpi is the indent per level, indentMargin the indent margin, glyphWidth the glyph width, contentStart the
+/// content start, isSited whether the cell is sited, unsitedPadding its padding before siting, imageWidth and imageHeight the
+/// image size and imageOffsetY the image's vertical offset.
 /// </summary>
 internal class CellBase : DataGridViewTextBoxCell
 {
-	protected int dpi, dpj, dpk, dpl, dpo, dpp, dpq;
-	protected bool dpm;
-	protected Padding dpn;
+	protected int indentWidth, indentMargin, glyphWidth, contentStart, imageWidth, imageHeight, imageOffsetY;
+	protected bool isSited;
+	protected Padding unsitedPadding;
 
 	public ItemBase OwningNode => OwningRow as ItemBase;
 
 	public int Level => OwningNode.Level;
 
-	public int GlyphMargin => (Level - 1) * dpi + dpj;
+	public int GlyphMargin => (Level - 1) * indentWidth + indentMargin;
 
 	// Lays the cell out for its node's depth and image.
-	protected internal virtual void __n3750e03a0135a49769112a84()
+	protected internal virtual void UpdateLayout()
 	{
 	}
 
 	protected internal void Detach()
 	{
-		Style.Padding = dpn;
-		dpm = false;
+		Style.Padding = unsitedPadding;
+		isSited = false;
 	}
 }
 

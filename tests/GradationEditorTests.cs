@@ -73,7 +73,7 @@ public class GradationEditorTests : IDisposable
 		for (int m = 0; m < mtls.Count; m++)
 		{
 			List<IZone> zones = mtls[m].MtlBasic.ZoneList.ZoneList;
-			List<GradientStop> stops = Bars[m].Cells;
+			List<GradientStop> stops = Bars[m].Stops;
 			Assert.Equal(zones.Count * 2, stops.Count);
 			int row = Field<Point>(Bars[m], "origin").Y + Field<Size>(Bars[m], "size").Height / 2;
 			for (int z = 0; z < zones.Count; z++)
@@ -88,7 +88,7 @@ public class GradationEditorTests : IDisposable
 	[Fact]
 	public void DraggingStopsOrTheRangeMovesTheZonesBetweenTheirNeighbours()
 	{
-		int left = CellGrid.GetBaseExtent(), length = CellGrid.GetTotalExtent() - left, y = Bars[0].Cells[0].GetCenter().Y;
+		int left = CellGrid.GetBaseExtent(), length = CellGrid.GetTotalExtent() - left, y = Bars[0].Stops[0].GetCenter().Y;
 		int slider = Field<int>(view, "sliderTop") + 3, step = length / 10;
 		// A box around the stops at 0.4 and 0.8 selects the middle of the first material's zones.
 		Drag(left + length / 5, y - 5, left + length * 9 / 10, y + 5);
@@ -100,7 +100,7 @@ public class GradationEditorTests : IDisposable
 		// A click beside the stops clears the selection; a stop dragged past its neighbours pushes
 		// them along, so the zones stay in order.
 		Drag(left + length / 2, y - 30, left + length / 2, y - 30);
-		Drag(Bars[0].Cells[1].GetCenter().X, y, left + length * 95 / 100, y);
+		Drag(Bars[0].Stops[1].GetCenter().X, y, left + length * 95 / 100, y);
 		Assert.Equal("0.00-0.95 0.95-0.95 0.95-1.00", Zones(0));
 		Assert.Equal(0.95f, Block("zoneA2", 1), 2);
 		Assert.Equal("0.00-1.00", Zones(1));

@@ -54,9 +54,9 @@ public class ServicesTests
 			Assert.Equal("in", units.UnitName);
 			Assert.Equal("2.0in", units.FormatValue(5.08f));
 			Assert.Equal(5.08f, units.ParseValue("2in"), 4);
-			Assert.True(units.IsMetric);
+			Assert.True(units.IsValid);
 			Assert.Equal(0f, units.ParseValue("two"));
-			Assert.False(units.IsMetric);
+			Assert.False(units.IsValid);
 		}
 		finally
 		{

@@ -228,7 +228,7 @@ public class SheetEditTests : IDisposable
 	{
 		view.Refresh();
 		Rectangle cell = view.GetCellDisplayRectangle(0, row, false);
-		ClickAt(view, new Point(((ImageCell)view[0, row]).HoverIndex + 2, cell.Y + cell.Height / 2));
+		ClickAt(view, new Point(((ImageCell)view[0, row]).ImageLeft + 2, cell.Y + cell.Height / 2));
 	}
 
 	[Fact]

@@ -307,7 +307,7 @@ public class SheetInteractionTests : IDisposable
 		List<CellGrid> Bars() => Field<List<CellGrid>>(Field<SheetView>(editor, "_sheetView"), "grids");
 		Assert.True(editor.Visible);
 		// One bar for Material A, a stop at each end of each of its zones.
-		Assert.Equal(new[] { 2 * Refs("pencilA", 30).Length }, Bars().Select(bar => bar.Cells.Count));
+		Assert.Equal(new[] { 2 * Refs("pencilA", 30).Length }, Bars().Select(bar => bar.Stops.Count));
 		grid.Rows[1].Selected = true;
 		Assert.Equal(2, Bars().Count);
 	}

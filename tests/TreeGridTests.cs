@@ -28,13 +28,13 @@ public class TreeGridTests
 		using (Form form = new Form())
 		{
 			GridView grid = ShowGrid(form);
-			PageNode a = grid.GetRowAdapter().CreateNode("a");
-			PageNode b = a.GetRenderer().CreateNode("b");
-			PageNode c = b.GetRenderer().CreateNode("c");
+			PageNode a = grid.GetNodes().CreateNode("a");
+			PageNode b = a.GetNodes().CreateNode("b");
+			PageNode c = b.GetNodes().CreateNode("c");
 			Assert.Equal(new[] { a }, grid.Rows.Cast<DataGridViewRow>());
-			a.IsExpandable();
-			b.IsExpandable();
-			PageNode d = a.GetRenderer().CreateNode("d");
+			a.Expand();
+			b.Expand();
+			PageNode d = a.GetNodes().CreateNode("d");
 			Assert.Equal(new[] { a, b, c, d }, grid.Rows.Cast<DataGridViewRow>());
 			int indent = b.GetCell().Style.Padding.Left - a.GetCell().Style.Padding.Left;
 			Assert.True(indent > 0);
@@ -42,12 +42,12 @@ public class TreeGridTests
 			Assert.Equal(b.GetCell().Style.Padding.Left, d.GetCell().Style.Padding.Left);
 
 			grid.Refresh();
-			Rectangle glyph = b.GetCell().IconBounds;
+			Rectangle glyph = b.GetCell().GlyphBounds;
 			Click(grid, new Point(glyph.Right - 1, glyph.Bottom - 1));
 			Assert.Equal(new[] { a, b, d }, grid.Rows.Cast<DataGridViewRow>());
 			Click(grid, new Point(glyph.Right - 1, glyph.Bottom - 1));
 			Assert.Equal(new[] { a, b, c, d }, grid.Rows.Cast<DataGridViewRow>());
-			a.IsSelectable();
+			a.Collapse();
 			Assert.Equal(new[] { a }, grid.Rows.Cast<DataGridViewRow>());
 		}
 	}
@@ -58,8 +58,8 @@ public class TreeGridTests
 		using (Form form = new Form())
 		{
 			GridView grid = ShowGrid(form);
-			PageNode a = grid.GetRowAdapter().CreateNode("a");
-			grid.GetRowAdapter().CreateNode("b");
+			PageNode a = grid.GetNodes().CreateNode("a");
+			grid.GetNodes().CreateNode("b");
 			Rectangle row = grid.GetCellDisplayRectangle(0, a.Index, false);
 			using (Bitmap picture = new Bitmap(grid.Width, grid.Height))
 			{
@@ -79,9 +79,9 @@ public class TreeGridTests
 		using (Form form = new Form())
 		{
 			GridView grid = ShowGrid(form);
-			PageNode a = grid.GetRowAdapter().CreateNode("a");
-			PageNode b = a.GetRenderer().CreateNode("b");
-			a.IsExpandable();
+			PageNode a = grid.GetNodes().CreateNode("a");
+			PageNode b = a.GetNodes().CreateNode("b");
+			a.Expand();
 			grid.Refresh();
 			Rectangle text = grid.GetCellDisplayRectangle(0, b.Index, false);
 			Click(grid, new Point(b.GetCell().Style.Padding.Left + 2, text.Y + text.Height / 2));
@@ -97,7 +97,7 @@ public class TreeGridTests
 		{
 			GridView grid = ShowGrid(form, new DataGridViewTextBoxColumn());
 			grid.RowHeadersVisible = true;
-			PageNode a = grid.GetRowAdapter().CreateNode("a");
+			PageNode a = grid.GetNodes().CreateNode("a");
 			grid.CurrentCell = a.Cells[1];
 			Assert.True(grid.BeginEdit(true));
 			grid.EditingControl.Text = "x";
@@ -116,7 +116,7 @@ public class TreeGridTests
 			LookupComboBoxColumn column = new LookupComboBoxColumn();
 			column.Items.AddRange("x", "y");
 			GridView grid = ShowGrid(form, column);
-			PageNode a = grid.GetRowAdapter().CreateNode("a");
+			PageNode a = grid.GetNodes().CreateNode("a");
 			// Mono makes the form's binding context on first use, and then moves the current cell.
 			Assert.NotNull(grid.BindingContext);
 			grid.CurrentCell = a.Cells[1];

@@ -83,7 +83,7 @@ internal static class FloatConverter
 // IsMetric carries ParseValue's success flag (ParameterSet.IsEnabled).
 internal static class con
 {
-	public static bool mly(IUnitConverter converter) => converter.IsMetric;
+	public static bool mly(IUnitConverter converter) => converter.IsValid;
 }
 
 internal static class GridBindingResolver

@@ -366,7 +366,7 @@ internal static class NodeUpdater
 {
 	public static void Update(INode root) => PencilNode.UpdateParent(root);
 
-	// The sheet's tree: a row kept for a match is shown with its ancestors (RemoveFromParent).
+	// The sheet's tree: a row kept for a match is shown with its ancestors (ShowWithAncestors).
 	public static void Update(PageNode node) => node.Visible = true;
 }
 

@@ -734,13 +734,13 @@ internal static class ValueExtractor
 
 internal static class RowSourceReader
 {
-	public static PageRenderer GetItems(GridView grid) => grid.GetRowAdapter();
+	public static PageRenderer GetItems(GridView grid) => grid.GetNodes();
 
-	public static PageRenderer GetRows(GridView grid) => grid.GetRowAdapter();
+	public static PageRenderer GetRows(GridView grid) => grid.GetNodes();
 
-	public static PageRenderer lin(GridView grid) => grid.GetRowAdapter();
+	public static PageRenderer lin(GridView grid) => grid.GetNodes();
 
-	public static PageRenderer Read(GridView grid) => grid.GetRowAdapter();
+	public static PageRenderer Read(GridView grid) => grid.GetNodes();
 }
 
 internal static class RowSelector
@@ -758,10 +758,10 @@ internal static class cgx
 	public static void lwr(PageRenderer nodes) => nodes.Clear();
 }
 
-// Unsites every node (GridView.ApplySelection, as Dispose does).
+// Unsites every node (GridView.RemoveAllNodeRows, as Dispose does).
 internal static class cgv
 {
-	public static void lwn(GridView grid) => grid.ApplySelection();
+	public static void lwn(GridView grid) => grid.RemoveAllNodeRows();
 }
 
 internal static class RowLinkSetter
@@ -812,12 +812,12 @@ internal static class ChildPresenceChecker
 
 internal static class ChildRowsProvider
 {
-	public static PageRenderer GetChildren(PageNode node) => node.GetRenderer();
+	public static PageRenderer GetChildren(PageNode node) => node.GetNodes();
 }
 
 internal static class NodeChildrenReader
 {
-	public static PageRenderer GetChildren(PageNode node) => node.GetRenderer();
+	public static PageRenderer GetChildren(PageNode node) => node.GetNodes();
 }
 
 internal static class ExpansionChecker
@@ -828,12 +828,12 @@ internal static class ExpansionChecker
 // PageNode.IsExpandable and IsSelectable are the node's expand and collapse.
 internal static class RowExpander
 {
-	public static void Expand(PageNode node) => node.IsExpandable();
+	public static void Expand(PageNode node) => node.Expand();
 }
 
 internal static class RowCollapser
 {
-	public static void Collapse(PageNode node) => node.IsSelectable();
+	public static void Collapse(PageNode node) => node.Collapse();
 }
 
 internal static class NodeParentReader

@@ -125,7 +125,7 @@ internal static class atz
 
 internal static class atj
 {
-	public static void ivo(CellBase cell) => cell.__n3750e03a0135a49769112a84();
+	public static void ivo(CellBase cell) => cell.UpdateLayout();
 }
 
 internal static class atx
@@ -155,12 +155,12 @@ internal static class bdm
 
 internal static class bdh
 {
-	public static bool jpk(PageNode node) => node.HasLaterSiblings();
+	public static bool jpk(PageNode node) => node.IsLastVisibleSibling();
 }
 
 internal static class bdi
 {
-	public static bool jpm(PageNode node) => node.HasEarlierSiblings();
+	public static bool jpm(PageNode node) => node.IsFirstVisibleSibling();
 }
 
 internal static class bdj

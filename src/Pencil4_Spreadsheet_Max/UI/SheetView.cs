@@ -139,7 +139,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                     {
                         // The start-handle cursor is shown only if at least one grid's first stop
                         // is unselected. Otherwise dragging that handle would change nothing.
-                        if (grid.Cells[0].Mode != 2)
+                        if (grid.Stops[0].Mode != 2)
                         {
                             found = true;
                             break;
@@ -155,7 +155,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                     foreach (CellGrid grid in grids)
                     {
                         // Mirrors the start-handle rule using each grid's last stop.
-                        if (grid.Cells[grid.Cells.Count - 1].Mode != 2)
+                        if (grid.Stops[grid.Stops.Count - 1].Mode != 2)
                         {
                             found = true;
                             break;
@@ -245,9 +245,9 @@ namespace Pencil4_Spreadsheet_Max.UI
             }
 
             // The text lists only the first grid's stop positions, capped at a fixed count.
-            for (int index = 0; index < grids[0].Cells.Count && index < ConstantProvider.GetInt(30); index++)
+            for (int index = 0; index < grids[0].Stops.Count && index < ConstantProvider.GetInt(30); index++)
             {
-                int position = CellKeyProvider.Get(grids[0].Cells[index]);
+                int position = CellKeyProvider.Get(grids[0].Stops[index]);
                 text = string.Concat(text, position.ToString(), EncodedStringTable.GetString(11326));
             }
             return text;
@@ -317,7 +317,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                     }
 
                     CellGrid grid = new CellGrid(new Point(marginLeft, marginTop + offset), new Size(pictureBoxGraph.Width, rowHeight), gridBottom);
-                    grid.AppendDataPoints(line);
+                    grid.LoadZones(line);
                     grids.Add(grid);
                     row += 1;
                     offset += rowHeight;
@@ -478,7 +478,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             int position = 0;
             foreach (CellGrid grid in grids)
             {
-                foreach (GradientStop stop in grid.Cells)
+                foreach (GradientStop stop in grid.Stops)
                 {
                     if (stop.Mode != 2)
                     {
@@ -503,7 +503,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 // SelectedCount is taken only after the grid's loop, so the distinct-position
                 // check in the next grid sees a nonzero count once any earlier grid had a
                 // selection.
-                selectedCount = Math.Max(selectedCount, grid.CountMarkedCells());
+                selectedCount = Math.Max(selectedCount, grid.CountMarkedStops());
             }
 
             if (selectedCount > 1)
@@ -552,7 +552,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
             foreach (CellGrid grid in grids)
             {
-                hit = grid.CheckCellRange(mouseX, mouseY, true);
+                hit = grid.HitTestStops(mouseX, mouseY, true);
                 // Without the modifier, a hit in a grid that already has a selection clears every
                 // other grid's selection. With the modifier, the other selections are kept.
                 if (hit && ((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0)
@@ -582,7 +582,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             // stretches are applied relative to the state at the start of the drag.
             foreach (CellGrid grid in grids)
             {
-                grid.RefreshCells();
+                grid.ResetSnaps();
             }
             rangeSlider.RecalculateLastSpan();
             rangeSlider.RecalculateSpan();
@@ -634,13 +634,13 @@ namespace Pencil4_Spreadsheet_Max.UI
                 // stop was clicked or the mouse actually moved between press and release.
                 if (stop == null || dragStart != dragCurrent)
                 {
-                    grid.UpdateStatesInRect(selectionRect, additive, mouseDown);
+                    grid.SelectStopsInRect(selectionRect, additive, mouseDown);
                 }
                 if (stop != null)
                 {
-                    grid.UpdateNeighborStates(stop, additive, mouseDown);
+                    grid.SelectStop(stop, additive, mouseDown);
                 }
-                if (grid.HasMarkedCell())
+                if (grid.HasMarkedStop())
                 {
                     if (grid.GetFirstMarkedKey() < start)
                     {
@@ -683,7 +683,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             dragMode = 0;
             foreach (CellGrid grid in grids)
             {
-                grid.RefreshCells();
+                grid.ResetSnaps();
             }
             rangeSlider.RecalculateLastSpan();
 
@@ -730,13 +730,13 @@ namespace Pencil4_Spreadsheet_Max.UI
                     switch (dragMode - ConstantProvider.GetInt(3))
                     {
                         case 0:
-                            grid.RedistributeValues(delta, snap, false, 0, 0, 0, ConstantProvider.GetInt(111), 0);
+                            grid.MoveMarkedStops(delta, snap, false, 0, 0, 0, ConstantProvider.GetInt(111), 0);
                             break;
                         case 1:
                             // Grids whose first stop is selected are left unchanged when the start
                             // handle is dragged. The cursor check in UpdateCursorKind uses the
                             // same rule.
-                            if (grid.Cells[0].Mode != 2)
+                            if (grid.Stops[0].Mode != 2)
                             {
                                 // The start handle is clamped so it cannot pass the end. Example:
                                 // Start 100, End 150, delta 70 is reduced to 50, landing exactly
@@ -745,11 +745,11 @@ namespace Pencil4_Spreadsheet_Max.UI
                                 {
                                     delta = rangeSlider.GetRight() - rangeSlider.GetLeft();
                                 }
-                                grid.RedistributeValues(delta, snap, true, rangeSlider.GetRight(), rangeSlider.GetLastSpan(), 0, rangeSlider.GetRight(), ConstantProvider.GetInt(30));
+                                grid.MoveMarkedStops(delta, snap, true, rangeSlider.GetRight(), rangeSlider.GetLastSpan(), 0, rangeSlider.GetRight(), ConstantProvider.GetInt(30));
                             }
                             break;
                         case 2:
-                            if (grid.Cells[grid.Cells.Count - 1].Mode != 2)
+                            if (grid.Stops[grid.Stops.Count - 1].Mode != 2)
                             {
                                 // The end handle is clamped the same way so it cannot pass Start.
                                 // delta becomes negative or zero here.
@@ -757,12 +757,12 @@ namespace Pencil4_Spreadsheet_Max.UI
                                 {
                                     delta = rangeSlider.GetLeft() - rangeSlider.GetRight();
                                 }
-                                grid.RedistributeValues(delta, snap, true, rangeSlider.GetLeft(), rangeSlider.GetLastSpan(), rangeSlider.GetLeft(), ConstantProvider.GetInt(111), ConstantProvider.GetInt(31));
+                                grid.MoveMarkedStops(delta, snap, true, rangeSlider.GetLeft(), rangeSlider.GetLastSpan(), rangeSlider.GetLeft(), ConstantProvider.GetInt(111), ConstantProvider.GetInt(31));
                             }
                             break;
                         case 3:
                             selected = 0;
-                            foreach (GradientStop stop in grid.Cells)
+                            foreach (GradientStop stop in grid.Stops)
                             {
                                 if (stop.Mode == 2)
                                 {
@@ -787,12 +787,12 @@ namespace Pencil4_Spreadsheet_Max.UI
                             }
                             else if (selected == 1)
                             {
-                                grid.RedistributeValues(delta, snap, false, 0, 0, 0, ConstantProvider.GetInt(111), 0);
+                                grid.MoveMarkedStops(delta, snap, false, 0, 0, 0, ConstantProvider.GetInt(111), 0);
                             }
                             break;
                         case 5:
                             selected = 0;
-                            foreach (GradientStop stop in grid.Cells)
+                            foreach (GradientStop stop in grid.Stops)
                             {
                                 if (stop.Mode == 2)
                                 {
@@ -804,11 +804,11 @@ namespace Pencil4_Spreadsheet_Max.UI
                             // handlePoint instead of spreading them the other way.
                             if (dragCurrent.X - handlePoint.X < 0)
                             {
-                                grid.AdjustOffsets(dragCurrent.X - handlePoint.X, handlePoint.X, selected);
+                                grid.SpreadMarkedStops(dragCurrent.X - handlePoint.X, handlePoint.X, selected);
                             }
                             else
                             {
-                                foreach (GradientStop stop in grid.Cells)
+                                foreach (GradientStop stop in grid.Stops)
                                 {
                                     if (stop.Mode == 2)
                                     {
@@ -819,7 +819,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                             break;
                         case 4:
                             selected = 0;
-                            foreach (GradientStop stop in grid.Cells)
+                            foreach (GradientStop stop in grid.Stops)
                             {
                                 if (stop.Mode == 2)
                                 {
@@ -828,11 +828,11 @@ namespace Pencil4_Spreadsheet_Max.UI
                             }
                             if (dragCurrent.X - handlePoint.X > 0)
                             {
-                                grid.AdjustOffsets(dragCurrent.X - handlePoint.X, handlePoint.X, selected);
+                                grid.SpreadMarkedStops(dragCurrent.X - handlePoint.X, handlePoint.X, selected);
                             }
                             else
                             {
-                                foreach (GradientStop stop in grid.Cells)
+                                foreach (GradientStop stop in grid.Stops)
                                 {
                                     if (stop.Mode == 2)
                                     {
@@ -843,7 +843,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                             break;
                     }
 
-                    if (grid.HasMarkedCell())
+                    if (grid.HasMarkedStop())
                     {
                         if (grid.GetFirstMarkedKey() < start)
                         {
@@ -878,14 +878,14 @@ namespace Pencil4_Spreadsheet_Max.UI
 
             foreach (CellGrid grid in grids)
             {
-                foreach (GradientStop stop in grid.Cells)
+                foreach (GradientStop stop in grid.Stops)
                 {
                     Point stopLocation = stop.GetCenter();
                     double distance = Math.Pow(stopLocation.X - location.X, ConstantProvider.GetDouble(1)) + Math.Pow(stopLocation.Y - location.Y, ConstantProvider.GetDouble(1));
                     // A stop counts as hovered only when the distance measure is below its Ordinal
                     // squared. Among all candidates the nearest one wins, and the starting value
                     // of nearest caps the search.
-                    if (!(distance < stop.Ordinal * stop.Ordinal))
+                    if (!(distance < stop.HitRadius * stop.HitRadius))
                     {
                         continue;
                     }
@@ -995,8 +995,8 @@ namespace Pencil4_Spreadsheet_Max.UI
             // slider range matches the resized layout.
             foreach (CellGrid grid in grids)
             {
-                grid.ShiftCells(pictureBoxGraph.Size.Width);
-                if (grid.HasMarkedCell())
+                grid.Resize(pictureBoxGraph.Size.Width);
+                if (grid.HasMarkedStop())
                 {
                     if (grid.GetFirstMarkedKey() < start)
                     {
@@ -1028,12 +1028,12 @@ namespace Pencil4_Spreadsheet_Max.UI
 
             savedPoints.Clear();
             CellGrid grid = new CellGrid(new Point(marginLeft, marginTop), new Size(pictureBoxGraph.Width, ConstantProvider.GetInt(31)), gridBottom);
-            grid.AppendDataPoints(CurrentDocument.GetSelectedItems());
+            grid.LoadZones(CurrentDocument.GetSelectedItems());
             // Stops are read in pairs as (x, y) of one saved point, so the loaded line is expected
             // to hold an even number of stops.
-            for (int index = 0; index < grid.Cells.Count; index += 2)
+            for (int index = 0; index < grid.Stops.Count; index += 2)
             {
-                savedPoints.Add(new PointF(CellValueGetter.Get(grid.Cells[index]), CellValueGetter.Get(grid.Cells[index + 1])));
+                savedPoints.Add(new PointF(CellValueGetter.Get(grid.Stops[index]), CellValueGetter.Get(grid.Stops[index + 1])));
             }
 
             if (savedPoints.Count > 0)
@@ -1060,7 +1060,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 // Each pair of stops takes the saved point with the same index. Lines with more
                 // pairs than saved points get empty pairs at the last saved point's end (Y), so
                 // their stops stay in order.
-                for (int index = 0; index < grid.Cells.Count; index += 2)
+                for (int index = 0; index < grid.Stops.Count; index += 2)
                 {
                     double first;
                     double second;
@@ -1076,13 +1076,13 @@ namespace Pencil4_Spreadsheet_Max.UI
                         first = point.Y;
                         second = point.Y;
                     }
-                    CellPositionWriter.Set(grid.Cells[index], first);
-                    CellPositionWriter.Set(grid.Cells[index + 1], second);
+                    CellPositionWriter.Set(grid.Stops[index], first);
+                    CellPositionWriter.Set(grid.Stops[index + 1], second);
                 }
 
                 // After the pairs are written, the last stop of every line is set to the Y of the
                 // last saved point.
-                GradientStop lastStop = grid.Cells[grid.Cells.Count - 1];
+                GradientStop lastStop = grid.Stops[grid.Stops.Count - 1];
                 PointF lastPoint = savedPoints[savedPoints.Count - 1];
                 CellPositionWriter.Set(lastStop, lastPoint.Y);
             }
@@ -1092,7 +1092,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             int end = 0;
             foreach (CellGrid grid in grids)
             {
-                if (grid.HasMarkedCell())
+                if (grid.HasMarkedStop())
                 {
                     if (grid.GetFirstMarkedKey() < start)
                     {
@@ -1116,7 +1116,7 @@ namespace Pencil4_Spreadsheet_Max.UI
         {
             foreach (CellGrid grid in grids)
             {
-                foreach (GradientStop stop in grid.Cells)
+                foreach (GradientStop stop in grid.Stops)
                 {
                     if (stop.Mode == from)
                     {
@@ -1145,7 +1145,7 @@ namespace Pencil4_Spreadsheet_Max.UI
         {
             foreach (CellGrid grid in grids)
             {
-                foreach (GradientStop stop in grid.Cells)
+                foreach (GradientStop stop in grid.Stops)
                 {
                     int mode = stop.Mode;
                     if (mode == 1 || mode == 2)
