@@ -88,47 +88,47 @@ public sealed partial class
         primaryTabPages =
           new
             List<TabPage>() {
-                styleTab,
-                fillTab,
-                alignTab,
-                numberTab,
-                protectTab,
-                GridTab,
-                ChartTab,
+                highlightTab,
+                bumpTab,
+                reflectionTab,
+                strokeAnimationTab,
+                otherTab,
+                zoneColorTab,
+                zoneListTab,
                 conditionTab,
-                lockedTab,
+                viewportTab,
             };
 
         secondaryTabPages =
           new
             List<TabPage>() {
-                chartTabA,
-                chartTabB,
-                chartTabC,
-                chartTabG,
-                chartTabF,
-                chartTabD,
-                chartTabE,
+                gradationOffsetTab,
+                highlightDesignTab,
+                shadowBlendTab,
+                lightColorTab,
+                zoneAntialiasingTab,
+                lightInfluenceTab,
+                transparentMtlTab,
             };
 
         tertiaryTabPages =
           new
             List<TabPage>() {
-                viewTabA,
-                viewTabB
+                replaceLineColorTab,
+                mtlEdgeDetectionTab
             };
 
         extraTabPages =
           new
             List<TabPage>() {
-                dataTabA,
-                dataTabB,
-                dataTabC,
-                dataTabD,
-                dataTabI,
-                dataTabE,
-                dataTabF,
-                dataTabG,
+                lineBasicTab,
+                linesetIdTab,
+                visibleLineBrushTab,
+                visibleLineEdgeDetectionTab,
+                visibleLineAttenuationTab,
+                hiddenLineBrushTab,
+                hiddenLineEdgeDetectionTab,
+                hiddenLineAttenuationTab,
                 dataTabH
             };
     }
@@ -142,7 +142,7 @@ public sealed partial class
         List<TabPage> pages = null;
 
         gridView.Visible = true;
-        secondaryGrid.Visible = false;
+        lineGrid.Visible = false;
 
         switch (group) {
             default:
@@ -165,7 +165,7 @@ public sealed partial class
 
                 // Group 3 swaps which grid is shown; the other groups reset to gridView.
                 gridView.Visible = false;
-                secondaryGrid.Visible = true;
+                lineGrid.Visible = true;
                 break;
         }
 
@@ -174,7 +174,7 @@ public sealed partial class
         TabHost.SelectedIndexChanged -= OnTabSelected;
 
         TabHost.SuspendLayout();
-        lockedTab.Enabled = true;
+        viewportTab.Enabled = true;
         TabHost.TabPages.Clear();
         TabHost.TabPages.AddRange(
           pages.ToArray());

@@ -14,9 +14,9 @@ public sealed partial class GradationGrid : UserControl
         int firstStateCount = 0;
         int secondStateCount = 0;
 
-        foreach (DataGridViewRow row in GridSelectionSource.kyq(secondaryGrid))
+        foreach (DataGridViewRow row in GridSelectionSource.kyq(lineGrid))
         {
-            INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+            INode node = CellStyleLookup2.kys(this, lineGrid, row);
             if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
             {
                 firstStateCount++;
@@ -28,13 +28,13 @@ public sealed partial class GradationGrid : UserControl
         }
 
         // Both counters pass through the same localized format lookup as the other status labels.
-        RowsLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7781)), firstStateCount.ToString());
-        TotalLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7803)), secondStateCount.ToString());
+        selectedLinesetCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7781)), firstStateCount.ToString());
+        selectedMaterialCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7803)), secondStateCount.ToString());
     }
 
     internal void UpdateTotalLabel()
     {
-        Label label = TotalLabel;
+        Label label = selectedMaterialCountLabel;
         string format = ResourceLookup.GetText(EncodedStringTable.GetString(7703));
         int count = CollectionCountReader.jtc(GridSelectionSource.kyq(gridView));
         label.Text = KeyLookup.gbh(format, count.ToString());
@@ -143,7 +143,7 @@ public sealed partial class GradationGrid : UserControl
             }
             else
             {
-                ResetSheet(secondaryGrid);
+                ResetSheet(lineGrid);
                 FooterWriter.lck(this);
             }
 
@@ -168,7 +168,7 @@ public sealed partial class GradationGrid : UserControl
         // The toolbar is enabled only outside the value-3 mode and only while the grid or chart
         // tab is shown.
         if (comboBox.SelectedIndex != ConstantProvider.GetInt(3)
-            && (TabHost.SelectedTab == GridTab || TabHost.SelectedTab == ChartTab))
+            && (TabHost.SelectedTab == zoneColorTab || TabHost.SelectedTab == zoneListTab))
         {
             ControlStateSetter.lcg(this, true);
             return;
@@ -227,7 +227,7 @@ public sealed partial class GradationGrid : UserControl
 
     private void UpdateToolbarState()
     {
-        if (TabHost.SelectedTab == GridTab || TabHost.SelectedTab == ChartTab)
+        if (TabHost.SelectedTab == zoneColorTab || TabHost.SelectedTab == zoneListTab)
         {
             ControlStateSetter.lcg(this, true);
             ShowPage(ScrollOffset);
@@ -257,10 +257,10 @@ public sealed partial class GradationGrid : UserControl
     {
         // IsSelecting is held true around each reset so the grid's own selection logic can tell
         // these changes apart from user selection.
-        secondaryGrid.IsSelecting = true;
-        ResetSheet(secondaryGrid);
-        cgx.lwr(RowSourceReader.lin(secondaryGrid));
-        secondaryGrid.IsSelecting = false;
+        lineGrid.IsSelecting = true;
+        ResetSheet(lineGrid);
+        cgx.lwr(RowSourceReader.lin(lineGrid));
+        lineGrid.IsSelecting = false;
 
         gridView.IsSelecting = true;
         ResetSheet(gridView);
@@ -322,10 +322,10 @@ public sealed partial class GradationGrid : UserControl
         ns.gkm(statusLabel2, false);
 
         int zero = 0;
-        PositionLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7924)), zero.ToString());
-        SelectionLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7814)), zero.ToString());
-        PageLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7910)), zero.ToString());
-        RowsLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7831)), zero.ToString());
-        TotalLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7882)), zero.ToString());
+        materialCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7924)), zero.ToString());
+        lineCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7814)), zero.ToString());
+        linesetCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7910)), zero.ToString());
+        selectedLinesetCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7831)), zero.ToString());
+        selectedMaterialCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7882)), zero.ToString());
     }
 }

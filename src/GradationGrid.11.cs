@@ -16,11 +16,11 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         formulaHandles.Clear();
         cachedHandles.Clear();
 
-        foreach (PageNode row in RowChildrenProvider.GetRows(secondaryGrid))
+        foreach (PageNode row in RowChildrenProvider.GetRows(lineGrid))
         {
             if (RowStateReader.IsMarked(row))
             {
-                INode node = CellStyleLookup2.GetNode(this, secondaryGrid, row);
+                INode node = CellStyleLookup2.GetNode(this, lineGrid, row);
                 if (node != null)
                 {
                     pendingHandles.Add(ColorKeyProvider.GetHandle(node));
@@ -39,9 +39,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
             // Group rows only add formula handles and then skip the cached-handle check and their
             // children, so a group row's nodes never land in cachedHandles.
-            if (KeyChecker.HasKey(RowKeyReader.GetKey(secondaryGrid, row)) && GroupKeyChecker.IsGroup(RowKeyReader.GetKey(secondaryGrid, row)))
+            if (KeyChecker.HasKey(RowKeyReader.GetKey(lineGrid, row)) && GroupKeyChecker.IsGroup(RowKeyReader.GetKey(lineGrid, row)))
             {
-                INode formulaNode = CellStyleLookup2.GetNode(this, secondaryGrid, row);
+                INode formulaNode = CellStyleLookup2.GetNode(this, lineGrid, row);
                 if (formulaNode != null && ResultInspector.GetKind(formulaNode) == ConstantProvider.GetInt(31))
                 {
                     formulaHandles.Add(ColorKeyProvider.GetHandle(formulaNode));
@@ -49,7 +49,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 continue;
             }
 
-            INode rowNode = CellStyleLookup2.GetNode(this, secondaryGrid, row);
+            INode rowNode = CellStyleLookup2.GetNode(this, lineGrid, row);
             if (rowNode != null && ResultInspector.GetKind(rowNode) == ConstantProvider.GetInt(30))
             {
                 cachedHandles.Add(ColorKeyProvider.GetHandle(rowNode));
@@ -59,7 +59,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             foreach (PageNode child in NodeChildrenReader.GetChildren(row))
             {
                 INode childNode = (INode)RowTagReader.GetTag(child);
-                if (KeyChecker.HasKey(RowKeyReader.GetKey(secondaryGrid, child)) && GroupKeyChecker.IsGroup(RowKeyReader.GetKey(secondaryGrid, child)))
+                if (KeyChecker.HasKey(RowKeyReader.GetKey(lineGrid, child)) && GroupKeyChecker.IsGroup(RowKeyReader.GetKey(lineGrid, child)))
                 {
                     if (childNode != null && ResultInspector.GetKind(childNode) == ConstantProvider.GetInt(31))
                     {
@@ -76,14 +76,14 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
 
         // With no current row, or a current row without a node, both handles become IntPtr.Zero.
-        INode current = CellStyleLookup2.GetNode(this, secondaryGrid, secondaryGrid.CurrentRow);
+        INode current = CellStyleLookup2.GetNode(this, lineGrid, lineGrid.CurrentRow);
         rootHandle = current != null ? ColorKeyProvider.GetHandle(current) : IntPtr.Zero;
         cellHandle = current != null ? ColorKeyProvider.GetHandle(NodeOwnerReader.GetOwner(current)) : IntPtr.Zero;
     }
 
     public void CommitEdits()
     {
-        if (GridStateReader.IsActive(secondaryGrid))
+        if (GridStateReader.IsActive(lineGrid))
         {
             RefreshHandles();
             hasPendingRows = true;
@@ -103,7 +103,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         if (DialogStateReader.IsOpen(GridBindingResolver.GetDialog(sheet)))
         {
             // Reads the color from whichever grid is active, falling back to the secondary grid.
-            GridView grid = GridStateReader.IsActive(gridView) ? gridView : secondaryGrid;
+            GridView grid = GridStateReader.IsActive(gridView) ? gridView : lineGrid;
             // The color is pushed only when isReadOnly matches the primary grid's active state.
             if (grid.CurrentRow != null && isReadOnly == GridStateReader.IsActive(gridView))
             {
@@ -365,7 +365,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 RebuildGrid();
             }
-            else if (GridStateReader.IsActive(secondaryGrid))
+            else if (GridStateReader.IsActive(lineGrid))
             {
                 RebuildGrid();
             }

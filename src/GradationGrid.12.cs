@@ -10,7 +10,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			return;
 		}
-		if (e.ColumnIndex == this.actionColumn2.Index || e.ColumnIndex == this.deleteColumn.Index)
+		if (e.ColumnIndex == this.actionColumn2.Index || e.ColumnIndex == this.hiddenLineBrushButtonColumn.Index)
 		{
 			((ILineBrushSetting)buttonCell.Tag).OpenBrushSettingWindow();
 			return;
@@ -95,7 +95,7 @@ public sealed partial class GradationGrid : UserControl
 			return;
 		}
 		int kind = this.ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex);
-		this.gridView.IsSelecting = this.secondaryGrid.IsSelecting = false;
+		this.gridView.IsSelecting = this.lineGrid.IsSelecting = false;
 		if (this.activeEditor != null && this.activeEditor.IsShown)
 		{
 			this.ReleaseEditor();
@@ -166,9 +166,9 @@ public sealed partial class GradationGrid : UserControl
 				this.ApplyCellStyles(sender);
 				// Re-sorts the visible secondary grid by its current column so the changed checks
 				// land in order; sorting by the ascending column is left alone.
-				if (this.secondaryGrid.Visible && this.secondaryGrid.SortedColumn != null && this.secondaryGrid.SortedColumn != this.ascendingColumn)
+				if (this.lineGrid.Visible && this.lineGrid.SortedColumn != null && this.lineGrid.SortedColumn != this.lineOrderColumn)
 				{
-					this.SortByColumn(this.secondaryGrid, this.secondaryGrid.SortedColumn.Index, true);
+					this.SortByColumn(this.lineGrid, this.lineGrid.SortedColumn.Index, true);
 				}
 				RedrawHelper.EndBulkUpdate(grid.Handle);
 				grid.Invalidate();

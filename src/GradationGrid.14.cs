@@ -181,7 +181,7 @@ public sealed partial class GradationGrid : UserControl
         // Loading happens before either branch, once per click rather than once per row.
         DataLoader.Load();
 
-        if (e.ColumnIndex == ShadingColumn.Index)
+        if (e.ColumnIndex == viewportShadingColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -191,10 +191,10 @@ public sealed partial class GradationGrid : UserControl
                 // edited column) from the material, since the type shown there follows from the
                 // choice.
                 ShadingTypeWriter.Write(SummarySourceReader.Read(RowIndexReader.Read(node)), (ShadingType)BlendModeReader.Read(value));
-                grid[ShadingTypeColumn.Index, row.Index].Value = ShadingTypeReader.Read(SummarySourceReader.Read(RowIndexReader.Read(node)));
+                grid[viewportTextureOnColumn.Index, row.Index].Value = ShadingTypeReader.Read(SummarySourceReader.Read(RowIndexReader.Read(node)));
             }
         }
-        else if (e.ColumnIndex == ShadingTypeColumn.Index)
+        else if (e.ColumnIndex == viewportTextureOnColumn.Index)
         {
             // Layout is suspended while many rows change their flag, so the grid does not lay
             // itself out again after each row. Passing false to ResumeLayout skips a forced layout

@@ -14,7 +14,7 @@ public sealed partial class GradationGrid : UserControl
         GridView grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == enabledColumn2.Index)
+        if (e.ColumnIndex == highlightDesignOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -24,7 +24,7 @@ public sealed partial class GradationGrid : UserControl
                 node.Advanced.HighlightDesign.On = Convert.ToBoolean(value);
             }
         }
-        else if (e.ColumnIndex == textColumnD.Index)
+        else if (e.ColumnIndex == highlightDesignInfluenceColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -42,7 +42,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ColumnSecondText.Index)
+        else if (e.ColumnIndex == highlightDesignRotateColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -66,7 +66,7 @@ public sealed partial class GradationGrid : UserControl
         GridView grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == hiddenColumn.Index)
+        if (e.ColumnIndex == shadowBlendOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -74,7 +74,7 @@ public sealed partial class GradationGrid : UserControl
                 node.Advanced.ShadowBlend.On = Convert.ToBoolean(value);
             }
         }
-        else if (e.ColumnIndex == blendModeColumn3.Index)
+        else if (e.ColumnIndex == shadowBlendModeColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -85,7 +85,7 @@ public sealed partial class GradationGrid : UserControl
                 node.Advanced.ShadowBlend.Blend.BMode = (Pencil4_Spreadsheet_IF.Data.BlendMode)Convert.ToInt32(value);
             }
         }
-        else if (e.ColumnIndex == ColumnThirdText.Index)
+        else if (e.ColumnIndex == shadowBlendAmountColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -98,7 +98,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ColumnFourthText.Index)
+        else if (e.ColumnIndex == shadowBlendColorColumn.Index)
         {
             int colorIndex = 0;
             // Colour cells walk every row in gridRows, not just the selection, and skip read-only
@@ -114,7 +114,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ColumnFlagCheck.Index)
+        else if (e.ColumnIndex == shadowBlendMapOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -124,7 +124,7 @@ public sealed partial class GradationGrid : UserControl
                 node.Advanced.ShadowBlend.Map.On = Convert.ToBoolean(value);
             }
         }
-        else if (e.ColumnIndex == ColumnFifthText.Index)
+        else if (e.ColumnIndex == shadowBlendMapAmountColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -137,7 +137,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ColumnActionButton.Index)
+        else if (e.ColumnIndex == shadowBlendMapButtonColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -151,14 +151,14 @@ public sealed partial class GradationGrid : UserControl
 
     /// <summary>
     /// Click handler for the light colour columns, including the replace blend and the block of
-    /// flag columns from firstRangeColumn to lastRangeColumn inclusive.
+    /// flag columns from lightColorZoneColumn1 to lightColorZoneColumn8 inclusive.
     /// </summary>
     private void HandleThirdCellClick(object sender, DataGridViewCellEventArgs e)
     {
         GridView grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == boldColumn.Index)
+        if (e.ColumnIndex == lightColorOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -166,7 +166,7 @@ public sealed partial class GradationGrid : UserControl
                 node.Advanced.LightColor.On = Convert.ToBoolean(value);
             }
         }
-        else if (e.ColumnIndex == secondBlendModeColumn.Index)
+        else if (e.ColumnIndex == lightColorBlendModeColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -175,7 +175,7 @@ public sealed partial class GradationGrid : UserControl
                 node.Advanced.LightColor.Blend.BMode = (Pencil4_Spreadsheet_IF.Data.BlendMode)Convert.ToInt32(value);
             }
         }
-        else if (e.ColumnIndex == ColumnSixthText.Index)
+        else if (e.ColumnIndex == lightColorBlendAmountColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -188,7 +188,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == italicColumn.Index)
+        else if (e.ColumnIndex == lightColorReplaceOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -196,7 +196,7 @@ public sealed partial class GradationGrid : UserControl
                 node.Advanced.LightColor.ReplaceOn = Convert.ToBoolean(value);
             }
         }
-        else if (e.ColumnIndex == ColumnSeventhText.Index)
+        else if (e.ColumnIndex == lightColorReplaceColorColumn.Index)
         {
             // Same as the shadow blend colour column: every writable row in gridRows takes the next
             // entry of gradientColors, so the list must match the writable rows one to one and in
@@ -212,7 +212,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ColumnEighthText.Index)
+        else if (e.ColumnIndex == lightColorReplaceAmountColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -225,18 +225,18 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex >= firstRangeColumn.Index && e.ColumnIndex <= lastRangeColumn.Index)
+        else if (e.ColumnIndex >= lightColorZoneColumn1.Index && e.ColumnIndex <= lightColorZoneColumn8.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = (IMtlNode)GetRowNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 List<bool> flags = node.Advanced.LightColor.ZoneIDList;
-                // The flag index is the column's offset from firstRangeColumn: the first range
+                // The flag index is the column's offset from lightColorZoneColumn1: the first range
                 // column sets flags[0], the next flags[1], and so on. Flags must have at least
-                // lastRangeColumn.Index - firstRangeColumn.Index + 1 entries, or the indexer
+                // lightColorZoneColumn8.Index - lightColorZoneColumn1.Index + 1 entries, or the indexer
                 // throws.
-                flags[e.ColumnIndex - firstRangeColumn.Index] = Convert.ToBoolean(value);
+                flags[e.ColumnIndex - lightColorZoneColumn1.Index] = Convert.ToBoolean(value);
                 // The edited list is assigned back so the change passes through the property
                 // setter rather than resting only in the list that was read.
                 node.Advanced.LightColor.ZoneIDList = flags;
@@ -253,7 +253,7 @@ public sealed partial class GradationGrid : UserControl
         GridView grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == wrapColumn.Index)
+        if (e.ColumnIndex == lightInfluenceOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -272,7 +272,7 @@ public sealed partial class GradationGrid : UserControl
         GridView grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == indentColumn.Index)
+        if (e.ColumnIndex == transparentMtlOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -280,7 +280,7 @@ public sealed partial class GradationGrid : UserControl
                 node.Advanced.TransparentMtl.On = Convert.ToBoolean(value);
             }
         }
-        else if (e.ColumnIndex == marginColumn.Index)
+        else if (e.ColumnIndex == transparentMtlMapOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -288,7 +288,7 @@ public sealed partial class GradationGrid : UserControl
                 node.Advanced.TransparentMtl.Map.On = Convert.ToBoolean(value);
             }
         }
-        else if (e.ColumnIndex == ColumnNinthText.Index)
+        else if (e.ColumnIndex == transparentMtlMapAmountColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -303,7 +303,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ColumnOptionButton.Index)
+        else if (e.ColumnIndex == transparentMtlMapButtonColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {

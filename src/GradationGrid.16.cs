@@ -18,14 +18,14 @@ public sealed partial class GradationGrid : UserControl
 		// Only the checkbox branch uses this value. The edited cell's state is copied to every
 		// selected row, including rows whose own checkbox shows something else.
 		object value = grid[e.ColumnIndex, e.RowIndex].Value;
-		if (e.ColumnIndex == CheckColumnOne.Index)
+		if (e.ColumnIndex == zoneAntialiasingOnColumn.Index)
 		{
 			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
 				EnabledWriter.Write(GroupSourceReader.Read(RowHandleReader.Read(GetRowNode(grid, row))), BoolConverter.Convert(value));
 			}
 		}
-		else if (e.ColumnIndex == ColumnTenthText.Index)
+		else if (e.ColumnIndex == zoneAntialiasingAmountColumn.Index)
 		{
 			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
@@ -110,58 +110,58 @@ public sealed partial class GradationGrid : UserControl
 
 		// Every column index maps to at most one branch across these groups. Splitting them into
 		// separate if statements or else-if chains does not change which handler runs.
-		if (e.ColumnIndex == CheckColumnTwo.Index)
+		if (e.ColumnIndex == replaceOutlineOnColumn.Index)
 			SetSettingEnabled(grid, value, first);
-		else if (e.ColumnIndex == ColumnEleventhText.Index)
+		else if (e.ColumnIndex == replaceOutlineColorColumn.Index)
 			ApplyGradientColors(grid, e.ColumnIndex, first);
-		else if (e.ColumnIndex == ColumnTwelfthText.Index)
+		else if (e.ColumnIndex == replaceOutlineAmountColumn.Index)
 			WriteSettingValues(grid, e.ColumnIndex, first);
 
-		if (e.ColumnIndex == CheckColumnThree.Index)
+		if (e.ColumnIndex == replaceObjectOnColumn.Index)
 			SetSettingEnabled(grid, value, second);
-		else if (e.ColumnIndex == ColumnThirteenthText.Index)
+		else if (e.ColumnIndex == replaceObjectColorColumn.Index)
 			ApplyGradientColors(grid, e.ColumnIndex, second);
-		else if (e.ColumnIndex == ColumnFourteenthText.Index)
+		else if (e.ColumnIndex == replaceObjectAmountColumn.Index)
 			WriteSettingValues(grid, e.ColumnIndex, second);
 
-		if (e.ColumnIndex == CheckColumnFour.Index)
+		if (e.ColumnIndex == replaceIntersectionOnColumn.Index)
 			SetSettingEnabled(grid, value, third);
-		else if (e.ColumnIndex == ColumnFifteenthText.Index)
+		else if (e.ColumnIndex == replaceIntersectionColorColumn.Index)
 			ApplyGradientColors(grid, e.ColumnIndex, third);
-		else if (e.ColumnIndex == ColumnSixteenthText.Index)
+		else if (e.ColumnIndex == replaceIntersectionAmountColumn.Index)
 			WriteSettingValues(grid, e.ColumnIndex, third);
 
-		if (e.ColumnIndex == CheckColumnFive.Index)
+		if (e.ColumnIndex == replaceSmoothingGroupBoundaryOnColumn.Index)
 			SetSettingEnabled(grid, value, fourth);
-		else if (e.ColumnIndex == ColumnSeventeenthText.Index)
+		else if (e.ColumnIndex == replaceSmoothingGroupBoundaryColorColumn.Index)
 			ApplyGradientColors(grid, e.ColumnIndex, fourth);
-		else if (e.ColumnIndex == ColumnEighteenthText.Index)
+		else if (e.ColumnIndex == replaceSmoothingGroupBoundaryAmountColumn.Index)
 			WriteSettingValues(grid, e.ColumnIndex, fourth);
 
-		if (e.ColumnIndex == CheckColumnSix.Index)
+		if (e.ColumnIndex == replaceMtlIdBoundaryOnColumn.Index)
 			SetSettingEnabled(grid, value, fifth);
-		else if (e.ColumnIndex == ColumnNineteenthText.Index)
+		else if (e.ColumnIndex == replaceMtlIdBoundaryColorColumn.Index)
 			ApplyGradientColors(grid, e.ColumnIndex, fifth);
-		else if (e.ColumnIndex == ColumnTwentiethText.Index)
+		else if (e.ColumnIndex == replaceMtlIdBoundaryAmountColumn.Index)
 			WriteSettingValues(grid, e.ColumnIndex, fifth);
 
-		if (e.ColumnIndex == CheckColumnSeven.Index)
+		if (e.ColumnIndex == replaceSelectedEdgeOnColumn.Index)
 			SetSettingEnabled(grid, value, sixth);
-		else if (e.ColumnIndex == ColumnTwentyFirstText.Index)
+		else if (e.ColumnIndex == replaceSelectedEdgeColorColumn.Index)
 			ApplyGradientColors(grid, e.ColumnIndex, sixth);
-		else if (e.ColumnIndex == ColumnTwentySecondText.Index)
+		else if (e.ColumnIndex == replaceSelectedEdgeAmountColumn.Index)
 			WriteSettingValues(grid, e.ColumnIndex, sixth);
-		else if (e.ColumnIndex == CheckColumnEight.Index)
+		else if (e.ColumnIndex == replaceNormalAngleOnColumn.Index)
 			SetSettingEnabled(grid, value, seventh);
-		else if (e.ColumnIndex == ColumnTwentyThirdText.Index)
+		else if (e.ColumnIndex == replaceNormalAngleColorColumn.Index)
 			ApplyGradientColors(grid, e.ColumnIndex, seventh);
-		else if (e.ColumnIndex == ColumnTwentyFourthText.Index)
+		else if (e.ColumnIndex == replaceNormalAngleAmountColumn.Index)
 			WriteSettingValues(grid, e.ColumnIndex, seventh);
-		else if (e.ColumnIndex == CheckColumnNine.Index)
+		else if (e.ColumnIndex == replaceWireframeOnColumn.Index)
 			SetSettingEnabled(grid, value, eighth);
-		else if (e.ColumnIndex == ColumnTwentyFifthText.Index)
+		else if (e.ColumnIndex == replaceWireframeColorColumn.Index)
 			ApplyGradientColors(grid, e.ColumnIndex, eighth);
-		else if (e.ColumnIndex == ColumnLastText.Index)
+		else if (e.ColumnIndex == replaceWireframeAmountColumn.Index)
 			WriteSettingValues(grid, e.ColumnIndex, eighth);
 	}
 }

@@ -16,7 +16,7 @@ public sealed partial class GradationGrid : UserControl
         GridView d = (GridView)sender;
         object new_data = d[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == ApprovedColumn2.Index)
+        if (e.ColumnIndex == disableIntersectionColumn.Index)
         {
             // The value from the edited cell goes to every selected row; the cast to IMtlNode
             // assumes each selected row in this grid is a material node and throws otherwise.
@@ -25,21 +25,21 @@ public sealed partial class GradationGrid : UserControl
                 ((IMtlNode)GetRowItem(d, row)).LineFunc.MtlEdgeDetection.DisableIntersection = (bool)new_data;
             }
         }
-        else if (e.ColumnIndex == HiddenColumn2.Index)
+        else if (e.ColumnIndex == drawHiddenLinesAsVisibleColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 ((IMtlNode)GetRowItem(d, row)).LineFunc.MtlEdgeDetection.DrawHiddenLinesAsVisibleLines = (bool)new_data;
             }
         }
-        else if (e.ColumnIndex == ColorColumn2.Index)
+        else if (e.ColumnIndex == drawHiddenLinesOfTargetsAsVisibleColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
                 ((IMtlNode)GetRowItem(d, row)).LineFunc.MtlEdgeDetection.DrawHiddenLinesOfTargetsAsVisibleLines = (bool)new_data;
             }
         }
-        else if (e.ColumnIndex == ReadOnlyColumn2.Index)
+        else if (e.ColumnIndex == maskHiddenLinesOfTargetsColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
@@ -214,7 +214,7 @@ public sealed partial class GradationGrid : UserControl
         GridView d = (GridView)sender;
         object new_data = d[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == VisibleColumn.Index)
+        if (e.ColumnIndex == linesetIdOnColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {
@@ -228,7 +228,7 @@ public sealed partial class GradationGrid : UserControl
                 ((ILinesetNode)node).Lineset.LinesetID.On = (bool)new_data;
             }
         }
-        else if (e.ColumnIndex == ExportColumn.Index)
+        else if (e.ColumnIndex == linesetIdColumn.Index)
         {
             foreach (DataGridViewRow row in d.SelectedRows)
             {

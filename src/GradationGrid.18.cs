@@ -13,7 +13,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     var value = CellValueReader.lyd(CellAccessor.lxn(grid, CellColumnResolver.lyb(args), CellIndexResolver.jhe(args)));
     // Each branch compares the clicked column with one column handle. Only the first match runs,
     // so at most one setting is changed per click.
-    if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(cellKeyProvider))
+    if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(visibleLineBlendModeColumn))
     {
       foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
       {
@@ -30,7 +30,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     }
     else
     {
-      if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(nameColumn))
+      if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(visibleLineBlendAmountColumn))
       {
         foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
         {
@@ -57,7 +57,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
       }
       else
       {
-        if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(gradientColumn))
+        if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(visibleLineColorColumn))
         {
           var colorIndex = ConstantProvider.GetInt(5);
           // This loop walks every row in gridRows, not just the selected ones, so the gradient is
@@ -82,7 +82,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
         else
         {
-          if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(visibleColumn))
+          if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(visibleLineMapOnColumn))
           {
             foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
             {
@@ -97,7 +97,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
           }
           else
           {
-            if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(stringColumn))
+            if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(visibleLineMapAmountColumn))
             {
               foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
               {
@@ -120,7 +120,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             }
             else
             {
-              if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(actionColumn))
+              if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(visibleLineMapButtonColumn))
               {
                 foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                 {
@@ -135,7 +135,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
               }
               else
               {
-                if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(tagColumn))
+                if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(visibleLineSizeColumn))
                 {
                   foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                   {
@@ -173,7 +173,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                   }
                   else
                   {
-                    if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(fontColumn))
+                    if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(visibleLineSizeMapAmountColumn))
                     {
                       foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                       {
@@ -211,7 +211,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                       }
                       else
                       {
-                        if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(labelColumn))
+                        if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(visibleLineStretchColumn))
                         {
                           foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                           {
@@ -233,7 +233,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                         }
                         else
                         {
-                          if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(captionColumn))
+                          if (CellColumnResolver.lyb(args) == ColumnHandleProvider.jsy(visibleLineAngleColumn))
                           {
                             foreach (System.Windows.Forms.DataGridViewRow row in GridSelectionSource.kyq(grid))
                             {

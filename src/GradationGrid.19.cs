@@ -16,107 +16,107 @@ public sealed partial class GradationGrid : UserControl
         var value = grid[e.ColumnIndex, e.RowIndex].Value;
         var column = e.ColumnIndex;
 
-        if (column == ColumnCheckA.Index)
+        if (column == hiddenOutlineOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 PrimaryFlagSetter.Set(ItemNameReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckB.Index)
+        else if (column == hiddenOutlineIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 SecondaryFlagSetter.Set(ItemNameReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckD.Index)
+        else if (column == hiddenOutlineOpenEdgeColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 FirstOptionSetter.Set(ParamBlockReader.Read(BindingResolver.Resolve(lineset)), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckE.Index)
+        else if (column == hiddenOutlineGroupColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 SecondOptionSetter.Set(ParamBlockReader.Read(BindingResolver.Resolve(lineset)), BoolConverter.ToBool(value)));
         }
-        else if (column == checkColumnB.Index)
+        else if (column == hiddenObjectOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 PrimaryFlagSetter.Set(ItemOwnerReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckG.Index)
+        else if (column == hiddenObjectIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 SecondaryFlagSetter.Set(ItemOwnerReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckI.Index)
+        else if (column == hiddenObjectOpenEdgeColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 ThirdOptionSetter.Set(ParamBlockReader.Read(BindingResolver.Resolve(lineset)), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckJ.Index)
+        else if (column == hiddenIntersectionOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 PrimaryFlagSetter.Set(ItemDateReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckK.Index)
+        else if (column == hiddenIntersectionIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 SecondaryFlagSetter.Set(ItemDateReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckM.Index)
+        else if (column == hiddenEdgeSelfIntersectionColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 FourthOptionSetter.Set(ParamBlockReader.Read(BindingResolver.Resolve(lineset)), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckN.Index)
+        else if (column == hiddenSmoothingGroupBoundaryOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 PrimaryFlagSetter.Set(ItemCountReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckO.Index)
+        else if (column == hiddenSmoothingGroupBoundaryIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 SecondaryFlagSetter.Set(ItemCountReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckQ.Index)
+        else if (column == hiddenMtlIdBoundaryOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 PrimaryFlagSetter.Set(ItemStatusReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckR.Index)
+        else if (column == hiddenMtlIdBoundaryIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 SecondaryFlagSetter.Set(ItemStatusReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckT.Index)
+        else if (column == hiddenSelectedEdgeOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 PrimaryFlagSetter.Set(ItemPathReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckU.Index)
+        else if (column == hiddenSelectedEdgeIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 SecondaryFlagSetter.Set(ItemPathReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckW.Index)
+        else if (column == hiddenNormalAngleOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 PrimaryFlagSetter.Set(ItemSizeReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckX.Index)
+        else if (column == hiddenNormalAngleIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 SecondaryFlagSetter.Set(ItemSizeReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckPb.Index)
+        else if (column == hiddenWireframeOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 PrimaryFlagSetter.Set(ItemFlagReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnCheckPc.Index)
+        else if (column == hiddenWireframeIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
                 SecondaryFlagSetter.Set(ItemFlagReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
         }
-        else if (column == ColumnTextZ.Index)
+        else if (column == hiddenEdgeMaxColumn.Index)
         {
             // Text columns write first and check afterwards, so a value that fails the check has
             // still been stored on that lineset. Only the failing rows get their cell replaced
@@ -136,7 +136,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             });
         }
-        else if (column == ColumnTextPa.Index)
+        else if (column == hiddenEdgeMinColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
             {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
   {
-    private void OnCellContentClick(object sender, DataGridViewCellEventArgs e)
+    private void ApplyVisibleLineEdgeDetectionEdit(object sender, DataGridViewCellEventArgs e)
     {
       var grid = (GridView) sender;
       object value = grid[e.ColumnIndex, e.RowIndex].Value;
@@ -17,7 +17,7 @@ public sealed partial class GradationGrid : UserControl
           ItemOnWriter.Set(ItemNameReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.ApproveColumn.Index)
+      else if (e.ColumnIndex == this.visibleOutlineIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -27,7 +27,7 @@ public sealed partial class GradationGrid : UserControl
           ItemEnableWriter.Set(ItemNameReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.RejectColumn.Index)
+      else if (e.ColumnIndex == this.visibleOutlineOpenEdgeColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -36,7 +36,7 @@ public sealed partial class GradationGrid : UserControl
             RejectFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.HoldColumn.Index)
+      else if (e.ColumnIndex == this.visibleOutlineGroupColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -45,7 +45,7 @@ public sealed partial class GradationGrid : UserControl
             HoldFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.ArchiveColumn.Index)
+      else if (e.ColumnIndex == this.visibleObjectOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -54,7 +54,7 @@ public sealed partial class GradationGrid : UserControl
             ItemOnWriter.Set(ItemOwnerReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.FlagColumn.Index)
+      else if (e.ColumnIndex == this.visibleObjectIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -63,7 +63,7 @@ public sealed partial class GradationGrid : UserControl
             ItemEnableWriter.Set(ItemOwnerReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.PinColumn.Index)
+      else if (e.ColumnIndex == this.visibleObjectOpenEdgeColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -72,7 +72,7 @@ public sealed partial class GradationGrid : UserControl
             PinFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.MuteColumn.Index)
+      else if (e.ColumnIndex == this.visibleIntersectionOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -81,7 +81,7 @@ public sealed partial class GradationGrid : UserControl
             ItemOnWriter.Set(ItemDateReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.StarColumn.Index)
+      else if (e.ColumnIndex == this.visibleIntersectionIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -90,7 +90,7 @@ public sealed partial class GradationGrid : UserControl
             ItemEnableWriter.Set(ItemDateReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.ShareColumn.Index)
+      else if (e.ColumnIndex == this.visibleEdgeSelfIntersectionColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -99,7 +99,7 @@ public sealed partial class GradationGrid : UserControl
             ShareFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.ExportColumn2.Index)
+      else if (e.ColumnIndex == this.visibleSmoothingGroupBoundaryOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -108,7 +108,7 @@ public sealed partial class GradationGrid : UserControl
             ItemOnWriter.Set(ItemCountReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.PrintColumn.Index)
+      else if (e.ColumnIndex == this.visibleSmoothingGroupBoundaryIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -117,7 +117,7 @@ public sealed partial class GradationGrid : UserControl
             ItemEnableWriter.Set(ItemCountReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.NotifyColumn.Index)
+      else if (e.ColumnIndex == this.visibleMtlIdBoundaryOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -126,7 +126,7 @@ public sealed partial class GradationGrid : UserControl
             ItemOnWriter.Set(ItemStatusReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.LockColumn.Index)
+      else if (e.ColumnIndex == this.visibleMtlIdBoundaryIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -135,7 +135,7 @@ public sealed partial class GradationGrid : UserControl
             ItemEnableWriter.Set(ItemStatusReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.TagColumn.Index)
+      else if (e.ColumnIndex == this.visibleSelectedEdgeOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -144,7 +144,7 @@ public sealed partial class GradationGrid : UserControl
             ItemOnWriter.Set(ItemPathReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.CommentColumn.Index)
+      else if (e.ColumnIndex == this.visibleSelectedEdgeIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -153,7 +153,7 @@ public sealed partial class GradationGrid : UserControl
             ItemEnableWriter.Set(ItemPathReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.checkColumnA.Index)
+      else if (e.ColumnIndex == this.visibleNormalAngleOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -162,7 +162,7 @@ public sealed partial class GradationGrid : UserControl
             ItemOnWriter.Set(ItemSizeReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.ResolveColumn.Index)
+      else if (e.ColumnIndex == this.visibleNormalAngleIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -171,7 +171,7 @@ public sealed partial class GradationGrid : UserControl
             ItemEnableWriter.Set(ItemSizeReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.OwnerColumn.Index)
+      else if (e.ColumnIndex == this.visibleWireframeOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -180,7 +180,7 @@ public sealed partial class GradationGrid : UserControl
             ItemOnWriter.Set(ItemFlagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.DueDateColumn.Index)
+      else if (e.ColumnIndex == this.visibleWireframeIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -189,7 +189,7 @@ public sealed partial class GradationGrid : UserControl
             ItemEnableWriter.Set(ItemFlagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.TitleColumn2.Index)
+      else if (e.ColumnIndex == this.visibleEdgeMaxColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -202,7 +202,7 @@ public sealed partial class GradationGrid : UserControl
             grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ItemTagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))));
         }
       }
-      else if (e.ColumnIndex == this.NameColumn.Index)
+      else if (e.ColumnIndex == this.visibleEdgeMinColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -215,7 +215,7 @@ public sealed partial class GradationGrid : UserControl
             grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ItemTitleReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))));
         }
       }
-      else if (e.ColumnIndex == this.NoteColumn2.Index)
+      else if (e.ColumnIndex == this.visibleEdgeDetectionOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -224,7 +224,7 @@ public sealed partial class GradationGrid : UserControl
             NoteFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
         }
       }
-      else if (e.ColumnIndex == this.DetailsColumn.Index)
+      else if (e.ColumnIndex == this.visibleEdgeDetectionOnSecondaryColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {

@@ -15,106 +15,106 @@ public sealed partial class GradationGrid : UserControl
         // other, so reordering them changes only the order in which texts are assigned.
         ControlTextWriter.SetText(strokeAnimationIntervalsColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12120)));
 
-        ControlTextWriter.SetText(middleRangeColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(12225)));
-        ControlTextWriter.SetText(middleRangeColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(12263)));
-        ControlTextWriter.SetText(middleRangeColumn4, ResourceLookup.GetText(EncodedStringTable.GetString(12285)));
-        ControlTextWriter.SetText(middleRangeColumn5, ResourceLookup.GetText(EncodedStringTable.GetString(12179)));
-        ControlTextWriter.SetText(middleRangeColumn6, ResourceLookup.GetText(EncodedStringTable.GetString(12201)));
-        ControlTextWriter.SetText(lastRangeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11903)));
-        ControlTextWriter.SetText(wrapColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11797)));
-        ControlTextWriter.SetText(VisibleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11822)));
-        ControlTextWriter.SetText(NoteColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(11973)));
+        ControlTextWriter.SetText(lightColorZoneColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(12225)));
+        ControlTextWriter.SetText(lightColorZoneColumn4, ResourceLookup.GetText(EncodedStringTable.GetString(12263)));
+        ControlTextWriter.SetText(lightColorZoneColumn5, ResourceLookup.GetText(EncodedStringTable.GetString(12285)));
+        ControlTextWriter.SetText(lightColorZoneColumn6, ResourceLookup.GetText(EncodedStringTable.GetString(12179)));
+        ControlTextWriter.SetText(lightColorZoneColumn7, ResourceLookup.GetText(EncodedStringTable.GetString(12201)));
+        ControlTextWriter.SetText(lightColorZoneColumn8, ResourceLookup.GetText(EncodedStringTable.GetString(11903)));
+        ControlTextWriter.SetText(lightInfluenceOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11797)));
+        ControlTextWriter.SetText(linesetIdOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11822)));
+        ControlTextWriter.SetText(visibleEdgeDetectionOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11973)));
         ControlTextWriter.SetText(applyMapChToNormalColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11994)));
-        ControlTextWriter.SetText(ShadingTypeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12030)));
+        ControlTextWriter.SetText(viewportTextureOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12030)));
 
-        ControlTextWriter.SetText(ColumnTwentyThirdText, ResourceLookup.GetText(EncodedStringTable.GetString(11915)));
+        ControlTextWriter.SetText(replaceNormalAngleColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11915)));
         // ColumnHeaderWriter2 is used for the labels and tab pages, and ControlTextWriter for the
         // grid columns. Keep each new control with the writer its kind already uses.
-        ColumnHeaderWriter2.SetText(PositionLabel, ResourceLookup.GetText(EncodedStringTable.GetString(11952)));
-        ColumnHeaderWriter2.SetText(SelectionLabel, ResourceLookup.GetText(EncodedStringTable.GetString(10588)));
-        ColumnHeaderWriter2.SetText(PageLabel, ResourceLookup.GetText(EncodedStringTable.GetString(10605)));
-        ColumnHeaderWriter2.SetText(RowsLabel, ResourceLookup.GetText(EncodedStringTable.GetString(10619)));
-        ColumnHeaderWriter2.SetText(TotalLabel, ResourceLookup.GetText(EncodedStringTable.GetString(10513)));
-        ControlTextWriter.SetText(ColumnFourteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(10541)));
-        ControlTextWriter.SetText(ColumnThirteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(10694)));
+        ColumnHeaderWriter2.SetText(materialCountLabel, ResourceLookup.GetText(EncodedStringTable.GetString(11952)));
+        ColumnHeaderWriter2.SetText(lineCountLabel, ResourceLookup.GetText(EncodedStringTable.GetString(10588)));
+        ColumnHeaderWriter2.SetText(linesetCountLabel, ResourceLookup.GetText(EncodedStringTable.GetString(10605)));
+        ColumnHeaderWriter2.SetText(selectedLinesetCountLabel, ResourceLookup.GetText(EncodedStringTable.GetString(10619)));
+        ColumnHeaderWriter2.SetText(selectedMaterialCountLabel, ResourceLookup.GetText(EncodedStringTable.GetString(10513)));
+        ControlTextWriter.SetText(replaceObjectAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10541)));
+        ControlTextWriter.SetText(replaceObjectColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10694)));
         ControlTextWriter.SetText(offscreenDistanceColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10717)));
-        ControlTextWriter.SetText(commentTextColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10741)));
+        ControlTextWriter.SetText(materialOrderColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10741)));
         ControlTextWriter.SetText(orientationColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10745)));
 
-        ControlTextWriter.SetText(applyButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10647)));
-        ControlTextWriter.SetText(opacityColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10658)));
-        ControlTextWriter.SetText(deleteColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10311)));
-        ControlTextWriter.SetText(nameColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(10334)));
-        ControlTextWriter.SetText(captionColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(10344)));
-        ControlTextWriter.SetText(ColumnCheckJ, ResourceLookup.GetText(EncodedStringTable.GetString(10255)));
-        ControlTextWriter.SetText(enableButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10274)));
-        ControlTextWriter.SetText(ColumnCheckQ, ResourceLookup.GetText(EncodedStringTable.GetString(10452)));
-        ControlTextWriter.SetText(exportButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10481)));
-        ControlTextWriter.SetText(ColumnTextPa, ResourceLookup.GetText(EncodedStringTable.GetString(10410)));
-        ControlTextWriter.SetText(ColumnTextZ, ResourceLookup.GetText(EncodedStringTable.GetString(11074)));
+        ControlTextWriter.SetText(hiddenLineMapButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10647)));
+        ControlTextWriter.SetText(hiddenLineMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10658)));
+        ControlTextWriter.SetText(hiddenLineBrushButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10311)));
+        ControlTextWriter.SetText(hiddenLineSizeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10334)));
+        ControlTextWriter.SetText(hiddenLineStretchColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10344)));
+        ControlTextWriter.SetText(hiddenIntersectionOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10255)));
+        ControlTextWriter.SetText(hiddenIntersectionBrushColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10274)));
+        ControlTextWriter.SetText(hiddenMtlIdBoundaryOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10452)));
+        ControlTextWriter.SetText(hiddenMtlIdBoundaryBrushColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10481)));
+        ControlTextWriter.SetText(hiddenEdgeMinColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10410)));
+        ControlTextWriter.SetText(hiddenEdgeMaxColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11074)));
 
         ControlTextWriter.SetText(specularLevelColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11098)));
         ControlTextWriter.SetText(squashColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11126)));
         ControlTextWriter.SetText(NameColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(11009)));
         ControlTextWriter.SetText(strokeScaleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(11230)));
-        ColumnHeaderWriter2.SetText(styleTab, ResourceLookup.GetText(EncodedStringTable.GetString(11241)));
-        ColumnHeaderWriter2.SetText(lockedTab, ResourceLookup.GetText(EncodedStringTable.GetString(11248)));
-        ColumnHeaderWriter2.SetText(chartTabA, ResourceLookup.GetText(EncodedStringTable.GetString(11142)));
-        ColumnHeaderWriter2.SetText(chartTabB, ResourceLookup.GetText(EncodedStringTable.GetString(11148)));
-        ColumnHeaderWriter2.SetText(chartTabC, ResourceLookup.GetText(EncodedStringTable.GetString(11190)));
-        ColumnHeaderWriter2.SetText(chartTabD, ResourceLookup.GetText(EncodedStringTable.GetString(10775)));
-        ColumnHeaderWriter2.SetText(chartTabE, ResourceLookup.GetText(EncodedStringTable.GetString(10793)));
+        ColumnHeaderWriter2.SetText(highlightTab, ResourceLookup.GetText(EncodedStringTable.GetString(11241)));
+        ColumnHeaderWriter2.SetText(viewportTab, ResourceLookup.GetText(EncodedStringTable.GetString(11248)));
+        ColumnHeaderWriter2.SetText(gradationOffsetTab, ResourceLookup.GetText(EncodedStringTable.GetString(11142)));
+        ColumnHeaderWriter2.SetText(highlightDesignTab, ResourceLookup.GetText(EncodedStringTable.GetString(11148)));
+        ColumnHeaderWriter2.SetText(shadowBlendTab, ResourceLookup.GetText(EncodedStringTable.GetString(11190)));
+        ColumnHeaderWriter2.SetText(lightInfluenceTab, ResourceLookup.GetText(EncodedStringTable.GetString(10775)));
+        ColumnHeaderWriter2.SetText(transparentMtlTab, ResourceLookup.GetText(EncodedStringTable.GetString(10793)));
 
-        ControlTextWriter.SetText(StarColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10958)));
-        ControlTextWriter.SetText(ApproveColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10997)));
-        ControlTextWriter.SetText(ExportColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(10902)));
-        ControlTextWriter.SetText(FlagColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10925)));
-        ControlTextWriter.SetText(OwnerColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13648)));
-        ControlTextWriter.SetText(PrintColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13665)));
+        ControlTextWriter.SetText(visibleIntersectionIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10958)));
+        ControlTextWriter.SetText(visibleOutlineIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10997)));
+        ControlTextWriter.SetText(visibleSmoothingGroupBoundaryOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10902)));
+        ControlTextWriter.SetText(visibleObjectIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(10925)));
+        ControlTextWriter.SetText(visibleWireframeOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13648)));
+        ControlTextWriter.SetText(visibleSmoothingGroupBoundaryIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13665)));
         ControlTextWriter.SetText(FormulaColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(13582)));
         ControlTextWriter.SetText(glossinessColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13596)));
         ControlTextWriter.SetText(gradationOffsetMapColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13611)));
         ControlTextWriter.SetText(gradationOffsetMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13762)));
         ControlTextWriter.SetText(outputOffsetColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13799)));
 
-        ColumnHeaderWriter2.SetText(chartTabF, ResourceLookup.GetText(EncodedStringTable.GetString(13819)));
-        ColumnHeaderWriter2.SetText(viewTabA, ResourceLookup.GetText(EncodedStringTable.GetString(13697)));
-        ColumnHeaderWriter2.SetText(viewTabB, ResourceLookup.GetText(EncodedStringTable.GetString(13719)));
-        ColumnHeaderWriter2.SetText(GridTab, ResourceLookup.GetText(EncodedStringTable.GetString(13725)));
-        ColumnHeaderWriter2.SetText(dataTabA, ResourceLookup.GetText(EncodedStringTable.GetString(13732)));
-        ColumnHeaderWriter2.SetText(dataTabB, ResourceLookup.GetText(EncodedStringTable.GetString(13738)));
-        ColumnHeaderWriter2.SetText(dataTabC, ResourceLookup.GetText(EncodedStringTable.GetString(13744)));
-        ColumnHeaderWriter2.SetText(dataTabD, ResourceLookup.GetText(EncodedStringTable.GetString(13382)));
-        ColumnHeaderWriter2.SetText(dataTabI, ResourceLookup.GetText(EncodedStringTable.GetString(13388)));
-        ColumnHeaderWriter2.SetText(dataTabE, ResourceLookup.GetText(EncodedStringTable.GetString(13394)));
-        ColumnHeaderWriter2.SetText(dataTabF, ResourceLookup.GetText(EncodedStringTable.GetString(13400)));
+        ColumnHeaderWriter2.SetText(zoneAntialiasingTab, ResourceLookup.GetText(EncodedStringTable.GetString(13819)));
+        ColumnHeaderWriter2.SetText(replaceLineColorTab, ResourceLookup.GetText(EncodedStringTable.GetString(13697)));
+        ColumnHeaderWriter2.SetText(mtlEdgeDetectionTab, ResourceLookup.GetText(EncodedStringTable.GetString(13719)));
+        ColumnHeaderWriter2.SetText(zoneColorTab, ResourceLookup.GetText(EncodedStringTable.GetString(13725)));
+        ColumnHeaderWriter2.SetText(lineBasicTab, ResourceLookup.GetText(EncodedStringTable.GetString(13732)));
+        ColumnHeaderWriter2.SetText(linesetIdTab, ResourceLookup.GetText(EncodedStringTable.GetString(13738)));
+        ColumnHeaderWriter2.SetText(visibleLineBrushTab, ResourceLookup.GetText(EncodedStringTable.GetString(13744)));
+        ColumnHeaderWriter2.SetText(visibleLineEdgeDetectionTab, ResourceLookup.GetText(EncodedStringTable.GetString(13382)));
+        ColumnHeaderWriter2.SetText(visibleLineAttenuationTab, ResourceLookup.GetText(EncodedStringTable.GetString(13388)));
+        ColumnHeaderWriter2.SetText(hiddenLineBrushTab, ResourceLookup.GetText(EncodedStringTable.GetString(13394)));
+        ColumnHeaderWriter2.SetText(hiddenLineEdgeDetectionTab, ResourceLookup.GetText(EncodedStringTable.GetString(13400)));
 
         ControlTextWriter.SetText(highlightMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13422)));
-        ControlTextWriter.SetText(CheckColumnSix, ResourceLookup.GetText(EncodedStringTable.GetString(13433)));
+        ControlTextWriter.SetText(replaceMtlIdBoundaryOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13433)));
         ControlTextWriter.SetText(multithreadColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13342)));
-        ControlTextWriter.SetText(CheckColumnEight, ResourceLookup.GetText(EncodedStringTable.GetString(13354)));
-        ControlTextWriter.SetText(CheckColumnThree, ResourceLookup.GetText(EncodedStringTable.GetString(13510)));
-        ControlTextWriter.SetText(PinColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13527)));
-        ControlTextWriter.SetText(CheckColumnTwo, ResourceLookup.GetText(EncodedStringTable.GetString(13536)));
-        ControlTextWriter.SetText(HoldColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13552)));
-        ControlTextWriter.SetText(RejectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13451)));
+        ControlTextWriter.SetText(replaceNormalAngleOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13354)));
+        ControlTextWriter.SetText(replaceObjectOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13510)));
+        ControlTextWriter.SetText(visibleObjectOpenEdgeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13527)));
+        ControlTextWriter.SetText(replaceOutlineOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13536)));
+        ControlTextWriter.SetText(visibleOutlineGroupColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13552)));
+        ControlTextWriter.SetText(visibleOutlineOpenEdgeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13451)));
         ControlTextWriter.SetText(outputRenderElementsColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13475)));
         ControlTextWriter.SetText(animationOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14147)));
 
-        ControlTextWriter.SetText(ColumnCheckK, ResourceLookup.GetText(EncodedStringTable.GetString(14190)));
-        ControlTextWriter.SetText(ColumnCheckR, ResourceLookup.GetText(EncodedStringTable.GetString(14110)));
-        ControlTextWriter.SetText(ColumnCheckX, ResourceLookup.GetText(EncodedStringTable.GetString(14293)));
-        ControlTextWriter.SetText(ColumnCheckG, ResourceLookup.GetText(EncodedStringTable.GetString(14211)));
-        ControlTextWriter.SetText(ColumnCheckU, ResourceLookup.GetText(EncodedStringTable.GetString(14262)));
-        ControlTextWriter.SetText(ColumnCheckM, ResourceLookup.GetText(EncodedStringTable.GetString(13925)));
-        ControlTextWriter.SetText(ColumnCheckB, ResourceLookup.GetText(EncodedStringTable.GetString(13825)));
-        ControlTextWriter.SetText(ColumnCheckO, ResourceLookup.GetText(EncodedStringTable.GetString(13866)));
-        ControlTextWriter.SetText(ColumnCheckPc, ResourceLookup.GetText(EncodedStringTable.GetString(14053)));
-        ControlTextWriter.SetText(ColumnCheckI, ResourceLookup.GetText(EncodedStringTable.GetString(13962)));
-        ControlTextWriter.SetText(ColumnCheckE, ResourceLookup.GetText(EncodedStringTable.GetString(13987)));
+        ControlTextWriter.SetText(hiddenIntersectionIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14190)));
+        ControlTextWriter.SetText(hiddenMtlIdBoundaryIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14110)));
+        ControlTextWriter.SetText(hiddenNormalAngleIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14293)));
+        ControlTextWriter.SetText(hiddenObjectIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14211)));
+        ControlTextWriter.SetText(hiddenSelectedEdgeIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14262)));
+        ControlTextWriter.SetText(hiddenEdgeSelfIntersectionColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13925)));
+        ControlTextWriter.SetText(hiddenOutlineIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13825)));
+        ControlTextWriter.SetText(hiddenSmoothingGroupBoundaryIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13866)));
+        ControlTextWriter.SetText(hiddenWireframeIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14053)));
+        ControlTextWriter.SetText(hiddenObjectOpenEdgeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13962)));
+        ControlTextWriter.SetText(hiddenOutlineGroupColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13987)));
 
-        ControlTextWriter.SetText(ColumnLastText, ResourceLookup.GetText(EncodedStringTable.GetString(14008)));
-        ControlTextWriter.SetText(ColumnTwentyFifthText, ResourceLookup.GetText(EncodedStringTable.GetString(12627)));
+        ControlTextWriter.SetText(replaceWireframeAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14008)));
+        ControlTextWriter.SetText(replaceWireframeColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12627)));
         ControlTextWriter.SetText(unitComboColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12652)));
         ControlTextWriter.SetText(dateColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12551)));
         ControlTextWriter.SetText(idColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12561)));
@@ -127,7 +127,7 @@ public sealed partial class GradationGrid : UserControl
 
         ControlTextWriter.SetText(channelColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12691)));
         ControlTextWriter.SetText(bumpMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12709)));
-        ControlTextWriter.SetText(MuteColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12733)));
+        ControlTextWriter.SetText(visibleIntersectionOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12733)));
         ColumnHeaderWriter2.SetText(rowCountLabel, ResourceLookup.GetText(EncodedStringTable.GetString(12374)));
         // Sets individual items of the list that CellStyleLookup.GetItems returns for
         // columnIndexSource. ConstantProvider.GetValue selects the item, so that list must already
@@ -143,144 +143,144 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(labelTextColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12350)));
         CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetInt(7), ResourceLookup.GetText(EncodedStringTable.GetString(12480)));
 
-        ControlTextWriter.SetText(gradientColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12511)));
-        // cellKeyProvider, highlightBlendModeColumn and dataView are captioned through the same column writer
+        ControlTextWriter.SetText(visibleLineColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12511)));
+        // visibleLineBlendModeColumn, highlightBlendModeColumn and dataView are captioned through the same column writer
         // as the grid columns. They are named here as they stand.
-        ControlTextWriter.SetText(cellKeyProvider, ResourceLookup.GetText(EncodedStringTable.GetString(12521)));
-        ControlTextWriter.SetText(nameColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12420)));
+        ControlTextWriter.SetText(visibleLineBlendModeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12521)));
+        ControlTextWriter.SetText(visibleLineBlendAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12420)));
         ControlTextWriter.SetText(textColumnC, ResourceLookup.GetText(EncodedStringTable.GetString(12446)));
         ControlTextWriter.SetText(textColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(12459)));
         ControlTextWriter.SetText(pickColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12474)));
-        ControlTextWriter.SetText(actionColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13130)));
-        ControlTextWriter.SetText(stringColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13147)));
+        ControlTextWriter.SetText(visibleLineMapButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13130)));
+        ControlTextWriter.SetText(visibleLineMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13147)));
         ControlTextWriter.SetText(actionColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(13174)));
-        ControlTextWriter.SetText(tagColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13059)));
-        ControlTextWriter.SetText(labelColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13075)));
+        ControlTextWriter.SetText(visibleLineSizeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13059)));
+        ControlTextWriter.SetText(visibleLineStretchColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13075)));
 
         ControlTextWriter.SetText(enabledColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13088)));
         ControlTextWriter.SetText(bumpMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13115)));
-        ControlTextWriter.SetText(HiddenColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(13270)));
+        ControlTextWriter.SetText(drawHiddenLinesAsVisibleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13270)));
         ControlTextWriter.SetText(renderStrokesOnlyColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13292)));
-        ControlTextWriter.SetText(ColorColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(13189)));
+        ControlTextWriter.SetText(drawHiddenLinesOfTargetsAsVisibleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13189)));
         ControlTextWriter.SetText(strokeAnimationInMotionOnlyColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13208)));
         ControlTextWriter.SetText(gradationOffsetMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13240)));
-        ControlTextWriter.SetText(SelectColumnC, ResourceLookup.GetText(EncodedStringTable.GetString(12880)));
-        ControlTextWriter.SetText(ApprovedColumnC, ResourceLookup.GetText(EncodedStringTable.GetString(12913)));
-        ControlTextWriter.SetText(visibleColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(12824)));
-        ControlTextWriter.SetText(lockedColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12849)));
+        ControlTextWriter.SetText(hiddenAlphaReductionOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12880)));
+        ControlTextWriter.SetText(hiddenAlphaReductionRenderObjectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12913)));
+        ControlTextWriter.SetText(hiddenLineMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12824)));
+        ControlTextWriter.SetText(hiddenLineSizeMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12849)));
 
-        ControlTextWriter.SetText(codeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13014)));
-        ControlTextWriter.SetText(ExportColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13025)));
-        ControlTextWriter.SetText(colName, ResourceLookup.GetText(EncodedStringTable.GetString(13041)));
-        ControlTextWriter.SetText(columnSource, ResourceLookup.GetText(EncodedStringTable.GetString(12942)));
-        ControlTextWriter.SetText(ascendingColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12952)));
+        ControlTextWriter.SetText(linesetCommentColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13014)));
+        ControlTextWriter.SetText(linesetIdColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13025)));
+        ControlTextWriter.SetText(linesetLabelColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(13041)));
+        ControlTextWriter.SetText(lineTreeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12942)));
+        ControlTextWriter.SetText(lineOrderColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12952)));
         ControlTextWriter.SetText(highlightMapColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12981)));
         ControlTextWriter.SetText(highlightMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12987)));
-        ControlTextWriter.SetText(fallbackColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15691)));
-        ControlTextWriter.SetText(ColumnTwentiethText, ResourceLookup.GetText(EncodedStringTable.GetString(15708)));
-        ControlTextWriter.SetText(ColumnNineteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(15737)));
-        ControlTextWriter.SetText(ColumnTwentyFourthText, ResourceLookup.GetText(EncodedStringTable.GetString(15652)));
+        ControlTextWriter.SetText(materialTreeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15691)));
+        ControlTextWriter.SetText(replaceMtlIdBoundaryAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15708)));
+        ControlTextWriter.SetText(replaceMtlIdBoundaryColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15737)));
+        ControlTextWriter.SetText(replaceNormalAngleAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15652)));
 
         ControlTextWriter.SetText(applyInMotionOnlyColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15672)));
-        ControlTextWriter.SetText(ApprovedColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15861)));
+        ControlTextWriter.SetText(visibleSizeReductionRenderObjectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15861)));
         ControlTextWriter.SetText(reflectionMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15757)));
         ControlTextWriter.SetText(removeHiddenSurfaceColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15770)));
-        ControlTextWriter.SetText(italicColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15806)));
-        ControlTextWriter.SetText(CheckColumnSeven, ResourceLookup.GetText(EncodedStringTable.GetString(15444)));
-        ControlTextWriter.SetText(ShareColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15471)));
-        ControlTextWriter.SetText(hiddenColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15481)));
-        ControlTextWriter.SetText(ColumnFlagCheck, ResourceLookup.GetText(EncodedStringTable.GetString(15381)));
-        ControlTextWriter.SetText(ReadOnlyColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(15402)));
+        ControlTextWriter.SetText(lightColorReplaceOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15806)));
+        ControlTextWriter.SetText(replaceSelectedEdgeOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15444)));
+        ControlTextWriter.SetText(visibleEdgeSelfIntersectionColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15471)));
+        ControlTextWriter.SetText(shadowBlendOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15481)));
+        ControlTextWriter.SetText(shadowBlendMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15381)));
+        ControlTextWriter.SetText(maskHiddenLinesOfTargetsColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15402)));
         ControlTextWriter.SetText(SelectColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(15563)));
 
-        ControlTextWriter.SetText(LockColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15589)));
-        ControlTextWriter.SetText(NotifyColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15501)));
-        ControlTextWriter.SetText(CommentColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15520)));
-        ControlTextWriter.SetText(NameColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16223)));
-        ControlTextWriter.SetText(TitleColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(16237)));
-        ControlTextWriter.SetText(checkColumnA, ResourceLookup.GetText(EncodedStringTable.GetString(16251)));
-        ControlTextWriter.SetText(ResolveColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16149)));
-        ControlTextWriter.SetText(ArchiveColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16187)));
-        ControlTextWriter.SetText(DueDateColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16330)));
+        ControlTextWriter.SetText(visibleMtlIdBoundaryIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15589)));
+        ControlTextWriter.SetText(visibleMtlIdBoundaryOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15501)));
+        ControlTextWriter.SetText(visibleSelectedEdgeIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15520)));
+        ControlTextWriter.SetText(visibleEdgeMinColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16223)));
+        ControlTextWriter.SetText(visibleEdgeMaxColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16237)));
+        ControlTextWriter.SetText(visibleNormalAngleOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16251)));
+        ControlTextWriter.SetText(visibleNormalAngleIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16149)));
+        ControlTextWriter.SetText(visibleObjectOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16187)));
+        ControlTextWriter.SetText(visibleWireframeIndividualColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16330)));
         ControlTextWriter.SetText(SelectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16373)));
-        ControlTextWriter.SetText(TagColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16259)));
+        ControlTextWriter.SetText(visibleSelectedEdgeOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16259)));
 
-        ControlTextWriter.SetText(ColumnCheckD, ResourceLookup.GetText(EncodedStringTable.GetString(16286)));
-        ControlTextWriter.SetText(ApprovedColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(16304)));
-        ControlTextWriter.SetText(SelectColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(15954)));
-        ControlTextWriter.SetText(DetailsColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15990)));
-        ControlTextWriter.SetText(enabledColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(15885)));
+        ControlTextWriter.SetText(hiddenOutlineOpenEdgeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16286)));
+        ControlTextWriter.SetText(hiddenSizeReductionRenderObjectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16304)));
+        ControlTextWriter.SetText(hiddenSizeReductionOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15954)));
+        ControlTextWriter.SetText(visibleEdgeDetectionOnSecondaryColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15990)));
+        ControlTextWriter.SetText(highlightDesignOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15885)));
         ControlTextWriter.SetText(disableForHighlightColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15909)));
-        ControlTextWriter.SetText(ApprovedColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(16071)));
-        ControlTextWriter.SetText(CheckColumnFour, ResourceLookup.GetText(EncodedStringTable.GetString(16099)));
-        ControlTextWriter.SetText(boldColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16126)));
-        ControlTextWriter.SetText(firstRangeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16011)));
-        ControlTextWriter.SetText(middleRangeColumn1, ResourceLookup.GetText(EncodedStringTable.GetString(16033)));
+        ControlTextWriter.SetText(disableIntersectionColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16071)));
+        ControlTextWriter.SetText(replaceIntersectionOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16099)));
+        ControlTextWriter.SetText(lightColorOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(16126)));
+        ControlTextWriter.SetText(lightColorZoneColumn1, ResourceLookup.GetText(EncodedStringTable.GetString(16011)));
+        ControlTextWriter.SetText(lightColorZoneColumn2, ResourceLookup.GetText(EncodedStringTable.GetString(16033)));
 
-        ControlTextWriter.SetText(deleteButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14663)));
+        ControlTextWriter.SetText(hiddenWireframeBrushColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14663)));
         ControlTextWriter.SetText(strokeAnimationOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14702)));
-        ControlTextWriter.SetText(ColumnSixteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(14595)));
-        ControlTextWriter.SetText(textColumnD, ResourceLookup.GetText(EncodedStringTable.GetString(14630)));
-        ControlTextWriter.SetText(ColumnSecondText, ResourceLookup.GetText(EncodedStringTable.GetString(14648)));
-        ControlTextWriter.SetText(NameColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(14800)));
-        ControlTextWriter.SetText(SelectColumnAlt, ResourceLookup.GetText(EncodedStringTable.GetString(14838)));
-        ControlTextWriter.SetText(visibleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14733)));
-        ControlTextWriter.SetText(QuantityColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(14748)));
-        ControlTextWriter.SetText(ColumnFifteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(14772)));
-        ControlTextWriter.SetText(ApprovedColumnAlt, ResourceLookup.GetText(EncodedStringTable.GetString(14421)));
+        ControlTextWriter.SetText(replaceIntersectionAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14595)));
+        ControlTextWriter.SetText(highlightDesignInfluenceColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14630)));
+        ControlTextWriter.SetText(highlightDesignRotateColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14648)));
+        ControlTextWriter.SetText(hiddenSizeReductionStartColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14800)));
+        ControlTextWriter.SetText(visibleAlphaReductionOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14838)));
+        ControlTextWriter.SetText(visibleLineMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14733)));
+        ControlTextWriter.SetText(hiddenSizeReductionEndColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14748)));
+        ControlTextWriter.SetText(replaceIntersectionColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14772)));
+        ControlTextWriter.SetText(visibleAlphaReductionRenderObjectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14421)));
 
         ControlTextWriter.SetText(anisotropicColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14450)));
-        ControlTextWriter.SetText(ColumnTenthText, ResourceLookup.GetText(EncodedStringTable.GetString(14337)));
-        ControlTextWriter.SetText(QuantityColumnAlt, ResourceLookup.GetText(EncodedStringTable.GetString(14361)));
-        ControlTextWriter.SetText(AmountColumnAlt, ResourceLookup.GetText(EncodedStringTable.GetString(14388)));
+        ControlTextWriter.SetText(zoneAntialiasingAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14337)));
+        ControlTextWriter.SetText(visibleAlphaReductionEndColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14361)));
+        ControlTextWriter.SetText(visibleAlphaReductionObjectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14388)));
         ControlTextWriter.SetText(AmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14539)));
-        ControlTextWriter.SetText(LabelColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14563)));
+        ControlTextWriter.SetText(visibleAlphaReductionStartColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14563)));
         ControlTextWriter.SetText(colKey, ResourceLookup.GetText(EncodedStringTable.GetString(14468)));
         ControlTextWriter.SetText(highlightBlendModeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14483)));
         ControlTextWriter.SetText(highlightBlendAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14499)));
-        ControlTextWriter.SetText(fontColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14514)));
-        ControlTextWriter.SetText(captionColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15168)));
+        ControlTextWriter.SetText(visibleLineSizeMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14514)));
+        ControlTextWriter.SetText(visibleLineAngleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15168)));
 
-        ColumnHeaderWriter2.SetText(dataTabG, ResourceLookup.GetText(EncodedStringTable.GetString(15199)));
+        ColumnHeaderWriter2.SetText(hiddenLineAttenuationTab, ResourceLookup.GetText(EncodedStringTable.GetString(15199)));
         ColumnHeaderWriter2.SetText(dataTabH, ResourceLookup.GetText(EncodedStringTable.GetString(15205)));
-        ColumnHeaderWriter2.SetText(chartTabG, ResourceLookup.GetText(EncodedStringTable.GetString(15211)));
-        ColumnHeaderWriter2.SetText(ChartTab, ResourceLookup.GetText(EncodedStringTable.GetString(15217)));
-        ColumnHeaderWriter2.SetText(fillTab, ResourceLookup.GetText(EncodedStringTable.GetString(15224)));
-        ColumnHeaderWriter2.SetText(alignTab, ResourceLookup.GetText(EncodedStringTable.GetString(15119)));
-        ColumnHeaderWriter2.SetText(numberTab, ResourceLookup.GetText(EncodedStringTable.GetString(15126)));
-        ColumnHeaderWriter2.SetText(protectTab, ResourceLookup.GetText(EncodedStringTable.GetString(15133)));
+        ColumnHeaderWriter2.SetText(lightColorTab, ResourceLookup.GetText(EncodedStringTable.GetString(15211)));
+        ColumnHeaderWriter2.SetText(zoneListTab, ResourceLookup.GetText(EncodedStringTable.GetString(15217)));
+        ColumnHeaderWriter2.SetText(bumpTab, ResourceLookup.GetText(EncodedStringTable.GetString(15224)));
+        ColumnHeaderWriter2.SetText(reflectionTab, ResourceLookup.GetText(EncodedStringTable.GetString(15119)));
+        ColumnHeaderWriter2.SetText(strokeAnimationTab, ResourceLookup.GetText(EncodedStringTable.GetString(15126)));
+        ColumnHeaderWriter2.SetText(otherTab, ResourceLookup.GetText(EncodedStringTable.GetString(15133)));
         ColumnHeaderWriter2.SetText(conditionTab, ResourceLookup.GetText(EncodedStringTable.GetString(15140)));
-        ControlTextWriter.SetText(ColumnNinthText, ResourceLookup.GetText(EncodedStringTable.GetString(15147)));
-        ControlTextWriter.SetText(ColumnOptionButton, ResourceLookup.GetText(EncodedStringTable.GetString(15298)));
+        ControlTextWriter.SetText(transparentMtlMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15147)));
+        ControlTextWriter.SetText(transparentMtlMapButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15298)));
 
         ControlTextWriter.SetText(headerLabelColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15324)));
-        ControlTextWriter.SetText(NameColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(15341)));
-        ControlTextWriter.SetText(AmountColumnC, ResourceLookup.GetText(EncodedStringTable.GetString(15234)));
-        ControlTextWriter.SetText(AmountColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(15267)));
-        ControlTextWriter.SetText(CodeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14917)));
-        ControlTextWriter.SetText(textColumnA, ResourceLookup.GetText(EncodedStringTable.GetString(14944)));
-        ControlTextWriter.SetText(tooltipColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14968)));
-        ControlTextWriter.SetText(colorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14865)));
-        ControlTextWriter.SetText(actionColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(14901)));
-        ControlTextWriter.SetText(blendModeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15050)));
-        ControlTextWriter.SetText(resetButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15086)));
+        ControlTextWriter.SetText(hiddenAlphaReductionEndColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15341)));
+        ControlTextWriter.SetText(hiddenAlphaReductionObjectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15234)));
+        ControlTextWriter.SetText(hiddenSizeReductionObjectColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15267)));
+        ControlTextWriter.SetText(hiddenAlphaReductionStartColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14917)));
+        ControlTextWriter.SetText(hiddenLineSizeMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14944)));
+        ControlTextWriter.SetText(hiddenLineAngleColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14968)));
+        ControlTextWriter.SetText(hiddenLineColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14865)));
+        ControlTextWriter.SetText(hiddenLineBlendModeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(14901)));
+        ControlTextWriter.SetText(hiddenLineBlendAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15050)));
+        ControlTextWriter.SetText(hiddenLineSizeMapButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15086)));
 
-        ControlTextWriter.SetText(CheckColumnFive, ResourceLookup.GetText(EncodedStringTable.GetString(15096)));
-        ControlTextWriter.SetText(marginColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15006)));
-        ControlTextWriter.SetText(indentColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15030)));
+        ControlTextWriter.SetText(replaceSmoothingGroupBoundaryOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15096)));
+        ControlTextWriter.SetText(transparentMtlMapOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15006)));
+        ControlTextWriter.SetText(transparentMtlOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(15030)));
         // From here on the string ids switch to a lower range. They are still plain ids looked up
         // in the same table, and nothing here depends on their being ordered.
-        ControlTextWriter.SetText(CheckColumnNine, ResourceLookup.GetText(EncodedStringTable.GetString(1353)));
-        ControlTextWriter.SetText(CheckColumnOne, ResourceLookup.GetText(EncodedStringTable.GetString(1372)));
+        ControlTextWriter.SetText(replaceWireframeOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1353)));
+        ControlTextWriter.SetText(zoneAntialiasingOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1372)));
         ColumnHeaderWriter2.SetText(columnLabel, ResourceLookup.GetText(EncodedStringTable.GetString(1398)));
         ControlTextWriter.SetText(colStatus, ResourceLookup.GetText(EncodedStringTable.GetString(1392)));
-        ControlTextWriter.SetText(secondBlendModeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1284)));
-        ControlTextWriter.SetText(ColumnSixthText, ResourceLookup.GetText(EncodedStringTable.GetString(1306)));
-        ControlTextWriter.SetText(ColumnEighthText, ResourceLookup.GetText(EncodedStringTable.GetString(1343)));
-        ControlTextWriter.SetText(ColumnSeventhText, ResourceLookup.GetText(EncodedStringTable.GetString(1496)));
+        ControlTextWriter.SetText(lightColorBlendModeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1284)));
+        ControlTextWriter.SetText(lightColorBlendAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1306)));
+        ControlTextWriter.SetText(lightColorReplaceAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1343)));
+        ControlTextWriter.SetText(lightColorReplaceColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1496)));
 
-        ControlTextWriter.SetText(ColumnTwelfthText, ResourceLookup.GetText(EncodedStringTable.GetString(1531)));
-        ControlTextWriter.SetText(ColumnEleventhText, ResourceLookup.GetText(EncodedStringTable.GetString(1427)));
+        ControlTextWriter.SetText(replaceOutlineAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1531)));
+        ControlTextWriter.SetText(replaceOutlineColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1427)));
         ControlTextWriter.SetText(overSamplingColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1449)));
         ControlTextWriter.SetText(intervalColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1094)));
         ControlTextWriter.SetText(antialiasingColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1124)));
@@ -291,29 +291,29 @@ public sealed partial class GradationGrid : UserControl
         ControlTextWriter.SetText(reflectionMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1220)));
         ColumnHeaderWriter2.SetText(nameLabel, ResourceLookup.GetText(EncodedStringTable.GetString(1246)));
 
-        ControlTextWriter.SetText(ColumnTwentySecondText, ResourceLookup.GetText(EncodedStringTable.GetString(1255)));
-        ControlTextWriter.SetText(ColumnTwentyFirstText, ResourceLookup.GetText(EncodedStringTable.GetString(1274)));
-        ControlTextWriter.SetText(ShadingColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1179)));
-        ControlTextWriter.SetText(ColumnFourthText, ResourceLookup.GetText(EncodedStringTable.GetString(1197)));
-        ControlTextWriter.SetText(blendModeColumn3, ResourceLookup.GetText(EncodedStringTable.GetString(1862)));
-        ControlTextWriter.SetText(ColumnThirdText, ResourceLookup.GetText(EncodedStringTable.GetString(1872)));
-        ControlTextWriter.SetText(ColumnActionButton, ResourceLookup.GetText(EncodedStringTable.GetString(1897)));
-        ControlTextWriter.SetText(ColumnFifthText, ResourceLookup.GetText(EncodedStringTable.GetString(1913)));
+        ControlTextWriter.SetText(replaceSelectedEdgeAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1255)));
+        ControlTextWriter.SetText(replaceSelectedEdgeColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1274)));
+        ControlTextWriter.SetText(viewportShadingColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1179)));
+        ControlTextWriter.SetText(shadowBlendColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1197)));
+        ControlTextWriter.SetText(shadowBlendModeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1862)));
+        ControlTextWriter.SetText(shadowBlendAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1872)));
+        ControlTextWriter.SetText(shadowBlendMapButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1897)));
+        ControlTextWriter.SetText(shadowBlendMapAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1913)));
         ControlTextWriter.SetText(sharpnessColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1822)));
-        ControlTextWriter.SetText(ColumnEighteenthText, ResourceLookup.GetText(EncodedStringTable.GetString(1838)));
-        ControlTextWriter.SetText(ColumnSeventeenthText, ResourceLookup.GetText(EncodedStringTable.GetString(1999)));
+        ControlTextWriter.SetText(replaceSmoothingGroupBoundaryAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1838)));
+        ControlTextWriter.SetText(replaceSmoothingGroupBoundaryColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1999)));
 
-        ControlTextWriter.SetText(ColumnCheckW, ResourceLookup.GetText(EncodedStringTable.GetString(2027)));
-        ControlTextWriter.SetText(publishButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1935)));
-        ControlTextWriter.SetText(checkColumnB, ResourceLookup.GetText(EncodedStringTable.GetString(1983)));
-        ControlTextWriter.SetText(flagButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1608)));
-        ControlTextWriter.SetText(ColumnCheckA, ResourceLookup.GetText(EncodedStringTable.GetString(1661)));
-        ControlTextWriter.SetText(ColumnCheckT, ResourceLookup.GetText(EncodedStringTable.GetString(1557)));
-        ControlTextWriter.SetText(archiveButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1578)));
-        ControlTextWriter.SetText(detailButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1755)));
-        ControlTextWriter.SetText(ColumnCheckN, ResourceLookup.GetText(EncodedStringTable.GetString(1670)));
-        ControlTextWriter.SetText(reviewButtonColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1703)));
-        ControlTextWriter.SetText(ColumnCheckPb, ResourceLookup.GetText(EncodedStringTable.GetString(340)));
+        ControlTextWriter.SetText(hiddenNormalAngleOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(2027)));
+        ControlTextWriter.SetText(hiddenNormalAngleBrushColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1935)));
+        ControlTextWriter.SetText(hiddenObjectOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1983)));
+        ControlTextWriter.SetText(hiddenObjectBrushColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1608)));
+        ControlTextWriter.SetText(hiddenOutlineOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1661)));
+        ControlTextWriter.SetText(hiddenSelectedEdgeOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1557)));
+        ControlTextWriter.SetText(hiddenSelectedEdgeBrushColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1578)));
+        ControlTextWriter.SetText(hiddenOutlineBrushColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1755)));
+        ControlTextWriter.SetText(hiddenSmoothingGroupBoundaryOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1670)));
+        ControlTextWriter.SetText(hiddenSmoothingGroupBoundaryBrushColumn, ResourceLookup.GetText(EncodedStringTable.GetString(1703)));
+        ControlTextWriter.SetText(hiddenWireframeOnColumn, ResourceLookup.GetText(EncodedStringTable.GetString(340)));
 
         // Add appends instead of replacing. Calling this method a second time would leave
         // duplicate entries in Names, while every other call in it only overwrites text.
@@ -326,7 +326,7 @@ public sealed partial class GradationGrid : UserControl
     }
 
     /// <summary>
-    /// Styles every column of secondaryGrid and then every column of gridView. Both loops apply the
+    /// Styles every column of lineGrid and then every column of gridView. Both loops apply the
     /// same button and check-box settings, so a style change must be made in both to keep the two
     /// grids looking alike.
     /// </summary>
@@ -334,7 +334,7 @@ public sealed partial class GradationGrid : UserControl
     {
         // The loop walks the grid's current columns. Columns added after this call do not receive
         // these settings.
-        foreach (DataGridViewColumn column in ColumnCollectionSource.GetColumns(secondaryGrid))
+        foreach (DataGridViewColumn column in ColumnCollectionSource.GetColumns(lineGrid))
         {
             // This is an exact type comparison, not "is". A column whose type derives from
             // DataGridViewButtonColumn is skipped here and gets only the settings that follow both
@@ -365,11 +365,11 @@ public sealed partial class GradationGrid : UserControl
             // These two calls run for every column, including button and check-box columns. The
             // binding source is found again for each column, and Create builds a new one on every
             // pass.
-            CellBindingWriter.Apply(ColumnCellAccessor.GetStyle(column), BindingSourceFactory.Create(BindingSourceLookup.Find(secondaryGrid)));
+            CellBindingWriter.Apply(ColumnCellAccessor.GetStyle(column), BindingSourceFactory.Create(BindingSourceLookup.Find(lineGrid)));
             // This step reads the grid's binding source again instead of using the value created
             // in the line above. Both calls must find the same source for the column to stay
             // consistent.
-            ColumnDataWriter.Apply(ColumnCellAccessor.GetStyle(column), ColumnDataLookup.Find(BindingSourceLookup.Find(secondaryGrid)));
+            ColumnDataWriter.Apply(ColumnCellAccessor.GetStyle(column), ColumnDataLookup.Find(BindingSourceLookup.Find(lineGrid)));
         }
 
         // This is the same sequence as the loop above but applied to gridView. This loop alone
@@ -388,7 +388,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 CheckBoxStyler.SetFlatStyle((DataGridViewCheckBoxColumn)column, (FlatStyle)ConstantProvider.GetInt(3));
             }
-            // The binding setup here mirrors that of secondaryGrid but looks up gridView's own
+            // The binding setup here mirrors that of lineGrid but looks up gridView's own
             // source.
             CellBindingWriter.Apply(ColumnCellAccessor.GetStyle(column), BindingSourceFactory.Create(BindingSourceLookup.Find(gridView)));
             ColumnDataWriter.Apply(ColumnCellAccessor.GetStyle(column), ColumnDataLookup.Find(BindingSourceLookup.Find(gridView)));
@@ -396,9 +396,9 @@ public sealed partial class GradationGrid : UserControl
             // extra effect. If gridView has no columns, neither grid's ReadOnly is set by this
             // method.
             ReadOnlyWriter.SetReadOnly(gridView, ConstantProvider.GetInt(5) != 0);
-            // The read-only state of secondaryGrid is set inside the gridView loop, so it depends
-            // on gridView having at least one column, not on secondaryGrid's own columns.
-            ReadOnlyWriter.SetReadOnly(secondaryGrid, ConstantProvider.GetInt(5) != 0);
+            // The read-only state of lineGrid is set inside the gridView loop, so it depends
+            // on gridView having at least one column, not on lineGrid's own columns.
+            ReadOnlyWriter.SetReadOnly(lineGrid, ConstantProvider.GetInt(5) != 0);
         }
     }
 }

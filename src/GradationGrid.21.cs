@@ -423,13 +423,13 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         if (ConstantProvider.GetInt(3) == bie.jze(columnIndexSource))
         {
             if (code == ColumnHandleProvider.jsy(FormulaColumn2)
-                || code == ColumnHandleProvider.jsy(QuantityColumnB)
-                || code == ColumnHandleProvider.jsy(CodeColumn)
-                || code == ColumnHandleProvider.jsy(NameColumnB)
-                || code == ColumnHandleProvider.jsy(LabelColumn)
-                || code == ColumnHandleProvider.jsy(QuantityColumnAlt)
+                || code == ColumnHandleProvider.jsy(hiddenSizeReductionEndColumn)
+                || code == ColumnHandleProvider.jsy(hiddenAlphaReductionStartColumn)
+                || code == ColumnHandleProvider.jsy(hiddenSizeReductionStartColumn)
+                || code == ColumnHandleProvider.jsy(visibleAlphaReductionStartColumn)
+                || code == ColumnHandleProvider.jsy(visibleAlphaReductionEndColumn)
                 || code == ColumnHandleProvider.jsy(NameColumn2)
-                || code == ColumnHandleProvider.jsy(NameColumn3))
+                || code == ColumnHandleProvider.jsy(hiddenAlphaReductionEndColumn))
             {
                 return ConstantProvider.GetInt(0) != 0;
             }

@@ -33,8 +33,8 @@ public sealed partial class GradationGrid : UserControl
     {
         // Steps back by (int)defaultZoom rows, then walks further up past hidden rows, because a
         // hidden row cannot be the first displayed row.
-        int rowIndex = secondaryGrid.FirstDisplayedScrollingRowIndex - (int)defaultZoom;
-        while (rowIndex >= 0 && !secondaryGrid.Rows[rowIndex].Visible)
+        int rowIndex = lineGrid.FirstDisplayedScrollingRowIndex - (int)defaultZoom;
+        while (rowIndex >= 0 && !lineGrid.Rows[rowIndex].Visible)
         {
             rowIndex -= 1;
         }
@@ -42,7 +42,7 @@ public sealed partial class GradationGrid : UserControl
         // If no visible row exists at or above the start, the scroll position stays as it is.
         if (rowIndex >= 0)
         {
-            secondaryGrid.FirstDisplayedScrollingRowIndex = rowIndex;
+            lineGrid.FirstDisplayedScrollingRowIndex = rowIndex;
         }
     }
 
@@ -51,31 +51,31 @@ public sealed partial class GradationGrid : UserControl
     {
         // Steps forward by (int)downScrollDelta rows and skips hidden rows, as in ScrollUp; past
         // the last row nothing changes.
-        int rowIndex = secondaryGrid.FirstDisplayedScrollingRowIndex + (int)downScrollDelta;
-        while (rowIndex < secondaryGrid.Rows.Count && !secondaryGrid.Rows[rowIndex].Visible)
+        int rowIndex = lineGrid.FirstDisplayedScrollingRowIndex + (int)downScrollDelta;
+        while (rowIndex < lineGrid.Rows.Count && !lineGrid.Rows[rowIndex].Visible)
         {
             rowIndex += 1;
         }
 
-        if (rowIndex < secondaryGrid.Rows.Count)
+        if (rowIndex < lineGrid.Rows.Count)
         {
-            secondaryGrid.FirstDisplayedScrollingRowIndex = rowIndex;
+            lineGrid.FirstDisplayedScrollingRowIndex = rowIndex;
         }
     }
 
     // Scrolls the line grid while a drag holds the cursor above or below its rows
     private void OnDragScrollTick(object sender, EventArgs e)
     {
-        Point point = secondaryGrid.PointToClient(Cursor.Position);
-        int below = point.Y + secondaryGrid.RowTemplate.Height;
-        if (point.Y < secondaryGrid.ColumnHeadersHeight)
+        Point point = lineGrid.PointToClient(Cursor.Position);
+        int below = point.Y + lineGrid.RowTemplate.Height;
+        if (point.Y < lineGrid.ColumnHeadersHeight)
         {
             ScrollUp();
         }
         // One row below the cursor lies past the client area, or on the scroll bar or below the rows
         // (hit test at the grid's left edge), so the lowest shown row scrolls as the place below it.
         // Past the client area Mono's hit test still counts the rows that follow the shown ones.
-        else if (below >= secondaryGrid.ClientSize.Height || secondaryGrid.HitTest(1, below).RowIndex == -1)
+        else if (below >= lineGrid.ClientSize.Height || lineGrid.HitTest(1, below).RowIndex == -1)
         {
             ScrollDown();
         }
@@ -94,7 +94,7 @@ public sealed partial class GradationGrid : UserControl
     private void OnDragEnd(object sender, EventArgs e)
     {
         blinkTimer.Enabled = false;
-        SingletonHolder236.kzq(secondaryGrid, columnSource.Index);
+        SingletonHolder236.kzq(lineGrid, lineTreeColumn.Index);
         dragRowIndex = -1;
     }
 
@@ -205,7 +205,7 @@ public sealed partial class GradationGrid : UserControl
 
             hk.fyb(ResourceLookup.GetText(EncodedStringTable.GetString(6604)), EncodedStringTable.GetString(6623));
             blinkTimer.Enabled = false;
-            SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6633)].Index);
+            SingletonHolder236.kzq(lineGrid, lineGrid.Columns[EncodedStringTable.GetString(6633)].Index);
             dragRowIndex = -1;
             dropMode = 0;
             return;
@@ -222,11 +222,11 @@ public sealed partial class GradationGrid : UserControl
         {
             dragTicks += 1;
             DataLoader.kek();
-            INode target = CellStyleLookup2.kys(this, secondaryGrid, secondaryGrid.Rows[dragRowIndex]);
-            INode dragged = CellStyleLookup2.kys(this, secondaryGrid, secondaryGrid.CurrentRow);
+            INode target = CellStyleLookup2.kys(this, lineGrid, lineGrid.Rows[dragRowIndex]);
+            INode dragged = CellStyleLookup2.kys(this, lineGrid, lineGrid.CurrentRow);
 
             List<DataGridViewRow> rows = new List<DataGridViewRow>();
-            foreach (DataGridViewRow row in secondaryGrid.SelectedRows)
+            foreach (DataGridViewRow row in lineGrid.SelectedRows)
             {
                 rows.Add(row);
             }
@@ -241,7 +241,7 @@ public sealed partial class GradationGrid : UserControl
                 List<ILineNode> lines = new List<ILineNode>();
                 foreach (DataGridViewRow row in rows)
                 {
-                    INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+                    INode node = CellStyleLookup2.kys(this, lineGrid, row);
                     if (ResultInspector.gxs(node) != ConstantProvider.GetInt(30))
                     {
                         continue;
@@ -257,7 +257,7 @@ public sealed partial class GradationGrid : UserControl
                 List<ILinesetNode> linesets = new List<ILinesetNode>();
                 foreach (DataGridViewRow row in rows)
                 {
-                    INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+                    INode node = CellStyleLookup2.kys(this, lineGrid, row);
                     if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
                     {
                         linesets.Add((ILinesetNode)(object)node);
@@ -270,7 +270,7 @@ public sealed partial class GradationGrid : UserControl
                 List<INode> nodes = new List<INode>();
                 foreach (DataGridViewRow row in rows)
                 {
-                    INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+                    INode node = CellStyleLookup2.kys(this, lineGrid, row);
                     if (ResultInspector.gxs(node) == ConstantProvider.GetInt(3) || ResultInspector.gxs(node) == ConstantProvider.GetInt(7))
                     {
                         nodes.Add(node);
@@ -298,7 +298,7 @@ public sealed partial class GradationGrid : UserControl
         dragRowIndex = -1;
         dropMode = 0;
         blinkTimer.Enabled = false;
-        SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6633)].Index);
+        SingletonHolder236.kzq(lineGrid, lineGrid.Columns[EncodedStringTable.GetString(6633)].Index);
     }
 
     // Decides whether the drop goes above or below the row under the cursor
@@ -320,25 +320,25 @@ public sealed partial class GradationGrid : UserControl
     {
         // Starting at None makes every early return below refuse the drop.
         e.Effect = DragDropEffects.None;
-        INode dragged = CellStyleLookup2.kys(this, secondaryGrid, secondaryGrid.CurrentRow);
-        // While the grid is sorted by a column other than ascendingColumn, kind-31 rows cannot be
+        INode dragged = CellStyleLookup2.kys(this, lineGrid, lineGrid.CurrentRow);
+        // While the grid is sorted by a column other than lineOrderColumn, kind-31 rows cannot be
         // dropped.
-        if (cjc.mbc(secondaryGrid) != null && (object)cjc.mbc(secondaryGrid) != (object)ascendingColumn && ResultInspector.gxs(dragged) == ConstantProvider.GetInt(31))
+        if (cjc.mbc(lineGrid) != null && (object)cjc.mbc(lineGrid) != (object)lineOrderColumn && ResultInspector.gxs(dragged) == ConstantProvider.GetInt(31))
         {
-            SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6531)].Index);
+            SingletonHolder236.kzq(lineGrid, lineGrid.Columns[EncodedStringTable.GetString(6531)].Index);
             dragRowIndex = -1;
             dropMode = 0;
             return;
         }
 
-        Point point = secondaryGrid.PointToClient(new Point(e.X, e.Y));
-        int rowIndex = secondaryGrid.HitTest(point.X, point.Y).RowIndex;
+        Point point = lineGrid.PointToClient(new Point(e.X, e.Y));
+        int rowIndex = lineGrid.HitTest(point.X, point.Y).RowIndex;
         // Dropping onto a selected row of the same kind as the dragged row is refused.
         if (rowIndex != -1
-            && secondaryGrid.SelectedRows.Contains(secondaryGrid.Rows[rowIndex])
-            && ResultInspector.gxs(dragged) == ResultInspector.gxs(CellStyleLookup2.kys(this, secondaryGrid, secondaryGrid.Rows[rowIndex])))
+            && lineGrid.SelectedRows.Contains(lineGrid.Rows[rowIndex])
+            && ResultInspector.gxs(dragged) == ResultInspector.gxs(CellStyleLookup2.kys(this, lineGrid, lineGrid.Rows[rowIndex])))
         {
-            SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6531)].Index);
+            SingletonHolder236.kzq(lineGrid, lineGrid.Columns[EncodedStringTable.GetString(6531)].Index);
             dragRowIndex = -1;
             dropMode = 0;
             return;
@@ -346,9 +346,9 @@ public sealed partial class GradationGrid : UserControl
 
         // Rows from different owners can not be dragged together
         HashSet<nint> owners = new HashSet<nint>();
-        foreach (DataGridViewRow row in secondaryGrid.SelectedRows)
+        foreach (DataGridViewRow row in lineGrid.SelectedRows)
         {
-            INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+            INode node = CellStyleLookup2.kys(this, lineGrid, row);
             owners.Add(ColorKeyProvider.hcs(tq.gwe(node)));
         }
 
@@ -366,14 +366,14 @@ public sealed partial class GradationGrid : UserControl
         }
         else
         {
-            DataGridViewRow targetRow = secondaryGrid.Rows[rowIndex];
-            Rectangle cellRect = secondaryGrid.GetCellDisplayRectangle(0, targetRow.Index, false);
+            DataGridViewRow targetRow = lineGrid.Rows[rowIndex];
+            Rectangle cellRect = lineGrid.GetCellDisplayRectangle(0, targetRow.Index, false);
             int top = cellRect.Top;
             int height = targetRow.Height;
             dragRowIndex = rowIndex;
             // dragRowIndex is reset below if the drop is refused; dropRowIndex keeps this row.
             dropRowIndex = rowIndex;
-            INode target = CellStyleLookup2.kys(this, secondaryGrid, targetRow);
+            INode target = CellStyleLookup2.kys(this, lineGrid, targetRow);
             int kind = ResultInspector.gxs(dragged);
 
             if (kind == ConstantProvider.GetInt(31))
@@ -425,9 +425,9 @@ public sealed partial class GradationGrid : UserControl
                     // change.
                     HashSet<nint> parents = new HashSet<nint>();
                     parents.Add(ColorKeyProvider.hcs(ub.gxa(target)));
-                    foreach (DataGridViewRow row in secondaryGrid.SelectedRows)
+                    foreach (DataGridViewRow row in lineGrid.SelectedRows)
                     {
-                        INode node = CellStyleLookup2.kys(this, secondaryGrid, row);
+                        INode node = CellStyleLookup2.kys(this, lineGrid, row);
                         if (ResultInspector.gxs(node) == ConstantProvider.GetInt(3) || ResultInspector.gxs(node) == ConstantProvider.GetInt(7))
                         {
                             parents.Add(ColorKeyProvider.hcs(ub.gxa(node)));
@@ -481,6 +481,6 @@ public sealed partial class GradationGrid : UserControl
         }
 
         // Redraws the marked column after every drag-over so the drop zone shown matches dropMode.
-        SingletonHolder236.kzq(secondaryGrid, secondaryGrid.Columns[EncodedStringTable.GetString(6531)].Index);
+        SingletonHolder236.kzq(lineGrid, lineGrid.Columns[EncodedStringTable.GetString(6531)].Index);
     }
 }

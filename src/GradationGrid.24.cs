@@ -11,8 +11,8 @@ public sealed partial class GradationGrid : UserControl
         // header cells with a single background and caption.
         foreach (DataGridViewColumn column in sixteenthSectionColumns)
         {
-            Rectangle bounds = secondaryGrid.GetCellDisplayRectangle(column.Index, -1, true);
-            Rectangle nextBounds = secondaryGrid.GetCellDisplayRectangle(column.Index + 1, -1, true);
+            Rectangle bounds = lineGrid.GetCellDisplayRectangle(column.Index, -1, true);
+            Rectangle nextBounds = lineGrid.GetCellDisplayRectangle(column.Index + 1, -1, true);
 
             if (bounds.Width != column.Width && nextBounds.Width != 0)
             {
@@ -22,7 +22,7 @@ public sealed partial class GradationGrid : UserControl
                 bounds.X -= column.Width - bounds.Width;
             }
 
-            DataGridViewColumn nextColumn = secondaryGrid.Columns[column.Index + 1];
+            DataGridViewColumn nextColumn = lineGrid.Columns[column.Index + 1];
             Rectangle headerBounds = bounds;
 
             // A zero width means this column is fully scrolled out of view, so the merged header
@@ -47,7 +47,7 @@ public sealed partial class GradationGrid : UserControl
             headerBounds.Width -= ConstantProvider.GetInt(7);
             headerBounds.Height += 1;
 
-            DataGridViewCellStyle style = secondaryGrid.ColumnHeadersDefaultCellStyle;
+            DataGridViewCellStyle style = lineGrid.ColumnHeadersDefaultCellStyle;
 
             using (Brush backBrush = new SolidBrush(style.BackColor))
             {
@@ -72,7 +72,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 // The sort glyph belongs to the neighbour column, so it is drawn over that
                 // column's own header rectangle, not the merged one.
-                DrawSortArrow(e.Graphics, secondaryGrid.GetCellDisplayRectangle(column.Index + 1, -1, true), glyph);
+                DrawSortArrow(e.Graphics, lineGrid.GetCellDisplayRectangle(column.Index + 1, -1, true), glyph);
             }
         }
     }
@@ -95,7 +95,7 @@ public sealed partial class GradationGrid : UserControl
     {
         GridView grid = (GridView)state;
         gridView.IsSelecting = true;
-        secondaryGrid.IsSelecting = true;
+        lineGrid.IsSelecting = true;
 
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
@@ -106,7 +106,7 @@ public sealed partial class GradationGrid : UserControl
         }
 
         gridView.IsSelecting = false;
-        secondaryGrid.IsSelecting = false;
+        lineGrid.IsSelecting = false;
     }
 
     /// <summary>
@@ -118,7 +118,7 @@ public sealed partial class GradationGrid : UserControl
     {
         GridView grid = (GridView)state;
         gridView.IsSelecting = true;
-        secondaryGrid.IsSelecting = true;
+        lineGrid.IsSelecting = true;
 
         bool hasSelection = grid.SelectedRows.Count > 0;
         int rowIndex = 0;
@@ -141,7 +141,7 @@ public sealed partial class GradationGrid : UserControl
         }
 
         gridView.IsSelecting = false;
-        secondaryGrid.IsSelecting = false;
+        lineGrid.IsSelecting = false;
 
         if (hasSelection)
         {
@@ -161,12 +161,12 @@ public sealed partial class GradationGrid : UserControl
     {
         // Returns early while RestoreCurrentRow or ResetRowStates is changing the selection
         // programmatically.
-        if (secondaryGrid.IsSelecting)
+        if (lineGrid.IsSelecting)
         {
             return;
         }
 
-        if (ControlEnabledChecker.mud(secondaryGrid))
+        if (ControlEnabledChecker.mud(lineGrid))
         {
             return;
         }
@@ -184,11 +184,11 @@ public sealed partial class GradationGrid : UserControl
         // click is not raised again.
         if (cellEventRaised)
         {
-            HandleCellClick(secondaryGrid, lastCellArgs);
+            HandleCellClick(lineGrid, lastCellArgs);
             cellEventRaised = false;
         }
 
-        GridInvalidator.jxa(secondaryGrid);
+        GridInvalidator.jxa(lineGrid);
     }
 
     private void HandleSelectionChanged2(object sender, EventArgs e)
@@ -321,7 +321,7 @@ public sealed partial class GradationGrid : UserControl
             }
         }
 
-        SelectionLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(6246)), pageCount.ToString());
-        PageLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(6263)), linesetCount.ToString());
+        lineCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(6246)), pageCount.ToString());
+        linesetCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(6263)), linesetCount.ToString());
     }
 }

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 public sealed partial class GradationGrid : UserControl
 {
 	/// <summary>
-	/// Rebuilds whichever grid the page selector shows: page 3 uses secondaryGrid, every other page
+	/// Rebuilds whichever grid the page selector shows: page 3 uses lineGrid, every other page
 	/// uses gridView. Selection, current row, sort, expansion and first displayed row are captured
 	/// before the rows are cleared and reapplied after the refill.
 	/// </summary>
@@ -16,7 +16,7 @@ public sealed partial class GradationGrid : UserControl
 	{
 		// Captured before any reset, because the reset below empties the rows this selection is
 		// read from.
-		List<int> selection = CollectRowsWithChildren(secondaryGrid);
+		List<int> selection = CollectRowsWithChildren(lineGrid);
 		cellEventRaised = false;
 		TimerHelper.Stop(refreshTimer3);
 		TimerHelper.Stop(blinkTimer);
@@ -62,11 +62,11 @@ public sealed partial class GradationGrid : UserControl
 			HostPopulator.Populate(ControlHost.GetHost(this), selectedNodes, currentNode);
 			// The rows are filled as the sheet's own writes (isLoading), which no edit handler stores.
 			gridView.SetIsLoading(true);
-			LoadRows();
+			LoadMaterialRows();
 			FormatRows();
 			gridView.SetIsLoading(false);
-			// A sort on commentTextColumn is not reapplied after the refill.
-			if (SortedColumnReader.GetSortedColumn(gridView) != null && SortedColumnReader.GetSortedColumn(gridView) != commentTextColumn)
+			// A sort on materialOrderColumn is not reapplied after the refill.
+			if (SortedColumnReader.GetSortedColumn(gridView) != null && SortedColumnReader.GetSortedColumn(gridView) != materialOrderColumn)
 			{
 				SortByColumn(gridView, ColumnHandleProvider.GetIndex(SortedColumnReader.GetSortedColumn(gridView)), true);
 			}
@@ -133,8 +133,8 @@ public sealed partial class GradationGrid : UserControl
 			return;
 		}
 
-		secondaryGrid.IsSelecting = true;
-		UpdateBeginner.Begin(UpdateTargetProvider.GetTarget(secondaryGrid));
+		lineGrid.IsSelecting = true;
+		UpdateBeginner.Begin(UpdateTargetProvider.GetTarget(lineGrid));
 		// Pending rows are prepared only once; the hasPendingRows flag keeps this from running
 		// again.
 		if (!hasPendingRows)
@@ -142,12 +142,12 @@ public sealed partial class GradationGrid : UserControl
 			RefreshHandles();
 		}
 		int firstSecondaryRowIndex = -1;
-		if (CountReader.GetCount(RowChildrenProvider.GetRows(secondaryGrid)) > 0 && FirstCellReader.GetFirstDisplayedCell(secondaryGrid) != null)
+		if (CountReader.GetCount(RowChildrenProvider.GetRows(lineGrid)) > 0 && FirstCellReader.GetFirstDisplayedCell(lineGrid) != null)
 		{
-			firstSecondaryRowIndex = FirstRowReader.GetFirstDisplayedRowIndex(secondaryGrid);
+			firstSecondaryRowIndex = FirstRowReader.GetFirstDisplayedRowIndex(lineGrid);
 		}
-		ResetSheet(secondaryGrid);
-		ItemResetter.Reset(RowSourceReader.GetItems(secondaryGrid));
+		ResetSheet(lineGrid);
+		ItemResetter.Reset(RowSourceReader.GetItems(lineGrid));
 		GridCountUpdater.Update(GridOwnerProvider.GetOwner(this));
 		if (isLoaded)
 		{
@@ -158,13 +158,13 @@ public sealed partial class GradationGrid : UserControl
 		activeHandle = IntPtr.Zero;
 		// As on the material page: the sheet's own writes, which no edit handler stores (the first
 		// row, the line's, is selected while it is filled).
-		secondaryGrid.SetIsLoading(true);
+		lineGrid.SetIsLoading(true);
 		LoadLineRows();
-		secondaryGrid.SetIsLoading(false);
-		// A sort on ascendingColumn is not reapplied here.
-		if (SortedColumnReader.GetSortedColumn(secondaryGrid) != null && SortedColumnReader.GetSortedColumn(secondaryGrid) != ascendingColumn)
+		lineGrid.SetIsLoading(false);
+		// A sort on lineOrderColumn is not reapplied here.
+		if (SortedColumnReader.GetSortedColumn(lineGrid) != null && SortedColumnReader.GetSortedColumn(lineGrid) != lineOrderColumn)
 		{
-			SortByColumn(secondaryGrid, ColumnHandleProvider.GetIndex(SortedColumnReader.GetSortedColumn(secondaryGrid)), true);
+			SortByColumn(lineGrid, ColumnHandleProvider.GetIndex(SortedColumnReader.GetSortedColumn(lineGrid)), true);
 		}
 		// The expansion layout is only recomputed when the grid is not dirty; IsDirty is cleared
 		// at the end of every full rebuild.
@@ -172,9 +172,9 @@ public sealed partial class GradationGrid : UserControl
 		{
 			// A copy of the rows: the expansions below insert rows, and Mono's row enumerator stops
 			// at a changed collection.
-			foreach (PageNode row in RowChildrenProvider.GetRows(secondaryGrid).Cast<PageNode>().ToList())
+			foreach (PageNode row in RowChildrenProvider.GetRows(lineGrid).Cast<PageNode>().ToList())
 			{
-				INode rowNode = CellStyleLookup2.GetNode(this, secondaryGrid, row);
+				INode rowNode = CellStyleLookup2.GetNode(this, lineGrid, row);
 				if (ChildPresenceChecker.HasChildren(row))
 				{
 					foreach (ItemBase item in ChildRowsProvider.GetChildren(row))
@@ -202,53 +202,53 @@ public sealed partial class GradationGrid : UserControl
 		}
 		RefreshColorSelection();
 		ApplyColorGradient();
-		AssignRowIndices(secondaryGrid, selection);
+		AssignRowIndices(lineGrid, selection);
 		// The sort direction is read from the header glyph of clickedColumn and applied to
 		// sortColumn. A glyph of None skips the re-sort.
 		if (restoreSort && sortColumn != null)
 		{
-			SortOrder sortOrder = CellLayoutFlagReader.GetSortGlyph(CellContentReader.GetHeaderCell(ColumnLookup.GetColumn(ColumnCollectionSource.GetColumns(secondaryGrid), clickedColumn)));
+			SortOrder sortOrder = CellLayoutFlagReader.GetSortGlyph(CellContentReader.GetHeaderCell(ColumnLookup.GetColumn(ColumnCollectionSource.GetColumns(lineGrid), clickedColumn)));
 			if (sortOrder != SortOrder.None)
 			{
 				ListSortDirection direction = sortOrder == SortOrder.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending;
-				GridSorter.Sort(secondaryGrid, sortColumn, direction);
+				GridSorter.Sort(lineGrid, sortColumn, direction);
 			}
 		}
-		SelectionClearer.Clear(secondaryGrid);
+		SelectionClearer.Clear(lineGrid);
 		// Linking runs before selection, so the current cell is set first; of several linked rows,
 		// the last visible one ends up current.
-		foreach (DataGridViewRow row in RowChildrenProvider.GetRows(secondaryGrid))
+		foreach (DataGridViewRow row in RowChildrenProvider.GetRows(lineGrid))
 		{
-			if (NodeStateReader.GetState(CellStyleLookup2.GetNode(this, secondaryGrid, row)) == 1 && RowVisibilityChecker.IsVisible(row))
+			if (NodeStateReader.GetState(CellStyleLookup2.GetNode(this, lineGrid, row)) == 1 && RowVisibilityChecker.IsVisible(row))
 			{
-				RowLinkSetter.Link(secondaryGrid, row);
-				CurrentCellSetter.SetCurrentCell(secondaryGrid, RowCellLocator.GetCell(RowCellsReader.GetCells(row), 0));
+				RowLinkSetter.Link(lineGrid, row);
+				CurrentCellSetter.SetCurrentCell(lineGrid, RowCellLocator.GetCell(RowCellsReader.GetCells(row), 0));
 			}
 		}
-		foreach (DataGridViewRow row in RowChildrenProvider.GetRows(secondaryGrid))
+		foreach (DataGridViewRow row in RowChildrenProvider.GetRows(lineGrid))
 		{
-			if (NodeStateReader.GetState(CellStyleLookup2.GetNode(this, secondaryGrid, row)) == 2 && RowVisibilityChecker.IsVisible(row))
+			if (NodeStateReader.GetState(CellStyleLookup2.GetNode(this, lineGrid, row)) == 2 && RowVisibilityChecker.IsVisible(row))
 			{
 				RowSelectionSetter.SetSelected(row, true);
 			}
 		}
-		if (firstSecondaryRowIndex > 0 && firstSecondaryRowIndex < CountReader.GetCount(RowChildrenProvider.GetRows(secondaryGrid)))
+		if (firstSecondaryRowIndex > 0 && firstSecondaryRowIndex < CountReader.GetCount(RowChildrenProvider.GetRows(lineGrid)))
 		{
 			int index = firstSecondaryRowIndex;
-			while (index >= 0 && !RowVisibilityChecker.IsVisible(RowChildSelector.GetRow(RowChildrenProvider.GetRows(secondaryGrid), index)))
+			while (index >= 0 && !RowVisibilityChecker.IsVisible(RowChildSelector.GetRow(RowChildrenProvider.GetRows(lineGrid), index)))
 			{
 				index--;
 			}
 			if (index >= 0)
 			{
-				FirstRowWriter.SetFirstDisplayedRowIndex(secondaryGrid, index);
+				FirstRowWriter.SetFirstDisplayedRowIndex(lineGrid, index);
 			}
 		}
 		// Lets the next rebuild recompute the expansion state.
 		IsDirty = false;
-		secondaryGrid.IsSelecting = false;
-		UpdateEnder.End(UpdateTargetProvider.GetTarget(secondaryGrid));
-		GridInvalidator.Invalidate(secondaryGrid);
+		lineGrid.IsSelecting = false;
+		UpdateEnder.End(UpdateTargetProvider.GetTarget(lineGrid));
+		GridInvalidator.Invalidate(lineGrid);
 		GridInvalidator.Invalidate(this);
 		FooterWriter.Write(this);
 	}
@@ -264,9 +264,9 @@ public sealed partial class GradationGrid : UserControl
 		{
 			SortGlyphSetter.SetSortGlyph(CellContentReader.GetHeaderCell(SortedColumnReader.GetSortedColumn(gridView)), SortOrder.None);
 		}
-		if (GridVisibilityChecker.IsVisible(secondaryGrid) && SortedColumnReader.GetSortedColumn(secondaryGrid) != null)
+		if (GridVisibilityChecker.IsVisible(lineGrid) && SortedColumnReader.GetSortedColumn(lineGrid) != null)
 		{
-			SortGlyphSetter.SetSortGlyph(CellContentReader.GetHeaderCell(SortedColumnReader.GetSortedColumn(secondaryGrid)), SortOrder.None);
+			SortGlyphSetter.SetSortGlyph(CellContentReader.GetHeaderCell(SortedColumnReader.GetSortedColumn(lineGrid)), SortOrder.None);
 		}
 	}
 
@@ -276,7 +276,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			return gridView;
 		}
-		return secondaryGrid;
+		return lineGrid;
 	}
 
 	private DataGridViewColumn GetColumn(int page)
@@ -285,7 +285,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			return colStatus;
 		}
-		return colName;
+		return linesetLabelColorColumn;
 	}
 
 	/// <summary>
@@ -325,7 +325,7 @@ public sealed partial class GradationGrid : UserControl
 			ShowAllRows(grid);
 			BindingPositionReader.GetPosition(Document);
 			Color targetColor = (Color)BindingCurrentReader.GetCurrent(Document);
-			foreach (ItemBase item in RowSourceReader.GetItems(secondaryGrid))
+			foreach (ItemBase item in RowSourceReader.GetItems(lineGrid))
 			{
 				PageNode row = (PageNode)(object)item;
 				// A parent row stays visible only if at least one of its children matches the

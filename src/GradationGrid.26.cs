@@ -53,14 +53,14 @@ public sealed partial class GradationGrid : UserControl
             if (Compare == 0)
             {
                 int mode = bie.jze(columnIndexSource);
-                int column = mode == ConstantProvider.GetInt(3) ? ColumnHandleProvider.jsy(columnSource) : ColumnHandleProvider.jsy(fallbackColumn);
+                int column = mode == ConstantProvider.GetInt(3) ? ColumnHandleProvider.jsy(lineTreeColumn) : ColumnHandleProvider.jsy(materialTreeColumn);
                 Compare = fcn(sender,
                     RowCellLocator.jfg(RowItemLookup.jfe(node1), column),
                     RowCellLocator.jfg(RowItemLookup.jfe(node2), column));
 
                 if (Compare == 0)
                 {
-                    column = mode == ConstantProvider.GetInt(3) ? ColumnHandleProvider.jsy(ascendingColumn) : ColumnHandleProvider.jsy(commentTextColumn);
+                    column = mode == ConstantProvider.GetInt(3) ? ColumnHandleProvider.jsy(lineOrderColumn) : ColumnHandleProvider.jsy(materialOrderColumn);
                     string str1 = ButtonValueReader.mcy(CellValueReader.lyd(RowCellLocator.jfg(RowItemLookup.jfe(node1), column)));
                     string str2 = ButtonValueReader.mcy(CellValueReader.lyd(RowCellLocator.jfg(RowItemLookup.jfe(node2), column)));
                     Compare = cps.moi(str1, str2);
@@ -307,7 +307,7 @@ public sealed partial class GradationGrid : UserControl
     {
         if (bie.jze(columnIndexSource) != ConstantProvider.GetInt(3))
         {
-            if (column == ColumnHandleProvider.jsy(fallbackColumn)) { return true; }
+            if (column == ColumnHandleProvider.jsy(materialTreeColumn)) { return true; }
             foreach (var DBC in amountColumns)
             {
                 if (column == ColumnHandleProvider.jsy(DBC)) { return true; }
@@ -315,8 +315,8 @@ public sealed partial class GradationGrid : UserControl
         }
         else
         {
-            if (column == ColumnHandleProvider.jsy(columnSource)) { return true; }
-            else if (column == ColumnHandleProvider.jsy(ExportColumn)) { return true; }
+            if (column == ColumnHandleProvider.jsy(lineTreeColumn)) { return true; }
+            else if (column == ColumnHandleProvider.jsy(linesetIdColumn)) { return true; }
         }
         return false;
     }

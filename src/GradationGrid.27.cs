@@ -50,7 +50,7 @@ public sealed partial class GradationGrid : UserControl
                     // The third click drops the glyph on the clicked column and sorts by the
                     // default column instead. That column depends on the selected tab.
                     sortColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
-                    column = columnIndexSource.SelectedIndex == 3 ? ascendingColumn : commentTextColumn;
+                    column = columnIndexSource.SelectedIndex == 3 ? lineOrderColumn : materialOrderColumn;
                 }
                 else
                 {
@@ -66,7 +66,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 direction = ListSortDirection.Ascending;
                 sortColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
-                column = columnIndexSource.SelectedIndex == 3 ? ascendingColumn : commentTextColumn;
+                column = columnIndexSource.SelectedIndex == 3 ? lineOrderColumn : materialOrderColumn;
             }
             else
             {
@@ -104,14 +104,14 @@ public sealed partial class GradationGrid : UserControl
         {
             // IsSelecting is raised on both grids while rows are reselected, so the
             // selection-changed handling does not react to each row set here.
-            secondaryGrid.IsSelecting = true;
+            lineGrid.IsSelecting = true;
             gridView.IsSelecting = true;
             grid.ClearSelection();
             foreach (DataGridViewRow row in rows)
             {
                 row.Selected = true;
             }
-            secondaryGrid.IsSelecting = false;
+            lineGrid.IsSelecting = false;
             gridView.IsSelecting = false;
             // The remembered rows are used only once; clearing them stops a later sort from
             // restoring a stale selection.
@@ -141,7 +141,7 @@ public sealed partial class GradationGrid : UserControl
 
         if (!reapply)
         {
-            secondaryGrid.AutoResizeColumn(secondaryGrid.Columns[EncodedStringTable.GetString(6149)].Index);
+            lineGrid.AutoResizeColumn(lineGrid.Columns[EncodedStringTable.GetString(6149)].Index);
         }
     }
 
@@ -312,7 +312,7 @@ public sealed partial class GradationGrid : UserControl
 
     private void SecondaryGrid_SelectionChanged(object sender, EventArgs e)
     {
-        GridView grid = secondaryGrid;
+        GridView grid = lineGrid;
         grid.EndEdit();
         grid.Parent.SuspendLayout();
         DataLoader.Load();
@@ -362,7 +362,7 @@ public sealed partial class GradationGrid : UserControl
 
     private void SecondaryGrid_Sorted(object sender, EventArgs e)
     {
-        GridView grid = secondaryGrid;
+        GridView grid = lineGrid;
         grid.EndEdit();
         grid.Parent.SuspendLayout();
         DataLoader.Load();

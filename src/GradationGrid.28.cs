@@ -11,8 +11,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         int gridIndex = ColumnIndexReader.Read(columnIndexSource);
         GridView grid = GetGridModel(gridIndex);
         int columnIndex = gridIndex == ConstantProvider.GetInt(3)
-            ? ColumnHandleProvider.IndexOf(columnSource)
-            : ColumnHandleProvider.IndexOf(fallbackColumn);
+            ? ColumnHandleProvider.IndexOf(lineTreeColumn)
+            : ColumnHandleProvider.IndexOf(materialTreeColumn);
         // The selected rows are copied before the current cell moves, because setting CurrentCell
         // in a DataGridView resets the selection. They are reselected afterwards.
         List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
@@ -48,18 +48,18 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     {
         // The secondary grid is moved back to its own offset on Y, while its X, width and height
         // are kept.
-        Rectangle bounds = BoundsReader.Read(secondaryGrid);
-        RectYWriter.SetY(ref bounds, OffsetReader.Read(secondaryGrid));
-        BoundsWriter.Write(secondaryGrid, bounds);
+        Rectangle bounds = BoundsReader.Read(lineGrid);
+        RectYWriter.SetY(ref bounds, OffsetReader.Read(lineGrid));
+        BoundsWriter.Write(lineGrid, bounds);
     }
 
     private void OnGridResized(object sender, EventArgs e)
     {
-        Rectangle bounds = BoundsReader.Read(secondaryGrid);
-        RectYWriter.SetY(ref bounds, OffsetReader.Read(secondaryGrid));
-        BoundsWriter.Write(secondaryGrid, bounds);
+        Rectangle bounds = BoundsReader.Read(lineGrid);
+        RectYWriter.SetY(ref bounds, OffsetReader.Read(lineGrid));
+        BoundsWriter.Write(lineGrid, bounds);
         // After a resize the grid is also redrawn, which a column-width change does not do.
-        GridRefresher.Refresh(secondaryGrid);
+        GridRefresher.Refresh(lineGrid);
     }
 
     private void OnClearClick(object sender, EventArgs e)
@@ -95,12 +95,12 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         // A mouse press on either grid commits pending edits in both grids, so a value typed in
         // one is not lost when focus moves to the other.
         GridEditCommitter.Commit(gridView);
-        GridEditCommitter.Commit(secondaryGrid);
+        GridEditCommitter.Commit(lineGrid);
     }
 
     private void OnMouseUpGrid(object sender, MouseEventArgs e)
     {
-        GridEditEnder.EndEdit(secondaryGrid);
+        GridEditEnder.EndEdit(lineGrid);
     }
 
     private void OnPreviousPageClick(object sender, EventArgs e)
@@ -140,7 +140,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 }
                 else
                 {
-                    secondaryGrid.IsSelecting = true;
+                    lineGrid.IsSelecting = true;
                 }
                 // Every row of the grid that raised the key is selected while the focused grid has
                 // IsSelecting set.
@@ -155,9 +155,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 {
                     RowSelectionSetter.SetSelected(RowChildSelector.At(RowChildrenProvider.Rows(gridView), 0), false);
                 }
-                if (FocusReader.IsFocused(secondaryGrid) && CountReader.Count(RowChildrenProvider.Rows(secondaryGrid)) > 0)
+                if (FocusReader.IsFocused(lineGrid) && CountReader.Count(RowChildrenProvider.Rows(lineGrid)) > 0)
                 {
-                    RowSelectionSetter.SetSelected(RowChildSelector.At(RowChildrenProvider.Rows(secondaryGrid), 0), false);
+                    RowSelectionSetter.SetSelected(RowChildSelector.At(RowChildrenProvider.Rows(lineGrid), 0), false);
                 }
                 if (FocusReader.IsFocused(gridView))
                 {
@@ -169,10 +169,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 }
                 else
                 {
-                    secondaryGrid.IsSelecting = false;
-                    if (CountReader.Count(RowChildrenProvider.Rows(secondaryGrid)) > 0)
+                    lineGrid.IsSelecting = false;
+                    if (CountReader.Count(RowChildrenProvider.Rows(lineGrid)) > 0)
                     {
-                        RowSelectionSetter.SetSelected(RowChildSelector.At(RowChildrenProvider.Rows(secondaryGrid), 0), true);
+                        RowSelectionSetter.SetSelected(RowChildSelector.At(RowChildrenProvider.Rows(lineGrid), 0), true);
                     }
                 }
             }
@@ -199,7 +199,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
     private void ShowPage(int page)
     {
-        if (SelectedTabReader.Read(TabHost) == GridTab || SelectedTabReader.Read(TabHost) == ChartTab)
+        if (SelectedTabReader.Read(TabHost) == zoneColorTab || SelectedTabReader.Read(TabHost) == zoneListTab)
         {
             int visibleCount = pageSize;
             // Both bounds are exclusive. With pageSize 10, page 2 and a scroll value of 25,
@@ -217,7 +217,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     ColumnVisibilitySetter.Set(labelColumns[column], true);
                     // On the grid tab only the label column of each slot is shown. The other six
                     // column groups are switched on only on the chart tab.
-                    if (SelectedTabReader.Read(TabHost) != ChartTab)
+                    if (SelectedTabReader.Read(TabHost) != zoneListTab)
                     {
                         continue;
                     }
@@ -226,21 +226,21 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     ColumnVisibilitySetter.Set(dropdownColumns[column], true);
                     ColumnVisibilitySetter.Set(noteColumns[column], true);
                     ColumnVisibilitySetter.Set(checkColumns[column], true);
-                    ColumnVisibilitySetter.Set(textColumnsFourth[column], true);
+                    ColumnVisibilitySetter.Set(zoneMapAmountColumns[column], true);
                     ColumnVisibilitySetter.Set(buttonColumns[column], true);
                     continue;
                 }
                 ColumnVisibilitySetter.Set(labelColumns[column], false);
                 // Hiding mirrors the showing above: outside the chart tab only the label column is
                 // hidden, and the others keep their current visibility.
-                if (SelectedTabReader.Read(TabHost) == ChartTab)
+                if (SelectedTabReader.Read(TabHost) == zoneListTab)
                 {
                     ColumnVisibilitySetter.Set(detailColumns[column], false);
                     ColumnVisibilitySetter.Set(amountColumns[column], false);
                     ColumnVisibilitySetter.Set(dropdownColumns[column], false);
                     ColumnVisibilitySetter.Set(noteColumns[column], false);
                     ColumnVisibilitySetter.Set(checkColumns[column], false);
-                    ColumnVisibilitySetter.Set(textColumnsFourth[column], false);
+                    ColumnVisibilitySetter.Set(zoneMapAmountColumns[column], false);
                     ColumnVisibilitySetter.Set(buttonColumns[column], false);
                 }
             }
@@ -298,7 +298,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                         CellValueWriter.Write(checkCell, BoolValueConverter.Convert(ZoneValueReader.Read(zone)));
                         ReadOnlyWriter.Set(checkCell, false);
 
-                        DataGridViewTextBoxCell textCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(textColumnsFourth[column]));
+                        DataGridViewTextBoxCell textCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(zoneMapAmountColumns[column]));
                         CellValueWriter.Write(textCell, ErrorMessageBuilder.Build(this, TextWrapper.Wrap(ZoneValueReader.Read(zone))));
                         ReadOnlyWriter.Set(textCell, false);
 
@@ -332,7 +332,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     CellValueWriter.Write(emptyCheckCell, false);
                     ReadOnlyWriter.Set(emptyCheckCell, true);
 
-                    DataGridViewTextBoxCell emptyTextCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(textColumnsFourth[column]));
+                    DataGridViewTextBoxCell emptyTextCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(zoneMapAmountColumns[column]));
                     CellValueWriter.Write(emptyTextCell, 0);
                     ReadOnlyWriter.Set(emptyTextCell, true);
 

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
 {
-    private void ApplyPrimaryColumnEdit(object sender, DataGridViewCellEventArgs e)
+    private void ApplyVisibleLineAttenuationEdit(object sender, DataGridViewCellEventArgs e)
     {
         GridView dataGridView = (GridView)sender;
         object value = dataGridView[e.ColumnIndex, e.RowIndex].Value;
@@ -55,7 +55,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ApprovedColumn.Index)
+        else if (e.ColumnIndex == visibleSizeReductionRenderObjectColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -77,7 +77,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        if (e.ColumnIndex == SelectColumnAlt.Index)
+        if (e.ColumnIndex == visibleAlphaReductionOnColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -88,7 +88,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == LabelColumn.Index)
+        else if (e.ColumnIndex == visibleAlphaReductionStartColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -107,7 +107,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == QuantityColumnAlt.Index)
+        else if (e.ColumnIndex == visibleAlphaReductionEndColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -126,7 +126,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ApprovedColumnAlt.Index)
+        else if (e.ColumnIndex == visibleAlphaReductionRenderObjectColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -137,7 +137,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == AmountColumnAlt.Index)
+        else if (e.ColumnIndex == visibleAlphaReductionObjectColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -150,11 +150,11 @@ public sealed partial class GradationGrid : UserControl
         }
     }
 
-    private void ApplySecondaryColumnEdit(object sender, DataGridViewCellEventArgs e)
+    private void ApplyHiddenLineAttenuationEdit(object sender, DataGridViewCellEventArgs e)
     {
         GridView dataGridView = (GridView)sender;
         object value = dataGridView[e.ColumnIndex, e.RowIndex].Value;
-        if (e.ColumnIndex == SelectColumnB.Index)
+        if (e.ColumnIndex == hiddenSizeReductionOnColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -165,7 +165,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == NameColumnB.Index)
+        else if (e.ColumnIndex == hiddenSizeReductionStartColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -184,7 +184,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == QuantityColumnB.Index)
+        else if (e.ColumnIndex == hiddenSizeReductionEndColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -203,7 +203,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ApprovedColumnB.Index)
+        else if (e.ColumnIndex == hiddenSizeReductionRenderObjectColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -214,7 +214,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == AmountColumnB.Index)
+        else if (e.ColumnIndex == hiddenSizeReductionObjectColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -225,7 +225,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        if (e.ColumnIndex == SelectColumnC.Index)
+        if (e.ColumnIndex == hiddenAlphaReductionOnColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -236,7 +236,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == CodeColumn.Index)
+        else if (e.ColumnIndex == hiddenAlphaReductionStartColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -255,7 +255,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == NameColumn3.Index)
+        else if (e.ColumnIndex == hiddenAlphaReductionEndColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -274,7 +274,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == ApprovedColumnC.Index)
+        else if (e.ColumnIndex == hiddenAlphaReductionRenderObjectColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -285,7 +285,7 @@ public sealed partial class GradationGrid : UserControl
                 }
             }
         }
-        else if (e.ColumnIndex == AmountColumnC.Index)
+        else if (e.ColumnIndex == hiddenAlphaReductionObjectColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {

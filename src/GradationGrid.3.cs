@@ -2,26 +2,26 @@ using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
 {
-    private void HandleMouseDown(ColorMapEventArgs e)
+    private void OnColorPickerUpdate(ColorMapEventArgs e)
     {
-        RefreshCells(e, true);
+        ApplyPickedColors(e, true);
     }
 
-    private void HandleEditToggle(ColorMapEventArgs e)
+    private void OnColorPickerConfirm(ColorMapEventArgs e)
     {
         if (cellEventRaised)
         {
             // Cleared first so a repeated toggle never raises the same click twice.
             cellEventRaised = false;
             // Passes the last clicked cell to whichever grid is showing, falling back to
-            // secondaryGrid when gridView is hidden.
-            HandleCellClick(gridView.Visible ? gridView : secondaryGrid, lastCellArgs);
+            // lineGrid when gridView is hidden.
+            HandleCellClick(gridView.Visible ? gridView : lineGrid, lastCellArgs);
         }
     }
 
-    private void HandleSelectionChanged(ColorMapEventArgs e)
+    private void OnColorPickerCancel(ColorMapEventArgs e)
     {
-        RefreshCells(e, false);
+        ApplyPickedColors(e, false);
         // A selection change drops any pending click.
         cellEventRaised = false;
     }
@@ -32,7 +32,7 @@ public sealed partial class GradationGrid : UserControl
     /// raises those handlers. The picker's live updates write the picked colour, its cancel the
     /// colours from before.
     /// </summary>
-    private void RefreshCells(ColorMapEventArgs e, bool confirm)
+    private void ApplyPickedColors(ColorMapEventArgs e, bool confirm)
     {
         GridView grid = (GridView)e.GetSender();
         gridRows.Clear();

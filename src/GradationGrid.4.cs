@@ -109,7 +109,7 @@ public sealed partial class GradationGrid: UserControl
 		isReady = !ReportValueChecker.lce( ReportValueProvider.lcc( sheet ) );
 		if( isReady )
 		{
-			TabPageSelector.gcz( lockedTab, EmptyTableFactory.jjm() );
+			TabPageSelector.gcz( viewportTab, EmptyTableFactory.jjm() );
 		}
 
 		ControlStateSetter.lcg( this, false );
@@ -128,20 +128,20 @@ public sealed partial class GradationGrid: UserControl
 	private void BuildColumnMap()
 	{
 		// Columns from line 115 on add rowOffset to their handle, while colKey and colStatus do
-		// not; the key for colStatus is also used for colName.
+		// not; the key for colStatus is also used for linesetLabelColorColumn.
 		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( colKey ), EncodedStringTable.GetString( 453 ) );
 		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( colStatus ), EncodedStringTable.GetString( 394 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( ColumnSeventhText ) + rowOffset, EncodedStringTable.GetString( 221 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( ColumnFifteenthText ) + rowOffset, EncodedStringTable.GetString( 423 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( ColumnNineteenthText ) + rowOffset, EncodedStringTable.GetString( 81 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( ColumnTwentyThirdText ) + rowOffset, EncodedStringTable.GetString( 56 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( ColumnThirteenthText ) + rowOffset, EncodedStringTable.GetString( 501 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( ColumnEleventhText ) + rowOffset, EncodedStringTable.GetString( 445 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( ColumnTwentyFirstText ) + rowOffset, EncodedStringTable.GetString( 119 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( ColumnSeventeenthText ) + rowOffset, EncodedStringTable.GetString( 12 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( ColumnTwentyFifthText ) + rowOffset, EncodedStringTable.GetString( 478 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( ColumnFourthText ) + rowOffset, EncodedStringTable.GetString( 33 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( colName ) + rowOffset, EncodedStringTable.GetString( 394 ) );
+		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( lightColorReplaceColorColumn ) + rowOffset, EncodedStringTable.GetString( 221 ) );
+		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceIntersectionColorColumn ) + rowOffset, EncodedStringTable.GetString( 423 ) );
+		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceMtlIdBoundaryColorColumn ) + rowOffset, EncodedStringTable.GetString( 81 ) );
+		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceNormalAngleColorColumn ) + rowOffset, EncodedStringTable.GetString( 56 ) );
+		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceObjectColorColumn ) + rowOffset, EncodedStringTable.GetString( 501 ) );
+		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceOutlineColorColumn ) + rowOffset, EncodedStringTable.GetString( 445 ) );
+		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceSelectedEdgeColorColumn ) + rowOffset, EncodedStringTable.GetString( 119 ) );
+		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceSmoothingGroupBoundaryColorColumn ) + rowOffset, EncodedStringTable.GetString( 12 ) );
+		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceWireframeColorColumn ) + rowOffset, EncodedStringTable.GetString( 478 ) );
+		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( shadowBlendColorColumn ) + rowOffset, EncodedStringTable.GetString( 33 ) );
+		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( linesetLabelColorColumn ) + rowOffset, EncodedStringTable.GetString( 394 ) );
 	}
 
 	private void WireEvents()
@@ -191,21 +191,21 @@ public sealed partial class GradationGrid: UserControl
 			ColumnTextSetter.ldy( dropdownColumns[ j ], EncodedStringTable.GetString( 254 ) );
 		}
 
-		ColumnBinder.ldu( blendModeColumn3, table );
-		ColumnLabelSetter.ldw( blendModeColumn3, EncodedStringTable.GetString( 243 ) );
-		ColumnTextSetter.ldy( blendModeColumn3, EncodedStringTable.GetString( 254 ) );
+		ColumnBinder.ldu( shadowBlendModeColumn, table );
+		ColumnLabelSetter.ldw( shadowBlendModeColumn, EncodedStringTable.GetString( 243 ) );
+		ColumnTextSetter.ldy( shadowBlendModeColumn, EncodedStringTable.GetString( 254 ) );
 
-		ColumnBinder.ldu( cellKeyProvider, table );
-		ColumnLabelSetter.ldw( cellKeyProvider, EncodedStringTable.GetString( 243 ) );
-		ColumnTextSetter.ldy( cellKeyProvider, EncodedStringTable.GetString( 254 ) );
+		ColumnBinder.ldu( visibleLineBlendModeColumn, table );
+		ColumnLabelSetter.ldw( visibleLineBlendModeColumn, EncodedStringTable.GetString( 243 ) );
+		ColumnTextSetter.ldy( visibleLineBlendModeColumn, EncodedStringTable.GetString( 254 ) );
 
-		ColumnBinder.ldu( actionColumn3, table );
-		ColumnLabelSetter.ldw( actionColumn3, EncodedStringTable.GetString( 243 ) );
-		ColumnTextSetter.ldy( actionColumn3, EncodedStringTable.GetString( 254 ) );
+		ColumnBinder.ldu( hiddenLineBlendModeColumn, table );
+		ColumnLabelSetter.ldw( hiddenLineBlendModeColumn, EncodedStringTable.GetString( 243 ) );
+		ColumnTextSetter.ldy( hiddenLineBlendModeColumn, EncodedStringTable.GetString( 254 ) );
 
-		ColumnBinder.ldu( secondBlendModeColumn, table );
-		ColumnLabelSetter.ldw( secondBlendModeColumn, EncodedStringTable.GetString( 243 ) );
-		ColumnTextSetter.ldy( secondBlendModeColumn, EncodedStringTable.GetString( 254 ) );
+		ColumnBinder.ldu( lightColorBlendModeColumn, table );
+		ColumnLabelSetter.ldw( lightColorBlendModeColumn, EncodedStringTable.GetString( 243 ) );
+		ColumnTextSetter.ldy( lightColorBlendModeColumn, EncodedStringTable.GetString( 254 ) );
 	}
 
 	/// <summary>
@@ -258,7 +258,7 @@ public sealed partial class GradationGrid: UserControl
 	}
 
 	/// <summary>
-	/// Two localized choices, with indices 0 and 1, are bound to ShadingColumn.
+	/// Two localized choices, with indices 0 and 1, are bound to viewportShadingColumn.
 	/// </summary>
 	private void FillTotalRows()
 	{
@@ -278,8 +278,8 @@ public sealed partial class GradationGrid: UserControl
 			table.Rows.Add( new object[] { item, RowValueReader.ldo( index++ ) } );
 		}
 
-		ColumnBinder.ldu( ShadingColumn, table );
-		ColumnLabelSetter.ldw( ShadingColumn, EncodedStringTable.GetString( 850 ) );
-		ColumnTextSetter.ldy( ShadingColumn, EncodedStringTable.GetString( 861 ) );
+		ColumnBinder.ldu( viewportShadingColumn, table );
+		ColumnLabelSetter.ldw( viewportShadingColumn, EncodedStringTable.GetString( 850 ) );
+		ColumnTextSetter.ldy( viewportShadingColumn, EncodedStringTable.GetString( 861 ) );
 	}
 }

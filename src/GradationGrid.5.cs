@@ -5,18 +5,18 @@ public sealed partial class GradationGrid : UserControl
 {
     private void InitializeColumnGroups()
     {
-        // Every A, B and C group starts with fallbackColumn and ends with colStatus and
+        // Every A, B and C group starts with materialTreeColumn and ends with colStatus and
         // labelTextColumn, so those three stay visible whichever of these groups is chosen.
         columnsA1 = new List<DataGridViewColumn>
         {
-            fallbackColumn, highlightBlendModeColumn, highlightBlendAmountColumn, colKey, highlightMapOnColumn, highlightMapAmountColumn,
+            materialTreeColumn, highlightBlendModeColumn, highlightBlendAmountColumn, colKey, highlightMapOnColumn, highlightMapAmountColumn,
             highlightMapColumn, specularLevelColumn, glossinessColumn, anisotropicColumn, orientationColumn, sharpnessColumn,
             squashColumn, diffractionEffectColumn, rangeColumn, applyMapChToNormalColumn, channelColumn, colStatus, labelTextColumn
         };
 
-        columnsA6 = new List<DataGridViewColumn> { fallbackColumn, headerLabelColumn, sortColumn2 };
+        columnsA6 = new List<DataGridViewColumn> { materialTreeColumn, headerLabelColumn, sortColumn2 };
         // The same count bounds both loops below. labelColumns, detailColumns, amountColumns,
-        // dropdownColumns, noteColumns, checkColumns, textColumnsFourth and buttonColumns must
+        // dropdownColumns, noteColumns, checkColumns, zoneMapAmountColumns and buttonColumns must
         // each hold at least this many entries, or indexing throws. When count is zero or less,
         // neither loop runs, and groups A5 and A6 keep only their fixed columns.
         int count = MaxLimiter.guu(ConstantProvider.GetInt(20), bym.lfv(ControlHost.kwu(this)));
@@ -27,7 +27,7 @@ public sealed partial class GradationGrid : UserControl
         columnsA6.Add(colStatus);
         columnsA6.Add(labelTextColumn);
 
-        columnsA7 = new List<DataGridViewColumn> { fallbackColumn, zoneShadingColumn };
+        columnsA7 = new List<DataGridViewColumn> { materialTreeColumn, zoneShadingColumn };
         // Each index adds its eight columns side by side, so with count 3 the group holds 2 + 24 +
         // 2 = 28 columns, grouped per index rather than per kind.
         for (int i = 0; i < count; i++)
@@ -38,7 +38,7 @@ public sealed partial class GradationGrid : UserControl
             columnsA7.Add(dropdownColumns[i]);
             columnsA7.Add(noteColumns[i]);
             columnsA7.Add(checkColumns[i]);
-            columnsA7.Add(textColumnsFourth[i]);
+            columnsA7.Add(zoneMapAmountColumns[i]);
             columnsA7.Add(buttonColumns[i]);
         }
         columnsA7.Add(colStatus);
@@ -46,24 +46,24 @@ public sealed partial class GradationGrid : UserControl
 
         columnsA2 = new List<DataGridViewColumn>
         {
-            fallbackColumn, bumpMapOnColumn, bumpMapAmountColumn, bumpMapColumn, disableForHighlightColumn, colStatus, labelTextColumn
+            materialTreeColumn, bumpMapOnColumn, bumpMapAmountColumn, bumpMapColumn, disableForHighlightColumn, colStatus, labelTextColumn
         };
         columnsA3 = new List<DataGridViewColumn>
         {
-            fallbackColumn, reflectionMapOnColumn, reflectionMapAmountColumn, reflectionMapColumn, colStatus, labelTextColumn
+            materialTreeColumn, reflectionMapOnColumn, reflectionMapAmountColumn, reflectionMapColumn, colStatus, labelTextColumn
         };
         columnsA4 = new List<DataGridViewColumn>
         {
-            fallbackColumn, strokeAnimationOnColumn, strokeAnimationIntervalsColumn, strokeAnimationInMotionOnlyColumn, colStatus, labelTextColumn
+            materialTreeColumn, strokeAnimationOnColumn, strokeAnimationIntervalsColumn, strokeAnimationInMotionOnlyColumn, colStatus, labelTextColumn
         };
         columnsA5 = new List<DataGridViewColumn>
         {
-            fallbackColumn, renderStrokesOnlyColumn, removeHiddenSurfaceColumn, strokeScaleColumn, colStatus, labelTextColumn
+            materialTreeColumn, renderStrokesOnlyColumn, removeHiddenSurfaceColumn, strokeScaleColumn, colStatus, labelTextColumn
         };
-        columnsA8 = new List<DataGridViewColumn> { fallbackColumn, colStatus, labelTextColumn };
+        columnsA8 = new List<DataGridViewColumn> { materialTreeColumn, colStatus, labelTextColumn };
         columnsA9 = new List<DataGridViewColumn>
         {
-            fallbackColumn, ShadingColumn, ShadingTypeColumn, colStatus, labelTextColumn
+            materialTreeColumn, viewportShadingColumn, viewportTextureOnColumn, colStatus, labelTextColumn
         };
         columnGroupsA = new List<List<DataGridViewColumn>>
         {
@@ -73,31 +73,31 @@ public sealed partial class GradationGrid : UserControl
 
         columnsB1 = new List<DataGridViewColumn>
         {
-            fallbackColumn, gradationOffsetMapOnColumn, gradationOffsetMapAmountColumn, gradationOffsetMapColumn, outputOffsetColumn, colStatus, labelTextColumn
+            materialTreeColumn, gradationOffsetMapOnColumn, gradationOffsetMapAmountColumn, gradationOffsetMapColumn, outputOffsetColumn, colStatus, labelTextColumn
         };
         columnsB2 = new List<DataGridViewColumn>
         {
-            fallbackColumn, enabledColumn2, textColumnD, ColumnSecondText, colStatus, labelTextColumn
+            materialTreeColumn, highlightDesignOnColumn, highlightDesignInfluenceColumn, highlightDesignRotateColumn, colStatus, labelTextColumn
         };
         columnsB3 = new List<DataGridViewColumn>
         {
-            fallbackColumn, hiddenColumn, blendModeColumn3, ColumnThirdText, ColumnFourthText,
-            ColumnFlagCheck, ColumnFifthText, ColumnActionButton, colStatus, labelTextColumn
+            materialTreeColumn, shadowBlendOnColumn, shadowBlendModeColumn, shadowBlendAmountColumn, shadowBlendColorColumn,
+            shadowBlendMapOnColumn, shadowBlendMapAmountColumn, shadowBlendMapButtonColumn, colStatus, labelTextColumn
         };
         columnsB4 = new List<DataGridViewColumn>
         {
-            fallbackColumn, boldColumn, secondBlendModeColumn, ColumnSixthText, italicColumn,
-            ColumnSeventhText, ColumnEighthText, firstRangeColumn, middleRangeColumn1, middleRangeColumn2,
-            middleRangeColumn3, middleRangeColumn4, middleRangeColumn5, middleRangeColumn6, lastRangeColumn, colStatus, labelTextColumn
+            materialTreeColumn, lightColorOnColumn, lightColorBlendModeColumn, lightColorBlendAmountColumn, lightColorReplaceOnColumn,
+            lightColorReplaceColorColumn, lightColorReplaceAmountColumn, lightColorZoneColumn1, lightColorZoneColumn2, lightColorZoneColumn3,
+            lightColorZoneColumn4, lightColorZoneColumn5, lightColorZoneColumn6, lightColorZoneColumn7, lightColorZoneColumn8, colStatus, labelTextColumn
         };
-        columnsB6 = new List<DataGridViewColumn> { fallbackColumn, wrapColumn, colStatus, labelTextColumn };
+        columnsB6 = new List<DataGridViewColumn> { materialTreeColumn, lightInfluenceOnColumn, colStatus, labelTextColumn };
         columnsB7 = new List<DataGridViewColumn>
         {
-            fallbackColumn, indentColumn, marginColumn, ColumnNinthText, ColumnOptionButton, colStatus, labelTextColumn
+            materialTreeColumn, transparentMtlOnColumn, transparentMtlMapOnColumn, transparentMtlMapAmountColumn, transparentMtlMapButtonColumn, colStatus, labelTextColumn
         };
         columnsB5 = new List<DataGridViewColumn>
         {
-            fallbackColumn, CheckColumnOne, ColumnTenthText, colStatus, labelTextColumn
+            materialTreeColumn, zoneAntialiasingOnColumn, zoneAntialiasingAmountColumn, colStatus, labelTextColumn
         };
         // A group's position in this list is its index, not its name: columnsB5 sits at index
         // 4, after columnsB4, although it is built after columnsB7. Reordering these
@@ -110,74 +110,74 @@ public sealed partial class GradationGrid : UserControl
 
         columnsC1 = new List<DataGridViewColumn>
         {
-            fallbackColumn, CheckColumnTwo, ColumnEleventhText, ColumnTwelfthText, CheckColumnThree,
-            ColumnThirteenthText, ColumnFourteenthText, CheckColumnFour, ColumnFifteenthText,
-            ColumnSixteenthText, CheckColumnFive, ColumnSeventeenthText, ColumnEighteenthText,
-            CheckColumnSix, ColumnNineteenthText, ColumnTwentiethText, CheckColumnSeven,
-            ColumnTwentyFirstText, ColumnTwentySecondText, CheckColumnEight, ColumnTwentyThirdText,
-            ColumnTwentyFourthText, CheckColumnNine, ColumnTwentyFifthText, ColumnLastText,
+            materialTreeColumn, replaceOutlineOnColumn, replaceOutlineColorColumn, replaceOutlineAmountColumn, replaceObjectOnColumn,
+            replaceObjectColorColumn, replaceObjectAmountColumn, replaceIntersectionOnColumn, replaceIntersectionColorColumn,
+            replaceIntersectionAmountColumn, replaceSmoothingGroupBoundaryOnColumn, replaceSmoothingGroupBoundaryColorColumn, replaceSmoothingGroupBoundaryAmountColumn,
+            replaceMtlIdBoundaryOnColumn, replaceMtlIdBoundaryColorColumn, replaceMtlIdBoundaryAmountColumn, replaceSelectedEdgeOnColumn,
+            replaceSelectedEdgeColorColumn, replaceSelectedEdgeAmountColumn, replaceNormalAngleOnColumn, replaceNormalAngleColorColumn,
+            replaceNormalAngleAmountColumn, replaceWireframeOnColumn, replaceWireframeColorColumn, replaceWireframeAmountColumn,
             colStatus, labelTextColumn
         };
         columnsC2 = new List<DataGridViewColumn>
         {
-            fallbackColumn, ApprovedColumn2, HiddenColumn2, ColorColumn2, ReadOnlyColumn2, colStatus, labelTextColumn
+            materialTreeColumn, disableIntersectionColumn, drawHiddenLinesAsVisibleColumn, drawHiddenLinesOfTargetsAsVisibleColumn, maskHiddenLinesOfTargetsColumn, colStatus, labelTextColumn
         };
         columnGroupsC = new List<List<DataGridViewColumn>> { columnsC1, columnsC2 };
 
-        // The D groups start with columnSource and end with colName and codeColumn instead of
-        // fallbackColumn, colStatus and labelTextColumn. FormatRows writes only to colStatus and
+        // The D groups start with lineTreeColumn and end with linesetLabelColorColumn and linesetCommentColumn instead of
+        // materialTreeColumn, colStatus and labelTextColumn. FormatRows writes only to colStatus and
         // labelTextColumn, so those two cells are hidden while a D group is shown.
         columnsD1 = new List<DataGridViewColumn>
         {
-            columnSource, lineSizeColumn, animationOnColumn, intervalColumn, applyInMotionOnlyColumn, outputRenderElementsColumn,
-            overSamplingColumn, antialiasingColumn, offscreenDistanceColumn, randomSeedColumn, multithreadColumn, colName, codeColumn
+            lineTreeColumn, lineSizeColumn, animationOnColumn, intervalColumn, applyInMotionOnlyColumn, outputRenderElementsColumn,
+            overSamplingColumn, antialiasingColumn, offscreenDistanceColumn, randomSeedColumn, multithreadColumn, linesetLabelColorColumn, linesetCommentColumn
         };
         columnsD2 = new List<DataGridViewColumn>
         {
-            columnSource, VisibleColumn, ExportColumn, colName, codeColumn
+            lineTreeColumn, linesetIdOnColumn, linesetIdColumn, linesetLabelColorColumn, linesetCommentColumn
         };
         columnsD3 = new List<DataGridViewColumn>
         {
-            columnSource, cellKeyProvider, nameColumn, gradientColumn, visibleColumn, stringColumn,
-            actionColumn, tagColumn, enabledColumn, fontColumn, pickColumn, labelColumn,
-            captionColumn, actionColumn2, colName, codeColumn
+            lineTreeColumn, visibleLineBlendModeColumn, visibleLineBlendAmountColumn, visibleLineColorColumn, visibleLineMapOnColumn, visibleLineMapAmountColumn,
+            visibleLineMapButtonColumn, visibleLineSizeColumn, enabledColumn, visibleLineSizeMapAmountColumn, pickColumn, visibleLineStretchColumn,
+            visibleLineAngleColumn, actionColumn2, linesetLabelColorColumn, linesetCommentColumn
         };
         columnsD4 = new List<DataGridViewColumn>
         {
-            columnSource, SelectColumn, ApproveColumn, buttonColumnA, RejectColumn, HoldColumn,
-            ArchiveColumn, FlagColumn, PinColumn, buttonColumnB, MuteColumn, StarColumn, ShareColumn,
-            buttonColumnC, ExportColumn2, PrintColumn, buttonColumnD, NotifyColumn, LockColumn,
-            buttonColumnE, TagColumn, CommentColumn, buttonColumnF, checkColumnA, ResolveColumn,
-            buttonColumnG, OwnerColumn, DueDateColumn, buttonColumnH, TitleColumn2, NameColumn,
-            NoteColumn2, DetailsColumn, colName, codeColumn
+            lineTreeColumn, SelectColumn, visibleOutlineIndividualColumn, buttonColumnA, visibleOutlineOpenEdgeColumn, visibleOutlineGroupColumn,
+            visibleObjectOnColumn, visibleObjectIndividualColumn, visibleObjectOpenEdgeColumn, visibleObjectBrushColumn, visibleIntersectionOnColumn, visibleIntersectionIndividualColumn, visibleEdgeSelfIntersectionColumn,
+            visibleIntersectionBrushColumn, visibleSmoothingGroupBoundaryOnColumn, visibleSmoothingGroupBoundaryIndividualColumn, visibleSmoothingGroupBoundaryBrushColumn, visibleMtlIdBoundaryOnColumn, visibleMtlIdBoundaryIndividualColumn,
+            visibleMtlIdBoundaryBrushColumn, visibleSelectedEdgeOnColumn, visibleSelectedEdgeIndividualColumn, visibleSelectedEdgeBrushColumn, visibleNormalAngleOnColumn, visibleNormalAngleIndividualColumn,
+            visibleNormalAngleBrushColumn, visibleWireframeOnColumn, visibleWireframeIndividualColumn, visibleWireframeBrushColumn, visibleEdgeMaxColumn, visibleEdgeMinColumn,
+            visibleEdgeDetectionOnColumn, visibleEdgeDetectionOnSecondaryColumn, linesetLabelColorColumn, linesetCommentColumn
         };
         columnsD6 = new List<DataGridViewColumn>
         {
-            columnSource, actionColumn3, blendModeColumn, colorColumn, visibleColumn2, opacityColumn,
-            applyButtonColumn, nameColumn2, lockedColumn, textColumnA, resetButtonColumn,
-            captionColumn2, tooltipColumn, deleteColumn, colName, codeColumn
+            lineTreeColumn, hiddenLineBlendModeColumn, hiddenLineBlendAmountColumn, hiddenLineColorColumn, hiddenLineMapOnColumn, hiddenLineMapAmountColumn,
+            hiddenLineMapButtonColumn, hiddenLineSizeColumn, hiddenLineSizeMapOnColumn, hiddenLineSizeMapAmountColumn, hiddenLineSizeMapButtonColumn,
+            hiddenLineStretchColumn, hiddenLineAngleColumn, hiddenLineBrushButtonColumn, linesetLabelColorColumn, linesetCommentColumn
         };
         columnsD7 = new List<DataGridViewColumn>
         {
-            columnSource, ColumnCheckA, ColumnCheckB, ColumnCheckD, ColumnCheckE, detailButtonColumn,
-            checkColumnB, ColumnCheckG, ColumnCheckI, flagButtonColumn, ColumnCheckJ, ColumnCheckM,
-            ColumnCheckK, enableButtonColumn, ColumnCheckN, ColumnCheckO, reviewButtonColumn,
-            ColumnCheckQ, ColumnCheckR, exportButtonColumn, ColumnCheckT, ColumnCheckU,
-            archiveButtonColumn, ColumnCheckW, ColumnCheckX, publishButtonColumn, ColumnCheckPb,
-            ColumnCheckPc, deleteButtonColumn, ColumnTextZ, ColumnTextPa, colName, codeColumn
+            lineTreeColumn, hiddenOutlineOnColumn, hiddenOutlineIndividualColumn, hiddenOutlineOpenEdgeColumn, hiddenOutlineGroupColumn, hiddenOutlineBrushColumn,
+            hiddenObjectOnColumn, hiddenObjectIndividualColumn, hiddenObjectOpenEdgeColumn, hiddenObjectBrushColumn, hiddenIntersectionOnColumn, hiddenEdgeSelfIntersectionColumn,
+            hiddenIntersectionIndividualColumn, hiddenIntersectionBrushColumn, hiddenSmoothingGroupBoundaryOnColumn, hiddenSmoothingGroupBoundaryIndividualColumn, hiddenSmoothingGroupBoundaryBrushColumn,
+            hiddenMtlIdBoundaryOnColumn, hiddenMtlIdBoundaryIndividualColumn, hiddenMtlIdBoundaryBrushColumn, hiddenSelectedEdgeOnColumn, hiddenSelectedEdgeIndividualColumn,
+            hiddenSelectedEdgeBrushColumn, hiddenNormalAngleOnColumn, hiddenNormalAngleIndividualColumn, hiddenNormalAngleBrushColumn, hiddenWireframeOnColumn,
+            hiddenWireframeIndividualColumn, hiddenWireframeBrushColumn, hiddenEdgeMaxColumn, hiddenEdgeMinColumn, linesetLabelColorColumn, linesetCommentColumn
         };
         columnsD5 = new List<DataGridViewColumn>
         {
-            columnSource, SelectColumn2, NameColumn2, FormulaColumn2, ApprovedColumn, AmountColumn,
-            SelectColumnAlt, LabelColumn, QuantityColumnAlt, ApprovedColumnAlt, AmountColumnAlt,
-            colName, codeColumn
+            lineTreeColumn, SelectColumn2, NameColumn2, FormulaColumn2, visibleSizeReductionRenderObjectColumn, AmountColumn,
+            visibleAlphaReductionOnColumn, visibleAlphaReductionStartColumn, visibleAlphaReductionEndColumn, visibleAlphaReductionRenderObjectColumn, visibleAlphaReductionObjectColumn,
+            linesetLabelColorColumn, linesetCommentColumn
         };
         columnsD8 = new List<DataGridViewColumn>
         {
-            columnSource, SelectColumnB, NameColumnB, QuantityColumnB, ApprovedColumnB, AmountColumnB,
-            SelectColumnC, CodeColumn, NameColumn3, ApprovedColumnC, AmountColumnC, colName, codeColumn
+            lineTreeColumn, hiddenSizeReductionOnColumn, hiddenSizeReductionStartColumn, hiddenSizeReductionEndColumn, hiddenSizeReductionRenderObjectColumn, hiddenSizeReductionObjectColumn,
+            hiddenAlphaReductionOnColumn, hiddenAlphaReductionStartColumn, hiddenAlphaReductionEndColumn, hiddenAlphaReductionRenderObjectColumn, hiddenAlphaReductionObjectColumn, linesetLabelColorColumn, linesetCommentColumn
         };
-        columnsD9 = new List<DataGridViewColumn> { columnSource, colName, codeColumn };
+        columnsD9 = new List<DataGridViewColumn> { lineTreeColumn, linesetLabelColorColumn, linesetCommentColumn };
         columnGroupsD = new List<List<DataGridViewColumn>>
         {
             columnsD1, columnsD2, columnsD3, columnsD4, columnsD5,
@@ -206,7 +206,7 @@ public sealed partial class GradationGrid : UserControl
             byp.lgb(column, false);
         }
 
-        foreach (DataGridViewColumn column in secondaryGrid.Columns)
+        foreach (DataGridViewColumn column in lineGrid.Columns)
         {
             byp.lgb(column, false);
         }
@@ -242,16 +242,16 @@ public sealed partial class GradationGrid : UserControl
             // the binders that follow. Each binder writes into the same page.
             IMtlAdvancedSetting advanced = RowHandleReader.lgt(node);
             FillGradationOffset(FooterKeyReader.lgv(advanced), page);
-            FillCheckCell(AltKeyReader.lgz(advanced), page);
-            FillActionCells(AltSourceReader.lhd(advanced), page);
-            FillPriceRows(HeaderKeyReader.lhh(advanced), page);
-            FillStatusCell(HeaderSourceReader.lhl(advanced), page);
-            FillTotalRow(GroupKeyReader.lhp(advanced), page);
-            FillDetailRow(GroupSourceReader.lht(advanced), page);
+            FillHighlightDesign(AltKeyReader.lgz(advanced), page);
+            FillShadowBlend(AltSourceReader.lhd(advanced), page);
+            FillLightColor(HeaderKeyReader.lhh(advanced), page);
+            FillLightInfluence(HeaderSourceReader.lhl(advanced), page);
+            FillTransparentMtl(GroupKeyReader.lhp(advanced), page);
+            FillZoneAntialiasing(GroupSourceReader.lht(advanced), page);
 
             ILineFuncSetting lineFunc = RecordKeyReader.lhx(node);
-            FillValueRow(RecordKeyResolver.lhz(lineFunc), page);
-            FillOptionRow(FlagKeyReader.lid(lineFunc), page);
+            FillReplaceLineColor(RecordKeyResolver.lhz(lineFunc), page);
+            FillMtlEdgeDetection(FlagKeyReader.lid(lineFunc), page);
 
             // The label text cell gets the formatted value of the node's item, and the status cell
             // gets an icon looked up from the same item.

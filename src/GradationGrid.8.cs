@@ -15,12 +15,12 @@ public sealed partial class GradationGrid : UserControl
 	}
 
 	/// <summary>
-	/// Columns are found by name in secondaryGrid's column collection, and the name comes from the
+	/// Columns are found by name in lineGrid's column collection, and the name comes from the
 	/// string table by key. A column renamed in the designer has to keep its table entry in step.
 	/// </summary>
-	private DataGridViewCell SecondaryCell(PageNode row, int nameKey)
+	private DataGridViewCell LineGridCell(PageNode row, int nameKey)
 	{
-		return this.ColumnCell(row, ColumnCatalog.Find(ColumnCollectionSource.GetColumns(this.secondaryGrid), EncodedStringTable.GetString(nameKey)));
+		return this.ColumnCell(row, ColumnCatalog.Find(ColumnCollectionSource.GetColumns(this.lineGrid), EncodedStringTable.GetString(nameKey)));
 	}
 
 	/// <summary>
@@ -29,155 +29,155 @@ public sealed partial class GradationGrid : UserControl
 	/// needs the named column to really hold checkbox, button or text cells, or it throws
 	/// InvalidCastException.
 	/// </summary>
-	private void FillPrimaryRow(IEdgeDetection edge, PageNode row)
+	private void FillHiddenLineEdgeDetection(IEdgeDetection edge, PageNode row)
 	{
 		// Each setting is read once and reused for every cell in its group, so all of them reflect
 		// the same setting object.
-		var nameSetting = ItemNameReader.Read(edge);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2176), ItemEnabledReader.Read(nameSetting));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 3016), ItemBoolReader.Read(nameSetting));
-		ColumnValueSetter.Set(this.ColumnCheckB, ConstantProvider.GetInt(62));
-		DataGridViewButtonCell detailButton = (DataGridViewButtonCell)this.ColumnCell(row, this.detailButtonColumn);
-		CellStyleApplier.Apply(detailButton, nameSetting);
-		CellValueWriter.Write(detailButton, ButtonTextProvider.GetText(nameSetting));
-		ColumnValueSetter.Set(this.detailButtonColumn, ConstantProvider.GetInt(42));
+		var outline = ItemNameReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2176), ItemEnabledReader.Read(outline));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 3016), ItemBoolReader.Read(outline));
+		ColumnValueSetter.Set(this.hiddenOutlineIndividualColumn, ConstantProvider.GetInt(62));
+		DataGridViewButtonCell outlineButton = (DataGridViewButtonCell)this.ColumnCell(row, this.hiddenOutlineBrushColumn);
+		CellStyleApplier.Apply(outlineButton, outline);
+		CellValueWriter.Write(outlineButton, ButtonTextProvider.GetText(outline));
+		ColumnValueSetter.Set(this.hiddenOutlineBrushColumn, ConstantProvider.GetInt(42));
 		// These cells read from the edge itself, not from the group's setting.
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2707), ItemRatingReader.Read(edge));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2741), ItemNotesReader.Read(edge));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2707), ItemRatingReader.Read(edge));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2741), ItemNotesReader.Read(edge));
 
-		var ownerSetting = ItemOwnerReader.Read(edge);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2200), ItemEnabledReader.Read(ownerSetting));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2225), ItemBoolReader.Read(ownerSetting));
-		ColumnValueSetter.Set(this.ColumnCheckG, ConstantProvider.GetInt(62));
-		DataGridViewButtonCell flagButton = (DataGridViewButtonCell)this.ColumnCell(row, this.flagButtonColumn);
-		CellStyleApplier.Apply(flagButton, ownerSetting);
-		CellValueWriter.Write(flagButton, ButtonTextProvider.GetText(ownerSetting));
-		ColumnValueSetter.Set(this.flagButtonColumn, ConstantProvider.GetInt(42));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5426), ItemLinkReader.Read(edge));
+		var objectSetting = ItemOwnerReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2200), ItemEnabledReader.Read(objectSetting));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2225), ItemBoolReader.Read(objectSetting));
+		ColumnValueSetter.Set(this.hiddenObjectIndividualColumn, ConstantProvider.GetInt(62));
+		DataGridViewButtonCell objectButton = (DataGridViewButtonCell)this.ColumnCell(row, this.hiddenObjectBrushColumn);
+		CellStyleApplier.Apply(objectButton, objectSetting);
+		CellValueWriter.Write(objectButton, ButtonTextProvider.GetText(objectSetting));
+		ColumnValueSetter.Set(this.hiddenObjectBrushColumn, ConstantProvider.GetInt(42));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 5426), ItemLinkReader.Read(edge));
 
-		var dateSetting = ItemDateReader.Read(edge);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 3057), ItemEnabledReader.Read(dateSetting));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2964), ItemBoolReader.Read(dateSetting));
-		ColumnValueSetter.Set(this.ColumnCheckK, ConstantProvider.GetInt(62));
-		DataGridViewButtonCell enableButton = (DataGridViewButtonCell)this.ColumnCell(row, this.enableButtonColumn);
-		CellStyleApplier.Apply(enableButton, dateSetting);
-		CellValueWriter.Write(enableButton, ButtonTextProvider.GetText(dateSetting));
-		ColumnValueSetter.Set(this.enableButtonColumn, ConstantProvider.GetInt(42));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2628), ItemPriorityReader.Read(edge));
+		var intersection = ItemDateReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 3057), ItemEnabledReader.Read(intersection));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2964), ItemBoolReader.Read(intersection));
+		ColumnValueSetter.Set(this.hiddenIntersectionIndividualColumn, ConstantProvider.GetInt(62));
+		DataGridViewButtonCell intersectionButton = (DataGridViewButtonCell)this.ColumnCell(row, this.hiddenIntersectionBrushColumn);
+		CellStyleApplier.Apply(intersectionButton, intersection);
+		CellValueWriter.Write(intersectionButton, ButtonTextProvider.GetText(intersection));
+		ColumnValueSetter.Set(this.hiddenIntersectionBrushColumn, ConstantProvider.GetInt(42));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2628), ItemPriorityReader.Read(edge));
 
-		var countSetting = ItemCountReader.Read(edge);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2940), ItemEnabledReader.Read(countSetting));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2845), ItemBoolReader.Read(countSetting));
-		ColumnValueSetter.Set(this.ColumnCheckO, ConstantProvider.GetInt(62));
-		DataGridViewButtonCell reviewButton = (DataGridViewButtonCell)this.ColumnCell(row, this.reviewButtonColumn);
-		CellStyleApplier.Apply(reviewButton, countSetting);
-		CellValueWriter.Write(reviewButton, ButtonTextProvider.GetText(countSetting));
-		ColumnValueSetter.Set(this.reviewButtonColumn, ConstantProvider.GetInt(42));
+		var smoothingGroupBoundary = ItemCountReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2940), ItemEnabledReader.Read(smoothingGroupBoundary));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2845), ItemBoolReader.Read(smoothingGroupBoundary));
+		ColumnValueSetter.Set(this.hiddenSmoothingGroupBoundaryIndividualColumn, ConstantProvider.GetInt(62));
+		DataGridViewButtonCell smoothingGroupBoundaryButton = (DataGridViewButtonCell)this.ColumnCell(row, this.hiddenSmoothingGroupBoundaryBrushColumn);
+		CellStyleApplier.Apply(smoothingGroupBoundaryButton, smoothingGroupBoundary);
+		CellValueWriter.Write(smoothingGroupBoundaryButton, ButtonTextProvider.GetText(smoothingGroupBoundary));
+		ColumnValueSetter.Set(this.hiddenSmoothingGroupBoundaryBrushColumn, ConstantProvider.GetInt(42));
 
-		var statusSetting = ItemStatusReader.Read(edge);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2592), ItemEnabledReader.Read(statusSetting));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5579), ItemBoolReader.Read(statusSetting));
-		ColumnValueSetter.Set(this.ColumnCheckR, ConstantProvider.GetInt(62));
-		DataGridViewButtonCell exportButton = (DataGridViewButtonCell)this.ColumnCell(row, this.exportButtonColumn);
-		CellStyleApplier.Apply(exportButton, statusSetting);
-		CellValueWriter.Write(exportButton, ButtonTextProvider.GetText(statusSetting));
-		ColumnValueSetter.Set(this.exportButtonColumn, ConstantProvider.GetInt(42));
+		var mtlIdBoundary = ItemStatusReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2592), ItemEnabledReader.Read(mtlIdBoundary));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 5579), ItemBoolReader.Read(mtlIdBoundary));
+		ColumnValueSetter.Set(this.hiddenMtlIdBoundaryIndividualColumn, ConstantProvider.GetInt(62));
+		DataGridViewButtonCell mtlIdBoundaryButton = (DataGridViewButtonCell)this.ColumnCell(row, this.hiddenMtlIdBoundaryBrushColumn);
+		CellStyleApplier.Apply(mtlIdBoundaryButton, mtlIdBoundary);
+		CellValueWriter.Write(mtlIdBoundaryButton, ButtonTextProvider.GetText(mtlIdBoundary));
+		ColumnValueSetter.Set(this.hiddenMtlIdBoundaryBrushColumn, ConstantProvider.GetInt(42));
 
-		var pathSetting = ItemPathReader.Read(edge);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5450), ItemEnabledReader.Read(pathSetting));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5487), ItemBoolReader.Read(pathSetting));
-		ColumnValueSetter.Set(this.ColumnCheckU, ConstantProvider.GetInt(62));
-		DataGridViewButtonCell archiveButton = (DataGridViewButtonCell)this.ColumnCell(row, this.archiveButtonColumn);
-		CellStyleApplier.Apply(archiveButton, pathSetting);
-		CellValueWriter.Write(archiveButton, ButtonTextProvider.GetText(pathSetting));
-		ColumnValueSetter.Set(this.archiveButtonColumn, ConstantProvider.GetInt(42));
+		var selectedEdge = ItemPathReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 5450), ItemEnabledReader.Read(selectedEdge));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 5487), ItemBoolReader.Read(selectedEdge));
+		ColumnValueSetter.Set(this.hiddenSelectedEdgeIndividualColumn, ConstantProvider.GetInt(62));
+		DataGridViewButtonCell selectedEdgeButton = (DataGridViewButtonCell)this.ColumnCell(row, this.hiddenSelectedEdgeBrushColumn);
+		CellStyleApplier.Apply(selectedEdgeButton, selectedEdge);
+		CellValueWriter.Write(selectedEdgeButton, ButtonTextProvider.GetText(selectedEdge));
+		ColumnValueSetter.Set(this.hiddenSelectedEdgeBrushColumn, ConstantProvider.GetInt(42));
 
-		var sizeSetting = ItemSizeReader.Read(edge);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5406), ItemEnabledReader.Read(sizeSetting));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2789), ItemBoolReader.Read(sizeSetting));
-		ColumnValueSetter.Set(this.ColumnCheckX, ConstantProvider.GetInt(62));
-		DataGridViewButtonCell publishButton = (DataGridViewButtonCell)this.ColumnCell(row, this.publishButtonColumn);
-		CellStyleApplier.Apply(publishButton, sizeSetting);
-		CellValueWriter.Write(publishButton, ButtonTextProvider.GetText(sizeSetting));
-		ColumnValueSetter.Set(this.publishButtonColumn, ConstantProvider.GetInt(42));
+		var normalAngle = ItemSizeReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 5406), ItemEnabledReader.Read(normalAngle));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2789), ItemBoolReader.Read(normalAngle));
+		ColumnValueSetter.Set(this.hiddenNormalAngleIndividualColumn, ConstantProvider.GetInt(62));
+		DataGridViewButtonCell normalAngleButton = (DataGridViewButtonCell)this.ColumnCell(row, this.hiddenNormalAngleBrushColumn);
+		CellStyleApplier.Apply(normalAngleButton, normalAngle);
+		CellValueWriter.Write(normalAngleButton, ButtonTextProvider.GetText(normalAngle));
+		ColumnValueSetter.Set(this.hiddenNormalAngleBrushColumn, ConstantProvider.GetInt(42));
 
-		var flagSetting = ItemFlagReader.Read(edge);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2656), ItemEnabledReader.Read(flagSetting));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 2683), ItemBoolReader.Read(flagSetting));
-		ColumnValueSetter.Set(this.ColumnCheckPc, ConstantProvider.GetInt(62));
-		DataGridViewButtonCell deleteButton = (DataGridViewButtonCell)this.ColumnCell(row, this.deleteButtonColumn);
-		CellStyleApplier.Apply(deleteButton, flagSetting);
-		CellValueWriter.Write(deleteButton, ButtonTextProvider.GetText(flagSetting));
-		ColumnValueSetter.Set(this.deleteButtonColumn, ConstantProvider.GetInt(42));
+		var wireframe = ItemFlagReader.Read(edge);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2656), ItemEnabledReader.Read(wireframe));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 2683), ItemBoolReader.Read(wireframe));
+		ColumnValueSetter.Set(this.hiddenWireframeIndividualColumn, ConstantProvider.GetInt(62));
+		DataGridViewButtonCell wireframeButton = (DataGridViewButtonCell)this.ColumnCell(row, this.hiddenWireframeBrushColumn);
+		CellStyleApplier.Apply(wireframeButton, wireframe);
+		CellValueWriter.Write(wireframeButton, ButtonTextProvider.GetText(wireframe));
+		ColumnValueSetter.Set(this.hiddenWireframeBrushColumn, ConstantProvider.GetInt(42));
 
 		// The text cells are built with this control passed in, unlike the checkbox and button
 		// cells.
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 2916), ErrorMessageBuilder.Build(this, ItemTagReader.Read(edge)));
-		ColumnValueSetter.Set(this.ColumnTextZ, ConstantProvider.GetInt(3));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 2765), ErrorMessageBuilder.Build(this, ItemTitleReader.Read(edge)));
-		ColumnValueSetter.Set(this.ColumnTextPa, ConstantProvider.GetInt(3));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 2916), ErrorMessageBuilder.Build(this, ItemTagReader.Read(edge)));
+		ColumnValueSetter.Set(this.hiddenEdgeMaxColumn, ConstantProvider.GetInt(3));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 2765), ErrorMessageBuilder.Build(this, ItemTitleReader.Read(edge)));
+		ColumnValueSetter.Set(this.hiddenEdgeMinColumn, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
 	/// Fills the near and far halves of one row. Both halves write the same five cells in the same
 	/// order, only into different columns.
 	/// </summary>
-	private void FillSecondaryRow(IAttenuationSetting attenuation, PageNode row)
+	private void FillVisibleLineAttenuation(IAttenuationSetting attenuation, PageNode row)
 	{
-		var nearTarget = CellValueTarget.Get(attenuation);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5506), StateReader.Read(nearTarget));
+		var sizeReduction = CellValueTarget.Get(attenuation);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 5506), StateReader.Read(sizeReduction));
 		// Every numeric cell is formatted with the sheet's font metrics, read fresh for each cell.
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5345), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(nearTarget)));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 5345), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(sizeReduction)));
 		ColumnValueSetter.Set(this.NameColumn2, ConstantProvider.GetInt(3));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5532), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(nearTarget)));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 5532), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(sizeReduction)));
 		ColumnValueSetter.Set(this.FormulaColumn2, ConstantProvider.GetInt(3));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5185), StatusLookup.Lookup(nearTarget));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5160), SizeFormatter.Format(nearTarget));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 5185), StatusLookup.Lookup(sizeReduction));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 5160), SizeFormatter.Format(sizeReduction));
 		ColumnValueSetter.Set(this.AmountColumn, ConstantProvider.GetInt(20));
 
-		var farTarget = CellOwnerLookup.Lookup(attenuation);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5209), StateReader.Read(farTarget));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5312), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(farTarget)));
-		ColumnValueSetter.Set(this.LabelColumn, ConstantProvider.GetInt(3));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5149), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(farTarget)));
-		ColumnValueSetter.Set(this.QuantityColumnAlt, ConstantProvider.GetInt(3));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5232), StatusLookup.Lookup(farTarget));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5546), SizeFormatter.Format(farTarget));
-		ColumnValueSetter.Set(this.AmountColumnAlt, ConstantProvider.GetInt(20));
+		var alphaReduction = CellOwnerLookup.Lookup(attenuation);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 5209), StateReader.Read(alphaReduction));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 5312), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(alphaReduction)));
+		ColumnValueSetter.Set(this.visibleAlphaReductionStartColumn, ConstantProvider.GetInt(3));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 5149), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(alphaReduction)));
+		ColumnValueSetter.Set(this.visibleAlphaReductionEndColumn, ConstantProvider.GetInt(3));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 5232), StatusLookup.Lookup(alphaReduction));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 5546), SizeFormatter.Format(alphaReduction));
+		ColumnValueSetter.Set(this.visibleAlphaReductionObjectColumn, ConstantProvider.GetInt(20));
 	}
 
 	/// <summary>
-	/// Same layout as FillSecondaryRow but with its own column keys and columns. A cell added to
+	/// Same layout as FillVisibleLineAttenuation but with its own column keys and columns. A cell added to
 	/// one should be mirrored in the other.
 	/// </summary>
-	private void FillTertiaryRow(IAttenuationSetting attenuation, PageNode row)
+	private void FillHiddenLineAttenuation(IAttenuationSetting attenuation, PageNode row)
 	{
-		var nearTarget = CellValueTarget.Get(attenuation);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5373), StateReader.Read(nearTarget));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5941), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(nearTarget)));
-		ColumnValueSetter.Set(this.NameColumnB, ConstantProvider.GetInt(3));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 6036), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(nearTarget)));
-		ColumnValueSetter.Set(this.QuantityColumnB, ConstantProvider.GetInt(3));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 6014), StatusLookup.Lookup(nearTarget));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 6130), SizeFormatter.Format(nearTarget));
-		ColumnValueSetter.Set(this.AmountColumnB, ConstantProvider.GetInt(20));
+		var sizeReduction = CellValueTarget.Get(attenuation);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 5373), StateReader.Read(sizeReduction));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 5941), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(sizeReduction)));
+		ColumnValueSetter.Set(this.hiddenSizeReductionStartColumn, ConstantProvider.GetInt(3));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 6036), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(sizeReduction)));
+		ColumnValueSetter.Set(this.hiddenSizeReductionEndColumn, ConstantProvider.GetInt(3));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 6014), StatusLookup.Lookup(sizeReduction));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 6130), SizeFormatter.Format(sizeReduction));
+		ColumnValueSetter.Set(this.hiddenSizeReductionObjectColumn, ConstantProvider.GetInt(20));
 
-		var farTarget = CellOwnerLookup.Lookup(attenuation);
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 5298), StateReader.Read(farTarget));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5971), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(farTarget)));
-		ColumnValueSetter.Set(this.CodeColumn, ConstantProvider.GetInt(3));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5904), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(farTarget)));
-		ColumnValueSetter.Set(this.NameColumn3, ConstantProvider.GetInt(3));
-		CellValueWriter.Write((DataGridViewCheckBoxCell)this.SecondaryCell(row, 6091), StatusLookup.Lookup(farTarget));
-		CellValueWriter.Write((DataGridViewTextBoxCell)this.SecondaryCell(row, 5265), SizeFormatter.Format(farTarget));
-		ColumnValueSetter.Set(this.AmountColumnC, ConstantProvider.GetInt(20));
+		var alphaReduction = CellOwnerLookup.Lookup(attenuation);
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 5298), StateReader.Read(alphaReduction));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 5971), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)ValidatorResolver.Resolve(alphaReduction)));
+		ColumnValueSetter.Set(this.hiddenAlphaReductionStartColumn, ConstantProvider.GetInt(3));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 5904), FloatConverter.Convert(FontMetricsReader.Read(this.sheet), (float)HeightRounder.Round(alphaReduction)));
+		ColumnValueSetter.Set(this.hiddenAlphaReductionEndColumn, ConstantProvider.GetInt(3));
+		CellValueWriter.Write((DataGridViewCheckBoxCell)this.LineGridCell(row, 6091), StatusLookup.Lookup(alphaReduction));
+		CellValueWriter.Write((DataGridViewTextBoxCell)this.LineGridCell(row, 5265), SizeFormatter.Format(alphaReduction));
+		ColumnValueSetter.Set(this.hiddenAlphaReductionObjectColumn, ConstantProvider.GetInt(20));
 	}
 
 	/// <summary>
 	/// Rebuilds a row for each node of the root's list that the name box lists, then writes the count
-	/// into PositionLabel.
+	/// into materialCountLabel.
 	/// </summary>
-	private void LoadRows()
+	private void LoadMaterialRows()
 	{
 		DataLoader.Load();
 		IRootNode root = RowSetFactory.Create(ControlHost.GetHost(this));
@@ -214,7 +214,7 @@ public sealed partial class GradationGrid : UserControl
 				int number = rowNumber;
 				rowNumber = number + ConstantProvider.GetInt(0);
 				CellValueWriter.Write(numberCell, number);
-				ColumnValueSetter.Set(this.commentTextColumn, ConstantProvider.GetInt(7));
+				ColumnValueSetter.Set(this.materialOrderColumn, ConstantProvider.GetInt(7));
 
 				var slot = ColumnSlotProvider.Get(row);
 				// AccentColor must be set on the slot before the next line, which reads
@@ -231,20 +231,20 @@ public sealed partial class GradationGrid : UserControl
 				FillReflection(DetailKeyReader.Read(basicSetting), row);
 				FillStrokeAnm(DetailSourceReader.Read(basicSetting), row);
 				FillOther(SummaryKeyReader.Read(basicSetting), row);
-				FillLookupRow(SummarySourceReader.Read(basicSetting), row);
+				FillNitrousViewport(SummarySourceReader.Read(basicSetting), row);
 
 				IMtlAdvancedSetting advancedSetting = RowHandleReader.Read(node);
 				FillGradationOffset(FooterKeyReader.Read(advancedSetting), row);
-				FillCheckCell(AltKeyReader.Read(advancedSetting), row);
-				FillActionCells(AltSourceReader.Read(advancedSetting), row);
-				FillPriceRows(HeaderKeyReader.Read(advancedSetting), row);
-				FillStatusCell(HeaderSourceReader.Read(advancedSetting), row);
-				FillTotalRow(GroupKeyReader.Read(advancedSetting), row);
-				FillDetailRow(GroupSourceReader.Read(advancedSetting), row);
+				FillHighlightDesign(AltKeyReader.Read(advancedSetting), row);
+				FillShadowBlend(AltSourceReader.Read(advancedSetting), row);
+				FillLightColor(HeaderKeyReader.Read(advancedSetting), row);
+				FillLightInfluence(HeaderSourceReader.Read(advancedSetting), row);
+				FillTransparentMtl(GroupKeyReader.Read(advancedSetting), row);
+				FillZoneAntialiasing(GroupSourceReader.Read(advancedSetting), row);
 
 				ILineFuncSetting lineFuncSetting = RecordKeyReader.Read(node);
-				FillValueRow(RecordKeyResolver.Resolve(lineFuncSetting), row);
-				FillOptionRow(FlagKeyReader.Read(lineFuncSetting), row);
+				FillReplaceLineColor(RecordKeyResolver.Resolve(lineFuncSetting), row);
+				FillMtlEdgeDetection(FlagKeyReader.Read(lineFuncSetting), row);
 
 				// Label text and status icon both come from the node's handle, read separately for
 				// each cell.
@@ -261,14 +261,14 @@ public sealed partial class GradationGrid : UserControl
 		ShowPage(ScrollOffset);
 		// Written after the loop, so the label shows the final counter even if rows were skipped
 		// by the lookup. The counter is passed by ref to the converter.
-		ColumnHeaderWriter2.Write(this.PositionLabel, KeyLookup.Lookup(ResourceLookup.GetText(EncodedStringTable.GetString(6064)), IntToStringConverter.Convert(ref this.rowCounter)));
+		ColumnHeaderWriter2.Write(this.materialCountLabel, KeyLookup.Lookup(ResourceLookup.GetText(EncodedStringTable.GetString(6064)), IntToStringConverter.Convert(ref this.rowCounter)));
 	}
 
 	/// <summary>
-	/// Builds secondaryGrid's line tree from the line manager's root: a row per line filled from its
+	/// Builds lineGrid's line tree from the line manager's root: a row per line filled from its
 	/// own settings, under it a row per line set filled from the set's settings, and under that a
 	/// row per object and material.
-	/// Each row keeps its node and, in ascendingColumn, its position in the scene's order. Open
+	/// Each row keeps its node and, in lineOrderColumn, its position in the scene's order. Open
 	/// lines are expanded once their rows are in place; RebuildGrid then opens the open line sets.
 	/// </summary>
 	private void LoadLineRows()
@@ -279,12 +279,12 @@ public sealed partial class GradationGrid : UserControl
 			PageNode row = RowSelector.Select(rows, NameResolver.GetName(node));
 			row.Image = this.thumbnailList.Images[node.NType - ConstantProvider.GetInt(7)];
 			ColumnValueSetter.Set(row, node);
-			CellValueWriter.Write(this.ColumnCell(row, this.ascendingColumn), rowNumber++);
+			CellValueWriter.Write(this.ColumnCell(row, this.lineOrderColumn), rowNumber++);
 			return row;
 		}
 		foreach (INode line in RecordSource.GetNodes(GridSourceProvider.kxq(GridOwnerProvider.GetOwner(this))).Where(IsListed))
 		{
-			PageNode lineRow = AddRow(RowSourceReader.Read(this.secondaryGrid), line);
+			PageNode lineRow = AddRow(RowSourceReader.Read(this.lineGrid), line);
 			// Column group D1, the line's own settings, in the cells and column kinds that
 			// ApplyCellChange reads: the size type's value member, checks, whole numbers and
 			// formatted numbers.
@@ -310,15 +310,15 @@ public sealed partial class GradationGrid : UserControl
 				ILinesetSettings settings = BindingResolver.Resolve(lineset);
 				// Column groups D2 to D8 in order: ID, visible brush, visible edges, visible
 				// attenuation, hidden brush, hidden edges, hidden attenuation.
-				RenderCheckCells(settings.LinesetID, linesetRow);
-				RenderValueCells(cac.ljb(settings), linesetRow);
-				RenderActionCells(SettingsResolver.Resolve(settings), linesetRow);
-				FillSecondaryRow(CellOwnerResolver.Resolve(settings), linesetRow);
-				RenderOrderCells(BindingUnwrapper.Unwrap(settings), linesetRow);
-				FillPrimaryRow(ParamBlockReader.Read(settings), linesetRow);
-				FillTertiaryRow(CellLookup.Lookup(settings), linesetRow);
-				CellValueWriter.Write(this.ColumnCell(linesetRow, this.codeColumn), ValueFormatter.Format(ValueWrapperReader.Read(settings)));
-				CellStyleApplier.Apply(this.ColumnCell(linesetRow, this.colName), IconLookup.Lookup(ValueUnwrapper.Unwrap(ValueWrapperReader.Read(settings)), -1, -1));
+				FillLinesetId(settings.LinesetID, linesetRow);
+				FillVisibleLineBrush(cac.ljb(settings), linesetRow);
+				FillVisibleLineEdgeDetection(SettingsResolver.Resolve(settings), linesetRow);
+				FillVisibleLineAttenuation(CellOwnerResolver.Resolve(settings), linesetRow);
+				FillHiddenLineBrush(BindingUnwrapper.Unwrap(settings), linesetRow);
+				FillHiddenLineEdgeDetection(ParamBlockReader.Read(settings), linesetRow);
+				FillHiddenLineAttenuation(CellLookup.Lookup(settings), linesetRow);
+				CellValueWriter.Write(this.ColumnCell(linesetRow, this.linesetCommentColumn), ValueFormatter.Format(ValueWrapperReader.Read(settings)));
+				CellStyleApplier.Apply(this.ColumnCell(linesetRow, this.linesetLabelColorColumn), IconLookup.Lookup(ValueUnwrapper.Unwrap(ValueWrapperReader.Read(settings)), -1, -1));
 				foreach (INode child in RecordSource.GetNodes(lineset).Where(IsListed))
 				{
 					AddRow(NodeChildrenReader.GetChildren(linesetRow), child);
@@ -329,6 +329,6 @@ public sealed partial class GradationGrid : UserControl
 				RowExpander.Expand(lineRow);
 			}
 		}
-		ColumnValueSetter.Set(this.ascendingColumn, ConstantProvider.GetInt(7));
+		ColumnValueSetter.Set(this.lineOrderColumn, ConstantProvider.GetInt(7));
 	}
 }

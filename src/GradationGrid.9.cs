@@ -76,7 +76,7 @@ public sealed partial class GradationGrid : UserControl
 
 	/// <summary>
 	/// Copies the shading of the zone list. The zone slots of the current page are filled for all
-	/// rows at once by ShowPage, after LoadRows has filled every row.
+	/// rows at once by ShowPage, after LoadMaterialRows has filled every row.
 	/// </summary>
 	private void FillZoneList(IZoneListSetting e, PageNode m)
 	{
@@ -152,35 +152,35 @@ public sealed partial class GradationGrid : UserControl
 	/// Copies the highlight settings into the row: the enabled flag, then the two amounts as text,
 	/// and sets the column values around them.
 	/// </summary>
-	private void FillCheckCell(IHighlightDesignSetting e, PageNode m)
+	private void FillHighlightDesign(IHighlightDesignSetting e, PageNode m)
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4270),
 		                      HighlightEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(textColumnD, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(highlightDesignInfluenceColumn, ConstantProvider.GetInt(3));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4934),
 		                      ErrorMessageBuilder.Build(this, HighlightFirstAmountAccessor.Get(e)));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4952),
 		                      ErrorMessageBuilder.Build(this, HighlightSecondAmountAccessor.Get(e)));
-		ColumnValueSetter.Apply(ColumnSecondText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(highlightDesignRotateColumn, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
 	/// Copies the shadow blend settings: the enabled flag, the map as text and as a button, the
 	/// blend mode as an icon, a combo choice and text, and the related column values.
 	/// </summary>
-	private void FillActionCells(IShadowBlendSetting e, PageNode m)
+	private void FillShadowBlend(IShadowBlendSetting e, PageNode m)
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4976),
 		                      ShadowBlendEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(ColumnActionButton, ConstantProvider.GetInt(54));
+		ColumnValueSetter.Apply(shadowBlendMapButtonColumn, ConstantProvider.GetInt(54));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4876),
 		                      ErrorMessageBuilder.Build(this, TextWrapper.Wrap(ShadowBlendMapAccessor.Get(e))));
 		// The icon for the mode cell is looked up with the indices of the flag-check and
 		// action-button columns; the other icon lookups here pass -1 for both.
 		CellStyleApplier.Apply(GetRowCell<DataGridViewTextBoxCell>(m, 4897),
 		                       IconLookup.Find(ValueConverter.Convert(ShadowBlendModeAccessor.Get(e)),
-		                                       ColumnHandleProvider.GetIndex(ColumnFlagCheck),
-		                                       ColumnHandleProvider.GetIndex(ColumnActionButton)));
+		                                       ColumnHandleProvider.GetIndex(shadowBlendMapOnColumn),
+		                                       ColumnHandleProvider.GetIndex(shadowBlendMapButtonColumn)));
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4922),
 		                      MapEnabledReader.Read(ShadowBlendMapAccessor.Get(e)));
 
@@ -190,10 +190,10 @@ public sealed partial class GradationGrid : UserControl
 		// order.
 		int modeIndex = (int)ParameterValueReader.Read(ShadowBlendModeAccessor.Get(e));
 		CellValueWriter.Write(modeCell, StringBuilderText.ToText(DataRowReader.GetItem(
-			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(blendModeColumn3), modeIndex) as DataRowView),
+			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(shadowBlendModeColumn), modeIndex) as DataRowView),
 			ConstantProvider.GetInt(0))));
 
-		ColumnValueSetter.Apply(ColumnThirdText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(shadowBlendAmountColumn, ConstantProvider.GetInt(3));
 
 		// The button cell shows the map's name and also takes its style from the map itself.
 		DataGridViewButtonCell mapCell = GetRowCell<DataGridViewButtonCell>(m, 5097);
@@ -202,30 +202,30 @@ public sealed partial class GradationGrid : UserControl
 
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 5113),
 		                      ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(ShadowBlendModeAccessor.Get(e))));
-		ColumnValueSetter.Apply(ColumnFourthText, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(ColumnFifthText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(shadowBlendColorColumn, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(shadowBlendMapAmountColumn, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
 	/// Copies the light colour settings: two enabled flags, the mode as a combo choice, the amount
 	/// and mode as text, the amount's icon and one check box per entry in the flag list.
 	/// </summary>
-	private void FillPriceRows(ILightColorSetting e, PageNode m)
+	private void FillLightColor(ILightColorSetting e, PageNode m)
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 5010),
 		                      LightColorEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(ColumnSeventhText, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(ColumnSixthText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(lightColorReplaceColorColumn, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(lightColorBlendAmountColumn, ConstantProvider.GetInt(3));
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 5039),
 		                      LightColorSecondEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(ColumnEighthText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(lightColorReplaceAmountColumn, ConstantProvider.GetInt(3));
 
 		DataGridViewComboBoxCell modeCell = GetRowCell<DataGridViewComboBoxCell>(m, 4677);
-		// Same lookup as the shadow blend mode, but against secondBlendModeColumn's source; an
+		// Same lookup as the shadow blend mode, but against lightColorBlendModeColumn's source; an
 		// index past the end of that source fails before any text is written.
 		int modeIndex = (int)ParameterValueReader.Read(LightColorModeAccessor.Get(e));
 		CellValueWriter.Write(modeCell, StringBuilderText.ToText(DataRowReader.GetItem(
-			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(secondBlendModeColumn), modeIndex) as DataRowView),
+			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(lightColorBlendModeColumn), modeIndex) as DataRowView),
 			ConstantProvider.GetInt(0))));
 
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4699),
@@ -258,7 +258,7 @@ public sealed partial class GradationGrid : UserControl
 	/// <summary>
 	/// Only the enabled flag of the light influence setting has a cell in the row.
 	/// </summary>
-	private void FillStatusCell(ILightInfluenceSetting e, PageNode m)
+	private void FillLightInfluence(ILightInfluenceSetting e, PageNode m)
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4818),
 		                      LightInfluenceEnabledAccessor.Get(e));
@@ -268,16 +268,16 @@ public sealed partial class GradationGrid : UserControl
 	/// Copies the transparency settings: the enabled flag, whether the map is enabled, the map as
 	/// text and as a styled button.
 	/// </summary>
-	private void FillTotalRow(ITransparentMtlSetting e, PageNode m)
+	private void FillTransparentMtl(ITransparentMtlSetting e, PageNode m)
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4843),
 		                      TransparentMtlEnabledAccessor.Get(e));
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4750),
 		                      MapEnabledReader.Read(TransparentMtlMapAccessor.Get(e)));
-		ColumnValueSetter.Apply(ColumnNinthText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(transparentMtlMapAmountColumn, ConstantProvider.GetInt(3));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4774),
 		                      ErrorMessageBuilder.Build(this, TextWrapper.Wrap(TransparentMtlMapAccessor.Get(e))));
-		ColumnValueSetter.Apply(ColumnOptionButton, ConstantProvider.GetInt(54));
+		ColumnValueSetter.Apply(transparentMtlMapButtonColumn, ConstantProvider.GetInt(54));
 
 		DataGridViewButtonCell mapCell = GetRowCell<DataGridViewButtonCell>(m, 4797);
 		CellValueWriter.Write(mapCell, MapNameReader.Read(TransparentMtlMapAccessor.Get(e)));
@@ -287,53 +287,53 @@ public sealed partial class GradationGrid : UserControl
 	/// <summary>
 	/// Copies the zone antialiasing enabled flag and amount.
 	/// </summary>
-	private void FillDetailRow(IZoneAntialiasingSetting e, PageNode m)
+	private void FillZoneAntialiasing(IZoneAntialiasingSetting e, PageNode m)
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 7511),
 		                      ZoneAntialiasingEnabledAccessor.Get(e));
 		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 7521),
 		                      ErrorMessageBuilder.Build(this, ZoneAntialiasingAmountAccessor.Get(e)));
-		ColumnValueSetter.Apply(ColumnTenthText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(zoneAntialiasingAmountColumn, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
 	/// Fills eight line-colour groups, each with its own enabled, amount and colour column ids, and
 	/// then sets the column values in alternating pairs.
 	/// </summary>
-	private void FillValueRow(IReplaceLineColorSetting e, PageNode m)
+	private void FillReplaceLineColor(IReplaceLineColorSetting e, PageNode m)
 	{
-		FillLineCells(m, ReplaceLineFirstAccessor.Get(e), 7545, 7366, 7390);
-		FillLineCells(m, ReplaceLineSecondAccessor.Get(e), 7951, 8019, 7952);
-		FillLineCells(m, ReplaceLineThirdAccessor.Get(e), 7991, 8044, 7242);
-		FillLineCells(m, ReplaceLineFourthAccessor.Get(e), 7477, 7412, 7627);
-		FillLineCells(m, ReplaceLineFifthAccessor.Get(e), 7275, 8130, 7336);
-		FillLineCells(m, ReplaceLineSixthAccessor.Get(e), 7582, 7317, 7593);
-		FillLineCells(m, ReplaceLineSeventhAccessor.Get(e), 7671, 7168, 7204);
-		FillLineCells(m, ReplaceLineEighthAccessor.Get(e), 7433, 7555, 7452);
+		FillEdgeColorCells(m, ReplaceLineFirstAccessor.Get(e), 7545, 7366, 7390);
+		FillEdgeColorCells(m, ReplaceLineSecondAccessor.Get(e), 7951, 8019, 7952);
+		FillEdgeColorCells(m, ReplaceLineThirdAccessor.Get(e), 7991, 8044, 7242);
+		FillEdgeColorCells(m, ReplaceLineFourthAccessor.Get(e), 7477, 7412, 7627);
+		FillEdgeColorCells(m, ReplaceLineFifthAccessor.Get(e), 7275, 8130, 7336);
+		FillEdgeColorCells(m, ReplaceLineSixthAccessor.Get(e), 7582, 7317, 7593);
+		FillEdgeColorCells(m, ReplaceLineSeventhAccessor.Get(e), 7671, 7168, 7204);
+		FillEdgeColorCells(m, ReplaceLineEighthAccessor.Get(e), 7433, 7555, 7452);
 
-		ColumnValueSetter.Apply(ColumnEleventhText, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(ColumnTwelfthText, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(ColumnThirteenthText, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(ColumnFourteenthText, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(ColumnFifteenthText, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(ColumnSixteenthText, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(ColumnSeventeenthText, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(ColumnEighteenthText, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(ColumnNineteenthText, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(ColumnTwentiethText, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(ColumnTwentyFirstText, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(ColumnTwentySecondText, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(ColumnTwentyThirdText, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(ColumnTwentyFourthText, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(ColumnTwentyFifthText, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(ColumnLastText, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(replaceOutlineColorColumn, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(replaceOutlineAmountColumn, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(replaceObjectColorColumn, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(replaceObjectAmountColumn, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(replaceIntersectionColorColumn, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(replaceIntersectionAmountColumn, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(replaceSmoothingGroupBoundaryColorColumn, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(replaceSmoothingGroupBoundaryAmountColumn, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(replaceMtlIdBoundaryColorColumn, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(replaceMtlIdBoundaryAmountColumn, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(replaceSelectedEdgeColorColumn, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(replaceSelectedEdgeAmountColumn, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(replaceNormalAngleColorColumn, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(replaceNormalAngleAmountColumn, ConstantProvider.GetInt(3));
+		ColumnValueSetter.Apply(replaceWireframeColorColumn, ConstantProvider.GetInt(31));
+		ColumnValueSetter.Apply(replaceWireframeAmountColumn, ConstantProvider.GetInt(3));
 	}
 
 	/// <summary>
 	/// Each line group writes an enabled check box, an amount text and a colour icon; the three ids
 	/// must name columns of those three cell types.
 	/// </summary>
-	private void FillLineCells(PageNode m, object line, int enabledNameId, int amountNameId, int colorNameId)
+	private void FillEdgeColorCells(PageNode m, object line, int enabledNameId, int amountNameId, int colorNameId)
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, enabledNameId),
 		                      ReplaceLineEnabledReader.Get(line));
@@ -346,7 +346,7 @@ public sealed partial class GradationGrid : UserControl
 	/// <summary>
 	/// Copies four edge-detection check boxes, with the first one holding the overall enabled flag.
 	/// </summary>
-	private void FillOptionRow(IMtlEdgeDetectionSetting e, PageNode m)
+	private void FillMtlEdgeDetection(IMtlEdgeDetectionSetting e, PageNode m)
 	{
 		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 8175),
 		                      EdgeDetectionEnabledAccessor.Get(e));

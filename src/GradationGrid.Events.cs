@@ -69,8 +69,8 @@ public sealed partial class GradationGrid : UserControl {
         if(gridView.EndEdit()) {
             gridView.Update();
         }
-        if(secondaryGrid.EndEdit()) {
-            secondaryGrid.Update();
+        if(lineGrid.EndEdit()) {
+            lineGrid.Update();
         }
         ApplyCellColor();
         ApplyCellColor();
@@ -80,8 +80,8 @@ public sealed partial class GradationGrid : UserControl {
         if(gridView.EndEdit()) {
             gridView.Update();
         }
-        if(secondaryGrid.EndEdit()) {
-            secondaryGrid.Update();
+        if(lineGrid.EndEdit()) {
+            lineGrid.Update();
         }
         ApplyCellColor();
         ApplyCellColor();
@@ -169,7 +169,7 @@ public sealed partial class GradationGrid : UserControl {
     private void OnTabSelecting(object sender, TabControlCancelEventArgs e) {
         // The locked tab is blocked only once isReady is set. Before that, every tab can be
         // selected.
-        e.Cancel = isReady && e.TabPage == lockedTab;
+        e.Cancel = isReady && e.TabPage == viewportTab;
     }
 
     #endregion
@@ -228,21 +228,21 @@ public sealed partial class GradationGrid : UserControl {
         refreshTimer3.Stop();
         // This runs from a timer that has just been stopped, so it fires at most once per start.
         // It does nothing until both grids exist and a cell event has been recorded.
-        if(secondaryGrid == null || gridView == null || lastCellArgs == null) {
+        if(lineGrid == null || gridView == null || lastCellArgs == null) {
             return;
         }
         // EndEdit is evaluated before the call, so the active editor on gridView is committed
         // first. The click is replayed on gridView if its commit succeeded, otherwise on
-        // secondaryGrid.
-        HandleCellClick(gridView.EndEdit() ? gridView : secondaryGrid, lastCellArgs);
-        if(secondaryGrid.EndEdit()) {
+        // lineGrid.
+        HandleCellClick(gridView.EndEdit() ? gridView : lineGrid, lastCellArgs);
+        if(lineGrid.EndEdit()) {
             RebuildGrid();
         }
         if(gridView.EndEdit()) {
             RebuildGrid();
         }
-        if(secondaryGrid.EndEdit()) {
-            secondaryGrid.Refresh();
+        if(lineGrid.EndEdit()) {
+            lineGrid.Refresh();
         }
         if(gridView.EndEdit()) {
             gridView.Refresh();

@@ -38,7 +38,7 @@ public sealed partial class GradationGrid : UserControl
 		downScrollDelta = 1;
 		// Each individual-brush check is followed by its brush button; PaintCells draws one header
 		// over the pair.
-		sixteenthSectionColumns = new List<DataGridViewColumn> { ApproveColumn, FlagColumn, StarColumn, PrintColumn, LockColumn, CommentColumn, ResolveColumn, DueDateColumn };
+		sixteenthSectionColumns = new List<DataGridViewColumn> { visibleOutlineIndividualColumn, visibleObjectIndividualColumn, visibleIntersectionIndividualColumn, visibleSmoothingGroupBoundaryIndividualColumn, visibleMtlIdBoundaryIndividualColumn, visibleSelectedEdgeIndividualColumn, visibleNormalAngleIndividualColumn, visibleWireframeIndividualColumn };
 	}
 
 	/// <summary>
@@ -49,9 +49,9 @@ public sealed partial class GradationGrid : UserControl
 	{
 		sheet = context;
 		activeEditor = dialog;
-		sheet.ColorPicker.UpdateFunc = HandleMouseDown;
-		sheet.ColorPicker.ConfirmFunc = HandleEditToggle;
-		sheet.ColorPicker.CancelFunc = HandleSelectionChanged;
+		sheet.ColorPicker.UpdateFunc = OnColorPickerUpdate;
+		sheet.ColorPicker.ConfirmFunc = OnColorPickerConfirm;
+		sheet.ColorPicker.CancelFunc = OnColorPickerCancel;
 		InitSettingsPath();
 		BuildColumnMap();
 		ApplyDpiScaling2();
@@ -75,7 +75,7 @@ public sealed partial class GradationGrid : UserControl
 		this.contentPanel = new Panel { Dock = DockStyle.Fill };
 		this.footerPanel = new Panel { Dock = DockStyle.Bottom, Height = 22 };
 		this.gridView = new GridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
-		this.secondaryGrid = new GridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowDrop = true, Visible = false };
+		this.lineGrid = new GridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowDrop = true, Visible = false };
 		this.iconList = new ImageList(this.components) { ColorDepth = ColorDepth.Depth32Bit };
 		this.thumbnailList = new ImageList(this.components) { ColorDepth = ColorDepth.Depth32Bit };
 		this.toolTip = new ToolTip(this.components);
@@ -87,12 +87,12 @@ public sealed partial class GradationGrid : UserControl
 		this.contentPanel.SuspendLayout();
 		this.footerPanel.SuspendLayout();
 		((ISupportInitialize)this.gridView).BeginInit();
-		((ISupportInitialize)this.secondaryGrid).BeginInit();
+		((ISupportInitialize)this.lineGrid).BeginInit();
 		this.SuspendLayout();
 
 		// The partial files' handlers (which fits which event: h10's table). ColumnAdded comes first,
 		// so it sees every column.
-		foreach (GridView grid in new[] { this.gridView, this.secondaryGrid })
+		foreach (GridView grid in new[] { this.gridView, this.lineGrid })
 		{
 			grid.ColumnAdded += this.OnColumnHeaderClick;
 			// Columns sort only through SortByColumn, which a header click starts.
@@ -124,18 +124,18 @@ public sealed partial class GradationGrid : UserControl
 		{
 			this.gridView.CellValueChanged += handler;
 		}
-		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { begin, this.HandleCellValueChanged, this.ApplyCellChange, this.ApplyToggleChange, this.HandleCellContentClick2, this.OnCellContentClick, this.HandleCellContentClick3, this.HandleCellContentClick4, this.ApplyPrimaryColumnEdit, this.ApplySecondaryColumnEdit, accept })
+		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { begin, this.HandleCellValueChanged, this.ApplyCellChange, this.ApplyToggleChange, this.HandleCellContentClick2, this.ApplyVisibleLineEdgeDetectionEdit, this.ApplyHiddenLineBrushEdit, this.HandleCellContentClick4, this.ApplyVisibleLineAttenuationEdit, this.ApplyHiddenLineAttenuationEdit, accept })
 		{
-			this.secondaryGrid.CellValueChanged += handler;
+			this.lineGrid.CellValueChanged += handler;
 		}
-		this.secondaryGrid.SelectionChanged += this.HandleCellClick;
-		this.secondaryGrid.Paint += this.PaintCells;
-		this.secondaryGrid.DragEnter += this.OnDragLeave;
-		this.secondaryGrid.DragLeave += this.OnDragEnd;
-		this.secondaryGrid.DragOver += this.OnDragOver;
-		this.secondaryGrid.DragDrop += this.OnContextMenuAction;
-		this.secondaryGrid.MouseUp += this.ResetDragRow;
-		this.secondaryGrid.Sorted += this.SecondaryGrid_Sorted;
+		this.lineGrid.SelectionChanged += this.HandleCellClick;
+		this.lineGrid.Paint += this.PaintCells;
+		this.lineGrid.DragEnter += this.OnDragLeave;
+		this.lineGrid.DragLeave += this.OnDragEnd;
+		this.lineGrid.DragOver += this.OnDragOver;
+		this.lineGrid.DragDrop += this.OnContextMenuAction;
+		this.lineGrid.MouseUp += this.ResetDragRow;
+		this.lineGrid.Sorted += this.SecondaryGrid_Sorted;
 		this.TabHost.Selecting += this.OnTabSelecting;
 		this.footerPanel.Paint += this.PaintPanel;
 		this.refreshTimer.Tick += this.OnRefreshTick;
@@ -151,10 +151,10 @@ public sealed partial class GradationGrid : UserControl
 		// the column group of that category at the page's position.
 		TabPage[][] tabPages =
 		{
-			new[] { this.styleTab = new TabPage(), this.fillTab = new TabPage(), this.alignTab = new TabPage(), this.numberTab = new TabPage(), this.protectTab = new TabPage(), this.GridTab = new TabPage(), this.ChartTab = new TabPage(), this.conditionTab = new TabPage(), this.lockedTab = new TabPage() },
-			new[] { this.chartTabA = new TabPage(), this.chartTabB = new TabPage(), this.chartTabC = new TabPage(), this.chartTabG = new TabPage(), this.chartTabF = new TabPage(), this.chartTabD = new TabPage(), this.chartTabE = new TabPage() },
-			new[] { this.viewTabA = new TabPage(), this.viewTabB = new TabPage() },
-			new[] { this.dataTabA = new TabPage(), this.dataTabB = new TabPage(), this.dataTabC = new TabPage(), this.dataTabD = new TabPage(), this.dataTabI = new TabPage(), this.dataTabE = new TabPage(), this.dataTabF = new TabPage(), this.dataTabG = new TabPage(), this.dataTabH = new TabPage() },
+			new[] { this.highlightTab = new TabPage(), this.bumpTab = new TabPage(), this.reflectionTab = new TabPage(), this.strokeAnimationTab = new TabPage(), this.otherTab = new TabPage(), this.zoneColorTab = new TabPage(), this.zoneListTab = new TabPage(), this.conditionTab = new TabPage(), this.viewportTab = new TabPage() },
+			new[] { this.gradationOffsetTab = new TabPage(), this.highlightDesignTab = new TabPage(), this.shadowBlendTab = new TabPage(), this.lightColorTab = new TabPage(), this.zoneAntialiasingTab = new TabPage(), this.lightInfluenceTab = new TabPage(), this.transparentMtlTab = new TabPage() },
+			new[] { this.replaceLineColorTab = new TabPage(), this.mtlEdgeDetectionTab = new TabPage() },
+			new[] { this.lineBasicTab = new TabPage(), this.linesetIdTab = new TabPage(), this.visibleLineBrushTab = new TabPage(), this.visibleLineEdgeDetectionTab = new TabPage(), this.visibleLineAttenuationTab = new TabPage(), this.hiddenLineBrushTab = new TabPage(), this.hiddenLineEdgeDetectionTab = new TabPage(), this.hiddenLineAttenuationTab = new TabPage(), this.dataTabH = new TabPage() },
 		};
 		for (int i = 0; i < tabPages.Length; i++)
 		{
@@ -192,14 +192,14 @@ public sealed partial class GradationGrid : UserControl
 		this.NextButton.Click += this.ScrollRight;
 		this.toolPanel.Controls.AddRange(new Control[] { this.rowCountLabel, this.columnIndexSource, this.columnLabel, this.Document, this.nameLabel, this.FilterBox, this.primaryButton, this.ApplyButton, this.StatusLabel, this.PrevButton, this.NextButton });
 
-		this.PositionLabel = new Label { AutoSize = true, Location = new Point(4, 4) };
-		this.SelectionLabel = new Label { AutoSize = true, Location = new Point(100, 4) };
-		this.PageLabel = new Label { AutoSize = true, Location = new Point(196, 4) };
-		this.RowsLabel = new Label { AutoSize = true, Location = new Point(292, 4) };
-		this.TotalLabel = new Label { AutoSize = true, Location = new Point(388, 4) };
+		this.materialCountLabel = new Label { AutoSize = true, Location = new Point(4, 4) };
+		this.lineCountLabel = new Label { AutoSize = true, Location = new Point(100, 4) };
+		this.linesetCountLabel = new Label { AutoSize = true, Location = new Point(196, 4) };
+		this.selectedLinesetCountLabel = new Label { AutoSize = true, Location = new Point(292, 4) };
+		this.selectedMaterialCountLabel = new Label { AutoSize = true, Location = new Point(388, 4) };
 		this.statusLabel = new Label { AutoSize = true, Location = new Point(484, 4) };
 		this.statusLabel2 = new Label { AutoSize = true, Location = new Point(580, 4), Visible = false };
-		this.footerPanel.Controls.AddRange(new Control[] { this.PositionLabel, this.SelectionLabel, this.PageLabel, this.RowsLabel, this.TotalLabel, this.statusLabel, this.statusLabel2 });
+		this.footerPanel.Controls.AddRange(new Control[] { this.materialCountLabel, this.lineCountLabel, this.linesetCountLabel, this.selectedLinesetCountLabel, this.selectedMaterialCountLabel, this.statusLabel, this.statusLabel2 });
 
 		// Captioned by ApplyLocalizedTexts but in no column group or grid.
 		this.idColumn = new DataGridViewTextBoxColumn();
@@ -214,7 +214,7 @@ public sealed partial class GradationGrid : UserControl
 		// set where a reader looks the column up by that string id.
 		this.gridView.Columns.AddRange(new DataGridViewColumn[]
 		{
-			this.fallbackColumn = new DefaultPage { Name = EncodedStringTable.GetString(6471), ReadOnly = true },
+			this.materialTreeColumn = new DefaultPage { Name = EncodedStringTable.GetString(6471), ReadOnly = true },
 			this.highlightBlendModeColumn = new LookupComboBoxColumn(),
 			this.highlightBlendAmountColumn = new DataGridViewTextBoxColumn(),
 			this.colKey = new DataGridViewTextBoxColumn(),
@@ -245,7 +245,7 @@ public sealed partial class GradationGrid : UserControl
 		this.dropdownColumns = new LookupComboBoxColumn[rowCount2];
 		this.noteColumns = new DataGridViewTextBoxColumn[rowCount2];
 		this.checkColumns = new DataGridViewCheckBoxColumn[rowCount2];
-		this.textColumnsFourth = new DataGridViewTextBoxColumn[rowCount2];
+		this.zoneMapAmountColumns = new DataGridViewTextBoxColumn[rowCount2];
 		this.buttonColumns = new DataGridViewButtonColumn[rowCount2];
 		for (int i = 0; i < rowCount2; i++)
 		{
@@ -257,7 +257,7 @@ public sealed partial class GradationGrid : UserControl
 				this.dropdownColumns[i] = new LookupComboBoxColumn(),
 				this.noteColumns[i] = new DataGridViewTextBoxColumn { Tag = ConstantProvider.GetInt(3) },
 				this.checkColumns[i] = new DataGridViewCheckBoxColumn(),
-				this.textColumnsFourth[i] = new DataGridViewTextBoxColumn { Tag = ConstantProvider.GetInt(3) },
+				this.zoneMapAmountColumns[i] = new DataGridViewTextBoxColumn { Tag = ConstantProvider.GetInt(3) },
 				this.buttonColumns[i] = new DataGridViewButtonColumn { Tag = ConstantProvider.GetInt(54) },
 			});
 		}
@@ -277,86 +277,86 @@ public sealed partial class GradationGrid : UserControl
 			this.renderStrokesOnlyColumn = new DataGridViewCheckBoxColumn(),
 			this.removeHiddenSurfaceColumn = new DataGridViewCheckBoxColumn(),
 			this.strokeScaleColumn = new DataGridViewTextBoxColumn(),
-			this.ShadingColumn = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(4135) },
-			this.ShadingTypeColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4137) },
+			this.viewportShadingColumn = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(4135) },
+			this.viewportTextureOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4137) },
 			this.gradationOffsetMapOnColumn = new DataGridViewCheckBoxColumn(),
 			this.gradationOffsetMapAmountColumn = new DataGridViewTextBoxColumn(),
 			this.gradationOffsetMapColumn = new DataGridViewButtonColumn(),
 			this.outputOffsetColumn = new DataGridViewTextBoxColumn(),
-			this.enabledColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4270) },
-			this.textColumnD = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4934) },
-			this.ColumnSecondText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4952) },
-			this.hiddenColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4976) },
-			this.blendModeColumn3 = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(5087) },
-			this.ColumnThirdText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5113) },
-			this.ColumnFourthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4897) },
-			this.ColumnFlagCheck = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4922) },
-			this.ColumnFifthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4876) },
-			this.ColumnActionButton = new DataGridViewButtonColumn { Name = EncodedStringTable.GetString(5097) },
-			this.boldColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5010) },
-			this.secondBlendModeColumn = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(4677) },
-			this.ColumnSixthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4612) },
-			this.italicColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5039) },
-			this.ColumnSeventhText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4633) },
-			this.ColumnEighthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4699) },
-			this.firstRangeColumn = new DataGridViewCheckBoxColumn(),
-			this.middleRangeColumn1 = new DataGridViewCheckBoxColumn(),
-			this.middleRangeColumn2 = new DataGridViewCheckBoxColumn(),
-			this.middleRangeColumn3 = new DataGridViewCheckBoxColumn(),
-			this.middleRangeColumn4 = new DataGridViewCheckBoxColumn(),
-			this.middleRangeColumn5 = new DataGridViewCheckBoxColumn(),
-			this.middleRangeColumn6 = new DataGridViewCheckBoxColumn(),
-			this.lastRangeColumn = new DataGridViewCheckBoxColumn(),
-			this.wrapColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4818) },
-			this.indentColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4843) },
-			this.marginColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4750) },
-			this.ColumnNinthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4774) },
-			this.ColumnOptionButton = new DataGridViewButtonColumn { Name = EncodedStringTable.GetString(4797) },
-			this.CheckColumnOne = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7511) },
-			this.ColumnTenthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7521) },
-			this.CheckColumnTwo = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7545) },
-			this.ColumnEleventhText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7390) },
-			this.ColumnTwelfthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7366) },
-			this.CheckColumnThree = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7951) },
-			this.ColumnThirteenthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7952) },
-			this.ColumnFourteenthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(8019) },
-			this.CheckColumnFour = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7991) },
-			this.ColumnFifteenthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7242) },
-			this.ColumnSixteenthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(8044) },
-			this.CheckColumnFive = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7477) },
-			this.ColumnSeventeenthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7627) },
-			this.ColumnEighteenthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7412) },
-			this.CheckColumnSix = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7275) },
-			this.ColumnNineteenthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7336) },
-			this.ColumnTwentiethText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(8130) },
-			this.CheckColumnSeven = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7582) },
-			this.ColumnTwentyFirstText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7593) },
-			this.ColumnTwentySecondText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7317) },
-			this.CheckColumnEight = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7671) },
-			this.ColumnTwentyThirdText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7204) },
-			this.ColumnTwentyFourthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7168) },
-			this.CheckColumnNine = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7433) },
-			this.ColumnTwentyFifthText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7452) },
-			this.ColumnLastText = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7555) },
-			this.ApprovedColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8175) },
-			this.HiddenColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8075) },
-			this.ColorColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8097) },
-			this.ReadOnlyColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7748) },
+			this.highlightDesignOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4270) },
+			this.highlightDesignInfluenceColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4934) },
+			this.highlightDesignRotateColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4952) },
+			this.shadowBlendOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4976) },
+			this.shadowBlendModeColumn = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(5087) },
+			this.shadowBlendAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5113) },
+			this.shadowBlendColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4897) },
+			this.shadowBlendMapOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4922) },
+			this.shadowBlendMapAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4876) },
+			this.shadowBlendMapButtonColumn = new DataGridViewButtonColumn { Name = EncodedStringTable.GetString(5097) },
+			this.lightColorOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5010) },
+			this.lightColorBlendModeColumn = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(4677) },
+			this.lightColorBlendAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4612) },
+			this.lightColorReplaceOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5039) },
+			this.lightColorReplaceColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4633) },
+			this.lightColorReplaceAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4699) },
+			this.lightColorZoneColumn1 = new DataGridViewCheckBoxColumn(),
+			this.lightColorZoneColumn2 = new DataGridViewCheckBoxColumn(),
+			this.lightColorZoneColumn3 = new DataGridViewCheckBoxColumn(),
+			this.lightColorZoneColumn4 = new DataGridViewCheckBoxColumn(),
+			this.lightColorZoneColumn5 = new DataGridViewCheckBoxColumn(),
+			this.lightColorZoneColumn6 = new DataGridViewCheckBoxColumn(),
+			this.lightColorZoneColumn7 = new DataGridViewCheckBoxColumn(),
+			this.lightColorZoneColumn8 = new DataGridViewCheckBoxColumn(),
+			this.lightInfluenceOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4818) },
+			this.transparentMtlOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4843) },
+			this.transparentMtlMapOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4750) },
+			this.transparentMtlMapAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4774) },
+			this.transparentMtlMapButtonColumn = new DataGridViewButtonColumn { Name = EncodedStringTable.GetString(4797) },
+			this.zoneAntialiasingOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7511) },
+			this.zoneAntialiasingAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7521) },
+			this.replaceOutlineOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7545) },
+			this.replaceOutlineColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7390) },
+			this.replaceOutlineAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7366) },
+			this.replaceObjectOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7951) },
+			this.replaceObjectColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7952) },
+			this.replaceObjectAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(8019) },
+			this.replaceIntersectionOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7991) },
+			this.replaceIntersectionColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7242) },
+			this.replaceIntersectionAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(8044) },
+			this.replaceSmoothingGroupBoundaryOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7477) },
+			this.replaceSmoothingGroupBoundaryColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7627) },
+			this.replaceSmoothingGroupBoundaryAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7412) },
+			this.replaceMtlIdBoundaryOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7275) },
+			this.replaceMtlIdBoundaryColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7336) },
+			this.replaceMtlIdBoundaryAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(8130) },
+			this.replaceSelectedEdgeOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7582) },
+			this.replaceSelectedEdgeColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7593) },
+			this.replaceSelectedEdgeAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7317) },
+			this.replaceNormalAngleOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7671) },
+			this.replaceNormalAngleColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7204) },
+			this.replaceNormalAngleAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7168) },
+			this.replaceWireframeOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7433) },
+			this.replaceWireframeColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7452) },
+			this.replaceWireframeAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(7555) },
+			this.disableIntersectionColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8175) },
+			this.drawHiddenLinesAsVisibleColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8075) },
+			this.drawHiddenLinesOfTargetsAsVisibleColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(8097) },
+			this.maskHiddenLinesOfTargetsColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(7748) },
 			this.colStatus = new DataGridViewTextBoxColumn { Tag = ConstantProvider.GetInt(31) },
 			this.labelTextColumn = new DataGridViewTextBoxColumn(),
-			this.commentTextColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6060) },
+			this.materialOrderColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6060) },
 		});
 
-		// FillPriceRows finds zone flag n (from 1) under the name of ids 4668 and 4809 around n.
-		DataGridViewCheckBoxColumn[] rangeColumns = { this.firstRangeColumn, this.middleRangeColumn1, this.middleRangeColumn2, this.middleRangeColumn3, this.middleRangeColumn4, this.middleRangeColumn5, this.middleRangeColumn6, this.lastRangeColumn };
+		// FillLightColor finds zone flag n (from 1) under the name of ids 4668 and 4809 around n.
+		DataGridViewCheckBoxColumn[] rangeColumns = { this.lightColorZoneColumn1, this.lightColorZoneColumn2, this.lightColorZoneColumn3, this.lightColorZoneColumn4, this.lightColorZoneColumn5, this.lightColorZoneColumn6, this.lightColorZoneColumn7, this.lightColorZoneColumn8 };
 		for (int i = 0; i < rangeColumns.Length; i++)
 		{
 			rangeColumns[i].Name = EncodedStringTable.GetString(4668) + (i + 1) + EncodedStringTable.GetString(4809);
 		}
 
-		this.secondaryGrid.Columns.AddRange(new DataGridViewColumn[]
+		this.lineGrid.Columns.AddRange(new DataGridViewColumn[]
 		{
-			this.columnSource = new DefaultPage { Name = EncodedStringTable.GetString(6531), ReadOnly = true },
+			this.lineTreeColumn = new DefaultPage { Name = EncodedStringTable.GetString(6531), ReadOnly = true },
 			this.lineSizeColumn = new LookupComboBoxColumn(),
 			this.animationOnColumn = new DataGridViewCheckBoxColumn(),
 			this.intervalColumn = new DataGridViewTextBoxColumn(),
@@ -367,129 +367,129 @@ public sealed partial class GradationGrid : UserControl
 			this.offscreenDistanceColumn = new DataGridViewTextBoxColumn(),
 			this.randomSeedColumn = new DataGridViewTextBoxColumn(),
 			this.multithreadColumn = new DataGridViewCheckBoxColumn(),
-			this.VisibleColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3503) },
-			this.ExportColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3142) },
-			this.cellKeyProvider = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(3158) },
-			this.nameColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3308) },
-			this.gradientColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3099) },
-			this.visibleColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3198) },
-			this.stringColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3281) },
-			this.actionColumn = new DataGridViewButtonColumn { Name = EncodedStringTable.GetString(3125) },
-			this.tagColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3237) },
+			this.linesetIdOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3503) },
+			this.linesetIdColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3142) },
+			this.visibleLineBlendModeColumn = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(3158) },
+			this.visibleLineBlendAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3308) },
+			this.visibleLineColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3099) },
+			this.visibleLineMapOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3198) },
+			this.visibleLineMapAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3281) },
+			this.visibleLineMapButtonColumn = new DataGridViewButtonColumn { Name = EncodedStringTable.GetString(3125) },
+			this.visibleLineSizeColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3237) },
 			this.enabledColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3270) },
-			this.fontColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3085) },
+			this.visibleLineSizeMapAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3085) },
 			this.pickColumn = new DataGridViewButtonColumn { Name = EncodedStringTable.GetString(3221) },
-			this.labelColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3169) },
-			this.captionColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3206) },
+			this.visibleLineStretchColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3169) },
+			this.visibleLineAngleColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3206) },
 			this.actionColumn2 = new DataGridViewButtonColumn(),
 			this.SelectColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3253) },
-			this.ApproveColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3857) },
+			this.visibleOutlineIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3857) },
 			this.buttonColumnA = new DataGridViewButtonColumn(),
-			this.RejectColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3950) },
-			this.HoldColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3846) },
-			this.ArchiveColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3669) },
-			this.FlagColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3684) },
-			this.buttonColumnB = new DataGridViewButtonColumn(),
-			this.PinColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3812) },
-			this.MuteColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3888) },
-			this.StarColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4041) },
-			this.buttonColumnC = new DataGridViewButtonColumn(),
-			this.ShareColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3771) },
-			this.ExportColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3981) },
-			this.PrintColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4004) },
-			this.buttonColumnD = new DataGridViewButtonColumn(),
-			this.NotifyColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3777) },
-			this.LockColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2389) },
-			this.buttonColumnE = new DataGridViewButtonColumn(),
-			this.TagColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2306) },
-			this.CommentColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2333) },
-			this.buttonColumnF = new DataGridViewButtonColumn(),
-			this.checkColumnA = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3837) },
-			this.ResolveColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3735) },
-			this.buttonColumnG = new DataGridViewButtonColumn(),
-			this.TitleColumn2 = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4095) },
-			this.NameColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3614) },
-			this.OwnerColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3597) },
-			this.DueDateColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3907) },
-			this.buttonColumnH = new DataGridViewButtonColumn(),
-			this.NoteColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3628) },
-			this.DetailsColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2498) },
-			this.actionColumn3 = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(2521) },
-			this.blendModeColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2119) },
-			this.colorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2558) },
-			this.visibleColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2139) },
-			this.opacityColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2260) },
-			this.applyButtonColumn = new DataGridViewButtonColumn { Name = EncodedStringTable.GetString(2476) },
-			this.nameColumn2 = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2106) },
-			this.lockedColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2060) },
-			this.textColumnA = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2164) },
-			this.resetButtonColumn = new DataGridViewButtonColumn { Name = EncodedStringTable.GetString(2450) },
-			this.captionColumn2 = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2281) },
-			this.tooltipColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2081) },
-			this.deleteColumn = new DataGridViewButtonColumn(),
-			this.ColumnCheckA = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2176) },
-			this.ColumnCheckB = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3016) },
-			this.detailButtonColumn = new DataGridViewButtonColumn(),
-			this.ColumnCheckD = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2707) },
-			this.ColumnCheckE = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2741) },
-			this.checkColumnB = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2200) },
-			this.ColumnCheckG = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2225) },
-			this.flagButtonColumn = new DataGridViewButtonColumn(),
-			this.ColumnCheckI = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5426) },
-			this.ColumnCheckJ = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3057) },
-			this.ColumnCheckK = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2964) },
-			this.enableButtonColumn = new DataGridViewButtonColumn(),
-			this.ColumnCheckM = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2628) },
-			this.ColumnCheckN = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2940) },
-			this.ColumnCheckO = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2845) },
-			this.reviewButtonColumn = new DataGridViewButtonColumn(),
-			this.ColumnCheckQ = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2592) },
-			this.ColumnCheckR = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5579) },
-			this.exportButtonColumn = new DataGridViewButtonColumn(),
-			this.ColumnCheckT = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5450) },
-			this.ColumnCheckU = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5487) },
-			this.archiveButtonColumn = new DataGridViewButtonColumn(),
-			this.ColumnCheckW = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5406) },
-			this.ColumnCheckX = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2789) },
-			this.publishButtonColumn = new DataGridViewButtonColumn(),
-			this.ColumnTextZ = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2916) },
-			this.ColumnTextPa = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2765) },
-			this.ColumnCheckPb = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2656) },
-			this.ColumnCheckPc = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2683) },
-			this.deleteButtonColumn = new DataGridViewButtonColumn(),
+			this.visibleOutlineOpenEdgeColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3950) },
+			this.visibleOutlineGroupColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3846) },
+			this.visibleObjectOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3669) },
+			this.visibleObjectIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3684) },
+			this.visibleObjectBrushColumn = new DataGridViewButtonColumn(),
+			this.visibleObjectOpenEdgeColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3812) },
+			this.visibleIntersectionOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3888) },
+			this.visibleIntersectionIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4041) },
+			this.visibleIntersectionBrushColumn = new DataGridViewButtonColumn(),
+			this.visibleEdgeSelfIntersectionColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3771) },
+			this.visibleSmoothingGroupBoundaryOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3981) },
+			this.visibleSmoothingGroupBoundaryIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(4004) },
+			this.visibleSmoothingGroupBoundaryBrushColumn = new DataGridViewButtonColumn(),
+			this.visibleMtlIdBoundaryOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3777) },
+			this.visibleMtlIdBoundaryIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2389) },
+			this.visibleMtlIdBoundaryBrushColumn = new DataGridViewButtonColumn(),
+			this.visibleSelectedEdgeOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2306) },
+			this.visibleSelectedEdgeIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2333) },
+			this.visibleSelectedEdgeBrushColumn = new DataGridViewButtonColumn(),
+			this.visibleNormalAngleOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3837) },
+			this.visibleNormalAngleIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3735) },
+			this.visibleNormalAngleBrushColumn = new DataGridViewButtonColumn(),
+			this.visibleEdgeMaxColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(4095) },
+			this.visibleEdgeMinColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(3614) },
+			this.visibleWireframeOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3597) },
+			this.visibleWireframeIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3907) },
+			this.visibleWireframeBrushColumn = new DataGridViewButtonColumn(),
+			this.visibleEdgeDetectionOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3628) },
+			this.visibleEdgeDetectionOnSecondaryColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2498) },
+			this.hiddenLineBlendModeColumn = new LookupComboBoxColumn { Name = EncodedStringTable.GetString(2521) },
+			this.hiddenLineBlendAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2119) },
+			this.hiddenLineColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2558) },
+			this.hiddenLineMapOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2139) },
+			this.hiddenLineMapAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2260) },
+			this.hiddenLineMapButtonColumn = new DataGridViewButtonColumn { Name = EncodedStringTable.GetString(2476) },
+			this.hiddenLineSizeColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2106) },
+			this.hiddenLineSizeMapOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2060) },
+			this.hiddenLineSizeMapAmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2164) },
+			this.hiddenLineSizeMapButtonColumn = new DataGridViewButtonColumn { Name = EncodedStringTable.GetString(2450) },
+			this.hiddenLineStretchColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2281) },
+			this.hiddenLineAngleColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2081) },
+			this.hiddenLineBrushButtonColumn = new DataGridViewButtonColumn(),
+			this.hiddenOutlineOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2176) },
+			this.hiddenOutlineIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3016) },
+			this.hiddenOutlineBrushColumn = new DataGridViewButtonColumn(),
+			this.hiddenOutlineOpenEdgeColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2707) },
+			this.hiddenOutlineGroupColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2741) },
+			this.hiddenObjectOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2200) },
+			this.hiddenObjectIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2225) },
+			this.hiddenObjectBrushColumn = new DataGridViewButtonColumn(),
+			this.hiddenObjectOpenEdgeColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5426) },
+			this.hiddenIntersectionOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(3057) },
+			this.hiddenIntersectionIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2964) },
+			this.hiddenIntersectionBrushColumn = new DataGridViewButtonColumn(),
+			this.hiddenEdgeSelfIntersectionColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2628) },
+			this.hiddenSmoothingGroupBoundaryOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2940) },
+			this.hiddenSmoothingGroupBoundaryIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2845) },
+			this.hiddenSmoothingGroupBoundaryBrushColumn = new DataGridViewButtonColumn(),
+			this.hiddenMtlIdBoundaryOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2592) },
+			this.hiddenMtlIdBoundaryIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5579) },
+			this.hiddenMtlIdBoundaryBrushColumn = new DataGridViewButtonColumn(),
+			this.hiddenSelectedEdgeOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5450) },
+			this.hiddenSelectedEdgeIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5487) },
+			this.hiddenSelectedEdgeBrushColumn = new DataGridViewButtonColumn(),
+			this.hiddenNormalAngleOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5406) },
+			this.hiddenNormalAngleIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2789) },
+			this.hiddenNormalAngleBrushColumn = new DataGridViewButtonColumn(),
+			this.hiddenEdgeMaxColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2916) },
+			this.hiddenEdgeMinColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(2765) },
+			this.hiddenWireframeOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2656) },
+			this.hiddenWireframeIndividualColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(2683) },
+			this.hiddenWireframeBrushColumn = new DataGridViewButtonColumn(),
 			this.SelectColumn2 = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5506) },
 			this.NameColumn2 = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5345) },
 			this.FormulaColumn2 = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5532) },
-			this.ApprovedColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5185) },
+			this.visibleSizeReductionRenderObjectColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5185) },
 			this.AmountColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5160) },
-			this.SelectColumnAlt = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5209) },
-			this.LabelColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5312) },
-			this.QuantityColumnAlt = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5149) },
-			this.ApprovedColumnAlt = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5232) },
-			this.AmountColumnAlt = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5546) },
-			this.SelectColumnB = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5373) },
-			this.NameColumnB = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5941) },
-			this.QuantityColumnB = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6036) },
-			this.ApprovedColumnB = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(6014) },
-			this.AmountColumnB = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6130) },
-			this.SelectColumnC = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5298) },
-			this.CodeColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5971) },
-			this.NameColumn3 = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5904) },
-			this.ApprovedColumnC = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(6091) },
-			this.AmountColumnC = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5265) },
-			this.colName = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6633), Tag = ConstantProvider.GetInt(31) },
-			this.codeColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6149) },
+			this.visibleAlphaReductionOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5209) },
+			this.visibleAlphaReductionStartColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5312) },
+			this.visibleAlphaReductionEndColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5149) },
+			this.visibleAlphaReductionRenderObjectColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5232) },
+			this.visibleAlphaReductionObjectColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5546) },
+			this.hiddenSizeReductionOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5373) },
+			this.hiddenSizeReductionStartColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5941) },
+			this.hiddenSizeReductionEndColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6036) },
+			this.hiddenSizeReductionRenderObjectColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(6014) },
+			this.hiddenSizeReductionObjectColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6130) },
+			this.hiddenAlphaReductionOnColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(5298) },
+			this.hiddenAlphaReductionStartColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5971) },
+			this.hiddenAlphaReductionEndColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5904) },
+			this.hiddenAlphaReductionRenderObjectColumn = new DataGridViewCheckBoxColumn { Name = EncodedStringTable.GetString(6091) },
+			this.hiddenAlphaReductionObjectColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(5265) },
+			this.linesetLabelColorColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6633), Tag = ConstantProvider.GetInt(31) },
+			this.linesetCommentColumn = new DataGridViewTextBoxColumn { Name = EncodedStringTable.GetString(6149) },
 			this.textColumnB = new DataGridViewTextBoxColumn(),
 			this.textColumnC = new DataGridViewTextBoxColumn(),
-			this.ascendingColumn = new DataGridViewTextBoxColumn(),
+			this.lineOrderColumn = new DataGridViewTextBoxColumn(),
 		});
 
-		this.contentPanel.Controls.AddRange(new Control[] { this.gridView, this.secondaryGrid });
+		this.contentPanel.Controls.AddRange(new Control[] { this.gridView, this.lineGrid });
 		// Docked in reverse order: footer, tool bar, tab strip, then the grids fill the rest.
 		this.Controls.AddRange(new Control[] { this.contentPanel, this.TabHost, this.toolPanel, this.footerPanel });
 		this.Size = new Size(800, 600);
 		((ISupportInitialize)this.gridView).EndInit();
-		((ISupportInitialize)this.secondaryGrid).EndInit();
+		((ISupportInitialize)this.lineGrid).EndInit();
 		this.toolPanel.ResumeLayout(false);
 		this.toolPanel.PerformLayout();
 		this.contentPanel.ResumeLayout(false);

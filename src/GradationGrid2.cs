@@ -9,7 +9,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// binding. Rows whose node kind is not ConstantProvider.Get(31) are skipped without notice,
     /// and an empty selection changes nothing.
     /// </summary>
-    private void HandleCellContentClick3(object sender, DataGridViewCellEventArgs e)
+    private void ApplyHiddenLineBrushEdit(object sender, DataGridViewCellEventArgs e)
     {
         GridView dataGridView = (GridView)sender;
         // This is the clicked cell's value. The action, visibility, button and locked branches
@@ -17,7 +17,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         // cell instead.
         object value = dataGridView[e.ColumnIndex, e.RowIndex].Value;
 
-        if (e.ColumnIndex == actionColumn3.Index)
+        if (e.ColumnIndex == hiddenLineBlendModeColumn.Index)
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
@@ -36,7 +36,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
         else
         {
-            if (e.ColumnIndex == blendModeColumn.Index)
+            if (e.ColumnIndex == hiddenLineBlendAmountColumn.Index)
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
@@ -62,7 +62,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if (e.ColumnIndex == colorColumn.Index)
+            else if (e.ColumnIndex == hiddenLineColorColumn.Index)
             {
                 // ci only advances for rows that pass the kind check, so colours are handed out in
                 // row order to matching rows only. gradientColors must hold at least as many
@@ -81,7 +81,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if (e.ColumnIndex == visibleColumn2.Index)
+            else if (e.ColumnIndex == hiddenLineMapOnColumn.Index)
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
@@ -95,7 +95,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if (e.ColumnIndex == opacityColumn.Index)
+            else if (e.ColumnIndex == hiddenLineMapAmountColumn.Index)
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
@@ -114,7 +114,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if (e.ColumnIndex == applyButtonColumn.Index)
+            else if (e.ColumnIndex == hiddenLineMapButtonColumn.Index)
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
@@ -128,7 +128,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if (e.ColumnIndex == nameColumn2.Index)
+            else if (e.ColumnIndex == hiddenLineSizeColumn.Index)
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
@@ -147,7 +147,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if (e.ColumnIndex == lockedColumn.Index)
+            else if (e.ColumnIndex == hiddenLineSizeMapOnColumn.Index)
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
@@ -161,7 +161,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if (e.ColumnIndex == textColumnA.Index)
+            else if (e.ColumnIndex == hiddenLineSizeMapAmountColumn.Index)
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
@@ -180,7 +180,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if (e.ColumnIndex == resetButtonColumn.Index)
+            else if (e.ColumnIndex == hiddenLineSizeMapButtonColumn.Index)
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
@@ -192,7 +192,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if (e.ColumnIndex == captionColumn2.Index)
+            else if (e.ColumnIndex == hiddenLineStretchColumn.Index)
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
@@ -211,7 +211,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     }
                 }
             }
-            else if (e.ColumnIndex == tooltipColumn.Index)
+            else if (e.ColumnIndex == hiddenLineAngleColumn.Index)
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {

@@ -512,7 +512,7 @@ internal static class BoundsWriter
 	public static void Write(Control control, Rectangle bounds) => control.Bounds = bounds;
 }
 
-// Guess, as in GradationGrid.Events ScrollLeft, which puts gridView at secondaryGrid's bottom.
+// Guess, as in GradationGrid.Events ScrollLeft, which puts gridView at lineGrid's bottom.
 internal static class OffsetReader
 {
 	public static int Read(Control control) => control.Bottom;

@@ -993,7 +993,7 @@ internal static class EdgeSettingReader8
 	public static IEdgeColorSetting Read(IReplaceLineColorSetting setting) => setting.Wireframe;
 }
 
-// FillLineCells (GG.9) hands the replacement colour setting on as object.
+// FillEdgeColorCells (GG.9) hands the replacement colour setting on as object.
 internal static class ReplaceLineEnabledReader
 {
 	public static bool Get(object setting) => ((IEdgeColorSetting)setting).On;

@@ -114,7 +114,7 @@ internal static class ControlStateSetter
 	public static void lcg(GradationGrid grid, bool busy) => grid.SetBusyState(busy);
 }
 
-// Writes the selected-row count of gridView into TotalLabel.
+// Writes the selected-row count of gridView into selectedMaterialCountLabel.
 internal static class ColumnSizeWriter
 {
 	public static void lcm(GradationGrid grid) => grid.UpdateTotalLabel();
@@ -122,7 +122,7 @@ internal static class ColumnSizeWriter
 	public static void Write(GradationGrid grid) => grid.UpdateTotalLabel();
 }
 
-// Writes the line and lineset counts of secondaryGrid's selection into RowsLabel and TotalLabel.
+// Writes the line and lineset counts of lineGrid's selection into selectedLinesetCountLabel and selectedMaterialCountLabel.
 internal static class FooterWriter
 {
 	public static void lck(GradationGrid grid) => grid.RefreshTotals();
