@@ -9,7 +9,7 @@ public sealed partial class GradationGrid : UserControl
     /// Counts the secondary grid's rows by node state. Only the two matched states are counted, and
     /// all others are ignored.
     /// </summary>
-    internal void RefreshTotals()
+    internal void UpdateLineSelectionCounts()
     {
         int firstStateCount = 0;
         int secondStateCount = 0;
@@ -32,7 +32,7 @@ public sealed partial class GradationGrid : UserControl
         selectedMaterialCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7803)), secondStateCount.ToString());
     }
 
-    internal void UpdateTotalLabel()
+    internal void UpdateMaterialSelectionCount()
     {
         Label label = selectedMaterialCountLabel;
         string format = ResourceLookup.GetText(EncodedStringTable.GetString(7703));
@@ -40,7 +40,7 @@ public sealed partial class GradationGrid : UserControl
         label.Text = KeyLookup.gbh(format, count.ToString());
     }
 
-    private void ConfigureButton(Button button)
+    private void EnableButton(Button button)
     {
         button.Enabled = true;
         // The untinted icon is kept in Tag, so each call tints from the original and repeated
@@ -56,10 +56,10 @@ public sealed partial class GradationGrid : UserControl
     }
 
     /// <summary>
-    /// Disables the button and tints its icon with a different factor than ConfigureButton, so its
+    /// Disables the button and tints its icon with a different factor than EnableButton, so its
     /// look matches its state.
     /// </summary>
-    private void ConfigureAltButton(Button button)
+    private void DisableButton(Button button)
     {
         button.Enabled = false;
         Image image = button.Tag as Image;
@@ -109,12 +109,12 @@ public sealed partial class GradationGrid : UserControl
         // The selected-objects filter acts on the material rows: off on the line set page.
         if (comboBox.SelectedIndex == ConstantProvider.GetInt(3))
         {
-            ConfigureAltButton(ApplyButton);
+            DisableButton(ApplyButton);
             ApplyButton.BackColor = AccentColor;
         }
         else
         {
-            ConfigureButton(ApplyButton);
+            EnableButton(ApplyButton);
             if (UseAccent)
             {
                 ApplyButton.BackColor = HeaderBackColor;
@@ -209,11 +209,11 @@ public sealed partial class GradationGrid : UserControl
         SetButtonEnabled(NextButton, false);
     }
 
-    internal void SetBusyState(bool busy)
+    internal void SetPagingEnabled(bool enabled)
     {
         // When idle, the status color is cleared and both paging buttons are forced off, whatever
         // the offset.
-        if (busy)
+        if (enabled)
         {
             TabPageSelector.gcz(StatusLabel, Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97)));
             UpdateScrollButtons();
@@ -253,7 +253,7 @@ public sealed partial class GradationGrid : UserControl
         cgv.lwn(grid);
     }
 
-    public void ApplySheetSettings()
+    public void ReloadSheet()
     {
         // IsSelecting is held true around each reset so the grid's own selection logic can tell
         // these changes apart from user selection.
@@ -281,7 +281,7 @@ public sealed partial class GradationGrid : UserControl
         {
             if (EditorCheck.lwt(activeEditor))
             {
-                ReleaseEditor();
+                UpdateGradationEditor();
             }
         }
 
@@ -317,7 +317,7 @@ public sealed partial class GradationGrid : UserControl
     /// Sets every counter label to zero through its localized format, which is used as the state
     /// before any rows are loaded.
     /// </summary>
-    private void UpdateStatusLabels()
+    private void ResetCountLabels()
     {
         ns.gkm(statusLabel2, false);
 

@@ -9,7 +9,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// Rebuilds all four handle lists from scratch on each call, so handles from an earlier
     /// selection never carry over.
     /// </summary>
-    private void RefreshHandles()
+    private void SaveLineTreeState()
     {
         pendingHandles.Clear();
         cellHandles.Clear();
@@ -41,10 +41,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             // children, so a group row's nodes never land in cachedHandles.
             if (KeyChecker.HasKey(RowKeyReader.GetKey(lineGrid, row)) && GroupKeyChecker.IsGroup(RowKeyReader.GetKey(lineGrid, row)))
             {
-                INode formulaNode = CellStyleLookup2.GetNode(this, lineGrid, row);
-                if (formulaNode != null && ResultInspector.GetKind(formulaNode) == ConstantProvider.GetInt(31))
+                INode expandedNode = CellStyleLookup2.GetNode(this, lineGrid, row);
+                if (expandedNode != null && ResultInspector.GetKind(expandedNode) == ConstantProvider.GetInt(31))
                 {
-                    formulaHandles.Add(ColorKeyProvider.GetHandle(formulaNode));
+                    formulaHandles.Add(ColorKeyProvider.GetHandle(expandedNode));
                 }
                 continue;
             }
@@ -81,16 +81,16 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         cellHandle = current != null ? ColorKeyProvider.GetHandle(NodeOwnerReader.GetOwner(current)) : IntPtr.Zero;
     }
 
-    public void CommitEdits()
+    public void SaveLineTreeStateForReload()
     {
         if (GridStateReader.IsActive(lineGrid))
         {
-            RefreshHandles();
+            SaveLineTreeState();
             hasPendingRows = true;
         }
     }
 
-    public void ApplyCellColor()
+    public void UpdateColorPicker()
     {
         // isBusy is cleared for the whole call and set again at the end; the early return on
         // isLoaded leaves it false.
@@ -276,7 +276,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
     }
 
-    private void CaptureCellColors(object sender, DataGridViewCellEventArgs e)
+    private void OpenColorPicker(object sender, DataGridViewCellEventArgs e)
     {
         colors.Clear();
         Dictionary<IntPtr, Color> colorMap = new Dictionary<IntPtr, Color>();
@@ -373,7 +373,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
     }
 
-    public List<IZone> GetSelectedItems()
+    public List<IZone> GetCurrentZoneList()
     {
         if (gridView.CurrentRow != null)
         {
@@ -387,7 +387,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// Hands the open gradation editor the zone lists of the selected materials, so its bars follow
     /// the selection; copying needs a current material.
     /// </summary>
-    internal void ReleaseEditor()
+    internal void UpdateGradationEditor()
     {
         List<List<IZone>> zoneLists = new List<List<IZone>>();
         foreach (DataGridViewRow row in gridView.SelectedRows)
@@ -397,7 +397,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         activeEditor.UpdateGradationBarList(zoneLists, gridView.CurrentRow != null);
     }
 
-    public void ResetEditState()
+    public void CancelEditAndClearSelection()
     {
         EditStateResetter.Reset(gridView);
         SelectionResetter.Reset(gridView);
@@ -408,9 +408,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         GridColumnSelector.Select(gridView, ColumnHandleProvider.GetHandle(gridView.Columns[EncodedStringTable.GetString(6471)]));
     }
 
-    private void RefreshStyle(object sender, DataGridViewCellEventArgs e)
+    private void UpdateGradationEditorOnClick(object sender, DataGridViewCellEventArgs e)
     {
-        ReleaseEditor();
+        UpdateGradationEditor();
     }
 
     private void OnCellContentClickEmpty(object sender, DataGridViewCellEventArgs e)

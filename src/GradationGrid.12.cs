@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
 {
-	private void HandleCellContentClick(object sender, DataGridViewCellEventArgs e)
+	private void OnBrushButtonCellClick(object sender, DataGridViewCellEventArgs e)
 	{
 		DataGridViewButtonCell buttonCell = ((GridView)sender)[e.ColumnIndex, e.RowIndex] as DataGridViewButtonCell;
 		if (buttonCell == null)
@@ -63,11 +63,11 @@ public sealed partial class GradationGrid : UserControl
 	/// Returns true when at least one row's zones no longer match its material's in the scene, and
 	/// false for an empty grid.
 	/// </summary>
-	public bool ValidateRows()
+	public bool HasChangedZoneLists()
 	{
 		foreach (DataGridViewRow row in this.gridView.Rows)
 		{
-			if (!this.GetRowNode(this.gridView, row).CheckZoneList())
+			if (!this.GetRowMtlNode(this.gridView, row).CheckZoneList())
 			{
 				return true;
 			}
@@ -98,19 +98,19 @@ public sealed partial class GradationGrid : UserControl
 		this.gridView.IsSelecting = this.lineGrid.IsSelecting = false;
 		if (this.activeEditor != null && this.activeEditor.IsShown)
 		{
-			this.ReleaseEditor();
+			this.UpdateGradationEditor();
 		}
 		if (this.gridView.Visible)
 		{
-			this.UpdateTotalLabel();
+			this.UpdateMaterialSelectionCount();
 		}
 		else
 		{
-			this.RefreshTotals();
+			this.UpdateLineSelectionCounts();
 		}
 		if (this.isBusy)
 		{
-			this.ApplyCellColor();
+			this.UpdateColorPicker();
 		}
 		switch (kind)
 		{
@@ -188,13 +188,13 @@ public sealed partial class GradationGrid : UserControl
 			this.OnCheckBoxCellClick(sender, e);
 			return;
 		case 5:
-			this.CaptureCellColors(sender, e);
+			this.OpenColorPicker(sender, e);
 			return;
 		case 6:
 			this.OnButtonCellClick(sender, e);
 			return;
 		case 7:
-			this.RefreshStyle(sender, e);
+			this.UpdateGradationEditorOnClick(sender, e);
 			return;
 		case 8:
 			this.OnCellClickSelectTextBox(sender, e);
@@ -203,7 +203,7 @@ public sealed partial class GradationGrid : UserControl
 			this.OnCellContentClickEmpty(sender, e);
 			return;
 		case 10:
-			this.HandleCellContentClick(sender, e);
+			this.OnBrushButtonCellClick(sender, e);
 			return;
 		case 12:
 			this.OnCellEnterCaptureText(sender, e);
@@ -214,7 +214,7 @@ public sealed partial class GradationGrid : UserControl
 		}
 	}
 
-	private void HandleCellMouseUp(object sender, DataGridViewCellEventArgs e)
+	private void OnCellContentClickSelectText(object sender, DataGridViewCellEventArgs e)
 	{
 		int kind = this.ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex);
 		if (kind == 0 || kind == ConstantProvider.GetInt(30) || kind == ConstantProvider.GetInt(62))
@@ -223,7 +223,7 @@ public sealed partial class GradationGrid : UserControl
 		}
 	}
 
-	private void HandleSelectionChanged(object sender, EventArgs e)
+	private void HandleCurrentCellChanged(object sender, EventArgs e)
 	{
 		GridView grid = (GridView)sender;
 		// Selection changes from code, when the grid lacks focus, never open an editor.
@@ -273,7 +273,7 @@ public sealed partial class GradationGrid : UserControl
 		return Math.Abs(first - second) <= tolerance;
 	}
 
-	internal int ConvertToIndex(object value)
+	internal int ConvertToInt(object value)
 	{
 		double number = Convert.ToDouble(value);
 		// Values above the limit clamp to a fixed index; all others truncate toward zero.

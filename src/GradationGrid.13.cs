@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
 {
-	private void GridCellValueChanged(object sender, DataGridViewCellEventArgs e)
+	private void ApplyHighlightEdit(object sender, DataGridViewCellEventArgs e)
 	{
 		GridView grid = (GridView)sender;
 		int columnIndex = CellColumnResolver.GetColumnIndex(e);
@@ -198,7 +198,7 @@ public sealed partial class GradationGrid : UserControl
 	/// This handler is for the zone grid. The step column applies to each selected row's title
 	/// entry. The other zone columns are decoded into a zone and a parameter.
 	/// </summary>
-	private void ZoneGridCellValueChanged(object sender, DataGridViewCellEventArgs e)
+	private void ApplyZoneListEdit(object sender, DataGridViewCellEventArgs e)
 	{
 		GridView grid = (GridView)sender;
 		int columnIndex = CellColumnResolver.GetColumnIndex(e);

@@ -8,7 +8,7 @@ public sealed partial class GradationGrid : UserControl
     /// clicked one. A selection of one row touches only that row; an empty selection changes
     /// nothing.
     /// </summary>
-    private void HandleSelectCellClick(object sender, DataGridViewCellEventArgs e)
+    private void ApplyBumpEdit(object sender, DataGridViewCellEventArgs e)
     {
         var grid = (GridView)sender;
         // The clicked cell's value is read once and reused for every row in the on/off and button
@@ -63,7 +63,7 @@ public sealed partial class GradationGrid : UserControl
     /// Same pattern as the handler above, but each row is resolved through the detail key and its
     /// target instead of the title path.
     /// </summary>
-    private void HandleNameCellClick(object sender, DataGridViewCellEventArgs e)
+    private void ApplyReflectionEdit(object sender, DataGridViewCellEventArgs e)
     {
         var grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
@@ -98,7 +98,7 @@ public sealed partial class GradationGrid : UserControl
         }
     }
 
-    private void HandleEditCellClick(object sender, DataGridViewCellEventArgs e)
+    private void ApplyStrokeAnimationEdit(object sender, DataGridViewCellEventArgs e)
     {
         var grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
@@ -134,7 +134,7 @@ public sealed partial class GradationGrid : UserControl
         }
     }
 
-    private void HandleVisibilityCellClick(object sender, DataGridViewCellEventArgs e)
+    private void ApplyOtherSettingEdit(object sender, DataGridViewCellEventArgs e)
     {
         var grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
@@ -174,7 +174,7 @@ public sealed partial class GradationGrid : UserControl
         }
     }
 
-    private void HandleShadingCellClick(object sender, DataGridViewCellEventArgs e)
+    private void ApplyViewportEdit(object sender, DataGridViewCellEventArgs e)
     {
         var grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
@@ -213,7 +213,7 @@ public sealed partial class GradationGrid : UserControl
     /// Footer columns reach the material through the row handle rather than the row index used by
     /// the other handlers.
     /// </summary>
-    private void HandleButtonCellClick(object sender, DataGridViewCellEventArgs e)
+    private void ApplyGradationOffsetEdit(object sender, DataGridViewCellEventArgs e)
     {
         var grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;

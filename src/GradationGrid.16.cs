@@ -7,12 +7,12 @@ public sealed partial class GradationGrid : UserControl
 	/// The lookup result is cast directly. If a row does not map to an IMtlNode, this throws
 	/// InvalidCastException instead of returning null.
 	/// </summary>
-	private IMtlNode GetRowNode(GridView grid, DataGridViewRow row)
+	private IMtlNode GetRowMtlNode(GridView grid, DataGridViewRow row)
 	{
 		return (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
 	}
 
-	private void HandleFirstColumnClick(object sender, DataGridViewCellEventArgs e)
+	private void ApplyZoneAntialiasingEdit(object sender, DataGridViewCellEventArgs e)
 	{
 		var grid = (GridView)sender;
 		// Only the checkbox branch uses this value. The edited cell's state is copied to every
@@ -22,14 +22,14 @@ public sealed partial class GradationGrid : UserControl
 		{
 			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				EnabledWriter.Write(GroupSourceReader.Read(RowHandleReader.Read(GetRowNode(grid, row))), BoolConverter.Convert(value));
+				EnabledWriter.Write(GroupSourceReader.Read(RowHandleReader.Read(GetRowMtlNode(grid, row))), BoolConverter.Convert(value));
 			}
 		}
 		else if (e.ColumnIndex == zoneAntialiasingAmountColumn.Index)
 		{
 			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = GetRowNode(grid, row);
+				IMtlNode node = GetRowMtlNode(grid, row);
 				// Each selected row's own cell is read here instead of the edited cell's value.
 				// This rebinds value, which is used only inside this loop.
 				value = grid[e.ColumnIndex, row.Index].Value;
@@ -49,7 +49,7 @@ public sealed partial class GradationGrid : UserControl
 	{
 		foreach (DataGridViewRow row in grid.SelectedRows)
 		{
-			GroupEnabledWriter.Write(selectSetting(GetRowNode(grid, row)), BoolConverter.Convert(value));
+			GroupEnabledWriter.Write(selectSetting(GetRowMtlNode(grid, row)), BoolConverter.Convert(value));
 		}
 	}
 
@@ -63,7 +63,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			if (!CellNullCheck.Check(row.Cells[columnIndex]))
 			{
-				IEdgeColorSetting setting = selectSetting(GetRowNode(grid, row));
+				IEdgeColorSetting setting = selectSetting(GetRowMtlNode(grid, row));
 				// current keeps the index before the step is added. The row therefore takes the
 				// colour at the pre-step position, which starts at ConstantProvider.Get(5).
 				int current = colorIndex;
@@ -75,11 +75,11 @@ public sealed partial class GradationGrid : UserControl
 		}
 	}
 
-	private void WriteSettingValues(GridView grid, int columnIndex, Func<IMtlNode, IEdgeColorSetting> selectSetting)
+	private void WriteSettingAmounts(GridView grid, int columnIndex, Func<IMtlNode, IEdgeColorSetting> selectSetting)
 	{
 		foreach (DataGridViewRow row in grid.SelectedRows)
 		{
-			IMtlNode node = GetRowNode(grid, row);
+			IMtlNode node = GetRowMtlNode(grid, row);
 			object value = grid[columnIndex, row.Index].Value;
 			GroupAmountWriter.Write(selectSetting(node), ValueExtractor.Extract(value));
 			// The setting is resolved again through selectSetting instead of reusing the instance
@@ -92,76 +92,76 @@ public sealed partial class GradationGrid : UserControl
 		}
 	}
 
-	private void PropagateCellValue(object sender, DataGridViewCellEventArgs e)
+	private void ApplyReplaceLineColorEdit(object sender, DataGridViewCellEventArgs e)
 	{
 		var grid = (GridView)sender;
 		object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
 		// Each selector resolves the node's record key on every call. Setting instances are never
 		// cached between rows or between the write and the read-back.
-		Func<IMtlNode, IEdgeColorSetting> first = node => EdgeSettingReader1.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> second = node => EdgeSettingReader2.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> third = node => EdgeSettingReader3.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> fourth = node => EdgeSettingReader4.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> fifth = node => EdgeSettingReader5.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> sixth = node => EdgeSettingReader6.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> seventh = node => EdgeSettingReader7.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> eighth = node => EdgeSettingReader8.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> selectOutline = node => EdgeSettingReader1.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> selectObject = node => EdgeSettingReader2.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> selectIntersection = node => EdgeSettingReader3.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> selectSmoothingGroupBoundary = node => EdgeSettingReader4.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> selectMtlIdBoundary = node => EdgeSettingReader5.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> selectSelectedEdge = node => EdgeSettingReader6.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> selectNormalAngle = node => EdgeSettingReader7.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> selectWireframe = node => EdgeSettingReader8.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
 
 		// Every column index maps to at most one branch across these groups. Splitting them into
 		// separate if statements or else-if chains does not change which handler runs.
 		if (e.ColumnIndex == replaceOutlineOnColumn.Index)
-			SetSettingEnabled(grid, value, first);
+			SetSettingEnabled(grid, value, selectOutline);
 		else if (e.ColumnIndex == replaceOutlineColorColumn.Index)
-			ApplyGradientColors(grid, e.ColumnIndex, first);
+			ApplyGradientColors(grid, e.ColumnIndex, selectOutline);
 		else if (e.ColumnIndex == replaceOutlineAmountColumn.Index)
-			WriteSettingValues(grid, e.ColumnIndex, first);
+			WriteSettingAmounts(grid, e.ColumnIndex, selectOutline);
 
 		if (e.ColumnIndex == replaceObjectOnColumn.Index)
-			SetSettingEnabled(grid, value, second);
+			SetSettingEnabled(grid, value, selectObject);
 		else if (e.ColumnIndex == replaceObjectColorColumn.Index)
-			ApplyGradientColors(grid, e.ColumnIndex, second);
+			ApplyGradientColors(grid, e.ColumnIndex, selectObject);
 		else if (e.ColumnIndex == replaceObjectAmountColumn.Index)
-			WriteSettingValues(grid, e.ColumnIndex, second);
+			WriteSettingAmounts(grid, e.ColumnIndex, selectObject);
 
 		if (e.ColumnIndex == replaceIntersectionOnColumn.Index)
-			SetSettingEnabled(grid, value, third);
+			SetSettingEnabled(grid, value, selectIntersection);
 		else if (e.ColumnIndex == replaceIntersectionColorColumn.Index)
-			ApplyGradientColors(grid, e.ColumnIndex, third);
+			ApplyGradientColors(grid, e.ColumnIndex, selectIntersection);
 		else if (e.ColumnIndex == replaceIntersectionAmountColumn.Index)
-			WriteSettingValues(grid, e.ColumnIndex, third);
+			WriteSettingAmounts(grid, e.ColumnIndex, selectIntersection);
 
 		if (e.ColumnIndex == replaceSmoothingGroupBoundaryOnColumn.Index)
-			SetSettingEnabled(grid, value, fourth);
+			SetSettingEnabled(grid, value, selectSmoothingGroupBoundary);
 		else if (e.ColumnIndex == replaceSmoothingGroupBoundaryColorColumn.Index)
-			ApplyGradientColors(grid, e.ColumnIndex, fourth);
+			ApplyGradientColors(grid, e.ColumnIndex, selectSmoothingGroupBoundary);
 		else if (e.ColumnIndex == replaceSmoothingGroupBoundaryAmountColumn.Index)
-			WriteSettingValues(grid, e.ColumnIndex, fourth);
+			WriteSettingAmounts(grid, e.ColumnIndex, selectSmoothingGroupBoundary);
 
 		if (e.ColumnIndex == replaceMtlIdBoundaryOnColumn.Index)
-			SetSettingEnabled(grid, value, fifth);
+			SetSettingEnabled(grid, value, selectMtlIdBoundary);
 		else if (e.ColumnIndex == replaceMtlIdBoundaryColorColumn.Index)
-			ApplyGradientColors(grid, e.ColumnIndex, fifth);
+			ApplyGradientColors(grid, e.ColumnIndex, selectMtlIdBoundary);
 		else if (e.ColumnIndex == replaceMtlIdBoundaryAmountColumn.Index)
-			WriteSettingValues(grid, e.ColumnIndex, fifth);
+			WriteSettingAmounts(grid, e.ColumnIndex, selectMtlIdBoundary);
 
 		if (e.ColumnIndex == replaceSelectedEdgeOnColumn.Index)
-			SetSettingEnabled(grid, value, sixth);
+			SetSettingEnabled(grid, value, selectSelectedEdge);
 		else if (e.ColumnIndex == replaceSelectedEdgeColorColumn.Index)
-			ApplyGradientColors(grid, e.ColumnIndex, sixth);
+			ApplyGradientColors(grid, e.ColumnIndex, selectSelectedEdge);
 		else if (e.ColumnIndex == replaceSelectedEdgeAmountColumn.Index)
-			WriteSettingValues(grid, e.ColumnIndex, sixth);
+			WriteSettingAmounts(grid, e.ColumnIndex, selectSelectedEdge);
 		else if (e.ColumnIndex == replaceNormalAngleOnColumn.Index)
-			SetSettingEnabled(grid, value, seventh);
+			SetSettingEnabled(grid, value, selectNormalAngle);
 		else if (e.ColumnIndex == replaceNormalAngleColorColumn.Index)
-			ApplyGradientColors(grid, e.ColumnIndex, seventh);
+			ApplyGradientColors(grid, e.ColumnIndex, selectNormalAngle);
 		else if (e.ColumnIndex == replaceNormalAngleAmountColumn.Index)
-			WriteSettingValues(grid, e.ColumnIndex, seventh);
+			WriteSettingAmounts(grid, e.ColumnIndex, selectNormalAngle);
 		else if (e.ColumnIndex == replaceWireframeOnColumn.Index)
-			SetSettingEnabled(grid, value, eighth);
+			SetSettingEnabled(grid, value, selectWireframe);
 		else if (e.ColumnIndex == replaceWireframeColorColumn.Index)
-			ApplyGradientColors(grid, e.ColumnIndex, eighth);
+			ApplyGradientColors(grid, e.ColumnIndex, selectWireframe);
 		else if (e.ColumnIndex == replaceWireframeAmountColumn.Index)
-			WriteSettingValues(grid, e.ColumnIndex, eighth);
+			WriteSettingAmounts(grid, e.ColumnIndex, selectWireframe);
 	}
 }

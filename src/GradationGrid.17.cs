@@ -9,41 +9,41 @@ public sealed partial class GradationGrid : UserControl
     /// <summary>
     /// マテリアル　チェックボックス変更
     /// </summary>
-    private void ApplyColumnUpdates(object sender, DataGridViewCellEventArgs e)
+    private void ApplyMtlEdgeDetectionEdit(object sender, DataGridViewCellEventArgs e)
     {
         // The cell value is read once up front; for bool columns every selected row takes this
         // same value, and a null value makes the bool cast throw.
-        GridView d = (GridView)sender;
-        object new_data = d[e.ColumnIndex, e.RowIndex].Value;
+        GridView grid = (GridView)sender;
+        object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
         if (e.ColumnIndex == disableIntersectionColumn.Index)
         {
             // The value from the edited cell goes to every selected row; the cast to IMtlNode
             // assumes each selected row in this grid is a material node and throws otherwise.
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                ((IMtlNode)GetRowItem(d, row)).LineFunc.MtlEdgeDetection.DisableIntersection = (bool)new_data;
+                ((IMtlNode)GetRowItem(grid, row)).LineFunc.MtlEdgeDetection.DisableIntersection = (bool)value;
             }
         }
         else if (e.ColumnIndex == drawHiddenLinesAsVisibleColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                ((IMtlNode)GetRowItem(d, row)).LineFunc.MtlEdgeDetection.DrawHiddenLinesAsVisibleLines = (bool)new_data;
+                ((IMtlNode)GetRowItem(grid, row)).LineFunc.MtlEdgeDetection.DrawHiddenLinesAsVisibleLines = (bool)value;
             }
         }
         else if (e.ColumnIndex == drawHiddenLinesOfTargetsAsVisibleColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                ((IMtlNode)GetRowItem(d, row)).LineFunc.MtlEdgeDetection.DrawHiddenLinesOfTargetsAsVisibleLines = (bool)new_data;
+                ((IMtlNode)GetRowItem(grid, row)).LineFunc.MtlEdgeDetection.DrawHiddenLinesOfTargetsAsVisibleLines = (bool)value;
             }
         }
         else if (e.ColumnIndex == maskHiddenLinesOfTargetsColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                ((IMtlNode)GetRowItem(d, row)).LineFunc.MtlEdgeDetection.MaskHiddenLinesOfTargets = (bool)new_data;
+                ((IMtlNode)GetRowItem(grid, row)).LineFunc.MtlEdgeDetection.MaskHiddenLinesOfTargets = (bool)value;
             }
         }
     }
@@ -51,156 +51,156 @@ public sealed partial class GradationGrid : UserControl
     /// <summary>
     /// ライン　セル変更
     /// </summary>
-    private void ApplyCellChange(object sender, DataGridViewCellEventArgs e)
+    private void ApplyLineBasicSettingEdit(object sender, DataGridViewCellEventArgs e)
     {
-        GridView d = (GridView)sender;
-        object new_data = d[e.ColumnIndex, e.RowIndex].Value;
+        GridView grid = (GridView)sender;
+        object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
         if (e.ColumnIndex == lineSizeColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 // Rows that are not lines are skipped, so a mixed selection changes only its line
                 // rows.
                 if (node.NType == (int)NodeType.Line)
                 {
-                    ((ILineNode)node).Line.BasicSetting.LineSize = (LineSizeType)ConvertToIndex(new_data);
+                    ((ILineNode)node).Line.BasicSetting.LineSize = (LineSizeType)ConvertToInt(value);
                 }
             }
         }
         else if (e.ColumnIndex == animationOnColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 if (node.NType == (int)NodeType.Line)
                 {
-                    ((ILineNode)node).Line.BasicSetting.AnimationOn = (bool)new_data;
+                    ((ILineNode)node).Line.BasicSetting.AnimationOn = (bool)value;
                 }
             }
         }
         else if (e.ColumnIndex == intervalColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 if (node.NType == (int)NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
                     // Read this row's own cell rather than the edited cell's value, since each
-                    // selected row may hold a different entry; new_data is overwritten here, so
+                    // selected row may hold a different entry; value is overwritten here, so
                     // later branches must not rely on its first value.
-                    new_data = d[e.ColumnIndex, row.Index].Value;
-                    line.Line.BasicSetting.Interval = ConvertToIndex(new_data);
+                    value = grid[e.ColumnIndex, row.Index].Value;
+                    line.Line.BasicSetting.Interval = ConvertToInt(value);
                     // Write the stored Reference back so the cell shows the parsed form, not what
                     // was typed; any change the setter makes to the value becomes visible here.
-                    d[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.Interval;
+                    grid[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.Interval;
                 }
             }
         }
         else if (e.ColumnIndex == applyInMotionOnlyColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 if (node.NType == (int)NodeType.Line)
                 {
-                    ((ILineNode)node).Line.BasicSetting.ApplyInMotionOnly = (bool)new_data;
+                    ((ILineNode)node).Line.BasicSetting.ApplyInMotionOnly = (bool)value;
                 }
             }
         }
         else if (e.ColumnIndex == outputRenderElementsColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 if (node.NType == (int)NodeType.Line)
                 {
-                    ((ILineNode)node).Line.BasicSetting.OutputRenderElements = (bool)new_data;
+                    ((ILineNode)node).Line.BasicSetting.OutputRenderElements = (bool)value;
                 }
             }
         }
         else if (e.ColumnIndex == overSamplingColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 if (node.NType == (int)NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
-                    new_data = d[e.ColumnIndex, row.Index].Value;
+                    value = grid[e.ColumnIndex, row.Index].Value;
                     // Title goes through ParseNumber like Reference and Quantity, and the cell is
                     // rewritten with the stored value.
-                    line.Line.BasicSetting.OverSampling = ConvertToIndex(new_data);
-                    d[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.OverSampling;
+                    line.Line.BasicSetting.OverSampling = ConvertToInt(value);
+                    grid[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.OverSampling;
                 }
             }
         }
         else if (e.ColumnIndex == antialiasingColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 if (node.NType == (int)NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
-                    new_data = d[e.ColumnIndex, row.Index].Value;
-                    line.Line.BasicSetting.Antialiasing = ValueExtractor.Extract(new_data);
+                    value = grid[e.ColumnIndex, row.Index].Value;
+                    line.Line.BasicSetting.Antialiasing = ValueExtractor.Extract(value);
                     // The cell is rewritten only when the stored antialiasing differs from the
                     // number typed, so an accepted entry stays exactly as entered.
-                    if (!AreApproximatelyEqual(line.Line.BasicSetting.Antialiasing, ValueExtractor.Extract(new_data)))
+                    if (!AreApproximatelyEqual(line.Line.BasicSetting.Antialiasing, ValueExtractor.Extract(value)))
                     {
                         // Show the stored antialiasing in display form so the cell matches what the
                         // line now holds.
-                        d[e.ColumnIndex, row.Index].Value = FormatDouble(line.Line.BasicSetting.Antialiasing);
+                        grid[e.ColumnIndex, row.Index].Value = FormatDouble(line.Line.BasicSetting.Antialiasing);
                     }
                 }
             }
         }
         else if (e.ColumnIndex == offscreenDistanceColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 if (node.NType == (int)NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
-                    new_data = d[e.ColumnIndex, row.Index].Value;
-                    line.Line.BasicSetting.OffscreenDistance = ValueExtractor.Extract(new_data);
+                    value = grid[e.ColumnIndex, row.Index].Value;
+                    line.Line.BasicSetting.OffscreenDistance = ValueExtractor.Extract(value);
                     // Same rule as the Formula column: the cell is replaced only when the stored
                     // distance differs from the number typed.
-                    if (!AreApproximatelyEqual(line.Line.BasicSetting.OffscreenDistance, ValueExtractor.Extract(new_data)))
+                    if (!AreApproximatelyEqual(line.Line.BasicSetting.OffscreenDistance, ValueExtractor.Extract(value)))
                     {
-                        d[e.ColumnIndex, row.Index].Value = FormatDouble(line.Line.BasicSetting.OffscreenDistance);
+                        grid[e.ColumnIndex, row.Index].Value = FormatDouble(line.Line.BasicSetting.OffscreenDistance);
                     }
                 }
             }
         }
         else if (e.ColumnIndex == randomSeedColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 if (node.NType == (int)NodeType.Line)
                 {
                     ILineNode line = (ILineNode)node;
-                    new_data = d[e.ColumnIndex, row.Index].Value;
+                    value = grid[e.ColumnIndex, row.Index].Value;
                     // Quantity is stored through ParseNumber and then written back, so the cell
                     // shows the number as it was stored.
-                    line.Line.BasicSetting.RandomSeed = ConvertToIndex(new_data);
-                    d[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.RandomSeed;
+                    line.Line.BasicSetting.RandomSeed = ConvertToInt(value);
+                    grid[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.RandomSeed;
                 }
             }
         }
         else if (e.ColumnIndex == multithreadColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 if (node.NType == (int)NodeType.Line)
                 {
-                    ((ILineNode)node).Line.BasicSetting.Multithread = (bool)new_data;
+                    ((ILineNode)node).Line.BasicSetting.Multithread = (bool)value;
                 }
             }
         }
@@ -209,30 +209,30 @@ public sealed partial class GradationGrid : UserControl
     /// <summary>
     /// ラインセット　セル変更
     /// </summary>
-    private void ApplyToggleChange(object sender, DataGridViewCellEventArgs e)
+    private void ApplyLinesetIdEdit(object sender, DataGridViewCellEventArgs e)
     {
-        GridView d = (GridView)sender;
-        object new_data = d[e.ColumnIndex, e.RowIndex].Value;
+        GridView grid = (GridView)sender;
+        object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
         if (e.ColumnIndex == linesetIdOnColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 // Rows that are not line sets are left as they are, so selecting line and line set
                 // rows together changes only the line sets.
                 if (node.NType != (int)NodeType.Lineset)
                 {
                     continue;
                 }
-                ((ILinesetNode)node).Lineset.LinesetID.On = (bool)new_data;
+                ((ILinesetNode)node).Lineset.LinesetID.On = (bool)value;
             }
         }
         else if (e.ColumnIndex == linesetIdColumn.Index)
         {
-            foreach (DataGridViewRow row in d.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                INode node = GetRowItem(d, row);
+                INode node = GetRowItem(grid, row);
                 if (node.NType != (int)NodeType.Lineset)
                 {
                     continue;
@@ -240,9 +240,9 @@ public sealed partial class GradationGrid : UserControl
                 ILinesetNode lineset = (ILinesetNode)node;
                 // Each selected row's own Export cell is parsed, not the edited one; the stored
                 // result is written back so the cell shows it in normalized form.
-                new_data = d[e.ColumnIndex, row.Index].Value;
-                lineset.Lineset.LinesetID.ID = ConvertToIndex(new_data);
-                d[e.ColumnIndex, row.Index].Value = lineset.Lineset.LinesetID.ID;
+                value = grid[e.ColumnIndex, row.Index].Value;
+                lineset.Lineset.LinesetID.ID = ConvertToInt(value);
+                grid[e.ColumnIndex, row.Index].Value = lineset.Lineset.LinesetID.ID;
             }
         }
     }

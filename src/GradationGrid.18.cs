@@ -1,6 +1,6 @@
 public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 {
-  private void HandleCellContentClick2
+  private void ApplyVisibleLineBrushEdit
   (
     object sender,
     System.Windows.Forms.DataGridViewCellEventArgs args

@@ -8,7 +8,7 @@ public sealed partial class GradationGrid : UserControl
     /// before any row is touched, so every row gets the same value even though the lambdas may
     /// write into cells of this same column.
     /// </summary>
-    private void HandleCellContentClick4(object sender, DataGridViewCellEventArgs e)
+    private void ApplyHiddenLineEdgeDetectionEdit(object sender, DataGridViewCellEventArgs e)
     {
         var grid = (GridView)sender;
         // The handler runs on CellValueChanged, so this is the clicked cell's committed value: for

@@ -175,7 +175,7 @@ public sealed partial class GradationGrid : UserControl
 
         if (isBusy)
         {
-            ApplyCellColor();
+            UpdateColorPicker();
         }
 
         FooterWriter.lck(this);
@@ -207,12 +207,12 @@ public sealed partial class GradationGrid : UserControl
 
         if (activeEditor != null && EditorCheck.lwt(activeEditor))
         {
-            ReleaseEditor();
+            UpdateGradationEditor();
         }
 
         if (isBusy)
         {
-            ApplyCellColor();
+            UpdateColorPicker();
         }
 
         ColumnSizeWriter.lcm(this);

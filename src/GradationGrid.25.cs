@@ -124,7 +124,7 @@ public sealed partial class GradationGrid : UserControl
 			HandleLoad(this, EventArgs.Empty);
 			if (activeEditor != null && EditorCheck.IsOpen(activeEditor))
 			{
-				ReleaseEditor();
+				UpdateGradationEditor();
 			}
 			UpdateEnder.End(UpdateTargetProvider.GetTarget(gridView));
 			GridInvalidator.Invalidate(gridView);
@@ -139,7 +139,7 @@ public sealed partial class GradationGrid : UserControl
 		// again.
 		if (!hasPendingRows)
 		{
-			RefreshHandles();
+			SaveLineTreeState();
 		}
 		int firstSecondaryRowIndex = -1;
 		if (CountReader.GetCount(RowChildrenProvider.GetRows(lineGrid)) > 0 && FirstCellReader.GetFirstDisplayedCell(lineGrid) != null)
@@ -309,7 +309,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			int columnIndex = ColumnHandleProvider.GetIndex(GetColumn(page));
 			DataGridViewCellEventArgs args = CellEventArgsFactory.Create(columnIndex, grid.CurrentRow == null ? -1 : ColumnHandleProvider.GetIndex(grid.CurrentRow));
-			CaptureCellColors(grid, args);
+			OpenColorPicker(grid, args);
 			if (PageNumber < ListCountReader.GetCount(CellStyleLookup.GetList(Document)))
 			{
 				// The handler is detached while the position is moved back, so restoring the
@@ -418,7 +418,7 @@ public sealed partial class GradationGrid : UserControl
 			rowIndex = -1;
 		}
 		DataGridViewCellEventArgs args = CellEventArgsFactory.Create(columnIndex, rowIndex);
-		CaptureCellColors(grid, args);
+		OpenColorPicker(grid, args);
 		// Detach, set and attach keep the restore of PageNumber from raising this handler again.
 		ItemsHandlerSetter.Detach(Document, new EventHandler(OnSelectionChanged));
 		ControlBinder.SetPosition(Document, PageNumber);

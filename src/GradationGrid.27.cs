@@ -118,11 +118,11 @@ public sealed partial class GradationGrid : UserControl
             rows.Clear();
             if (gridView.Visible)
             {
-                UpdateTotalLabel();
+                UpdateMaterialSelectionCount();
             }
             else
             {
-                RefreshTotals();
+                UpdateLineSelectionCounts();
             }
         }
 
@@ -165,7 +165,7 @@ public sealed partial class GradationGrid : UserControl
             grid.Invalidate();
             if (activeEditor != null && activeEditor.IsShown)
             {
-                ReleaseEditor();
+                UpdateGradationEditor();
             }
         }
     }
@@ -319,7 +319,7 @@ public sealed partial class GradationGrid : UserControl
         // The scene selection is synced only when the modifier keys under this mask are not held.
         if (((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0)
         {
-            CommitEdits();
+            SaveLineTreeStateForReload();
             if (grid.CurrentRow != null)
             {
                 Rectangle cellRect = grid.GetCellDisplayRectangle(0, grid.CurrentRow.Index, false);
@@ -383,7 +383,7 @@ public sealed partial class GradationGrid : UserControl
 
         if (((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0)
         {
-            CommitEdits();
+            SaveLineTreeStateForReload();
         }
 
         grid.IsSelecting = true;

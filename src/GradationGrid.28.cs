@@ -182,7 +182,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 {
                     GridEditCommitter.Commit(grid);
                 }
-                ApplyCellColor();
+                UpdateColorPicker();
             }
         }
         // This shortcut runs after the modifier branch above, so one key event can trigger both.

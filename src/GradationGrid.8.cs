@@ -286,7 +286,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			PageNode lineRow = AddRow(RowSourceReader.Read(this.lineGrid), line);
 			// Column group D1, the line's own settings, in the cells and column kinds that
-			// ApplyCellChange reads: the size type's value member, checks, whole numbers and
+			// ApplyLineBasicSettingEdit reads: the size type's value member, checks, whole numbers and
 			// formatted numbers.
 			ILineSetting basic = ((ILineNode)line).Line.BasicSetting;
 			CellValueWriter.Write(this.ColumnCell(lineRow, this.lineSizeColumn), StringBuilderText.ToText(DataRowReader.GetItem(DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(this.lineSizeColumn), (int)basic.LineSize) as DataRowView), ConstantProvider.GetInt(0))));

@@ -33,7 +33,7 @@ public sealed partial class GradationGrid : UserControl
 	/// <summary>
 	/// Copies the highlight settings: the blend as a combo choice, amount and colour icon, the map
 	/// as enabled flag, amount and button, then the integer parameters and the normal-map flag.
-	/// The columns are the ones GridCellValueChanged writes back from.
+	/// The columns are the ones ApplyHighlightEdit writes back from.
 	/// </summary>
 	private void FillHighlight(IHighlightSetting e, PageNode m)
 	{

@@ -72,8 +72,8 @@ public sealed partial class GradationGrid : UserControl {
         if(lineGrid.EndEdit()) {
             lineGrid.Update();
         }
-        ApplyCellColor();
-        ApplyCellColor();
+        UpdateColorPicker();
+        UpdateColorPicker();
     }
 
     private void SelectCellsOnMouseUp(object sender, MouseEventArgs e) {
@@ -83,8 +83,8 @@ public sealed partial class GradationGrid : UserControl {
         if(lineGrid.EndEdit()) {
             lineGrid.Update();
         }
-        ApplyCellColor();
-        ApplyCellColor();
+        UpdateColorPicker();
+        UpdateColorPicker();
     }
 
     private void ShowCellContextMenu(GridView grid) {

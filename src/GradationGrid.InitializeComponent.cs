@@ -99,13 +99,13 @@ public sealed partial class GradationGrid : UserControl
 			grid.ColumnAdded += (sender, e) => e.Column.SortMode = DataGridViewColumnSortMode.NotSortable;
 			grid.ColumnHeaderMouseClick += (sender, e) => { if (e.Button == MouseButtons.Left) this.OnSortRequested((GridView)sender, e.ColumnIndex, false); };
 			grid.CellClick += this.HandleCellClick;
-			grid.CellContentClick += this.HandleCellMouseUp;
+			grid.CellContentClick += this.OnCellContentClickSelectText;
 			grid.CellMouseDown += this.HandleCellMouseDown;
 			grid.CellMouseEnter += this.TrackHoveredCell;
 			grid.CellMouseLeave += this.ClearHoveredCell;
 			grid.CellPainting += this.PaintSwatchCell;
 			grid.CellEnter += this.HandleCellEnterReleaseEditor;
-			grid.CurrentCellChanged += this.HandleSelectionChanged;
+			grid.CurrentCellChanged += this.HandleCurrentCellChanged;
 			grid.EditingControlShowing += this.OnEditingControlShowing;
 			grid.Scroll += this.OnGridScrolled;
 			grid.MouseClick += this.HandleCellClick;
@@ -120,11 +120,11 @@ public sealed partial class GradationGrid : UserControl
 		// A value change is one undo step. HandleCellValueChanged comes first: it turns a typed entry
 		// into the values of the selected rows' cells (or restores the cell), which the appliers store.
 		DataGridViewCellEventHandler begin = (sender, e) => this.GetUndoManager().Begin(), accept = (sender, e) => this.GetUndoManager().Accept(this.Names[0]);
-		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { begin, this.HandleCellValueChanged, this.GridCellValueChanged, this.ZoneGridCellValueChanged, this.HandleSelectCellClick, this.HandleNameCellClick, this.HandleEditCellClick, this.HandleVisibilityCellClick, this.HandleShadingCellClick, this.HandleButtonCellClick, this.HandleFirstCellClick, this.HandleSecondCellClick, this.HandleThirdCellClick, this.HandleFourthCellClick, this.HandleFifthCellClick, this.HandleFirstColumnClick, this.PropagateCellValue, this.ApplyColumnUpdates, accept })
+		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { begin, this.HandleCellValueChanged, this.ApplyHighlightEdit, this.ApplyZoneListEdit, this.ApplyBumpEdit, this.ApplyReflectionEdit, this.ApplyStrokeAnimationEdit, this.ApplyOtherSettingEdit, this.ApplyViewportEdit, this.ApplyGradationOffsetEdit, this.ApplyHighlightDesignEdit, this.ApplyShadowBlendEdit, this.ApplyLightColorEdit, this.ApplyLightInfluenceEdit, this.ApplyTransparentMtlEdit, this.ApplyZoneAntialiasingEdit, this.ApplyReplaceLineColorEdit, this.ApplyMtlEdgeDetectionEdit, accept })
 		{
 			this.gridView.CellValueChanged += handler;
 		}
-		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { begin, this.HandleCellValueChanged, this.ApplyCellChange, this.ApplyToggleChange, this.HandleCellContentClick2, this.ApplyVisibleLineEdgeDetectionEdit, this.ApplyHiddenLineBrushEdit, this.HandleCellContentClick4, this.ApplyVisibleLineAttenuationEdit, this.ApplyHiddenLineAttenuationEdit, accept })
+		foreach (DataGridViewCellEventHandler handler in new DataGridViewCellEventHandler[] { begin, this.HandleCellValueChanged, this.ApplyLineBasicSettingEdit, this.ApplyLinesetIdEdit, this.ApplyVisibleLineBrushEdit, this.ApplyVisibleLineEdgeDetectionEdit, this.ApplyHiddenLineBrushEdit, this.ApplyHiddenLineEdgeDetectionEdit, this.ApplyVisibleLineAttenuationEdit, this.ApplyHiddenLineAttenuationEdit, accept })
 		{
 			this.lineGrid.CellValueChanged += handler;
 		}
@@ -184,7 +184,7 @@ public sealed partial class GradationGrid : UserControl
 		this.FilterBox.TextChanged += (sender, e) => { this.refreshTimer.Stop(); this.refreshTimer.Start(); };
 		// primaryButton opens the gradation editor on the selected materials (OpenCurrentItem_Click,
 		// a leftover of GG.27, repeats the tree icon's second click).
-		this.primaryButton.Click += (sender, e) => { this.activeEditor.ShowModeless(); this.ReleaseEditor(); };
+		this.primaryButton.Click += (sender, e) => { this.activeEditor.ShowModeless(); this.UpdateGradationEditor(); };
 		this.ApplyButton.Click += this.ToggleButtonClick;
 		this.PrevButton.Paint += this.PaintScrollLeftButton;
 		this.NextButton.Paint += this.PaintScrollRightButton;

@@ -15,7 +15,7 @@ public sealed partial class GradationGrid : UserControl
         {
             if (EditorCheck.IsActive(activeEditor))
             {
-                ReleaseEditor();
+                UpdateGradationEditor();
             }
         }
     }

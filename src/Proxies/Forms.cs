@@ -37,7 +37,7 @@ internal static class ButtonImageSetter
 	public static void kna(FlatButtonAppearance appearance, Color color) => appearance.BorderColor = color;
 }
 
-// Tag, not Text: ApplyButton's Tag keeps the scaled icon that ConfigureButton tints (GG.10).
+// Tag, not Text: ApplyButton's Tag keeps the scaled icon that EnableButton tints (GG.10).
 internal static class ButtonTextSetter
 {
 	public static void lba(Control control, object tag) => control.Tag = tag;

@@ -777,7 +777,7 @@ internal static class byw
 }
 
 // With KeyChecker and GroupKeyChecker: a row that is open (has children and is expanded), the
-// state RefreshHandles keeps for the rebuild.
+// state SaveLineTreeState keeps for the rebuild.
 internal static class RowKeyReader
 {
 	public static PageNode GetKey(GridView grid, DataGridViewRow row) => grid.AsGridRow(row);

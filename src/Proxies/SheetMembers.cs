@@ -48,12 +48,12 @@ internal static class ValidationCheck
 
 internal static class IntValueConverter
 {
-	public static int ToInt(GradationGrid grid, object value) => grid.ConvertToIndex(value);
+	public static int ToInt(GradationGrid grid, object value) => grid.ConvertToInt(value);
 }
 
 internal static class NameTextParser
 {
-	public static int Parse(GradationGrid grid, object value) => grid.ConvertToIndex(value);
+	public static int Parse(GradationGrid grid, object value) => grid.ConvertToInt(value);
 }
 
 internal static class CellStyleApplier2
@@ -111,21 +111,21 @@ internal static class ColorCellHandler
 
 internal static class ControlStateSetter
 {
-	public static void lcg(GradationGrid grid, bool busy) => grid.SetBusyState(busy);
+	public static void lcg(GradationGrid grid, bool busy) => grid.SetPagingEnabled(busy);
 }
 
 // Writes the selected-row count of gridView into selectedMaterialCountLabel.
 internal static class ColumnSizeWriter
 {
-	public static void lcm(GradationGrid grid) => grid.UpdateTotalLabel();
+	public static void lcm(GradationGrid grid) => grid.UpdateMaterialSelectionCount();
 
-	public static void Write(GradationGrid grid) => grid.UpdateTotalLabel();
+	public static void Write(GradationGrid grid) => grid.UpdateMaterialSelectionCount();
 }
 
 // Writes the line and lineset counts of lineGrid's selection into selectedLinesetCountLabel and selectedMaterialCountLabel.
 internal static class FooterWriter
 {
-	public static void lck(GradationGrid grid) => grid.RefreshTotals();
+	public static void lck(GradationGrid grid) => grid.UpdateLineSelectionCounts();
 
-	public static void Write(GradationGrid grid) => grid.RefreshTotals();
+	public static void Write(GradationGrid grid) => grid.UpdateLineSelectionCounts();
 }

@@ -114,17 +114,17 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
 
         private void SaveSpreadsheet()
         {
-            this.gSpreadSheet.CommitEdits();
+            this.gSpreadSheet.SaveLineTreeStateForReload();
         }
 
         private void ReloadSpreadsheet()
         {
-            this.gSpreadSheet.ApplySheetSettings();
+            this.gSpreadSheet.ReloadSheet();
         }
 
         private void CloseSpreadsheet()
         {
-            this.gSpreadSheet.ResetEditState();
+            this.gSpreadSheet.CancelEditAndClearSelection();
         }
 
         private void RefreshSheetForm()

@@ -537,7 +537,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             bool hit = false;
             mouseDown = true;
 
-            if (CurrentDocument.ValidateRows())
+            if (CurrentDocument.HasChangedZoneLists())
             {
                 MessageBox.Show(ResourceLookup.GetText(EncodedStringTable.GetString(11422)), EncodedStringTable.GetString(11425));
                 return;
@@ -1020,7 +1020,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
         private void buttonCopy_Click(object sender, EventArgs e)
         {
-            if (CurrentDocument.ValidateRows())
+            if (CurrentDocument.HasChangedZoneLists())
             {
                 MessageBox.Show(ResourceLookup.GetText(EncodedStringTable.GetString(11858)), EncodedStringTable.GetString(11877));
                 return;
@@ -1028,7 +1028,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
             savedPoints.Clear();
             CellGrid grid = new CellGrid(new Point(marginLeft, marginTop), new Size(pictureBoxGraph.Width, ConstantProvider.GetInt(31)), gridBottom);
-            grid.LoadZones(CurrentDocument.GetSelectedItems());
+            grid.LoadZones(CurrentDocument.GetCurrentZoneList());
             // Stops are read in pairs as (x, y) of one saved point, so the loaded line is expected
             // to hold an even number of stops.
             for (int index = 0; index < grid.Stops.Count; index += 2)
@@ -1049,7 +1049,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 return;
             }
 
-            if (CurrentDocument.ValidateRows())
+            if (CurrentDocument.HasChangedZoneLists())
             {
                 MessageBox.Show(ResourceLookup.GetText(EncodedStringTable.GetString(11949)), EncodedStringTable.GetString(10562));
                 return;
