@@ -47,7 +47,7 @@ public sealed partial class
         for (int i = 0; i < colors.Count; i++) {
             Document.Items.Add(
               sheet.GammaConverter.Convert(
-                GetBackColor(colors[i])));
+                ToDisplayColor(colors[i])));
         }
 
         // The separator sits after the last colour; with no colours it falls on index 0, the
@@ -61,7 +61,7 @@ public sealed partial class
 
         // The handler is detached so resetting to index 0 and restoring the old colour do not
         // raise selection events.
-        Document.SelectedIndexChanged -= OnSelectionChanged;
+        Document.SelectedIndexChanged -= OnLabelColorIndexChanged;
         Document.SelectedIndex = 0;
 
         if (hasSelection) {
@@ -79,7 +79,7 @@ public sealed partial class
             }
         }
 
-        Document.SelectedIndexChanged += OnSelectionChanged;
+        Document.SelectedIndexChanged += OnLabelColorIndexChanged;
         Document.EndUpdate();
     }
 

@@ -131,10 +131,10 @@ public sealed partial class GradationGrid : UserControl
             || (comboBox.SelectedIndex != ConstantProvider.GetInt(3) && LastSelection == ConstantProvider.GetInt(3)))
         {
             // The selection handler is detached before the binder reset and reattached after it,
-            // so the reset does not raise OnSelectionChanged partway through.
-            ItemsHandlerSetter.lby(Document, new EventHandler(OnSelectionChanged));
+            // so the reset does not raise OnLabelColorIndexChanged partway through.
+            ItemsHandlerSetter.lby(Document, new EventHandler(OnLabelColorIndexChanged));
             ControlBinder.lbk(Document, 0);
-            EventAttacher.lca(Document, new EventHandler(OnSelectionChanged));
+            EventAttacher.lca(Document, new EventHandler(OnLabelColorIndexChanged));
 
             if (comboBox.SelectedIndex == ConstantProvider.GetInt(3))
             {
@@ -269,13 +269,13 @@ public sealed partial class GradationGrid : UserControl
 
         // The same detach and reattach pair as on a mode change brackets the document rebuild, so
         // the style updates and binder reset raise no selection events.
-        ItemsHandlerSetter.lby(Document, new EventHandler(OnSelectionChanged));
+        ItemsHandlerSetter.lby(Document, new EventHandler(OnLabelColorIndexChanged));
         bxs.leg(CellStyleLookup.kuc(Document));
         bxt.lei(Document);
         bxu.lek(CellStyleLookup.kuc(Document), ResourceLookup.GetText(EncodedStringTable.GetString(7715)));
         bxu.lek(CellStyleLookup.kuc(Document), ResourceLookup.GetText(EncodedStringTable.GetString(7728)));
         ControlBinder.lbk(Document, 0);
-        EventAttacher.lca(Document, new EventHandler(OnSelectionChanged));
+        EventAttacher.lca(Document, new EventHandler(OnLabelColorIndexChanged));
 
         if (activeEditor != null)
         {

@@ -163,7 +163,7 @@ public sealed partial class GradationGrid : UserControl
 						foreach (PageNode node in grid.GetNodes()) this.CollapseAll(node);
 					}
 				}
-				this.ApplyCellStyles(sender);
+				this.UpdateColorPickerSelection(sender);
 				// Re-sorts the visible secondary grid by its current column so the changed checks
 				// land in order; sorting by the ascending column is left alone.
 				if (this.lineGrid.Visible && this.lineGrid.SortedColumn != null && this.lineGrid.SortedColumn != this.lineOrderColumn)

@@ -219,7 +219,7 @@ public sealed partial class GradationGrid : UserControl
 				}
 			}
 		}
-		else if (fcr(columnIndex))
+		else if (IsZoneColumn(columnIndex))
 		{
 			// The edited column's offset from the first zone detail column encodes both the zone
 			// and the parameter. Each zone spans columnsPerRow columns, so with columnsPerRow = 8

@@ -110,7 +110,7 @@ public sealed partial class GradationGrid : UserControl
                 {
                     IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
                     IBlendSetting blend = node.Advanced.ShadowBlend.Blend;
-                    blend.Color = GetForeColor(gradientColors[colorIndex++]);
+                    blend.Color = ToStoredColor(gradientColors[colorIndex++]);
                 }
             }
         }
@@ -208,7 +208,7 @@ public sealed partial class GradationGrid : UserControl
                 {
                     IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
                     IBlendSetting blend = node.Advanced.LightColor.ReplaceBlend;
-                    blend.Color = GetForeColor(gradientColors[colorIndex++]);
+                    blend.Color = ToStoredColor(gradientColors[colorIndex++]);
                 }
             }
         }

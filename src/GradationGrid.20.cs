@@ -19,7 +19,7 @@ public sealed partial class GradationGrid : UserControl {
         autoFit = false;
         int kind = ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex);
         if (kind == ConstantProvider.GetInt(7) || kind == ConstantProvider.GetInt(3)) ApplyCellValue(sender, e, kind == ConstantProvider.GetInt(7));
-        if (kind == ConstantProvider.GetInt(0)) RefreshComboBoxes(sender, e);
+        if (kind == ConstantProvider.GetInt(0)) CopyComboValueToSelection(sender, e);
     }
 
     private void OnCellFormatting(object sender, DataGridViewCellEventArgs e) {
@@ -29,7 +29,7 @@ public sealed partial class GradationGrid : UserControl {
     /// 選択行のコンボボックスに同じ値を設定する<br/>
     /// Set the same value to the combo boxes of the selected rows<br/>
     /// </summary>
-    private void RefreshComboBoxes(object sender, DataGridViewCellEventArgs e) {
+    private void CopyComboValueToSelection(object sender, DataGridViewCellEventArgs e) {
         GridView grid = (GridView)sender;
         // The value is read from the edited cell and copied to each selected row in the same
         // column; read-only cells keep their own value.

@@ -15,22 +15,22 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// </summary>
     private int ExpandReferences(ref string encodedStr,
         string originalStr
-        , List<string> functionListStrList
-        , List<string> nameListStrList
-        , bool isDelegation)
+        , List<string> functionNames
+        , List<string> operandNames
+        , bool isRelative)
     {
-        string addingStr;
+        string insertText;
         char code;
         float convertedValue;
 
         #region ### #### VALLIABLES ####
         int operandCount;
-        int functionNestCount;
+        int bracketDepth;
         bool signPending;
         bool groupHasReference;
-        int functionListIdx, nameListIdx;
+        int functionIndex, operandIndex;
         int currentStrLen;
-        bool[] groupFlagArray;
+        bool[] savedOperandFlags;
         #endregion
 
         if (bbs.jmg(encodedStr))
@@ -40,17 +40,17 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         operandCount = ConstantProvider.GetInt(5);
         originalStr = encodedStr;
-        addingStr = "";
-        nameListIdx = ConstantProvider.GetInt(5);
-        functionListIdx = ConstantProvider.GetInt(5);
+        insertText = "";
+        operandIndex = ConstantProvider.GetInt(5);
+        functionIndex = ConstantProvider.GetInt(5);
         currentStrLen = ConstantProvider.GetInt(5);
-        functionNestCount = ConstantProvider.GetInt(5);
+        bracketDepth = ConstantProvider.GetInt(5);
         signPending = ConstantProvider.GetInt(5) != 0;
         groupHasReference = ConstantProvider.GetInt(5) != 0;
-        groupFlagArray = new bool[ConstantProvider.GetInt(169)];
+        savedOperandFlags = new bool[ConstantProvider.GetInt(169)];
         // In delegation mode the expression starts as if an operand were already present, which
         // suppresses the leading default insertion.
-        if (isDelegation)
+        if (isRelative)
         {
             operandCount = ConstantProvider.GetInt(0);
         }
@@ -60,7 +60,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             code = hp.fyl(originalStr, i);
 
             // Each reference marker in the encoded string consumes the next entry of
-            // nameListStrList in order. The value is converted through the sheet's unit converter
+            // operandNames in order. The value is converted through the sheet's unit converter
             // and spliced in place of the placeholder token. currentStrLen tracks the extra
             // characters so later insertions land at the right offset.
             if (code == ConstantProvider.GetInt(170))
@@ -74,37 +74,37 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 operandCount += ConstantProvider.GetInt(0);
 
                 IUnitConverter converter = FontMetricsReader.lpb(sheet);
-                int currentNameIdx = nameListIdx;
-                nameListIdx = currentNameIdx + ConstantProvider.GetInt(0);
-                convertedValue = ValueComputer.mim(converter, bkw.keo(nameListStrList, currentNameIdx));
-                addingStr = com.mlw(ref convertedValue) ?? "";
+                int currentNameIdx = operandIndex;
+                operandIndex = currentNameIdx + ConstantProvider.GetInt(0);
+                convertedValue = ValueComputer.mim(converter, bkw.keo(operandNames, currentNameIdx));
+                insertText = com.mlw(ref convertedValue) ?? "";
 
                 // If the converter reports a failed conversion, the whole expansion is abandoned
                 // instead of writing a partial string.
                 if (con.mly(FontMetricsReader.lpb(sheet)))
                 {
-                    currentStrLen += ho.fyj(addingStr) - ConstantProvider.GetInt(0);
-                    encodedStr = ReplaceFirstOccurrence(encodedStr, EncodedStringTable.GetString(6524), addingStr);
+                    currentStrLen += ho.fyj(insertText) - ConstantProvider.GetInt(0);
+                    encodedStr = ReplaceFirstOccurrence(encodedStr, EncodedStringTable.GetString(6524), insertText);
                 }
                 else
                 {
                     return ConstantProvider.GetInt(0);
                 }
-                groupFlagArray[functionNestCount] = ConstantProvider.GetInt(0) != 0;
+                savedOperandFlags[bracketDepth] = ConstantProvider.GetInt(0) != 0;
             }
             else if (code == ConstantProvider.GetInt(16))
             {
-                // Function markers consume functionListStrList in the same sequential way,
+                // Function markers consume functionNames in the same sequential way,
                 // replacing their own placeholder token.
-                int currentFunctionIdx = functionListIdx;
-                functionListIdx = currentFunctionIdx + ConstantProvider.GetInt(0);
-                addingStr = bkw.keo(functionListStrList, currentFunctionIdx);
-                currentStrLen += ho.fyj(addingStr) - ConstantProvider.GetInt(0);
-                encodedStr = ReplaceFirstOccurrence(encodedStr, EncodedStringTable.GetString(6522), addingStr);
+                int currentFunctionIdx = functionIndex;
+                functionIndex = currentFunctionIdx + ConstantProvider.GetInt(0);
+                insertText = bkw.keo(functionNames, currentFunctionIdx);
+                currentStrLen += ho.fyj(insertText) - ConstantProvider.GetInt(0);
+                encodedStr = ReplaceFirstOccurrence(encodedStr, EncodedStringTable.GetString(6522), insertText);
             }
             else if (code == ConstantProvider.GetInt(163) || code == ConstantProvider.GetInt(164))
             {
-                if (functionNestCount == ConstantProvider.GetInt(5) | groupHasReference)
+                if (bracketDepth == ConstantProvider.GetInt(5) | groupHasReference)
                 {
                     // Before an operator, when no operand has been seen yet and the previous
                     // character is not an operator or an open bracket, a converted default value
@@ -118,12 +118,12 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                         && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(101))
                     {
                         convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
-                        addingStr = com.mlw(ref convertedValue) ?? "";
-                        encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), addingStr));
-                        currentStrLen += ho.fyj(addingStr) + ConstantProvider.GetInt(0);
+                        insertText = com.mlw(ref convertedValue) ?? "";
+                        encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), insertText));
+                        currentStrLen += ho.fyj(insertText) + ConstantProvider.GetInt(0);
                     }
 
-                    if (functionNestCount == 0)
+                    if (bracketDepth == 0)
                     {
                         groupHasReference = ConstantProvider.GetInt(5) != 0;
                         if (i > ConstantProvider.GetInt(5)
@@ -158,17 +158,17 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             }
             else if (code == ConstantProvider.GetInt(101))
             {
-                functionNestCount += ConstantProvider.GetInt(0);
+                bracketDepth += ConstantProvider.GetInt(0);
                 // Records, for the new nesting depth, whether an operand was already pending when
                 // the bracket opened; the matching close bracket reads this slot back. The array
                 // size caps how deep nesting can go before indexing fails.
-                groupFlagArray[functionNestCount] = (signPending
+                savedOperandFlags[bracketDepth] = (signPending
                     ? (operandCount > ConstantProvider.GetInt(5) ? 1 : 0)
                     : ConstantProvider.GetInt(5)) != 0;
 
                 // Only the outermost group is pre-scanned, to learn whether any reference occurs
                 // before its matching close and so set groupHasReference for the whole group.
-                if (functionNestCount == ConstantProvider.GetInt(0))
+                if (bracketDepth == ConstantProvider.GetInt(0))
                 {
                     int scanIdx;
                     for (scanIdx = i + ConstantProvider.GetInt(0); scanIdx < ho.fyj(originalStr); scanIdx += ConstantProvider.GetInt(0))
@@ -179,17 +179,17 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                         }
                         if (hp.fyl(originalStr, scanIdx) == ConstantProvider.GetInt(101))
                         {
-                            functionNestCount += ConstantProvider.GetInt(0);
+                            bracketDepth += ConstantProvider.GetInt(0);
                         }
                         if (hp.fyl(originalStr, scanIdx) == ConstantProvider.GetInt(168))
                         {
-                            functionNestCount -= ConstantProvider.GetInt(0);
-                            if (functionNestCount == 0)
+                            bracketDepth -= ConstantProvider.GetInt(0);
+                            if (bracketDepth == 0)
                             {
-                                // The scan reuses functionNestCount as its own depth counter. When
+                                // The scan reuses bracketDepth as its own depth counter. When
                                 // the depth falls back to zero, this line puts it back to the
                                 // outermost level the main loop expects.
-                                functionNestCount += ConstantProvider.GetInt(0);
+                                bracketDepth += ConstantProvider.GetInt(0);
                                 break;
                             }
                         }
@@ -218,19 +218,19 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 if (operandCount == ConstantProvider.GetInt(5) & groupHasReference)
                 {
                     convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
-                    addingStr = com.mlw(ref convertedValue) ?? "";
-                    encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), addingStr));
-                    currentStrLen += ho.fyj(addingStr) + ConstantProvider.GetInt(0);
+                    insertText = com.mlw(ref convertedValue) ?? "";
+                    encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), insertText));
+                    currentStrLen += ho.fyj(insertText) + ConstantProvider.GetInt(0);
                 }
 
                 // On a close bracket the operand state is restored from the flag saved when the
                 // matching group opened, so a group that started mid-operand resumes that state.
                 // The slot is then reset so a later group at the same depth starts from a clean
                 // flag.
-                operandCount = (uint)(groupFlagArray[functionNestCount] ? 1 : 0) > (uint)ConstantProvider.GetInt(5) ? 1 : 0;
-                groupFlagArray[functionNestCount] = ConstantProvider.GetInt(5) != 0;
-                functionNestCount -= ConstantProvider.GetInt(0);
-                if (functionNestCount == 0)
+                operandCount = (uint)(savedOperandFlags[bracketDepth] ? 1 : 0) > (uint)ConstantProvider.GetInt(5) ? 1 : 0;
+                savedOperandFlags[bracketDepth] = ConstantProvider.GetInt(5) != 0;
+                bracketDepth -= ConstantProvider.GetInt(0);
+                if (bracketDepth == 0)
                 {
                     groupHasReference = ConstantProvider.GetInt(5) != 0;
                 }
@@ -242,9 +242,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         if (operandCount == 0)
         {
             convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
-            addingStr = com.mlw(ref convertedValue) ?? "";
-            encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), addingStr));
-            currentStrLen += ho.fyj(addingStr) - ConstantProvider.GetInt(0);
+            insertText = com.mlw(ref convertedValue) ?? "";
+            encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), insertText));
+            currentStrLen += ho.fyj(insertText) - ConstantProvider.GetInt(0);
         }
 
         return ConstantProvider.GetInt(5);
@@ -254,7 +254,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// Returns true only when every character passes the coi check or equals the one allowed extra
     /// character, so an empty string also returns true.
     /// </summary>
-    private bool HasLetter(string str)
+    private bool IsPlainNumber(string str)
     {
         for (int i = ConstantProvider.GetInt(5); i < ho.fyj(str); i += ConstantProvider.GetInt(0))
         {
@@ -271,7 +271,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// expression, and the remainder is checked at the outer level. isInner changes how an empty
     /// string is judged, so an empty group "()" is refused while an empty remainder is accepted.
     /// </summary>
-    internal int ResolveReference(string str, bool isInner = false)
+    internal int CheckBrackets(string str, bool isInner = false)
     {
         if (bbs.jmg(str))
         {
@@ -360,10 +360,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// and replaced by its placeholder 6524/6522, which ExpandReferences finds as the char I170/I16
     /// and replaces by the converted value or the name.
     /// </summary>
-    private int MarkReferences(ref string encodedStr, bool isDelegation)
+    private int MarkReferences(ref string encodedStr, bool isRelative)
     {
-        List<string> functionListStrList = new List<string>();
-        List<string> nameListStrList = new List<string>();
+        List<string> functionNames = new List<string>();
+        List<string> operandNames = new List<string>();
         string markedStr = "";
         string token = "";
         // A close bracket appended as an end mark closes the last part; it is cut off below.
@@ -375,31 +375,31 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 token += code;
                 continue;
             }
-            // HasLetter is true for a plain number (or a blank part).
-            if (HasLetter(token.Trim()))
+            // IsPlainNumber is true for a plain number (or a blank part).
+            if (IsPlainNumber(token.Trim()))
             {
                 markedStr += token;
             }
             else if (code == ConstantProvider.GetInt(101))
             {
-                functionListStrList.Add(token.Trim());
+                functionNames.Add(token.Trim());
                 markedStr += EncodedStringTable.GetString(6522);
             }
             else
             {
-                nameListStrList.Add(token.Trim());
+                operandNames.Add(token.Trim());
                 markedStr += EncodedStringTable.GetString(6524);
             }
             markedStr += code;
             token = "";
         }
         encodedStr = markedStr.Substring(0, markedStr.Length - 1);
-        return ExpandReferences(ref encodedStr, encodedStr, functionListStrList, nameListStrList, isDelegation);
+        return ExpandReferences(ref encodedStr, encodedStr, functionNames, operandNames, isRelative);
     }
 
     /// <summary>
     /// Trial-evaluates the whole entry; text the evaluator cannot read is refused as malformed, as
-    /// ResolveReference refuses a bracket group.
+    /// CheckBrackets refuses a bracket group.
     /// </summary>
     private int CheckExpression(string str)
     {
@@ -418,18 +418,18 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// Only in one column-source mode are the listed columns reported with the opposite result. In
     /// every other mode all columns get the default answer.
     /// </summary>
-    internal bool IsHeaderColumn(int code)
+    internal bool IsUnitColumn(int column)
     {
         if (ConstantProvider.GetInt(3) == bie.jze(columnIndexSource))
         {
-            if (code == ColumnHandleProvider.jsy(FormulaColumn2)
-                || code == ColumnHandleProvider.jsy(hiddenSizeReductionEndColumn)
-                || code == ColumnHandleProvider.jsy(hiddenAlphaReductionStartColumn)
-                || code == ColumnHandleProvider.jsy(hiddenSizeReductionStartColumn)
-                || code == ColumnHandleProvider.jsy(visibleAlphaReductionStartColumn)
-                || code == ColumnHandleProvider.jsy(visibleAlphaReductionEndColumn)
-                || code == ColumnHandleProvider.jsy(NameColumn2)
-                || code == ColumnHandleProvider.jsy(hiddenAlphaReductionEndColumn))
+            if (column == ColumnHandleProvider.jsy(FormulaColumn2)
+                || column == ColumnHandleProvider.jsy(hiddenSizeReductionEndColumn)
+                || column == ColumnHandleProvider.jsy(hiddenAlphaReductionStartColumn)
+                || column == ColumnHandleProvider.jsy(hiddenSizeReductionStartColumn)
+                || column == ColumnHandleProvider.jsy(visibleAlphaReductionStartColumn)
+                || column == ColumnHandleProvider.jsy(visibleAlphaReductionEndColumn)
+                || column == ColumnHandleProvider.jsy(NameColumn2)
+                || column == ColumnHandleProvider.jsy(hiddenAlphaReductionEndColumn))
             {
                 return ConstantProvider.GetInt(0) != 0;
             }
@@ -441,21 +441,21 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// Every failure path restores the edited cell to editText before reporting, so a refused entry
     /// never stays in the grid.
     /// </summary>
-    private void ApplyCellValue(object vTable, DataGridViewCellEventArgs rowCol, bool intMode)
+    private void ApplyCellValue(object sender, DataGridViewCellEventArgs e, bool intMode)
     {
-        GridView dataView = (GridView)vTable;
+        GridView grid = (GridView)sender;
         int result = ConstantProvider.GetInt(5);
-        object newVal = CellValueReader.lyd(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)));
+        object value = CellValueReader.lyd(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)));
 
-        if (newVal == null)
+        if (value == null)
         {
-            CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+            CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
             result = ConstantProvider.GetInt(0);
             cow.mmq(this, result);
             return;
         }
 
-        string cellData = StringBuilderText.ggw(newVal);
+        string cellData = StringBuilderText.ggw(value);
         // Input containing characters outside the allowed pattern is passed through coz.mmw before
         // trimming and the length check.
         if (coy.mmu(cox.mms(EncodedStringTable.GetString(6408)), cellData).Length != ho.fyj(cellData))
@@ -466,8 +466,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         if (ho.fyj(cellData) > BorderWidth)
         {
-            cpa.mmy(this, CellColumnResolver.lyb(rowCol));
-            CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+            cpa.mmy(this, CellColumnResolver.lyb(e));
+            CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
             result = ConstantProvider.GetInt(7);
             cow.mmq(this, result);
             return;
@@ -493,7 +493,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             }
             else
             {
-                CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+                CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
                 result = ConstantProvider.GetInt(0);
                 cow.mmq(this, result);
                 return;
@@ -502,7 +502,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         // Columns accepted by cpa.mmy first get their references expanded. The bracket check runs
         // only if that expansion reported success.
-        if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
+        if (cpa.mmy(this, CellColumnResolver.lyb(e)))
         {
             result = MarkReferences(ref cellData, isRelative);
         }
@@ -512,8 +512,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
         if (result != 0)
         {
-            cpa.mmy(this, CellColumnResolver.lyb(rowCol));
-            CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+            cpa.mmy(this, CellColumnResolver.lyb(e));
+            CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
             cow.mmq(this, result);
             return;
         }
@@ -529,37 +529,37 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         if (result != 0)
         {
-            cpa.mmy(this, CellColumnResolver.lyb(rowCol));
-            CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+            cpa.mmy(this, CellColumnResolver.lyb(e));
+            CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
             cow.mmq(this, result);
             return;
         }
 
-        string encodedStr = cellData;
-        IEnumerator rowEntry;
-        IDisposable tableIterator;
+        string expression = cellData;
+        IEnumerator enumerator;
+        IDisposable disposable;
         // gain is reused to hold each row's converted value before formatting.
-        float gain;
+        float convertedValue;
 
         if (isRelative)
         {
-            CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
-            rowEntry = EnumeratorFactory.izk(GridSelectionSource.kyq(dataView));
+            CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
+            enumerator = EnumeratorFactory.izk(GridSelectionSource.kyq(grid));
             try
             {
-                while (EnumeratorMoveNext3.hao(rowEntry))
+                while (EnumeratorMoveNext3.hao(enumerator))
                 {
-                    DataGridViewTextBoxCell gridTableEntry = (DataGridViewTextBoxCell)RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(rowEntry)), CellColumnResolver.lyb(rowCol));
-                    if (CellNullCheck.lyt(gridTableEntry))
+                    DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(enumerator)), CellColumnResolver.lyb(e));
+                    if (CellNullCheck.lyt(cell))
                     {
                         continue;
                     }
 
-                    string addingStr = StringBuilderText.ggw(CellValueReader.lyd(gridTableEntry));
-                    if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
+                    string rowText = StringBuilderText.ggw(CellValueReader.lyd(cell));
+                    if (cpa.mmy(this, CellColumnResolver.lyb(e)))
                     {
-                        gain = ValueComputer.mim(FontMetricsReader.lpb(sheet), addingStr);
-                        addingStr = com.mlw(ref gain) ?? "";
+                        convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), rowText);
+                        rowText = com.mlw(ref convertedValue) ?? "";
                     }
 
                     // In relative mode each of the four operators builds the row's own expression:
@@ -569,23 +569,23 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                         ? ConstantProvider.GetInt(0)
                         : operatorChar == ConstantProvider.GetInt(166) ? 1 : 0) & (isRelative ? 1 : 0)) != 0)
                     {
-                        if (coj.mlq(addingStr, EncodedStringTable.GetString(6416)) < ConstantProvider.GetInt(5))
+                        if (coj.mlq(rowText, EncodedStringTable.GetString(6416)) < ConstantProvider.GetInt(5))
                         {
-                            addingStr = KeyLookup.gbh(addingStr, EncodedStringTable.GetString(6430));
+                            rowText = KeyLookup.gbh(rowText, EncodedStringTable.GetString(6430));
                         }
-                        encodedStr = KeyLookup.gbh(addingStr, cellData);
+                        expression = KeyLookup.gbh(rowText, cellData);
                     }
-                    encodedStr = KeyLookup.gbh(encodedStr, EncodedStringTable.GetString(6427));
+                    expression = KeyLookup.gbh(expression, EncodedStringTable.GetString(6427));
 
                     try
                     {
-                        double tmp = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), encodedStr, ""));
-                        if (cos.mmi(tmp))
+                        double rowResult = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), expression, ""));
+                        if (cos.mmi(rowResult))
                         {
                             result = ConstantProvider.GetInt(3);
                             cow.mmq(this, result);
                         }
-                        else if (cpd.mne(tmp))
+                        else if (cpd.mne(rowResult))
                         {
                             result = ConstantProvider.GetInt(3);
                             cow.mmq(this, result);
@@ -595,28 +595,28 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                             // Results above the upper bound are clamped to it before writing. Rows
                             // whose result fails either validity check keep their original text
                             // and report an error, while other rows still update.
-                            if (tmp > ConstantProvider.GetDouble(7))
+                            if (rowResult > ConstantProvider.GetDouble(7))
                             {
-                                tmp = ConstantProvider.GetDouble(7);
+                                rowResult = ConstantProvider.GetDouble(7);
                             }
 
-                            if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
+                            if (cpa.mmy(this, CellColumnResolver.lyb(e)))
                             {
-                                CellValueWriter.jqw(gridTableEntry, tmp);
+                                CellValueWriter.jqw(cell, rowResult);
                             }
                             else if (intMode)
                             {
-                                CellValueWriter.jqw(gridTableEntry, bqw.kqo(tmp, MidpointRounding.AwayFromZero));
+                                CellValueWriter.jqw(cell, bqw.kqo(rowResult, MidpointRounding.AwayFromZero));
                             }
                             else
                             {
-                                CellValueWriter.jqw(gridTableEntry, ErrorMessageBuilder.llv(this, tmp));
+                                CellValueWriter.jqw(cell, ErrorMessageBuilder.llv(this, rowResult));
                             }
                         }
 
-                        if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
+                        if (cpa.mmy(this, CellColumnResolver.lyb(e)))
                         {
-                            CellValueWriter.jqw(gridTableEntry, FloatConverter.lpf(FontMetricsReader.lpb(sheet), (float)ValueExtractor.mci(CellValueReader.lyd(gridTableEntry))));
+                            CellValueWriter.jqw(cell, FloatConverter.lpf(FontMetricsReader.lpb(sheet), (float)ValueExtractor.mci(CellValueReader.lyd(cell))));
                         }
                     }
                     catch
@@ -628,41 +628,41 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             }
             finally
             {
-                tableIterator = rowEntry as IDisposable;
-                if (tableIterator != null)
+                disposable = enumerator as IDisposable;
+                if (disposable != null)
                 {
-                    DisposeHelper.gbn(tableIterator);
+                    DisposeHelper.gbn(disposable);
                 }
             }
             return;
         }
 
-        CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
-        encodedStr = KeyLookup.gbh(encodedStr, EncodedStringTable.GetString(6427));
+        CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
+        expression = KeyLookup.gbh(expression, EncodedStringTable.GetString(6427));
         // In absolute mode the expression is evaluated once, and the same value is then written to
         // every selected row.
         double newValue = ConstantProvider.GetDouble(0);
         try
         {
-            double tmp2 = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), encodedStr, ""));
-            if (cos.mmi(tmp2))
+            double evaluated = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), expression, ""));
+            if (cos.mmi(evaluated))
             {
                 result = ConstantProvider.GetInt(3);
                 cow.mmq(this, result);
             }
-            else if (cpd.mne(tmp2))
+            else if (cpd.mne(evaluated))
             {
                 result = ConstantProvider.GetInt(3);
                 cow.mmq(this, result);
             }
             else
             {
-                if (tmp2 > ConstantProvider.GetDouble(7))
+                if (evaluated > ConstantProvider.GetDouble(7))
                 {
-                    tmp2 = ConstantProvider.GetDouble(7);
+                    evaluated = ConstantProvider.GetDouble(7);
                 }
                 result = ConstantProvider.GetInt(5);
-                newValue = tmp2;
+                newValue = evaluated;
             }
         }
         catch
@@ -673,47 +673,47 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         if (result == 0)
         {
-            rowEntry = EnumeratorFactory.izk(GridSelectionSource.kyq(dataView));
+            enumerator = EnumeratorFactory.izk(GridSelectionSource.kyq(grid));
             try
             {
-                while (EnumeratorMoveNext3.hao(rowEntry))
+                while (EnumeratorMoveNext3.hao(enumerator))
                 {
-                    DataGridViewTextBoxCell gridTableEntry = (DataGridViewTextBoxCell)RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(rowEntry)), CellColumnResolver.lyb(rowCol));
-                    if (CellNullCheck.lyt(gridTableEntry))
+                    DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(enumerator)), CellColumnResolver.lyb(e));
+                    if (CellNullCheck.lyt(cell))
                     {
                         continue;
                     }
 
-                    string str3 = RefDoubleFormatter.hho(ref newValue) ?? "";
+                    string valueText = RefDoubleFormatter.hho(ref newValue) ?? "";
                     double rowValue = newValue;
                     // Integer mode rounds half away from zero, so 2.5 becomes 3 and -2.5 becomes
                     // -3.
                     if (intMode)
                     {
-                        CellValueWriter.jqw(gridTableEntry, bqw.kqo(rowValue, MidpointRounding.AwayFromZero));
+                        CellValueWriter.jqw(cell, bqw.kqo(rowValue, MidpointRounding.AwayFromZero));
                     }
-                    else if (cpa.mmy(this, CellColumnResolver.lyb(rowCol)))
+                    else if (cpa.mmy(this, CellColumnResolver.lyb(e)))
                     {
-                        CellValueWriter.jqw(gridTableEntry, FloatConverter.lpf(FontMetricsReader.lpb(sheet), (float)cpe.mng(str3)));
+                        CellValueWriter.jqw(cell, FloatConverter.lpf(FontMetricsReader.lpb(sheet), (float)cpe.mng(valueText)));
                     }
                     else
                     {
-                        CellValueWriter.jqw(gridTableEntry, ErrorMessageBuilder.llv(this, rowValue));
+                        CellValueWriter.jqw(cell, ErrorMessageBuilder.llv(this, rowValue));
                     }
                 }
             }
             finally
             {
-                tableIterator = rowEntry as IDisposable;
-                if (tableIterator != null)
+                disposable = enumerator as IDisposable;
+                if (disposable != null)
                 {
-                    DisposeHelper.gbn(tableIterator);
+                    DisposeHelper.gbn(disposable);
                 }
             }
             return;
         }
 
-        CellValueWriter.jqw(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)), editText);
+        CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
         cow.mmq(this, result);
     }
 
@@ -721,31 +721,31 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// Copies the clicked checkbox's value onto the same column of every selected row, skipping
     /// cells that are not checkbox cells.
     /// </summary>
-    private void ToggleCheckBoxes(object vTable, DataGridViewCellEventArgs rowCol)
+    private void ToggleCheckBoxes(object sender, DataGridViewCellEventArgs e)
     {
-        GridView dataView = (GridView)vTable;
-        object newVal = CellValueReader.lyd(CellAccessor.lxn(dataView, CellColumnResolver.lyb(rowCol), CellIndexResolver.jhe(rowCol)));
-        IEnumerator rowEntry = EnumeratorFactory.izk(GridSelectionSource.kyq(dataView));
+        GridView grid = (GridView)sender;
+        object value = CellValueReader.lyd(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)));
+        IEnumerator enumerator = EnumeratorFactory.izk(GridSelectionSource.kyq(grid));
         try
         {
-            while (EnumeratorMoveNext3.hao(rowEntry))
+            while (EnumeratorMoveNext3.hao(enumerator))
             {
-                DataGridViewCell cell2 = RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(rowEntry)), CellColumnResolver.lyb(rowCol));
-                if (TypeMatcher.kte(ColumnTypeAccessor.jau(cell2), TypeHandleProvider.GetTypeFromHandle(typeof(DataGridViewCheckBoxCell).TypeHandle)))
+                DataGridViewCell cell = RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(enumerator)), CellColumnResolver.lyb(e));
+                if (TypeMatcher.kte(ColumnTypeAccessor.jau(cell), TypeHandleProvider.GetTypeFromHandle(typeof(DataGridViewCheckBoxCell).TypeHandle)))
                 {
-                    CellValueWriter.jqw((DataGridViewCheckBoxCell)cell2, newVal);
+                    CellValueWriter.jqw((DataGridViewCheckBoxCell)cell, value);
                 }
             }
         }
         finally
         {
-            IDisposable tableIterator = rowEntry as IDisposable;
-            if (tableIterator != null)
+            IDisposable disposable = enumerator as IDisposable;
+            if (disposable != null)
             {
-                DisposeHelper.gbn(tableIterator);
+                DisposeHelper.gbn(disposable);
             }
         }
-        blq.kgc((GridView)vTable);
+        blq.kgc((GridView)sender);
     }
 #endregion
 

@@ -24,7 +24,7 @@ public sealed partial class GradationGrid : UserControl
         // Turned off, the button shows every row; the chosen label colour hides the others again.
         if (!UseAccent)
         {
-            ApplyColorGradient();
+            ApplyLabelColorFilter();
         }
     }
 
@@ -82,7 +82,7 @@ public sealed partial class GradationGrid : UserControl
     }
 
     // Starts the automatic scroll timer when the drag leaves the grid
-    private void OnDragLeave(object sender, DragEventArgs e)
+    private void OnGridDragEnter(object sender, DragEventArgs e)
     {
         // Leaving the grid mid-drag starts blinkTimer, so scrolling can continue while the cursor
         // is outside.
@@ -91,7 +91,7 @@ public sealed partial class GradationGrid : UserControl
     }
 
     // Stops the automatic scroll timer when the drag ends
-    private void OnDragEnd(object sender, EventArgs e)
+    private void OnGridDragLeave(object sender, EventArgs e)
     {
         blinkTimer.Enabled = false;
         SingletonHolder236.kzq(lineGrid, lineTreeColumn.Index);
@@ -127,7 +127,7 @@ public sealed partial class GradationGrid : UserControl
     }
 
     // Collects the sort values of every node and its children in display order
-    private List<int> CollectRowsWithChildren(GridView grid)
+    private List<int> CollectNodeNumbers(GridView grid)
     {
         // Depth-first over three levels only. For example, node A with child B (grandchild C) and
         // child D gives values for [A, B, C, D].
@@ -150,9 +150,9 @@ public sealed partial class GradationGrid : UserControl
     }
 
     // Writes the sort values back to every node and its children in display order
-    private void AssignRowIndices(GridView grid, List<int> values)
+    private void AssignNodeNumbers(GridView grid, List<int> values)
     {
-        // Walks the grid in the same order as CollectRowsWithChildren, so the collected set of
+        // Walks the grid in the same order as CollectNodeNumbers, so the collected set of
         // sort values is handed out again in the current display order.
         int index = 0;
         if (values.Count == 0)
@@ -192,7 +192,7 @@ public sealed partial class GradationGrid : UserControl
     }
 
     // Event process when the dragged rows are dropped
-    private void OnContextMenuAction(object sender, DragEventArgs e)
+    private void OnGridDragDrop(object sender, DragEventArgs e)
     {
         // When the owner check fails and isLoaded is false, the user is warned and all drag state
         // is cleared.

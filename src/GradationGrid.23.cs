@@ -20,7 +20,7 @@ public sealed partial class GradationGrid : UserControl
     {
         GridView grid = (GridView)sender;
 
-        int cellState = CellStyleApplier2.maf(this, sender, e.RowIndex, e.ColumnIndex);
+        int columnKind = CellStyleApplier2.maf(this, sender, e.RowIndex, e.ColumnIndex);
 
         if (grid.Rows[e.RowIndex].Selected)
         {
@@ -42,7 +42,7 @@ public sealed partial class GradationGrid : UserControl
 
         // Only cells in this state are colour swatches. Their Tag must be null or a ColorMarker;
         // any other Tag type makes the cast throw.
-        if (cellState == ConstantProvider.GetInt(31))
+        if (columnKind == ConstantProvider.GetInt(31))
         {
             DataGridViewCell cell = grid[e.ColumnIndex, e.RowIndex];
             ColorMarker marker = cell.Tag != null ? (ColorMarker)cell.Tag : null;
@@ -163,7 +163,7 @@ public sealed partial class GradationGrid : UserControl
         e.Handled = true;
     }
 
-    private void PaintCellBorder(object sender, DataGridViewCellPaintingEventArgs e)
+    private void PaintCheckBoxCell(object sender, DataGridViewCellPaintingEventArgs e)
     {
         e.PaintBackground(e.CellBounds, true);
 
@@ -307,7 +307,7 @@ public sealed partial class GradationGrid : UserControl
         g.DrawLine(Pens.White, origin.X + arrowWidth / 2, origin.Y + arrowWidth / 2 + scaleY, origin.X + arrowWidth / 2, origin.Y + arrowWidth / 2 + bodyOffset);
     }
 
-    private void PaintStatusIcon(object sender, DataGridViewCellPaintingEventArgs e)
+    private void PaintSortedHeader(object sender, DataGridViewCellPaintingEventArgs e)
     {
         GridView grid = (GridView)sender;
 

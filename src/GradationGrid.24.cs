@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 public sealed partial class GradationGrid : UserControl
 {
-    private void PaintCells(object sender, PaintEventArgs e)
+    private void PaintMergedHeaders(object sender, PaintEventArgs e)
     {
         // Paints one merged header over each listed column and its right neighbour, covering both
         // header cells with a single background and caption.
@@ -77,12 +77,12 @@ public sealed partial class GradationGrid : UserControl
         }
     }
 
-    internal Color GetForeColor(Color color)
+    internal Color ToStoredColor(Color color)
     {
         return color;
     }
 
-    internal Color GetBackColor(Color color)
+    internal Color ToDisplayColor(Color color)
     {
         return color;
     }
@@ -91,7 +91,7 @@ public sealed partial class GradationGrid : UserControl
     /// Clears the selection on hidden rows. IsSelecting is set on both grids for the duration, so
     /// the selection handlers return early instead of reacting to these changes.
     /// </summary>
-    private void ResetRowStates(object state)
+    private void DeselectHiddenRows(object state)
     {
         GridView grid = (GridView)state;
         gridView.IsSelecting = true;
@@ -114,7 +114,7 @@ public sealed partial class GradationGrid : UserControl
     /// nothing is selected, is deselected first and then restored after the guard is lifted. Only
     /// that final change reaches the selection handlers.
     /// </summary>
-    private void RestoreCurrentRow(object state)
+    private void ClearHiddenCurrentCell(object state)
     {
         GridView grid = (GridView)state;
         gridView.IsSelecting = true;
@@ -157,9 +157,9 @@ public sealed partial class GradationGrid : UserControl
         }
     }
 
-    private void HandleCellClick(object sender, EventArgs e)
+    private void HandleLineGridSelectionChanged(object sender, EventArgs e)
     {
-        // Returns early while RestoreCurrentRow or ResetRowStates is changing the selection
+        // Returns early while ClearHiddenCurrentCell or DeselectHiddenRows is changing the selection
         // programmatically.
         if (lineGrid.IsSelecting)
         {
@@ -171,7 +171,7 @@ public sealed partial class GradationGrid : UserControl
             return;
         }
 
-        ApplyCellStyles(sender);
+        UpdateColorPickerSelection(sender);
 
         if (isBusy)
         {
@@ -191,7 +191,7 @@ public sealed partial class GradationGrid : UserControl
         GridInvalidator.jxa(lineGrid);
     }
 
-    private void HandleSelectionChanged2(object sender, EventArgs e)
+    private void HandleMaterialGridSelectionChanged(object sender, EventArgs e)
     {
         if (gridView.IsSelecting)
         {
@@ -203,7 +203,7 @@ public sealed partial class GradationGrid : UserControl
             return;
         }
 
-        ApplyCellStyles(sender);
+        UpdateColorPickerSelection(sender);
 
         if (activeEditor != null && EditorCheck.lwt(activeEditor))
         {
@@ -225,7 +225,7 @@ public sealed partial class GradationGrid : UserControl
         }
     }
 
-    private void ApplyCellStyles(object state)
+    private void UpdateColorPickerSelection(object state)
     {
         INode node = default;
         // The state may be something other than a GridView. In that case no cell is resolved and
@@ -234,9 +234,9 @@ public sealed partial class GradationGrid : UserControl
         Dictionary<nint, Color> colors = new Dictionary<nint, Color>();
 
         DataGridViewCell cell = grid == null ? null : CellResolver.lxv(grid);
-        int position = cell == null ? ConstantProvider.GetInt(31) : CellStyleApplier2.maf(this, grid, cell.RowIndex, cell.ColumnIndex);
+        int columnKind = cell == null ? ConstantProvider.GetInt(31) : CellStyleApplier2.maf(this, grid, cell.RowIndex, cell.ColumnIndex);
 
-        if (position == ConstantProvider.GetInt(31))
+        if (columnKind == ConstantProvider.GetInt(31))
         {
             hoverColumnIndex = ScrollOffset;
         }
@@ -286,7 +286,7 @@ public sealed partial class GradationGrid : UserControl
 
         // Puts the scroll position back to ScrollOffset after a cell position was found and the
         // position was moved above.
-        if (position != ConstantProvider.GetInt(31))
+        if (columnKind != ConstantProvider.GetInt(31))
         {
             RefreshPageRows(ScrollOffset);
         }

@@ -16,7 +16,7 @@ public sealed partial class GradationGrid : UserControl
 	{
 		// Captured before any reset, because the reset below empties the rows this selection is
 		// read from.
-		List<int> selection = CollectRowsWithChildren(lineGrid);
+		List<int> nodeNumbers = CollectNodeNumbers(lineGrid);
 		cellEventRaised = false;
 		TimerHelper.Stop(refreshTimer3);
 		TimerHelper.Stop(blinkTimer);
@@ -121,7 +121,7 @@ public sealed partial class GradationGrid : UserControl
 			RefreshColorSelection();
 			// The label-colour and selected-objects filters hold across the rebuild, applied as after
 			// a choice in the label-colour list.
-			HandleLoad(this, EventArgs.Empty);
+			ApplyRowFilters(this, EventArgs.Empty);
 			if (activeEditor != null && EditorCheck.IsOpen(activeEditor))
 			{
 				UpdateGradationEditor();
@@ -201,8 +201,8 @@ public sealed partial class GradationGrid : UserControl
 			}
 		}
 		RefreshColorSelection();
-		ApplyColorGradient();
-		AssignRowIndices(lineGrid, selection);
+		ApplyLabelColorFilter();
+		AssignNodeNumbers(lineGrid, nodeNumbers);
 		// The sort direction is read from the header glyph of clickedColumn and applied to
 		// sortColumn. A glyph of None skips the re-sort.
 		if (restoreSort && sortColumn != null)
@@ -270,7 +270,7 @@ public sealed partial class GradationGrid : UserControl
 		}
 	}
 
-	private GridView GetGridModel(int page)
+	private GridView GetPageGrid(int page)
 	{
 		if (page != 3)
 		{
@@ -279,7 +279,7 @@ public sealed partial class GradationGrid : UserControl
 		return lineGrid;
 	}
 
-	private DataGridViewColumn GetColumn(int page)
+	private DataGridViewColumn GetLabelColorColumn(int page)
 	{
 		if (page != 3)
 		{
@@ -293,30 +293,30 @@ public sealed partial class GradationGrid : UserControl
 	/// editor, then moves the list back to PageNumber. Any other entry hides the rows whose colour
 	/// differs from the selected one.
 	/// </summary>
-	private void ApplyColorGradient()
+	private void ApplyLabelColorFilter()
 	{
 		if (Document == null || columnIndexSource == null)
 		{
 			return;
 		}
 		int page = BindingPositionReader.GetPosition(columnIndexSource);
-		GridView grid = GetGridModel(page);
+		GridView grid = GetPageGrid(page);
 		if (BindingPositionReader.GetPosition(Document) == 0)
 		{
 			ShowAllRows(grid);
 		}
 		else if (BindingPositionReader.GetPosition(Document) == ListCountReader.GetCount(CellStyleLookup.GetList(Document)) - 1)
 		{
-			int columnIndex = ColumnHandleProvider.GetIndex(GetColumn(page));
+			int columnIndex = ColumnHandleProvider.GetIndex(GetLabelColorColumn(page));
 			DataGridViewCellEventArgs args = CellEventArgsFactory.Create(columnIndex, grid.CurrentRow == null ? -1 : ColumnHandleProvider.GetIndex(grid.CurrentRow));
 			OpenColorPicker(grid, args);
 			if (PageNumber < ListCountReader.GetCount(CellStyleLookup.GetList(Document)))
 			{
 				// The handler is detached while the position is moved back, so restoring the
-				// position does not re-enter OnSelectionChanged.
-				ItemsHandlerSetter.Detach(Document, new EventHandler(OnSelectionChanged));
+				// position does not re-enter OnLabelColorIndexChanged.
+				ItemsHandlerSetter.Detach(Document, new EventHandler(OnLabelColorIndexChanged));
 				ControlBinder.SetPosition(Document, PageNumber);
-				EventAttacher.Attach(Document, new EventHandler(OnSelectionChanged));
+				EventAttacher.Attach(Document, new EventHandler(OnLabelColorIndexChanged));
 			}
 		}
 		else if (page == 3)
@@ -390,16 +390,16 @@ public sealed partial class GradationGrid : UserControl
 	{
 	}
 
-	private void OnSelectionChanged(object sender, EventArgs e)
+	private void OnLabelColorIndexChanged(object sender, EventArgs e)
 	{
 		int page = BindingPositionReader.GetPosition(columnIndexSource);
-		// Any entry except the last returns: HandleLoad filters the rows once the choice is committed.
+		// Any entry except the last returns: ApplyRowFilters filters the rows once the choice is committed.
 		if (BindingPositionReader.GetPosition(Document) != ListCountReader.GetCount(CellStyleLookup.GetList(Document)) - 1)
 		{
 			return;
 		}
-		GridView grid = GetGridModel(page);
-		DataGridViewColumn column = GetColumn(page);
+		GridView grid = GetPageGrid(page);
+		DataGridViewColumn column = GetLabelColorColumn(page);
 		List<DataGridViewRow> selectedRows = RowListFactory.Create();
 		foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
 		{
@@ -420,12 +420,12 @@ public sealed partial class GradationGrid : UserControl
 		DataGridViewCellEventArgs args = CellEventArgsFactory.Create(columnIndex, rowIndex);
 		OpenColorPicker(grid, args);
 		// Detach, set and attach keep the restore of PageNumber from raising this handler again.
-		ItemsHandlerSetter.Detach(Document, new EventHandler(OnSelectionChanged));
+		ItemsHandlerSetter.Detach(Document, new EventHandler(OnLabelColorIndexChanged));
 		ControlBinder.SetPosition(Document, PageNumber);
-		EventAttacher.Attach(Document, new EventHandler(OnSelectionChanged));
+		EventAttacher.Attach(Document, new EventHandler(OnLabelColorIndexChanged));
 	}
 
-	private void OnColumnHeaderClick(object sender, DataGridViewColumnEventArgs e)
+	private void OnColumnAdded(object sender, DataGridViewColumnEventArgs e)
 	{
 		ColumnSortModeSetter.Set(ColumnEventReader.GetColumn(e), ConstantProvider.GetFloat(22));
 	}

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 public sealed partial class GradationGrid : UserControl
 {
     #region DGSort
-    void fcm(object sender, DataGridViewSortCompareEventArgs e)
+    void HandleSortCompare(object sender, DataGridViewSortCompareEventArgs e)
     {
         GridView grid = (GridView)sender;
         csa.msy(e, true);
@@ -36,40 +36,40 @@ public sealed partial class GradationGrid : UserControl
         // Compare the two chains only as deep as the shorter one goes. A chain of 3 against one of
         // 5 checks 3 levels.
         int count = ctl.mvv(path1) < ctl.mvv(path2) ? ctl.mvv(path1) : ctl.mvv(path2);
-        for (int val = 0; val < count; val++)
+        for (int level = 0; level < count; level++)
         {
             // Walk the chains from the top level down, because each list holds the row first and
             // its top-level ancestor last.
-            PageNode node1 = ctm.mvx(path1, ctl.mvv(path1) - val - 1);
-            PageNode node2 = ctm.mvx(path2, ctl.mvv(path2) - val - 1);
-            int sortColumn = ColumnHandleProvider.jsy(ctn.mvz(e));
+            PageNode node1 = ctm.mvx(path1, ctl.mvv(path1) - level - 1);
+            PageNode node2 = ctm.mvx(path2, ctl.mvv(path2) - level - 1);
+            int sortColumnIndex = ColumnHandleProvider.jsy(ctn.mvz(e));
 
-            int Compare = fcn(sender,
-                RowCellLocator.jfg(RowItemLookup.jfe(node1), sortColumn),
-                RowCellLocator.jfg(RowItemLookup.jfe(node2), sortColumn));
+            int result = CompareCells(sender,
+                RowCellLocator.jfg(RowItemLookup.jfe(node1), sortColumnIndex),
+                RowCellLocator.jfg(RowItemLookup.jfe(node2), sortColumnIndex));
 
             // On a tie in the sorted column, fall back to a second column chosen by mode, then to
             // a text column.
-            if (Compare == 0)
+            if (result == 0)
             {
                 int mode = bie.jze(columnIndexSource);
                 int column = mode == ConstantProvider.GetInt(3) ? ColumnHandleProvider.jsy(lineTreeColumn) : ColumnHandleProvider.jsy(materialTreeColumn);
-                Compare = fcn(sender,
+                result = CompareCells(sender,
                     RowCellLocator.jfg(RowItemLookup.jfe(node1), column),
                     RowCellLocator.jfg(RowItemLookup.jfe(node2), column));
 
-                if (Compare == 0)
+                if (result == 0)
                 {
                     column = mode == ConstantProvider.GetInt(3) ? ColumnHandleProvider.jsy(lineOrderColumn) : ColumnHandleProvider.jsy(materialOrderColumn);
                     string str1 = ButtonValueReader.mcy(CellValueReader.lyd(RowCellLocator.jfg(RowItemLookup.jfe(node1), column)));
                     string str2 = ButtonValueReader.mcy(CellValueReader.lyd(RowCellLocator.jfg(RowItemLookup.jfe(node2), column)));
-                    Compare = cps.moi(str1, str2);
+                    result = cps.moi(str1, str2);
                 }
             }
 
-            if (Compare != 0)
+            if (result != 0)
             {
-                ctp.mwd(e, Compare);
+                ctp.mwd(e, result);
                 return;
             }
 
@@ -96,9 +96,9 @@ public sealed partial class GradationGrid : UserControl
     /// Compares two cells of one column, choosing the rule by the kind of the first cell. The
     /// result is negative, zero or positive, as the grid's sort expects.
     /// </summary>
-    int fcn(object sender, DataGridViewCell cell1, DataGridViewCell cell2)
+    int CompareCells(object sender, DataGridViewCell cell1, DataGridViewCell cell2)
     {
-        int cellType = CellStyleApplier2.maf(this, sender, CellRowIndexReader.mce(cell1), CellColumnIndexReader.mcg(cell1));
+        int columnKind = CellStyleApplier2.maf(this, sender, CellRowIndexReader.mce(cell1), CellColumnIndexReader.mcg(cell1));
         GridView grid = (GridView)sender;
         DataGridView
             dataGridView = (DataGridView)sender;
@@ -106,22 +106,22 @@ public sealed partial class GradationGrid : UserControl
         int
             compare;
 
-        switch (cellType)
+        switch (columnKind)
         {
             case 0:
                 {
-                    INode o_item = CellStyleLookup2.kys(this, grid, RowChildSelector.jek(bsb.ksy(dataGridView), CellRowIndexReader.mce(cell1)));
-                    INode o_item2 = CellStyleLookup2.kys(this, grid, RowChildSelector.jek(bsb.ksy(dataGridView), CellRowIndexReader.mce(cell2)));
+                    INode item1 = CellStyleLookup2.kys(this, grid, RowChildSelector.jek(bsb.ksy(dataGridView), CellRowIndexReader.mce(cell1)));
+                    INode item2 = CellStyleLookup2.kys(this, grid, RowChildSelector.jek(bsb.ksy(dataGridView), CellRowIndexReader.mce(cell2)));
 
                     // A kind-7 item is placed before a kind-3 item when ascending and after it
                     // when descending, whatever their text.
-                    if (o_item != null && o_item2 != null)
+                    if (item1 != null && item2 != null)
                     {
-                        if (ResultInspector.gxs(o_item) == ConstantProvider.GetInt(7) && ResultInspector.gxs(o_item2) == ConstantProvider.GetInt(3))
+                        if (ResultInspector.gxs(item1) == ConstantProvider.GetInt(7) && ResultInspector.gxs(item2) == ConstantProvider.GetInt(3))
                         {
                             return ascending ? -1 : 1;
                         }
-                        if (ResultInspector.gxs(o_item2) == ConstantProvider.GetInt(7) && ResultInspector.gxs(o_item) == ConstantProvider.GetInt(3))
+                        if (ResultInspector.gxs(item2) == ConstantProvider.GetInt(7) && ResultInspector.gxs(item1) == ConstantProvider.GetInt(3))
                         {
                             return ascending ? 1 : -1;
                         }
@@ -131,15 +131,15 @@ public sealed partial class GradationGrid : UserControl
                     compare = cps.moi(str1, str2);
                     // When either row has no item, the text order is final and no index tiebreak
                     // applies.
-                    if (o_item == null)
+                    if (item1 == null)
                         return compare;
-                    if (o_item2 == null)
+                    if (item2 == null)
                         return compare;
                     if (compare != 0)
                         return compare;
                     // On equal text, the difference of the two items' indices keeps the order
                     // stable.
-                    return ctt.mwl(cqr.mqg(o_item)) - ctt.mwl(cqr.mqg(o_item2));
+                    return ctt.mwl(cqr.mqg(item1)) - ctt.mwl(cqr.mqg(item2));
                 }
             case 2:
                 {
@@ -177,7 +177,7 @@ public sealed partial class GradationGrid : UserControl
                     // separately.
                     Color color1 = marker1 == null ? Color.Empty : ColorLookupService.leq(this, marker1.Color);
                     Color color2 = marker2 == null ? Color.Empty : ColorLookupService.leq(this, marker2.Color);
-                    return fcp(color1, color2);
+                    return CompareColors(color1, color2);
                 }
             case 6:
                 {
@@ -223,7 +223,7 @@ public sealed partial class GradationGrid : UserControl
                     // never receives null.
                     List<IZone> zones1 = mtl1 == null ? ZoneListCreator.hwo() : ZoneListReader.hus(TitleKeyReader.htc(RowIndexReader.lgr(mtl1)));
                     List<IZone> zones2 = mtl2 == null ? ZoneListCreator.hwo() : ZoneListReader.hus(TitleKeyReader.htc(RowIndexReader.lgr(mtl2)));
-                    return fco(zones1, zones2);
+                    return CompareZoneLists(zones1, zones2);
                 }
             default:
                 {
@@ -249,27 +249,27 @@ public sealed partial class GradationGrid : UserControl
     /// Compares the zone lists pair by pair, first on the transformed start value and then on the
     /// converted end value. When one list is a prefix of the other, the shorter list comes first.
     /// </summary>
-    int fco(List<IZone> A_1, List<IZone> A_2)
+    int CompareZoneLists(List<IZone> zones1, List<IZone> zones2)
     {
-        for (int i = 0; i < ZoneCountReader2.hwm(A_1) && i < ZoneCountReader2.hwm(A_2); i++)
+        for (int i = 0; i < ZoneCountReader2.hwm(zones1) && i < ZoneCountReader2.hwm(zones2); i++)
         {
-            if (ValueTransform.kow(ZoneParamsLookup.huu(A_1, i)) != ValueTransform.kow(ZoneParamsLookup.huu(A_2, i)))
+            if (ValueTransform.kow(ZoneParamsLookup.huu(zones1, i)) != ValueTransform.kow(ZoneParamsLookup.huu(zones2, i)))
             {
-                return (ValueTransform.kow(ZoneParamsLookup.huu(A_1, i)) < ValueTransform.kow(ZoneParamsLookup.huu(A_2, i))) ? -1 : 1;
+                return (ValueTransform.kow(ZoneParamsLookup.huu(zones1, i)) < ValueTransform.kow(ZoneParamsLookup.huu(zones2, i))) ? -1 : 1;
             }
-            if (EndValueConverter.kpe(ZoneParamsLookup.huu(A_1, i)) != EndValueConverter.kpe(ZoneParamsLookup.huu(A_2, i)))
+            if (EndValueConverter.kpe(ZoneParamsLookup.huu(zones1, i)) != EndValueConverter.kpe(ZoneParamsLookup.huu(zones2, i)))
             {
-                return (EndValueConverter.kpe(ZoneParamsLookup.huu(A_1, i)) < EndValueConverter.kpe(ZoneParamsLookup.huu(A_2, i))) ? -1 : 1;
+                return (EndValueConverter.kpe(ZoneParamsLookup.huu(zones1, i)) < EndValueConverter.kpe(ZoneParamsLookup.huu(zones2, i))) ? -1 : 1;
             }
         }
-        return ZoneCountReader2.hwm(A_1) - ZoneCountReader2.hwm(A_2);
+        return ZoneCountReader2.hwm(zones1) - ZoneCountReader2.hwm(zones2);
     }
     /// <summary>
     /// Colours flagged by ctu.mwn come first, and two flagged colours are equal. Next, colours with
     /// saturation at or below the threshold come before more saturated ones. Then the order is by
     /// hue, then saturation, then brightness.
     /// </summary>
-    public int fcp(Color color1, Color color2)
+    public int CompareColors(Color color1, Color color2)
     {
         // Colours are passed by ref only for the helper calls; this method never changes them.
         if (ctu.mwn(ref color1) && ctu.mwn(ref color2)) { return 0; }
@@ -303,14 +303,14 @@ public sealed partial class GradationGrid : UserControl
     /// Reports whether the column holds an amount. The set of matching columns depends on the same
     /// mode value that picks the tiebreak columns in the row comparer.
     /// </summary>
-    bool fcq(int column)
+    bool IsAscendingFirstColumn(int column)
     {
         if (bie.jze(columnIndexSource) != ConstantProvider.GetInt(3))
         {
             if (column == ColumnHandleProvider.jsy(materialTreeColumn)) { return true; }
-            foreach (var DBC in amountColumns)
+            foreach (var amountSlotColumn in amountColumns)
             {
-                if (column == ColumnHandleProvider.jsy(DBC)) { return true; }
+                if (column == ColumnHandleProvider.jsy(amountSlotColumn)) { return true; }
             }
         }
         else
@@ -324,7 +324,7 @@ public sealed partial class GradationGrid : UserControl
     /// True when the column falls in the inclusive range from the first label column to the last
     /// button column. This needs rowCount2 of at least 1, or the index read fails.
     /// </summary>
-    bool fcr(int column)
+    bool IsZoneColumn(int column)
     {
         if (ColumnHandleProvider.jsy(labelColumns[0]) <= column)
         {

@@ -32,7 +32,7 @@ public sealed partial class GradationGrid : UserControl
 
         clickedColumn = columnIndex;
         DataGridViewColumn column = grid.Columns[columnIndex];
-        bool ascendingFirst = fcq(columnIndex);
+        bool ascendingFirst = IsAscendingFirstColumn(columnIndex);
         ListSortDirection direction;
         if (sortColumn != null)
         {
@@ -132,7 +132,7 @@ public sealed partial class GradationGrid : UserControl
 
         sortColumn = column;
         selectedIndex = sortColumn.Index;
-        if (fcr(sortColumn.Index))
+        if (IsZoneColumn(sortColumn.Index))
         {
             selectedIndex = sortColumn.Index;
             savedOffset = ScrollOffset;
@@ -208,7 +208,7 @@ public sealed partial class GradationGrid : UserControl
     private void OpenCurrentItem_Click(object sender, EventArgs e)
     {
         int tabIndex = columnIndexSource.SelectedIndex;
-        GridView grid = GetGridModel(tabIndex);
+        GridView grid = GetPageGrid(tabIndex);
         if (grid.CurrentRow != null)
         {
             INode item = GetRowItem(grid, grid.CurrentRow);
@@ -235,7 +235,7 @@ public sealed partial class GradationGrid : UserControl
     {
         ItemMatcher matcher = new ItemMatcher();
         int tabIndex = columnIndexSource.SelectedIndex;
-        matcher.Owner = GetGridModel(tabIndex);
+        matcher.Owner = GetPageGrid(tabIndex);
         List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
         matcher.Owner.IsSelecting = true;
         List<PageNode> nodes = new List<PageNode>();
@@ -268,7 +268,7 @@ public sealed partial class GradationGrid : UserControl
             }
         }
 
-        matcher.Filter = matcher.ContainsMatch;
+        matcher.Filter = matcher.IsCurrentRowOrParent;
         if (matcher.Owner.CurrentRow != null)
         {
             foreach (PageNode node in nodes)
@@ -307,7 +307,7 @@ public sealed partial class GradationGrid : UserControl
         public GridView Owner;
         public Func<PageNode, bool> Filter;
 
-        public bool ContainsMatch(PageNode node) => node == Owner.CurrentRow || node == Owner.AsGridRow(Owner.CurrentRow).GetParentNode();
+        public bool IsCurrentRowOrParent(PageNode node) => node == Owner.CurrentRow || node == Owner.AsGridRow(Owner.CurrentRow).GetParentNode();
     }
 
     private void SecondaryGrid_SelectionChanged(object sender, EventArgs e)
@@ -337,7 +337,7 @@ public sealed partial class GradationGrid : UserControl
     private void ExpandSelection()
     {
         int tabIndex = columnIndexSource.SelectedIndex;
-        GridView grid = GetGridModel(tabIndex);
+        GridView grid = GetPageGrid(tabIndex);
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
             PageNode node = grid.AsGridRow(row);

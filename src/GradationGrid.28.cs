@@ -9,7 +9,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     private void OnRemoveRowsClick(object sender, EventArgs e)
     {
         int gridIndex = ColumnIndexReader.Read(columnIndexSource);
-        GridView grid = GetGridModel(gridIndex);
+        GridView grid = GetPageGrid(gridIndex);
         int columnIndex = gridIndex == ConstantProvider.GetInt(3)
             ? ColumnHandleProvider.IndexOf(lineTreeColumn)
             : ColumnHandleProvider.IndexOf(materialTreeColumn);
@@ -383,7 +383,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// True only if the index belongs to one of the label columns. The other column groups are
     /// never matched.
     /// </summary>
-    private bool HasColumn(int columnIndex)
+    private bool IsLabelColumn(int columnIndex)
     {
         foreach (DataGridViewTextBoxColumn column in labelColumns)
         {
@@ -399,7 +399,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     {
         // Returns false only when the page check passes and colorStepCount differs from
         // ScrollOffset. Every other path returns true.
-        if (HasColumn(currentPage))
+        if (IsLabelColumn(currentPage))
         {
             if (colorStepCount != ScrollOffset)
             {

@@ -21,11 +21,11 @@ public sealed partial class GradationGrid : UserControl
         rowCount2 = ConstantProvider.GetInt(20);
     }
 
-    private void HandleLoad(object sender, EventArgs e)
+    private void ApplyRowFilters(object sender, EventArgs e)
     {
         // Both filters, in this order: the colour starts from all rows and shows its own, the button
         // (only when it is on) hides the rest.
-        ApplyColorGradient();
+        ApplyLabelColorFilter();
         if (UseAccent)
         {
             ApplyNodeFilter();

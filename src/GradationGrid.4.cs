@@ -114,7 +114,7 @@ public sealed partial class GradationGrid: UserControl
 
 		ControlStateSetter.lcg( this, false );
 
-		ItemsBinder.lci( Document, new EventHandler( HandleLoad ) );
+		ItemsBinder.lci( Document, new EventHandler( ApplyRowFilters ) );
 		FooterWriter.lck( this );
 		ColumnSizeWriter.lcm( this );
 		ApplyLocalizedTexts();

@@ -7,7 +7,7 @@ public sealed partial class GradationGrid : UserControl {
     #region Sort
 
     private void ApplySort() {
-        if(!fcr(selectedIndex)) {
+        if(!IsZoneColumn(selectedIndex)) {
             return;
         }
         DataGridViewColumnHeaderCell headerCell = gridView.Columns[selectedIndex].HeaderCell;

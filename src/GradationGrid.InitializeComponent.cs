@@ -36,7 +36,7 @@ public sealed partial class GradationGrid : UserControl
 		baseSize = new Size(8, 8);
 		defaultZoom = 1;
 		downScrollDelta = 1;
-		// Each individual-brush check is followed by its brush button; PaintCells draws one header
+		// Each individual-brush check is followed by its brush button; PaintMergedHeaders draws one header
 		// over the pair.
 		sixteenthSectionColumns = new List<DataGridViewColumn> { visibleOutlineIndividualColumn, visibleObjectIndividualColumn, visibleIntersectionIndividualColumn, visibleSmoothingGroupBoundaryIndividualColumn, visibleMtlIdBoundaryIndividualColumn, visibleSelectedEdgeIndividualColumn, visibleNormalAngleIndividualColumn, visibleWireframeIndividualColumn };
 	}
@@ -94,7 +94,7 @@ public sealed partial class GradationGrid : UserControl
 		// so it sees every column.
 		foreach (GridView grid in new[] { this.gridView, this.lineGrid })
 		{
-			grid.ColumnAdded += this.OnColumnHeaderClick;
+			grid.ColumnAdded += this.OnColumnAdded;
 			// Columns sort only through SortByColumn, which a header click starts.
 			grid.ColumnAdded += (sender, e) => e.Column.SortMode = DataGridViewColumnSortMode.NotSortable;
 			grid.ColumnHeaderMouseClick += (sender, e) => { if (e.Button == MouseButtons.Left) this.OnSortRequested((GridView)sender, e.ColumnIndex, false); };
@@ -111,10 +111,10 @@ public sealed partial class GradationGrid : UserControl
 			grid.MouseClick += this.HandleCellClick;
 			grid.MouseDown += this.SelectCellsOnMouseDown;
 			grid.MouseUp += this.SelectCellsOnMouseUp;
-			grid.SortCompare += this.fcm;
+			grid.SortCompare += this.HandleSortCompare;
 			grid.KeyDown += this.OnGridKeyDown;
 		}
-		this.gridView.SelectionChanged += this.HandleSelectionChanged2;
+		this.gridView.SelectionChanged += this.HandleMaterialGridSelectionChanged;
 		this.gridView.ColumnWidthChanged += this.OnColumnWidthChanged;
 		this.gridView.Resize += this.OnGridResized;
 		// A value change is one undo step. HandleCellValueChanged comes first: it turns a typed entry
@@ -128,12 +128,12 @@ public sealed partial class GradationGrid : UserControl
 		{
 			this.lineGrid.CellValueChanged += handler;
 		}
-		this.lineGrid.SelectionChanged += this.HandleCellClick;
-		this.lineGrid.Paint += this.PaintCells;
-		this.lineGrid.DragEnter += this.OnDragLeave;
-		this.lineGrid.DragLeave += this.OnDragEnd;
+		this.lineGrid.SelectionChanged += this.HandleLineGridSelectionChanged;
+		this.lineGrid.Paint += this.PaintMergedHeaders;
+		this.lineGrid.DragEnter += this.OnGridDragEnter;
+		this.lineGrid.DragLeave += this.OnGridDragLeave;
 		this.lineGrid.DragOver += this.OnDragOver;
-		this.lineGrid.DragDrop += this.OnContextMenuAction;
+		this.lineGrid.DragDrop += this.OnGridDragDrop;
 		this.lineGrid.MouseUp += this.ResetDragRow;
 		this.lineGrid.Sorted += this.SecondaryGrid_Sorted;
 		this.TabHost.Selecting += this.OnTabSelecting;

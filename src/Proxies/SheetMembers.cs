@@ -64,12 +64,12 @@ internal static class CellStyleApplier2
 // True for the unit (length) columns of the line page, whose text goes through the unit converter.
 internal static class cpa
 {
-	public static bool mmy(GradationGrid grid, int column) => grid.IsHeaderColumn(column);
+	public static bool mmy(GradationGrid grid, int column) => grid.IsUnitColumn(column);
 }
 
 internal static class coq
 {
-	public static int mme(GradationGrid grid, string text, bool isInner) => grid.ResolveReference(text, isInner);
+	public static int mme(GradationGrid grid, string text, bool isInner) => grid.CheckBrackets(text, isInner);
 }
 
 internal static class cow
@@ -96,17 +96,17 @@ internal static class GridOwnerProvider
 // Stored colour to the colour shown (GetBackColor is the identity), as for a swatch's BackColor.
 internal static class ColorLookupService
 {
-	public static Color leq(GradationGrid grid, Color color) => grid.GetBackColor(color);
+	public static Color leq(GradationGrid grid, Color color) => grid.ToDisplayColor(color);
 
-	public static Color Lookup(GradationGrid grid, Color color) => grid.GetBackColor(color);
+	public static Color Lookup(GradationGrid grid, Color color) => grid.ToDisplayColor(color);
 }
 
 // Picked colour to the colour stored (guess: the other identity, GetForeColor).
 internal static class ColorCellHandler
 {
-	public static Color kzc(GradationGrid grid, Color color) => grid.GetForeColor(color);
+	public static Color kzc(GradationGrid grid, Color color) => grid.ToStoredColor(color);
 
-	public static Color Convert(GradationGrid grid, Color color) => grid.GetForeColor(color);
+	public static Color Convert(GradationGrid grid, Color color) => grid.ToStoredColor(color);
 }
 
 internal static class ControlStateSetter
