@@ -10,7 +10,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
     {
         private ManagedServices.MaxColorPicker m_Form;
 
-        private ColorMapEventArgs m_Sender;
+        private ColorMapEventArgs m_Original;
 
         private ColorMapEventArgs m_Modifier;
 
@@ -27,7 +27,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             get
             {
                 // The picker form is created on first use; OnConfirmColor and
-                // OnSelectionChangeNoticed set m_Form to null, so the next access builds a new
+                // OnCancelColor set m_Form to null, so the next access builds a new
                 // form.
                 return LazyInitializer.EnsureInitialized<ManagedServices.MaxColorPicker>(ref this.m_Form, new Func<ManagedServices.MaxColorPicker>(this.CreateForm));
             }
@@ -96,9 +96,9 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             this.m_Modifier = e;
             ControlRefresher2.Refresh(ControlAccessor.GetControl(this), this.m_Modifier);
             ColorApplier.Apply(this, initialColor);
-            // m_Sender keeps the full set of item colors, while m_Modifier tracks only what is
+            // m_Original keeps the full set of item colors, while m_Modifier tracks only what is
             // being edited.
-            this.m_Sender = NodeLookup.Find(e) as ColorMapEventArgs;
+            this.m_Original = NodeLookup.Find(e) as ColorMapEventArgs;
             Rectangle rectangle;
             if (!PickerState.IsDisplaying(this))
             {
@@ -107,9 +107,9 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             else
             {
                 rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
-                int x2 = RectLeftResolver.Resolve(ref rectangle);
+                int left = RectLeftResolver.Resolve(ref rectangle);
                 rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
-                this.m_Location = new Point(x2, RectSizeReader.Read(ref rectangle));
+                this.m_Location = new Point(left, RectSizeReader.Read(ref rectangle));
             }
             PositionSetter.SetLocation(PickerHandleProvider.GetForm(this), this.m_Location);
             PickerHandleProvider.GetForm(this).Show();
@@ -124,10 +124,10 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
 
         /// <summary>
         /// Rebuilds both targets when the host selection changes. Items no longer selected are
-        /// dropped from m_Sender, and newly selected ones are added with their colors from pairs.
+        /// dropped from m_Original, and newly selected ones are added with their colors from pairs.
         /// Existing entries keep their stored color.
         /// </summary>
-        public void SelectionChangeProcess(Dictionary<IntPtr, Color> pairs)
+        public void SelectionChangeProcess(Dictionary<IntPtr, Color> colorMap)
         {
             // With no active target there is nothing to rebuild.
             if (this.m_Modifier == null)
@@ -135,25 +135,25 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
                 return;
             }
             this.UnbindEvents();
-            Dictionary<IntPtr, Color> dictionary = ColorMapReader.Read(NodeWrapper.GetColors(this.m_Sender));
-            foreach (KeyValuePair<IntPtr, Color> current in NodeWrapper.GetColors(this.m_Sender))
+            Dictionary<IntPtr, Color> originalColors = ColorMapReader.Read(NodeWrapper.GetColors(this.m_Original));
+            foreach (KeyValuePair<IntPtr, Color> originalEntry in NodeWrapper.GetColors(this.m_Original))
             {
-                if (!pairs.ContainsKey(current.Key))
+                if (!colorMap.ContainsKey(originalEntry.Key))
                 {
-                    dictionary.Remove(current.Key);
+                    originalColors.Remove(originalEntry.Key);
                 }
             }
-            foreach (KeyValuePair<IntPtr, Color> current2 in pairs)
+            foreach (KeyValuePair<IntPtr, Color> newEntry in colorMap)
             {
-                if (!dictionary.ContainsKey(current2.Key))
+                if (!originalColors.ContainsKey(newEntry.Key))
                 {
-                    dictionary[current2.Key] = current2.Value;
+                    originalColors[newEntry.Key] = newEntry.Value;
                 }
             }
             // Replace returns new argument objects, so both fields must be reassigned; the old
             // ones are not updated.
-            this.m_Sender = NodeReplacer.Replace(SenderResolver.GetSender(this.m_Sender), ColumnIndexResolver.GetColumnIndex(this.m_Sender), dictionary);
-            this.m_Modifier = NodeReplacer.Replace(SenderResolver.GetSender(this.m_Modifier), ColumnIndexResolver.GetColumnIndex(this.m_Modifier), pairs);
+            this.m_Original = NodeReplacer.Replace(SenderResolver.GetSender(this.m_Original), ColumnIndexResolver.GetColumnIndex(this.m_Original), originalColors);
+            this.m_Modifier = NodeReplacer.Replace(SenderResolver.GetSender(this.m_Modifier), ColumnIndexResolver.GetColumnIndex(this.m_Modifier), colorMap);
             this.BindEvents();
         }
 
@@ -182,14 +182,14 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         {
             ColorEventBinder.Add(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged));
             ConfirmEventBinder.Add(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnConfirmColor));
-            SelectionEventBinder.Add(PickerHandleProvider.GetForm(this), new EventHandler(this.OnSelectionChangeNoticed));
+            SelectionEventBinder.Add(PickerHandleProvider.GetForm(this), new EventHandler(this.OnCancelColor));
         }
 
         private void UnbindEvents()
         {
             ColorEventUnbinder.Remove(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnConfirmColor));
             ColorEventSubscriber.Remove(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged));
-            SelectionEventUnbinder.Remove(PickerHandleProvider.GetForm(this), new EventHandler(this.OnSelectionChangeNoticed));
+            SelectionEventUnbinder.Remove(PickerHandleProvider.GetForm(this), new EventHandler(this.OnCancelColor));
         }
 
         /// <summary>
@@ -238,10 +238,10 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         }
 
         /// <summary>
-        /// Closes the picker the same way as confirm, but redraws with m_Sender, the unedited set,
+        /// Closes the picker the same way as confirm, but redraws with m_Original, the unedited set,
         /// and skips the channel write.
         /// </summary>
-        private void OnSelectionChangeNoticed(object sender, EventArgs e)
+        private void OnCancelColor(object sender, EventArgs e)
         {
             Rectangle rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
             int x = RectLeftResolver.Resolve(ref rectangle);
@@ -249,7 +249,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             this.m_Location = new Point(x, RectSizeReader.Read(ref rectangle));
             this.IsDisplaying = false;
             this.UnbindEvents();
-            ControlRefresher2.Refresh(PickerOwnerProvider.GetOwner(this), this.m_Sender);
+            ControlRefresher2.Refresh(PickerOwnerProvider.GetOwner(this), this.m_Original);
             PickerCloser.Close(this);
             this.m_Form = null;
             this.ClearTarget();
@@ -258,7 +258,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         private void ClearTarget()
         {
             this.m_Modifier = null;
-            this.m_Sender = null;
+            this.m_Original = null;
         }
 
         private ManagedServices.MaxColorPicker CreateForm()

@@ -39,9 +39,9 @@ namespace Pencil4_Spreadsheet_Max.UI
             Show(_target.FindForm());
         }
 
-        public void UpdateGradationBarList(System.Collections.Generic.List<System.Collections.Generic.List<IZone>> zList, bool isHasMain)
+        public void UpdateGradationBarList(System.Collections.Generic.List<System.Collections.Generic.List<IZone>> zoneLists, bool canCopy)
         {
-            _sheetView.RebuildLines(zList, isHasMain);
+            _sheetView.RebuildLines(zoneLists, canCopy);
         }
 
         protected override bool ShowWithoutActivation => true;
@@ -67,14 +67,14 @@ namespace Pencil4_Spreadsheet_Max.UI
             {
                 // Scale factors relative to 96 DPI; at 144 DPI the default width becomes
                 // (int)(226.88 * 1.5) = 340 pixels.
-                var dpi = graphics.DpiX / 96f;
-                var dpi2 = graphics.DpiY / 96f;
-                var defaultSize = new System.Drawing.Size((int)(226.88f * dpi), (int)(378f * dpi2));
+                var dpiX = graphics.DpiX / 96f;
+                var dpiY = graphics.DpiY / 96f;
+                var defaultSize = new System.Drawing.Size((int)(226.88f * dpiX), (int)(378f * dpiY));
                 Size = defaultSize;
                 // Height is fixed at the scaled 378, with width free between about 227 and 671
                 // scaled units.
                 MinimumSize = defaultSize;
-                MaximumSize = new System.Drawing.Size((int)(671.1f * dpi), (int)(378f * dpi2));
+                MaximumSize = new System.Drawing.Size((int)(671.1f * dpiX), (int)(378f * dpiY));
                 MaximizeBox = false;
                 MinimizeBox = false;
             }
@@ -91,10 +91,10 @@ namespace Pencil4_Spreadsheet_Max.UI
         {
             // Height follows the sheet view's actual size, so the form grows or shrinks vertically
             // with its content while the user can only resize width.
-            var virtualSize = SizeFromClientSize(_sheetView.Size);
-            Size = virtualSize;
-            MinimumSize = new System.Drawing.Size(MinimumSize.Width, virtualSize.Height);
-            MaximumSize = new System.Drawing.Size(MaximumSize.Width, virtualSize.Height);
+            var formSize = SizeFromClientSize(_sheetView.Size);
+            Size = formSize;
+            MinimumSize = new System.Drawing.Size(MinimumSize.Width, formSize.Height);
+            MaximumSize = new System.Drawing.Size(MaximumSize.Width, formSize.Height);
         }
     }
 }

@@ -18,22 +18,22 @@ public class SheetForm : MaxForm
 internal static class NativeMethods
 {
 [DllImport("kernel32", EntryPoint = "GetPrivateProfileString", CharSet = CharSet.Unicode)]
-internal static extern int GetPrivateProfileString(string p0, string p1, string p2, StringBuilder p3, int p4, string p5);
+internal static extern int GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, StringBuilder lpReturnedString, int nSize, string lpFileName);
 
 [DllImport("user32.dll", EntryPoint = "SetWindowLong", CharSet = CharSet.Unicode)]
-internal static extern int SetWindowLong(IntPtr p0, int p1, uint p2);
+internal static extern int SetWindowLong(IntPtr hWnd, int nIndex, uint dwNewLong);
 
 [DllImport("user32.dll", EntryPoint = "ShowWindow", CharSet = CharSet.Unicode)]
-internal static extern bool ShowWindow(IntPtr p0, int p1);
+internal static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
 
 [DllImport("user32.dll", EntryPoint = "FindWindow", CharSet = CharSet.Unicode)]
-internal static extern IntPtr FindWindow(string p0, string p1);
+internal static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
 
 [DllImport("USER32.DLL", EntryPoint = "GetSystemMenu", CharSet = CharSet.Unicode)]
-internal static extern IntPtr GetSystemMenu(IntPtr p0, uint p1);
+internal static extern IntPtr GetSystemMenu(IntPtr hWnd, uint bRevert);
 
 [DllImport("USER32.DLL", EntryPoint = "AppendMenu", CharSet = CharSet.Unicode)]
-internal static extern bool AppendMenu(IntPtr p0, uint p1, uint p2, string p3);
+internal static extern bool AppendMenu(IntPtr hMenu, uint uFlags, uint uIDNewItem, string lpNewItem);
 }
 
 private const int WM_SYSCOMMAND = 0x0112;
@@ -57,9 +57,9 @@ private GradationGrid gradationGrid;
 
 private string ReadIniValue(string section, string key, string defaultValue)
 {
-StringBuilder y = new StringBuilder(255);
-NativeMethods.GetPrivateProfileString(section, key, defaultValue, y, (int) 255, this.gradationGrid.GetSettingsPath());
-return y.ToString();
+StringBuilder buffer = new StringBuilder(255);
+NativeMethods.GetPrivateProfileString(section, key, defaultValue, buffer, (int) 255, this.gradationGrid.GetSettingsPath());
+return buffer.ToString();
 }
 
 private void ScaleToDpi()
@@ -95,28 +95,28 @@ string yText = this.ReadIniValue(this.gradationGrid.Name, EncodedStringTable.Get
 // the constructor.
 int x = int.Parse(xText);
 int y = int.Parse(yText);
-bool flag = true;
-bool flag2 = true;
-		foreach (var g in Screen.AllScreens)
+bool xOffScreen = true;
+bool yOffScreen = true;
+		foreach (var screen in Screen.AllScreens)
 {
 // Bounds are exclusive on both edges, so a saved coordinate of exactly 0 or exactly on a screen
 // edge counts as off-screen and is replaced by 16. X and Y are tested separately, on any screen,
 // so X may match one monitor and Y another.
-if (x > g.Bounds.X && x < g.Bounds.X + g.Bounds.Width)
+if (x > screen.Bounds.X && x < screen.Bounds.X + screen.Bounds.Width)
 {
-flag = false;
+xOffScreen = false;
 }
-if (y > g.Bounds.Y && y < g.Bounds.Y + g.Bounds.Height)
+if (y > screen.Bounds.Y && y < screen.Bounds.Y + screen.Bounds.Height)
 {
-flag2 = false;
+yOffScreen = false;
 }
 }
 
-if (flag)
+if (xOffScreen)
 {
 x = 16;
 }
-if (flag2)
+if (yOffScreen)
 {
 y = 16;
 }
@@ -135,30 +135,30 @@ location = this.Location;
 int top = location.Y;
 yText = this.ReadIniValue(this.gradationGrid.Name, EncodedStringTable.GetString(9467), top.ToString());
 int gradationX = int.Parse(xText);
-int num = int.Parse(yText);
-flag = true;
-flag2 = true;
-		foreach (var g2 in Screen.AllScreens)
+int gradationY = int.Parse(yText);
+xOffScreen = true;
+yOffScreen = true;
+		foreach (var screen in Screen.AllScreens)
 {
-if (gradationX > g2.Bounds.X && gradationX < g2.Bounds.X + g2.Bounds.Width)
+if (gradationX > screen.Bounds.X && gradationX < screen.Bounds.X + screen.Bounds.Width)
 {
-flag = false;
+xOffScreen = false;
 }
-if (num > g2.Bounds.Y && num < g2.Bounds.Y + g2.Bounds.Height)
+if (gradationY > screen.Bounds.Y && gradationY < screen.Bounds.Y + screen.Bounds.Height)
 {
-flag2 = false;
+yOffScreen = false;
 }
 }
 
-if (flag)
+if (xOffScreen)
 {
 gradationX = 33;
 }
-if (flag2)
+if (yOffScreen)
 {
-num = 33;
+gradationY = 33;
 }
-this.gradationForm.Location = new Point(gradationX, num);
+this.gradationForm.Location = new Point(gradationX, gradationY);
 // Scaling runs after all values are applied, so stored coordinates are treated as 96-DPI units. At
 // 144 DPI the factor is 1.5, so a stored width of 800 becomes 1200.
 this.ScaleToDpi();

@@ -721,7 +721,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 Size graphSize = pictureBoxGraph.Size;
                 int start = graphSize.Width;
                 int end = 0;
-                int selected = 0;
+                int selectedCount = 0;
 
                 foreach (CellGrid grid in grids)
                 {
@@ -761,12 +761,12 @@ namespace Pencil4_Spreadsheet_Max.UI
                             }
                             break;
                         case 3:
-                            selected = 0;
+                            selectedCount = 0;
                             foreach (GradientStop stop in grid.Stops)
                             {
                                 if (stop.Mode == 2)
                                 {
-                                    selected += 1;
+                                    selectedCount += 1;
                                     // handlePoint ends up at the position of the last selected
                                     // stop in the grid. With more than one stop selected, the sign
                                     // of the offset from it fixes which spread mode is used. A
@@ -774,7 +774,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                                     handlePoint.X = CellKeyProvider.Get(stop);
                                 }
                             }
-                            if (selected > 1)
+                            if (selectedCount > 1)
                             {
                                 if (dragCurrent.X - handlePoint.X > 0)
                                 {
@@ -785,18 +785,18 @@ namespace Pencil4_Spreadsheet_Max.UI
                                     dragMode = ConstantProvider.GetInt(20);
                                 }
                             }
-                            else if (selected == 1)
+                            else if (selectedCount == 1)
                             {
                                 grid.MoveMarkedStops(delta, snap, false, 0, 0, 0, ConstantProvider.GetInt(111), 0);
                             }
                             break;
                         case 5:
-                            selected = 0;
+                            selectedCount = 0;
                             foreach (GradientStop stop in grid.Stops)
                             {
                                 if (stop.Mode == 2)
                                 {
-                                    selected += 1;
+                                    selectedCount += 1;
                                 }
                             }
                             // The spread applies only while the pointer stays on the chosen side
@@ -804,7 +804,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                             // handlePoint instead of spreading them the other way.
                             if (dragCurrent.X - handlePoint.X < 0)
                             {
-                                grid.SpreadMarkedStops(dragCurrent.X - handlePoint.X, handlePoint.X, selected);
+                                grid.SpreadMarkedStops(dragCurrent.X - handlePoint.X, handlePoint.X, selectedCount);
                             }
                             else
                             {
@@ -818,17 +818,17 @@ namespace Pencil4_Spreadsheet_Max.UI
                             }
                             break;
                         case 4:
-                            selected = 0;
+                            selectedCount = 0;
                             foreach (GradientStop stop in grid.Stops)
                             {
                                 if (stop.Mode == 2)
                                 {
-                                    selected += 1;
+                                    selectedCount += 1;
                                 }
                             }
                             if (dragCurrent.X - handlePoint.X > 0)
                             {
-                                grid.SpreadMarkedStops(dragCurrent.X - handlePoint.X, handlePoint.X, selected);
+                                grid.SpreadMarkedStops(dragCurrent.X - handlePoint.X, handlePoint.X, selectedCount);
                             }
                             else
                             {
