@@ -144,7 +144,7 @@ public sealed partial class GradationGrid : UserControl
         CellFormatWriter.SetItem(CellStyleLookup.GetItems(columnIndexSource), ConstantProvider.GetInt(7), ResourceLookup.GetText(EncodedStringTable.GetString(12480)));
 
         ControlTextWriter.SetText(visibleLineColorColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12511)));
-        // visibleLineBlendModeColumn, highlightBlendModeColumn and dataView are captioned through the same column writer
+        // visibleLineBlendModeColumn, highlightBlendModeColumn and lineSizeColumn are captioned through the same column writer
         // as the grid columns. They are named here as they stand.
         ControlTextWriter.SetText(visibleLineBlendModeColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12521)));
         ControlTextWriter.SetText(visibleLineBlendAmountColumn, ResourceLookup.GetText(EncodedStringTable.GetString(12420)));

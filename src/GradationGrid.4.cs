@@ -209,7 +209,7 @@ public sealed partial class GradationGrid: UserControl
 	}
 
 	/// <summary>
-	/// Two localized choices, with indices 0 and 1, are bound to dataView.
+	/// Two localized choices, with indices 0 and 1, are bound to lineSizeColumn.
 	/// </summary>
 	private void FillSummaryRows()
 	{

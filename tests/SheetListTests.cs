@@ -40,7 +40,7 @@ public partial class SheetFormTests
 			Assert.Equal(new[] { "Pencil Material A", "Pencil Material B", "Pencil Material C" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
 			// Material A's highlight: blend choice (value of the choice), amount, map on, map name; an integer setting; the label text.
 			Assert.Equal(new object[] { "2", sheet.FormatDouble(0.75), true, "Highlight Gradient", 40, "hero material" },
-				Values(grid, 0, sheet, "bindingSource", "blendModeColumn2", "flagColumn", "actionButtonColumn", "dateColumn2", "labelTextColumn"));
+				Values(grid, 0, sheet, "highlightBlendModeColumn", "highlightBlendAmountColumn", "highlightMapOnColumn", "highlightMapColumn", "specularLevelColumn", "labelTextColumn"));
 			Assert.Equal(Color.FromArgb(255, 127, 0), Painted(grid, 0, Field<DataGridViewColumn>(sheet, "colKey").Index));
 			Assert.Equal(Color.FromArgb(0, 127, 255), Painted(grid, 0, Field<DataGridViewColumn>(sheet, "colStatus").Index));
 			// The zone page: slot 2 holds material A's second zone (ID, blend choice, amount, map on, map name, colour).
@@ -79,7 +79,7 @@ public partial class SheetFormTests
 			Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 3;
 			// Size type (value of the choice), animation, interval, motion only, render elements, oversampling, antialiasing, offscreen distance, seed, multithread.
 			Assert.Equal(new object[] { "1", true, 3, false, true, 2, sheet.FormatDouble(1.5), sheet.FormatDouble(20), 42, true },
-				Values(form.Grids[1], 0, sheet, "dataView", "ShowFlagColumn", "ReferenceColumn", "ConfirmColumn", "NoteColumn", "TitleColumn", "FormulaColumn", "PriceColumn", "QuantityColumn", "LockedColumn"));
+				Values(form.Grids[1], 0, sheet, "lineSizeColumn", "animationOnColumn", "intervalColumn", "applyInMotionOnlyColumn", "outputRenderElementsColumn", "overSamplingColumn", "antialiasingColumn", "offscreenDistanceColumn", "randomSeedColumn", "multithreadColumn"));
 		}
 	}
 
