@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Pencil4_Spreadsheet_Max.UI;
+using System.Windows.Forms;
 
 internal sealed class CellGrid
 {
@@ -48,7 +49,7 @@ internal sealed class CellGrid
 		trackLength = width - ConstantProvider.GetInt(7) * trackStart;
 		for (int i = 0; i < Stops.Count; i++)
 		{
-			CellShifter.knw(Stops[i], trackLength);
+			Stops[i].SetScale(trackLength);
 		}
 	}
 
@@ -56,7 +57,7 @@ internal sealed class CellGrid
 	{
 		for (int i = 0; i < Stops.Count; i++)
 		{
-			CellResetter.kny(Stops[i]);
+			Stops[i].ApplyToTarget();
 		}
 	}
 
@@ -79,10 +80,10 @@ internal sealed class CellGrid
 	/// </summary>
 	public void UpdateCellSelection(bool e, bool m)
 	{
-		GridPreparer.koa(this);
+		ResetCells();
 		for (int num = Stops.Count - ConstantProvider.GetInt(0); num >= ConstantProvider.GetInt(5); num -= ConstantProvider.GetInt(0))
 		{
-			CellActivator.koc(Stops[num]);
+			Stops[num].ValidateTarget();
 		}
 	}
 
@@ -96,10 +97,10 @@ internal sealed class CellGrid
 
 	private void ScaleForDpi()
 	{
-		using (Graphics graphics = GraphicsFactory2.gfs(IntPtr.Zero))
+		using (Graphics graphics = Graphics.FromHwnd(IntPtr.Zero))
 		{
-			float horizontalResolution = DpiHelper.fzz(graphics) / ConstantProvider.GetFloat(0);
-			float verticalResolution = GraphicsMeasure.gab(graphics) / ConstantProvider.GetFloat(0);
+			float horizontalResolution = graphics.DpiX / ConstantProvider.GetFloat(0);
+			float verticalResolution = graphics.DpiY / ConstantProvider.GetFloat(0);
 			stopHeight = (int)(ConstantProvider.GetFloat(12) * verticalResolution);
 			stopWidth = (int)(ConstantProvider.GetFloat(22) * horizontalResolution);
 		}
@@ -117,18 +118,18 @@ internal sealed class CellGrid
 		origin = location;
 		// The track starts at a coordinate taken from the origin, and the same value is subtracted
 		// again below to get the usable length.
-		trackStart = PointHelper.gha(ref origin);
+		trackStart = origin.X;
 		locked = ConstantProvider.GetInt(5) != 0;
 		stopTop = top;
 		size = barSize;
-		trackLength = DimensionConverter.gbd(ref size) - ConstantProvider.GetInt(7) * PointHelper.gha(ref origin);
+		trackLength = size.Width - ConstantProvider.GetInt(7) * origin.X;
 	}
 
 	public void ResetSnaps()
 	{
 		for (int i = 0; i < Stops.Count; i++)
 		{
-			CellInvalidator.koi(Stops[i]);
+			Stops[i].ResetSnap();
 		}
 	}
 
@@ -168,7 +169,7 @@ internal sealed class CellGrid
 			GradientStop cell = Stops[i];
 			if (cell.Mode == ConstantProvider.GetInt(7))
 			{
-				return CellKeyProvider.key(cell);
+				return cell.GetRoundedValue();
 			}
 		}
 		return -1;
@@ -184,7 +185,7 @@ internal sealed class CellGrid
 		{
 			if (Stops[num].Mode == ConstantProvider.GetInt(7))
 			{
-				return CellKeyProvider.key(Stops[num]);
+				return Stops[num].GetRoundedValue();
 			}
 		}
 		return -1;
@@ -203,13 +204,13 @@ internal sealed class CellGrid
 	public void LoadZones(List<IZone> zones)
 	{
 		Stops.Clear();
-		IGammaConverter gammaConverter = FontLookup.kom(GraphicsProvider.gfo(SheetView.CurrentDocument));
+		IGammaConverter gammaConverter = SheetView.CurrentDocument.GetContext().GammaConverter;
 		foreach (IZone item in zones)
 		{
 			// The two stops of a zone share the same converted colour position and differ only in
 			// the offset source and the final flag.
-			Stops.Add(CellFactory.kpa(PositionCalculator.kou(gammaConverter, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(ValueTransform.kow(item)) + PointHelper.gha(ref origin), stopTop, stopWidth, stopHeight, trackLength, trackStart, item, ConstantProvider.GetInt(0) != 0));
-			Stops.Add(CellFactory.kpa(PositionCalculator.kou(gammaConverter, AdjustColor(ValueConverter.koq(DataPointConverter.koo(item)))), ToTrackUnits(EndValueConverter.kpe(item)) + PointHelper.gha(ref origin), stopTop, stopWidth, stopHeight, trackLength, trackStart, item, ConstantProvider.GetInt(5) != 0));
+			Stops.Add(new GradientStop(gammaConverter.Convert(AdjustColor(item.Blend.Color)), ToTrackUnits(item.Start) + origin.X, stopTop, stopWidth, stopHeight, trackLength, trackStart, item, ConstantProvider.GetInt(0) != 0));
+			Stops.Add(new GradientStop(gammaConverter.Convert(AdjustColor(item.Blend.Color)), ToTrackUnits(item.End) + origin.X, stopTop, stopWidth, stopHeight, trackLength, trackStart, item, ConstantProvider.GetInt(5) != 0));
 		}
 	}
 
@@ -227,11 +228,11 @@ internal sealed class CellGrid
 	/// </summary>
 	public void SelectStop(GradientStop stop, bool keepSelection, bool allowRange)
 	{
-		bool rangeMode = ((int)ModifierState.jue() & ConstantProvider.GetInt(79)) == ConstantProvider.GetInt(79);
-		bool addMode = (uint)((int)ModifierState.jue() & ConstantProvider.GetInt(93)) > (uint)ConstantProvider.GetInt(5);
+		bool rangeMode = ((int)Control.ModifierKeys & ConstantProvider.GetInt(79)) == ConstantProvider.GetInt(79);
+		bool addMode = (uint)((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) > (uint)ConstantProvider.GetInt(5);
 		if (!keepSelection && !rangeMode && !addMode)
 		{
-			SelectionAligner.kpg(this);
+			ClearMarks();
 		}
 		int index = ConstantProvider.GetInt(5);
 		foreach (GradientStop cell in Stops)
@@ -307,16 +308,16 @@ internal sealed class CellGrid
 	/// </summary>
 	public void SelectStopsInRect(Rectangle rect, bool keepSelection, bool x)
 	{
-		bool rangeMode = ((int)ModifierState.jue() & ConstantProvider.GetInt(79)) == ConstantProvider.GetInt(79);
-		bool addMode = (uint)((int)ModifierState.jue() & ConstantProvider.GetInt(93)) > (uint)ConstantProvider.GetInt(5);
+		bool rangeMode = ((int)Control.ModifierKeys & ConstantProvider.GetInt(79)) == ConstantProvider.GetInt(79);
+		bool addMode = (uint)((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) > (uint)ConstantProvider.GetInt(5);
 		if (!keepSelection && !rangeMode && !addMode)
 		{
-			SelectionAligner.kpg(this);
+			ClearMarks();
 		}
 		int index = ConstantProvider.GetInt(5);
 		foreach (GradientStop cell in Stops)
 		{
-			if (CellBoundsTester.kpi(cell, rect))
+			if (cell.HitTest(rect))
 			{
 				GradientStop partner = ((index % ConstantProvider.GetInt(7) == 0) ? Stops[index + ConstantProvider.GetInt(0)] : Stops[index - ConstantProvider.GetInt(0)]);
 				if (rangeMode)
@@ -388,14 +389,14 @@ internal sealed class CellGrid
 	{
 		foreach (GradientStop cell in Stops)
 		{
-			if (!CellRangeMatcher.kpk(cell, mouseX, mouseY, select))
+			if (!cell.HandleMouse(mouseX, mouseY, select))
 			{
 				continue;
 			}
-			if (cell.Mode != ConstantProvider.GetInt(7) && ((int)ModifierState.jue() & ConstantProvider.GetInt(93)) == 0 && ((int)ModifierState.jue() & ConstantProvider.GetInt(79)) == 0)
+			if (cell.Mode != ConstantProvider.GetInt(7) && ((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0 && ((int)Control.ModifierKeys & ConstantProvider.GetInt(79)) == 0)
 			{
 				locked = ConstantProvider.GetInt(0) != 0;
-				SelectionAligner.kpg(this);
+				ClearMarks();
 			}
 			else
 			{
@@ -413,7 +414,7 @@ internal sealed class CellGrid
 	{
 		if (scaled)
 		{
-			return NumericHelper.kpm(position - pivot) * delta / span;
+			return Math.Abs(position - pivot) * delta / span;
 		}
 		return delta;
 	}
@@ -428,18 +429,18 @@ internal sealed class CellGrid
 	{
 		int num = count;
 		bool flag = ConstantProvider.GetInt(5) != 0;
-		if (((int)ModifierState.jue() & ConstantProvider.GetInt(93)) != 0)
+		if (((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) != 0)
 		{
 			flag = ConstantProvider.GetInt(0) != 0;
 		}
 		// This clamp indexes the first and last stops directly, so an empty list throws here.
-		if (width + start >= CellKeyProvider.key(Stops[Stops.Count - ConstantProvider.GetInt(0)]))
+		if (width + start >= Stops[Stops.Count - ConstantProvider.GetInt(0)].GetRoundedValue())
 		{
-			width = CellKeyProvider.key(Stops[Stops.Count - ConstantProvider.GetInt(0)]) - start;
+			width = Stops[Stops.Count - ConstantProvider.GetInt(0)].GetRoundedValue() - start;
 		}
-		if (width + start <= CellKeyProvider.key(Stops[ConstantProvider.GetInt(5)]))
+		if (width + start <= Stops[ConstantProvider.GetInt(5)].GetRoundedValue())
 		{
-			width = CellKeyProvider.key(Stops[ConstantProvider.GetInt(5)]) - start;
+			width = Stops[ConstantProvider.GetInt(5)].GetRoundedValue() - start;
 		}
 		if (flag)
 		{
@@ -459,13 +460,13 @@ internal sealed class CellGrid
 					}
 				}
 			}
-			if (width + start >= CellKeyProvider.key(Stops[num3 + ConstantProvider.GetInt(0)]))
+			if (width + start >= Stops[num3 + ConstantProvider.GetInt(0)].GetRoundedValue())
 			{
-				width = CellKeyProvider.key(Stops[num3 + ConstantProvider.GetInt(0)]) - start;
+				width = Stops[num3 + ConstantProvider.GetInt(0)].GetRoundedValue() - start;
 			}
-			if (width + start <= CellKeyProvider.key(Stops[num2 - ConstantProvider.GetInt(0)]))
+			if (width + start <= Stops[num2 - ConstantProvider.GetInt(0)].GetRoundedValue())
 			{
-				width = CellKeyProvider.key(Stops[num2 - ConstantProvider.GetInt(0)]) - start;
+				width = Stops[num2 - ConstantProvider.GetInt(0)].GetRoundedValue() - start;
 			}
 		}
 		int num4 = ConstantProvider.GetInt(5);
@@ -483,14 +484,14 @@ internal sealed class CellGrid
 			{
 				if (item.Mode == ConstantProvider.GetInt(7))
 				{
-					CellPositionWriter.kjg(item, num6);
+					item.SetValue(num6);
 					num6 += num5;
 					num4 += ConstantProvider.GetInt(0);
 					if (num4 == num)
 					{
 						// The last marked stop is pinned exactly to start + width, so float rounding in
 						// the accumulated step cannot leave it short.
-						CellPositionWriter.kjg(item, start + width);
+						item.SetValue(start + width);
 					}
 				}
 			}
@@ -498,9 +499,9 @@ internal sealed class CellGrid
 			// ordered after the spread.
 			for (int j = ConstantProvider.GetInt(0); j < Stops.Count - ConstantProvider.GetInt(0); j += ConstantProvider.GetInt(0))
 			{
-				if (CellKeyProvider.key(Stops[j]) <= CellKeyProvider.key(Stops[j - ConstantProvider.GetInt(0)]))
+				if (Stops[j].GetRoundedValue() <= Stops[j - ConstantProvider.GetInt(0)].GetRoundedValue())
 				{
-					CellPositionWriter.kjg(Stops[j], CellKeyProvider.key(Stops[j - ConstantProvider.GetInt(0)]));
+					Stops[j].SetValue(Stops[j - ConstantProvider.GetInt(0)].GetRoundedValue());
 				}
 			}
 			return;
@@ -512,15 +513,15 @@ internal sealed class CellGrid
 		{
 			if (item2.Mode == ConstantProvider.GetInt(7))
 			{
-				CellPositionWriter.kjg(item2, num7);
+				item2.SetValue(num7);
 				num7 -= num5;
 			}
 		}
 		for (int num8 = Stops.Count - ConstantProvider.GetInt(7); num8 > ConstantProvider.GetInt(5); num8 -= ConstantProvider.GetInt(0))
 		{
-			if (CellKeyProvider.key(Stops[num8]) <= CellKeyProvider.key(Stops[num8 - ConstantProvider.GetInt(0)]))
+			if (Stops[num8].GetRoundedValue() <= Stops[num8 - ConstantProvider.GetInt(0)].GetRoundedValue())
 			{
-				CellPositionWriter.kjg(Stops[num8 - ConstantProvider.GetInt(0)], CellKeyProvider.key(Stops[num8]));
+				Stops[num8 - ConstantProvider.GetInt(0)].SetValue(Stops[num8].GetRoundedValue());
 			}
 		}
 	}
@@ -549,23 +550,23 @@ internal sealed class CellGrid
 					}
 					// With keepOrder set, a stop may not pass the next stop; the last stop is bounded by
 					// the track end instead.
-					int num7 = ((num6 != Stops.Count - ConstantProvider.GetInt(0)) ? CellKeyProvider.key(Stops[num6 + ConstantProvider.GetInt(0)]) : (trackLength + trackStart));
+					int num7 = ((num6 != Stops.Count - ConstantProvider.GetInt(0)) ? Stops[num6 + ConstantProvider.GetInt(0)].GetRoundedValue() : (trackLength + trackStart));
 					if (flag && unclampedSide != ConstantProvider.GetInt(30))
 					{
-						if (CellKeyProvider.key(Stops[num6]) + step >= num7)
+						if (Stops[num6].GetRoundedValue() + step >= num7)
 						{
-							delta = num7 - CellKeyProvider.key(Stops[num6]);
+							delta = num7 - Stops[num6].GetRoundedValue();
 						}
 						flag = ConstantProvider.GetInt(5) != 0;
 					}
-					num7 = MaxLimiter.guu(num7, upperLimit);
-					step = ValueAdjuster.kpq(this, CellValueSelector.kpo(Stops[num6]), scaled, delta, pivot, span);
-					if (CellKeyProvider.key(Stops[num6]) + step < num7)
+					num7 = Math.Min(num7, upperLimit);
+					step = ScaleValue(Stops[num6].GetRoundedSnap(), scaled, delta, pivot, span);
+					if (Stops[num6].GetRoundedValue() + step < num7)
 					{
-						CellValueWriter2.kps(Stops[num6], step);
+						Stops[num6].Nudge(step);
 						continue;
 					}
-					CellPositionWriter.kjg(Stops[num6], num7);
+					Stops[num6].SetValue(num7);
 				}
 				return;
 			}
@@ -577,23 +578,23 @@ internal sealed class CellGrid
 					{
 						continue;
 					}
-					int num9 = ((num8 != 0) ? CellKeyProvider.key(Stops[num8 - ConstantProvider.GetInt(0)]) : trackStart);
+					int num9 = ((num8 != 0) ? Stops[num8 - ConstantProvider.GetInt(0)].GetRoundedValue() : trackStart);
 					if (flag && unclampedSide != ConstantProvider.GetInt(31))
 					{
-						if (CellKeyProvider.key(Stops[num8]) + step <= num9)
+						if (Stops[num8].GetRoundedValue() + step <= num9)
 						{
-							delta = num9 - CellKeyProvider.key(Stops[num8]);
+							delta = num9 - Stops[num8].GetRoundedValue();
 						}
 						flag = ConstantProvider.GetInt(5) != 0;
 					}
-					num9 = MinLimiter.gus(num9, lowerLimit);
-					step = ValueAdjuster.kpq(this, CellValueSelector.kpo(Stops[num8]), scaled, delta, pivot, span);
-					if (CellKeyProvider.key(Stops[num8]) + step > num9)
+					num9 = Math.Max(num9, lowerLimit);
+					step = ScaleValue(Stops[num8].GetRoundedSnap(), scaled, delta, pivot, span);
+					if (Stops[num8].GetRoundedValue() + step > num9)
 					{
-						CellValueWriter2.kps(Stops[num8], step);
+						Stops[num8].Nudge(step);
 						continue;
 					}
-					CellPositionWriter.kjg(Stops[num8], num9);
+					Stops[num8].SetValue(num9);
 				}
 			}
 			return;
@@ -611,35 +612,35 @@ internal sealed class CellGrid
 				int num11 = trackLength + trackStart;
 				if (flag && unclampedSide != ConstantProvider.GetInt(30))
 				{
-					if (CellKeyProvider.key(Stops[num10]) + step >= num11)
+					if (Stops[num10].GetRoundedValue() + step >= num11)
 					{
-						delta = num11 - CellKeyProvider.key(Stops[num10]);
+						delta = num11 - Stops[num10].GetRoundedValue();
 					}
 					flag = ConstantProvider.GetInt(5) != 0;
 				}
-				num11 = MaxLimiter.guu(num11, upperLimit);
-				step = ValueAdjuster.kpq(this, CellValueSelector.kpo(Stops[num10]), scaled, delta, pivot, span);
-				if (CellKeyProvider.key(Stops[num10]) + step < num11)
+				num11 = Math.Min(num11, upperLimit);
+				step = ScaleValue(Stops[num10].GetRoundedSnap(), scaled, delta, pivot, span);
+				if (Stops[num10].GetRoundedValue() + step < num11)
 				{
-					CellValueWriter2.kps(Stops[num10], step);
+					Stops[num10].Nudge(step);
 					for (int num12 = num10 + ConstantProvider.GetInt(0); num12 < Stops.Count; num12 += ConstantProvider.GetInt(0))
 					{
-						if (CellValueGetter.kku(Stops[num10]) >= CellValueGetter.kku(Stops[num12]))
+						if (Stops[num10].GetValueFloat() >= Stops[num12].GetValueFloat())
 						{
-							CellPositionWriter.kjg(Stops[num12], CellValueGetter.kku(Stops[num10]));
-							CellPositionWriter.kjg(Stops[num10], CellValueGetter.kku(Stops[num10]));
+							Stops[num12].SetValue(Stops[num10].GetValueFloat());
+							Stops[num10].SetValue(Stops[num10].GetValueFloat());
 						}
 					}
 				}
 				else
 				{
-					CellPositionWriter.kjg(Stops[num10], num11);
+					Stops[num10].SetValue(num11);
 					for (int num13 = num10 + ConstantProvider.GetInt(0); num13 < Stops.Count; num13 += ConstantProvider.GetInt(0))
 					{
-						if (CellValueGetter.kku(Stops[num10]) >= CellValueGetter.kku(Stops[num13]))
+						if (Stops[num10].GetValueFloat() >= Stops[num13].GetValueFloat())
 						{
-							CellPositionWriter.kjg(Stops[num13], CellValueGetter.kku(Stops[num10]));
-							CellPositionWriter.kjg(Stops[num10], CellValueGetter.kku(Stops[num10]));
+							Stops[num13].SetValue(Stops[num10].GetValueFloat());
+							Stops[num10].SetValue(Stops[num10].GetValueFloat());
 						}
 					}
 				}
@@ -659,35 +660,35 @@ internal sealed class CellGrid
 			int num15 = trackStart;
 			if (flag && unclampedSide != ConstantProvider.GetInt(31))
 			{
-				if (CellKeyProvider.key(Stops[num14]) + step <= num15)
+				if (Stops[num14].GetRoundedValue() + step <= num15)
 				{
-					delta = num15 - CellKeyProvider.key(Stops[num14]);
+					delta = num15 - Stops[num14].GetRoundedValue();
 				}
 				flag = ConstantProvider.GetInt(5) != 0;
 			}
-			num15 = MinLimiter.gus(num15, lowerLimit);
-			step = ValueAdjuster.kpq(this, CellValueSelector.kpo(Stops[num14]), scaled, delta, pivot, span);
-			if (CellKeyProvider.key(Stops[num14]) + step > num15)
+			num15 = Math.Max(num15, lowerLimit);
+			step = ScaleValue(Stops[num14].GetRoundedSnap(), scaled, delta, pivot, span);
+			if (Stops[num14].GetRoundedValue() + step > num15)
 			{
-				CellValueWriter2.kps(Stops[num14], step);
+				Stops[num14].Nudge(step);
 				for (int num16 = num14 - ConstantProvider.GetInt(0); num16 > ConstantProvider.GetInt(5); num16 -= ConstantProvider.GetInt(0))
 				{
-					if (CellValueGetter.kku(Stops[num14]) <= CellValueGetter.kku(Stops[num16]))
+					if (Stops[num14].GetValueFloat() <= Stops[num16].GetValueFloat())
 					{
-						CellPositionWriter.kjg(Stops[num16], CellValueGetter.kku(Stops[num14]));
-						CellPositionWriter.kjg(Stops[num14], CellValueGetter.kku(Stops[num14]));
+						Stops[num16].SetValue(Stops[num14].GetValueFloat());
+						Stops[num14].SetValue(Stops[num14].GetValueFloat());
 					}
 				}
 			}
 			else
 			{
-				CellPositionWriter.kjg(Stops[num14], num15);
+				Stops[num14].SetValue(num15);
 				for (int num17 = num14 - ConstantProvider.GetInt(0); num17 > ConstantProvider.GetInt(5); num17 -= ConstantProvider.GetInt(0))
 				{
-					if (CellValueGetter.kku(Stops[num14]) <= CellValueGetter.kku(Stops[num17]))
+					if (Stops[num14].GetValueFloat() <= Stops[num17].GetValueFloat())
 					{
-						CellPositionWriter.kjg(Stops[num17], CellValueGetter.kku(Stops[num14]));
-						CellPositionWriter.kjg(Stops[num14], CellValueGetter.kku(Stops[num14]));
+						Stops[num17].SetValue(Stops[num14].GetValueFloat());
+						Stops[num14].SetValue(Stops[num14].GetValueFloat());
 					}
 				}
 			}
@@ -702,7 +703,7 @@ internal sealed class CellGrid
 		int num = Stops.Count - ConstantProvider.GetInt(0);
 		while (num >= ConstantProvider.GetInt(5))
 		{
-			CellRenderer.kgs(Stops[num], graphics, RenderOptionsProvider.kgq());
+			Stops[num].Paint(graphics, Brushes.Black);
 			num -= ConstantProvider.GetInt(0);
 		}
 	}
@@ -717,7 +718,7 @@ internal sealed class CellGrid
 		int left = trackStart;
 		for (int i = 0; Stops.Count > 0 && i <= Stops.Count; i++)
 		{
-			int right = i < Stops.Count ? CellKeyProvider.key(Stops[i]) : trackStart + trackLength;
+			int right = i < Stops.Count ? Stops[i].GetRoundedValue() : trackStart + trackLength;
 			if (right > left)
 			{
 				// The brush overlaps the span by a pixel on each side, so its wrapped edge colours are not drawn.
@@ -741,7 +742,7 @@ internal sealed class CellGrid
 		{
 			int mode = Stops[i].Mode;
 			Stops[i].Mode = mode == 3 ? 0 : mode;
-			CellRenderer.kgs(Stops[i], graphics, RenderOptionsProvider.kgq());
+			Stops[i].Paint(graphics, Brushes.Black);
 			Stops[i].Mode = mode;
 		}
 	}

@@ -9,7 +9,7 @@ internal sealed class EndpointPair
 
 	public EndpointPair(IZone zone)
 	{
-		StartValue = ValueTransform.GetStart(zone);
-		EndValue = EndValueConverter.GetEnd(zone);
+		StartValue = zone.Start;
+		EndValue = zone.End;
 	}
 }

@@ -14,30 +14,30 @@ public sealed partial class GradationGrid : UserControl
         int firstStateCount = 0;
         int secondStateCount = 0;
 
-        foreach (DataGridViewRow row in GridSelectionSource.kyq(lineGrid))
+        foreach (DataGridViewRow row in lineGrid.SelectedRows)
         {
-            INode node = CellStyleLookup2.kys(this, lineGrid, row);
-            if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
+            INode node = GetRowItem(lineGrid, row);
+            if (node.NType == ConstantProvider.GetInt(31))
             {
                 firstStateCount++;
             }
-            else if (ResultInspector.gxs(node) == ConstantProvider.GetInt(3))
+            else if (node.NType == ConstantProvider.GetInt(3))
             {
                 secondStateCount++;
             }
         }
 
         // Both counters pass through the same localized format lookup as the other status labels.
-        selectedLinesetCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7781)), firstStateCount.ToString());
-        selectedMaterialCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7803)), secondStateCount.ToString());
+        selectedLinesetCountLabel.Text = string.Concat(ResourceLookup.GetText(EncodedStringTable.GetString(7781)), firstStateCount.ToString());
+        selectedMaterialCountLabel.Text = string.Concat(ResourceLookup.GetText(EncodedStringTable.GetString(7803)), secondStateCount.ToString());
     }
 
     internal void UpdateMaterialSelectionCount()
     {
         Label label = selectedMaterialCountLabel;
         string format = ResourceLookup.GetText(EncodedStringTable.GetString(7703));
-        int count = CollectionCountReader.jtc(GridSelectionSource.kyq(gridView));
-        label.Text = KeyLookup.gbh(format, count.ToString());
+        int count = gridView.SelectedRows.Count;
+        label.Text = string.Concat(format, count.ToString());
     }
 
     private void EnableButton(Button button)
@@ -84,7 +84,7 @@ public sealed partial class GradationGrid : UserControl
         using (Graphics graphics = Graphics.FromImage(bitmap))
         {
             ColorMatrix colorMatrix = new ColorMatrix();
-            cgi.lvn(colorMatrix, factor);
+            colorMatrix.Matrix33 = factor;
             attributes = new ImageAttributes();
             attributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
             graphics.DrawImage(
@@ -132,26 +132,26 @@ public sealed partial class GradationGrid : UserControl
         {
             // The selection handler is detached before the binder reset and reattached after it,
             // so the reset does not raise OnLabelColorIndexChanged partway through.
-            ItemsHandlerSetter.lby(Document, new EventHandler(OnLabelColorIndexChanged));
-            ControlBinder.lbk(Document, 0);
-            EventAttacher.lca(Document, new EventHandler(OnLabelColorIndexChanged));
+            Document.SelectedIndexChanged -= new EventHandler(OnLabelColorIndexChanged);
+            Document.SelectedIndex = 0;
+            Document.SelectedIndexChanged += new EventHandler(OnLabelColorIndexChanged);
 
             if (comboBox.SelectedIndex == ConstantProvider.GetInt(3))
             {
                 ResetSheet(gridView);
-                ColumnSizeWriter.lcm(this);
+                UpdateMaterialSelectionCount();
             }
             else
             {
                 ResetSheet(lineGrid);
-                FooterWriter.lck(this);
+                UpdateLineSelectionCounts();
             }
 
             if (sortColumn != null)
             {
                 sortColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
             }
-            cgo.lvz(FilterBox);
+            FilterBox.Clear();
             RebuildGrid(false);
             // With isLoaded set, a mode crossing returns here: LastSelection records the mode the
             // sheets were just reset for, but the control visibility below is not updated.
@@ -170,10 +170,10 @@ public sealed partial class GradationGrid : UserControl
         if (comboBox.SelectedIndex != ConstantProvider.GetInt(3)
             && (TabHost.SelectedTab == zoneColorTab || TabHost.SelectedTab == zoneListTab))
         {
-            ControlStateSetter.lcg(this, true);
+            SetPagingEnabled(true);
             return;
         }
-        ControlStateSetter.lcg(this, false);
+        SetPagingEnabled(false);
     }
 
     private void SetButtonEnabled(Button button, bool enabled)
@@ -201,7 +201,7 @@ public sealed partial class GradationGrid : UserControl
 
         // Next stays enabled while another page follows; with 250 items and a page size of 100,
         // (250 - 1) / 100 = 2, so offsets 0 and 1 enable it and offset 2 is the last page.
-        if (ScrollOffset < (bym.lfv(ControlHost.kwu(this)) - 1) / pageSize)
+        if (ScrollOffset < (GetMtlManager().ZoneMax - 1) / pageSize)
         {
             SetButtonEnabled(NextButton, true);
             return;
@@ -215,12 +215,12 @@ public sealed partial class GradationGrid : UserControl
         // the offset.
         if (enabled)
         {
-            TabPageSelector.gcz(StatusLabel, Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97)));
+            StatusLabel.ForeColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
             UpdateScrollButtons();
             return;
         }
 
-        TabPageSelector.gcz(StatusLabel, Color.Empty);
+        StatusLabel.ForeColor = Color.Empty;
         SetButtonEnabled(NextButton, false);
         SetButtonEnabled(PrevButton, false);
     }
@@ -229,18 +229,18 @@ public sealed partial class GradationGrid : UserControl
     {
         if (TabHost.SelectedTab == zoneColorTab || TabHost.SelectedTab == zoneListTab)
         {
-            ControlStateSetter.lcg(this, true);
+            SetPagingEnabled(true);
             ShowPage(ScrollOffset);
             UpdateScrollButtons();
             return;
         }
-        ControlStateSetter.lcg(this, false);
+        SetPagingEnabled(false);
     }
 
     private void OnTabSelected(object sender, EventArgs e)
     {
         TabControl tabControl = (TabControl)sender;
-        AddColumnsToGrid(cgu.lwl(tabControl), hr.fyp(tabControl.SelectedTab.Tag.ToString()));
+        AddColumnsToGrid(tabControl.SelectedIndex, int.Parse(tabControl.SelectedTab.Tag.ToString()));
     }
 
     private void ResetSheet(GridView grid)
@@ -248,9 +248,9 @@ public sealed partial class GradationGrid : UserControl
         // The current row is cleared while it is still in the grid: Mono keeps a removed row's
         // Index, and deselecting a removed row throws. So is the current cell: Mono moves it from
         // each removed row to the next with a scroll, which goes wrong where the page hid its column.
-        RowLinkSetter.lwp(grid, null);
-        CurrentCellSetter.SetCurrentCell(grid, null);
-        cgv.lwn(grid);
+        grid.SetCurrentRow(null);
+        grid.CurrentCell = null;
+        grid.RemoveAllNodeRows();
     }
 
     public void ReloadSheet()
@@ -259,27 +259,27 @@ public sealed partial class GradationGrid : UserControl
         // these changes apart from user selection.
         lineGrid.IsSelecting = true;
         ResetSheet(lineGrid);
-        cgx.lwr(RowSourceReader.lin(lineGrid));
+        lineGrid.GetNodes().Clear();
         lineGrid.IsSelecting = false;
 
         gridView.IsSelecting = true;
         ResetSheet(gridView);
-        cgx.lwr(RowSourceReader.lin(gridView));
+        gridView.GetNodes().Clear();
         gridView.IsSelecting = false;
 
         // The same detach and reattach pair as on a mode change brackets the document rebuild, so
         // the style updates and binder reset raise no selection events.
-        ItemsHandlerSetter.lby(Document, new EventHandler(OnLabelColorIndexChanged));
-        bxs.leg(CellStyleLookup.kuc(Document));
-        bxt.lei(Document);
-        bxu.lek(CellStyleLookup.kuc(Document), ResourceLookup.GetText(EncodedStringTable.GetString(7715)));
-        bxu.lek(CellStyleLookup.kuc(Document), ResourceLookup.GetText(EncodedStringTable.GetString(7728)));
-        ControlBinder.lbk(Document, 0);
-        EventAttacher.lca(Document, new EventHandler(OnLabelColorIndexChanged));
+        Document.SelectedIndexChanged -= new EventHandler(OnLabelColorIndexChanged);
+        Document.Items.Clear();
+        Document.ResetText();
+        bxu.lek(Document.Items, ResourceLookup.GetText(EncodedStringTable.GetString(7715)));
+        bxu.lek(Document.Items, ResourceLookup.GetText(EncodedStringTable.GetString(7728)));
+        Document.SelectedIndex = 0;
+        Document.SelectedIndexChanged += new EventHandler(OnLabelColorIndexChanged);
 
         if (activeEditor != null)
         {
-            if (EditorCheck.lwt(activeEditor))
+            if (activeEditor.IsShown)
             {
                 UpdateGradationEditor();
             }
@@ -290,9 +290,9 @@ public sealed partial class GradationGrid : UserControl
         CurrentIndex = -1;
         PageNumber = 0;
 
-        if (nk.gjw(gridView))
+        if (gridView.Visible)
         {
-            bua.kww(ControlHost.kwu(this));
+            GetMtlManager().LoadMtlsFromScene();
             // Once loaded, both branches return early, and IsDirty is set only before the first
             // load.
             if (isLoaded)
@@ -302,7 +302,7 @@ public sealed partial class GradationGrid : UserControl
         }
         else
         {
-            GridCountUpdater.kxo(GridOwnerProvider.kxm(this));
+            GetLineManager().LoadLineFormScene();
             if (isLoaded)
             {
                 return;
@@ -319,13 +319,13 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private void ResetCountLabels()
     {
-        ns.gkm(statusLabel2, false);
+        statusLabel2.Visible = false;
 
         int zero = 0;
-        materialCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7924)), zero.ToString());
-        lineCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7814)), zero.ToString());
-        linesetCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7910)), zero.ToString());
-        selectedLinesetCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7831)), zero.ToString());
-        selectedMaterialCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(7882)), zero.ToString());
+        materialCountLabel.Text = string.Concat(ResourceLookup.GetText(EncodedStringTable.GetString(7924)), zero.ToString());
+        lineCountLabel.Text = string.Concat(ResourceLookup.GetText(EncodedStringTable.GetString(7814)), zero.ToString());
+        linesetCountLabel.Text = string.Concat(ResourceLookup.GetText(EncodedStringTable.GetString(7910)), zero.ToString());
+        selectedLinesetCountLabel.Text = string.Concat(ResourceLookup.GetText(EncodedStringTable.GetString(7831)), zero.ToString());
+        selectedMaterialCountLabel.Text = string.Concat(ResourceLookup.GetText(EncodedStringTable.GetString(7882)), zero.ToString());
     }
 }

@@ -16,19 +16,19 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         formulaHandles.Clear();
         cachedHandles.Clear();
 
-        foreach (PageNode row in RowChildrenProvider.GetRows(lineGrid))
+        foreach (PageNode row in lineGrid.Rows)
         {
-            if (RowStateReader.IsMarked(row))
+            if (row.Selected)
             {
-                INode node = CellStyleLookup2.GetNode(this, lineGrid, row);
+                INode node = GetRowItem(lineGrid, row);
                 if (node != null)
                 {
-                    pendingHandles.Add(ColorKeyProvider.GetHandle(node));
+                    pendingHandles.Add(node.NativePtr);
                     // When there is no active handle, the owner of each marked node is used
                     // instead; otherwise every marked row shares the active handle.
                     if (activeHandle == IntPtr.Zero)
                     {
-                        cellHandles.Add(ColorKeyProvider.GetHandle(NodeOwnerReader.GetOwner(node)));
+                        cellHandles.Add(node.Parent.NativePtr);
                     }
                     else
                     {
@@ -39,51 +39,51 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
             // Group rows only add formula handles and then skip the cached-handle check and their
             // children, so a group row's nodes never land in cachedHandles.
-            if (KeyChecker.HasKey(RowKeyReader.GetKey(lineGrid, row)) && GroupKeyChecker.IsGroup(RowKeyReader.GetKey(lineGrid, row)))
+            if (lineGrid.AsGridRow(row).HasChildren && lineGrid.AsGridRow(row).IsExpanded())
             {
-                INode expandedNode = CellStyleLookup2.GetNode(this, lineGrid, row);
-                if (expandedNode != null && ResultInspector.GetKind(expandedNode) == ConstantProvider.GetInt(31))
+                INode expandedNode = GetRowItem(lineGrid, row);
+                if (expandedNode != null && expandedNode.NType == ConstantProvider.GetInt(31))
                 {
-                    formulaHandles.Add(ColorKeyProvider.GetHandle(expandedNode));
+                    formulaHandles.Add(expandedNode.NativePtr);
                 }
                 continue;
             }
 
-            INode rowNode = CellStyleLookup2.GetNode(this, lineGrid, row);
-            if (rowNode != null && ResultInspector.GetKind(rowNode) == ConstantProvider.GetInt(30))
+            INode rowNode = GetRowItem(lineGrid, row);
+            if (rowNode != null && rowNode.NType == ConstantProvider.GetInt(30))
             {
-                cachedHandles.Add(ColorKeyProvider.GetHandle(rowNode));
+                cachedHandles.Add(rowNode.NativePtr);
             }
 
             // Only one level of children is scanned; grandchildren are not visited.
-            foreach (PageNode child in NodeChildrenReader.GetChildren(row))
+            foreach (PageNode child in row.GetNodes())
             {
-                INode childNode = (INode)RowTagReader.GetTag(child);
-                if (KeyChecker.HasKey(RowKeyReader.GetKey(lineGrid, child)) && GroupKeyChecker.IsGroup(RowKeyReader.GetKey(lineGrid, child)))
+                INode childNode = (INode)child.Tag;
+                if (lineGrid.AsGridRow(child).HasChildren && lineGrid.AsGridRow(child).IsExpanded())
                 {
-                    if (childNode != null && ResultInspector.GetKind(childNode) == ConstantProvider.GetInt(31))
+                    if (childNode != null && childNode.NType == ConstantProvider.GetInt(31))
                     {
-                        formulaHandles.Add(ColorKeyProvider.GetHandle(childNode));
+                        formulaHandles.Add(childNode.NativePtr);
                     }
                     continue;
                 }
 
-                if (childNode != null && ResultInspector.GetKind(childNode) == ConstantProvider.GetInt(30))
+                if (childNode != null && childNode.NType == ConstantProvider.GetInt(30))
                 {
-                    cachedHandles.Add(ColorKeyProvider.GetHandle(childNode));
+                    cachedHandles.Add(childNode.NativePtr);
                 }
             }
         }
 
         // With no current row, or a current row without a node, both handles become IntPtr.Zero.
-        INode current = CellStyleLookup2.GetNode(this, lineGrid, lineGrid.CurrentRow);
-        rootHandle = current != null ? ColorKeyProvider.GetHandle(current) : IntPtr.Zero;
-        cellHandle = current != null ? ColorKeyProvider.GetHandle(NodeOwnerReader.GetOwner(current)) : IntPtr.Zero;
+        INode current = GetRowItem(lineGrid, lineGrid.CurrentRow);
+        rootHandle = current != null ? current.NativePtr : IntPtr.Zero;
+        cellHandle = current != null ? current.Parent.NativePtr : IntPtr.Zero;
     }
 
     public void SaveLineTreeStateForReload()
     {
-        if (GridStateReader.IsActive(lineGrid))
+        if (lineGrid.Visible)
         {
             SaveLineTreeState();
             hasPendingRows = true;
@@ -100,24 +100,24 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             return;
         }
         hasPendingRows = false;
-        if (DialogStateReader.IsOpen(GridBindingResolver.GetDialog(sheet)))
+        if (sheet.ColorPicker.IsDisplaying)
         {
             // Reads the color from whichever grid is active, falling back to the secondary grid.
-            GridView grid = GridStateReader.IsActive(gridView) ? gridView : lineGrid;
+            GridView grid = gridView.Visible ? gridView : lineGrid;
             // The color is pushed only when isReadOnly matches the primary grid's active state.
-            if (grid.CurrentRow != null && isReadOnly == GridStateReader.IsActive(gridView))
+            if (grid.CurrentRow != null && isReadOnly == gridView.Visible)
             {
                 try
                 {
-                    ColorMarker marker = (ColorMarker)StyleResolver.GetTag(grid.CurrentRow.Cells[RowCountReader.GetColumnIndex(GridBindingResolver.GetDialog(sheet))]);
+                    ColorMarker marker = (ColorMarker)grid.CurrentRow.Cells[sheet.ColorPicker.ModifingColumnIndex].Tag;
                     // A cell with no ColorMarker sends Color.Empty to the dialog rather than
                     // leaving the old color.
                     Color color = marker == null ? Color.Empty : marker.Color;
-                    DialogColorWriter.SetColor(GridBindingResolver.GetDialog(sheet), color);
+                    sheet.ColorPicker.SetCurrentColor(color);
                 }
                 catch (Exception ex)
                 {
-                    ErrorReporter.Show(ex.Message, EncodedStringTable.GetString(7853));
+                    MessageBox.Show(ex.Message, EncodedStringTable.GetString(7853));
                 }
             }
         }
@@ -126,7 +126,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
     public void RefreshView2()
     {
-        if (BindingTableReader.GetMode(columnIndexSource) == ConstantProvider.GetInt(3))
+        if (columnIndexSource.SelectedIndex == ConstantProvider.GetInt(3))
         {
             return;
         }
@@ -146,7 +146,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
         // The first-column image cell is tinted before editing starts; the handler returns early
         // when column 0 of the row is not an ImageCell.
-        CellBindingWriter.SetBackColor(ViewModelReader.GetStyle(cell), Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97)));
+        cell.Style.ForeColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
         ((GridView)sender).BeginEdit(true);
         if (grid.IsCurrentCellInEditMode)
         {
@@ -176,7 +176,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 return;
             }
             // If the editor is not a ComboBox, edit mode is ended instead of being left open.
-            GridEditEnder.EndEdit(grid);
+            grid.EndEdit();
         }
     }
 
@@ -272,7 +272,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 }
             }
             grid.SetIsLoading(false);
-            GridRefresher.Refresh(grid);
+            grid.Refresh();
         }
     }
 
@@ -287,7 +287,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         {
             Dictionary<IntPtr, Color> headerMap = new Dictionary<IntPtr, Color>();
             activeColumnIndex = e.ColumnIndex;
-            sheet.ColorPicker.DisplayColorPicker(Cursor.Position.X, Cursor.Position.Y, new ColorMapEventArgs(grid, e.ColumnIndex, headerMap), DefaultColorProvider.GetColor());
+            sheet.ColorPicker.DisplayColorPicker(Cursor.Position.X, Cursor.Position.Y, new ColorMapEventArgs(grid, e.ColumnIndex, headerMap), Color.Empty);
             return;
         }
         activeColumnIndex = e.ColumnIndex;
@@ -295,18 +295,18 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         foreach (PageNode row in grid.SelectedRows)
         {
-            INode node = CellStyleLookup2.GetNode(this, grid, row);
-            if (!CellNullCheck.IsEmpty(row.Cells[e.ColumnIndex]))
+            INode node = GetRowItem(grid, row);
+            if (!row.Cells[e.ColumnIndex].ReadOnly)
             {
                 // Rows sharing a node handle add their color only once, so colors holds at most
                 // one entry per node.
-                if (!colorMap.ContainsKey(ColorKeyProvider.GetHandle(node)))
+                if (!colorMap.ContainsKey(node.NativePtr))
                 {
-                    ColorMarker marker = StyleResolver.GetTag(grid[e.ColumnIndex, row.Index]) as ColorMarker;
+                    ColorMarker marker = grid[e.ColumnIndex, row.Index].Tag as ColorMarker;
                     if (marker != null)
                     {
-                        Color color = ColorLookupService.Lookup(this, marker.Color);
-                        colorMap[ColorKeyProvider.GetHandle(node)] = color;
+                        Color color = ToDisplayColor(marker.Color);
+                        colorMap[node.NativePtr] = color;
                         colors.Add(color);
                     }
                 }
@@ -315,57 +315,57 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         // No color is applied when the clicked cell itself has no ColorMarker, even if selected
         // rows had colors.
-        ColorMarker current = StyleResolver.GetTag(grid[e.ColumnIndex, e.RowIndex]) as ColorMarker;
+        ColorMarker current = grid[e.ColumnIndex, e.RowIndex].Tag as ColorMarker;
         if (current == null)
         {
             return;
         }
-        Color currentColor = ColorLookupService.Lookup(this, current.Color);
+        Color currentColor = ToDisplayColor(current.Color);
         sheet.ColorPicker.DisplayColorPicker(Cursor.Position.X, Cursor.Position.Y, new ColorMapEventArgs(grid, e.ColumnIndex, colorMap), currentColor);
     }
 
     private void OnButtonCellClick(object sender, DataGridViewCellEventArgs e)
     {
         GridView grid = (GridView)sender;
-        DataLoader.Load();
+        Application.DoEvents();
         if (grid[e.ColumnIndex, e.RowIndex] is DataGridViewButtonCell)
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            IMapSetting setting = (IMapSetting)StyleResolver.GetTag(grid[e.ColumnIndex, e.RowIndex]);
-            OwnerStateWriter.Prepare(GetUndoManager());
+            IMapSetting setting = (IMapSetting)grid[e.ColumnIndex, e.RowIndex].Tag;
+            GetUndoManager().Begin();
             // canceled starts true so that no row is changed unless the dialog reports otherwise.
             bool canceled = true;
-            setting = MapSettingDialog.Show(ContextReader.GetContext(sheet), setting, ref canceled);
+            setting = MapSettingDialog.Show(sheet.MapPicker, setting, ref canceled);
 
             // The one edited setting is copied into every selected row's setting for this column;
             // rows whose cell is empty or not a button cell are skipped.
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                if (!CellNullCheck.IsEmpty(row.Cells[e.ColumnIndex]))
+                if (!row.Cells[e.ColumnIndex].ReadOnly)
                 {
                     DataGridViewButtonCell button = row.Cells[e.ColumnIndex] as DataGridViewButtonCell;
                     if (button != null)
                     {
-                        IMapSetting target = (IMapSetting)StyleResolver.GetTag(row.Cells[e.ColumnIndex]);
+                        IMapSetting target = (IMapSetting)row.Cells[e.ColumnIndex].Tag;
                         if (!canceled)
                         {
-                            MapSettingCopier.Copy(target, setting);
-                            button.Value = MapSettingText.GetText(target);
+                            target.SetTexmap(setting);
+                            button.Value = target.Text;
                         }
                     }
                 }
             }
 
-            OwnerTitleWriter.SetTitle(GetUndoManager(), NameListReader.GetItem(Names, 0));
-            GridRefresher.Refresh((GridView)sender);
-            BarCommitter.Commit(sheet);
+            GetUndoManager().Accept(Names[0]);
+            ((GridView)sender).Refresh();
+            sheet.RedrawViewport();
             // Only the grid that is currently active is refreshed after the commit.
-            if (GridStateReader.IsActive(gridView))
+            if (gridView.Visible)
             {
                 RebuildGrid();
             }
-            else if (GridStateReader.IsActive(lineGrid))
+            else if (lineGrid.Visible)
             {
                 RebuildGrid();
             }
@@ -377,7 +377,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     {
         if (gridView.CurrentRow != null)
         {
-            return ZoneListReader.Read(TitleKeyReader.Read(RowIndexReader.Read((IMtlNode)CellStyleLookup2.GetNode(this, gridView, gridView.CurrentRow))));
+            return ((IMtlNode)GetRowItem(gridView, gridView.CurrentRow)).MtlBasic.ZoneList.ZoneList;
         }
         // Returns an empty list rather than null when the primary grid has no current row.
         return new List<IZone>();
@@ -392,20 +392,20 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         List<List<IZone>> zoneLists = new List<List<IZone>>();
         foreach (DataGridViewRow row in gridView.SelectedRows)
         {
-            zoneLists.Add(ZoneListReader.Read(TitleKeyReader.Read(RowIndexReader.Read((IMtlNode)CellStyleLookup2.GetNode(this, gridView, row)))));
+            zoneLists.Add(((IMtlNode)GetRowItem(gridView, row)).MtlBasic.ZoneList.ZoneList);
         }
         activeEditor.UpdateGradationBarList(zoneLists, gridView.CurrentRow != null);
     }
 
     public void CancelEditAndClearSelection()
     {
-        EditStateResetter.Reset(gridView);
-        SelectionResetter.Reset(gridView);
+        gridView.CancelEdit();
+        gridView.ClearSelection();
     }
 
     public void SetCellText()
     {
-        GridColumnSelector.Select(gridView, ColumnHandleProvider.GetHandle(gridView.Columns[EncodedStringTable.GetString(6471)]));
+        gridView.FirstDisplayedScrollingColumnIndex = gridView.Columns[EncodedStringTable.GetString(6471)].Index;
     }
 
     private void UpdateGradationEditorOnClick(object sender, DataGridViewCellEventArgs e)

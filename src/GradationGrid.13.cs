@@ -1,195 +1,196 @@
 using Pencil4_Spreadsheet_IF.Data;
 using System.Windows.Forms;
+using System;
 
 public sealed partial class GradationGrid : UserControl
 {
 	private void ApplyHighlightEdit(object sender, DataGridViewCellEventArgs e)
 	{
 		GridView grid = (GridView)sender;
-		int columnIndex = CellColumnResolver.GetColumnIndex(e);
+		int columnIndex = e.ColumnIndex;
 		// This is the value of the edited cell. Branches that re-read per row replace it. The
 		// blend mode, flag, toggle and zone parameter 3 branches apply this one value to every
 		// selected row.
-		object value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, CellIndexResolver.GetRowIndex(e)));
+		object value = grid[columnIndex, e.RowIndex].Value;
 		// This runs before any branch touches a material setting.
-		DataLoader.Prepare();
+		Application.DoEvents();
 		// Each branch below takes the edit and applies it to the setting of every selected row's
 		// material. Only the colour branch walks all rows instead of just the selected ones.
-		if (columnIndex == ColumnHandleProvider.GetIndex(highlightBlendModeColumn))
+		if (columnIndex == highlightBlendModeColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				int blendMode = BlendModeReader.Read(value);
-				BlendModeSetter.Set(PrimarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))), (BlendMode)blendMode);
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				int blendMode = Convert.ToInt32(value);
+				node.MtlBasic.Highlight.Blend.BMode = (BlendMode)blendMode;
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(highlightBlendAmountColumn))
+		else if (columnIndex == highlightBlendAmountColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
 				// Each selected row's own cell is read here, not the edited cell, so every row
 				// stores the value shown in its own cell.
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-				ValueSetter.Set(PrimarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))), ValueExtractor.Extract(value));
+				value = grid[columnIndex, row.Index].Value;
+				node.MtlBasic.Highlight.Blend.Amount = Convert.ToDouble(value);
 				// The value is read back after setting. A mismatch means the setting adjusted it,
 				// and the adjusted value replaces the cell text.
-				if (!ValidationCheck.AreEqual(this, ValidationWrapper.GetValue(PrimarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node)))), ValueExtractor.Extract(value)))
+				if (!AreApproximatelyEqual(node.MtlBasic.Highlight.Blend.Amount, Convert.ToDouble(value)))
 				{
-					CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), ErrorMessageBuilder.Build(this, ValidationWrapper.GetValue(PrimarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))))));
+					grid[columnIndex, row.Index].Value = FormatDouble(node.MtlBasic.Highlight.Blend.Amount);
 				}
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(colKey))
+		else if (columnIndex == colKey.Index)
 		{
 			int colorIndex = ConstantProvider.GetInt(5);
 			// The colour gradient covers all grid rows, whether or not they are selected. Rows
 			// with a null cell in this column are skipped and use no gradient step.
 			foreach (DataGridViewRow row in gridRows)
 			{
-				if (!CellNullCheck.IsNull(RowCellLocator.GetCell(RowCellsReader.GetCells(row), columnIndex)))
+				if (!row.Cells[columnIndex].ReadOnly)
 				{
-					IBlendSetting setting = PrimarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read((IMtlNode)CellStyleLookup2.GetNode(this, grid, row))));
+					IBlendSetting setting = ((IMtlNode)GetRowItem(grid, row)).MtlBasic.Highlight.Blend;
 					int currentIndex = colorIndex;
 					// The index advances only for rows that received a colour, so the gradient has
 					// no gaps where rows were skipped.
 					colorIndex = currentIndex + ConstantProvider.GetInt(0);
-					ColorSetter.Set(setting, ColorCellHandler.Convert(this, ColorAtIndex.Get(gradientColors, currentIndex)));
+					setting.Color = ToStoredColor(gradientColors[currentIndex]);
 				}
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(highlightMapOnColumn))
+		else if (columnIndex == highlightMapOnColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
 				// Visibility goes to the secondary setting. The blend and value columns above
 				// write to the primary one.
-				VisibilitySetter.Set(SecondarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read((IMtlNode)CellStyleLookup2.GetNode(this, grid, row)))), BoolConverter.ToBool(value));
+				((IMtlNode)GetRowItem(grid, row)).MtlBasic.Highlight.Map.On = System.Convert.ToBoolean(value);
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(highlightMapAmountColumn))
+		else if (columnIndex == highlightMapAmountColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-				OpacitySetter.Set(SecondarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))), ValueExtractor.Extract(value));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
+				node.MtlBasic.Highlight.Map.Amount = Convert.ToDouble(value);
 				// This is the same read-back check as the value column, but against the secondary
 				// setting's opacity.
-				if (!ValidationCheck.AreEqual(this, TextWrapper.GetValue(SecondarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node)))), ValueExtractor.Extract(value)))
+				if (!AreApproximatelyEqual(node.MtlBasic.Highlight.Map.Amount, Convert.ToDouble(value)))
 				{
-					CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), ErrorMessageBuilder.Build(this, TextWrapper.GetValue(SecondarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))))));
+					grid[columnIndex, row.Index].Value = FormatDouble(node.MtlBasic.Highlight.Map.Amount);
 				}
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(highlightMapColumn))
+		else if (columnIndex == highlightMapColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-				ButtonHandler.Apply(SecondarySettingReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))), ButtonValueReader.Read(value));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
+				node.MtlBasic.Highlight.Map.Text = Convert.ToString(value);
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(specularLevelColumn))
+		else if (columnIndex == specularLevelColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
 				// Integer columns convert the cell value, store it, and always rewrite the cell
 				// from the stored value. Any adjustment made by the setter becomes visible without
 				// a separate comparison.
-				DateValueSetter.Set(LabelKeyReader.Read(RowIndexReader.Read(node)), IntValueConverter.ToInt(this, value));
-				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), DateValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
+				node.MtlBasic.Highlight.SpecularLevel = ConvertToInt(value);
+				grid[columnIndex, row.Index].Value = node.MtlBasic.Highlight.SpecularLevel;
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(glossinessColumn))
+		else if (columnIndex == glossinessColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-				NoteValueSetter.Set(LabelKeyReader.Read(RowIndexReader.Read(node)), IntValueConverter.ToInt(this, value));
-				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), NoteValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
+				node.MtlBasic.Highlight.Glossiness = ConvertToInt(value);
+				grid[columnIndex, row.Index].Value = node.MtlBasic.Highlight.Glossiness;
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(anisotropicColumn))
+		else if (columnIndex == anisotropicColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-				CodeValueSetter.Set(LabelKeyReader.Read(RowIndexReader.Read(node)), IntValueConverter.ToInt(this, value));
-				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), CodeValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
+				node.MtlBasic.Highlight.Anisolrpic = ConvertToInt(value);
+				grid[columnIndex, row.Index].Value = node.MtlBasic.Highlight.Anisolrpic;
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(orientationColumn))
+		else if (columnIndex == orientationColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-				NameValueSetter.Set(LabelKeyReader.Read(RowIndexReader.Read(node)), IntValueConverter.ToInt(this, value));
-				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), NameValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
+				node.MtlBasic.Highlight.Orientation = ConvertToInt(value);
+				grid[columnIndex, row.Index].Value = node.MtlBasic.Highlight.Orientation;
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(sharpnessColumn))
+		else if (columnIndex == sharpnessColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-				AddressValueSetter.Set(LabelKeyReader.Read(RowIndexReader.Read(node)), IntValueConverter.ToInt(this, value));
-				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), AddressValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
+				node.MtlBasic.Highlight.Sharpness = ConvertToInt(value);
+				grid[columnIndex, row.Index].Value = node.MtlBasic.Highlight.Sharpness;
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(squashColumn))
+		else if (columnIndex == squashColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-				CeilValueSetter.Set(LabelKeyReader.Read(RowIndexReader.Read(node)), IntValueConverter.ToInt(this, value));
-				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), CeilValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
+				node.MtlBasic.Highlight.Squash = ConvertToInt(value);
+				grid[columnIndex, row.Index].Value = node.MtlBasic.Highlight.Squash;
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(diffractionEffectColumn))
+		else if (columnIndex == diffractionEffectColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-				ClampValueSetter.Set(LabelKeyReader.Read(RowIndexReader.Read(node)), IntValueConverter.ToInt(this, value));
-				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), ClampValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
+				node.MtlBasic.Highlight.DiffractionEffect = ConvertToInt(value);
+				grid[columnIndex, row.Index].Value = node.MtlBasic.Highlight.DiffractionEffect;
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(rangeColumn))
+		else if (columnIndex == rangeColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-				CountValueSetter.Set(LabelKeyReader.Read(RowIndexReader.Read(node)), IntValueConverter.ToInt(this, value));
-				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), CountValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
+				node.MtlBasic.Highlight.Range = ConvertToInt(value);
+				grid[columnIndex, row.Index].Value = node.MtlBasic.Highlight.Range;
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(applyMapChToNormalColumn))
+		else if (columnIndex == applyMapChToNormalColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				ToggleValueSetter.Set(LabelKeyReader.Read(RowIndexReader.Read((IMtlNode)CellStyleLookup2.GetNode(this, grid, row))), BoolConverter.ToBool(value));
+				((IMtlNode)GetRowItem(grid, row)).MtlBasic.Highlight.ApplyMapChToNomal = System.Convert.ToBoolean(value);
 			}
 		}
-		else if (columnIndex == ColumnHandleProvider.GetIndex(channelColumn))
+		else if (columnIndex == channelColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-				DepthValueSetter.Set(LabelKeyReader.Read(RowIndexReader.Read(node)), IntValueConverter.ToInt(this, value));
-				CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), DepthValueReader.Read(LabelKeyReader.Read(RowIndexReader.Read(node))));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
+				node.MtlBasic.Highlight.Channel = ConvertToInt(value);
+				grid[columnIndex, row.Index].Value = node.MtlBasic.Highlight.Channel;
 			}
 		}
 	}
@@ -201,21 +202,21 @@ public sealed partial class GradationGrid : UserControl
 	private void ApplyZoneListEdit(object sender, DataGridViewCellEventArgs e)
 	{
 		GridView grid = (GridView)sender;
-		int columnIndex = CellColumnResolver.GetColumnIndex(e);
-		object value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, CellIndexResolver.GetRowIndex(e)));
-		if (columnIndex == ColumnHandleProvider.GetIndex(zoneShadingColumn))
+		int columnIndex = e.ColumnIndex;
+		object value = grid[columnIndex, e.RowIndex].Value;
+		if (columnIndex == zoneShadingColumn.Index)
 		{
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
-				value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
+				value = grid[columnIndex, row.Index].Value;
 				// The requested step is captured before the set, so the comparison below detects
 				// any adjustment made by the setter.
-				double step = ValueExtractor.Extract(value);
-				StepValueSetter.Set(TitleKeyReader.Read(RowIndexReader.Read(node)), ValueExtractor.Extract(value));
-				if (!ValidationCheck.AreEqual(this, StepValueReader.Read(TitleKeyReader.Read(RowIndexReader.Read(node))), step))
+				double step = Convert.ToDouble(value);
+				node.MtlBasic.ZoneList.Shading = Convert.ToDouble(value);
+				if (!AreApproximatelyEqual(node.MtlBasic.ZoneList.Shading, step))
 				{
-					CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), ErrorMessageBuilder.Build(this, StepValueReader.Read(TitleKeyReader.Read(RowIndexReader.Read(node)))));
+					grid[columnIndex, row.Index].Value = FormatDouble(node.MtlBasic.ZoneList.Shading);
 				}
 			}
 		}
@@ -224,7 +225,7 @@ public sealed partial class GradationGrid : UserControl
 			// The edited column's offset from the first zone detail column encodes both the zone
 			// and the parameter. Each zone spans columnsPerRow columns, so with columnsPerRow = 8
 			// an offset of 19 gives parameter 3 of zone 2.
-			int zoneIndex = columnIndex - ColumnHandleProvider.GetIndex(detailColumns[ConstantProvider.GetInt(5)]);
+			int zoneIndex = columnIndex - detailColumns[ConstantProvider.GetInt(5)].Index;
 			int parameter = zoneIndex % columnsPerRow;
 			zoneIndex /= columnsPerRow;
 			int listIndex = zoneIndex;
@@ -240,90 +241,90 @@ public sealed partial class GradationGrid : UserControl
 			{
 				foreach (DataGridViewRow row in gridRows)
 				{
-					IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
+					IMtlNode node = (IMtlNode)GetRowItem(grid, row);
 					// Rows whose zone list is too short for listIndex are skipped. They do not
 					// take a gradient step, so the colours stay contiguous across the rows that
 					// have the zone.
-					if (listIndex < ZoneCountReader2.Read(ZoneListReader.Read(TitleKeyReader.Read(RowIndexReader.Read(node)))))
+					if (listIndex < node.MtlBasic.ZoneList.ZoneList.Count)
 					{
-						IBlendSetting setting = DataPointConverter.Convert(ZoneParamsLookup.Get(ZoneListReader.Read(TitleKeyReader.Read(RowIndexReader.Read(node))), listIndex));
+						IBlendSetting setting = node.MtlBasic.ZoneList.ZoneList[listIndex].Blend;
 						int currentIndex = colorIndex;
 						// The gradient position moves on only after a colour is applied. The next
 						// qualifying row therefore gets the next colour, not one chosen by its
 						// grid position.
 						colorIndex = currentIndex + ConstantProvider.GetInt(0);
-						ColorSetter.Set(setting, ColorCellHandler.Convert(this, ColorAtIndex.Get(gradientColors, currentIndex)));
+						setting.Color = ToStoredColor(gradientColors[currentIndex]);
 					}
 				}
 				return;
 			}
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
 				// Selected rows with an empty cell in this column are ignored.
-				if (CellNullCheck.IsNull(RowCellLocator.GetCell(RowCellsReader.GetCells(row), columnIndex)))
+				if (row.Cells[columnIndex].ReadOnly)
 				{
 					continue;
 				}
-				IMtlNode node = (IMtlNode)CellStyleLookup2.GetNode(this, grid, row);
+				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
 				// Rows with fewer zones than the visible zone index are left untouched. Without
 				// this check, ZoneParamsLookup would be asked for an index beyond the list.
-				if (zoneIndex >= ZoneCountReader2.Read(ZoneListReader.Read(TitleKeyReader.Read(RowIndexReader.Read(node)))))
+				if (zoneIndex >= node.MtlBasic.ZoneList.ZoneList.Count)
 				{
 					continue;
 				}
-				var zone = ZoneParamsLookup.Get(ZoneListReader.Read(TitleKeyReader.Read(RowIndexReader.Read(node))), zoneIndex);
+				var zone = node.MtlBasic.ZoneList.ZoneList[zoneIndex];
 				switch (parameter)
 				{
 				// Integer zone values are always written back after the set, so the cell shows
 				// whatever the setter stored.
 				case 2:
-					value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-					ZoneValueSetter.Set(zone, IntValueConverter.ToInt(this, value));
-					CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), ZoneLabelReader.Read(zone));
+					value = grid[columnIndex, row.Index].Value;
+					zone.ID = ConvertToInt(value);
+					grid[columnIndex, row.Index].Value = zone.ID;
 					break;
 				case 3:
 					{
 						// This case applies the single value read from the edited cell to every
 						// selected row, with no per-row re-read and no write-back.
-						int blendMode = IntValueConverter.ToInt(this, value);
+						int blendMode = ConvertToInt(value);
 						// The raw integer is cast to BlendMode without a range check here.
-						BlendModeSetter.Set(DataPointConverter.Convert(zone), (BlendMode)blendMode);
+						zone.Blend.BMode = (BlendMode)blendMode;
 						break;
 					}
 				case 4:
 					{
-						value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-						double amount = ValueExtractor.Extract(value);
-						ValueSetter.Set(DataPointConverter.Convert(zone), amount);
+						value = grid[columnIndex, row.Index].Value;
+						double amount = Convert.ToDouble(value);
+						zone.Blend.Amount = amount;
 						// After the set, the stored value is read back. If the setting changed it,
 						// for example by clamping, the cell is overwritten with the stored value
 						// so the grid and the material agree.
-						if (!ValidationCheck.AreEqual(this, ValidationWrapper.GetValue(DataPointConverter.Convert(zone)), amount))
+						if (!AreApproximatelyEqual(zone.Blend.Amount, amount))
 						{
-							CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), ErrorMessageBuilder.Build(this, ValidationWrapper.GetValue(DataPointConverter.Convert(zone))));
+							grid[columnIndex, row.Index].Value = FormatDouble(zone.Blend.Amount);
 						}
 						break;
 					}
 				case 5:
-					value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
+					value = grid[columnIndex, row.Index].Value;
 					// Visibility, opacity and button values go to the zone's own setting, which
 					// ZoneSettingReader provides.
-					VisibilitySetter.Set(ZoneSettingReader.Read(zone), BoolConverter.ToBool(value));
+					zone.Map.On = System.Convert.ToBoolean(value);
 					break;
 				case 6:
 					{
-						value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-						double opacity = ValueExtractor.Extract(value);
-						OpacitySetter.Set(ZoneSettingReader.Read(zone), opacity);
-						if (!ValidationCheck.AreEqual(this, TextWrapper.GetValue(ZoneSettingReader.Read(zone)), opacity))
+						value = grid[columnIndex, row.Index].Value;
+						double opacity = Convert.ToDouble(value);
+						zone.Map.Amount = opacity;
+						if (!AreApproximatelyEqual(zone.Map.Amount, opacity))
 						{
-							CellValueWriter.Write(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)), ErrorMessageBuilder.Build(this, TextWrapper.GetValue(ZoneSettingReader.Read(zone))));
+							grid[columnIndex, row.Index].Value = FormatDouble(zone.Map.Amount);
 						}
 						break;
 					}
 				case 7:
-					value = CellValueReader.Read(CellAccessor.GetCell(grid, columnIndex, ColumnHandleProvider.GetIndex(row)));
-					ButtonHandler.Apply(ZoneSettingReader.Read(zone), ButtonValueReader.Read(value));
+					value = grid[columnIndex, row.Index].Value;
+					zone.Map.Text = Convert.ToString(value);
 					break;
 				}
 			}

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Pencil4_Spreadsheet_IF.Data;
+using System;
 
 public sealed partial class GradationGrid : UserControl
 {
@@ -21,40 +22,40 @@ public sealed partial class GradationGrid : UserControl
             // checkboxes show.
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
-                VisibilitySetter.Set(TitleTargetReader.Read(TitleSourceReader.Read(RowIndexReader.Read(node))), BoolConverter.Convert(value));
+                var node = (IMtlNode)GetRowItem(grid, row);
+                node.MtlBasic.Bump.Map.On = System.Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == bumpMapAmountColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                var node = (IMtlNode)GetRowItem(grid, row);
                 // Text columns reread each row's own cell, so every row keeps the text it holds
                 // rather than the clicked row's text.
                 value = grid[e.ColumnIndex, row.Index].Value;
-                NameTextWriter.Write(TitleTargetReader.Read(TitleSourceReader.Read(RowIndexReader.Read(node))), NameTextParser.Parse(this, value));
+                node.MtlBasic.Bump.Map.Amount = ConvertToInt(value);
                 // The stored value is written back because the parser and the material may change
                 // what was typed; the cell then shows what the material really holds.
-                grid[e.ColumnIndex, row.Index].Value = NameTextReader.Read(TitleTargetReader.Read(TitleSourceReader.Read(RowIndexReader.Read(node))));
+                grid[e.ColumnIndex, row.Index].Value = node.MtlBasic.Bump.Map.Amount;
             }
         }
         else if (e.ColumnIndex == bumpMapColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
-                ButtonHandler.Set(TitleTargetReader.Read(TitleSourceReader.Read(RowIndexReader.Read(node))), ButtonValueReader.Read(value));
+                var node = (IMtlNode)GetRowItem(grid, row);
+                node.MtlBasic.Bump.Map.Text = Convert.ToString(value);
             }
         }
         else if (e.ColumnIndex == disableForHighlightColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                var node = (IMtlNode)GetRowItem(grid, row);
                 // Unlike the other branches, this one sets the flag one level up, on the title
                 // source itself rather than on its target.
-                TitleVisibilitySetter.Set(TitleSourceReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+                node.MtlBasic.Bump.DisableForHighlight = System.Convert.ToBoolean(value);
             }
         }
     }
@@ -72,28 +73,28 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
-                VisibilitySetter.Set(DetailTargetReader.Read(DetailKeyReader.Read(RowIndexReader.Read(node))), BoolConverter.Convert(value));
+                var node = (IMtlNode)GetRowItem(grid, row);
+                node.MtlBasic.Reflection.Map.On = System.Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == reflectionMapAmountColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                var node = (IMtlNode)GetRowItem(grid, row);
                 // Each row's own cell is read again here, for the same reason as in the title text
                 // column.
                 value = grid[e.ColumnIndex, row.Index].Value;
-                NameTextWriter.Write(DetailTargetReader.Read(DetailKeyReader.Read(RowIndexReader.Read(node))), NameTextParser.Parse(this, value));
-                grid[e.ColumnIndex, row.Index].Value = NameTextReader.Read(DetailTargetReader.Read(DetailKeyReader.Read(RowIndexReader.Read(node))));
+                node.MtlBasic.Reflection.Map.Amount = ConvertToInt(value);
+                grid[e.ColumnIndex, row.Index].Value = node.MtlBasic.Reflection.Map.Amount;
             }
         }
         else if (e.ColumnIndex == reflectionMapColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
-                ButtonHandler.Set(DetailTargetReader.Read(DetailKeyReader.Read(RowIndexReader.Read(node))), ButtonValueReader.Read(value));
+                var node = (IMtlNode)GetRowItem(grid, row);
+                node.MtlBasic.Reflection.Map.Text = Convert.ToString(value);
             }
         }
     }
@@ -108,28 +109,28 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
-                DetailVisibilitySetter.Set(DetailSourceReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+                var node = (IMtlNode)GetRowItem(grid, row);
+                node.MtlBasic.StrokeAnm.On = System.Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == strokeAnimationIntervalsColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                var node = (IMtlNode)GetRowItem(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 // The parsed text is stored first and then read back, so the cell matches the
                 // stored value even when parsing changed it.
-                DetailTextWriter.Write(DetailSourceReader.Read(RowIndexReader.Read(node)), NameTextParser.Parse(this, value));
-                grid[e.ColumnIndex, row.Index].Value = DetailTextReader.Read(DetailSourceReader.Read(RowIndexReader.Read(node)));
+                node.MtlBasic.StrokeAnm.Intervals = ConvertToInt(value);
+                grid[e.ColumnIndex, row.Index].Value = node.MtlBasic.StrokeAnm.Intervals;
             }
         }
         else if (e.ColumnIndex == strokeAnimationInMotionOnlyColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
-                DetailFlagSetter.Set(DetailSourceReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+                var node = (IMtlNode)GetRowItem(grid, row);
+                node.MtlBasic.StrokeAnm.ApplyInMotionOnly = System.Convert.ToBoolean(value);
             }
         }
     }
@@ -144,31 +145,31 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
-                SummaryVisibilitySetter.Set(SummaryKeyReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+                var node = (IMtlNode)GetRowItem(grid, row);
+                node.MtlBasic.Other.RenderStrokesOnly = System.Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == removeHiddenSurfaceColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
-                SummaryFlagSetter.Set(SummaryKeyReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+                var node = (IMtlNode)GetRowItem(grid, row);
+                node.MtlBasic.Other.RemoveHiddenSurface = System.Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == strokeScaleColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                var node = (IMtlNode)GetRowItem(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 // The number is stored before it is checked. When the check against the stored
                 // value fails, the cell is replaced by a message built from what was stored, so
                 // the user sees that the material kept a different value.
-                SummaryValueWriter.Write(SummaryKeyReader.Read(RowIndexReader.Read(node)), ValueExtractor.Extract(value));
-                if (!ValidationCheck.Check(this, SummaryValueReader.Read(SummaryKeyReader.Read(RowIndexReader.Read(node))), ValueExtractor.Extract(value)))
+                node.MtlBasic.Other.StrokeScale = Convert.ToDouble(value);
+                if (!AreApproximatelyEqual(node.MtlBasic.Other.StrokeScale, Convert.ToDouble(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, SummaryValueReader.Read(SummaryKeyReader.Read(RowIndexReader.Read(node))));
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.MtlBasic.Other.StrokeScale);
                 }
             }
         }
@@ -179,19 +180,19 @@ public sealed partial class GradationGrid : UserControl
         var grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
         // Loading happens before either branch, once per click rather than once per row.
-        DataLoader.Load();
+        Application.DoEvents();
 
         if (e.ColumnIndex == viewportShadingColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                var node = (IMtlNode)GetRowItem(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 // Writes the chosen blend mode, then refreshes the shading type column (not the
                 // edited column) from the material, since the type shown there follows from the
                 // choice.
-                ShadingTypeWriter.Write(SummarySourceReader.Read(RowIndexReader.Read(node)), (ShadingType)BlendModeReader.Read(value));
-                grid[viewportTextureOnColumn.Index, row.Index].Value = ShadingTypeReader.Read(SummarySourceReader.Read(RowIndexReader.Read(node)));
+                node.MtlBasic.NitrousViewport.Shading = (ShadingType)Convert.ToInt32(value);
+                grid[viewportTextureOnColumn.Index, row.Index].Value = node.MtlBasic.NitrousViewport.TexOn;
             }
         }
         else if (e.ColumnIndex == viewportTextureOnColumn.Index)
@@ -202,8 +203,8 @@ public sealed partial class GradationGrid : UserControl
             SuspendLayout();
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
-                ShadingFlagSetter.Set(SummarySourceReader.Read(RowIndexReader.Read(node)), BoolConverter.Convert(value));
+                var node = (IMtlNode)GetRowItem(grid, row);
+                node.MtlBasic.NitrousViewport.TexOn = System.Convert.ToBoolean(value);
             }
             ResumeLayout(false);
         }
@@ -222,40 +223,40 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
-                VisibilitySetter.Set(FooterTargetReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))), BoolConverter.Convert(value));
+                var node = (IMtlNode)GetRowItem(grid, row);
+                node.Advanced.GradationOffset.Map.On = System.Convert.ToBoolean(value);
             }
         }
         else if (e.ColumnIndex == gradationOffsetMapAmountColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                var node = (IMtlNode)GetRowItem(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                NameTextWriter.Write(FooterTargetReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))), NameTextParser.Parse(this, value));
-                grid[e.ColumnIndex, row.Index].Value = NameTextReader.Read(FooterTargetReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))));
+                node.Advanced.GradationOffset.Map.Amount = ConvertToInt(value);
+                grid[e.ColumnIndex, row.Index].Value = node.Advanced.GradationOffset.Map.Amount;
             }
         }
         else if (e.ColumnIndex == gradationOffsetMapColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
-                ButtonHandler.Set(FooterTargetReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))), ButtonValueReader.Read(value));
+                var node = (IMtlNode)GetRowItem(grid, row);
+                node.Advanced.GradationOffset.Map.Text = Convert.ToString(value);
             }
         }
         else if (e.ColumnIndex == outputOffsetColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                var node = (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+                var node = (IMtlNode)GetRowItem(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 // Same store-then-check order as the summary number column. A failed check puts
                 // the message built from the stored value into the cell.
-                FooterValueWriter.Write(FooterKeyReader.Read(RowHandleReader.Read(node)), ValueExtractor.Extract(value));
-                if (!ValidationCheck.Check(this, FooterValueReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))), ValueExtractor.Extract(value)))
+                node.Advanced.GradationOffset.OutputOffset = Convert.ToDouble(value);
+                if (!AreApproximatelyEqual(node.Advanced.GradationOffset.OutputOffset, Convert.ToDouble(value)))
                 {
-                    grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, FooterValueReader.Read(FooterKeyReader.Read(RowHandleReader.Read(node))));
+                    grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.GradationOffset.OutputOffset);
                 }
             }
         }

@@ -32,11 +32,11 @@ public sealed partial class GradationGrid : UserControl
                 value = grid[e.ColumnIndex, row.Index].Value;
                 // Each selected row reads its own cell, not the clicked one, so several rows can
                 // take different entered values in one pass.
-                node.Advanced.HighlightDesign.Influence = ValueExtractor.Extract(value);
+                node.Advanced.HighlightDesign.Influence = Convert.ToDouble(value);
                 // The node may store something other than what was entered. If the read-back
                 // differs from the parsed input, the cell is rewritten with the stored value, so
                 // the grid shows what the material really holds.
-                if (!AreApproximatelyEqual(node.Advanced.HighlightDesign.Influence, ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(node.Advanced.HighlightDesign.Influence, Convert.ToDouble(value)))
                 {
                     grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.HighlightDesign.Influence);
                 }
@@ -48,8 +48,8 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Advanced.HighlightDesign.Rotate = ValueExtractor.Extract(value);
-                if (!AreApproximatelyEqual(node.Advanced.HighlightDesign.Rotate, ValueExtractor.Extract(value)))
+                node.Advanced.HighlightDesign.Rotate = Convert.ToDouble(value);
+                if (!AreApproximatelyEqual(node.Advanced.HighlightDesign.Rotate, Convert.ToDouble(value)))
                 {
                     grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.HighlightDesign.Rotate);
                 }
@@ -91,8 +91,8 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Advanced.ShadowBlend.Blend.Amount = ValueExtractor.Extract(value);
-                if (!AreApproximatelyEqual(node.Advanced.ShadowBlend.Blend.Amount, ValueExtractor.Extract(value)))
+                node.Advanced.ShadowBlend.Blend.Amount = Convert.ToDouble(value);
+                if (!AreApproximatelyEqual(node.Advanced.ShadowBlend.Blend.Amount, Convert.ToDouble(value)))
                 {
                     grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.ShadowBlend.Blend.Amount);
                 }
@@ -130,8 +130,8 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Advanced.ShadowBlend.Map.Amount = ValueExtractor.Extract(value);
-                if (!AreApproximatelyEqual(node.Advanced.ShadowBlend.Map.Amount, ValueExtractor.Extract(value)))
+                node.Advanced.ShadowBlend.Map.Amount = Convert.ToDouble(value);
+                if (!AreApproximatelyEqual(node.Advanced.ShadowBlend.Map.Amount, Convert.ToDouble(value)))
                 {
                     grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.ShadowBlend.Map.Amount);
                 }
@@ -144,7 +144,7 @@ public sealed partial class GradationGrid : UserControl
                 IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
                 // The texture comes from the clicked button cell and is assigned alike to every
                 // selected row.
-                node.Advanced.ShadowBlend.Map.Text = ButtonValueReader.Read(value);
+                node.Advanced.ShadowBlend.Map.Text = Convert.ToString(value);
             }
         }
     }
@@ -181,8 +181,8 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Advanced.LightColor.Blend.Amount = ValueExtractor.Extract(value);
-                if (!AreApproximatelyEqual(node.Advanced.LightColor.Blend.Amount, ValueExtractor.Extract(value)))
+                node.Advanced.LightColor.Blend.Amount = Convert.ToDouble(value);
+                if (!AreApproximatelyEqual(node.Advanced.LightColor.Blend.Amount, Convert.ToDouble(value)))
                 {
                     grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.LightColor.Blend.Amount);
                 }
@@ -218,8 +218,8 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Advanced.LightColor.ReplaceBlend.Amount = ValueExtractor.Extract(value);
-                if (!AreApproximatelyEqual(node.Advanced.LightColor.ReplaceBlend.Amount, ValueExtractor.Extract(value)))
+                node.Advanced.LightColor.ReplaceBlend.Amount = Convert.ToDouble(value);
+                if (!AreApproximatelyEqual(node.Advanced.LightColor.ReplaceBlend.Amount, Convert.ToDouble(value)))
                 {
                     grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.LightColor.ReplaceBlend.Amount);
                 }
@@ -294,10 +294,10 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                node.Advanced.TransparentMtl.Map.Amount = ValueExtractor.Extract(value);
+                node.Advanced.TransparentMtl.Map.Amount = Convert.ToDouble(value);
                 // As for the other numbers, a stored opacity that differs from the parsed input is
                 // written back into the cell.
-                if (!AreApproximatelyEqual(node.Advanced.TransparentMtl.Map.Amount, ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(node.Advanced.TransparentMtl.Map.Amount, Convert.ToDouble(value)))
                 {
                     grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.TransparentMtl.Map.Amount);
                 }
@@ -308,7 +308,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
-                node.Advanced.TransparentMtl.Map.Text = ButtonValueReader.Read(value);
+                node.Advanced.TransparentMtl.Map.Text = Convert.ToString(value);
             }
         }
     }

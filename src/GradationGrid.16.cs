@@ -9,7 +9,7 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private IMtlNode GetRowMtlNode(GridView grid, DataGridViewRow row)
 	{
-		return (IMtlNode)CellStyleLookup2.Lookup(this, grid, row);
+		return (IMtlNode)GetRowItem(grid, row);
 	}
 
 	private void ApplyZoneAntialiasingEdit(object sender, DataGridViewCellEventArgs e)
@@ -22,7 +22,7 @@ public sealed partial class GradationGrid : UserControl
 		{
 			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				EnabledWriter.Write(GroupSourceReader.Read(RowHandleReader.Read(GetRowMtlNode(grid, row))), BoolConverter.Convert(value));
+				GetRowMtlNode(grid, row).Advanced.ZoneAntialiasing.On = System.Convert.ToBoolean(value);
 			}
 		}
 		else if (e.ColumnIndex == zoneAntialiasingAmountColumn.Index)
@@ -33,13 +33,13 @@ public sealed partial class GradationGrid : UserControl
 				// Each selected row's own cell is read here instead of the edited cell's value.
 				// This rebinds value, which is used only inside this loop.
 				value = grid[e.ColumnIndex, row.Index].Value;
-				AmountWriter.Write(GroupSourceReader.Read(RowHandleReader.Read(node)), ValueExtractor.Extract(value));
+				node.Advanced.ZoneAntialiasing.Amount = Convert.ToDouble(value);
 				// The stored amount is read back after writing. If it differs from what the user
 				// typed, the cell is overwritten with text built from the stored amount, so the
 				// grid shows what was actually kept.
-				if (!ValidationCheck.Matches(this, AmountReader.Read(GroupSourceReader.Read(RowHandleReader.Read(node))), ValueExtractor.Extract(value)))
+				if (!AreApproximatelyEqual(node.Advanced.ZoneAntialiasing.Amount, Convert.ToDouble(value)))
 				{
-					grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, AmountReader.Read(GroupSourceReader.Read(RowHandleReader.Read(node))));
+					grid[e.ColumnIndex, row.Index].Value = FormatDouble(node.Advanced.ZoneAntialiasing.Amount);
 				}
 			}
 		}
@@ -49,7 +49,7 @@ public sealed partial class GradationGrid : UserControl
 	{
 		foreach (DataGridViewRow row in grid.SelectedRows)
 		{
-			GroupEnabledWriter.Write(selectSetting(GetRowMtlNode(grid, row)), BoolConverter.Convert(value));
+			selectSetting(GetRowMtlNode(grid, row)).On = System.Convert.ToBoolean(value);
 		}
 	}
 
@@ -61,7 +61,7 @@ public sealed partial class GradationGrid : UserControl
 		// that get a colour.
 		foreach (DataGridViewRow row in gridRows)
 		{
-			if (!CellNullCheck.Check(row.Cells[columnIndex]))
+			if (!row.Cells[columnIndex].ReadOnly)
 			{
 				IEdgeColorSetting setting = selectSetting(GetRowMtlNode(grid, row));
 				// current keeps the index before the step is added. The row therefore takes the
@@ -70,7 +70,7 @@ public sealed partial class GradationGrid : UserControl
 				colorIndex = current + ConstantProvider.GetInt(0);
 				// gradientColors must hold enough entries for every row that gets a colour.
 				// Otherwise indexing past its end throws.
-				ColorAssigner.Assign(setting, ColorCellHandler.Convert(this, gradientColors[current]));
+				setting.Color = ToStoredColor(gradientColors[current]);
 			}
 		}
 	}
@@ -81,13 +81,13 @@ public sealed partial class GradationGrid : UserControl
 		{
 			IMtlNode node = GetRowMtlNode(grid, row);
 			object value = grid[columnIndex, row.Index].Value;
-			GroupAmountWriter.Write(selectSetting(node), ValueExtractor.Extract(value));
+			selectSetting(node).Amount = Convert.ToDouble(value);
 			// The setting is resolved again through selectSetting instead of reusing the instance
 			// that was written. The comparison therefore runs against whatever the node yields
 			// now.
-			if (!ValidationCheck.Matches(this, GroupAmountReader.Read(selectSetting(node)), ValueExtractor.Extract(value)))
+			if (!AreApproximatelyEqual(selectSetting(node).Amount, Convert.ToDouble(value)))
 			{
-				grid[columnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, GroupAmountReader.Read(selectSetting(node)));
+				grid[columnIndex, row.Index].Value = FormatDouble(selectSetting(node).Amount);
 			}
 		}
 	}
@@ -99,14 +99,14 @@ public sealed partial class GradationGrid : UserControl
 
 		// Each selector resolves the node's record key on every call. Setting instances are never
 		// cached between rows or between the write and the read-back.
-		Func<IMtlNode, IEdgeColorSetting> selectOutline = node => EdgeSettingReader1.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> selectObject = node => EdgeSettingReader2.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> selectIntersection = node => EdgeSettingReader3.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> selectSmoothingGroupBoundary = node => EdgeSettingReader4.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> selectMtlIdBoundary = node => EdgeSettingReader5.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> selectSelectedEdge = node => EdgeSettingReader6.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> selectNormalAngle = node => EdgeSettingReader7.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
-		Func<IMtlNode, IEdgeColorSetting> selectWireframe = node => EdgeSettingReader8.Read(RecordKeyResolver.Resolve(RecordKeyReader.Read(node)));
+		Func<IMtlNode, IEdgeColorSetting> selectOutline = node => node.LineFunc.ReplaceLineColor.Outline;
+		Func<IMtlNode, IEdgeColorSetting> selectObject = node => node.LineFunc.ReplaceLineColor.Object;
+		Func<IMtlNode, IEdgeColorSetting> selectIntersection = node => node.LineFunc.ReplaceLineColor.Intersection;
+		Func<IMtlNode, IEdgeColorSetting> selectSmoothingGroupBoundary = node => node.LineFunc.ReplaceLineColor.SmoothingGroupBoundary;
+		Func<IMtlNode, IEdgeColorSetting> selectMtlIdBoundary = node => node.LineFunc.ReplaceLineColor.MtlIDBoundary;
+		Func<IMtlNode, IEdgeColorSetting> selectSelectedEdge = node => node.LineFunc.ReplaceLineColor.SelectedEdge;
+		Func<IMtlNode, IEdgeColorSetting> selectNormalAngle = node => node.LineFunc.ReplaceLineColor.NormalAngle;
+		Func<IMtlNode, IEdgeColorSetting> selectWireframe = node => node.LineFunc.ReplaceLineColor.Wireframe;
 
 		// Every column index maps to at most one branch across these groups. Splitting them into
 		// separate if statements or else-if chains does not change which handler runs.

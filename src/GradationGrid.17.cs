@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Pencil4_Spreadsheet_IF.Data;
+using System;
 
 /// <summary>
 /// グラデーション設定の一覧
@@ -146,10 +147,10 @@ public sealed partial class GradationGrid : UserControl
                 {
                     ILineNode line = (ILineNode)node;
                     value = grid[e.ColumnIndex, row.Index].Value;
-                    line.Line.BasicSetting.Antialiasing = ValueExtractor.Extract(value);
+                    line.Line.BasicSetting.Antialiasing = Convert.ToDouble(value);
                     // The cell is rewritten only when the stored antialiasing differs from the
                     // number typed, so an accepted entry stays exactly as entered.
-                    if (!AreApproximatelyEqual(line.Line.BasicSetting.Antialiasing, ValueExtractor.Extract(value)))
+                    if (!AreApproximatelyEqual(line.Line.BasicSetting.Antialiasing, Convert.ToDouble(value)))
                     {
                         // Show the stored antialiasing in display form so the cell matches what the
                         // line now holds.
@@ -167,10 +168,10 @@ public sealed partial class GradationGrid : UserControl
                 {
                     ILineNode line = (ILineNode)node;
                     value = grid[e.ColumnIndex, row.Index].Value;
-                    line.Line.BasicSetting.OffscreenDistance = ValueExtractor.Extract(value);
+                    line.Line.BasicSetting.OffscreenDistance = Convert.ToDouble(value);
                     // Same rule as the Formula column: the cell is replaced only when the stored
                     // distance differs from the number typed.
-                    if (!AreApproximatelyEqual(line.Line.BasicSetting.OffscreenDistance, ValueExtractor.Extract(value)))
+                    if (!AreApproximatelyEqual(line.Line.BasicSetting.OffscreenDistance, Convert.ToDouble(value)))
                     {
                         grid[e.ColumnIndex, row.Index].Value = FormatDouble(line.Line.BasicSetting.OffscreenDistance);
                     }

@@ -19,102 +19,102 @@ public sealed partial class GradationGrid : UserControl
         if (column == hiddenOutlineOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                PrimaryFlagSetter.Set(ItemNameReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.Outline.On = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenOutlineIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                SecondaryFlagSetter.Set(ItemNameReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.Outline.Individual = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenOutlineOpenEdgeColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                FirstOptionSetter.Set(ParamBlockReader.Read(BindingResolver.Resolve(lineset)), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.OutlineOpenEdge = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenOutlineGroupColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                SecondOptionSetter.Set(ParamBlockReader.Read(BindingResolver.Resolve(lineset)), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.OutlineGroup = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenObjectOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                PrimaryFlagSetter.Set(ItemOwnerReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.Object.On = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenObjectIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                SecondaryFlagSetter.Set(ItemOwnerReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.Object.Individual = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenObjectOpenEdgeColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                ThirdOptionSetter.Set(ParamBlockReader.Read(BindingResolver.Resolve(lineset)), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.ObjectOpenEdge = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenIntersectionOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                PrimaryFlagSetter.Set(ItemDateReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.Intersection.On = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenIntersectionIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                SecondaryFlagSetter.Set(ItemDateReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.Intersection.Individual = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenEdgeSelfIntersectionColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                FourthOptionSetter.Set(ParamBlockReader.Read(BindingResolver.Resolve(lineset)), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.EdgeSelfIsect = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenSmoothingGroupBoundaryOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                PrimaryFlagSetter.Set(ItemCountReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.SmoothingGroupBoundary.On = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenSmoothingGroupBoundaryIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                SecondaryFlagSetter.Set(ItemCountReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.SmoothingGroupBoundary.Individual = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenMtlIdBoundaryOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                PrimaryFlagSetter.Set(ItemStatusReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.MtlIDBoundary.On = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenMtlIdBoundaryIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                SecondaryFlagSetter.Set(ItemStatusReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.MtlIDBoundary.Individual = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenSelectedEdgeOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                PrimaryFlagSetter.Set(ItemPathReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.SelectedEdge.On = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenSelectedEdgeIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                SecondaryFlagSetter.Set(ItemPathReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.SelectedEdge.Individual = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenNormalAngleOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                PrimaryFlagSetter.Set(ItemSizeReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.NormalAngle.On = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenNormalAngleIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                SecondaryFlagSetter.Set(ItemSizeReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.NormalAngle.Individual = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenWireframeOnColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                PrimaryFlagSetter.Set(ItemFlagReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.Wireframe.On = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenWireframeIndividualColumn.Index)
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
-                SecondaryFlagSetter.Set(ItemFlagReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), BoolConverter.ToBool(value)));
+                lineset.Lineset.HiddenLineEdgeDetection.Wireframe.Individual = System.Convert.ToBoolean(value));
         }
         else if (column == hiddenEdgeMaxColumn.Index)
         {
@@ -123,16 +123,16 @@ public sealed partial class GradationGrid : UserControl
             // with a message; rows that pass keep the typed text.
             ForEachSelectedLineset(grid, (row, lineset) =>
             {
-                TagValueSetter.Set(ParamBlockReader.Read(BindingResolver.Resolve(lineset)), ValueExtractor.Extract(value));
+                lineset.Lineset.HiddenLineEdgeDetection.Max = Convert.ToDouble(value);
                 // The check compares what the block now holds, read back through ItemTagReader,
                 // with what was typed. A value that the setter changes on the way in is marked
                 // here.
-                if (!ValidationCheck.IsValid(this, ItemTagReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(lineset.Lineset.HiddenLineEdgeDetection.Max, Convert.ToDouble(value)))
                 {
                     // This writes into this same column of the failing row, which may include the
                     // clicked cell. That is safe for the other rows because value was captured
                     // before the loop began.
-                    CellValueWriter.Write(grid[column, row.Index], ErrorMessageBuilder.Build(this, ItemTagReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset)))));
+                    grid[column, row.Index].Value = FormatDouble(lineset.Lineset.HiddenLineEdgeDetection.Max);
                 }
             });
         }
@@ -140,12 +140,12 @@ public sealed partial class GradationGrid : UserControl
         {
             ForEachSelectedLineset(grid, (row, lineset) =>
             {
-                TitleValueSetter.Set(ParamBlockReader.Read(BindingResolver.Resolve(lineset)), ValueExtractor.Extract(value));
+                lineset.Lineset.HiddenLineEdgeDetection.Min = Convert.ToDouble(value);
                 // This uses the same write-then-check order as the tag column, reading back
                 // through ItemTitleReader.
-                if (!ValidationCheck.IsValid(this, ItemTitleReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value)))
+                if (!AreApproximatelyEqual(lineset.Lineset.HiddenLineEdgeDetection.Min, Convert.ToDouble(value)))
                 {
-                    CellValueWriter.Write(grid[column, row.Index], ErrorMessageBuilder.Build(this, ItemTitleReader.Read(ParamBlockReader.Read(BindingResolver.Resolve(lineset)))));
+                    grid[column, row.Index].Value = FormatDouble(lineset.Lineset.HiddenLineEdgeDetection.Min);
                 }
             });
         }
@@ -159,10 +159,10 @@ public sealed partial class GradationGrid : UserControl
     {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-            var node = CellStyleLookup2.GetRowNode(this, grid, row);
+            var node = GetRowItem(grid, row);
             // Rows whose node kind differs from ConstantProvider.Get(31) are skipped silently.
             // This keeps the cast on the next line from failing on rows of other kinds.
-            if (ResultInspector.GetKind(node) != ConstantProvider.GetInt(31))
+            if (node.NType != ConstantProvider.GetInt(31))
                 continue;
             action(row, (ILinesetNode)node);
         }

@@ -11,226 +11,226 @@ public sealed partial class GradationGrid : UserControl
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) != ConstantProvider.GetInt(31))
+          INode node = GetRowItem(grid, row);
+          if (node.NType != ConstantProvider.GetInt(31))
             continue;
-          ItemOnWriter.Set(ItemNameReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.Outline.On = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleOutlineIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) != ConstantProvider.GetInt(31))
+          INode node = GetRowItem(grid, row);
+          if (node.NType != ConstantProvider.GetInt(31))
             continue;
-          ItemEnableWriter.Set(ItemNameReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.Outline.Individual = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleOutlineOpenEdgeColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            RejectFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.OutlineOpenEdge = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleOutlineGroupColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            HoldFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.OutlineGroup = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleObjectOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemOnWriter.Set(ItemOwnerReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.Object.On = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleObjectIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemEnableWriter.Set(ItemOwnerReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.Object.Individual = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleObjectOpenEdgeColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            PinFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.ObjectOpenEdge = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleIntersectionOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemOnWriter.Set(ItemDateReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.Intersection.On = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleIntersectionIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemEnableWriter.Set(ItemDateReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.Intersection.Individual = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleEdgeSelfIntersectionColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ShareFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.EdgeSelfIsect = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleSmoothingGroupBoundaryOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemOnWriter.Set(ItemCountReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.SmoothingGroupBoundary.On = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleSmoothingGroupBoundaryIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemEnableWriter.Set(ItemCountReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.SmoothingGroupBoundary.Individual = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleMtlIdBoundaryOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemOnWriter.Set(ItemStatusReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.MtlIDBoundary.On = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleMtlIdBoundaryIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemEnableWriter.Set(ItemStatusReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.MtlIDBoundary.Individual = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleSelectedEdgeOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemOnWriter.Set(ItemPathReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.SelectedEdge.On = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleSelectedEdgeIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemEnableWriter.Set(ItemPathReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.SelectedEdge.Individual = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleNormalAngleOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemOnWriter.Set(ItemSizeReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.NormalAngle.On = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleNormalAngleIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemEnableWriter.Set(ItemSizeReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.NormalAngle.Individual = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleWireframeOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemOnWriter.Set(ItemFlagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.Wireframe.On = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleWireframeIndividualColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            ItemEnableWriter.Set(ItemFlagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node))), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.Wireframe.Individual = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleEdgeMaxColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) != ConstantProvider.GetInt(31))
+          INode node = GetRowItem(grid, row);
+          if (node.NType != ConstantProvider.GetInt(31))
             continue;
           ILinesetNode lineset = (ILinesetNode) node;
-          TitleTextWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve(lineset)), ValueExtractor.Extract(value));
-          if (!ValidationCheck.IsValid(this, ItemTagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value)))
-            grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ItemTagReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))));
+          lineset.Lineset.VisibleLineEdgeDetection.Max = Convert.ToDouble(value);
+          if (!AreApproximatelyEqual(lineset.Lineset.VisibleLineEdgeDetection.Max, Convert.ToDouble(value)))
+            grid[e.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.VisibleLineEdgeDetection.Max);
         }
       }
       else if (e.ColumnIndex == this.visibleEdgeMinColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) != ConstantProvider.GetInt(31))
+          INode node = GetRowItem(grid, row);
+          if (node.NType != ConstantProvider.GetInt(31))
             continue;
           ILinesetNode lineset = (ILinesetNode) node;
-          NameTextWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve(lineset)), ValueExtractor.Extract(value));
-          if (!ValidationCheck.IsValid(this, ItemTitleReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value)))
-            grid[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ItemTitleReader.Read(SettingsResolver.Resolve(BindingResolver.Resolve(lineset))));
+          lineset.Lineset.VisibleLineEdgeDetection.Min = Convert.ToDouble(value);
+          if (!AreApproximatelyEqual(lineset.Lineset.VisibleLineEdgeDetection.Min, Convert.ToDouble(value)))
+            grid[e.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.VisibleLineEdgeDetection.Min);
         }
       }
       else if (e.ColumnIndex == this.visibleEdgeDetectionOnColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            NoteFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.On = Convert.ToBoolean(value);
         }
       }
       else if (e.ColumnIndex == this.visibleEdgeDetectionOnSecondaryColumn.Index)
       {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
-          INode node = CellStyleLookup2.GetRowNode(this, grid, row);
-          if (ResultInspector.Inspect(node) == ConstantProvider.GetInt(31))
-            DetailsFlagWriter.Set(SettingsResolver.Resolve(BindingResolver.Resolve((ILinesetNode) node)), Convert.ToBoolean(value));
+          INode node = GetRowItem(grid, row);
+          if (node.NType == ConstantProvider.GetInt(31))
+            ((ILinesetNode) node).Lineset.VisibleLineEdgeDetection.OnSecondary = Convert.ToBoolean(value);
         }
       }
     }

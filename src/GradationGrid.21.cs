@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Data;
+using System.Text.RegularExpressions;
 
 public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 {
@@ -33,7 +35,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         bool[] savedOperandFlags;
         #endregion
 
-        if (bbs.jmg(encodedStr))
+        if (string.IsNullOrEmpty(encodedStr))
         {
             return ConstantProvider.GetInt(0);
         }
@@ -55,9 +57,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             operandCount = ConstantProvider.GetInt(0);
         }
 
-        for (int i = ConstantProvider.GetInt(5); i < ho.fyj(originalStr); i += ConstantProvider.GetInt(0), currentStrLen += ConstantProvider.GetInt(0))
+        for (int i = ConstantProvider.GetInt(5); i < originalStr.Length; i += ConstantProvider.GetInt(0), currentStrLen += ConstantProvider.GetInt(0))
         {
-            code = hp.fyl(originalStr, i);
+            code = originalStr[i];
 
             // Each reference marker in the encoded string consumes the next entry of
             // operandNames in order. The value is converted through the sheet's unit converter
@@ -73,17 +75,17 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 }
                 operandCount += ConstantProvider.GetInt(0);
 
-                IUnitConverter converter = FontMetricsReader.lpb(sheet);
+                IUnitConverter converter = sheet.UnitConverter;
                 int currentNameIdx = operandIndex;
                 operandIndex = currentNameIdx + ConstantProvider.GetInt(0);
-                convertedValue = ValueComputer.mim(converter, bkw.keo(operandNames, currentNameIdx));
-                insertText = com.mlw(ref convertedValue) ?? "";
+                convertedValue = converter.ParseValue(operandNames[currentNameIdx]);
+                insertText = convertedValue.ToString() ?? "";
 
                 // If the converter reports a failed conversion, the whole expansion is abandoned
                 // instead of writing a partial string.
-                if (con.mly(FontMetricsReader.lpb(sheet)))
+                if (sheet.UnitConverter.IsValid)
                 {
-                    currentStrLen += ho.fyj(insertText) - ConstantProvider.GetInt(0);
+                    currentStrLen += insertText.Length - ConstantProvider.GetInt(0);
                     encodedStr = ReplaceFirstOccurrence(encodedStr, EncodedStringTable.GetString(6524), insertText);
                 }
                 else
@@ -98,8 +100,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 // replacing their own placeholder token.
                 int currentFunctionIdx = functionIndex;
                 functionIndex = currentFunctionIdx + ConstantProvider.GetInt(0);
-                insertText = bkw.keo(functionNames, currentFunctionIdx);
-                currentStrLen += ho.fyj(insertText) - ConstantProvider.GetInt(0);
+                insertText = functionNames[currentFunctionIdx];
+                currentStrLen += insertText.Length - ConstantProvider.GetInt(0);
                 encodedStr = ReplaceFirstOccurrence(encodedStr, EncodedStringTable.GetString(6522), insertText);
             }
             else if (code == ConstantProvider.GetInt(163) || code == ConstantProvider.GetInt(164))
@@ -111,24 +113,24 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     // is inserted at currentStrLen so the operator has a left operand.
                     if (operandCount == 0
                         && i > ConstantProvider.GetInt(5)
-                        && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(163)
-                        && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(164)
-                        && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(165)
-                        && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(166)
-                        && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(101))
+                        && originalStr[i - ConstantProvider.GetInt(0)] != ConstantProvider.GetInt(163)
+                        && originalStr[i - ConstantProvider.GetInt(0)] != ConstantProvider.GetInt(164)
+                        && originalStr[i - ConstantProvider.GetInt(0)] != ConstantProvider.GetInt(165)
+                        && originalStr[i - ConstantProvider.GetInt(0)] != ConstantProvider.GetInt(166)
+                        && originalStr[i - ConstantProvider.GetInt(0)] != ConstantProvider.GetInt(101))
                     {
-                        convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
-                        insertText = com.mlw(ref convertedValue) ?? "";
-                        encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), insertText));
-                        currentStrLen += ho.fyj(insertText) + ConstantProvider.GetInt(0);
+                        convertedValue = sheet.UnitConverter.ParseValue(EncodedStringTable.GetString(6520));
+                        insertText = convertedValue.ToString() ?? "";
+                        encodedStr = encodedStr.Insert(currentStrLen, string.Concat(EncodedStringTable.GetString(6406), insertText));
+                        currentStrLen += insertText.Length + ConstantProvider.GetInt(0);
                     }
 
                     if (bracketDepth == 0)
                     {
                         groupHasReference = ConstantProvider.GetInt(5) != 0;
                         if (i > ConstantProvider.GetInt(5)
-                            && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(165)
-                            && hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) != ConstantProvider.GetInt(166)
+                            && originalStr[i - ConstantProvider.GetInt(0)] != ConstantProvider.GetInt(165)
+                            && originalStr[i - ConstantProvider.GetInt(0)] != ConstantProvider.GetInt(166)
                             || i == 0)
                         {
                             signPending = ConstantProvider.GetInt(5) != 0;
@@ -141,8 +143,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 // treated as unary and keeps the operand state; the check against zero lets the
                 // first character still reset it.
                 if (i <= ConstantProvider.GetInt(5)
-                    || hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) == ConstantProvider.GetInt(165)
-                    || hp.fyl(originalStr, i - ConstantProvider.GetInt(0)) == ConstantProvider.GetInt(166))
+                    || originalStr[i - ConstantProvider.GetInt(0)] == ConstantProvider.GetInt(165)
+                    || originalStr[i - ConstantProvider.GetInt(0)] == ConstantProvider.GetInt(166))
                 {
                     if (i != 0)
                     {
@@ -171,17 +173,17 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 if (bracketDepth == ConstantProvider.GetInt(0))
                 {
                     int scanIdx;
-                    for (scanIdx = i + ConstantProvider.GetInt(0); scanIdx < ho.fyj(originalStr); scanIdx += ConstantProvider.GetInt(0))
+                    for (scanIdx = i + ConstantProvider.GetInt(0); scanIdx < originalStr.Length; scanIdx += ConstantProvider.GetInt(0))
                     {
-                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.GetInt(170))
+                        if (originalStr[scanIdx] == ConstantProvider.GetInt(170))
                         {
                             groupHasReference = ConstantProvider.GetInt(0) != 0;
                         }
-                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.GetInt(101))
+                        if (originalStr[scanIdx] == ConstantProvider.GetInt(101))
                         {
                             bracketDepth += ConstantProvider.GetInt(0);
                         }
-                        if (hp.fyl(originalStr, scanIdx) == ConstantProvider.GetInt(168))
+                        if (originalStr[scanIdx] == ConstantProvider.GetInt(168))
                         {
                             bracketDepth -= ConstantProvider.GetInt(0);
                             if (bracketDepth == 0)
@@ -205,7 +207,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
                     // If the scan ran to the end of the string without finding a matching close,
                     // the brackets are unbalanced and the nonzero code is returned.
-                    if (scanIdx == ho.fyj(originalStr))
+                    if (scanIdx == originalStr.Length)
                     {
                         return ConstantProvider.GetInt(0);
                     }
@@ -217,10 +219,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 // inserted default value as an empty operand before an operator.
                 if (operandCount == ConstantProvider.GetInt(5) & groupHasReference)
                 {
-                    convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
-                    insertText = com.mlw(ref convertedValue) ?? "";
-                    encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), insertText));
-                    currentStrLen += ho.fyj(insertText) + ConstantProvider.GetInt(0);
+                    convertedValue = sheet.UnitConverter.ParseValue(EncodedStringTable.GetString(6520));
+                    insertText = convertedValue.ToString() ?? "";
+                    encodedStr = encodedStr.Insert(currentStrLen, string.Concat(EncodedStringTable.GetString(6406), insertText));
+                    currentStrLen += insertText.Length + ConstantProvider.GetInt(0);
                 }
 
                 // On a close bracket the operand state is restored from the flag saved when the
@@ -241,10 +243,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         // expression can still be evaluated.
         if (operandCount == 0)
         {
-            convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), EncodedStringTable.GetString(6520));
-            insertText = com.mlw(ref convertedValue) ?? "";
-            encodedStr = cop.mmc(encodedStr, currentStrLen, KeyLookup.gbh(EncodedStringTable.GetString(6406), insertText));
-            currentStrLen += ho.fyj(insertText) - ConstantProvider.GetInt(0);
+            convertedValue = sheet.UnitConverter.ParseValue(EncodedStringTable.GetString(6520));
+            insertText = convertedValue.ToString() ?? "";
+            encodedStr = encodedStr.Insert(currentStrLen, string.Concat(EncodedStringTable.GetString(6406), insertText));
+            currentStrLen += insertText.Length - ConstantProvider.GetInt(0);
         }
 
         return ConstantProvider.GetInt(5);
@@ -256,9 +258,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// </summary>
     private bool IsPlainNumber(string str)
     {
-        for (int i = ConstantProvider.GetInt(5); i < ho.fyj(str); i += ConstantProvider.GetInt(0))
+        for (int i = ConstantProvider.GetInt(5); i < str.Length; i += ConstantProvider.GetInt(0))
         {
-            if (!coi.mlo(hp.fyl(str, i)) && hp.fyl(str, i) != ConstantProvider.GetInt(9))
+            if (!char.IsDigit(str[i]) && str[i] != ConstantProvider.GetInt(9))
             {
                 return ConstantProvider.GetInt(5) != 0;
             }
@@ -273,7 +275,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// </summary>
     internal int CheckBrackets(string str, bool isInner = false)
     {
-        if (bbs.jmg(str))
+        if (string.IsNullOrEmpty(str))
         {
             if (!isInner)
             { return ConstantProvider.GetInt(5); }
@@ -281,8 +283,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             { return ConstantProvider.GetInt(0); }
         }
 
-        int openIdx = coj.mlq(str, EncodedStringTable.GetString(6404));
-        int closeIdx = coj.mlq(str, EncodedStringTable.GetString(6402));
+        int openIdx = str.IndexOf(EncodedStringTable.GetString(6404));
+        int closeIdx = str.IndexOf(EncodedStringTable.GetString(6402));
         // A close bracket appearing before the first open bracket fails at once.
         if (closeIdx > -1 && openIdx > closeIdx && openIdx > -1)
         {
@@ -300,9 +302,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         int nestCount = ConstantProvider.GetInt(0);
         int finalIdx = -1;
-        for (int curIdx = openIdx + ConstantProvider.GetInt(0); curIdx < ho.fyj(str); curIdx += ConstantProvider.GetInt(0))
+        for (int curIdx = openIdx + ConstantProvider.GetInt(0); curIdx < str.Length; curIdx += ConstantProvider.GetInt(0))
         {
-            char code = hp.fyl(str, curIdx);
+            char code = str[curIdx];
             if (code == ConstantProvider.GetInt(101))
             {
                 nestCount += ConstantProvider.GetInt(0);
@@ -326,14 +328,14 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         // The inner text is trial-evaluated with a DataTable expression. A result rejected by
         // cos.mmi returns a separate code. Any SystemException thrown by the evaluator is treated
         // as malformed input.
-        string innerStr = cok.mls(str, openIdx + ConstantProvider.GetInt(0), finalIdx - openIdx - ConstantProvider.GetInt(0));
-        int item = coq.mme(this, innerStr, ConstantProvider.GetInt(0) != 0);
+        string innerStr = str.Substring(openIdx + ConstantProvider.GetInt(0), finalIdx - openIdx - ConstantProvider.GetInt(0));
+        int item = CheckBrackets(innerStr, ConstantProvider.GetInt(0) != 0);
         if (item != 0)
         {
             return item;
         }
-        string restStr = cok.mls(str, finalIdx + ConstantProvider.GetInt(0), ho.fyj(str) - finalIdx - ConstantProvider.GetInt(0));
-        item = coq.mme(this, restStr, ConstantProvider.GetInt(5) != 0);
+        string restStr = str.Substring(finalIdx + ConstantProvider.GetInt(0), str.Length - finalIdx - ConstantProvider.GetInt(0));
+        item = CheckBrackets(restStr, ConstantProvider.GetInt(5) != 0);
         if (item != 0)
         {
             return item;
@@ -341,8 +343,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         try
         {
-            double num = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), innerStr, ""));
-            if (cos.mmi(num))
+            double num = Convert.ToDouble(new DataTable().Compute(innerStr, ""));
+            if (double.IsNaN(num))
             {
                 return ConstantProvider.GetInt(3);
             }
@@ -405,7 +407,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     {
         try
         {
-            ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), str, ""));
+            Convert.ToDouble(new DataTable().Compute(str, ""));
         }
         catch (System.SystemException)
         {
@@ -420,16 +422,16 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// </summary>
     internal bool IsUnitColumn(int column)
     {
-        if (ConstantProvider.GetInt(3) == bie.jze(columnIndexSource))
+        if (ConstantProvider.GetInt(3) == columnIndexSource.SelectedIndex)
         {
-            if (column == ColumnHandleProvider.jsy(FormulaColumn2)
-                || column == ColumnHandleProvider.jsy(hiddenSizeReductionEndColumn)
-                || column == ColumnHandleProvider.jsy(hiddenAlphaReductionStartColumn)
-                || column == ColumnHandleProvider.jsy(hiddenSizeReductionStartColumn)
-                || column == ColumnHandleProvider.jsy(visibleAlphaReductionStartColumn)
-                || column == ColumnHandleProvider.jsy(visibleAlphaReductionEndColumn)
-                || column == ColumnHandleProvider.jsy(NameColumn2)
-                || column == ColumnHandleProvider.jsy(hiddenAlphaReductionEndColumn))
+            if (column == FormulaColumn2.Index
+                || column == hiddenSizeReductionEndColumn.Index
+                || column == hiddenAlphaReductionStartColumn.Index
+                || column == hiddenSizeReductionStartColumn.Index
+                || column == visibleAlphaReductionStartColumn.Index
+                || column == visibleAlphaReductionEndColumn.Index
+                || column == NameColumn2.Index
+                || column == hiddenAlphaReductionEndColumn.Index)
             {
                 return ConstantProvider.GetInt(0) != 0;
             }
@@ -445,31 +447,31 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     {
         GridView grid = (GridView)sender;
         int result = ConstantProvider.GetInt(5);
-        object value = CellValueReader.lyd(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)));
+        object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
         if (value == null)
         {
-            CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
+            grid[e.ColumnIndex, e.RowIndex].Value = editText;
             result = ConstantProvider.GetInt(0);
-            cow.mmq(this, result);
+            UpdateStatusText(result);
             return;
         }
 
-        string cellData = StringBuilderText.ggw(value);
+        string cellData = value.ToString();
         // Input containing characters outside the allowed pattern is passed through coz.mmw before
         // trimming and the length check.
-        if (coy.mmu(cox.mms(EncodedStringTable.GetString(6408)), cellData).Length != ho.fyj(cellData))
+        if (new Regex(EncodedStringTable.GetString(6408)).Match(cellData).Length != cellData.Length)
         {
             cellData = ReplaceMappedText(cellData);
         }
-        cellData = jf.gbl(cellData);
+        cellData = cellData.Trim();
 
-        if (ho.fyj(cellData) > BorderWidth)
+        if (cellData.Length > BorderWidth)
         {
-            cpa.mmy(this, CellColumnResolver.lyb(e));
-            CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
+            IsUnitColumn(e.ColumnIndex);
+            grid[e.ColumnIndex, e.RowIndex].Value = editText;
             result = ConstantProvider.GetInt(7);
-            cow.mmq(this, result);
+            UpdateStatusText(result);
             return;
         }
 
@@ -478,49 +480,49 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         // A leading prefix character marks a relative edit. The next non-blank character must be
         // one of the four operators, or the entry is refused. The operator is then applied to each
         // selected row's own value.
-        if (ho.fyj(cellData) > ConstantProvider.GetInt(7) && hp.fyl(cellData, ConstantProvider.GetInt(5)) == ConstantProvider.GetInt(171))
+        if (cellData.Length > ConstantProvider.GetInt(7) && cellData[ConstantProvider.GetInt(5)] == ConstantProvider.GetInt(171))
         {
             isRelative = ConstantProvider.GetInt(0) != 0;
-            cellData = col.mlu(cellData, ConstantProvider.GetInt(0));
-            cellData = jf.gbl(cellData);
-            if (ho.fyj(cellData) > ConstantProvider.GetInt(0)
-                && (hp.fyl(cellData, ConstantProvider.GetInt(5)) == ConstantProvider.GetInt(163)
-                || hp.fyl(cellData, ConstantProvider.GetInt(5)) == ConstantProvider.GetInt(164)
-                || hp.fyl(cellData, ConstantProvider.GetInt(5)) == ConstantProvider.GetInt(165)
-                || hp.fyl(cellData, ConstantProvider.GetInt(5)) == ConstantProvider.GetInt(166)))
+            cellData = cellData.Substring(ConstantProvider.GetInt(0));
+            cellData = cellData.Trim();
+            if (cellData.Length > ConstantProvider.GetInt(0)
+                && (cellData[ConstantProvider.GetInt(5)] == ConstantProvider.GetInt(163)
+                || cellData[ConstantProvider.GetInt(5)] == ConstantProvider.GetInt(164)
+                || cellData[ConstantProvider.GetInt(5)] == ConstantProvider.GetInt(165)
+                || cellData[ConstantProvider.GetInt(5)] == ConstantProvider.GetInt(166)))
             {
-                operatorChar = hp.fyl(cellData, ConstantProvider.GetInt(5));
+                operatorChar = cellData[ConstantProvider.GetInt(5)];
             }
             else
             {
-                CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
+                grid[e.ColumnIndex, e.RowIndex].Value = editText;
                 result = ConstantProvider.GetInt(0);
-                cow.mmq(this, result);
+                UpdateStatusText(result);
                 return;
             }
         }
 
         // Columns accepted by cpa.mmy first get their references expanded. The bracket check runs
         // only if that expansion reported success.
-        if (cpa.mmy(this, CellColumnResolver.lyb(e)))
+        if (IsUnitColumn(e.ColumnIndex))
         {
             result = MarkReferences(ref cellData, isRelative);
         }
         if (result == 0)
         {
-            result = coq.mme(this, cellData, ConstantProvider.GetInt(5) != 0);
+            result = CheckBrackets(cellData, ConstantProvider.GetInt(5) != 0);
         }
         if (result != 0)
         {
-            cpa.mmy(this, CellColumnResolver.lyb(e));
-            CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
-            cow.mmq(this, result);
+            IsUnitColumn(e.ColumnIndex);
+            grid[e.ColumnIndex, e.RowIndex].Value = editText;
+            UpdateStatusText(result);
             return;
         }
 
         if (isRelative)
         {
-            result = CheckExpression(KeyLookup.gbh(EncodedStringTable.GetString(6418), cellData));
+            result = CheckExpression(string.Concat(EncodedStringTable.GetString(6418), cellData));
         }
         else
         {
@@ -529,9 +531,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         if (result != 0)
         {
-            cpa.mmy(this, CellColumnResolver.lyb(e));
-            CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
-            cow.mmq(this, result);
+            IsUnitColumn(e.ColumnIndex);
+            grid[e.ColumnIndex, e.RowIndex].Value = editText;
+            UpdateStatusText(result);
             return;
         }
 
@@ -543,23 +545,23 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         if (isRelative)
         {
-            CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
-            enumerator = EnumeratorFactory.izk(GridSelectionSource.kyq(grid));
+            grid[e.ColumnIndex, e.RowIndex].Value = editText;
+            enumerator = grid.SelectedRows.GetEnumerator();
             try
             {
-                while (EnumeratorMoveNext3.hao(enumerator))
+                while (enumerator.MoveNext())
                 {
-                    DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(enumerator)), CellColumnResolver.lyb(e));
-                    if (CellNullCheck.lyt(cell))
+                    DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)((DataGridViewRow)enumerator.Current).Cells[e.ColumnIndex];
+                    if (cell.ReadOnly)
                     {
                         continue;
                     }
 
-                    string rowText = StringBuilderText.ggw(CellValueReader.lyd(cell));
-                    if (cpa.mmy(this, CellColumnResolver.lyb(e)))
+                    string rowText = cell.Value.ToString();
+                    if (IsUnitColumn(e.ColumnIndex))
                     {
-                        convertedValue = ValueComputer.mim(FontMetricsReader.lpb(sheet), rowText);
-                        rowText = com.mlw(ref convertedValue) ?? "";
+                        convertedValue = sheet.UnitConverter.ParseValue(rowText);
+                        rowText = convertedValue.ToString() ?? "";
                     }
 
                     // In relative mode each of the four operators builds the row's own expression:
@@ -569,26 +571,26 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                         ? ConstantProvider.GetInt(0)
                         : operatorChar == ConstantProvider.GetInt(166) ? 1 : 0) & (isRelative ? 1 : 0)) != 0)
                     {
-                        if (coj.mlq(rowText, EncodedStringTable.GetString(6416)) < ConstantProvider.GetInt(5))
+                        if (rowText.IndexOf(EncodedStringTable.GetString(6416)) < ConstantProvider.GetInt(5))
                         {
-                            rowText = KeyLookup.gbh(rowText, EncodedStringTable.GetString(6430));
+                            rowText = string.Concat(rowText, EncodedStringTable.GetString(6430));
                         }
-                        expression = KeyLookup.gbh(rowText, cellData);
+                        expression = string.Concat(rowText, cellData);
                     }
-                    expression = KeyLookup.gbh(expression, EncodedStringTable.GetString(6427));
+                    expression = string.Concat(expression, EncodedStringTable.GetString(6427));
 
                     try
                     {
-                        double rowResult = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), expression, ""));
-                        if (cos.mmi(rowResult))
+                        double rowResult = Convert.ToDouble(new DataTable().Compute(expression, ""));
+                        if (double.IsNaN(rowResult))
                         {
                             result = ConstantProvider.GetInt(3);
-                            cow.mmq(this, result);
+                            UpdateStatusText(result);
                         }
-                        else if (cpd.mne(rowResult))
+                        else if (double.IsInfinity(rowResult))
                         {
                             result = ConstantProvider.GetInt(3);
-                            cow.mmq(this, result);
+                            UpdateStatusText(result);
                         }
                         else
                         {
@@ -600,29 +602,29 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                                 rowResult = ConstantProvider.GetDouble(7);
                             }
 
-                            if (cpa.mmy(this, CellColumnResolver.lyb(e)))
+                            if (IsUnitColumn(e.ColumnIndex))
                             {
-                                CellValueWriter.jqw(cell, rowResult);
+                                cell.Value = rowResult;
                             }
                             else if (intMode)
                             {
-                                CellValueWriter.jqw(cell, bqw.kqo(rowResult, MidpointRounding.AwayFromZero));
+                                cell.Value = Math.Round(rowResult, MidpointRounding.AwayFromZero);
                             }
                             else
                             {
-                                CellValueWriter.jqw(cell, ErrorMessageBuilder.llv(this, rowResult));
+                                cell.Value = FormatDouble(rowResult);
                             }
                         }
 
-                        if (cpa.mmy(this, CellColumnResolver.lyb(e)))
+                        if (IsUnitColumn(e.ColumnIndex))
                         {
-                            CellValueWriter.jqw(cell, FloatConverter.lpf(FontMetricsReader.lpb(sheet), (float)ValueExtractor.mci(CellValueReader.lyd(cell))));
+                            cell.Value = sheet.UnitConverter.FormatValue((float)Convert.ToDouble(cell.Value));
                         }
                     }
                     catch
                     {
                         result = ConstantProvider.GetInt(3);
-                        cow.mmq(this, result);
+                        UpdateStatusText(result);
                     }
                 }
             }
@@ -631,29 +633,29 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 disposable = enumerator as IDisposable;
                 if (disposable != null)
                 {
-                    DisposeHelper.gbn(disposable);
+                    disposable.Dispose();
                 }
             }
             return;
         }
 
-        CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
-        expression = KeyLookup.gbh(expression, EncodedStringTable.GetString(6427));
+        grid[e.ColumnIndex, e.RowIndex].Value = editText;
+        expression = string.Concat(expression, EncodedStringTable.GetString(6427));
         // In absolute mode the expression is evaluated once, and the same value is then written to
         // every selected row.
         double newValue = ConstantProvider.GetDouble(0);
         try
         {
-            double evaluated = ValueExtractor.mci(cor.mmg(DataTableFactory.lda(), expression, ""));
-            if (cos.mmi(evaluated))
+            double evaluated = Convert.ToDouble(new DataTable().Compute(expression, ""));
+            if (double.IsNaN(evaluated))
             {
                 result = ConstantProvider.GetInt(3);
-                cow.mmq(this, result);
+                UpdateStatusText(result);
             }
-            else if (cpd.mne(evaluated))
+            else if (double.IsInfinity(evaluated))
             {
                 result = ConstantProvider.GetInt(3);
-                cow.mmq(this, result);
+                UpdateStatusText(result);
             }
             else
             {
@@ -668,37 +670,37 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         catch
         {
             result = ConstantProvider.GetInt(3);
-            cow.mmq(this, result);
+            UpdateStatusText(result);
         }
 
         if (result == 0)
         {
-            enumerator = EnumeratorFactory.izk(GridSelectionSource.kyq(grid));
+            enumerator = grid.SelectedRows.GetEnumerator();
             try
             {
-                while (EnumeratorMoveNext3.hao(enumerator))
+                while (enumerator.MoveNext())
                 {
-                    DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(enumerator)), CellColumnResolver.lyb(e));
-                    if (CellNullCheck.lyt(cell))
+                    DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)((DataGridViewRow)enumerator.Current).Cells[e.ColumnIndex];
+                    if (cell.ReadOnly)
                     {
                         continue;
                     }
 
-                    string valueText = RefDoubleFormatter.hho(ref newValue) ?? "";
+                    string valueText = newValue.ToString() ?? "";
                     double rowValue = newValue;
                     // Integer mode rounds half away from zero, so 2.5 becomes 3 and -2.5 becomes
                     // -3.
                     if (intMode)
                     {
-                        CellValueWriter.jqw(cell, bqw.kqo(rowValue, MidpointRounding.AwayFromZero));
+                        cell.Value = Math.Round(rowValue, MidpointRounding.AwayFromZero);
                     }
-                    else if (cpa.mmy(this, CellColumnResolver.lyb(e)))
+                    else if (IsUnitColumn(e.ColumnIndex))
                     {
-                        CellValueWriter.jqw(cell, FloatConverter.lpf(FontMetricsReader.lpb(sheet), (float)cpe.mng(valueText)));
+                        cell.Value = sheet.UnitConverter.FormatValue((float)double.Parse(valueText));
                     }
                     else
                     {
-                        CellValueWriter.jqw(cell, ErrorMessageBuilder.llv(this, rowValue));
+                        cell.Value = FormatDouble(rowValue);
                     }
                 }
             }
@@ -707,14 +709,14 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 disposable = enumerator as IDisposable;
                 if (disposable != null)
                 {
-                    DisposeHelper.gbn(disposable);
+                    disposable.Dispose();
                 }
             }
             return;
         }
 
-        CellValueWriter.jqw(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)), editText);
-        cow.mmq(this, result);
+        grid[e.ColumnIndex, e.RowIndex].Value = editText;
+        UpdateStatusText(result);
     }
 
     /// <summary>
@@ -724,16 +726,16 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     private void ToggleCheckBoxes(object sender, DataGridViewCellEventArgs e)
     {
         GridView grid = (GridView)sender;
-        object value = CellValueReader.lyd(CellAccessor.lxn(grid, CellColumnResolver.lyb(e), CellIndexResolver.jhe(e)));
-        IEnumerator enumerator = EnumeratorFactory.izk(GridSelectionSource.kyq(grid));
+        object value = grid[e.ColumnIndex, e.RowIndex].Value;
+        IEnumerator enumerator = grid.SelectedRows.GetEnumerator();
         try
         {
-            while (EnumeratorMoveNext3.hao(enumerator))
+            while (enumerator.MoveNext())
             {
-                DataGridViewCell cell = RowCellLocator.jfg(bfz.juu((DataGridViewRow)EnumeratorCurrent.izm(enumerator)), CellColumnResolver.lyb(e));
-                if (TypeMatcher.kte(ColumnTypeAccessor.jau(cell), TypeHandleProvider.GetTypeFromHandle(typeof(DataGridViewCheckBoxCell).TypeHandle)))
+                DataGridViewCell cell = ((DataGridViewRow)enumerator.Current).Cells[e.ColumnIndex];
+                if ((cell.GetType() == TypeHandleProvider.GetTypeFromHandle(typeof(DataGridViewCheckBoxCell).TypeHandle)))
                 {
-                    CellValueWriter.jqw((DataGridViewCheckBoxCell)cell, value);
+                    ((DataGridViewCheckBoxCell)cell).Value = value;
                 }
             }
         }
@@ -742,10 +744,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             IDisposable disposable = enumerator as IDisposable;
             if (disposable != null)
             {
-                DisposeHelper.gbn(disposable);
+                disposable.Dispose();
             }
         }
-        blq.kgc((GridView)sender);
+        ((GridView)sender).Refresh();
     }
 #endregion
 

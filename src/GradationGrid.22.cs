@@ -13,11 +13,11 @@ public sealed partial class GradationGrid : UserControl
         UseAccent = !UseAccent;
         if (UseAccent)
         {
-            jx.gcv(ApplyButton, HeaderBackColor);
+            ApplyButton.BackColor = HeaderBackColor;
         }
         else
         {
-            jx.gcv(ApplyButton, AccentColor);
+            ApplyButton.BackColor = AccentColor;
         }
 
         ApplyNodeFilter();
@@ -94,7 +94,7 @@ public sealed partial class GradationGrid : UserControl
     private void OnGridDragLeave(object sender, EventArgs e)
     {
         blinkTimer.Enabled = false;
-        SingletonHolder236.kzq(lineGrid, lineTreeColumn.Index);
+        lineGrid.InvalidateColumn(lineTreeColumn.Index);
         dragRowIndex = -1;
     }
 
@@ -132,16 +132,16 @@ public sealed partial class GradationGrid : UserControl
         // Depth-first over three levels only. For example, node A with child B (grandchild C) and
         // child D gives values for [A, B, C, D].
         List<int> values = new List<int>();
-        foreach (ItemBase item in RowSourceReader.lin(grid))
+        foreach (ItemBase item in grid.GetNodes())
         {
-            INode node = SingletonHolder151.ktc(item) as INode;
-            values.Add(cqr.mqg(node));
-            foreach (INode child in RecordSource.gwg(node))
+            INode node = item.Tag as INode;
+            values.Add(node.No);
+            foreach (INode child in node.Children)
             {
-                values.Add(cqr.mqg(child));
-                foreach (INode grandChild in RecordSource.gwg(child))
+                values.Add(child.No);
+                foreach (INode grandChild in child.Children)
                 {
-                    values.Add(cqr.mqg(grandChild));
+                    values.Add(grandChild.No);
                 }
             }
         }
@@ -160,32 +160,32 @@ public sealed partial class GradationGrid : UserControl
             return;
         }
 
-        foreach (ItemBase item in RowSourceReader.lin(grid))
+        foreach (ItemBase item in grid.GetNodes())
         {
-            INode node = SingletonHolder151.ktc(item) as INode;
+            INode node = item.Tag as INode;
             // Stops as soon as the values run out. If the tree has grown, later nodes keep their
             // old values; extra values are ignored.
             if (values.Count <= index)
             {
                 return;
             }
-            aeo.hry(node, values[index++]);
+            node.No = values[index++];
 
-            foreach (INode child in RecordSource.gwg(node))
+            foreach (INode child in node.Children)
             {
                 if (values.Count <= index)
                 {
                     return;
                 }
-                aeo.hry(child, values[index++]);
+                child.No = values[index++];
 
-                foreach (INode grandChild in RecordSource.gwg(child))
+                foreach (INode grandChild in child.Children)
                 {
                     if (values.Count <= index)
                     {
                         return;
                     }
-                    aeo.hry(grandChild, values[index++]);
+                    grandChild.No = values[index++];
                 }
             }
         }
@@ -196,16 +196,16 @@ public sealed partial class GradationGrid : UserControl
     {
         // When the owner check fails and isLoaded is false, the user is warned and all drag state
         // is cleared.
-        if (!cqv.mqo(GridOwnerProvider.kxm(this)))
+        if (!GetLineManager().CheckLineTree())
         {
             if (isLoaded)
             {
                 return;
             }
 
-            hk.fyb(ResourceLookup.GetText(EncodedStringTable.GetString(6604)), EncodedStringTable.GetString(6623));
+            MessageBox.Show(ResourceLookup.GetText(EncodedStringTable.GetString(6604)), EncodedStringTable.GetString(6623));
             blinkTimer.Enabled = false;
-            SingletonHolder236.kzq(lineGrid, lineGrid.Columns[EncodedStringTable.GetString(6633)].Index);
+            lineGrid.InvalidateColumn(lineGrid.Columns[EncodedStringTable.GetString(6633)].Index);
             dragRowIndex = -1;
             dropMode = 0;
             return;
@@ -221,9 +221,9 @@ public sealed partial class GradationGrid : UserControl
         if (e.Effect == DragDropEffects.Move)
         {
             dragTicks += 1;
-            DataLoader.kek();
-            INode target = CellStyleLookup2.kys(this, lineGrid, lineGrid.Rows[dragRowIndex]);
-            INode dragged = CellStyleLookup2.kys(this, lineGrid, lineGrid.CurrentRow);
+            Application.DoEvents();
+            INode target = GetRowItem(lineGrid, lineGrid.Rows[dragRowIndex]);
+            INode dragged = GetRowItem(lineGrid, lineGrid.CurrentRow);
 
             List<DataGridViewRow> rows = new List<DataGridViewRow>();
             foreach (DataGridViewRow row in lineGrid.SelectedRows)
@@ -233,7 +233,7 @@ public sealed partial class GradationGrid : UserControl
             // Sorting by display order keeps the dropped items in the order they were shown.
             rows.Sort(new Comparison<DataGridViewRow>(CompareRowsByIndex));
 
-            int kind = ResultInspector.gxs(dragged);
+            int kind = dragged.NType;
             if (kind == ConstantProvider.GetInt(30))
             {
                 // Only selected rows of the dragged kind are moved; rows of other kinds are
@@ -241,8 +241,8 @@ public sealed partial class GradationGrid : UserControl
                 List<ILineNode> lines = new List<ILineNode>();
                 foreach (DataGridViewRow row in rows)
                 {
-                    INode node = CellStyleLookup2.kys(this, lineGrid, row);
-                    if (ResultInspector.gxs(node) != ConstantProvider.GetInt(30))
+                    INode node = GetRowItem(lineGrid, row);
+                    if (node.NType != ConstantProvider.GetInt(30))
                     {
                         continue;
                     }
@@ -250,28 +250,28 @@ public sealed partial class GradationGrid : UserControl
                 }
                 // The flag is true when the cursor was in the lower half of the target row (see
                 // SetDropZone).
-                cra.mqy(GridOwnerProvider.kxm(this), lines, target, dropMode == ConstantProvider.GetInt(3));
+                GetLineManager().MoveLineNode(lines, target, dropMode == ConstantProvider.GetInt(3));
             }
             else if (kind == ConstantProvider.GetInt(31))
             {
                 List<ILinesetNode> linesets = new List<ILinesetNode>();
                 foreach (DataGridViewRow row in rows)
                 {
-                    INode node = CellStyleLookup2.kys(this, lineGrid, row);
-                    if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(lineGrid, row);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
                         linesets.Add((ILinesetNode)(object)node);
                     }
                 }
-                crd.mre(GridOwnerProvider.kxm(this), linesets, target, dropMode == ConstantProvider.GetInt(3));
+                GetLineManager().MoveLinesetNode(linesets, target, dropMode == ConstantProvider.GetInt(3));
             }
             else
             {
                 List<INode> nodes = new List<INode>();
                 foreach (DataGridViewRow row in rows)
                 {
-                    INode node = CellStyleLookup2.kys(this, lineGrid, row);
-                    if (ResultInspector.gxs(node) == ConstantProvider.GetInt(3) || ResultInspector.gxs(node) == ConstantProvider.GetInt(7))
+                    INode node = GetRowItem(lineGrid, row);
+                    if (node.NType == ConstantProvider.GetInt(3) || node.NType == ConstantProvider.GetInt(7))
                     {
                         nodes.Add(node);
                     }
@@ -279,17 +279,17 @@ public sealed partial class GradationGrid : UserControl
 
                 // A target of any kind other than 31 is replaced by ub.gxa(target) before the
                 // move.
-                if (ResultInspector.gxs(target) != ConstantProvider.GetInt(31))
+                if (target.NType != ConstantProvider.GetInt(31))
                 {
-                    target = ub.gxa(target);
+                    target = target.GetLinesetNode();
                 }
-                cre.mrg(GridOwnerProvider.kxm(this), nodes, target, dropMode == ConstantProvider.GetInt(3));
+                GetLineManager().MoveObjectAndMtlNode(nodes, target, dropMode == ConstantProvider.GetInt(3));
             }
 
-            bkt.kei(GetUndoManager());
-            activeHandle = ColorKeyProvider.hcs(tq.gwe(target));
-            crf.mri(GridOwnerProvider.kxm(this));
-            bkx.keq(GetUndoManager(), bkw.keo(Names, 1));
+            GetUndoManager().Begin();
+            activeHandle = target.GetLineNode().NativePtr;
+            GetLineManager().Update();
+            GetUndoManager().Accept(Names[1]);
             dropMode = 0;
             RebuildGrid(true);
         }
@@ -298,7 +298,7 @@ public sealed partial class GradationGrid : UserControl
         dragRowIndex = -1;
         dropMode = 0;
         blinkTimer.Enabled = false;
-        SingletonHolder236.kzq(lineGrid, lineGrid.Columns[EncodedStringTable.GetString(6633)].Index);
+        lineGrid.InvalidateColumn(lineGrid.Columns[EncodedStringTable.GetString(6633)].Index);
     }
 
     // Decides whether the drop goes above or below the row under the cursor
@@ -320,12 +320,12 @@ public sealed partial class GradationGrid : UserControl
     {
         // Starting at None makes every early return below refuse the drop.
         e.Effect = DragDropEffects.None;
-        INode dragged = CellStyleLookup2.kys(this, lineGrid, lineGrid.CurrentRow);
+        INode dragged = GetRowItem(lineGrid, lineGrid.CurrentRow);
         // While the grid is sorted by a column other than lineOrderColumn, kind-31 rows cannot be
         // dropped.
-        if (cjc.mbc(lineGrid) != null && (object)cjc.mbc(lineGrid) != (object)lineOrderColumn && ResultInspector.gxs(dragged) == ConstantProvider.GetInt(31))
+        if (lineGrid.SortedColumn != null && (object)lineGrid.SortedColumn != (object)lineOrderColumn && dragged.NType == ConstantProvider.GetInt(31))
         {
-            SingletonHolder236.kzq(lineGrid, lineGrid.Columns[EncodedStringTable.GetString(6531)].Index);
+            lineGrid.InvalidateColumn(lineGrid.Columns[EncodedStringTable.GetString(6531)].Index);
             dragRowIndex = -1;
             dropMode = 0;
             return;
@@ -336,9 +336,9 @@ public sealed partial class GradationGrid : UserControl
         // Dropping onto a selected row of the same kind as the dragged row is refused.
         if (rowIndex != -1
             && lineGrid.SelectedRows.Contains(lineGrid.Rows[rowIndex])
-            && ResultInspector.gxs(dragged) == ResultInspector.gxs(CellStyleLookup2.kys(this, lineGrid, lineGrid.Rows[rowIndex])))
+            && dragged.NType == GetRowItem(lineGrid, lineGrid.Rows[rowIndex]).NType)
         {
-            SingletonHolder236.kzq(lineGrid, lineGrid.Columns[EncodedStringTable.GetString(6531)].Index);
+            lineGrid.InvalidateColumn(lineGrid.Columns[EncodedStringTable.GetString(6531)].Index);
             dragRowIndex = -1;
             dropMode = 0;
             return;
@@ -348,8 +348,8 @@ public sealed partial class GradationGrid : UserControl
         HashSet<nint> owners = new HashSet<nint>();
         foreach (DataGridViewRow row in lineGrid.SelectedRows)
         {
-            INode node = CellStyleLookup2.kys(this, lineGrid, row);
-            owners.Add(ColorKeyProvider.hcs(tq.gwe(node)));
+            INode node = GetRowItem(lineGrid, row);
+            owners.Add(node.GetLineNode().NativePtr);
         }
 
         // Selected rows must all share one tq.gwe owner; a mixed selection leaves Effect at None.
@@ -373,16 +373,16 @@ public sealed partial class GradationGrid : UserControl
             dragRowIndex = rowIndex;
             // dragRowIndex is reset below if the drop is refused; dropRowIndex keeps this row.
             dropRowIndex = rowIndex;
-            INode target = CellStyleLookup2.kys(this, lineGrid, targetRow);
-            int kind = ResultInspector.gxs(dragged);
+            INode target = GetRowItem(lineGrid, targetRow);
+            int kind = dragged.NType;
 
             if (kind == ConstantProvider.GetInt(31))
             {
                 // Kind-31 rows move only within their own owner. A target of kind fpn(3)+1 takes
                 // them inside (mode 1), and fpn(3)+2 places them above or below.
-                if (ReferenceEquals(tq.gwe(dragged), tq.gwe(target)))
+                if (ReferenceEquals(dragged.GetLineNode(), target.GetLineNode()))
                 {
-                    switch (ResultInspector.gxs(target) - ConstantProvider.GetInt(3))
+                    switch (target.NType - ConstantProvider.GetInt(3))
                     {
                         case 1:
                             e.Effect = DragDropEffects.Move;
@@ -410,9 +410,9 @@ public sealed partial class GradationGrid : UserControl
                 e.Effect = DragDropEffects.None;
                 dropMode = 0;
             }
-            else if (ReferenceEquals(tq.gwe(dragged), tq.gwe(target)))
+            else if (ReferenceEquals(dragged.GetLineNode(), target.GetLineNode()))
             {
-                int targetKind = ResultInspector.gxs(target);
+                int targetKind = target.NType;
                 if (targetKind == ConstantProvider.GetInt(30))
                 {
                     e.Effect = DragDropEffects.None;
@@ -424,20 +424,20 @@ public sealed partial class GradationGrid : UserControl
                     // selected row adds a different handle; a count of 1 means nothing would
                     // change.
                     HashSet<nint> parents = new HashSet<nint>();
-                    parents.Add(ColorKeyProvider.hcs(ub.gxa(target)));
+                    parents.Add(target.GetLinesetNode().NativePtr);
                     foreach (DataGridViewRow row in lineGrid.SelectedRows)
                     {
-                        INode node = CellStyleLookup2.kys(this, lineGrid, row);
-                        if (ResultInspector.gxs(node) == ConstantProvider.GetInt(3) || ResultInspector.gxs(node) == ConstantProvider.GetInt(7))
+                        INode node = GetRowItem(lineGrid, row);
+                        if (node.NType == ConstantProvider.GetInt(3) || node.NType == ConstantProvider.GetInt(7))
                         {
-                            parents.Add(ColorKeyProvider.hcs(ub.gxa(node)));
+                            parents.Add(node.GetLinesetNode().NativePtr);
                         }
-                        else if (ResultInspector.gxs(node) == ConstantProvider.GetInt(31))
+                        else if (node.NType == ConstantProvider.GetInt(31))
                         {
                             // Kind-31 rows count only when vk.gzs holds for them and the target.
-                            if (vk.gzs(ColorKeyProvider.hcs(node), ColorKeyProvider.hcs(target)))
+                            if ((node.NativePtr != target.NativePtr))
                             {
-                                parents.Add(ColorKeyProvider.hcs(ub.gxa(node)));
+                                parents.Add(node.GetLinesetNode().NativePtr);
                             }
                         }
                     }
@@ -455,7 +455,7 @@ public sealed partial class GradationGrid : UserControl
                 else
                 {
                     // Items that already share ub.gxa with the target are refused.
-                    if (ReferenceEquals(ub.gxa(dragged), ub.gxa(target)))
+                    if (ReferenceEquals(dragged.GetLinesetNode(), target.GetLinesetNode()))
                     {
                         e.Effect = DragDropEffects.None;
                     }
@@ -481,6 +481,6 @@ public sealed partial class GradationGrid : UserControl
         }
 
         // Redraws the marked column after every drag-over so the drop zone shown matches dropMode.
-        SingletonHolder236.kzq(lineGrid, lineGrid.Columns[EncodedStringTable.GetString(6531)].Index);
+        lineGrid.InvalidateColumn(lineGrid.Columns[EncodedStringTable.GetString(6531)].Index);
     }
 }

@@ -10,7 +10,7 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private void PaintSwatchCell(object sender, DataGridViewCellPaintingEventArgs e)
     {
-        if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && CellStyleApplier2.maf(this, sender, e.RowIndex, e.ColumnIndex) == ConstantProvider.GetInt(31))
+        if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex) == ConstantProvider.GetInt(31))
         {
             PaintCell(sender, e);
         }
@@ -20,7 +20,7 @@ public sealed partial class GradationGrid : UserControl
     {
         GridView grid = (GridView)sender;
 
-        int columnKind = CellStyleApplier2.maf(this, sender, e.RowIndex, e.ColumnIndex);
+        int columnKind = ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex);
 
         if (grid.Rows[e.RowIndex].Selected)
         {
@@ -60,7 +60,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 // A filled swatch also overrides the selection colour, so a selected row still
                 // shows the true colour.
-                e.CellStyle.BackColor = ColorLookupService.leq(this, markerColor);
+                e.CellStyle.BackColor = ToDisplayColor(markerColor);
             }
         }
 
@@ -156,7 +156,7 @@ public sealed partial class GradationGrid : UserControl
             e.Graphics.DrawString(Convert.ToString(e.Value), e.CellStyle.Font, textBrush, textBounds, format);
         }
 
-        e.Graphics.DrawRectangle(BrushSource.kgk(), fillBounds);
+        e.Graphics.DrawRectangle(Pens.Gray, fillBounds);
 
         // Marking the event handled stops the grid from painting the default content over this
         // drawing.
@@ -193,7 +193,7 @@ public sealed partial class GradationGrid : UserControl
             e.Graphics.FillRectangle(brush, box);
         }
 
-        e.Graphics.DrawRectangle(BrushSource.kgk(), box);
+        e.Graphics.DrawRectangle(Pens.Gray, box);
 
         if (isChecked)
         {

@@ -166,7 +166,7 @@ public sealed partial class GradationGrid : UserControl
             return;
         }
 
-        if (ControlEnabledChecker.mud(lineGrid))
+        if (lineGrid.GetIsLoading())
         {
             return;
         }
@@ -178,7 +178,7 @@ public sealed partial class GradationGrid : UserControl
             UpdateColorPicker();
         }
 
-        FooterWriter.lck(this);
+        UpdateLineSelectionCounts();
 
         // The saved cell arguments are forwarded once, and the flag is then cleared so the same
         // click is not raised again.
@@ -188,7 +188,7 @@ public sealed partial class GradationGrid : UserControl
             cellEventRaised = false;
         }
 
-        GridInvalidator.jxa(lineGrid);
+        lineGrid.Invalidate();
     }
 
     private void HandleMaterialGridSelectionChanged(object sender, EventArgs e)
@@ -198,14 +198,14 @@ public sealed partial class GradationGrid : UserControl
             return;
         }
 
-        if (ControlEnabledChecker.mud(gridView))
+        if (gridView.GetIsLoading())
         {
             return;
         }
 
         UpdateColorPickerSelection(sender);
 
-        if (activeEditor != null && EditorCheck.lwt(activeEditor))
+        if (activeEditor != null && activeEditor.IsShown)
         {
             UpdateGradationEditor();
         }
@@ -215,8 +215,8 @@ public sealed partial class GradationGrid : UserControl
             UpdateColorPicker();
         }
 
-        ColumnSizeWriter.lcm(this);
-        GridInvalidator.jxa(gridView);
+        UpdateMaterialSelectionCount();
+        gridView.Invalidate();
 
         if (cellEventRaised)
         {
@@ -233,8 +233,8 @@ public sealed partial class GradationGrid : UserControl
         GridView grid = state as GridView;
         Dictionary<nint, Color> colors = new Dictionary<nint, Color>();
 
-        DataGridViewCell cell = grid == null ? null : CellResolver.lxv(grid);
-        int columnKind = cell == null ? ConstantProvider.GetInt(31) : CellStyleApplier2.maf(this, grid, cell.RowIndex, cell.ColumnIndex);
+        DataGridViewCell cell = grid == null ? null : grid.CurrentCell;
+        int columnKind = cell == null ? ConstantProvider.GetInt(31) : ResolveColumnKind(grid, cell.RowIndex, cell.ColumnIndex);
 
         if (columnKind == ConstantProvider.GetInt(31))
         {
@@ -245,36 +245,36 @@ public sealed partial class GradationGrid : UserControl
             RefreshPageRows(hoverColumnIndex);
         }
 
-        if (grid != null && grid == CurrentRowResolver.muj(GridBindingResolver.kxu(sheet)))
+        if (grid != null && grid == sheet.ColorPicker.Sender)
         {
-            int columnIndex = RowCountReader.lxh(GridBindingResolver.kxu(sheet));
+            int columnIndex = sheet.ColorPicker.ModifingColumnIndex;
 
             if (columnIndex > 0)
             {
                 foreach (PageNode row in grid.SelectedRows)
                 {
-                    node = CellStyleLookup2.kys(this, grid, row);
+                    node = GetRowItem(grid, row);
 
                     if (row.Cells.Count <= columnIndex)
                     {
                         continue;
                     }
 
-                    if (CellNullCheck.lyt(row.Cells[columnIndex]))
+                    if (row.Cells[columnIndex].ReadOnly)
                     {
                         continue;
                     }
 
                     // Each node keeps the colour from the first selected row that has a
                     // ColorMarker. Later rows with the same key are skipped.
-                    if (!colors.ContainsKey(ColorKeyProvider.hcs(node)))
+                    if (!colors.ContainsKey(node.NativePtr))
                     {
-                        ColorMarker marker = StyleResolver.kyy(grid[columnIndex, row.Index]) as ColorMarker;
+                        ColorMarker marker = grid[columnIndex, row.Index].Tag as ColorMarker;
 
                         if (marker != null)
                         {
-                            Color color = ColorLookupService.leq(this, marker.Color);
-                            colors[ColorKeyProvider.hcs(node)] = color;
+                            Color color = ToDisplayColor(marker.Color);
+                            colors[node.NativePtr] = color;
                         }
                     }
                 }
@@ -282,7 +282,7 @@ public sealed partial class GradationGrid : UserControl
         }
 
         // The colour map is written even when it is empty, which replaces any earlier colours.
-        ColorMapWriter.mul(GridBindingResolver.kxu(sheet), colors);
+        sheet.ColorPicker.SelectionChangeProcess(colors);
 
         // Puts the scroll position back to ScrollOffset after a cell position was found and the
         // position was moved above.
@@ -294,7 +294,7 @@ public sealed partial class GradationGrid : UserControl
 
     private void UpdateCounters()
     {
-        GridCountUpdater.kxo(GridOwnerProvider.kxm(this));
+        GetLineManager().LoadLineFormScene();
 
         // When isLoaded is true, only the grid count update above runs, and the labels and
         // rowCount keep their previous values.
@@ -303,25 +303,25 @@ public sealed partial class GradationGrid : UserControl
             return;
         }
 
-        IRootNode root = GridSourceProvider.kxq(GridOwnerProvider.kxm(this));
+        IRootNode root = GetLineManager().LineRoot;
         rowCount = 0;
         int pageCount = 0;
         int linesetCount = 0;
 
         // Each outer item is counted as one page and each inner lineset as one row. For example, 2
         // items with 3 and 4 linesets give pageCount 2 and linesetCount 7.
-        foreach (ILineNode line in RecordSource.gwg(root))
+        foreach (ILineNode line in root.Children)
         {
             pageCount++;
 
-            foreach (ILinesetNode lineset in RecordSource.gwg(line))
+            foreach (ILinesetNode lineset in line.Children)
             {
                 linesetCount++;
                 rowCount++;
             }
         }
 
-        lineCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(6246)), pageCount.ToString());
-        linesetCountLabel.Text = KeyLookup.gbh(ResourceLookup.GetText(EncodedStringTable.GetString(6263)), linesetCount.ToString());
+        lineCountLabel.Text = string.Concat(ResourceLookup.GetText(EncodedStringTable.GetString(6246)), pageCount.ToString());
+        linesetCountLabel.Text = string.Concat(ResourceLookup.GetText(EncodedStringTable.GetString(6263)), linesetCount.ToString());
     }
 }

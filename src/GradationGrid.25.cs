@@ -18,102 +18,102 @@ public sealed partial class GradationGrid : UserControl
 		// read from.
 		List<int> nodeNumbers = CollectNodeNumbers(lineGrid);
 		cellEventRaised = false;
-		TimerHelper.Stop(refreshTimer3);
-		TimerHelper.Stop(blinkTimer);
-		TimerHelper.Stop(refreshTimer2);
-		VisibilitySetter.SetVisible(statusLabel2, false);
-		GlobalStateWriter.Write(GlobalStateReader.Read());
-		DataLoader.Load();
+		refreshTimer3.Stop();
+		blinkTimer.Stop();
+		refreshTimer2.Stop();
+		statusLabel2.Visible = false;
+		Cursor.Current = Cursors.WaitCursor;
+		Application.DoEvents();
 		// Incremented on every rebuild; later clamped back to zero if it points past the last
 		// page.
 		scrollOffset += 1;
-		if (BindingPositionReader.GetPosition(columnIndexSource) != 3)
+		if (columnIndexSource.SelectedIndex != 3)
 		{
 			gridView.IsSelecting = true;
-			UpdateBeginner.Begin(UpdateTargetProvider.GetTarget(gridView));
-			List<INode> selectedNodes = NodeListFactory.Create();
-			SelectionCacheResetter.Reset();
-			foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(gridView))
+			RedrawHelper.BeginBulkUpdate(gridView.Handle);
+			List<INode> selectedNodes = new List<INode>();
+			Application.DoEvents();
+			foreach (DataGridViewRow row in gridView.SelectedRows)
 			{
-				if (RowSelectionChecker.IsSelected(row))
+				if (row.Selected)
 				{
-					NodeListWriter.Add(selectedNodes, CellStyleLookup2.GetNode(this, gridView, row));
+					selectedNodes.Add(GetRowItem(gridView, row));
 				}
 			}
 			// -1 means "no scroll position to restore", for example when the grid is empty or has
 			// no displayed cell.
 			int firstRowIndex = -1;
-			if (CountReader.GetCount(RowChildrenProvider.GetRows(gridView)) > 0 && FirstCellReader.GetFirstDisplayedCell(gridView) != null)
+			if (gridView.Rows.Count > 0 && gridView.FirstDisplayedCell != null)
 			{
-				firstRowIndex = FirstRowReader.GetFirstDisplayedRowIndex(gridView);
+				firstRowIndex = gridView.FirstDisplayedScrollingRowIndex;
 			}
 			// The current row's node is read now, because after the reset the row objects no
 			// longer exist.
-			INode currentNode = gridView.CurrentRow == null ? null : CellStyleLookup2.GetNode(this, gridView, gridView.CurrentRow);
+			INode currentNode = gridView.CurrentRow == null ? null : GetRowItem(gridView, gridView.CurrentRow);
 			ResetSheet(gridView);
-			ItemResetter.Reset(RowSourceReader.GetItems(gridView));
-			HostResetter.Reset(ControlHost.GetHost(this));
+			gridView.GetNodes().Clear();
+			GetMtlManager().LoadMtlsFromScene();
 			// Returns after the grid has already been emptied, so the grid stays cleared and the
 			// update begun above is not ended on this path.
 			if (isLoaded)
 			{
 				return;
 			}
-			HostPopulator.Populate(ControlHost.GetHost(this), selectedNodes, currentNode);
+			GetMtlManager().Select(selectedNodes, currentNode);
 			// The rows are filled as the sheet's own writes (isLoading), which no edit handler stores.
 			gridView.SetIsLoading(true);
 			LoadMaterialRows();
 			FormatRows();
 			gridView.SetIsLoading(false);
 			// A sort on materialOrderColumn is not reapplied after the refill.
-			if (SortedColumnReader.GetSortedColumn(gridView) != null && SortedColumnReader.GetSortedColumn(gridView) != materialOrderColumn)
+			if (gridView.SortedColumn != null && gridView.SortedColumn != materialOrderColumn)
 			{
-				SortByColumn(gridView, ColumnHandleProvider.GetIndex(SortedColumnReader.GetSortedColumn(gridView)), true);
+				SortByColumn(gridView, gridView.SortedColumn.Index, true);
 			}
-			SelectionClearer.Clear(gridView);
-			foreach (DataGridViewRow row in RowChildrenProvider.GetRows(gridView))
+			gridView.ClearSelection();
+			foreach (DataGridViewRow row in gridView.Rows)
 			{
-				INode node = CellStyleLookup2.GetNode(this, gridView, row);
+				INode node = GetRowItem(gridView, row);
 				if (node != null)
 				{
 					// State 2 marks a selected row and state 1 marks a linked row; every other
 					// state leaves the row untouched.
-					if (NodeStateReader.GetState(node) == 2)
+					if (node.SelectedState == 2)
 					{
-						RowSelectionSetter.SetSelected(row, true);
+						row.Selected = true;
 					}
-					else if (NodeStateReader.GetState(node) == 1)
+					else if (node.SelectedState == 1)
 					{
-						RowLinkSetter.Link(gridView, row);
+						gridView.SetCurrentRow(row);
 					}
 				}
 			}
 			// A saved index of 0 needs no restore. The upper bound guards against the refilled
 			// list being shorter than before.
-			if (firstRowIndex > 0 && firstRowIndex < CountReader.GetCount(RowChildrenProvider.GetRows(gridView)))
+			if (firstRowIndex > 0 && firstRowIndex < gridView.Rows.Count)
 			{
 				int index = firstRowIndex;
 				// Steps backwards to the nearest visible row, because the first displayed row must
 				// be a visible one. If none is found at or above the index, the scroll position is
 				// left as it is.
-				while (index >= 0 && !RowVisibilityChecker.IsVisible(RowChildSelector.GetRow(RowChildrenProvider.GetRows(gridView), index)))
+				while (index >= 0 && !gridView.Rows[index].Visible)
 				{
 					index--;
 				}
 				if (index >= 0)
 				{
-					FirstRowWriter.SetFirstDisplayedRowIndex(gridView, index);
+					gridView.FirstDisplayedScrollingRowIndex = index;
 				}
 			}
-			if (!HostStateChecker.HasState(ControlHost.GetHost(this)))
+			if (!GetMtlManager().HasSelectedMaxObject())
 			{
 				UseAccent = false;
-				BackColorSetter.SetBackColor(ApplyButton, AccentColor);
+				ApplyButton.BackColor = AccentColor;
 			}
 			gridView.IsSelecting = false;
 			// Integer division gives the last page index; for example, 25 items with pageSize 10
 			// gives (25-1)/10 = 2, so any offset above 2 resets to page 0.
-			if (ScrollOffset > (HostCountReader.GetCount(ControlHost.GetHost(this)) - 1) / pageSize)
+			if (ScrollOffset > (GetMtlManager().ZoneMax - 1) / pageSize)
 			{
 				ScrollOffset = 0;
 			}
@@ -122,19 +122,19 @@ public sealed partial class GradationGrid : UserControl
 			// The label-colour and selected-objects filters hold across the rebuild, applied as after
 			// a choice in the label-colour list.
 			ApplyRowFilters(this, EventArgs.Empty);
-			if (activeEditor != null && EditorCheck.IsOpen(activeEditor))
+			if (activeEditor != null && activeEditor.IsShown)
 			{
 				UpdateGradationEditor();
 			}
-			UpdateEnder.End(UpdateTargetProvider.GetTarget(gridView));
-			GridInvalidator.Invalidate(gridView);
-			GridInvalidator.Invalidate(this);
-			ColumnSizeWriter.Write(this);
+			RedrawHelper.EndBulkUpdate(gridView.Handle);
+			gridView.Invalidate();
+			Invalidate();
+			UpdateMaterialSelectionCount();
 			return;
 		}
 
 		lineGrid.IsSelecting = true;
-		UpdateBeginner.Begin(UpdateTargetProvider.GetTarget(lineGrid));
+		RedrawHelper.BeginBulkUpdate(lineGrid.Handle);
 		// Pending rows are prepared only once; the hasPendingRows flag keeps this from running
 		// again.
 		if (!hasPendingRows)
@@ -142,18 +142,18 @@ public sealed partial class GradationGrid : UserControl
 			SaveLineTreeState();
 		}
 		int firstSecondaryRowIndex = -1;
-		if (CountReader.GetCount(RowChildrenProvider.GetRows(lineGrid)) > 0 && FirstCellReader.GetFirstDisplayedCell(lineGrid) != null)
+		if (lineGrid.Rows.Count > 0 && lineGrid.FirstDisplayedCell != null)
 		{
-			firstSecondaryRowIndex = FirstRowReader.GetFirstDisplayedRowIndex(lineGrid);
+			firstSecondaryRowIndex = lineGrid.FirstDisplayedScrollingRowIndex;
 		}
 		ResetSheet(lineGrid);
-		ItemResetter.Reset(RowSourceReader.GetItems(lineGrid));
-		GridCountUpdater.Update(GridOwnerProvider.GetOwner(this));
+		lineGrid.GetNodes().Clear();
+		GetLineManager().LoadLineFormScene();
 		if (isLoaded)
 		{
 			return;
 		}
-		HandleCacheBuilder.Build(GridOwnerProvider.GetOwner(this), cachedHandles, formulaHandles, pendingHandles, rootHandle, cellHandles, cellHandle);
+		GetLineManager().OpenAndSelect(cachedHandles, formulaHandles, pendingHandles, rootHandle, cellHandles, cellHandle);
 		// Cleared so no stale handle survives the cache rebuild above.
 		activeHandle = IntPtr.Zero;
 		// As on the material page: the sheet's own writes, which no edit handler stores (the first
@@ -162,9 +162,9 @@ public sealed partial class GradationGrid : UserControl
 		LoadLineRows();
 		lineGrid.SetIsLoading(false);
 		// A sort on lineOrderColumn is not reapplied here.
-		if (SortedColumnReader.GetSortedColumn(lineGrid) != null && SortedColumnReader.GetSortedColumn(lineGrid) != lineOrderColumn)
+		if (lineGrid.SortedColumn != null && lineGrid.SortedColumn != lineOrderColumn)
 		{
-			SortByColumn(lineGrid, ColumnHandleProvider.GetIndex(SortedColumnReader.GetSortedColumn(lineGrid)), true);
+			SortByColumn(lineGrid, lineGrid.SortedColumn.Index, true);
 		}
 		// The expansion layout is only recomputed when the grid is not dirty; IsDirty is cleared
 		// at the end of every full rebuild.
@@ -172,30 +172,30 @@ public sealed partial class GradationGrid : UserControl
 		{
 			// A copy of the rows: the expansions below insert rows, and Mono's row enumerator stops
 			// at a changed collection.
-			foreach (PageNode row in RowChildrenProvider.GetRows(lineGrid).Cast<PageNode>().ToList())
+			foreach (PageNode row in lineGrid.Rows.Cast<PageNode>().ToList())
 			{
-				INode rowNode = CellStyleLookup2.GetNode(this, lineGrid, row);
-				if (ChildPresenceChecker.HasChildren(row))
+				INode rowNode = GetRowItem(lineGrid, row);
+				if (row.HasChildren)
 				{
-					foreach (ItemBase item in ChildRowsProvider.GetChildren(row))
+					foreach (ItemBase item in row.GetNodes())
 					{
 						PageNode child = (PageNode)(object)item;
-						if (NodeSelectionChecker.IsSelected((INode)RowTagReader.GetTag(child)) && ChildPresenceChecker.HasChildren(child) && !ExpansionChecker.IsExpanded(child))
+						if (((INode)child.Tag).IsOpen && child.HasChildren && !child.IsExpanded())
 						{
 							// A parent must be expanded before its child, or the child's expansion
 							// stays hidden.
-							if (!ExpansionChecker.IsExpanded(row))
+							if (!row.IsExpanded())
 							{
-								RowExpander.Expand(row);
+								row.Expand();
 							}
-							RowExpander.Expand(child);
+							child.Expand();
 						}
 					}
 					// Runs after the child loop, so an unselected parent collapses even if one of
 					// its children was just expanded.
-					if (!NodeSelectionChecker.IsSelected(rowNode))
+					if (!rowNode.IsOpen)
 					{
-						RowCollapser.Collapse(row);
+						row.Collapse();
 					}
 				}
 			}
@@ -207,50 +207,50 @@ public sealed partial class GradationGrid : UserControl
 		// sortColumn. A glyph of None skips the re-sort.
 		if (restoreSort && sortColumn != null)
 		{
-			SortOrder sortOrder = CellLayoutFlagReader.GetSortGlyph(CellContentReader.GetHeaderCell(ColumnLookup.GetColumn(ColumnCollectionSource.GetColumns(lineGrid), clickedColumn)));
+			SortOrder sortOrder = lineGrid.Columns[clickedColumn].HeaderCell.SortGlyphDirection;
 			if (sortOrder != SortOrder.None)
 			{
 				ListSortDirection direction = sortOrder == SortOrder.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending;
-				GridSorter.Sort(lineGrid, sortColumn, direction);
+				lineGrid.Sort(sortColumn, direction);
 			}
 		}
-		SelectionClearer.Clear(lineGrid);
+		lineGrid.ClearSelection();
 		// Linking runs before selection, so the current cell is set first; of several linked rows,
 		// the last visible one ends up current.
-		foreach (DataGridViewRow row in RowChildrenProvider.GetRows(lineGrid))
+		foreach (DataGridViewRow row in lineGrid.Rows)
 		{
-			if (NodeStateReader.GetState(CellStyleLookup2.GetNode(this, lineGrid, row)) == 1 && RowVisibilityChecker.IsVisible(row))
+			if (GetRowItem(lineGrid, row).SelectedState == 1 && row.Visible)
 			{
-				RowLinkSetter.Link(lineGrid, row);
-				CurrentCellSetter.SetCurrentCell(lineGrid, RowCellLocator.GetCell(RowCellsReader.GetCells(row), 0));
+				lineGrid.SetCurrentRow(row);
+				lineGrid.CurrentCell = row.Cells[0];
 			}
 		}
-		foreach (DataGridViewRow row in RowChildrenProvider.GetRows(lineGrid))
+		foreach (DataGridViewRow row in lineGrid.Rows)
 		{
-			if (NodeStateReader.GetState(CellStyleLookup2.GetNode(this, lineGrid, row)) == 2 && RowVisibilityChecker.IsVisible(row))
+			if (GetRowItem(lineGrid, row).SelectedState == 2 && row.Visible)
 			{
-				RowSelectionSetter.SetSelected(row, true);
+				row.Selected = true;
 			}
 		}
-		if (firstSecondaryRowIndex > 0 && firstSecondaryRowIndex < CountReader.GetCount(RowChildrenProvider.GetRows(lineGrid)))
+		if (firstSecondaryRowIndex > 0 && firstSecondaryRowIndex < lineGrid.Rows.Count)
 		{
 			int index = firstSecondaryRowIndex;
-			while (index >= 0 && !RowVisibilityChecker.IsVisible(RowChildSelector.GetRow(RowChildrenProvider.GetRows(lineGrid), index)))
+			while (index >= 0 && !lineGrid.Rows[index].Visible)
 			{
 				index--;
 			}
 			if (index >= 0)
 			{
-				FirstRowWriter.SetFirstDisplayedRowIndex(lineGrid, index);
+				lineGrid.FirstDisplayedScrollingRowIndex = index;
 			}
 		}
 		// Lets the next rebuild recompute the expansion state.
 		IsDirty = false;
 		lineGrid.IsSelecting = false;
-		UpdateEnder.End(UpdateTargetProvider.GetTarget(lineGrid));
-		GridInvalidator.Invalidate(lineGrid);
-		GridInvalidator.Invalidate(this);
-		FooterWriter.Write(this);
+		RedrawHelper.EndBulkUpdate(lineGrid.Handle);
+		lineGrid.Invalidate();
+		Invalidate();
+		UpdateLineSelectionCounts();
 	}
 
 	/// <summary>
@@ -260,13 +260,13 @@ public sealed partial class GradationGrid : UserControl
 	private void OnSortReset(object sender, EventArgs e)
 	{
 		sortColumn = null;
-		if (GridVisibilityChecker.IsVisible(gridView) && SortedColumnReader.GetSortedColumn(gridView) != null)
+		if (gridView.Visible && gridView.SortedColumn != null)
 		{
-			SortGlyphSetter.SetSortGlyph(CellContentReader.GetHeaderCell(SortedColumnReader.GetSortedColumn(gridView)), SortOrder.None);
+			gridView.SortedColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
 		}
-		if (GridVisibilityChecker.IsVisible(lineGrid) && SortedColumnReader.GetSortedColumn(lineGrid) != null)
+		if (lineGrid.Visible && lineGrid.SortedColumn != null)
 		{
-			SortGlyphSetter.SetSortGlyph(CellContentReader.GetHeaderCell(SortedColumnReader.GetSortedColumn(lineGrid)), SortOrder.None);
+			lineGrid.SortedColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
 		}
 	}
 
@@ -299,24 +299,24 @@ public sealed partial class GradationGrid : UserControl
 		{
 			return;
 		}
-		int page = BindingPositionReader.GetPosition(columnIndexSource);
+		int page = columnIndexSource.SelectedIndex;
 		GridView grid = GetPageGrid(page);
-		if (BindingPositionReader.GetPosition(Document) == 0)
+		if (Document.SelectedIndex == 0)
 		{
 			ShowAllRows(grid);
 		}
-		else if (BindingPositionReader.GetPosition(Document) == ListCountReader.GetCount(CellStyleLookup.GetList(Document)) - 1)
+		else if (Document.SelectedIndex == Document.Items.Count - 1)
 		{
-			int columnIndex = ColumnHandleProvider.GetIndex(GetLabelColorColumn(page));
-			DataGridViewCellEventArgs args = CellEventArgsFactory.Create(columnIndex, grid.CurrentRow == null ? -1 : ColumnHandleProvider.GetIndex(grid.CurrentRow));
+			int columnIndex = GetLabelColorColumn(page).Index;
+			DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(columnIndex, grid.CurrentRow == null ? -1 : grid.CurrentRow.Index);
 			OpenColorPicker(grid, args);
-			if (PageNumber < ListCountReader.GetCount(CellStyleLookup.GetList(Document)))
+			if (PageNumber < Document.Items.Count)
 			{
 				// The handler is detached while the position is moved back, so restoring the
 				// position does not re-enter OnLabelColorIndexChanged.
-				ItemsHandlerSetter.Detach(Document, new EventHandler(OnLabelColorIndexChanged));
-				ControlBinder.SetPosition(Document, PageNumber);
-				EventAttacher.Attach(Document, new EventHandler(OnLabelColorIndexChanged));
+				Document.SelectedIndexChanged -= new EventHandler(OnLabelColorIndexChanged);
+				Document.SelectedIndex = PageNumber;
+				Document.SelectedIndexChanged += new EventHandler(OnLabelColorIndexChanged);
 			}
 		}
 		else if (page == 3)
@@ -324,43 +324,43 @@ public sealed partial class GradationGrid : UserControl
 			// A colour starts from all rows, so the rows an earlier colour hid are listed again.
 			ShowAllRows(grid);
 			BindingPositionReader.GetPosition(Document);
-			Color targetColor = (Color)BindingCurrentReader.GetCurrent(Document);
-			foreach (ItemBase item in RowSourceReader.GetItems(lineGrid))
+			Color targetColor = (Color)Document.SelectedItem;
+			foreach (ItemBase item in lineGrid.GetNodes())
 			{
 				PageNode row = (PageNode)(object)item;
 				// A parent row stays visible only if at least one of its children matches the
 				// colour.
 				bool hideRow = true;
-				foreach (ItemBase childItem in ChildRowsProvider.GetChildren(row))
+				foreach (ItemBase childItem in row.GetNodes())
 				{
 					PageNode child = (PageNode)(object)childItem;
-					ILinesetNode linesetNode = (ILinesetNode)RowTagReader.GetTag(child);
-					Color color = PositionCalculator.GetColor(FontLookup.Get(sheet), ValueUnwrapper.Unwrap(ValueWrapperReader.Read(BindingResolver.Resolve(linesetNode))));
+					ILinesetNode linesetNode = (ILinesetNode)child.Tag;
+					Color color = sheet.GammaConverter.Convert(linesetNode.Lineset.UserDef.Label);
 					if (!color.Equals(targetColor))
 					{
 						// The grandchildren of an expanded child are hidden explicitly, so they
 						// are not left showing under a hidden child.
-						if (ExpansionChecker.IsExpanded(child))
+						if (child.IsExpanded())
 						{
-							foreach (ItemBase grandChild in ChildRowsProvider.GetChildren(child))
+							foreach (ItemBase grandChild in child.GetNodes())
 							{
-								RowVisibilitySetter.SetVisible((PageNode)(object)grandChild, false);
+								((PageNode)(object)grandChild).Visible = false;
 							}
 						}
-						RowVisibilitySetter.SetVisible(child, false);
+						child.Visible = false;
 					}
 					else
 					{
-						if (RowOwnerReader.GetOwner(child) != null)
+						if (child.GetParentNode() != null)
 						{
-							ShowWithAncestors(RowOwnerReader.GetOwner(child));
+							ShowWithAncestors(child.GetParentNode());
 						}
 						hideRow = false;
 					}
 				}
 				if (hideRow)
 				{
-					RowVisibilitySetter.SetVisible(row, false);
+					row.Visible = false;
 				}
 			}
 		}
@@ -368,22 +368,22 @@ public sealed partial class GradationGrid : UserControl
 		{
 			ShowAllRows(grid);
 			BindingPositionReader.GetPosition(Document);
-			Color targetColor = (Color)BindingCurrentReader.GetCurrent(Document);
-			foreach (DataGridViewRow row in RowChildrenProvider.GetRows(gridView))
+			Color targetColor = (Color)Document.SelectedItem;
+			foreach (DataGridViewRow row in gridView.Rows)
 			{
-				IMtlNode material = (IMtlNode)(object)CellStyleLookup2.GetNode(this, gridView, row);
+				IMtlNode material = (IMtlNode)(object)GetRowItem(gridView, row);
 				if (material != null)
 				{
-					Color color = PositionCalculator.GetColor(FontLookup.Get(sheet), ValueUnwrapper.Unwrap(ItemHandleReader.GetHandle(material)));
+					Color color = sheet.GammaConverter.Convert(material.UserDef.Label);
 					if (!color.Equals(targetColor))
 					{
-						RowVisibilitySetter.SetVisible(row, false);
+						row.Visible = false;
 					}
 				}
 			}
 		}
 		// Records the current entry, which the custom choice later returns the list to.
-		PageNumber = BindingPositionReader.GetPosition(Document);
+		PageNumber = Document.SelectedIndex;
 	}
 
 	private void OnIdle(object sender, EventArgs e)
@@ -392,41 +392,41 @@ public sealed partial class GradationGrid : UserControl
 
 	private void OnLabelColorIndexChanged(object sender, EventArgs e)
 	{
-		int page = BindingPositionReader.GetPosition(columnIndexSource);
+		int page = columnIndexSource.SelectedIndex;
 		// Any entry except the last returns: ApplyRowFilters filters the rows once the choice is committed.
-		if (BindingPositionReader.GetPosition(Document) != ListCountReader.GetCount(CellStyleLookup.GetList(Document)) - 1)
+		if (Document.SelectedIndex != Document.Items.Count - 1)
 		{
 			return;
 		}
 		GridView grid = GetPageGrid(page);
 		DataGridViewColumn column = GetLabelColorColumn(page);
-		List<DataGridViewRow> selectedRows = RowListFactory.Create();
-		foreach (DataGridViewRow row in GridSelectionSource.GetSelectedRows(grid))
+		List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
+		foreach (DataGridViewRow row in grid.SelectedRows)
 		{
-			RowListWriter.Add(selectedRows, row);
+			selectedRows.Add(row);
 		}
 		// Rows are ordered by index so the fallback below picks a stable first row.
 		selectedRows = selectedRows.OrderBy<DataGridViewRow, int>(row => row.Index).ToList();
-		int columnIndex = ColumnHandleProvider.GetIndex(column);
+		int columnIndex = column.Index;
 		int rowIndex;
-		if (CollectionCountReader.GetCount(GridSelectionSource.GetSelectedRows(grid)) != 0)
+		if (grid.SelectedRows.Count != 0)
 		{
-			rowIndex = grid.CurrentRow == null ? ColumnHandleProvider.GetIndex(RowListReader.GetAt(selectedRows, 0)) : ColumnHandleProvider.GetIndex(grid.CurrentRow);
+			rowIndex = grid.CurrentRow == null ? selectedRows[0].Index : grid.CurrentRow.Index;
 		}
 		else
 		{
 			rowIndex = -1;
 		}
-		DataGridViewCellEventArgs args = CellEventArgsFactory.Create(columnIndex, rowIndex);
+		DataGridViewCellEventArgs args = new DataGridViewCellEventArgs(columnIndex, rowIndex);
 		OpenColorPicker(grid, args);
 		// Detach, set and attach keep the restore of PageNumber from raising this handler again.
-		ItemsHandlerSetter.Detach(Document, new EventHandler(OnLabelColorIndexChanged));
-		ControlBinder.SetPosition(Document, PageNumber);
-		EventAttacher.Attach(Document, new EventHandler(OnLabelColorIndexChanged));
+		Document.SelectedIndexChanged -= new EventHandler(OnLabelColorIndexChanged);
+		Document.SelectedIndex = PageNumber;
+		Document.SelectedIndexChanged += new EventHandler(OnLabelColorIndexChanged);
 	}
 
 	private void OnColumnAdded(object sender, DataGridViewColumnEventArgs e)
 	{
-		ColumnSortModeSetter.Set(ColumnEventReader.GetColumn(e), ConstantProvider.GetFloat(22));
+		e.Column.FillWeight = ConstantProvider.GetFloat(22);
 	}
 }

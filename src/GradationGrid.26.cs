@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using System;
 
 public sealed partial class GradationGrid : UserControl
 {
@@ -8,85 +9,85 @@ public sealed partial class GradationGrid : UserControl
     void HandleSortCompare(object sender, DataGridViewSortCompareEventArgs e)
     {
         GridView grid = (GridView)sender;
-        csa.msy(e, true);
+        e.Handled = true;
 
-        PageNode row1 = (PageNode)RowChildSelector.jek(RowChildrenProvider.lgl(grid), ctj.mvr(e));
-        PageNode row2 = (PageNode)RowChildSelector.jek(RowChildrenProvider.lgl(grid), ctk.mvt(e));
-        List<PageNode> path1 = bfs.jug();
-        List<PageNode> path2 = bfs.jug();
+        PageNode row1 = (PageNode)grid.Rows[e.RowIndex1];
+        PageNode row2 = (PageNode)grid.Rows[e.RowIndex2];
+        List<PageNode> path1 = new List<PageNode>();
+        List<PageNode> path2 = new List<PageNode>();
 
         // Build each row's ancestor chain from the row itself upward, stopping once the node's
         // parent has no parent, so the topmost node stored is a child of the root and the root
         // itself is never added.
         while (true)
         {
-            bgm.jvu(path1, row1);
-            if (bdj.jpo(bdj.jpo(row1)) == null)
+            path1.Add(row1);
+            if (row1.GetParentNode().GetParentNode() == null)
             { break; }
-            row1 = bdj.jpo(row1);
+            row1 = row1.GetParentNode();
         }
         while (true)
         {
-            bgm.jvu(path2, row2);
-            if (bdj.jpo(bdj.jpo(row2)) == null)
+            path2.Add(row2);
+            if (row2.GetParentNode().GetParentNode() == null)
             { break; }
-            row2 = bdj.jpo(row2);
+            row2 = row2.GetParentNode();
         }
 
         // Compare the two chains only as deep as the shorter one goes. A chain of 3 against one of
         // 5 checks 3 levels.
-        int count = ctl.mvv(path1) < ctl.mvv(path2) ? ctl.mvv(path1) : ctl.mvv(path2);
+        int count = path1.Count < path2.Count ? path1.Count : path2.Count;
         for (int level = 0; level < count; level++)
         {
             // Walk the chains from the top level down, because each list holds the row first and
             // its top-level ancestor last.
-            PageNode node1 = ctm.mvx(path1, ctl.mvv(path1) - level - 1);
-            PageNode node2 = ctm.mvx(path2, ctl.mvv(path2) - level - 1);
-            int sortColumnIndex = ColumnHandleProvider.jsy(ctn.mvz(e));
+            PageNode node1 = path1[path1.Count - level - 1];
+            PageNode node2 = path2[path2.Count - level - 1];
+            int sortColumnIndex = e.Column.Index;
 
             int result = CompareCells(sender,
-                RowCellLocator.jfg(RowItemLookup.jfe(node1), sortColumnIndex),
-                RowCellLocator.jfg(RowItemLookup.jfe(node2), sortColumnIndex));
+                node1.Cells[sortColumnIndex],
+                node2.Cells[sortColumnIndex]);
 
             // On a tie in the sorted column, fall back to a second column chosen by mode, then to
             // a text column.
             if (result == 0)
             {
-                int mode = bie.jze(columnIndexSource);
-                int column = mode == ConstantProvider.GetInt(3) ? ColumnHandleProvider.jsy(lineTreeColumn) : ColumnHandleProvider.jsy(materialTreeColumn);
+                int mode = columnIndexSource.SelectedIndex;
+                int column = mode == ConstantProvider.GetInt(3) ? lineTreeColumn.Index : materialTreeColumn.Index;
                 result = CompareCells(sender,
-                    RowCellLocator.jfg(RowItemLookup.jfe(node1), column),
-                    RowCellLocator.jfg(RowItemLookup.jfe(node2), column));
+                    node1.Cells[column],
+                    node2.Cells[column]);
 
                 if (result == 0)
                 {
-                    column = mode == ConstantProvider.GetInt(3) ? ColumnHandleProvider.jsy(lineOrderColumn) : ColumnHandleProvider.jsy(materialOrderColumn);
-                    string str1 = ButtonValueReader.mcy(CellValueReader.lyd(RowCellLocator.jfg(RowItemLookup.jfe(node1), column)));
-                    string str2 = ButtonValueReader.mcy(CellValueReader.lyd(RowCellLocator.jfg(RowItemLookup.jfe(node2), column)));
-                    result = cps.moi(str1, str2);
+                    column = mode == ConstantProvider.GetInt(3) ? lineOrderColumn.Index : materialOrderColumn.Index;
+                    string str1 = Convert.ToString(node1.Cells[column].Value);
+                    string str2 = Convert.ToString(node2.Cells[column].Value);
+                    result = string.Compare(str1, str2);
                 }
             }
 
             if (result != 0)
             {
-                ctp.mwd(e, result);
+                e.SortResult = result;
                 return;
             }
 
             // Once the two nodes at this level differ, deeper levels cannot decide the order, so
             // the loop stops and the depth comparison below decides.
-            if (asu.iuk(node1) != asu.iuk(node2))
+            if (node1.NodeId != node2.NodeId)
             { break; }
         }
 
         //行間の並び替え
-        if (ctq.mwf(grid) != SortOrder.Ascending)
+        if (grid.SortOrder != SortOrder.Ascending)
         {
-            ctp.mwd(e, ctl.mvv(path2) - ctl.mvv(path1));
+            e.SortResult = path2.Count - path1.Count;
         }
         else
         {
-            ctp.mwd(e, ctl.mvv(path1) - ctl.mvv(path2));
+            e.SortResult = path1.Count - path2.Count;
         }
     }
     #endregion
@@ -98,11 +99,11 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     int CompareCells(object sender, DataGridViewCell cell1, DataGridViewCell cell2)
     {
-        int columnKind = CellStyleApplier2.maf(this, sender, CellRowIndexReader.mce(cell1), CellColumnIndexReader.mcg(cell1));
+        int columnKind = ResolveColumnKind(sender, cell1.RowIndex, cell1.ColumnIndex);
         GridView grid = (GridView)sender;
         DataGridView
             dataGridView = (DataGridView)sender;
-        bool ascending = ctq.mwf(grid) == SortOrder.Ascending;
+        bool ascending = grid.SortOrder == SortOrder.Ascending;
         int
             compare;
 
@@ -110,25 +111,25 @@ public sealed partial class GradationGrid : UserControl
         {
             case 0:
                 {
-                    INode item1 = CellStyleLookup2.kys(this, grid, RowChildSelector.jek(bsb.ksy(dataGridView), CellRowIndexReader.mce(cell1)));
-                    INode item2 = CellStyleLookup2.kys(this, grid, RowChildSelector.jek(bsb.ksy(dataGridView), CellRowIndexReader.mce(cell2)));
+                    INode item1 = GetRowItem(grid, dataGridView.Rows[cell1.RowIndex]);
+                    INode item2 = GetRowItem(grid, dataGridView.Rows[cell2.RowIndex]);
 
                     // A kind-7 item is placed before a kind-3 item when ascending and after it
                     // when descending, whatever their text.
                     if (item1 != null && item2 != null)
                     {
-                        if (ResultInspector.gxs(item1) == ConstantProvider.GetInt(7) && ResultInspector.gxs(item2) == ConstantProvider.GetInt(3))
+                        if (item1.NType == ConstantProvider.GetInt(7) && item2.NType == ConstantProvider.GetInt(3))
                         {
                             return ascending ? -1 : 1;
                         }
-                        if (ResultInspector.gxs(item2) == ConstantProvider.GetInt(7) && ResultInspector.gxs(item1) == ConstantProvider.GetInt(3))
+                        if (item2.NType == ConstantProvider.GetInt(7) && item1.NType == ConstantProvider.GetInt(3))
                         {
                             return ascending ? 1 : -1;
                         }
                     }
 
-                    string str1 = ButtonValueReader.mcy(CellValueReader.lyd(cell1)), str2 = ButtonValueReader.mcy(CellValueReader.lyd(cell2));
-                    compare = cps.moi(str1, str2);
+                    string str1 = Convert.ToString(cell1.Value), str2 = Convert.ToString(cell2.Value);
+                    compare = string.Compare(str1, str2);
                     // When either row has no item, the text order is final and no index tiebreak
                     // applies.
                     if (item1 == null)
@@ -139,13 +140,13 @@ public sealed partial class GradationGrid : UserControl
                         return compare;
                     // On equal text, the difference of the two items' indices keeps the order
                     // stable.
-                    return ctt.mwl(cqr.mqg(item1)) - ctt.mwl(cqr.mqg(item2));
+                    return Convert.ToInt32(item1.No) - Convert.ToInt32(item2.No);
                 }
             case 2:
                 {
                     // An empty cell counts as mode 0, so it sorts together with mode 0.
-                    int mode1 = CellValueReader.lyd(cell1) == null ? 0 : BlendModeReader.mck(CellValueReader.lyd(cell1));
-                    int mode2 = CellValueReader.lyd(cell2) == null ? 0 : BlendModeReader.mck(CellValueReader.lyd(cell2));
+                    int mode1 = cell1.Value == null ? 0 : Convert.ToInt32(cell1.Value);
+                    int mode2 = cell2.Value == null ? 0 : Convert.ToInt32(cell2.Value);
                     return mode1 - mode2;
                 }
             case 3:
@@ -153,16 +154,16 @@ public sealed partial class GradationGrid : UserControl
                     // An empty cell counts as the constant below. Columns flagged by cpa are read
                     // through font metrics from the cell's text, and all others through the value
                     // directly.
-                    double value1 = CellValueReader.lyd(cell1) == null
+                    double value1 = cell1.Value == null
                         ? ConstantProvider.GetDouble(0)
-                        : cpa.mmy(this, CellColumnIndexReader.mcg(cell1))
-                            ? ValueComputer.mim(FontMetricsReader.lpb(sheet), ButtonValueReader.mcy(CellValueReader.lyd(cell1)))
-                            : ValueExtractor.mci(CellValueReader.lyd(cell1));
-                    double value2 = CellValueReader.lyd(cell2) == null
+                        : IsUnitColumn(cell1.ColumnIndex)
+                            ? sheet.UnitConverter.ParseValue(Convert.ToString(cell1.Value))
+                            : Convert.ToDouble(cell1.Value);
+                    double value2 = cell2.Value == null
                         ? ConstantProvider.GetDouble(0)
-                        : cpa.mmy(this, CellColumnIndexReader.mcg(cell2))
-                            ? ValueComputer.mim(FontMetricsReader.lpb(sheet), ButtonValueReader.mcy(CellValueReader.lyd(cell2)))
-                            : ValueExtractor.mci(CellValueReader.lyd(cell2));
+                        : IsUnitColumn(cell2.ColumnIndex)
+                            ? sheet.UnitConverter.ParseValue(Convert.ToString(cell2.Value))
+                            : Convert.ToDouble(cell2.Value);
                     // Explicit less-than tests are used instead of subtracting, so fractional
                     // differences are not lost to truncation and the result is always -1, 0 or 1.
                     if (value1 < value2) { return -1; }
@@ -171,37 +172,37 @@ public sealed partial class GradationGrid : UserControl
                 }
             case 5:
                 {
-                    ColorMarker marker1 = (ColorMarker)StyleResolver.kyy(cell1);
-                    ColorMarker marker2 = (ColorMarker)StyleResolver.kyy(cell2);
+                    ColorMarker marker1 = (ColorMarker)cell1.Tag;
+                    ColorMarker marker2 = (ColorMarker)cell2.Tag;
                     // A missing marker becomes Color.Empty, which the colour comparer orders
                     // separately.
-                    Color color1 = marker1 == null ? Color.Empty : ColorLookupService.leq(this, marker1.Color);
-                    Color color2 = marker2 == null ? Color.Empty : ColorLookupService.leq(this, marker2.Color);
+                    Color color1 = marker1 == null ? Color.Empty : ToDisplayColor(marker1.Color);
+                    Color color2 = marker2 == null ? Color.Empty : ToDisplayColor(marker2.Color);
                     return CompareColors(color1, color2);
                 }
             case 6:
                 {
-                    IMapSetting map1 = (IMapSetting)StyleResolver.kyy(CellAccessor.lxn(dataGridView, CellColumnIndexReader.mcg(cell1), CellRowIndexReader.mce(cell1)));
-                    IMapSetting map2 = (IMapSetting)StyleResolver.kyy(CellAccessor.lxn(dataGridView, CellColumnIndexReader.mcg(cell2), CellRowIndexReader.mce(cell2)));
+                    IMapSetting map1 = (IMapSetting)dataGridView[cell1.ColumnIndex, cell1.RowIndex].Tag;
+                    IMapSetting map2 = (IMapSetting)dataGridView[cell2.ColumnIndex, cell2.RowIndex].Tag;
 
                     // Set maps come first when ascending, and two unset maps are equal no matter
                     // what text they show. Only two set maps are compared by text.
                     if (map1 != null && map2 != null)
                     {
-                        if (cry.msu(map1) && !cry.msu(map2))
+                        if (map1.HasTexmap() && !map2.HasTexmap())
                         {
                             return ascending ? -1 : 1;
                         }
-                        if (!cry.msu(map1) && cry.msu(map2))
+                        if (!map1.HasTexmap() && map2.HasTexmap())
                         {
                             return ascending ? 1 : -1;
                         }
-                        if (!cry.msu(map1) && !cry.msu(map2))
+                        if (!map1.HasTexmap() && !map2.HasTexmap())
                         {
                             return 0;
                         }
-                        string str1 = ButtonValueReader.mcy(CellValueReader.lyd(cell1)), str2 = ButtonValueReader.mcy(CellValueReader.lyd(cell2));
-                        return cps.moi(str1, str2);
+                        string str1 = Convert.ToString(cell1.Value), str2 = Convert.ToString(cell2.Value);
+                        return string.Compare(str1, str2);
                     }
                     // A cell with a map setting sorts before a cell without one when ascending,
                     // and after it when descending.
@@ -217,28 +218,28 @@ public sealed partial class GradationGrid : UserControl
                 }
             case 7:
                 {
-                    IMtlNode mtl1 = (IMtlNode)CellStyleLookup2.kys(this, grid, RowChildSelector.jek(bsb.ksy(dataGridView), CellRowIndexReader.mce(cell1)));
-                    IMtlNode mtl2 = (IMtlNode)CellStyleLookup2.kys(this, grid, RowChildSelector.jek(bsb.ksy(dataGridView), CellRowIndexReader.mce(cell2)));
+                    IMtlNode mtl1 = (IMtlNode)GetRowItem(grid, dataGridView.Rows[cell1.RowIndex]);
+                    IMtlNode mtl2 = (IMtlNode)GetRowItem(grid, dataGridView.Rows[cell2.RowIndex]);
                     // A row with no material gets a fresh empty zone list, so the zone comparer
                     // never receives null.
-                    List<IZone> zones1 = mtl1 == null ? ZoneListCreator.hwo() : ZoneListReader.hus(TitleKeyReader.htc(RowIndexReader.lgr(mtl1)));
-                    List<IZone> zones2 = mtl2 == null ? ZoneListCreator.hwo() : ZoneListReader.hus(TitleKeyReader.htc(RowIndexReader.lgr(mtl2)));
+                    List<IZone> zones1 = mtl1 == null ? new List<IZone>() : mtl1.MtlBasic.ZoneList.ZoneList;
+                    List<IZone> zones2 = mtl2 == null ? new List<IZone>() : mtl2.MtlBasic.ZoneList.ZoneList;
                     return CompareZoneLists(zones1, zones2);
                 }
             default:
                 {
-                    string str1 = ButtonValueReader.mcy(CellValueReader.lyd(cell1)), str2 = ButtonValueReader.mcy(CellValueReader.lyd(cell2));
+                    string str1 = Convert.ToString(cell1.Value), str2 = Convert.ToString(cell2.Value);
                     // A cell whose text passes bbs.jmg is placed after other cells when ascending
                     // and before them when descending.
-                    if (!bbs.jmg(str1) && bbs.jmg(str2))
+                    if (!string.IsNullOrEmpty(str1) && string.IsNullOrEmpty(str2))
                     {
                         return ascending ? -1 : 1;
                     }
-                    if (bbs.jmg(str1) && !bbs.jmg(str2))
+                    if (string.IsNullOrEmpty(str1) && !string.IsNullOrEmpty(str2))
                     {
                         return ascending ? 1 : -1;
                     }
-                    return cps.moi(str1, str2);
+                    return string.Compare(str1, str2);
                 }
         }
     }
@@ -251,18 +252,18 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     int CompareZoneLists(List<IZone> zones1, List<IZone> zones2)
     {
-        for (int i = 0; i < ZoneCountReader2.hwm(zones1) && i < ZoneCountReader2.hwm(zones2); i++)
+        for (int i = 0; i < zones1.Count && i < zones2.Count; i++)
         {
-            if (ValueTransform.kow(ZoneParamsLookup.huu(zones1, i)) != ValueTransform.kow(ZoneParamsLookup.huu(zones2, i)))
+            if (zones1[i].Start != zones2[i].Start)
             {
-                return (ValueTransform.kow(ZoneParamsLookup.huu(zones1, i)) < ValueTransform.kow(ZoneParamsLookup.huu(zones2, i))) ? -1 : 1;
+                return (zones1[i].Start < zones2[i].Start) ? -1 : 1;
             }
-            if (EndValueConverter.kpe(ZoneParamsLookup.huu(zones1, i)) != EndValueConverter.kpe(ZoneParamsLookup.huu(zones2, i)))
+            if (zones1[i].End != zones2[i].End)
             {
-                return (EndValueConverter.kpe(ZoneParamsLookup.huu(zones1, i)) < EndValueConverter.kpe(ZoneParamsLookup.huu(zones2, i))) ? -1 : 1;
+                return (zones1[i].End < zones2[i].End) ? -1 : 1;
             }
         }
-        return ZoneCountReader2.hwm(zones1) - ZoneCountReader2.hwm(zones2);
+        return zones1.Count - zones2.Count;
     }
     /// <summary>
     /// Colours flagged by ctu.mwn come first, and two flagged colours are equal. Next, colours with
@@ -272,18 +273,18 @@ public sealed partial class GradationGrid : UserControl
     public int CompareColors(Color color1, Color color2)
     {
         // Colours are passed by ref only for the helper calls; this method never changes them.
-        if (ctu.mwn(ref color1) && ctu.mwn(ref color2)) { return 0; }
-        if (ctu.mwn(ref color1)) { return -1; }
-        if (ctu.mwn(ref color2)) { return 1; }
+        if (color1.IsEmpty && color2.IsEmpty) { return 0; }
+        if (color1.IsEmpty) { return -1; }
+        if (color2.IsEmpty) { return 1; }
 
-        float s1 = ctv.mwp(ref color1);
-        float s2 = ctv.mwp(ref color2);
+        float s1 = color1.GetSaturation();
+        float s2 = color2.GetSaturation();
 
         if (s1 <= ConstantProvider.GetFloat(6) && ConstantProvider.GetFloat(6) < s2) { return -1; }
         if (ConstantProvider.GetFloat(6) < s1 && s2 <= ConstantProvider.GetFloat(6)) { return 1; }
 
-        float h1 = cbr.lmf(ref color1);
-        float h2 = cbr.lmf(ref color2);
+        float h1 = color1.GetHue();
+        float h2 = color2.GetHue();
 
         if (h1 < h2) { return -1; }
         if (h2 < h1) { return 1; }
@@ -291,8 +292,8 @@ public sealed partial class GradationGrid : UserControl
         if (s1 < s2) { return -1; }
         if (s2 < s1) { return 1; }
 
-        float b1 = cbq.lmd(ref color1);
-        float b2 = cbq.lmd(ref color2);
+        float b1 = color1.GetBrightness();
+        float b2 = color2.GetBrightness();
 
         if (b1 < b2) { return -1; }
         if (b2 < b1) { return 1; }
@@ -305,18 +306,18 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     bool IsAscendingFirstColumn(int column)
     {
-        if (bie.jze(columnIndexSource) != ConstantProvider.GetInt(3))
+        if (columnIndexSource.SelectedIndex != ConstantProvider.GetInt(3))
         {
-            if (column == ColumnHandleProvider.jsy(materialTreeColumn)) { return true; }
+            if (column == materialTreeColumn.Index) { return true; }
             foreach (var amountSlotColumn in amountColumns)
             {
-                if (column == ColumnHandleProvider.jsy(amountSlotColumn)) { return true; }
+                if (column == amountSlotColumn.Index) { return true; }
             }
         }
         else
         {
-            if (column == ColumnHandleProvider.jsy(lineTreeColumn)) { return true; }
-            else if (column == ColumnHandleProvider.jsy(linesetIdColumn)) { return true; }
+            if (column == lineTreeColumn.Index) { return true; }
+            else if (column == linesetIdColumn.Index) { return true; }
         }
         return false;
     }
@@ -326,9 +327,9 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     bool IsZoneColumn(int column)
     {
-        if (ColumnHandleProvider.jsy(labelColumns[0]) <= column)
+        if (labelColumns[0].Index <= column)
         {
-            if (column <= ColumnHandleProvider.jsy(buttonColumns[rowCount2 - 1])) { return true; }
+            if (column <= buttonColumns[rowCount2 - 1].Index) { return true; }
         }
         return false;
     }

@@ -315,7 +315,7 @@ public sealed partial class GradationGrid : UserControl
         GridView grid = lineGrid;
         grid.EndEdit();
         grid.Parent.SuspendLayout();
-        DataLoader.Load();
+        Application.DoEvents();
         // The scene selection is synced only when the modifier keys under this mask are not held.
         if (((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0)
         {
@@ -365,7 +365,7 @@ public sealed partial class GradationGrid : UserControl
         GridView grid = lineGrid;
         grid.EndEdit();
         grid.Parent.SuspendLayout();
-        DataLoader.Load();
+        Application.DoEvents();
         List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
         // The selection and current row are captured before resyncing so they can be restored
         // after the sort reorders the rows.

@@ -3,37 +3,37 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using System.ComponentModel;
 
 public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 {
     private void OnRemoveRowsClick(object sender, EventArgs e)
     {
-        int gridIndex = ColumnIndexReader.Read(columnIndexSource);
+        int gridIndex = columnIndexSource.SelectedIndex;
         GridView grid = GetPageGrid(gridIndex);
         int columnIndex = gridIndex == ConstantProvider.GetInt(3)
-            ? ColumnHandleProvider.IndexOf(lineTreeColumn)
-            : ColumnHandleProvider.IndexOf(materialTreeColumn);
+            ? lineTreeColumn.Index
+            : materialTreeColumn.Index;
         // The selected rows are copied before the current cell moves, because setting CurrentCell
         // in a DataGridView resets the selection. They are reselected afterwards.
         List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
         if (grid.CurrentRow != null)
         {
-            foreach (DataGridViewRow row in GridSelectionSource.SelectedRows(grid))
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 selectedRows.Add(row);
             }
             // IsSelecting stays true while the current cell and selection are rewritten, and is
             // cleared only after every copied row is selected again.
             grid.IsSelecting = true;
-            GridFlagWriter.Set(grid, true);
-            CellBindingWriter.Write(ViewModelReader.Read(CellResolver.Resolve(grid)),
-                ColorFactory2.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97)));
+            grid.SetInputLocked(true);
+            grid.CurrentCell.Style.ForeColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
             // The new current cell stays in the current row but moves to the column chosen above,
             // which depends on which grid was resolved.
-            CurrentCellWriter.Set(grid, RowCellLocator.At(RowCellsReader.Cells(grid.CurrentRow), columnIndex));
+            grid.CurrentCell = grid.CurrentRow.Cells[columnIndex];
             foreach (DataGridViewRow row in selectedRows)
             {
-                RowSelectionSetter.SetSelected(row, true);
+                row.Selected = true;
             }
             grid.IsSelecting = false;
         }
@@ -41,35 +41,35 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
     private void OnScrolled(object sender, ScrollEventArgs e)
     {
-        GridEditEnder.EndEdit(sender as GridView);
+        (sender as GridView).EndEdit();
     }
 
     private void OnColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
     {
         // The secondary grid is moved back to its own offset on Y, while its X, width and height
         // are kept.
-        Rectangle bounds = BoundsReader.Read(lineGrid);
-        RectYWriter.SetY(ref bounds, OffsetReader.Read(lineGrid));
-        BoundsWriter.Write(lineGrid, bounds);
+        Rectangle bounds = lineGrid.Bounds;
+        bounds.Y = lineGrid.Bottom;
+        lineGrid.Bounds = bounds;
     }
 
     private void OnGridResized(object sender, EventArgs e)
     {
-        Rectangle bounds = BoundsReader.Read(lineGrid);
-        RectYWriter.SetY(ref bounds, OffsetReader.Read(lineGrid));
-        BoundsWriter.Write(lineGrid, bounds);
+        Rectangle bounds = lineGrid.Bounds;
+        bounds.Y = lineGrid.Bottom;
+        lineGrid.Bounds = bounds;
         // After a resize the grid is also redrawn, which a column-width change does not do.
-        GridRefresher.Refresh(lineGrid);
+        lineGrid.Refresh();
     }
 
     private void OnClearClick(object sender, EventArgs e)
     {
-        GridRefresher.Refresh(gridView);
+        gridView.Refresh();
     }
 
     private void OnKeyDownPreview(object sender, KeyEventArgs e)
     {
-        KeyPressSuppressor.Set(e, true);
+        e.SuppressKeyPress = true;
     }
 
     public void ClearState()
@@ -94,13 +94,13 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     {
         // A mouse press on either grid commits pending edits in both grids, so a value typed in
         // one is not lost when focus moves to the other.
-        GridEditCommitter.Commit(gridView);
-        GridEditCommitter.Commit(lineGrid);
+        gridView.Update();
+        lineGrid.Update();
     }
 
     private void OnMouseUpGrid(object sender, MouseEventArgs e)
     {
-        GridEditEnder.EndEdit(lineGrid);
+        lineGrid.EndEdit();
     }
 
     private void OnPreviousPageClick(object sender, EventArgs e)
@@ -118,23 +118,23 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         GridView grid = (GridView)sender;
         // For either of these two keys the grid's default handling is cancelled and the key press
         // is swallowed.
-        if ((int)KeyCodeReader.Read(e) == ConstantProvider.GetInt(10) || (int)KeyCodeReader.Read(e) == ConstantProvider.GetInt(57))
+        if ((int)e.KeyCode == ConstantProvider.GetInt(10) || (int)e.KeyCode == ConstantProvider.GetInt(57))
         {
-            KeyHandledWriter.Set(e, true);
-            KeyPressSuppressor.Set(e, true);
+            e.Handled = true;
+            e.SuppressKeyPress = true;
         }
-        if (PrimaryModifierChecker.IsDown(e))
+        if (e.Control)
         {
-            Keys key = KeyCodeReader.Read(e);
+            Keys key = e.KeyCode;
             if ((int)key == ConstantProvider.GetInt(174))
             {
                 // The pending edit is committed only if ending it succeeded. Otherwise the grid
                 // stays in edit mode and nothing is written.
-                if (GridEditEnder.EndEdit(grid))
+                if (grid.EndEdit())
                 {
-                    GridEditCommitter.Commit(grid);
+                    grid.Update();
                 }
-                if (FocusReader.IsFocused(gridView))
+                if (gridView.Focused)
                 {
                     gridView.IsSelecting = true;
                 }
@@ -144,50 +144,50 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 }
                 // Every row of the grid that raised the key is selected while the focused grid has
                 // IsSelecting set.
-                foreach (DataGridViewRow row in RowChildrenProvider.Rows(grid))
+                foreach (DataGridViewRow row in grid.Rows)
                 {
-                    RowSelectionSetter.SetSelected(row, true);
+                    row.Selected = true;
                 }
                 // Row 0 is deselected here and selected again only after IsSelecting is cleared.
                 // That way the last selection change of the select-all happens with the flag off,
                 // and only when the grid has at least one row.
-                if (FocusReader.IsFocused(gridView) && CountReader.Count(RowChildrenProvider.Rows(gridView)) > 0)
+                if (gridView.Focused && gridView.Rows.Count > 0)
                 {
-                    RowSelectionSetter.SetSelected(RowChildSelector.At(RowChildrenProvider.Rows(gridView), 0), false);
+                    gridView.Rows[0].Selected = false;
                 }
-                if (FocusReader.IsFocused(lineGrid) && CountReader.Count(RowChildrenProvider.Rows(lineGrid)) > 0)
+                if (lineGrid.Focused && lineGrid.Rows.Count > 0)
                 {
-                    RowSelectionSetter.SetSelected(RowChildSelector.At(RowChildrenProvider.Rows(lineGrid), 0), false);
+                    lineGrid.Rows[0].Selected = false;
                 }
-                if (FocusReader.IsFocused(gridView))
+                if (gridView.Focused)
                 {
                     gridView.IsSelecting = false;
-                    if (CountReader.Count(RowChildrenProvider.Rows(gridView)) > 0)
+                    if (gridView.Rows.Count > 0)
                     {
-                        RowSelectionSetter.SetSelected(RowChildSelector.At(RowChildrenProvider.Rows(gridView), 0), true);
+                        gridView.Rows[0].Selected = true;
                     }
                 }
                 else
                 {
                     lineGrid.IsSelecting = false;
-                    if (CountReader.Count(RowChildrenProvider.Rows(lineGrid)) > 0)
+                    if (lineGrid.Rows.Count > 0)
                     {
-                        RowSelectionSetter.SetSelected(RowChildSelector.At(RowChildrenProvider.Rows(lineGrid), 0), true);
+                        lineGrid.Rows[0].Selected = true;
                     }
                 }
             }
             else if ((int)key == ConstantProvider.GetInt(27))
             {
-                if (GridEditEnder.EndEdit(grid))
+                if (grid.EndEdit())
                 {
-                    GridEditCommitter.Commit(grid);
+                    grid.Update();
                 }
                 UpdateColorPicker();
             }
         }
         // This shortcut runs after the modifier branch above, so one key event can trigger both.
-        if ((int)KeyCodeReader.Read(e) == ConstantProvider.GetInt(175)
-            || (SecondaryModifierChecker.IsDown(e) && (int)KeyCodeReader.Read(e) == ConstantProvider.GetInt(176)))
+        if ((int)e.KeyCode == ConstantProvider.GetInt(175)
+            || (e.Shift && (int)e.KeyCode == ConstantProvider.GetInt(176)))
         {
             ShowCellContextMenu(grid);
         }
@@ -199,49 +199,49 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
     private void ShowPage(int page)
     {
-        if (SelectedTabReader.Read(TabHost) == zoneColorTab || SelectedTabReader.Read(TabHost) == zoneListTab)
+        if (TabHost.SelectedTab == zoneColorTab || TabHost.SelectedTab == zoneListTab)
         {
             int visibleCount = pageSize;
             // Both bounds are exclusive. With pageSize 10, page 2 and a scroll value of 25,
             // visibleCount is 25 - 20 = 5. A value of exactly 20 or 30 leaves all 10 columns
             // visible.
-            if (ScrollValueReader.Read(ControlHost.Get(this)) > page * pageSize
-                && ScrollValueReader.Read(ControlHost.Get(this)) < (page + 1) * pageSize)
+            if (GetMtlManager().ZoneMax > page * pageSize
+                && GetMtlManager().ZoneMax < (page + 1) * pageSize)
             {
-                visibleCount = ScrollValueReader.Read(ControlHost.Get(this)) - page * pageSize;
+                visibleCount = GetMtlManager().ZoneMax - page * pageSize;
             }
             for (int column = 0; column < pageSize; column++)
             {
                 if (column < visibleCount)
                 {
-                    ColumnVisibilitySetter.Set(labelColumns[column], true);
+                    labelColumns[column].Visible = true;
                     // On the grid tab only the label column of each slot is shown. The other six
                     // column groups are switched on only on the chart tab.
-                    if (SelectedTabReader.Read(TabHost) != zoneListTab)
+                    if (TabHost.SelectedTab != zoneListTab)
                     {
                         continue;
                     }
-                    ColumnVisibilitySetter.Set(detailColumns[column], true);
-                    ColumnVisibilitySetter.Set(amountColumns[column], true);
-                    ColumnVisibilitySetter.Set(dropdownColumns[column], true);
-                    ColumnVisibilitySetter.Set(noteColumns[column], true);
-                    ColumnVisibilitySetter.Set(checkColumns[column], true);
-                    ColumnVisibilitySetter.Set(zoneMapAmountColumns[column], true);
-                    ColumnVisibilitySetter.Set(buttonColumns[column], true);
+                    detailColumns[column].Visible = true;
+                    amountColumns[column].Visible = true;
+                    dropdownColumns[column].Visible = true;
+                    noteColumns[column].Visible = true;
+                    checkColumns[column].Visible = true;
+                    zoneMapAmountColumns[column].Visible = true;
+                    buttonColumns[column].Visible = true;
                     continue;
                 }
-                ColumnVisibilitySetter.Set(labelColumns[column], false);
+                labelColumns[column].Visible = false;
                 // Hiding mirrors the showing above: outside the chart tab only the label column is
                 // hidden, and the others keep their current visibility.
-                if (SelectedTabReader.Read(TabHost) == zoneListTab)
+                if (TabHost.SelectedTab == zoneListTab)
                 {
-                    ColumnVisibilitySetter.Set(detailColumns[column], false);
-                    ColumnVisibilitySetter.Set(amountColumns[column], false);
-                    ColumnVisibilitySetter.Set(dropdownColumns[column], false);
-                    ColumnVisibilitySetter.Set(noteColumns[column], false);
-                    ColumnVisibilitySetter.Set(checkColumns[column], false);
-                    ColumnVisibilitySetter.Set(zoneMapAmountColumns[column], false);
-                    ColumnVisibilitySetter.Set(buttonColumns[column], false);
+                    detailColumns[column].Visible = false;
+                    amountColumns[column].Visible = false;
+                    dropdownColumns[column].Visible = false;
+                    noteColumns[column].Visible = false;
+                    checkColumns[column].Visible = false;
+                    zoneMapAmountColumns[column].Visible = false;
+                    buttonColumns[column].Visible = false;
                 }
             }
             for (int column = 0; column < pageSize; column++)
@@ -250,96 +250,94 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 // Column headers are numbered from one across pages. With pageSize 10, page 2 and
                 // column 0, the header gets 21.
                 int number = pageSize * page + column + 1;
-                ControlTextWriter.Write(labelColumns[column], KeyLookup.Format(format, IntToStringConverter.Convert(ref number)));
+                labelColumns[column].HeaderText = string.Concat(format, number.ToString());
             }
             // The page's values are the sheet's own writes, as while RebuildGrid fills the rows.
             bool loading = gridView.GetIsLoading();
             gridView.SetIsLoading(true);
-            foreach (DataGridViewRow row in RowChildrenProvider.Rows(gridView))
+            foreach (DataGridViewRow row in gridView.Rows)
             {
-                INode node = CellStyleLookup2.Find(this, gridView, row);
+                INode node = GetRowItem(gridView, row);
                 // Only rows whose node is of this kind carry zones; every other row, and a row
                 // without a node, keeps its cells as they were.
-                if (node == null || ResultInspector.Kind(node) != ConstantProvider.GetInt(3))
+                if (node == null || node.NType != ConstantProvider.GetInt(3))
                 {
                     continue;
                 }
-                List<IZone> zones = ZoneListReader.Read(TitleKeyReader.Read(RowIndexReader.Read((IMtlNode)node)));
+                List<IZone> zones = ((IMtlNode)node).MtlBasic.ZoneList.ZoneList;
                 for (int column = 0; column < pageSize; column++)
                 {
                     // Slots past the last zone on this page are cleared and made read-only below,
                     // so a short final page never shows values left over from the previous page.
-                    if (pageSize * page + column < ZoneCountReader2.Count(zones))
+                    if (pageSize * page + column < zones.Count)
                     {
-                        IZone zone = ZoneParamsLookup.At(zones, pageSize * page + column);
+                        IZone zone = zones[pageSize * page + column];
 
-                        DataGridViewTextBoxCell labelCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(labelColumns[column]));
-                        CellStyleApplier.Apply(labelCell, IconLookup.Find(ValueConverter.Convert(DataPointConverter.Convert(zone)),
-                            ColumnHandleProvider.IndexOf(checkColumns[column]), ColumnHandleProvider.IndexOf(buttonColumns[column])));
-                        ReadOnlyWriter.Set(labelCell, false);
+                        DataGridViewTextBoxCell labelCell = (DataGridViewTextBoxCell)row.Cells[labelColumns[column].Index];
+                        labelCell.Tag = new ColorMarker(zone.Blend.Color, checkColumns[column].Index, buttonColumns[column].Index);
+                        labelCell.ReadOnly = false;
 
-                        DataGridViewTextBoxCell amountCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(amountColumns[column]));
-                        CellValueWriter.Write(amountCell, ZoneLabelReader.Read(zone));
-                        ReadOnlyWriter.Set(amountCell, false);
+                        DataGridViewTextBoxCell amountCell = (DataGridViewTextBoxCell)row.Cells[amountColumns[column].Index];
+                        amountCell.Value = zone.ID;
+                        amountCell.ReadOnly = false;
 
-                        DataGridViewComboBoxCell dropdownCell = (DataGridViewComboBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(dropdownColumns[column]));
+                        DataGridViewComboBoxCell dropdownCell = (DataGridViewComboBoxCell)row.Cells[dropdownColumns[column].Index];
                         // The zone value is used as a position in the dropdown's data source.
                         // Column 1 of that DataRowView is the text written into the cell.
-                        int itemIndex = (int)IndexValueConverter.Convert(DataPointConverter.Convert(zone));
-                        CellValueWriter.Write(dropdownCell, StringBuilderText.Text(DataRowItemReader.Item(
-                            DataRowReader.Row(ListItemReader.At(ColumnDataSourceReader.Read(dropdownColumns[column]), itemIndex) as DataRowView), 1)));
-                        ReadOnlyWriter.Set(dropdownCell, false);
+                        int itemIndex = (int)zone.Blend.BMode;
+                        dropdownCell.Value = (((IListSource)dropdownColumns[column].DataSource).GetList()[itemIndex] as DataRowView).Row[1].ToString();
+                        dropdownCell.ReadOnly = false;
 
-                        DataGridViewTextBoxCell noteCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(noteColumns[column]));
-                        CellValueWriter.Write(noteCell, ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(DataPointConverter.Convert(zone))));
-                        ReadOnlyWriter.Set(noteCell, false);
+                        DataGridViewTextBoxCell noteCell = (DataGridViewTextBoxCell)row.Cells[noteColumns[column].Index];
+                        noteCell.Value = FormatDouble(zone.Blend.Amount);
+                        noteCell.ReadOnly = false;
 
-                        DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(checkColumns[column]));
-                        CellValueWriter.Write(checkCell, BoolValueConverter.Convert(ZoneValueReader.Read(zone)));
-                        ReadOnlyWriter.Set(checkCell, false);
+                        DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)row.Cells[checkColumns[column].Index];
+                        checkCell.Value = zone.Map.On;
+                        checkCell.ReadOnly = false;
 
-                        DataGridViewTextBoxCell textCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(zoneMapAmountColumns[column]));
-                        CellValueWriter.Write(textCell, ErrorMessageBuilder.Build(this, TextWrapper.Wrap(ZoneValueReader.Read(zone))));
-                        ReadOnlyWriter.Set(textCell, false);
+                        DataGridViewTextBoxCell textCell = (DataGridViewTextBoxCell)row.Cells[zoneMapAmountColumns[column].Index];
+                        textCell.Value = FormatDouble(zone.Map.Amount);
+                        textCell.ReadOnly = false;
 
-                        DataGridViewButtonCell buttonCell = (DataGridViewButtonCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(buttonColumns[column]));
-                        CellValueWriter.Write(buttonCell, ButtonTextFormatter.Format(ZoneValueReader.Read(zone)));
-                        CellStyleApplier.Apply(buttonCell, ZoneValueReader.Read(zone));
-                        ReadOnlyWriter.Set(buttonCell, false);
+                        DataGridViewButtonCell buttonCell = (DataGridViewButtonCell)row.Cells[buttonColumns[column].Index];
+                        buttonCell.Value = zone.Map.Text;
+                        buttonCell.Tag = zone.Map;
+                        buttonCell.ReadOnly = false;
                         continue;
                     }
 
                     // Each empty slot gets a neutral value that fits its cell type: null for text
                     // and combo cells, false for the checkbox, 0 for the fourth text column and an
                     // empty caption for the button.
-                    DataGridViewTextBoxCell emptyLabelCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(labelColumns[column]));
-                    CellStyleApplier.Apply(emptyLabelCell, null);
-                    ReadOnlyWriter.Set(emptyLabelCell, true);
+                    DataGridViewTextBoxCell emptyLabelCell = (DataGridViewTextBoxCell)row.Cells[labelColumns[column].Index];
+                    emptyLabelCell.Tag = null;
+                    emptyLabelCell.ReadOnly = true;
 
-                    DataGridViewTextBoxCell emptyAmountCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(amountColumns[column]));
-                    CellValueWriter.Write(emptyAmountCell, null);
-                    ReadOnlyWriter.Set(emptyAmountCell, true);
+                    DataGridViewTextBoxCell emptyAmountCell = (DataGridViewTextBoxCell)row.Cells[amountColumns[column].Index];
+                    emptyAmountCell.Value = null;
+                    emptyAmountCell.ReadOnly = true;
 
-                    DataGridViewComboBoxCell emptyDropdownCell = (DataGridViewComboBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(dropdownColumns[column]));
-                    CellValueWriter.Write(emptyDropdownCell, null);
-                    ReadOnlyWriter.Set(emptyDropdownCell, true);
+                    DataGridViewComboBoxCell emptyDropdownCell = (DataGridViewComboBoxCell)row.Cells[dropdownColumns[column].Index];
+                    emptyDropdownCell.Value = null;
+                    emptyDropdownCell.ReadOnly = true;
 
-                    DataGridViewTextBoxCell emptyNoteCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(noteColumns[column]));
-                    CellValueWriter.Write(emptyNoteCell, null);
-                    ReadOnlyWriter.Set(emptyNoteCell, true);
+                    DataGridViewTextBoxCell emptyNoteCell = (DataGridViewTextBoxCell)row.Cells[noteColumns[column].Index];
+                    emptyNoteCell.Value = null;
+                    emptyNoteCell.ReadOnly = true;
 
-                    DataGridViewCheckBoxCell emptyCheckCell = (DataGridViewCheckBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(checkColumns[column]));
-                    CellValueWriter.Write(emptyCheckCell, false);
-                    ReadOnlyWriter.Set(emptyCheckCell, true);
+                    DataGridViewCheckBoxCell emptyCheckCell = (DataGridViewCheckBoxCell)row.Cells[checkColumns[column].Index];
+                    emptyCheckCell.Value = false;
+                    emptyCheckCell.ReadOnly = true;
 
-                    DataGridViewTextBoxCell emptyTextCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(zoneMapAmountColumns[column]));
-                    CellValueWriter.Write(emptyTextCell, 0);
-                    ReadOnlyWriter.Set(emptyTextCell, true);
+                    DataGridViewTextBoxCell emptyTextCell = (DataGridViewTextBoxCell)row.Cells[zoneMapAmountColumns[column].Index];
+                    emptyTextCell.Value = 0;
+                    emptyTextCell.ReadOnly = true;
 
-                    DataGridViewButtonCell emptyButtonCell = (DataGridViewButtonCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(buttonColumns[column]));
-                    CellValueWriter.Write(emptyButtonCell, "");
-                    CellStyleApplier.Apply(emptyButtonCell, null);
-                    ReadOnlyWriter.Set(emptyButtonCell, true);
+                    DataGridViewButtonCell emptyButtonCell = (DataGridViewButtonCell)row.Cells[buttonColumns[column].Index];
+                    emptyButtonCell.Value = "";
+                    emptyButtonCell.Tag = null;
+                    emptyButtonCell.ReadOnly = true;
                 }
             }
             gridView.SetIsLoading(loading);
@@ -353,28 +351,27 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     /// </summary>
     public void RefreshPageRows(int page)
     {
-        foreach (DataGridViewRow row in RowChildrenProvider.Rows(gridView))
+        foreach (DataGridViewRow row in gridView.Rows)
         {
-            INode node = CellStyleLookup2.Find(this, gridView, row);
-            if (node == null || ResultInspector.Kind(node) != ConstantProvider.GetInt(3))
+            INode node = GetRowItem(gridView, row);
+            if (node == null || node.NType != ConstantProvider.GetInt(3))
             {
                 continue;
             }
-            List<IZone> zones = ZoneListReader.Read(TitleKeyReader.Read(RowIndexReader.Read((IMtlNode)node)));
+            List<IZone> zones = ((IMtlNode)node).MtlBasic.ZoneList.ZoneList;
             for (int column = 0; column < pageSize; column++)
             {
-                if (pageSize * page + column < ZoneCountReader2.Count(zones))
+                if (pageSize * page + column < zones.Count)
                 {
-                    IZone zone = ZoneParamsLookup.At(zones, pageSize * page + column);
-                    DataGridViewTextBoxCell labelCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(labelColumns[column]));
-                    CellStyleApplier.Apply(labelCell, IconLookup.Find(ValueConverter.Convert(DataPointConverter.Convert(zone)),
-                        ColumnHandleProvider.IndexOf(checkColumns[column]), ColumnHandleProvider.IndexOf(buttonColumns[column])));
-                    ReadOnlyWriter.Set(labelCell, false);
+                    IZone zone = zones[pageSize * page + column];
+                    DataGridViewTextBoxCell labelCell = (DataGridViewTextBoxCell)row.Cells[labelColumns[column].Index];
+                    labelCell.Tag = new ColorMarker(zone.Blend.Color, checkColumns[column].Index, buttonColumns[column].Index);
+                    labelCell.ReadOnly = false;
                     continue;
                 }
-                DataGridViewTextBoxCell emptyLabelCell = (DataGridViewTextBoxCell)RowCellLocator.At(RowCellsReader.Cells(row), ColumnHandleProvider.IndexOf(labelColumns[column]));
-                CellStyleApplier.Apply(emptyLabelCell, null);
-                ReadOnlyWriter.Set(emptyLabelCell, true);
+                DataGridViewTextBoxCell emptyLabelCell = (DataGridViewTextBoxCell)row.Cells[labelColumns[column].Index];
+                emptyLabelCell.Tag = null;
+                emptyLabelCell.ReadOnly = true;
             }
         }
     }
@@ -387,7 +384,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     {
         foreach (DataGridViewTextBoxColumn column in labelColumns)
         {
-            if (ColumnHandleProvider.IndexOf(column) == columnIndex)
+            if (column.Index == columnIndex)
             {
                 return true;
             }

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
+using System.Drawing;
 
 public sealed partial class GradationGrid : UserControl
 {
@@ -15,8 +16,8 @@ public sealed partial class GradationGrid : UserControl
         FooterText = EncodedStringTable.GetString(31944);
         EmptyText = EncodedStringTable.GetString(31975);
         // Colour built from four values; ConstantProvider.fpn supplies each one.
-        HeaderBackColor = ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(95), ConstantProvider.GetInt(96), ConstantProvider.GetInt(97));
-        AccentColor = ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27));
+        HeaderBackColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(95), ConstantProvider.GetInt(96), ConstantProvider.GetInt(97));
+        AccentColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27));
         BorderWidth = ConstantProvider.GetInt(169);
         rowCount2 = ConstantProvider.GetInt(20);
     }

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using System;
 
 public sealed partial class GradationGrid : UserControl
 {
@@ -10,10 +11,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    ListSetter.Set(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                    ((ILinesetNode)node).Lineset.VisibleAttenuationSetting.SizeReduction.On = System.Convert.ToBoolean(value);
                 }
             }
         }
@@ -21,18 +22,18 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
-                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    value = sheet.UnitConverter.ParseValue(Convert.ToString(dataGridView[e.ColumnIndex, row.Index].Value));
                     dataGridView[e.ColumnIndex, row.Index].Value = value;
-                    CellValueSetter.Set(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
-                    if (!ValidationCheck.IsValid(this, ValidatorResolver.Resolve(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    lineset.Lineset.VisibleAttenuationSetting.SizeReduction.Start = Convert.ToDouble(value);
+                    if (!AreApproximatelyEqual(lineset.Lineset.VisibleAttenuationSetting.SizeReduction.Start, Convert.ToDouble(value)))
                     {
-                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ValidatorResolver.Resolve(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))));
+                        dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.VisibleAttenuationSetting.SizeReduction.Start);
                     }
-                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = sheet.UnitConverter.FormatValue((float)Convert.ToDouble(dataGridView[e.ColumnIndex, row.Index].Value));
                 }
             }
         }
@@ -40,18 +41,18 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
-                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    value = sheet.UnitConverter.ParseValue(Convert.ToString(dataGridView[e.ColumnIndex, row.Index].Value));
                     dataGridView[e.ColumnIndex, row.Index].Value = value;
-                    CellValueApplier.Apply(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
-                    if (!ValidationCheck.IsValid(this, HeightRounder.Round(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    lineset.Lineset.VisibleAttenuationSetting.SizeReduction.End = Convert.ToDouble(value);
+                    if (!AreApproximatelyEqual(lineset.Lineset.VisibleAttenuationSetting.SizeReduction.End, Convert.ToDouble(value)))
                     {
-                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, HeightRounder.Round(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))));
+                        dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.VisibleAttenuationSetting.SizeReduction.End);
                     }
-                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = sheet.UnitConverter.FormatValue((float)Convert.ToDouble(dataGridView[e.ColumnIndex, row.Index].Value));
                 }
             }
         }
@@ -59,10 +60,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    ListAppender.Append(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                    ((ILinesetNode)node).Lineset.VisibleAttenuationSetting.SizeReduction.RenderObject = System.Convert.ToBoolean(value);
                 }
             }
         }
@@ -70,10 +71,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    IntegerSetter.Set(CellValueTarget.Resolve(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
+                    ((ILinesetNode)node).Lineset.VisibleAttenuationSetting.SizeReduction.Object = Convert.ToString(value);
                 }
             }
         }
@@ -81,10 +82,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    ListSetter.Set(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                    ((ILinesetNode)node).Lineset.VisibleAttenuationSetting.AlphaReduction.On = System.Convert.ToBoolean(value);
                 }
             }
         }
@@ -92,18 +93,18 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
-                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    value = sheet.UnitConverter.ParseValue(Convert.ToString(dataGridView[e.ColumnIndex, row.Index].Value));
                     dataGridView[e.ColumnIndex, row.Index].Value = value;
-                    CellValueSetter.Set(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
-                    if (!ValidationCheck.IsValid(this, ValidatorResolver.Resolve(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    lineset.Lineset.VisibleAttenuationSetting.AlphaReduction.Start = Convert.ToDouble(value);
+                    if (!AreApproximatelyEqual(lineset.Lineset.VisibleAttenuationSetting.AlphaReduction.Start, Convert.ToDouble(value)))
                     {
-                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ValidatorResolver.Resolve(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))));
+                        dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.VisibleAttenuationSetting.AlphaReduction.Start);
                     }
-                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = sheet.UnitConverter.FormatValue((float)Convert.ToDouble(dataGridView[e.ColumnIndex, row.Index].Value));
                 }
             }
         }
@@ -111,18 +112,18 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
-                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    value = sheet.UnitConverter.ParseValue(Convert.ToString(dataGridView[e.ColumnIndex, row.Index].Value));
                     dataGridView[e.ColumnIndex, row.Index].Value = value;
-                    CellValueApplier.Apply(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
-                    if (!ValidationCheck.IsValid(this, HeightRounder.Round(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    lineset.Lineset.VisibleAttenuationSetting.AlphaReduction.End = Convert.ToDouble(value);
+                    if (!AreApproximatelyEqual(lineset.Lineset.VisibleAttenuationSetting.AlphaReduction.End, Convert.ToDouble(value)))
                     {
-                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, HeightRounder.Round(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve(lineset)))));
+                        dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.VisibleAttenuationSetting.AlphaReduction.End);
                     }
-                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = sheet.UnitConverter.FormatValue((float)Convert.ToDouble(dataGridView[e.ColumnIndex, row.Index].Value));
                 }
             }
         }
@@ -130,10 +131,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    ListAppender.Append(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                    ((ILinesetNode)node).Lineset.VisibleAttenuationSetting.AlphaReduction.RenderObject = System.Convert.ToBoolean(value);
                 }
             }
         }
@@ -141,10 +142,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    IntegerSetter.Set(CellOwnerLookup.Lookup(CellOwnerResolver.Resolve(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
+                    ((ILinesetNode)node).Lineset.VisibleAttenuationSetting.AlphaReduction.Object = Convert.ToString(value);
                 }
             }
         }
@@ -158,10 +159,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    ListSetter.Set(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                    ((ILinesetNode)node).Lineset.HiddenAttenuationSetting.SizeReduction.On = System.Convert.ToBoolean(value);
                 }
             }
         }
@@ -169,18 +170,18 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
-                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    value = sheet.UnitConverter.ParseValue(Convert.ToString(dataGridView[e.ColumnIndex, row.Index].Value));
                     dataGridView[e.ColumnIndex, row.Index].Value = value;
-                    CellValueSetter.Set(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
-                    if (!ValidationCheck.IsValid(this, ValidatorResolver.Resolve(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    lineset.Lineset.HiddenAttenuationSetting.SizeReduction.Start = Convert.ToDouble(value);
+                    if (!AreApproximatelyEqual(lineset.Lineset.HiddenAttenuationSetting.SizeReduction.Start, Convert.ToDouble(value)))
                     {
-                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ValidatorResolver.Resolve(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset)))));
+                        dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.HiddenAttenuationSetting.SizeReduction.Start);
                     }
-                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = sheet.UnitConverter.FormatValue((float)Convert.ToDouble(dataGridView[e.ColumnIndex, row.Index].Value));
                 }
             }
         }
@@ -188,18 +189,18 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
-                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    value = sheet.UnitConverter.ParseValue(Convert.ToString(dataGridView[e.ColumnIndex, row.Index].Value));
                     dataGridView[e.ColumnIndex, row.Index].Value = value;
-                    CellValueApplier.Apply(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
-                    if (!ValidationCheck.IsValid(this, HeightRounder.Round(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    lineset.Lineset.HiddenAttenuationSetting.SizeReduction.End = Convert.ToDouble(value);
+                    if (!AreApproximatelyEqual(lineset.Lineset.HiddenAttenuationSetting.SizeReduction.End, Convert.ToDouble(value)))
                     {
-                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, HeightRounder.Round(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve(lineset)))));
+                        dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.HiddenAttenuationSetting.SizeReduction.End);
                     }
-                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = sheet.UnitConverter.FormatValue((float)Convert.ToDouble(dataGridView[e.ColumnIndex, row.Index].Value));
                 }
             }
         }
@@ -207,10 +208,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    ListAppender.Append(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                    ((ILinesetNode)node).Lineset.HiddenAttenuationSetting.SizeReduction.RenderObject = System.Convert.ToBoolean(value);
                 }
             }
         }
@@ -218,10 +219,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    IntegerSetter.Set(CellValueTarget.Resolve(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
+                    ((ILinesetNode)node).Lineset.HiddenAttenuationSetting.SizeReduction.Object = Convert.ToString(value);
                 }
             }
         }
@@ -229,10 +230,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    ListSetter.Set(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                    ((ILinesetNode)node).Lineset.HiddenAttenuationSetting.AlphaReduction.On = System.Convert.ToBoolean(value);
                 }
             }
         }
@@ -240,18 +241,18 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
-                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    value = sheet.UnitConverter.ParseValue(Convert.ToString(dataGridView[e.ColumnIndex, row.Index].Value));
                     dataGridView[e.ColumnIndex, row.Index].Value = value;
-                    CellValueSetter.Set(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
-                    if (!ValidationCheck.IsValid(this, ValidatorResolver.Resolve(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    lineset.Lineset.HiddenAttenuationSetting.AlphaReduction.Start = Convert.ToDouble(value);
+                    if (!AreApproximatelyEqual(lineset.Lineset.HiddenAttenuationSetting.AlphaReduction.Start, Convert.ToDouble(value)))
                     {
-                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, ValidatorResolver.Resolve(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset)))));
+                        dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.HiddenAttenuationSetting.AlphaReduction.Start);
                     }
-                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = sheet.UnitConverter.FormatValue((float)Convert.ToDouble(dataGridView[e.ColumnIndex, row.Index].Value));
                 }
             }
         }
@@ -259,18 +260,18 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
                     ILinesetNode lineset = (ILinesetNode)node;
-                    value = ValueComputer.Compute(FontMetricsReader.Read(sheet), ButtonValueReader.Read(dataGridView[e.ColumnIndex, row.Index].Value));
+                    value = sheet.UnitConverter.ParseValue(Convert.ToString(dataGridView[e.ColumnIndex, row.Index].Value));
                     dataGridView[e.ColumnIndex, row.Index].Value = value;
-                    CellValueApplier.Apply(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset))), ValueExtractor.Extract(value));
-                    if (!ValidationCheck.IsValid(this, HeightRounder.Round(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset)))), ValueExtractor.Extract(value)))
+                    lineset.Lineset.HiddenAttenuationSetting.AlphaReduction.End = Convert.ToDouble(value);
+                    if (!AreApproximatelyEqual(lineset.Lineset.HiddenAttenuationSetting.AlphaReduction.End, Convert.ToDouble(value)))
                     {
-                        dataGridView[e.ColumnIndex, row.Index].Value = ErrorMessageBuilder.Build(this, HeightRounder.Round(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve(lineset)))));
+                        dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.HiddenAttenuationSetting.AlphaReduction.End);
                     }
-                    dataGridView[e.ColumnIndex, row.Index].Value = FloatConverter.Format(FontMetricsReader.Read(sheet), (float)ValueExtractor.Extract(dataGridView[e.ColumnIndex, row.Index].Value));
+                    dataGridView[e.ColumnIndex, row.Index].Value = sheet.UnitConverter.FormatValue((float)Convert.ToDouble(dataGridView[e.ColumnIndex, row.Index].Value));
                 }
             }
         }
@@ -278,10 +279,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    ListAppender.Append(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), BoolConverter.ToBoolean(value));
+                    ((ILinesetNode)node).Lineset.HiddenAttenuationSetting.AlphaReduction.RenderObject = System.Convert.ToBoolean(value);
                 }
             }
         }
@@ -289,10 +290,10 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetRowNode(this, dataGridView, row);
-                if (ResultInspector.GetNodeKind(node) == ConstantProvider.GetInt(31))
+                INode node = GetRowItem(dataGridView, row);
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    IntegerSetter.Set(CellOwnerLookup.Lookup(CellLookup.Lookup(BindingResolver.Resolve((ILinesetNode)node))), ButtonValueReader.Read(value));
+                    ((ILinesetNode)node).Lineset.HiddenAttenuationSetting.AlphaReduction.Object = Convert.ToString(value);
                 }
             }
         }

@@ -47,7 +47,7 @@ public sealed partial class GradationGrid: UserControl
 
 	private void ApplyDpiScaling2()
 	{
-		ControlSizeSetter.lau( gridView, false );
+		gridView.AutoSize = false;
 
 		float scaleX = 1.0F;
 		float scaleY = 1.0F;
@@ -62,32 +62,32 @@ public sealed partial class GradationGrid: UserControl
 			scaleY = graphics.DpiY / 96.0F;
 		}
 
-		ControlEnabler.gdh( primaryButton, false );
+		primaryButton.UseVisualStyleBackColor = false;
 
-		ButtonStyleSetter.knc( primaryButton, FlatStyle.Flat );
-		ButtonPaddingSetter.law( ButtonHandleProvider.kmy( primaryButton ), 0 );
+		primaryButton.FlatStyle = FlatStyle.Flat;
+		primaryButton.FlatAppearance.BorderSize = 0;
 
-		ButtonImageSetter.kna( ButtonHandleProvider.kmy( primaryButton ), Color.FromArgb( 0, ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ) ) );
+		primaryButton.FlatAppearance.BorderColor = Color.FromArgb( 0, ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ) );
 		// Each icon is scaled by the screen-DPI ratio, so at 144 DPI a 16x16 icon becomes 24x24;
 		// the int cast truncates, so 120 DPI turns 16 into 20 but 15 into 18.
-		primaryButton.Image = RectangleFactory.kdu( iconList.Images[ 0 ], (int)( iconList.Images[ 0 ].Width * scaleX ), (int)( iconList.Images[ 0 ].Height * scaleY ) );
+		primaryButton.Image = GradationGrid.ResizeImage(iconList.Images[ 0 ], (int)( iconList.Images[ 0 ].Width * scaleX ), (int)( iconList.Images[ 0 ].Height * scaleY ));
 
-		ButtonTextSetter.lba( primaryButton, 0 );
-		ControlEnabler.gdh( ApplyButton, false );
+		primaryButton.Tag = 0;
+		ApplyButton.UseVisualStyleBackColor = false;
 
-		ButtonStyleSetter.knc( ApplyButton, FlatStyle.Flat );
-		ButtonPaddingSetter.law( ButtonHandleProvider.kmy( ApplyButton ), 0 );
+		ApplyButton.FlatStyle = FlatStyle.Flat;
+		ApplyButton.FlatAppearance.BorderSize = 0;
 
-		ButtonImageSetter.kna( ButtonHandleProvider.kmy( ApplyButton ), Color.FromArgb( 0, ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ) ) );
-		ApplyButton.Image = RectangleFactory.kdu( iconList.Images[ 1 ], (int)( iconList.Images[ 1 ].Width * scaleX ), (int)( iconList.Images[ 1 ].Height * scaleY ) );
+		ApplyButton.FlatAppearance.BorderColor = Color.FromArgb( 0, ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ), ConstantProvider.GetInt( 32 ) );
+		ApplyButton.Image = GradationGrid.ResizeImage(iconList.Images[ 1 ], (int)( iconList.Images[ 1 ].Width * scaleX ), (int)( iconList.Images[ 1 ].Height * scaleY ));
 
-		ButtonTextSetter.lba( ApplyButton, ButtonTextReader.lbc( ApplyButton ) );
-		LabelTextSetter.lbe( statusLabel, ConstantProvider.GetInt( 31 ) );
+		ApplyButton.Tag = ApplyButton.Image;
+		statusLabel.ImageIndex = ConstantProvider.GetInt( 31 );
 
-		LabelRefresher.lbg( statusLabel );
+		statusLabel.Refresh();
 		RefreshColorSelection();
 
-		ControlBinder.lbk( Document, 0 );
+		Document.SelectedIndex = 0;
 		WireEvents();
 
 		InitializeColumnGroups();
@@ -96,27 +96,27 @@ public sealed partial class GradationGrid: UserControl
 		ConfigureGridColumns();
 		ShowTabGroup( 0 );
 
-		ControlWidthSetter.lbw( columnIndexSource, 2 );
+		columnIndexSource.DropDownStyle = (ComboBoxStyle)2;
 		// The handler is detached before the index is set and attached after, so setting it raises
 		// no OnModeChanged.
-		ItemsHandlerSetter.lby( columnIndexSource, new EventHandler( OnModeChanged ) );
+		columnIndexSource.SelectedIndexChanged -= new EventHandler( OnModeChanged );
 
-		ControlBinder.lbk( columnIndexSource, 0 );
-		EventAttacher.lca( columnIndexSource, new EventHandler( OnModeChanged ) );
+		columnIndexSource.SelectedIndex = 0;
+		columnIndexSource.SelectedIndexChanged += new EventHandler( OnModeChanged );
 
 		// isReady is the negation of the check on the sheet's value, and the locked tab is only
 		// selected when it is true.
-		isReady = !ReportValueChecker.lce( ReportValueProvider.lcc( sheet ) );
+		isReady = !sheet.HostAppInfo.IsHostAppSupported();
 		if( isReady )
 		{
-			TabPageSelector.gcz( viewportTab, EmptyTableFactory.jjm() );
+			viewportTab.ForeColor = Color.Black;
 		}
 
-		ControlStateSetter.lcg( this, false );
+		SetPagingEnabled(false);
 
-		ItemsBinder.lci( Document, new EventHandler( ApplyRowFilters ) );
-		FooterWriter.lck( this );
-		ColumnSizeWriter.lcm( this );
+		Document.SelectionChangeCommitted += new EventHandler( ApplyRowFilters );
+		UpdateLineSelectionCounts();
+		UpdateMaterialSelectionCount();
 		ApplyLocalizedTexts();
 	}
 
@@ -129,19 +129,19 @@ public sealed partial class GradationGrid: UserControl
 	{
 		// Columns from line 115 on add rowOffset to their handle, while colKey and colStatus do
 		// not; the key for colStatus is also used for linesetLabelColorColumn.
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( colKey ), EncodedStringTable.GetString( 453 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( colStatus ), EncodedStringTable.GetString( 394 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( lightColorReplaceColorColumn ) + rowOffset, EncodedStringTable.GetString( 221 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceIntersectionColorColumn ) + rowOffset, EncodedStringTable.GetString( 423 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceMtlIdBoundaryColorColumn ) + rowOffset, EncodedStringTable.GetString( 81 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceNormalAngleColorColumn ) + rowOffset, EncodedStringTable.GetString( 56 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceObjectColorColumn ) + rowOffset, EncodedStringTable.GetString( 501 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceOutlineColorColumn ) + rowOffset, EncodedStringTable.GetString( 445 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceSelectedEdgeColorColumn ) + rowOffset, EncodedStringTable.GetString( 119 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceSmoothingGroupBoundaryColorColumn ) + rowOffset, EncodedStringTable.GetString( 12 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( replaceWireframeColorColumn ) + rowOffset, EncodedStringTable.GetString( 478 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( shadowBlendColorColumn ) + rowOffset, EncodedStringTable.GetString( 33 ) );
-		DictionaryWriter.lcq( columnIndexMap, ColumnHandleProvider.jsy( linesetLabelColorColumn ) + rowOffset, EncodedStringTable.GetString( 394 ) );
+		columnIndexMap.Add(colKey.Index, EncodedStringTable.GetString( 453 ));
+		columnIndexMap.Add(colStatus.Index, EncodedStringTable.GetString( 394 ));
+		columnIndexMap.Add(lightColorReplaceColorColumn.Index + rowOffset, EncodedStringTable.GetString( 221 ));
+		columnIndexMap.Add(replaceIntersectionColorColumn.Index + rowOffset, EncodedStringTable.GetString( 423 ));
+		columnIndexMap.Add(replaceMtlIdBoundaryColorColumn.Index + rowOffset, EncodedStringTable.GetString( 81 ));
+		columnIndexMap.Add(replaceNormalAngleColorColumn.Index + rowOffset, EncodedStringTable.GetString( 56 ));
+		columnIndexMap.Add(replaceObjectColorColumn.Index + rowOffset, EncodedStringTable.GetString( 501 ));
+		columnIndexMap.Add(replaceOutlineColorColumn.Index + rowOffset, EncodedStringTable.GetString( 445 ));
+		columnIndexMap.Add(replaceSelectedEdgeColorColumn.Index + rowOffset, EncodedStringTable.GetString( 119 ));
+		columnIndexMap.Add(replaceSmoothingGroupBoundaryColorColumn.Index + rowOffset, EncodedStringTable.GetString( 12 ));
+		columnIndexMap.Add(replaceWireframeColorColumn.Index + rowOffset, EncodedStringTable.GetString( 478 ));
+		columnIndexMap.Add(shadowBlendColorColumn.Index + rowOffset, EncodedStringTable.GetString( 33 ));
+		columnIndexMap.Add(linesetLabelColorColumn.Index + rowOffset, EncodedStringTable.GetString( 394 ));
 	}
 
 	private void WireEvents()
@@ -165,7 +165,7 @@ public sealed partial class GradationGrid: UserControl
 		// index matches its position in the list.
 		for( int i = 0; i < ConstantProvider.GetInt( 6 ); i++ )
 		{
-			items.Add( ResourceLookup.GetText( KeyLookup.gbh( EncodedStringTable.GetString( 248 ), i.ToString() ) ) );
+			items.Add( ResourceLookup.GetText( string.Concat(EncodedStringTable.GetString( 248 ), i.ToString()) ) );
 		}
 
 		int index = 0;
@@ -174,38 +174,38 @@ public sealed partial class GradationGrid: UserControl
 		{
 			// The post-increment pairs the first item with 0, the second with 1, and so on,
 			// keeping each stored index equal to the choice's list position.
-			table.Rows.Add( new object[] { item, RowValueReader.ldo( index++ ) } );
+			table.Rows.Add( new object[] { item, index++.ToString() } );
 		}
 
 		// The same table is bound to every dropdown column below, so all of them show the same
 		// choices with the same indices.
-		ColumnBinder.ldu( highlightBlendModeColumn, table );
-		ColumnLabelSetter.ldw( highlightBlendModeColumn, EncodedStringTable.GetString( 243 ) );
-		ColumnTextSetter.ldy( highlightBlendModeColumn, EncodedStringTable.GetString( 254 ) );
+		highlightBlendModeColumn.DataSource = table;
+		highlightBlendModeColumn.DisplayMember = EncodedStringTable.GetString( 243 );
+		highlightBlendModeColumn.ValueMember = EncodedStringTable.GetString( 254 );
 
 		// rowCount2 must not exceed the length of dropdownColumns, or indexing throws.
 		for( int j = 0; j < rowCount2; j++ )
 		{
-			ColumnBinder.ldu( dropdownColumns[ j ], table );
-			ColumnLabelSetter.ldw( dropdownColumns[ j ], EncodedStringTable.GetString( 243 ) );
-			ColumnTextSetter.ldy( dropdownColumns[ j ], EncodedStringTable.GetString( 254 ) );
+			dropdownColumns[ j ].DataSource = table;
+			dropdownColumns[ j ].DisplayMember = EncodedStringTable.GetString( 243 );
+			dropdownColumns[ j ].ValueMember = EncodedStringTable.GetString( 254 );
 		}
 
-		ColumnBinder.ldu( shadowBlendModeColumn, table );
-		ColumnLabelSetter.ldw( shadowBlendModeColumn, EncodedStringTable.GetString( 243 ) );
-		ColumnTextSetter.ldy( shadowBlendModeColumn, EncodedStringTable.GetString( 254 ) );
+		shadowBlendModeColumn.DataSource = table;
+		shadowBlendModeColumn.DisplayMember = EncodedStringTable.GetString( 243 );
+		shadowBlendModeColumn.ValueMember = EncodedStringTable.GetString( 254 );
 
-		ColumnBinder.ldu( visibleLineBlendModeColumn, table );
-		ColumnLabelSetter.ldw( visibleLineBlendModeColumn, EncodedStringTable.GetString( 243 ) );
-		ColumnTextSetter.ldy( visibleLineBlendModeColumn, EncodedStringTable.GetString( 254 ) );
+		visibleLineBlendModeColumn.DataSource = table;
+		visibleLineBlendModeColumn.DisplayMember = EncodedStringTable.GetString( 243 );
+		visibleLineBlendModeColumn.ValueMember = EncodedStringTable.GetString( 254 );
 
-		ColumnBinder.ldu( hiddenLineBlendModeColumn, table );
-		ColumnLabelSetter.ldw( hiddenLineBlendModeColumn, EncodedStringTable.GetString( 243 ) );
-		ColumnTextSetter.ldy( hiddenLineBlendModeColumn, EncodedStringTable.GetString( 254 ) );
+		hiddenLineBlendModeColumn.DataSource = table;
+		hiddenLineBlendModeColumn.DisplayMember = EncodedStringTable.GetString( 243 );
+		hiddenLineBlendModeColumn.ValueMember = EncodedStringTable.GetString( 254 );
 
-		ColumnBinder.ldu( lightColorBlendModeColumn, table );
-		ColumnLabelSetter.ldw( lightColorBlendModeColumn, EncodedStringTable.GetString( 243 ) );
-		ColumnTextSetter.ldy( lightColorBlendModeColumn, EncodedStringTable.GetString( 254 ) );
+		lightColorBlendModeColumn.DataSource = table;
+		lightColorBlendModeColumn.DisplayMember = EncodedStringTable.GetString( 243 );
+		lightColorBlendModeColumn.ValueMember = EncodedStringTable.GetString( 254 );
 	}
 
 	/// <summary>
@@ -226,12 +226,12 @@ public sealed partial class GradationGrid: UserControl
 
 		foreach( string item in items )
 		{
-			table.Rows.Add( new object[] { item, RowValueReader.ldo( index++ ) } );
+			table.Rows.Add( new object[] { item, index++.ToString() } );
 		}
 
-		ColumnBinder.ldu( lineSizeColumn, table );
-		ColumnLabelSetter.ldw( lineSizeColumn, EncodedStringTable.GetString( 136 ) );
-		ColumnTextSetter.ldy( lineSizeColumn, EncodedStringTable.GetString( 142 ) );
+		lineSizeColumn.DataSource = table;
+		lineSizeColumn.DisplayMember = EncodedStringTable.GetString( 136 );
+		lineSizeColumn.ValueMember = EncodedStringTable.GetString( 142 );
 	}
 
 	/// <summary>
@@ -253,7 +253,7 @@ public sealed partial class GradationGrid: UserControl
 
 		foreach( string item in items )
 		{
-			table.Rows.Add( new object[] { item, RowValueReader.ldo( index++ ) } );
+			table.Rows.Add( new object[] { item, index++.ToString() } );
 		}
 	}
 
@@ -275,11 +275,11 @@ public sealed partial class GradationGrid: UserControl
 
 		foreach( string item in items )
 		{
-			table.Rows.Add( new object[] { item, RowValueReader.ldo( index++ ) } );
+			table.Rows.Add( new object[] { item, index++.ToString() } );
 		}
 
-		ColumnBinder.ldu( viewportShadingColumn, table );
-		ColumnLabelSetter.ldw( viewportShadingColumn, EncodedStringTable.GetString( 850 ) );
-		ColumnTextSetter.ldy( viewportShadingColumn, EncodedStringTable.GetString( 861 ) );
+		viewportShadingColumn.DataSource = table;
+		viewportShadingColumn.DisplayMember = EncodedStringTable.GetString( 850 );
+		viewportShadingColumn.ValueMember = EncodedStringTable.GetString( 861 );
 	}
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System;
 
 public sealed partial class GradationGrid : UserControl
 {
@@ -19,7 +20,7 @@ public sealed partial class GradationGrid : UserControl
         // dropdownColumns, noteColumns, checkColumns, zoneMapAmountColumns and buttonColumns must
         // each hold at least this many entries, or indexing throws. When count is zero or less,
         // neither loop runs, and groups A5 and A6 keep only their fixed columns.
-        int count = MaxLimiter.guu(ConstantProvider.GetInt(20), bym.lfv(ControlHost.kwu(this)));
+        int count = Math.Min(ConstantProvider.GetInt(20), GetMtlManager().ZoneMax);
         for (int i = 0; i < count; i++)
         {
             columnsA6.Add(labelColumns[i]);
@@ -196,19 +197,19 @@ public sealed partial class GradationGrid : UserControl
     {
         // The calls before and after the visibility changes pair up on the same gridView, so both
         // must stay around the loops in this order.
-        buf.kxg(bue.kxe(gridView));
+        RedrawHelper.BeginBulkUpdate(gridView.Handle);
 
         // Every column in both grids is hidden first, then only the chosen group is shown. A
         // column that appears in several groups therefore ends up visible only if it is in the
         // current one.
         foreach (DataGridViewColumn column in gridView.Columns)
         {
-            byp.lgb(column, false);
+            column.Visible = false;
         }
 
         foreach (DataGridViewColumn column in lineGrid.Columns)
         {
-            byp.lgb(column, false);
+            column.Visible = false;
         }
 
         // Indexed as [categoryIndex][groupIndex], the reverse of the parameter order. Both indexes
@@ -216,14 +217,14 @@ public sealed partial class GradationGrid : UserControl
         // 0 to 1 for the third), or an ArgumentOutOfRangeException is thrown.
         foreach (DataGridViewColumn column in allColumnGroups[categoryIndex][groupIndex])
         {
-            byp.lgb(column, true);
+            column.Visible = true;
         }
 
         UpdateToolbarState();
-        buh.kxk(bue.kxe(gridView));
+        RedrawHelper.EndBulkUpdate(gridView.Handle);
         // Both the grid and this control are invalidated so that the new column set is repainted.
-        GridInvalidator.jxa(gridView);
-        GridInvalidator.jxa(this);
+        gridView.Invalidate();
+        Invalidate();
     }
 
     private void FormatRows()
@@ -232,35 +233,31 @@ public sealed partial class GradationGrid : UserControl
         // in place before this runs.
         foreach (DataGridViewRow row in gridView.Rows)
         {
-            PageNode page = byw.lgp(gridView, row);
+            PageNode page = gridView.AsGridRow(row);
             // The cast throws InvalidCastException if the object for a row is not an IMtlNode,
             // which stops formatting for the remaining rows.
-            IMtlNode node = (IMtlNode)CellStyleLookup2.kys(this, gridView, row);
+            IMtlNode node = (IMtlNode)GetRowItem(gridView, row);
             RowIndexReader.lgr(node);
 
             // The advanced settings and line-function settings are read once per row and shared by
             // the binders that follow. Each binder writes into the same page.
-            IMtlAdvancedSetting advanced = RowHandleReader.lgt(node);
-            FillGradationOffset(FooterKeyReader.lgv(advanced), page);
-            FillHighlightDesign(AltKeyReader.lgz(advanced), page);
-            FillShadowBlend(AltSourceReader.lhd(advanced), page);
-            FillLightColor(HeaderKeyReader.lhh(advanced), page);
-            FillLightInfluence(HeaderSourceReader.lhl(advanced), page);
-            FillTransparentMtl(GroupKeyReader.lhp(advanced), page);
-            FillZoneAntialiasing(GroupSourceReader.lht(advanced), page);
+            IMtlAdvancedSetting advanced = node.Advanced;
+            FillGradationOffset(advanced.GradationOffset, page);
+            FillHighlightDesign(advanced.HighlightDesign, page);
+            FillShadowBlend(advanced.ShadowBlend, page);
+            FillLightColor(advanced.LightColor, page);
+            FillLightInfluence(advanced.LightInfluence, page);
+            FillTransparentMtl(advanced.TransparentMtl, page);
+            FillZoneAntialiasing(advanced.ZoneAntialiasing, page);
 
-            ILineFuncSetting lineFunc = RecordKeyReader.lhx(node);
-            FillReplaceLineColor(RecordKeyResolver.lhz(lineFunc), page);
-            FillMtlEdgeDetection(FlagKeyReader.lid(lineFunc), page);
+            ILineFuncSetting lineFunc = node.LineFunc;
+            FillReplaceLineColor(lineFunc.ReplaceLineColor, page);
+            FillMtlEdgeDetection(lineFunc.MtlEdgeDetection, page);
 
             // The label text cell gets the formatted value of the node's item, and the status cell
             // gets an icon looked up from the same item.
-            CellValueWriter.jqw(
-                RowCellLocator.jfg(RowItemLookup.jfe(page), ColumnHandleProvider.jsy(labelTextColumn)),
-                ValueFormatter.lij(ItemHandleReader.lih(node)));
-            CellStyleApplier.kze(
-                RowCellLocator.jfg(RowItemLookup.jfe(page), ColumnHandleProvider.jsy(colStatus)),
-                IconLookup.lil(ValueUnwrapper.hem(ItemHandleReader.lih(node)), -1, -1));
+            page.Cells[labelTextColumn.Index].Value = node.UserDef.Comment;
+            page.Cells[colStatus.Index].Tag = new ColorMarker(node.UserDef.Label, -1, -1);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using System.ComponentModel;
 
 public sealed partial class GradationGrid : UserControl
 {
@@ -13,16 +14,16 @@ public sealed partial class GradationGrid : UserControl
     {
         if (isHighlighted)
         {
-            return car.lkf();
+            return SystemColors.HighlightText;
         }
         // The first test reads the colour through cbq.lmd. If that value is below the threshold,
         // the colour from line 19 is returned, so the lightness band further down is never
         // checked.
-        if (cbq.lmd(ref color) < ConstantProvider.GetFloat(24))
+        if (color.GetBrightness() < ConstantProvider.GetFloat(24))
         {
-            return ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
+            return Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
         }
-        var Lightness = cbr.lmf(ref color);
+        var Lightness = color.GetHue();
         // Only colours whose lightness lies inside this closed band get the second test. Both
         // bounds are inclusive, so a value exactly on either edge counts as inside. Colours
         // outside the band fall through to the colour at line 30.
@@ -30,18 +31,18 @@ public sealed partial class GradationGrid : UserControl
         {
             // Two channels are folded into one level first. That level is then combined with the
             // third channel at line 25 and divided before the comparison.
-            var Level = cbs.lmh(sn.gty(ref color), sp.guc(ref color));
+            var Level = cbs.lmh(color.R, color.G);
             // This uses the same threshold as line 17, so both paths agree on what counts as below
             // the cut-off.
-            if (cbs.lmh(sq.gue(ref color), Level) / ConstantProvider.GetFloat(7) < ConstantProvider.GetFloat(24))
+            if (cbs.lmh(color.B, Level) / ConstantProvider.GetFloat(7) < ConstantProvider.GetFloat(24))
             {
                 // This is the same colour as line 19. If you change one, change the other too, or
                 // colours inside the band will be handled differently from colours that fail the
                 // first test.
-                return ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
+                return Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
             }
         }
-        return ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(11), ConstantProvider.GetInt(11), ConstantProvider.GetInt(11));
+        return Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(11), ConstantProvider.GetInt(11), ConstantProvider.GetInt(11));
     }
 
     /// <summary>
@@ -50,15 +51,15 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private void FillLinesetId(ILinesetId lineset, PageNode node)
     {
-        var cells = RowItemLookup.jfe(node);
-        var columns = ColumnCollectionSource.ksc(lineGrid);
+        var cells = node.Cells;
+        var columns = lineGrid.Columns;
         // Each column is found by its encoded key, and the cell is cast to a specific cell type.
         // If a column's cell type changes, this cast throws InvalidCastException.
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3503)))), cbt.lmj(lineset));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3142)))), cbu.lml(lineset));
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3503)].Index]).Value = lineset.On;
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3142)].Index]).Value = lineset.ID;
         // This setter acts on a whole column, not on one cell. Because it runs for every row
         // rendered, it only repeats the same value.
-        ColumnValueSetter.kss(linesetIdColumn, ConstantProvider.GetInt(7));
+        linesetIdColumn.Tag = ConstantProvider.GetInt(7);
     }
 
     /// <summary>
@@ -68,62 +69,62 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private void FillVisibleLineBrush(ILineBrushSetting setting, PageNode node)
     {
-        var cells = RowItemLookup.jfe(node);
-        var columns = ColumnCollectionSource.ksc(lineGrid);
-        var blendModeCell = (DataGridViewComboBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3158))));
+        var cells = node.Cells;
+        var columns = lineGrid.Columns;
+        var blendModeCell = (DataGridViewComboBoxCell)cells[columns[EncodedStringTable.GetString(3158)].Index];
         // The setting's value is read as a row index into the drop-down's data source. The cell is
         // then given the text of field 0 of that row.
-        var blendModeIndex = (int)cbw.lmp(BindingWrapper.lmn(setting));
+        var blendModeIndex = (int)setting.Blend.BMode;
         // The `as` cast gives null when the item is not a DataRowView, so the text helpers receive
         // null in that case.
-        CellValueWriter.jqw(blendModeCell, StringBuilderText.ggw(biw.kao(biv.kam(cbf.llh(cbe.llf(visibleLineBlendModeColumn), blendModeIndex) as DataRowView), ConstantProvider.GetInt(0))));
+        blendModeCell.Value = (((IListSource)visibleLineBlendModeColumn.DataSource).GetList()[blendModeIndex] as DataRowView).Row[ConstantProvider.GetInt(0)].ToString();
 
         // Text cells get their value through ErrorMessageBuilder.llv with this control passed in.
         // The value is not written to the cell directly.
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3169)))), ErrorMessageBuilder.llv(this, CaptionWrapper.lnf(setting)));
-        ColumnValueSetter.kss(visibleLineStretchColumn, ConstantProvider.GetInt(3));
-        ColumnValueSetter.kss(visibleLineSizeMapAmountColumn, ConstantProvider.GetInt(3));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3198)))), cbz.lmv(ValueWrapper2.lmt(setting)));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3085)))), ErrorMessageBuilder.llv(this, TextWrapper.lmx(LockWrapper.lnd(setting))));
-        ColumnValueSetter.kss(visibleLineBlendAmountColumn, ConstantProvider.GetInt(3));
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3169)].Index]).Value = FormatDouble(setting.Stretch);
+        visibleLineStretchColumn.Tag = ConstantProvider.GetInt(3);
+        visibleLineSizeMapAmountColumn.Tag = ConstantProvider.GetInt(3);
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3198)].Index]).Value = setting.Map.On;
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3085)].Index]).Value = FormatDouble(setting.SizeMap.Amount);
+        visibleLineBlendAmountColumn.Tag = ConstantProvider.GetInt(3);
 
         // This button cell is styled and given its text from the setting itself. The other buttons
         // use one of the setting's sub-values instead.
-        var brushButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(actionColumn2));
-        CellStyleApplier.kze(brushButton, setting);
-        CellValueWriter.jqw(brushButton, ccg.lnj(setting));
+        var brushButton = (DataGridViewButtonCell)cells[actionColumn2.Index];
+        brushButton.Tag = setting;
+        brushButton.Value = setting.GetBrushDetailName();
 
         // The style for this text cell depends on the setting's value and on two column handles.
         // The icon chosen can therefore differ depending on which of those columns it refers to.
-        CellStyleApplier.kze((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3099)))), IconLookup.lil(ValueConverter.koq(BindingWrapper.lmn(setting)), ColumnHandleProvider.jsy(visibleLineMapOnColumn), ColumnHandleProvider.jsy(visibleLineMapButtonColumn)));
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3099)].Index]).Tag = new ColorMarker(setting.Blend.Color, visibleLineMapOnColumn.Index, visibleLineMapButtonColumn.Index);
 
         // For this button the text is written before the style. The buttons at lines 57 and 77 use
         // the opposite order.
-        var mapButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3125))));
-        CellValueWriter.jqw(mapButton, ccb.lmz(ValueWrapper2.lmt(setting)));
-        CellStyleApplier.kze(mapButton, ValueWrapper2.lmt(setting));
+        var mapButton = (DataGridViewButtonCell)cells[columns[EncodedStringTable.GetString(3125)].Index];
+        mapButton.Value = setting.Map.Text;
+        mapButton.Tag = setting.Map;
 
         // These two action columns are given different display modes, even though they sit next to
         // each other.
-        ColumnValueSetter.kss(actionColumn2, ConstantProvider.GetInt(42));
-        ColumnValueSetter.kss(visibleLineMapButtonColumn, ConstantProvider.GetInt(54));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3270)))), cbz.lmv(LockWrapper.lnd(setting)));
-        ColumnValueSetter.kss(visibleLineColorColumn, ConstantProvider.GetInt(31));
-        ColumnValueSetter.kss(visibleLineSizeColumn, ConstantProvider.GetInt(3));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3281)))), ErrorMessageBuilder.llv(this, TextWrapper.lmx(ValueWrapper2.lmt(setting))));
-        ColumnValueSetter.kss(visibleLineMapAmountColumn, ConstantProvider.GetInt(3));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3308)))), ErrorMessageBuilder.llv(this, ValidationWrapper.lmr(BindingWrapper.lmn(setting))));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3206)))), ErrorMessageBuilder.llv(this, TooltipWrapper.lnh(setting)));
+        actionColumn2.Tag = ConstantProvider.GetInt(42);
+        visibleLineMapButtonColumn.Tag = ConstantProvider.GetInt(54);
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3270)].Index]).Value = setting.SizeMap.On;
+        visibleLineColorColumn.Tag = ConstantProvider.GetInt(31);
+        visibleLineSizeColumn.Tag = ConstantProvider.GetInt(3);
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3281)].Index]).Value = FormatDouble(setting.Map.Amount);
+        visibleLineMapAmountColumn.Tag = ConstantProvider.GetInt(3);
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3308)].Index]).Value = FormatDouble(setting.Blend.Amount);
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3206)].Index]).Value = FormatDouble(setting.Angle);
 
         // This button shows LockWrapper's value, the same source as the check box at line 69 and
         // the text at line 54.
-        var sizeMapButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3221))));
-        CellValueWriter.jqw(sizeMapButton, ccb.lmz(LockWrapper.lnd(setting)));
-        CellStyleApplier.kze(sizeMapButton, LockWrapper.lnd(setting));
+        var sizeMapButton = (DataGridViewButtonCell)cells[columns[EncodedStringTable.GetString(3221)].Index];
+        sizeMapButton.Value = setting.SizeMap.Text;
+        sizeMapButton.Tag = setting.SizeMap;
 
-        ColumnValueSetter.kss(pickColumn, ConstantProvider.GetInt(54));
-        ColumnValueSetter.kss(visibleLineAngleColumn, ConstantProvider.GetInt(3));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3237)))), ErrorMessageBuilder.llv(this, NameWrapper.lnb(setting)));
+        pickColumn.Tag = ConstantProvider.GetInt(54);
+        visibleLineAngleColumn.Tag = ConstantProvider.GetInt(3);
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3237)].Index]).Value = FormatDouble(setting.Size);
     }
 
     /// <summary>
@@ -133,99 +134,99 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private void FillVisibleLineEdgeDetection(IEdgeDetection detection, PageNode node)
     {
-        var cells = RowItemLookup.jfe(node);
-        var columns = ColumnCollectionSource.ksc(lineGrid);
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3253)))), ItemEnabledReader.lnn(ItemNameReader.lnl(detection)));
+        var cells = node.Cells;
+        var columns = lineGrid.Columns;
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3253)].Index]).Value = detection.Outline.On;
 
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3907)))), ItemBoolReader.lnp(ItemFlagReader.lon(detection)));
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3907)].Index]).Value = detection.Wireframe.Individual;
         // Button cells are found through their own column field, not by encoded key. Renaming a
         // column key does not affect them.
-        var wireframeButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(visibleWireframeBrushColumn));
-        CellStyleApplier.kze(wireframeButton, ItemFlagReader.lon(detection));
-        CellValueWriter.jqw(wireframeButton, ButtonTextProvider.lnr(ItemFlagReader.lon(detection)));
+        var wireframeButton = (DataGridViewButtonCell)cells[visibleWireframeBrushColumn.Index];
+        wireframeButton.Tag = detection.Wireframe;
+        wireframeButton.Value = detection.Wireframe.GetBrushName();
         // Columns given the value at line 96 hold check-box pairs. Button columns get the value at
         // line 98. Keep this split when adding a sub-item.
-        ColumnValueSetter.kss(visibleWireframeIndividualColumn, ConstantProvider.GetInt(62));
+        visibleWireframeIndividualColumn.Tag = ConstantProvider.GetInt(62);
 
-        ColumnValueSetter.kss(buttonColumnA, ConstantProvider.GetInt(42));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3950)))), ItemRatingReader.lnt(detection));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3846)))), ItemNotesReader.lnv(detection));
+        buttonColumnA.Tag = ConstantProvider.GetInt(42);
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3950)].Index]).Value = detection.OutlineOpenEdge;
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3846)].Index]).Value = detection.OutlineGroup;
 
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3857)))), ItemBoolReader.lnp(ItemNameReader.lnl(detection)));
-        ColumnValueSetter.kss(visibleOutlineIndividualColumn, ConstantProvider.GetInt(62));
-        var outlineButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(buttonColumnA));
-        CellStyleApplier.kze(outlineButton, ItemNameReader.lnl(detection));
-        CellValueWriter.jqw(outlineButton, ButtonTextProvider.lnr(ItemNameReader.lnl(detection)));
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3857)].Index]).Value = detection.Outline.Individual;
+        visibleOutlineIndividualColumn.Tag = ConstantProvider.GetInt(62);
+        var outlineButton = (DataGridViewButtonCell)cells[buttonColumnA.Index];
+        outlineButton.Tag = detection.Outline;
+        outlineButton.Value = detection.Outline.GetBrushName();
 
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3888)))), ItemEnabledReader.lnn(ItemDateReader.lob(detection)));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(4041)))), ItemBoolReader.lnp(ItemDateReader.lob(detection)));
-        ColumnValueSetter.kss(visibleIntersectionIndividualColumn, ConstantProvider.GetInt(62));
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3888)].Index]).Value = detection.Intersection.On;
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(4041)].Index]).Value = detection.Intersection.Individual;
+        visibleIntersectionIndividualColumn.Tag = ConstantProvider.GetInt(62);
 
         // visibleWireframeBrushColumn is set a second time here with the same value already used at line
         // 98.
-        ColumnValueSetter.kss(visibleWireframeBrushColumn, ConstantProvider.GetInt(42));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(4095)))), ErrorMessageBuilder.llv(this, ItemTagReader.lop(detection)));
-        ColumnValueSetter.kss(visibleEdgeMaxColumn, ConstantProvider.GetInt(3));
+        visibleWireframeBrushColumn.Tag = ConstantProvider.GetInt(42);
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(4095)].Index]).Value = FormatDouble(detection.Max);
+        visibleEdgeMaxColumn.Tag = ConstantProvider.GetInt(3);
 
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3981)))), ItemEnabledReader.lnn(ItemCountReader.lof(detection)));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(4004)))), ItemBoolReader.lnp(ItemCountReader.lof(detection)));
-        ColumnValueSetter.kss(visibleSmoothingGroupBoundaryIndividualColumn, ConstantProvider.GetInt(62));
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3981)].Index]).Value = detection.SmoothingGroupBoundary.On;
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(4004)].Index]).Value = detection.SmoothingGroupBoundary.Individual;
+        visibleSmoothingGroupBoundaryIndividualColumn.Tag = ConstantProvider.GetInt(62);
 
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3669)))), ItemEnabledReader.lnn(ItemOwnerReader.lnx(detection)));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3684)))), ItemBoolReader.lnp(ItemOwnerReader.lnx(detection)));
-        ColumnValueSetter.kss(visibleObjectIndividualColumn, ConstantProvider.GetInt(62));
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3669)].Index]).Value = detection.Object.On;
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3684)].Index]).Value = detection.Object.Individual;
+        visibleObjectIndividualColumn.Tag = ConstantProvider.GetInt(62);
 
-        var normalAngleButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(visibleNormalAngleBrushColumn));
-        CellStyleApplier.kze(normalAngleButton, ItemSizeReader.lol(detection));
-        CellValueWriter.jqw(normalAngleButton, ButtonTextProvider.lnr(ItemSizeReader.lol(detection)));
-        ColumnValueSetter.kss(visibleNormalAngleBrushColumn, ConstantProvider.GetInt(42));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3597)))), ItemEnabledReader.lnn(ItemFlagReader.lon(detection)));
+        var normalAngleButton = (DataGridViewButtonCell)cells[visibleNormalAngleBrushColumn.Index];
+        normalAngleButton.Tag = detection.NormalAngle;
+        normalAngleButton.Value = detection.NormalAngle.GetBrushName();
+        visibleNormalAngleBrushColumn.Tag = ConstantProvider.GetInt(42);
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3597)].Index]).Value = detection.Wireframe.On;
 
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3614)))), ErrorMessageBuilder.llv(this, ItemTitleReader.lor(detection)));
-        ColumnValueSetter.kss(visibleEdgeMinColumn, ConstantProvider.GetInt(3));
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3614)].Index]).Value = FormatDouble(detection.Min);
+        visibleEdgeMinColumn.Tag = ConstantProvider.GetInt(3);
         // This check box and those at lines 144, 154 and 172 read the detection object directly,
         // without going through a sub-item reader.
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3628)))), ccy.lot(detection));
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3628)].Index]).Value = detection.On;
 
-        var smoothingGroupBoundaryButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(visibleSmoothingGroupBoundaryBrushColumn));
-        CellStyleApplier.kze(smoothingGroupBoundaryButton, ItemCountReader.lof(detection));
-        CellValueWriter.jqw(smoothingGroupBoundaryButton, ButtonTextProvider.lnr(ItemCountReader.lof(detection)));
-        ColumnValueSetter.kss(visibleSmoothingGroupBoundaryBrushColumn, ConstantProvider.GetInt(42));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3777)))), ItemEnabledReader.lnn(ItemStatusReader.loh(detection)));
+        var smoothingGroupBoundaryButton = (DataGridViewButtonCell)cells[visibleSmoothingGroupBoundaryBrushColumn.Index];
+        smoothingGroupBoundaryButton.Tag = detection.SmoothingGroupBoundary;
+        smoothingGroupBoundaryButton.Value = detection.SmoothingGroupBoundary.GetBrushName();
+        visibleSmoothingGroupBoundaryBrushColumn.Tag = ConstantProvider.GetInt(42);
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3777)].Index]).Value = detection.MtlIDBoundary.On;
 
-        var objectButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(visibleObjectBrushColumn));
-        CellStyleApplier.kze(objectButton, ItemOwnerReader.lnx(detection));
-        CellValueWriter.jqw(objectButton, ButtonTextProvider.lnr(ItemOwnerReader.lnx(detection)));
-        ColumnValueSetter.kss(visibleObjectBrushColumn, ConstantProvider.GetInt(42));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3812)))), ItemLinkReader.lnz(detection));
+        var objectButton = (DataGridViewButtonCell)cells[visibleObjectBrushColumn.Index];
+        objectButton.Tag = detection.Object;
+        objectButton.Value = detection.Object.GetBrushName();
+        visibleObjectBrushColumn.Tag = ConstantProvider.GetInt(42);
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3812)].Index]).Value = detection.ObjectOpenEdge;
 
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3837)))), ItemEnabledReader.lnn(ItemSizeReader.lol(detection)));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3735)))), ItemBoolReader.lnp(ItemSizeReader.lol(detection)));
-        ColumnValueSetter.kss(visibleNormalAngleIndividualColumn, ConstantProvider.GetInt(62));
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3837)].Index]).Value = detection.NormalAngle.On;
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3735)].Index]).Value = detection.NormalAngle.Individual;
+        visibleNormalAngleIndividualColumn.Tag = ConstantProvider.GetInt(62);
 
-        var intersectionButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(visibleIntersectionBrushColumn));
-        CellStyleApplier.kze(intersectionButton, ItemDateReader.lob(detection));
-        CellValueWriter.jqw(intersectionButton, ButtonTextProvider.lnr(ItemDateReader.lob(detection)));
-        ColumnValueSetter.kss(visibleIntersectionBrushColumn, ConstantProvider.GetInt(42));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(3771)))), ItemPriorityReader.lod(detection));
+        var intersectionButton = (DataGridViewButtonCell)cells[visibleIntersectionBrushColumn.Index];
+        intersectionButton.Tag = detection.Intersection;
+        intersectionButton.Value = detection.Intersection.GetBrushName();
+        visibleIntersectionBrushColumn.Tag = ConstantProvider.GetInt(42);
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3771)].Index]).Value = detection.EdgeSelfIsect;
 
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2389)))), ItemBoolReader.lnp(ItemStatusReader.loh(detection)));
-        ColumnValueSetter.kss(visibleMtlIdBoundaryIndividualColumn, ConstantProvider.GetInt(62));
-        var mtlIdBoundaryButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(visibleMtlIdBoundaryBrushColumn));
-        CellStyleApplier.kze(mtlIdBoundaryButton, ItemStatusReader.loh(detection));
-        CellValueWriter.jqw(mtlIdBoundaryButton, ButtonTextProvider.lnr(ItemStatusReader.loh(detection)));
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(2389)].Index]).Value = detection.MtlIDBoundary.Individual;
+        visibleMtlIdBoundaryIndividualColumn.Tag = ConstantProvider.GetInt(62);
+        var mtlIdBoundaryButton = (DataGridViewButtonCell)cells[visibleMtlIdBoundaryBrushColumn.Index];
+        mtlIdBoundaryButton.Tag = detection.MtlIDBoundary;
+        mtlIdBoundaryButton.Value = detection.MtlIDBoundary.GetBrushName();
 
-        ColumnValueSetter.kss(visibleSelectedEdgeIndividualColumn, ConstantProvider.GetInt(62));
-        var selectedEdgeButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(visibleSelectedEdgeBrushColumn));
-        CellStyleApplier.kze(selectedEdgeButton, ItemPathReader.loj(detection));
-        CellValueWriter.jqw(selectedEdgeButton, ButtonTextProvider.lnr(ItemPathReader.loj(detection)));
-        ColumnValueSetter.kss(visibleSelectedEdgeBrushColumn, ConstantProvider.GetInt(42));
+        visibleSelectedEdgeIndividualColumn.Tag = ConstantProvider.GetInt(62);
+        var selectedEdgeButton = (DataGridViewButtonCell)cells[visibleSelectedEdgeBrushColumn.Index];
+        selectedEdgeButton.Tag = detection.SelectedEdge;
+        selectedEdgeButton.Value = detection.SelectedEdge.GetBrushName();
+        visibleSelectedEdgeBrushColumn.Tag = ConstantProvider.GetInt(42);
 
-        ColumnValueSetter.kss(visibleMtlIdBoundaryBrushColumn, ConstantProvider.GetInt(42));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2306)))), ItemEnabledReader.lnn(ItemPathReader.loj(detection)));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2333)))), ItemBoolReader.lnp(ItemPathReader.loj(detection)));
+        visibleMtlIdBoundaryBrushColumn.Tag = ConstantProvider.GetInt(42);
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(2306)].Index]).Value = detection.SelectedEdge.On;
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(2333)].Index]).Value = detection.SelectedEdge.Individual;
 
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2498)))), ccz.lov(detection));
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(2498)].Index]).Value = detection.OnSecondary;
     }
 
     /// <summary>
@@ -234,51 +235,51 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private void FillHiddenLineBrush(ILineBrushSetting setting, PageNode node)
     {
-        var cells = RowItemLookup.jfe(node);
-        var columns = ColumnCollectionSource.ksc(lineGrid);
-        var blendModeCell = (DataGridViewComboBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2521))));
+        var cells = node.Cells;
+        var columns = lineGrid.Columns;
+        var blendModeCell = (DataGridViewComboBoxCell)cells[columns[EncodedStringTable.GetString(2521)].Index];
         // The index comes from the setting, and the lookup is the same as at line 47. A value
         // outside the data source's range is not checked here.
-        var blendModeIndex = (int)cbw.lmp(BindingWrapper.lmn(setting));
-        CellValueWriter.jqw(blendModeCell, StringBuilderText.ggw(biw.kao(biv.kam(cbf.llh(cbe.llf(visibleLineBlendModeColumn), blendModeIndex) as DataRowView), ConstantProvider.GetInt(0))));
+        var blendModeIndex = (int)setting.Blend.BMode;
+        blendModeCell.Value = (((IListSource)visibleLineBlendModeColumn.DataSource).GetList()[blendModeIndex] as DataRowView).Row[ConstantProvider.GetInt(0)].ToString();
 
-        ColumnValueSetter.kss(hiddenLineColorColumn, ConstantProvider.GetInt(31));
-        ColumnValueSetter.kss(hiddenLineSizeColumn, ConstantProvider.GetInt(3));
+        hiddenLineColorColumn.Tag = ConstantProvider.GetInt(31);
+        hiddenLineSizeColumn.Tag = ConstantProvider.GetInt(3);
         // The style is chosen from hiddenLineMapOnColumn and hiddenLineMapButtonColumn, which are the
         // counterparts of the columns used at line 61.
-        CellStyleApplier.kze((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2558)))), IconLookup.lil(ValueConverter.koq(BindingWrapper.lmn(setting)), ColumnHandleProvider.jsy(hiddenLineMapOnColumn), ColumnHandleProvider.jsy(hiddenLineMapButtonColumn)));
-        ColumnValueSetter.kss(hiddenLineStretchColumn, ConstantProvider.GetInt(3));
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(2558)].Index]).Tag = new ColorMarker(setting.Blend.Color, hiddenLineMapOnColumn.Index, hiddenLineMapButtonColumn.Index);
+        hiddenLineStretchColumn.Tag = ConstantProvider.GetInt(3);
 
-        var sizeMapButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2450))));
-        CellValueWriter.jqw(sizeMapButton, ccb.lmz(LockWrapper.lnd(setting)));
-        CellStyleApplier.kze(sizeMapButton, LockWrapper.lnd(setting));
+        var sizeMapButton = (DataGridViewButtonCell)cells[columns[EncodedStringTable.GetString(2450)].Index];
+        sizeMapButton.Value = setting.SizeMap.Text;
+        sizeMapButton.Tag = setting.SizeMap;
 
-        ColumnValueSetter.kss(hiddenLineBrushButtonColumn, ConstantProvider.GetInt(42));
+        hiddenLineBrushButtonColumn.Tag = ConstantProvider.GetInt(42);
 
-        var mapButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2476))));
-        CellValueWriter.jqw(mapButton, ccb.lmz(ValueWrapper2.lmt(setting)));
-        CellStyleApplier.kze(mapButton, ValueWrapper2.lmt(setting));
+        var mapButton = (DataGridViewButtonCell)cells[columns[EncodedStringTable.GetString(2476)].Index];
+        mapButton.Value = setting.Map.Text;
+        mapButton.Tag = setting.Map;
 
-        ColumnValueSetter.kss(hiddenLineMapButtonColumn, ConstantProvider.GetInt(54));
-        ColumnValueSetter.kss(hiddenLineAngleColumn, ConstantProvider.GetInt(3));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2119)))), ErrorMessageBuilder.llv(this, ValidationWrapper.lmr(BindingWrapper.lmn(setting))));
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2139)))), cbz.lmv(ValueWrapper2.lmt(setting)));
-        ColumnValueSetter.kss(hiddenLineBlendAmountColumn, ConstantProvider.GetInt(3));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2164)))), ErrorMessageBuilder.llv(this, TextWrapper.lmx(LockWrapper.lnd(setting))));
-        ColumnValueSetter.kss(hiddenLineSizeMapButtonColumn, ConstantProvider.GetInt(54));
+        hiddenLineMapButtonColumn.Tag = ConstantProvider.GetInt(54);
+        hiddenLineAngleColumn.Tag = ConstantProvider.GetInt(3);
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(2119)].Index]).Value = FormatDouble(setting.Blend.Amount);
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(2139)].Index]).Value = setting.Map.On;
+        hiddenLineBlendAmountColumn.Tag = ConstantProvider.GetInt(3);
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(2164)].Index]).Value = FormatDouble(setting.SizeMap.Amount);
+        hiddenLineSizeMapButtonColumn.Tag = ConstantProvider.GetInt(54);
 
         // The delete button is styled and labelled from the whole setting, matching the action
         // button at line 57.
-        var brushButton = (DataGridViewButtonCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(hiddenLineBrushButtonColumn));
-        CellStyleApplier.kze(brushButton, setting);
-        CellValueWriter.jqw(brushButton, ccg.lnj(setting));
+        var brushButton = (DataGridViewButtonCell)cells[hiddenLineBrushButtonColumn.Index];
+        brushButton.Tag = setting;
+        brushButton.Value = setting.GetBrushDetailName();
 
-        CellValueWriter.jqw((DataGridViewCheckBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2060)))), cbz.lmv(LockWrapper.lnd(setting)));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2081)))), ErrorMessageBuilder.llv(this, TooltipWrapper.lnh(setting)));
-        ColumnValueSetter.kss(hiddenLineMapAmountColumn, ConstantProvider.GetInt(3));
-        ColumnValueSetter.kss(hiddenLineSizeMapAmountColumn, ConstantProvider.GetInt(3));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2106)))), ErrorMessageBuilder.llv(this, NameWrapper.lnb(setting)));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2260)))), ErrorMessageBuilder.llv(this, TextWrapper.lmx(ValueWrapper2.lmt(setting))));
-        CellValueWriter.jqw((DataGridViewTextBoxCell)RowCellLocator.jfg(cells, ColumnHandleProvider.jsy(ColumnCatalog.lkx(columns, EncodedStringTable.GetString(2281)))), ErrorMessageBuilder.llv(this, CaptionWrapper.lnf(setting)));
+        ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(2060)].Index]).Value = setting.SizeMap.On;
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(2081)].Index]).Value = FormatDouble(setting.Angle);
+        hiddenLineMapAmountColumn.Tag = ConstantProvider.GetInt(3);
+        hiddenLineSizeMapAmountColumn.Tag = ConstantProvider.GetInt(3);
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(2106)].Index]).Value = FormatDouble(setting.Size);
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(2260)].Index]).Value = FormatDouble(setting.Map.Amount);
+        ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(2281)].Index]).Value = FormatDouble(setting.Stretch);
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
+using System.ComponentModel;
 
 public sealed partial class GradationGrid : UserControl
 {
@@ -21,9 +22,7 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private T GetRowCell<T>(PageNode m, string columnName) where T : DataGridViewCell
 	{
-		return (T)RowCellLocator.GetCell(RowItemLookup.Find(m),
-		                                 ColumnHandleProvider.GetIndex(ColumnCatalog.GetColumn(
-		                                 	ColumnCollectionSource.GetColumns(gridView), columnName)));
+		return (T)m.Cells[gridView.Columns[columnName].Index];
 	}
 
 	#endregion
@@ -37,40 +36,35 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillHighlight(IHighlightSetting e, PageNode m)
 	{
-		IBlendSetting blend = PrimarySettingReader.Read(e);
-		IAmountMapSetting map = SecondarySettingReader.Read(e);
-		int modeIndex = (int)ParameterValueReader.Read(blend);
-		CellValueWriter.Write(ColumnCell(m, highlightBlendModeColumn), StringBuilderText.ToText(DataRowReader.GetItem(
-			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(highlightBlendModeColumn), modeIndex) as DataRowView),
-			ConstantProvider.GetInt(0))));
-		CellValueWriter.Write(ColumnCell(m, highlightBlendAmountColumn), ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(blend)));
-		ColumnValueSetter.Apply(highlightBlendAmountColumn, ConstantProvider.GetInt(3));
-		CellStyleApplier.Apply(ColumnCell(m, colKey),
-		                       IconLookup.Find(ValueConverter.Convert(blend),
-		                                       ColumnHandleProvider.GetIndex(highlightMapOnColumn),
-		                                       ColumnHandleProvider.GetIndex(highlightMapColumn)));
-		ColumnValueSetter.Apply(colKey, ConstantProvider.GetInt(31));
-		CellValueWriter.Write(ColumnCell(m, highlightMapOnColumn), MapEnabledReader.Read(map));
-		CellValueWriter.Write(ColumnCell(m, highlightMapAmountColumn), ErrorMessageBuilder.Build(this, TextWrapper.Wrap(map)));
-		ColumnValueSetter.Apply(highlightMapAmountColumn, ConstantProvider.GetInt(3));
-		CellValueWriter.Write(ColumnCell(m, highlightMapColumn), MapNameReader.Read(map));
-		CellStyleApplier.Apply(ColumnCell(m, highlightMapColumn), map);
-		ColumnValueSetter.Apply(highlightMapColumn, ConstantProvider.GetInt(54));
+		IBlendSetting blend = e.Blend;
+		IAmountMapSetting map = e.Map;
+		int modeIndex = (int)blend.BMode;
+		ColumnCell(m, highlightBlendModeColumn).Value = (((IListSource)highlightBlendModeColumn.DataSource).GetList()[modeIndex] as DataRowView).Row[ConstantProvider.GetInt(0)].ToString();
+		ColumnCell(m, highlightBlendAmountColumn).Value = FormatDouble(blend.Amount);
+		highlightBlendAmountColumn.Tag = ConstantProvider.GetInt(3);
+		ColumnCell(m, colKey).Tag = new ColorMarker(blend.Color, highlightMapOnColumn.Index, highlightMapColumn.Index);
+		colKey.Tag = ConstantProvider.GetInt(31);
+		ColumnCell(m, highlightMapOnColumn).Value = map.On;
+		ColumnCell(m, highlightMapAmountColumn).Value = FormatDouble(map.Amount);
+		highlightMapAmountColumn.Tag = ConstantProvider.GetInt(3);
+		ColumnCell(m, highlightMapColumn).Value = map.Text;
+		ColumnCell(m, highlightMapColumn).Tag = map;
+		highlightMapColumn.Tag = ConstantProvider.GetInt(54);
 
 		// Integer parameters are written as numbers, as the edit handler writes them back.
-		CellValueWriter.Write(ColumnCell(m, specularLevelColumn), DateValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, glossinessColumn), NoteValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, anisotropicColumn), CodeValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, orientationColumn), NameValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, sharpnessColumn), AddressValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, squashColumn), CeilValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, diffractionEffectColumn), ClampValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, rangeColumn), CountValueReader.Read(e));
-		CellValueWriter.Write(ColumnCell(m, applyMapChToNormalColumn), e.ApplyMapChToNomal);
-		CellValueWriter.Write(ColumnCell(m, channelColumn), DepthValueReader.Read(e));
+		ColumnCell(m, specularLevelColumn).Value = e.SpecularLevel;
+		ColumnCell(m, glossinessColumn).Value = e.Glossiness;
+		ColumnCell(m, anisotropicColumn).Value = e.Anisolrpic;
+		ColumnCell(m, orientationColumn).Value = e.Orientation;
+		ColumnCell(m, sharpnessColumn).Value = e.Sharpness;
+		ColumnCell(m, squashColumn).Value = e.Squash;
+		ColumnCell(m, diffractionEffectColumn).Value = e.DiffractionEffect;
+		ColumnCell(m, rangeColumn).Value = e.Range;
+		ColumnCell(m, applyMapChToNormalColumn).Value = e.ApplyMapChToNomal;
+		ColumnCell(m, channelColumn).Value = e.Channel;
 		foreach (DataGridViewColumn column in new DataGridViewColumn[] { specularLevelColumn, glossinessColumn, anisotropicColumn, orientationColumn, sharpnessColumn, squashColumn, diffractionEffectColumn, rangeColumn, channelColumn })
 		{
-			ColumnValueSetter.Apply(column, ConstantProvider.GetInt(7));
+			column.Tag = ConstantProvider.GetInt(7);
 		}
 	}
 
@@ -80,8 +74,8 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillZoneList(IZoneListSetting e, PageNode m)
 	{
-		CellValueWriter.Write(ColumnCell(m, zoneShadingColumn), ErrorMessageBuilder.Build(this, StepValueReader.Read(e)));
-		ColumnValueSetter.Apply(zoneShadingColumn, ConstantProvider.GetInt(3));
+		ColumnCell(m, zoneShadingColumn).Value = FormatDouble(e.Shading);
+		zoneShadingColumn.Tag = ConstantProvider.GetInt(3);
 	}
 
 	/// <summary>
@@ -89,8 +83,8 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillBump(IBumpSetting e, PageNode m)
 	{
-		FillIntegerMapCells(m, TitleTargetReader.Read(e), bumpMapOnColumn, bumpMapAmountColumn, bumpMapColumn);
-		CellValueWriter.Write(ColumnCell(m, disableForHighlightColumn), e.DisableForHighlight);
+		FillIntegerMapCells(m, e.Map, bumpMapOnColumn, bumpMapAmountColumn, bumpMapColumn);
+		ColumnCell(m, disableForHighlightColumn).Value = e.DisableForHighlight;
 	}
 
 	/// <summary>
@@ -98,7 +92,7 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillReflection(IReflectionSetting e, PageNode m)
 	{
-		FillIntegerMapCells(m, DetailTargetReader.Read(e), reflectionMapOnColumn, reflectionMapAmountColumn, reflectionMapColumn);
+		FillIntegerMapCells(m, e.Map, reflectionMapOnColumn, reflectionMapAmountColumn, reflectionMapColumn);
 	}
 
 	/// <summary>
@@ -106,10 +100,10 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillStrokeAnm(IStrokeAnimationSetting e, PageNode m)
 	{
-		CellValueWriter.Write(ColumnCell(m, strokeAnimationOnColumn), e.On);
-		CellValueWriter.Write(ColumnCell(m, strokeAnimationIntervalsColumn), DetailTextReader.Read(e));
-		ColumnValueSetter.Apply(strokeAnimationIntervalsColumn, ConstantProvider.GetInt(7));
-		CellValueWriter.Write(ColumnCell(m, strokeAnimationInMotionOnlyColumn), e.ApplyInMotionOnly);
+		ColumnCell(m, strokeAnimationOnColumn).Value = e.On;
+		ColumnCell(m, strokeAnimationIntervalsColumn).Value = e.Intervals;
+		strokeAnimationIntervalsColumn.Tag = ConstantProvider.GetInt(7);
+		ColumnCell(m, strokeAnimationInMotionOnlyColumn).Value = e.ApplyInMotionOnly;
 	}
 
 	/// <summary>
@@ -117,10 +111,10 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillOther(IOtherSetting e, PageNode m)
 	{
-		CellValueWriter.Write(ColumnCell(m, renderStrokesOnlyColumn), e.RenderStrokesOnly);
-		CellValueWriter.Write(ColumnCell(m, removeHiddenSurfaceColumn), e.RemoveHiddenSurface);
-		CellValueWriter.Write(ColumnCell(m, strokeScaleColumn), ErrorMessageBuilder.Build(this, SummaryValueReader.Read(e)));
-		ColumnValueSetter.Apply(strokeScaleColumn, ConstantProvider.GetInt(3));
+		ColumnCell(m, renderStrokesOnlyColumn).Value = e.RenderStrokesOnly;
+		ColumnCell(m, removeHiddenSurfaceColumn).Value = e.RemoveHiddenSurface;
+		ColumnCell(m, strokeScaleColumn).Value = FormatDouble(e.StrokeScale);
+		strokeScaleColumn.Tag = ConstantProvider.GetInt(3);
 	}
 
 	/// <summary>
@@ -129,9 +123,9 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillGradationOffset(IGradationOffsetSetting e, PageNode m)
 	{
-		FillIntegerMapCells(m, FooterTargetReader.Read(e), gradationOffsetMapOnColumn, gradationOffsetMapAmountColumn, gradationOffsetMapColumn);
-		CellValueWriter.Write(ColumnCell(m, outputOffsetColumn), ErrorMessageBuilder.Build(this, FooterValueReader.Read(e)));
-		ColumnValueSetter.Apply(outputOffsetColumn, ConstantProvider.GetInt(3));
+		FillIntegerMapCells(m, e.Map, gradationOffsetMapOnColumn, gradationOffsetMapAmountColumn, gradationOffsetMapColumn);
+		ColumnCell(m, outputOffsetColumn).Value = FormatDouble(e.OutputOffset);
+		outputOffsetColumn.Tag = ConstantProvider.GetInt(3);
 	}
 
 	/// <summary>
@@ -140,12 +134,12 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillIntegerMapCells(PageNode m, IIntegerMapSetting map, DataGridViewColumn mapOnColumn, DataGridViewColumn mapAmountColumn, DataGridViewColumn mapButtonColumn)
 	{
-		CellValueWriter.Write(ColumnCell(m, mapOnColumn), MapEnabledReader.Read(map));
-		CellValueWriter.Write(ColumnCell(m, mapAmountColumn), NameTextReader.Read(map));
-		ColumnValueSetter.Apply(mapAmountColumn, ConstantProvider.GetInt(7));
-		CellValueWriter.Write(ColumnCell(m, mapButtonColumn), MapNameReader.Read(map));
-		CellStyleApplier.Apply(ColumnCell(m, mapButtonColumn), map);
-		ColumnValueSetter.Apply(mapButtonColumn, ConstantProvider.GetInt(54));
+		ColumnCell(m, mapOnColumn).Value = map.On;
+		ColumnCell(m, mapAmountColumn).Value = map.Amount;
+		mapAmountColumn.Tag = ConstantProvider.GetInt(7);
+		ColumnCell(m, mapButtonColumn).Value = map.Text;
+		ColumnCell(m, mapButtonColumn).Tag = map;
+		mapButtonColumn.Tag = ConstantProvider.GetInt(54);
 	}
 
 	/// <summary>
@@ -154,14 +148,11 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillHighlightDesign(IHighlightDesignSetting e, PageNode m)
 	{
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4270),
-		                      HighlightEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(highlightDesignInfluenceColumn, ConstantProvider.GetInt(3));
-		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4934),
-		                      ErrorMessageBuilder.Build(this, HighlightFirstAmountAccessor.Get(e)));
-		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4952),
-		                      ErrorMessageBuilder.Build(this, HighlightSecondAmountAccessor.Get(e)));
-		ColumnValueSetter.Apply(highlightDesignRotateColumn, ConstantProvider.GetInt(3));
+		GetRowCell<DataGridViewCheckBoxCell>(m, 4270).Value = e.On;
+		highlightDesignInfluenceColumn.Tag = ConstantProvider.GetInt(3);
+		GetRowCell<DataGridViewTextBoxCell>(m, 4934).Value = FormatDouble(e.Influence);
+		GetRowCell<DataGridViewTextBoxCell>(m, 4952).Value = FormatDouble(e.Rotate);
+		highlightDesignRotateColumn.Tag = ConstantProvider.GetInt(3);
 	}
 
 	/// <summary>
@@ -170,40 +161,31 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillShadowBlend(IShadowBlendSetting e, PageNode m)
 	{
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4976),
-		                      ShadowBlendEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(shadowBlendMapButtonColumn, ConstantProvider.GetInt(54));
-		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4876),
-		                      ErrorMessageBuilder.Build(this, TextWrapper.Wrap(ShadowBlendMapAccessor.Get(e))));
+		GetRowCell<DataGridViewCheckBoxCell>(m, 4976).Value = e.On;
+		shadowBlendMapButtonColumn.Tag = ConstantProvider.GetInt(54);
+		GetRowCell<DataGridViewTextBoxCell>(m, 4876).Value = FormatDouble(e.Map.Amount);
 		// The icon for the mode cell is looked up with the indices of the flag-check and
 		// action-button columns; the other icon lookups here pass -1 for both.
-		CellStyleApplier.Apply(GetRowCell<DataGridViewTextBoxCell>(m, 4897),
-		                       IconLookup.Find(ValueConverter.Convert(ShadowBlendModeAccessor.Get(e)),
-		                                       ColumnHandleProvider.GetIndex(shadowBlendMapOnColumn),
-		                                       ColumnHandleProvider.GetIndex(shadowBlendMapButtonColumn)));
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4922),
-		                      MapEnabledReader.Read(ShadowBlendMapAccessor.Get(e)));
+		GetRowCell<DataGridViewTextBoxCell>(m, 4897).Tag = new ColorMarker(e.Blend.Color, shadowBlendMapOnColumn.Index, shadowBlendMapButtonColumn.Index);
+		GetRowCell<DataGridViewCheckBoxCell>(m, 4922).Value = e.Map.On;
 
 		DataGridViewComboBoxCell modeCell = GetRowCell<DataGridViewComboBoxCell>(m, 5087);
 		// The blend-mode parameter is read as a position in the combo column's data source; the
 		// display text comes from that row's item, so the mode order must match the source's row
 		// order.
-		int modeIndex = (int)ParameterValueReader.Read(ShadowBlendModeAccessor.Get(e));
-		CellValueWriter.Write(modeCell, StringBuilderText.ToText(DataRowReader.GetItem(
-			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(shadowBlendModeColumn), modeIndex) as DataRowView),
-			ConstantProvider.GetInt(0))));
+		int modeIndex = (int)e.Blend.BMode;
+		modeCell.Value = (((IListSource)shadowBlendModeColumn.DataSource).GetList()[modeIndex] as DataRowView).Row[ConstantProvider.GetInt(0)].ToString();
 
-		ColumnValueSetter.Apply(shadowBlendAmountColumn, ConstantProvider.GetInt(3));
+		shadowBlendAmountColumn.Tag = ConstantProvider.GetInt(3);
 
 		// The button cell shows the map's name and also takes its style from the map itself.
 		DataGridViewButtonCell mapCell = GetRowCell<DataGridViewButtonCell>(m, 5097);
-		CellValueWriter.Write(mapCell, MapNameReader.Read(ShadowBlendMapAccessor.Get(e)));
-		CellStyleApplier.Apply(mapCell, ShadowBlendMapAccessor.Get(e));
+		mapCell.Value = e.Map.Text;
+		mapCell.Tag = e.Map;
 
-		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 5113),
-		                      ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(ShadowBlendModeAccessor.Get(e))));
-		ColumnValueSetter.Apply(shadowBlendColorColumn, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(shadowBlendMapAmountColumn, ConstantProvider.GetInt(3));
+		GetRowCell<DataGridViewTextBoxCell>(m, 5113).Value = FormatDouble(e.Blend.Amount);
+		shadowBlendColorColumn.Tag = ConstantProvider.GetInt(31);
+		shadowBlendMapAmountColumn.Tag = ConstantProvider.GetInt(3);
 	}
 
 	/// <summary>
@@ -212,43 +194,33 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillLightColor(ILightColorSetting e, PageNode m)
 	{
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 5010),
-		                      LightColorEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(lightColorReplaceColorColumn, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(lightColorBlendAmountColumn, ConstantProvider.GetInt(3));
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 5039),
-		                      LightColorSecondEnabledAccessor.Get(e));
-		ColumnValueSetter.Apply(lightColorReplaceAmountColumn, ConstantProvider.GetInt(3));
+		GetRowCell<DataGridViewCheckBoxCell>(m, 5010).Value = e.On;
+		lightColorReplaceColorColumn.Tag = ConstantProvider.GetInt(31);
+		lightColorBlendAmountColumn.Tag = ConstantProvider.GetInt(3);
+		GetRowCell<DataGridViewCheckBoxCell>(m, 5039).Value = e.ReplaceOn;
+		lightColorReplaceAmountColumn.Tag = ConstantProvider.GetInt(3);
 
 		DataGridViewComboBoxCell modeCell = GetRowCell<DataGridViewComboBoxCell>(m, 4677);
 		// Same lookup as the shadow blend mode, but against lightColorBlendModeColumn's source; an
 		// index past the end of that source fails before any text is written.
-		int modeIndex = (int)ParameterValueReader.Read(LightColorModeAccessor.Get(e));
-		CellValueWriter.Write(modeCell, StringBuilderText.ToText(DataRowReader.GetItem(
-			DataRowViewReader.GetRow(SourceIndexer.GetAt(ComboColumnSource.GetSource(lightColorBlendModeColumn), modeIndex) as DataRowView),
-			ConstantProvider.GetInt(0))));
+		int modeIndex = (int)e.Blend.BMode;
+		modeCell.Value = (((IListSource)lightColorBlendModeColumn.DataSource).GetList()[modeIndex] as DataRowView).Row[ConstantProvider.GetInt(0)].ToString();
 
-		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4699),
-		                      ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(LightColorAmountAccessor.Get(e))));
+		GetRowCell<DataGridViewTextBoxCell>(m, 4699).Value = FormatDouble(e.ReplaceBlend.Amount);
 		// The loop counter starts from the same provider value that it later steps by and
 		// subtracts for the list position.
 		int index = ConstantProvider.GetInt(0);
-		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4612),
-		                      ErrorMessageBuilder.Build(this, ValidationWrapper.Wrap(LightColorModeAccessor.Get(e))));
-		List<bool> flags = LightColorFlagsAccessor.Get(e);
-		CellStyleApplier.Apply(GetRowCell<DataGridViewTextBoxCell>(m, 4633),
-		                       IconLookup.Find(ValueConverter.Convert(LightColorAmountAccessor.Get(e)), -1, -1));
+		GetRowCell<DataGridViewTextBoxCell>(m, 4612).Value = FormatDouble(e.Blend.Amount);
+		List<bool> flags = e.ZoneIDList;
+		GetRowCell<DataGridViewTextBoxCell>(m, 4633).Tag = new ColorMarker(e.ReplaceBlend.Color, -1, -1);
 
 		// The bound uses <=, so the loop runs once more than a zero-based count would; each pass
 		// builds a column name from a prefix, the current index and a suffix, and reads the flag
 		// at index minus the same step.
-		while (index <= ListCounter.Count(flags))
+		while (index <= flags.Count)
 		{
-			string columnName = TextJoiner.Join(EncodedStringTable.GetString(4668),
-			                                    IntToStringConverter.Convert(ref index),
-			                                    EncodedStringTable.GetString(4809));
-			CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, columnName),
-			                      ListIndexChecker.GetAt(flags, index - ConstantProvider.GetInt(0)));
+			string columnName = string.Concat(EncodedStringTable.GetString(4668), index.ToString(), EncodedStringTable.GetString(4809));
+			GetRowCell<DataGridViewCheckBoxCell>(m, columnName).Value = flags[index - ConstantProvider.GetInt(0)];
 			// The index advances by the same ConstantProvider value it started from, so the start,
 			// the step and the list offset all depend on that one value.
 			index += ConstantProvider.GetInt(0);
@@ -260,8 +232,7 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillLightInfluence(ILightInfluenceSetting e, PageNode m)
 	{
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4818),
-		                      LightInfluenceEnabledAccessor.Get(e));
+		GetRowCell<DataGridViewCheckBoxCell>(m, 4818).Value = e.On;
 	}
 
 	/// <summary>
@@ -270,18 +241,15 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillTransparentMtl(ITransparentMtlSetting e, PageNode m)
 	{
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4843),
-		                      TransparentMtlEnabledAccessor.Get(e));
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 4750),
-		                      MapEnabledReader.Read(TransparentMtlMapAccessor.Get(e)));
-		ColumnValueSetter.Apply(transparentMtlMapAmountColumn, ConstantProvider.GetInt(3));
-		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 4774),
-		                      ErrorMessageBuilder.Build(this, TextWrapper.Wrap(TransparentMtlMapAccessor.Get(e))));
-		ColumnValueSetter.Apply(transparentMtlMapButtonColumn, ConstantProvider.GetInt(54));
+		GetRowCell<DataGridViewCheckBoxCell>(m, 4843).Value = e.On;
+		GetRowCell<DataGridViewCheckBoxCell>(m, 4750).Value = e.Map.On;
+		transparentMtlMapAmountColumn.Tag = ConstantProvider.GetInt(3);
+		GetRowCell<DataGridViewTextBoxCell>(m, 4774).Value = FormatDouble(e.Map.Amount);
+		transparentMtlMapButtonColumn.Tag = ConstantProvider.GetInt(54);
 
 		DataGridViewButtonCell mapCell = GetRowCell<DataGridViewButtonCell>(m, 4797);
-		CellValueWriter.Write(mapCell, MapNameReader.Read(TransparentMtlMapAccessor.Get(e)));
-		CellStyleApplier.Apply(mapCell, TransparentMtlMapAccessor.Get(e));
+		mapCell.Value = e.Map.Text;
+		mapCell.Tag = e.Map;
 	}
 
 	/// <summary>
@@ -289,11 +257,9 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillZoneAntialiasing(IZoneAntialiasingSetting e, PageNode m)
 	{
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 7511),
-		                      ZoneAntialiasingEnabledAccessor.Get(e));
-		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, 7521),
-		                      ErrorMessageBuilder.Build(this, ZoneAntialiasingAmountAccessor.Get(e)));
-		ColumnValueSetter.Apply(zoneAntialiasingAmountColumn, ConstantProvider.GetInt(3));
+		GetRowCell<DataGridViewCheckBoxCell>(m, 7511).Value = e.On;
+		GetRowCell<DataGridViewTextBoxCell>(m, 7521).Value = FormatDouble(e.Amount);
+		zoneAntialiasingAmountColumn.Tag = ConstantProvider.GetInt(3);
 	}
 
 	/// <summary>
@@ -302,31 +268,31 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillReplaceLineColor(IReplaceLineColorSetting e, PageNode m)
 	{
-		FillEdgeColorCells(m, ReplaceLineFirstAccessor.Get(e), 7545, 7366, 7390);
-		FillEdgeColorCells(m, ReplaceLineSecondAccessor.Get(e), 7951, 8019, 7952);
-		FillEdgeColorCells(m, ReplaceLineThirdAccessor.Get(e), 7991, 8044, 7242);
-		FillEdgeColorCells(m, ReplaceLineFourthAccessor.Get(e), 7477, 7412, 7627);
-		FillEdgeColorCells(m, ReplaceLineFifthAccessor.Get(e), 7275, 8130, 7336);
-		FillEdgeColorCells(m, ReplaceLineSixthAccessor.Get(e), 7582, 7317, 7593);
-		FillEdgeColorCells(m, ReplaceLineSeventhAccessor.Get(e), 7671, 7168, 7204);
-		FillEdgeColorCells(m, ReplaceLineEighthAccessor.Get(e), 7433, 7555, 7452);
+		FillEdgeColorCells(m, e.Outline, 7545, 7366, 7390);
+		FillEdgeColorCells(m, e.Object, 7951, 8019, 7952);
+		FillEdgeColorCells(m, e.Intersection, 7991, 8044, 7242);
+		FillEdgeColorCells(m, e.SmoothingGroupBoundary, 7477, 7412, 7627);
+		FillEdgeColorCells(m, e.MtlIDBoundary, 7275, 8130, 7336);
+		FillEdgeColorCells(m, e.SelectedEdge, 7582, 7317, 7593);
+		FillEdgeColorCells(m, e.NormalAngle, 7671, 7168, 7204);
+		FillEdgeColorCells(m, e.Wireframe, 7433, 7555, 7452);
 
-		ColumnValueSetter.Apply(replaceOutlineColorColumn, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(replaceOutlineAmountColumn, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(replaceObjectColorColumn, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(replaceObjectAmountColumn, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(replaceIntersectionColorColumn, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(replaceIntersectionAmountColumn, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(replaceSmoothingGroupBoundaryColorColumn, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(replaceSmoothingGroupBoundaryAmountColumn, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(replaceMtlIdBoundaryColorColumn, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(replaceMtlIdBoundaryAmountColumn, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(replaceSelectedEdgeColorColumn, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(replaceSelectedEdgeAmountColumn, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(replaceNormalAngleColorColumn, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(replaceNormalAngleAmountColumn, ConstantProvider.GetInt(3));
-		ColumnValueSetter.Apply(replaceWireframeColorColumn, ConstantProvider.GetInt(31));
-		ColumnValueSetter.Apply(replaceWireframeAmountColumn, ConstantProvider.GetInt(3));
+		replaceOutlineColorColumn.Tag = ConstantProvider.GetInt(31);
+		replaceOutlineAmountColumn.Tag = ConstantProvider.GetInt(3);
+		replaceObjectColorColumn.Tag = ConstantProvider.GetInt(31);
+		replaceObjectAmountColumn.Tag = ConstantProvider.GetInt(3);
+		replaceIntersectionColorColumn.Tag = ConstantProvider.GetInt(31);
+		replaceIntersectionAmountColumn.Tag = ConstantProvider.GetInt(3);
+		replaceSmoothingGroupBoundaryColorColumn.Tag = ConstantProvider.GetInt(31);
+		replaceSmoothingGroupBoundaryAmountColumn.Tag = ConstantProvider.GetInt(3);
+		replaceMtlIdBoundaryColorColumn.Tag = ConstantProvider.GetInt(31);
+		replaceMtlIdBoundaryAmountColumn.Tag = ConstantProvider.GetInt(3);
+		replaceSelectedEdgeColorColumn.Tag = ConstantProvider.GetInt(31);
+		replaceSelectedEdgeAmountColumn.Tag = ConstantProvider.GetInt(3);
+		replaceNormalAngleColorColumn.Tag = ConstantProvider.GetInt(31);
+		replaceNormalAngleAmountColumn.Tag = ConstantProvider.GetInt(3);
+		replaceWireframeColorColumn.Tag = ConstantProvider.GetInt(31);
+		replaceWireframeAmountColumn.Tag = ConstantProvider.GetInt(3);
 	}
 
 	/// <summary>
@@ -335,12 +301,9 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillEdgeColorCells(PageNode m, object line, int enabledNameId, int amountNameId, int colorNameId)
 	{
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, enabledNameId),
-		                      ReplaceLineEnabledReader.Get(line));
-		CellValueWriter.Write(GetRowCell<DataGridViewTextBoxCell>(m, amountNameId),
-		                      ErrorMessageBuilder.Build(this, ReplaceLineAmountReader.Get(line)));
-		CellStyleApplier.Apply(GetRowCell<DataGridViewTextBoxCell>(m, colorNameId),
-		                       IconLookup.Find(ReplaceLineColorReader.Get(line), -1, -1));
+		GetRowCell<DataGridViewCheckBoxCell>(m, enabledNameId).Value = ((IEdgeColorSetting)line).On;
+		GetRowCell<DataGridViewTextBoxCell>(m, amountNameId).Value = FormatDouble(((IEdgeColorSetting)line).Amount);
+		GetRowCell<DataGridViewTextBoxCell>(m, colorNameId).Tag = new ColorMarker(((IEdgeColorSetting)line).Color, -1, -1);
 	}
 
 	/// <summary>
@@ -348,14 +311,10 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	private void FillMtlEdgeDetection(IMtlEdgeDetectionSetting e, PageNode m)
 	{
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 8175),
-		                      EdgeDetectionEnabledAccessor.Get(e));
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 8075),
-		                      EdgeDetectionFirstAccessor.Get(e));
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 8097),
-		                      EdgeDetectionSecondAccessor.Get(e));
-		CellValueWriter.Write(GetRowCell<DataGridViewCheckBoxCell>(m, 7748),
-		                      EdgeDetectionThirdAccessor.Get(e));
+		GetRowCell<DataGridViewCheckBoxCell>(m, 8175).Value = e.DisableIntersection;
+		GetRowCell<DataGridViewCheckBoxCell>(m, 8075).Value = e.DrawHiddenLinesAsVisibleLines;
+		GetRowCell<DataGridViewCheckBoxCell>(m, 8097).Value = e.DrawHiddenLinesOfTargetsAsVisibleLines;
+		GetRowCell<DataGridViewCheckBoxCell>(m, 7748).Value = e.MaskHiddenLinesOfTargets;
 	}
 
 	#endregion

@@ -1,20 +1,15 @@
 using System.Data;
 using System.Windows.Forms;
+using System.ComponentModel;
 
 public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 {
 	private void FillNitrousViewport(INitrousViewportSetting e, PageNode m)
 	{
-		DataGridViewComboBoxCell lookupCell = (DataGridViewComboBoxCell)RowCellLocator.GetCell(RowItemLookup.GetRow(m),
-			ColumnHandleProvider.GetIndex(ColumnCatalog.GetColumn(ColumnCollectionSource.GetColumns(gridView), EncodedStringTable.GetString(4135))));
-		int selectedIndex = (int)ViewportModeAccessor.GetMode(e);
-		CellValueWriter.SetValue(lookupCell,
-			StringBuilderText.ToText(DataRowItemReader.GetItem(
-				DataRowViewAccessor.GetRow(ComboItemIndexer.GetAt(ComboItemsAccessor.GetItems(viewportShadingColumn), selectedIndex) as DataRowView),
-				ConstantProvider.GetInt(0))));
+		DataGridViewComboBoxCell lookupCell = (DataGridViewComboBoxCell)m.Cells[gridView.Columns[EncodedStringTable.GetString(4135)].Index];
+		int selectedIndex = (int)e.Shading;
+		lookupCell.Value = (((IListSource)viewportShadingColumn.DataSource).GetList()[selectedIndex] as DataRowView).Row[ConstantProvider.GetInt(0)].ToString();
 
-		CellValueWriter.SetValue((DataGridViewCheckBoxCell)RowCellLocator.GetCell(RowItemLookup.GetRow(m),
-			ColumnHandleProvider.GetIndex(ColumnCatalog.GetColumn(ColumnCollectionSource.GetColumns(gridView), EncodedStringTable.GetString(4137)))),
-			ViewportFlagAccessor.GetEnabled(e));
+		((DataGridViewCheckBoxCell)m.Cells[gridView.Columns[EncodedStringTable.GetString(4137)].Index]).Value = e.TexOn;
 	}
 }

@@ -40,7 +40,7 @@ public sealed partial class GradationGrid : UserControl {
     private void ScrollRight(object sender, EventArgs e) {
         // The right button stops once the offset reaches (zone count - 1) / pageSize. With 25
         // zones and a pageSize of 10, that is 24 / 10 = 2, so the offsets are 0, 1 and 2.
-        if(ScrollOffset < (bym.lfv(ControlHost.kwu(this)) - 1) / pageSize) {
+        if(ScrollOffset < (GetMtlManager().ZoneMax - 1) / pageSize) {
             ScrollOffset += 1;
             ShowPage(ScrollOffset);
             ApplySort();

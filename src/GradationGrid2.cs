@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 
 using sd = Pencil4_Spreadsheet_IF.Data;
+using System;
 
 public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 {
@@ -21,16 +22,16 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         {
             foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
-                INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
+                INode node = GetRowItem(dataGridView, row);
                 // The kind check must come before the ILinesetNode cast below. For a row of
                 // another kind the cast would throw an InvalidCastException and abort the
                 // remaining rows.
-                if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
+                    var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                     // The read value is cast to sd.BlendMode, so every row gets the same blend
                     // mode taken from the clicked cell.
-                    BlendModeSetter.Set(BindingWrapper.GetBlendSetting(binding), (sd.BlendMode)BlendModeReader.Read(value));
+                    binding.Blend.BMode = (sd.BlendMode)Convert.ToInt32(value);
                 }
             }
         }
@@ -40,24 +41,24 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
-                    INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(dataGridView, row);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
-                        IBlendSetting setting = BindingWrapper.GetBlendSetting(binding);
+                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
+                        IBlendSetting setting = binding.Blend;
                         // Each row is read from its own cell in this column, so rows can keep
                         // different values. This also overwrites the clicked value held in value.
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
                         // The setting is written first and then checked. IsApplied compares what
                         // the parameter now holds with what was requested, so reversing the order
                         // would check the old value.
-                        ValueSetter.Set(setting, ValueExtractor.Extract(value));
-                        if (!ValidationCheck.IsApplied(this, ValidationWrapper.GetParameter(setting), ValueExtractor.Extract(value)))
+                        setting.Amount = Convert.ToDouble(value);
+                        if (!AreApproximatelyEqual(setting.Amount, Convert.ToDouble(value)))
                         {
                             // A rejected value is not thrown. The cell text is replaced with the
                             // message built for that parameter, and the loop goes on to the next
                             // row.
-                            CellValueWriter.Write(dataGridView[e.ColumnIndex, row.Index], ErrorMessageBuilder.Build(this, ValidationWrapper.GetParameter(setting)));
+                            dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(setting.Amount);
                         }
                     }
                 }
@@ -72,12 +73,12 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 // recolours all matching rows.
                 foreach (DataGridViewRow r in this.gridRows)
                 {
-                    INode node = CellStyleLookup2.GetNode(this, dataGridView, r);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(dataGridView, r);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
-                        IBlendSetting setting = BindingWrapper.GetBlendSetting(binding);
-                        ColorSetter.Set(setting, ColorCellHandler.Convert(this, this.gradientColors[ci++]));
+                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
+                        IBlendSetting setting = binding.Blend;
+                        setting.Color = ToStoredColor(this.gradientColors[ci++]);
                     }
                 }
             }
@@ -85,13 +86,13 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
-                    INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(dataGridView, row);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
+                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         // Every selected row gets the boolean from the clicked cell, not from its
                         // own cell.
-                        VisibilitySetter.Set(ValueWrapper2.Get(binding), BoolConverter.ToBoolean(value));
+                        binding.Map.On = System.Convert.ToBoolean(value);
                     }
                 }
             }
@@ -99,17 +100,17 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
-                    INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(dataGridView, row);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
+                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         // Opacity follows the same pattern: read the row's cell, set it, then
                         // check it was applied.
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
-                        OpacitySetter.Set(ValueWrapper2.Get(binding), ValueExtractor.Extract(value));
-                        if (!ValidationCheck.IsApplied(this, TextWrapper.Get(ValueWrapper2.Get(binding)), ValueExtractor.Extract(value)))
+                        binding.Map.Amount = Convert.ToDouble(value);
+                        if (!AreApproximatelyEqual(binding.Map.Amount, Convert.ToDouble(value)))
                         {
-                            CellValueWriter.Write(dataGridView[e.ColumnIndex, row.Index], ErrorMessageBuilder.Build(this, TextWrapper.Get(ValueWrapper2.Get(binding))));
+                            dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(binding.Map.Amount);
                         }
                     }
                 }
@@ -118,13 +119,13 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
-                    INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(dataGridView, row);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
+                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         // The button value is read once from the clicked cell and passed on for
                         // each selected row.
-                        ButtonHandler.Apply(ValueWrapper2.Get(binding), ButtonValueReader.Read(value));
+                        binding.Map.Text = Convert.ToString(value);
                     }
                 }
             }
@@ -132,17 +133,17 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
-                    INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(dataGridView, row);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
+                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
                         // The name is checked against NameWrapper.Get of the same binding. A
                         // rejected name puts the error text into that row's cell.
-                        TextSetter.Set(binding, ValueExtractor.Extract(value));
-                        if (!ValidationCheck.IsApplied(this, NameWrapper.Get(binding), ValueExtractor.Extract(value)))
+                        binding.Size = Convert.ToDouble(value);
+                        if (!AreApproximatelyEqual(binding.Size, Convert.ToDouble(value)))
                         {
-                            CellValueWriter.Write(dataGridView[e.ColumnIndex, row.Index], ErrorMessageBuilder.Build(this, NameWrapper.Get(binding)));
+                            dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(binding.Size);
                         }
                     }
                 }
@@ -151,13 +152,13 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
-                    INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(dataGridView, row);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
+                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         // LockWrapper.Get is used here, so this column writes its boolean through
                         // the lock accessor rather than ValueWrapper2.
-                        VisibilitySetter.Set(LockWrapper.Get(binding), BoolConverter.ToBoolean(value));
+                        binding.SizeMap.On = System.Convert.ToBoolean(value);
                     }
                 }
             }
@@ -165,17 +166,17 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
-                    INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(dataGridView, row);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
+                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
                         // The env column writes through LockWrapper.Get, while the opacity column
                         // writes through ValueWrapper2.Get.
-                        OpacitySetter.Set(LockWrapper.Get(binding), ValueExtractor.Extract(value));
-                        if (!ValidationCheck.IsApplied(this, TextWrapper.Get(LockWrapper.Get(binding)), ValueExtractor.Extract(value)))
+                        binding.SizeMap.Amount = Convert.ToDouble(value);
+                        if (!AreApproximatelyEqual(binding.SizeMap.Amount, Convert.ToDouble(value)))
                         {
-                            CellValueWriter.Write(dataGridView[e.ColumnIndex, row.Index], ErrorMessageBuilder.Build(this, TextWrapper.Get(LockWrapper.Get(binding))));
+                            dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(binding.SizeMap.Amount);
                         }
                     }
                 }
@@ -184,11 +185,11 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
-                    INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(dataGridView, row);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
-                        ButtonHandler.Apply(LockWrapper.Get(binding), ButtonValueReader.Read(value));
+                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
+                        binding.SizeMap.Text = Convert.ToString(value);
                     }
                 }
             }
@@ -196,17 +197,17 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
-                    INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(dataGridView, row);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
+                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
                         // Each row's own caption cell is applied and then validated. Rejected rows
                         // have their cell overwritten with the message.
-                        CaptionSetter.Set(binding, ValueExtractor.Extract(value));
-                        if (!ValidationCheck.IsApplied(this, CaptionWrapper.Get(binding), ValueExtractor.Extract(value)))
+                        binding.Stretch = Convert.ToDouble(value);
+                        if (!AreApproximatelyEqual(binding.Stretch, Convert.ToDouble(value)))
                         {
-                            CellValueWriter.Write(dataGridView[e.ColumnIndex, row.Index], ErrorMessageBuilder.Build(this, CaptionWrapper.Get(binding)));
+                            dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(binding.Stretch);
                         }
                     }
                 }
@@ -215,17 +216,17 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             {
                 foreach (DataGridViewRow row in dataGridView.SelectedRows)
                 {
-                    INode node = CellStyleLookup2.GetNode(this, dataGridView, row);
-                    if (ResultInspector.GetKind(node) == ConstantProvider.GetInt(31))
+                    INode node = GetRowItem(dataGridView, row);
+                    if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = BindingUnwrapper.Unwrap(BindingResolver.Resolve((ILinesetNode)node));
+                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
                         // Tooltips follow the same set, check, write-back order as captions and
                         // names.
-                        TooltipSetter.Set(binding, ValueExtractor.Extract(value));
-                        if (!ValidationCheck.IsApplied(this, TooltipWrapper.Get(binding), ValueExtractor.Extract(value)))
+                        binding.Angle = Convert.ToDouble(value);
+                        if (!AreApproximatelyEqual(binding.Angle, Convert.ToDouble(value)))
                         {
-                            CellValueWriter.Write(dataGridView[e.ColumnIndex, row.Index], ErrorMessageBuilder.Build(this, TooltipWrapper.Get(binding)));
+                            dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(binding.Angle);
                         }
                     }
                 }

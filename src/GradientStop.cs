@@ -42,11 +42,11 @@ internal sealed class GradientStop
 	{
 		if (isStart)
 		{
-			StartValueWriter.SetStart(zone, ConstantProvider.GetDouble(0));
+			zone.Start = ConstantProvider.GetDouble(0);
 		}
 		else
 		{
-			EndValueWriter.SetEnd(zone, ConstantProvider.GetDouble(0));
+			zone.End = ConstantProvider.GetDouble(0);
 		}
 	}
 
@@ -58,22 +58,22 @@ internal sealed class GradientStop
 	{
 		if (isStart)
 		{
-			if (ValueTransform.GetStart(zone) == range.StartValue)
+			if (zone.Start == range.StartValue)
 			{
 				return;
 			}
 		}
-		if (!isStart && EndValueConverter.GetEnd(zone) == range.EndValue)
+		if (!isStart && zone.End == range.EndValue)
 		{
 			return;
 		}
 		if (isStart)
 		{
-			StartValueWriter.SetStart(zone, range.StartValue);
+			zone.Start = range.StartValue;
 		}
 		else
 		{
-			EndValueWriter.SetEnd(zone, range.EndValue);
+			zone.End = range.EndValue;
 		}
 	}
 
@@ -186,8 +186,8 @@ internal sealed class GradientStop
 				{
 					graphics.FillRectangle(background, inner);
 					graphics.FillRectangle(fill, inner);
-					graphics.FillPolygon(PenSource.GetBrush(), marker);
-					graphics.DrawPolygon(BrushSource.GetPen(), marker);
+					graphics.FillPolygon(Brushes.White, marker);
+					graphics.DrawPolygon(Pens.Gray, marker);
 					graphics.FillPolygon(background, body);
 					using (Pen pen = new Pen(Color.FromArgb(opaque, gray, gray, gray)))
 					{
@@ -201,11 +201,11 @@ internal sealed class GradientStop
 			using (SolidBrush fill = new SolidBrush(Color.FromArgb(opaque, color)))
 			{
 				graphics.FillRectangle(fill, inner);
-				graphics.FillPolygon(ColorSource.GetBrush(), body);
-				graphics.DrawPolygon(BrushSource.GetPen(), body);
-				graphics.FillPolygon(PenSource.GetBrush(), marker);
-				graphics.DrawPolygon(BrushSource.GetPen(), marker);
-				graphics.DrawRectangle(BrushSource.GetPen(), rec);
+				graphics.FillPolygon(Brushes.Silver, body);
+				graphics.DrawPolygon(Pens.Gray, body);
+				graphics.FillPolygon(Brushes.White, marker);
+				graphics.DrawPolygon(Pens.Gray, marker);
+				graphics.DrawRectangle(Pens.Gray, rec);
 			}
 			break;
 		case 3:
@@ -215,8 +215,8 @@ internal sealed class GradientStop
 				{
 					graphics.FillRectangle(fill, inner);
 					graphics.FillPolygon(background, body);
-					graphics.DrawPolygon(BrushSource.GetPen(), body);
-					graphics.DrawRectangle(BrushSource.GetPen(), rec);
+					graphics.DrawPolygon(Pens.Gray, body);
+					graphics.DrawRectangle(Pens.Gray, rec);
 				}
 			}
 			break;

@@ -1,3 +1,6 @@
+using System.Drawing;
+using System.Windows.Forms;
+
 internal sealed class ImageCell : CellBase {
     private int lineOffset = ConstantProvider.GetInt(30);
     private int glyphSize = ConstantProvider.GetInt(42);
@@ -12,7 +15,7 @@ internal sealed class ImageCell : CellBase {
     public bool UseAlternateBackground = false;
     public bool IsCurrentRow = false;
     public bool IsTextHidden = false;
-    public System.Drawing.Color AccentColor = bcm.jnu();
+    public System.Drawing.Color AccentColor = SystemColors.Window;
     public System.Drawing.Rectangle GlyphBounds;
     public int ImageLeft = -1;
     private byte indentUnit = (byte) ConstantProvider.GetInt(7);
@@ -26,11 +29,11 @@ internal sealed class ImageCell : CellBase {
         glyphWidth = ConstantProvider.GetInt(6);
         contentStart = ConstantProvider.GetInt(5);
         isSited = ConstantProvider.GetInt(5) != 0;
-        borderStyle = bcn.jnw();
-        bco.jny(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(0));
-        bcp.joa(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(0));
-        bcq.joc(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(7));
-        bcr.joe(borderStyle, (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(7));
+        borderStyle = new DataGridViewAdvancedBorderStyle();
+        borderStyle.Left = (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(0);
+        borderStyle.Top = (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(0);
+        borderStyle.Right = (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(7);
+        borderStyle.Bottom = (System.Windows.Forms.DataGridViewAdvancedCellBorderStyle)ConstantProvider.GetInt(7);
         UpdateScale();
     }
 
@@ -45,27 +48,27 @@ internal sealed class ImageCell : CellBase {
         if (!isSited) {
             return;
         }
-        int num = atk.ivq(this);
+        int num = Level;
         System.Windows.Forms.Padding padding = unsitedPadding;
         // Cells whose item is not a PageNode keep their current padding.
-        PageNode node = atl.ivs(this) as PageNode;
+        PageNode node = OwningNode as PageNode;
         if (node == null) {
             return;
         }
         System.Drawing.Size preferredSize;
-        System.Drawing.Graphics graphics = atm.ivu(bcu.jok(node));
+        System.Drawing.Graphics graphics = node.GetOwner().CreateGraphics();
         // The measuring Graphics is released in finally, even if measuring throws.
         try {
-            preferredSize = GetPreferredSize(graphics, atn.ivw(this), ato.ivy(this), new System.Drawing.Size(ConstantProvider.GetInt(5), ConstantProvider.GetInt(5)));
+            preferredSize = GetPreferredSize(graphics, InheritedStyle, RowIndex, new System.Drawing.Size(ConstantProvider.GetInt(5), ConstantProvider.GetInt(5)));
         } finally {
             if (graphics != null) {
-                DisposeHelper.gbn(graphics);
+                graphics.Dispose();
             }
         }
-        System.Drawing.Image image = atq.iwc(atl.ivs(this));
+        System.Drawing.Image image = OwningNode.Image;
         if (image != null) {
-            imageWidth = ImageWidthReader.iwe(image) + ConstantProvider.GetInt(7);
-            imageHeight = ImageHeightReader.iwg(image) + ConstantProvider.GetInt(7);
+            imageWidth = image.Width + ConstantProvider.GetInt(7);
+            imageHeight = image.Height + ConstantProvider.GetInt(7);
         } else {
             imageWidth = glyphWidth;
             imageHeight = ConstantProvider.GetInt(5);
@@ -78,10 +81,10 @@ internal sealed class ImageCell : CellBase {
         // by the depth indent plus the image width. Otherwise the top and bottom padding also grow
         // by a share of the image height, and imageOffsetY records that offset for the image position in
         // Paint.
-        if (HeightReader.ggm(ref preferredSize) >= imageHeight) {
-            PaddingWriter.ivk(atg.ivi(this), new System.Windows.Forms.Padding(att.iwi(ref padding) + num * indentWidth + imageWidth, atu.iwk(ref padding), atv.iwm(ref padding), atw.iwo(ref padding)));
+        if (preferredSize.Height >= imageHeight) {
+            Style.Padding = new System.Windows.Forms.Padding(padding.Left + num * indentWidth + imageWidth, padding.Top, padding.Right, padding.Bottom);
         } else {
-            PaddingWriter.ivk(atg.ivi(this), new System.Windows.Forms.Padding(att.iwi(ref padding) + num * indentWidth + imageWidth, atu.iwk(ref padding) + imageHeight / ConstantProvider.GetInt(7), atv.iwm(ref padding), atw.iwo(ref padding) + imageHeight / ConstantProvider.GetInt(7)));
+            Style.Padding = new System.Windows.Forms.Padding(padding.Left + num * indentWidth + imageWidth, padding.Top + imageHeight / ConstantProvider.GetInt(7), padding.Right, padding.Bottom + imageHeight / ConstantProvider.GetInt(7));
             imageOffsetY = ConstantProvider.GetInt(7);
         }
         // contentStart is the content start: the depth times the indent step, plus the image width and the
@@ -90,9 +93,9 @@ internal sealed class ImageCell : CellBase {
         // The left padding is reduced by the current glyphWidth before glyphWidth is overwritten, so these two
         // statements must stay in this order.
         if (IsTextHidden) {
-            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle = atg.ivi(this);
-            System.Windows.Forms.Padding current = ati.ivm(atg.ivi(this));
-            PaddingWriter.ivk(dataGridViewCellStyle, new System.Windows.Forms.Padding(att.iwi(ref current) - glyphWidth, atu.iwk(ref padding), atv.iwm(ref padding), atw.iwo(ref padding)));
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle = Style;
+            System.Windows.Forms.Padding current = Style.Padding;
+            dataGridViewCellStyle.Padding = new System.Windows.Forms.Padding(current.Left - glyphWidth, padding.Top, padding.Right, padding.Bottom);
             glyphWidth = ConstantProvider.GetInt(5);
             contentStart -= ConstantProvider.GetInt(58);
         }
@@ -101,13 +104,13 @@ internal sealed class ImageCell : CellBase {
     private void UpdateScale() {
         // The Graphics is created only to read the screen DPI; it is released before the derived
         // sizes are computed.
-        System.Drawing.Graphics graphics = GraphicsFactory2.gfs(System.IntPtr.Zero);
+        System.Drawing.Graphics graphics = Graphics.FromHwnd(System.IntPtr.Zero);
         try {
-            scaleX = DpiHelper.fzz(graphics) / ConstantProvider.GetFloat(0);
-            scaleY = GraphicsMeasure.gab(graphics) / ConstantProvider.GetFloat(0);
+            scaleX = graphics.DpiX / ConstantProvider.GetFloat(0);
+            scaleY = graphics.DpiY / ConstantProvider.GetFloat(0);
         } finally {
             if (graphics != null) {
-                DisposeHelper.gbn(graphics);
+                graphics.Dispose();
             }
         }
         // The byte casts drop the high bits, so a scaled size above 255 wraps round instead of
@@ -124,11 +127,11 @@ internal sealed class ImageCell : CellBase {
         glyphSize = (int)(glyphSize * scaleX);
     }
     protected override void Paint(System.Drawing.Graphics graphics, System.Drawing.Rectangle clipBounds, System.Drawing.Rectangle cellBounds, int rowIndex, System.Windows.Forms.DataGridViewElementStates cellState, object value, object formattedValue, string cellErrorText, System.Windows.Forms.DataGridViewCellStyle cellStyle, System.Windows.Forms.DataGridViewAdvancedBorderStyle advancedBorderStyle, System.Windows.Forms.DataGridViewPaintParts paintParts) {
-        PageNode node = atl.ivs(this) as PageNode;
+        PageNode node = OwningNode as PageNode;
         if (node == null) {
             return;
         }
-        System.Drawing.Image image = atq.iwc(node);
+        System.Drawing.Image image = node.Image;
         // A zero imageHeight while an image exists means layout has not run yet, so it is triggered here
         // before any size is used; otherwise the image would be placed with zero height and
         // offset.
@@ -136,226 +139,226 @@ internal sealed class ImageCell : CellBase {
             atj.ivo(this);
         }
         if (UseAlternateBackground) {
-            MarginWriter.jom(cellStyle, ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(95), ConstantProvider.GetInt(96), ConstantProvider.GetInt(97)));
+            cellStyle.BackColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(95), ConstantProvider.GetInt(96), ConstantProvider.GetInt(97));
         } else {
-            MarginWriter.jom(cellStyle, ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27)));
+            cellStyle.BackColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27));
         }
         // The background is read before AccentColor is written into the same style, because the
         // fill and the glyph edge pens below need the row background colour rather than the
         // accent.
-        System.Drawing.Color background = CellStyleFactory.joo(cellStyle);
-        MarginWriter.jom(cellStyle, AccentColor);
+        System.Drawing.Color background = cellStyle.BackColor;
+        cellStyle.BackColor = AccentColor;
         // When the caller's advanced border style equals the constant tested here, it is used as
         // given; any other value is replaced by this cell's own borderStyle set up in the
         // constructor.
-        if ((int)bcx.joq(advancedBorderStyle) == ConstantProvider.GetInt(0)) {
+        if ((int)advancedBorderStyle.All == ConstantProvider.GetInt(0)) {
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, advancedBorderStyle, paintParts);
         } else {
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, cellErrorText, cellStyle, borderStyle, paintParts);
         }
-        if (!IsTextHidden && (!azf.jhg(node) || bcz.jou(this))) {
-            System.Windows.Forms.Padding padding = ati.ivm(cellStyle);
+        if (!IsTextHidden && (!node.Selected || Selected)) {
+            System.Windows.Forms.Padding padding = cellStyle.Padding;
             // The fill width comes from the left padding minus the glyph and gap sizes, so it
             // covers the indent area to the left of the content.
-            int width = att.iwi(ref padding) - glyphWidth - ConstantProvider.GetInt(42) - ConstantProvider.GetInt(7) * indentMargin;
-            System.Drawing.Brush brush = GraphicsBrushFactory.jje(background);
+            int width = padding.Left - glyphWidth - ConstantProvider.GetInt(42) - ConstantProvider.GetInt(7) * indentMargin;
+            System.Drawing.Brush brush = new SolidBrush(background);
             try {
-                DrawBackground.jjg(graphics, brush, new System.Drawing.Rectangle(RectLeft.jju(ref cellBounds) + ConstantProvider.GetInt(0), RectTop.ixq(ref cellBounds), width, RectHeight.gar(ref cellBounds)));
+                graphics.FillRectangle(brush, new System.Drawing.Rectangle(cellBounds.Left + ConstantProvider.GetInt(0), cellBounds.Top, width, cellBounds.Height));
             } finally {
                 if (brush != null) {
-                    DisposeHelper.gbn(brush);
+                    brush.Dispose();
                 }
             }
         }
         // area is one indent column wide (dpi), starting after the cell's base offset; connectors
         // and the glyph are placed relative to it.
-        System.Drawing.Rectangle area = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref cellBounds) + atz.iwu(this), RectSizeReader.ghu(ref cellBounds), indentWidth, RectHeight.gar(ref cellBounds) - ConstantProvider.GetInt(0));
+        System.Drawing.Rectangle area = new System.Drawing.Rectangle(cellBounds.X + GlyphMargin, cellBounds.Y, indentWidth, cellBounds.Height - ConstantProvider.GetInt(0));
         if (IsHovered) {
-            System.Drawing.Rectangle content = bda.jow(this);
+            System.Drawing.Rectangle content = ContentBounds;
             // The highlight spans the content area and extends by lineOffset in height.
-            System.Drawing.Rectangle highlight = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref content) + RectLeftResolver.ghs(ref cellBounds), RectSizeReader.ghu(ref cellBounds) + ConstantProvider.GetInt(0), CellBoundsReader.gap(ref content) + ConstantProvider.GetInt(7), RectHeight.gar(ref content) + lineOffset);
-            RectangleFiller.jjq(graphics, bdb.joy(), highlight);
+            System.Drawing.Rectangle highlight = new System.Drawing.Rectangle(content.X + cellBounds.X, cellBounds.Y + ConstantProvider.GetInt(0), content.Width + ConstantProvider.GetInt(7), content.Height + lineOffset);
+            graphics.DrawRectangle(SystemPens.Highlight, highlight);
         }
         // A negative Alignment draws no insertion marker. The values tested below choose a line at
         // the top, a line at the bottom, a filled block with text, or a further top line.
         if (InsertionMarker >= ConstantProvider.GetInt(0)) {
-            System.Drawing.Pen pen = bdc.jpa(ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(5)), ConstantProvider.GetFloat(9));
+            System.Drawing.Pen pen = new Pen(Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(5)), ConstantProvider.GetFloat(9));
             try {
                 if (InsertionMarker == ConstantProvider.GetInt(7)) {
-                    aum.ixu(graphics, pen, RectLeftResolver.ghs(ref area) + lineOffset, RectSizeReader.ghu(ref cellBounds) - ConstantProvider.GetInt(0), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), RectSizeReader.ghu(ref cellBounds) - ConstantProvider.GetInt(0));
+                    graphics.DrawLine(pen, area.X + lineOffset, cellBounds.Y - ConstantProvider.GetInt(0), cellBounds.Right - ConstantProvider.GetInt(7), cellBounds.Y - ConstantProvider.GetInt(0));
                 } else if (InsertionMarker == ConstantProvider.GetInt(3)) {
-                    aum.ixu(graphics, pen, RectLeftResolver.ghs(ref area) + lineOffset, aun.ixw(ref cellBounds) - ConstantProvider.GetInt(0), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), aun.ixw(ref cellBounds) - ConstantProvider.GetInt(0));
+                    graphics.DrawLine(pen, area.X + lineOffset, cellBounds.Bottom - ConstantProvider.GetInt(0), cellBounds.Right - ConstantProvider.GetInt(7), cellBounds.Bottom - ConstantProvider.GetInt(0));
                 } else if (InsertionMarker == ConstantProvider.GetInt(0)) {
-                    System.Drawing.SolidBrush fill = GraphicsBrushFactory.jje(ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(5)));
+                    System.Drawing.SolidBrush fill = new SolidBrush(Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(5)));
                     try {
-                        bdd.jpc(graphics, fill, RectLeftResolver.ghs(ref area) - ConstantProvider.GetInt(54), RectSizeReader.ghu(ref cellBounds), CellBoundsReader.gap(ref cellBounds) - RectLeftResolver.ghs(ref area) + ConstantProvider.GetInt(31), RectHeight.gar(ref cellBounds));
+                        graphics.FillRectangle(fill, area.X - ConstantProvider.GetInt(54), cellBounds.Y, cellBounds.Width - area.X + ConstantProvider.GetInt(31), cellBounds.Height);
                     } finally {
                         if (fill != null) {
-                            DisposeHelper.gbn(fill);
+                            fill.Dispose();
                         }
                     }
-                    System.Drawing.SolidBrush textBrush = GraphicsBrushFactory.jje(ColorFactory2.guq(ConstantProvider.GetInt(32), ConstantProvider.GetInt(62), ConstantProvider.GetInt(62), ConstantProvider.GetInt(62)));
+                    System.Drawing.SolidBrush textBrush = new SolidBrush(Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(62), ConstantProvider.GetInt(62), ConstantProvider.GetInt(62)));
                     try {
-                        System.Drawing.Rectangle content = bda.jow(this);
-                        bdg.jpi(graphics, (string)formattedValue, TextColorProvider.jpe(cellStyle), textBrush, RectLeftResolver.ghs(ref content) + RectLeftResolver.ghs(ref cellBounds), RectSizeReader.ghu(ref cellBounds) + ConstantProvider.GetInt(31), bdf.jpg());
+                        System.Drawing.Rectangle content = ContentBounds;
+                        graphics.DrawString((string)formattedValue, cellStyle.Font, textBrush, content.X + cellBounds.X, cellBounds.Y + ConstantProvider.GetInt(31), StringFormat.GenericDefault);
                     } finally {
                         if (textBrush != null) {
-                            DisposeHelper.gbn(textBrush);
+                            textBrush.Dispose();
                         }
                     }
                 } else if (InsertionMarker == ConstantProvider.GetInt(30)) {
-                    aum.ixu(graphics, pen, RectLeftResolver.ghs(ref area) + lineOffset, RectSizeReader.ghu(ref cellBounds), RectRight.ixs(ref cellBounds) - ConstantProvider.GetInt(7), RectSizeReader.ghu(ref cellBounds));
+                    graphics.DrawLine(pen, area.X + lineOffset, cellBounds.Y, cellBounds.Right - ConstantProvider.GetInt(7), cellBounds.Y);
                 }
             } finally {
                 if (pen != null) {
-                    DisposeHelper.gbn(pen);
+                    pen.Dispose();
                 }
             }
         }
         int offset = ConstantProvider.GetInt(85);
         // Top-level rows use a different horizontal offset for connectors and the glyph than
         // nested rows do.
-        if (atk.ivq(this) == ConstantProvider.GetInt(0)) {
+        if (Level == ConstantProvider.GetInt(0)) {
             offset = ConstantProvider.GetInt(5);
         }
-        if (aue.ixe(bcu.jok(node))) {
-            System.Drawing.Pen linePen = aug.ixi(FallbackBrush.ixg(), ConstantProvider.GetFloat(8));
+        if (node.GetOwner().ShowLines) {
+            System.Drawing.Pen linePen = new Pen(SystemBrushes.GrayText, ConstantProvider.GetFloat(8));
             try {
-                auh.ixk(linePen, (System.Drawing.Drawing2D.DashStyle)ConstantProvider.GetInt(7));
-                bool isLast = bdh.jpk(node);
-                bool isFirst = bdi.jpm(node);
-                int lineLeft = RectLeftResolver.ghs(ref area) + lineOffset + offset;
-                int top = RectTop.ixq(ref cellBounds);
-                int middle = RectTop.ixq(ref cellBounds) + RectHeight.gar(ref cellBounds) / ConstantProvider.GetInt(7);
-                aum.ixu(graphics, linePen, lineLeft, middle, RectRight.ixs(ref area) + offset, middle);
+                linePen.DashStyle = (System.Drawing.Drawing2D.DashStyle)ConstantProvider.GetInt(7);
+                bool isLast = node.IsLastVisibleSibling();
+                bool isFirst = node.IsFirstVisibleSibling();
+                int lineLeft = area.X + lineOffset + offset;
+                int top = cellBounds.Top;
+                int middle = cellBounds.Top + cellBounds.Height / ConstantProvider.GetInt(7);
+                graphics.DrawLine(linePen, lineLeft, middle, area.Right + offset, middle);
                 // For top-level nodes an only child gets no vertical line. The last child's line
                 // stops at the middle of the row, and the first child's line starts there, so the
                 // trunk does not run past either end.
-                if (atx.iwq(node) == ConstantProvider.GetInt(0)) {
+                if (node.Level == ConstantProvider.GetInt(0)) {
                     if (!(isFirst && isLast)) {
                         if (isLast) {
-                            aum.ixu(graphics, linePen, lineLeft, top, lineLeft, middle);
+                            graphics.DrawLine(linePen, lineLeft, top, lineLeft, middle);
                         } else if (isFirst) {
-                            aum.ixu(graphics, linePen, lineLeft, middle, lineLeft, aun.ixw(ref cellBounds));
+                            graphics.DrawLine(linePen, lineLeft, middle, lineLeft, cellBounds.Bottom);
                         } else {
-                            aum.ixu(graphics, linePen, lineLeft, top, lineLeft, aun.ixw(ref cellBounds));
+                            graphics.DrawLine(linePen, lineLeft, top, lineLeft, cellBounds.Bottom);
                         }
                     }
                 } else {
                     // Below the top level the line always enters from the row top, and it
                     // continues to the bottom unless this is the last sibling.
                     if (isLast) {
-                        aum.ixu(graphics, linePen, lineLeft, top, lineLeft, middle);
+                        graphics.DrawLine(linePen, lineLeft, top, lineLeft, middle);
                     } else {
-                        aum.ixu(graphics, linePen, lineLeft, top, lineLeft, aun.ixw(ref cellBounds));
+                        graphics.DrawLine(linePen, lineLeft, top, lineLeft, cellBounds.Bottom);
                     }
-                    PageNode parent = bdj.jpo(node);
-                    int parentLineX = RectLeftResolver.ghs(ref area) + lineOffset - indentWidth + offset;
+                    PageNode parent = node.GetParentNode();
+                    int parentLineX = area.X + lineOffset - indentWidth + offset;
                     // Walks up the ancestors. For each one that passes asa.isw and has later
                     // siblings, a vertical continuation line is drawn, one indent column further
                     // left per level.
-                    while (!bdk.jpq(parent)) {
-                        if (asa.isw(parent) && !bdh.jpk(parent)) {
-                            aum.ixu(graphics, linePen, parentLineX, RectTop.ixq(ref cellBounds), parentLineX, aun.ixw(ref cellBounds));
+                    while (!parent.IsRoot) {
+                        if (parent.HasChildren && !parent.IsLastVisibleSibling()) {
+                            graphics.DrawLine(linePen, parentLineX, cellBounds.Top, parentLineX, cellBounds.Bottom);
                         }
-                        parent = bdj.jpo(parent);
+                        parent = parent.GetParentNode();
                         parentLineX -= indentWidth;
                     }
                 }
             } finally {
                 if (linePen != null) {
-                    DisposeHelper.gbn(linePen);
+                    linePen.Dispose();
                 }
             }
         }
         // GlyphBounds is rebuilt on every paint and is what OnMouseDown hit-tests, so clicks before
         // the first paint test against an empty rectangle.
-        GlyphBounds = new System.Drawing.Rectangle(RectLeftResolver.ghs(ref area) + offset, RectSizeReader.ghu(ref area) + RectHeight.gar(ref area) / ConstantProvider.GetInt(7) - (int)(ConstantProvider.GetFloat(15) * scaleY), glyphSize, glyphSize);
-        if (asa.isw(node) || aup.iya(bcu.jok(node))) {
+        GlyphBounds = new System.Drawing.Rectangle(area.X + offset, area.Y + area.Height / ConstantProvider.GetInt(7) - (int)(ConstantProvider.GetFloat(15) * scaleY), glyphSize, glyphSize);
+        if (node.HasChildren || node.GetOwner().allowRepeatedExpand) {
             // Two glyph styles exist: a triangle when bdl.jps is true, otherwise a framed box with
             // a bar mark.
-            if (bdl.jps()) {
+            if (Application.RenderWithVisualStyles) {
                 System.Drawing.Rectangle glyph = GlyphBounds;
-                int left = RectLeftResolver.ghs(ref glyph);
-                int top = RectSizeReader.ghu(ref glyph);
+                int left = glyph.X;
+                int top = glyph.Y;
                 int half = triangleSize / ConstantProvider.GetInt(7);
-                if (bdm.jpu(node)) {
-                    System.Drawing.Pen edgePen = baj.jjo(background);
+                if (node.IsExpanded()) {
+                    System.Drawing.Pen edgePen = new Pen(background);
                     try {
                         // Background-coloured edge lines are drawn first and reach one step past
                         // the filled rows. The filled rows and then the tip are drawn over them,
                         // so the triangle gets a clean outline against the connectors.
-                        aum.ixu(graphics, edgePen, left - ConstantProvider.GetInt(7), top + ConstantProvider.GetInt(0), left + triangleSize + ConstantProvider.GetInt(0), top + ConstantProvider.GetInt(0));
+                        graphics.DrawLine(edgePen, left - ConstantProvider.GetInt(7), top + ConstantProvider.GetInt(0), left + triangleSize + ConstantProvider.GetInt(0), top + ConstantProvider.GetInt(0));
                         for (int i = ConstantProvider.GetInt(5); i < half + ConstantProvider.GetInt(7); i += ConstantProvider.GetInt(0)) {
-                            aum.ixu(graphics, edgePen, left + i - ConstantProvider.GetInt(7), top + i + ConstantProvider.GetInt(7), left + triangleSize - i + ConstantProvider.GetInt(0), top + i + ConstantProvider.GetInt(7));
+                            graphics.DrawLine(edgePen, left + i - ConstantProvider.GetInt(7), top + i + ConstantProvider.GetInt(7), left + triangleSize - i + ConstantProvider.GetInt(0), top + i + ConstantProvider.GetInt(7));
                         }
                     } finally {
                         if (edgePen != null) {
-                            DisposeHelper.gbn(edgePen);
+                            edgePen.Dispose();
                         }
                     }
                     for (int i = ConstantProvider.GetInt(5); i < half; i += ConstantProvider.GetInt(0)) {
-                        aum.ixu(graphics, bdn.jpw(), left + i, top + i + ConstantProvider.GetInt(7), left + triangleSize - i - ConstantProvider.GetInt(0), top + i + ConstantProvider.GetInt(7));
+                        graphics.DrawLine(SystemPens.ControlText, left + i, top + i + ConstantProvider.GetInt(7), left + triangleSize - i - ConstantProvider.GetInt(0), top + i + ConstantProvider.GetInt(7));
                     }
-                    aum.ixu(graphics, bdn.jpw(), left + half, top + half + ConstantProvider.GetInt(0), left + half, top + half + ConstantProvider.GetInt(7));
+                    graphics.DrawLine(SystemPens.ControlText, left + half, top + half + ConstantProvider.GetInt(0), left + half, top + half + ConstantProvider.GetInt(7));
                 } else {
-                    System.Drawing.Pen edgePen = baj.jjo(background);
+                    System.Drawing.Pen edgePen = new Pen(background);
                     try {
-                        aum.ixu(graphics, edgePen, left + ConstantProvider.GetInt(0), top - ConstantProvider.GetInt(7), left + ConstantProvider.GetInt(0), top + triangleSize + ConstantProvider.GetInt(0));
+                        graphics.DrawLine(edgePen, left + ConstantProvider.GetInt(0), top - ConstantProvider.GetInt(7), left + ConstantProvider.GetInt(0), top + triangleSize + ConstantProvider.GetInt(0));
                         for (int i = ConstantProvider.GetInt(5); i < half + ConstantProvider.GetInt(7); i += ConstantProvider.GetInt(0)) {
-                            aum.ixu(graphics, edgePen, left + i + ConstantProvider.GetInt(7), top + i - ConstantProvider.GetInt(7), left + i + ConstantProvider.GetInt(7), top + triangleSize - i + ConstantProvider.GetInt(0));
+                            graphics.DrawLine(edgePen, left + i + ConstantProvider.GetInt(7), top + i - ConstantProvider.GetInt(7), left + i + ConstantProvider.GetInt(7), top + triangleSize - i + ConstantProvider.GetInt(0));
                         }
                     } finally {
                         if (edgePen != null) {
-                            DisposeHelper.gbn(edgePen);
+                            edgePen.Dispose();
                         }
                     }
                     for (int i = ConstantProvider.GetInt(5); i < half; i += ConstantProvider.GetInt(0)) {
-                        aum.ixu(graphics, bdn.jpw(), left + i + ConstantProvider.GetInt(7), top + i, left + i + ConstantProvider.GetInt(7), top + triangleSize - i - ConstantProvider.GetInt(0));
+                        graphics.DrawLine(SystemPens.ControlText, left + i + ConstantProvider.GetInt(7), top + i, left + i + ConstantProvider.GetInt(7), top + triangleSize - i - ConstantProvider.GetInt(0));
                     }
-                    aum.ixu(graphics, bdn.jpw(), left + half + ConstantProvider.GetInt(0), top + half, left + half + ConstantProvider.GetInt(7), top + half);
+                    graphics.DrawLine(SystemPens.ControlText, left + half + ConstantProvider.GetInt(0), top + half, left + half + ConstantProvider.GetInt(7), top + half);
                 }
             } else {
-                int boxLeft = RectLeftResolver.ghs(ref area);
-                int boxTop = RectSizeReader.ghu(ref area) + RectHeight.gar(ref area) / ConstantProvider.GetInt(7) - ConstantProvider.GetInt(30);
+                int boxLeft = area.X;
+                int boxTop = area.Y + area.Height / ConstantProvider.GetInt(7) - ConstantProvider.GetInt(30);
                 int boxWidth = ConstantProvider.GetInt(20);
                 int boxHeight = ConstantProvider.GetInt(20);
                 // The box is drawn at the area's left, without the offset, and is hit there.
                 GlyphBounds.X = boxLeft;
-                System.Drawing.Pen framePen = bdo.jpy(FallbackBrush.ixg());
+                System.Drawing.Pen framePen = new Pen(SystemBrushes.GrayText);
                 try {
-                    bdp.jqa(graphics, framePen, boxLeft, boxTop, boxWidth, boxHeight);
+                    graphics.DrawRectangle(framePen, boxLeft, boxTop, boxWidth, boxHeight);
                 } finally {
                     if (framePen != null) {
-                        DisposeHelper.gbn(framePen);
+                        framePen.Dispose();
                     }
                 }
-                System.Drawing.SolidBrush boxBrush = GraphicsBrushFactory.jje(bdq.jqc());
+                System.Drawing.SolidBrush boxBrush = new SolidBrush(Color.White);
                 try {
-                    bdd.jpc(graphics, boxBrush, boxLeft + ConstantProvider.GetInt(0), boxTop + ConstantProvider.GetInt(0), boxWidth - ConstantProvider.GetInt(0), boxHeight - ConstantProvider.GetInt(0));
+                    graphics.FillRectangle(boxBrush, boxLeft + ConstantProvider.GetInt(0), boxTop + ConstantProvider.GetInt(0), boxWidth - ConstantProvider.GetInt(0), boxHeight - ConstantProvider.GetInt(0));
                 } finally {
                     if (boxBrush != null) {
-                        DisposeHelper.gbn(boxBrush);
+                        boxBrush.Dispose();
                     }
                 }
-                System.Drawing.SolidBrush markBrush = GraphicsBrushFactory.jje(EmptyTableFactory.jjm());
+                System.Drawing.SolidBrush markBrush = new SolidBrush(Color.Black);
                 try {
-                    System.Drawing.Pen markPen = bdo.jpy(markBrush);
+                    System.Drawing.Pen markPen = new Pen(markBrush);
                     try {
-                        aum.ixu(graphics, markPen, boxLeft + ConstantProvider.GetInt(7), boxTop + ConstantProvider.GetInt(30), boxLeft + boxWidth - ConstantProvider.GetInt(7), boxTop + ConstantProvider.GetInt(30));
+                        graphics.DrawLine(markPen, boxLeft + ConstantProvider.GetInt(7), boxTop + ConstantProvider.GetInt(30), boxLeft + boxWidth - ConstantProvider.GetInt(7), boxTop + ConstantProvider.GetInt(30));
                         // The horizontal bar is always drawn; the vertical bar is added only when
                         // bdm.jpu is false, which turns the mark into a cross.
-                        if (!bdm.jpu(node)) {
-                            aum.ixu(graphics, markPen, boxLeft + ConstantProvider.GetInt(30), boxTop + ConstantProvider.GetInt(7), boxLeft + ConstantProvider.GetInt(30), boxTop + boxHeight - ConstantProvider.GetInt(7));
+                        if (!node.IsExpanded()) {
+                            graphics.DrawLine(markPen, boxLeft + ConstantProvider.GetInt(30), boxTop + ConstantProvider.GetInt(7), boxLeft + ConstantProvider.GetInt(30), boxTop + boxHeight - ConstantProvider.GetInt(7));
                         }
                     } finally {
                         if (markPen != null) {
-                            DisposeHelper.gbn(markPen);
+                            markPen.Dispose();
                         }
                     }
                 } finally {
                     if (markBrush != null) {
-                        DisposeHelper.gbn(markBrush);
+                        markBrush.Dispose();
                     }
                 }
             }
@@ -364,39 +367,39 @@ internal sealed class ImageCell : CellBase {
             System.Drawing.Point location;
             // An image taller than the cell is placed at the top plus imageOffsetY; otherwise it is centred
             // vertically, with imageOffsetY added.
-            if (imageHeight > RectHeight.gar(ref cellBounds)) {
-                location = new System.Drawing.Point(RectLeftResolver.ghs(ref area) + glyphWidth, RectSizeReader.ghu(ref cellBounds) + imageOffsetY);
+            if (imageHeight > cellBounds.Height) {
+                location = new System.Drawing.Point(area.X + glyphWidth, cellBounds.Y + imageOffsetY);
             } else {
-                location = new System.Drawing.Point(RectLeftResolver.ghs(ref area) + glyphWidth, RectHeight.gar(ref cellBounds) / ConstantProvider.GetInt(7) - imageHeight / ConstantProvider.GetInt(7) + RectSizeReader.ghu(ref cellBounds) + imageOffsetY);
+                location = new System.Drawing.Point(area.X + glyphWidth, cellBounds.Height / ConstantProvider.GetInt(7) - imageHeight / ConstantProvider.GetInt(7) + cellBounds.Y + imageOffsetY);
             }
             // ImageLeft takes the image's x position, not an index.
-            ImageLeft = PointHelper.gha(ref location);
+            ImageLeft = location.X;
             // The clip is set inside a saved container and restored afterwards, so the image
             // cannot spill over neighbouring cells and the clip does not leak into later painting.
-            System.Drawing.Drawing2D.GraphicsContainer container = aua.iww(graphics);
-            aub.iwy(graphics, cellBounds);
+            System.Drawing.Drawing2D.GraphicsContainer container = graphics.BeginContainer();
+            graphics.SetClip(cellBounds);
             // The destination size is the scaled image size, while the source rectangle is the
             // whole unscaled image.
-            bdr.jqe(graphics, image, new System.Drawing.Rectangle(location, new System.Drawing.Size((int)(ImageWidthReader.iwe(image) * scaleX), (int)(ImageHeightReader.iwg(image) * scaleY))), new System.Drawing.Rectangle(ConstantProvider.GetInt(5), ConstantProvider.GetInt(5), ImageWidthReader.iwe(image), ImageHeightReader.iwg(image)), (System.Drawing.GraphicsUnit)ConstantProvider.GetInt(7));
-            aud.ixc(graphics, container);
+            graphics.DrawImage(image, new System.Drawing.Rectangle(location, new System.Drawing.Size((int)(image.Width * scaleX), (int)(image.Height * scaleY))), new System.Drawing.Rectangle(ConstantProvider.GetInt(5), ConstantProvider.GetInt(5), image.Width, image.Height), (System.Drawing.GraphicsUnit)ConstantProvider.GetInt(7));
+            graphics.EndContainer(container);
         }
     }
     protected override void OnMouseDown(System.Windows.Forms.DataGridViewCellMouseEventArgs e) {
-        System.Drawing.Point hitTestInfo = bds.jqg(awc.jba(this), aus.iyg(e));
-        int x = PointHelper.gha(ref hitTestInfo);
-        System.Drawing.Point iconLocation = RectLocation.jjc(ref GlyphBounds);
-        System.Drawing.Size iconSize = bdt.jqi(ref GlyphBounds);
+        System.Drawing.Point hitTestInfo = Point.Add(DataGridView.GetCellDisplayRectangle(ColumnIndex, RowIndex, false).Location, (Size)e.Location);
+        int x = hitTestInfo.X;
+        System.Drawing.Point iconLocation = GlyphBounds.Location;
+        System.Drawing.Size iconSize = GlyphBounds.Size;
         // Only the horizontal position is tested against GlyphBounds. A click anywhere in that
         // column hits the glyph whatever its height, and all other clicks go to the base handling.
-        if (x < PointHelper.gha(ref iconLocation) || x > PointHelper.gha(ref iconLocation) + DimensionConverter.gbd(ref iconSize)) {
+        if (x < iconLocation.X || x > iconLocation.X + iconSize.Width) {
             base.OnMouseDown(e);
             return;
         }
-        PageNode node = atl.ivs(this) as PageNode;
+        PageNode node = OwningNode as PageNode;
         // Expansion toggles only for PageNode items that pass asa.isw; clicks on other items
         // inside the glyph column do nothing.
-        if (node != null && asa.isw(node)) {
-            bdv.jqm(bcu.jok(node), ConstantProvider.GetInt(0) != 0);
+        if (node != null && node.HasChildren) {
+            node.GetOwner().SetInputLocked(ConstantProvider.GetInt(0) != 0);
             if (node.IsExpanded()) { node.Collapse(); } else { node.Expand(); }
         }
     }

@@ -13,7 +13,7 @@ public sealed partial class GradationGrid : UserControl
         // open does nothing beyond forwarding the event.
         if (activeEditor != null)
         {
-            if (EditorCheck.IsActive(activeEditor))
+            if (activeEditor.IsShown)
             {
                 UpdateGradationEditor();
             }
@@ -46,15 +46,15 @@ public sealed partial class GradationGrid : UserControl
 
     private void ShowChildRows(PageNode node)
     {
-        IEnumerator<ItemBase> items = ItemEnumeratorFactory.Create(NodeChildrenReader.GetChildren(node));
+        IEnumerator<ItemBase> items = node.GetNodes().GetEnumerator();
         try
         {
             // Every direct child is made visible before NodeProcessor runs on it, so the processor
             // starts from a shown row and can hide it again.
-            while (EnumeratorMoveNext3.MoveNext(items))
+            while (items.MoveNext())
             {
-                PageNode child = (PageNode)(object)ItemEnumeratorCurrent.GetCurrent(items);
-                RowVisibilitySetter.SetVisible(child, true);
+                PageNode child = (PageNode)(object)items.Current;
+                child.Visible = true;
                 ShowChildRows(child);
             }
         }
@@ -63,20 +63,20 @@ public sealed partial class GradationGrid : UserControl
             // The enumerator is disposed even when processing a child throws.
             if (items != null)
             {
-                DisposeHelper.Dispose(items);
+                items.Dispose();
             }
         }
     }
 
     private void ShowAllRows(GridView grid)
     {
-        IEnumerator<ItemBase> items = ItemEnumeratorFactory.Create(RowSourceReader.GetRows(grid));
+        IEnumerator<ItemBase> items = grid.GetNodes().GetEnumerator();
         try
         {
-            while (EnumeratorMoveNext3.MoveNext(items))
+            while (items.MoveNext())
             {
-                PageNode child = (PageNode)(object)ItemEnumeratorCurrent.GetCurrent(items);
-                RowVisibilitySetter.SetVisible(child, true);
+                PageNode child = (PageNode)(object)items.Current;
+                child.Visible = true;
                 ShowChildRows(child);
             }
         }
@@ -84,7 +84,7 @@ public sealed partial class GradationGrid : UserControl
         {
             if (items != null)
             {
-                DisposeHelper.Dispose(items);
+                items.Dispose();
             }
         }
     }
@@ -93,20 +93,20 @@ public sealed partial class GradationGrid : UserControl
     {
         // The timer is stopped before rebuilding, so one tick causes one rebuild until something
         // restarts the timer.
-        TimerHelper.Stop(refreshTimer);
+        refreshTimer.Stop();
         RebuildGrid(true);
     }
 
     private void OnFilterKeyDown(object sender, KeyEventArgs e)
     {
-        if ((int)KeyCodeReader.GetKeyCode(e) == ConstantProvider.GetInt(10))
+        if ((int)e.KeyCode == ConstantProvider.GetInt(10))
         {
             // The filter key triggers the same rebuild as the timer, right away.
             RebuildGrid(true);
             // The key is marked handled and its key press suppressed, so the text box does not
             // also act on it.
-            KeyHandledSetter.SetHandled(e, true);
-            KeyPressSuppressor.SetSuppress(e, true);
+            e.Handled = true;
+            e.SuppressKeyPress = true;
         }
     }
 
@@ -117,41 +117,41 @@ public sealed partial class GradationGrid : UserControl
         separators[1] = (char)ConstantProvider.GetInt(167);
         // Empty entries are dropped, so runs of separators or leading and trailing separators add
         // no empty tokens, and text made only of separators gives an empty array.
-        return TextSplitter.Split(text, separators, StringSplitOptions.RemoveEmptyEntries);
+        return text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
     }
 
     // A node is listed when its name holds each word of the name box, ignoring case (an empty box
     // lists all), or when a node under it is listed, so a matching row keeps its parents.
     private bool IsListed(INode node)
     {
-        return SplitTokens(FilterBox.Text).All(word => NameResolver.GetName(node).IndexOf(word, StringComparison.OrdinalIgnoreCase) >= 0) || RecordSource.GetNodes(node).Any(IsListed);
+        return SplitTokens(FilterBox.Text).All(word => node.Name.IndexOf(word, StringComparison.OrdinalIgnoreCase) >= 0) || node.Children.Any(IsListed);
     }
 
     private void ShowWithAncestors(PageNode node)
     {
         // Ancestors are processed before the node is updated; a node without a parent skips
         // straight to its own update.
-        if (NodeParentReader.GetParent(node) != null)
+        if (node.GetParentNode() != null)
         {
-            ShowWithAncestors(NodeParentReader.GetParent(node));
+            ShowWithAncestors(node.GetParentNode());
         }
-        NodeUpdater.Update(node);
+        node.Visible = true;
     }
 
     private void ShowCellModelAncestors()
     {
-        List<PageNode>.Enumerator enumerator = NodeListEnumeratorFactory.Create(cellModels);
+        List<PageNode>.Enumerator enumerator = cellModels.GetEnumerator();
         try
         {
-            while (NodeListEnumeratorMoveNext.MoveNext(ref enumerator))
+            while (enumerator.MoveNext())
             {
-                PageNode node = NodeListEnumeratorCurrent.GetCurrent(ref enumerator);
+                PageNode node = enumerator.Current;
                 // Walks up from each cell model to the root and shows every ancestor, so a
                 // matching row is never left under a hidden parent.
-                while (NodeParentReader.GetParent(node) != null)
+                while (node.GetParentNode() != null)
                 {
-                    node = NodeParentReader.GetParent(node);
-                    RowVisibilitySetter.SetVisible(node, true);
+                    node = node.GetParentNode();
+                    node.Visible = true;
                 }
             }
         }
@@ -163,24 +163,24 @@ public sealed partial class GradationGrid : UserControl
 
     private void ApplyNodeFilter()
     {
-        AccentApplier.Apply(ControlHost.GetHost(this), UseAccent);
+        GetMtlManager().Filter(UseAccent);
         IEnumerator rows;
         IDisposable disposable;
         if (UseAccent)
         {
-            rows = RowEnumeratorFactory.Create(RowChildrenProvider.GetRows(gridView));
+            rows = RowEnumeratorFactory.Create(gridView.Rows);
             try
             {
-                while (EnumeratorMoveNext3.MoveNext(rows))
+                while (rows.MoveNext())
                 {
-                    DataGridViewRow row = (DataGridViewRow)EnumeratorCurrent.GetCurrent(rows);
-                    INode node = CellStyleLookup2.Lookup(this, gridView, row);
+                    DataGridViewRow row = (DataGridViewRow)rows.Current;
+                    INode node = GetRowItem(gridView, row);
                     // With the accent on, rows whose node is visible are left as they are; only
                     // rows whose node is not visible are changed, and they are set to that node's
                     // hidden state.
-                    if (!NodeVisibilityReader.IsVisible(node))
+                    if (!node.IsVisible)
                     {
-                        RowVisibilitySetter.SetVisible(row, NodeVisibilityReader.IsVisible(node));
+                        row.Visible = node.IsVisible;
                     }
                 }
             }
@@ -189,19 +189,19 @@ public sealed partial class GradationGrid : UserControl
                 disposable = rows as IDisposable;
                 if (disposable != null)
                 {
-                    DisposeHelper.Dispose(disposable);
+                    disposable.Dispose();
                 }
             }
         }
         else
         {
-            rows = RowEnumeratorFactory.Create(RowChildrenProvider.GetRows(gridView));
+            rows = RowEnumeratorFactory.Create(gridView.Rows);
             try
             {
-                while (EnumeratorMoveNext3.MoveNext(rows))
+                while (rows.MoveNext())
                 {
                     // With the accent off, every row is shown again regardless of its node.
-                    RowVisibilitySetter.SetVisible((DataGridViewRow)EnumeratorCurrent.GetCurrent(rows), true);
+                    ((DataGridViewRow)rows.Current).Visible = true;
                 }
             }
             finally
@@ -209,7 +209,7 @@ public sealed partial class GradationGrid : UserControl
                 disposable = rows as IDisposable;
                 if (disposable != null)
                 {
-                    DisposeHelper.Dispose(disposable);
+                    disposable.Dispose();
                 }
             }
         }

@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
+using Autodesk.Max;
 
 public sealed partial class GradationGrid : UserControl
 {
@@ -516,7 +517,7 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     internal IMtlManager GetMtlManager()
     {
-        return ModelFactory.GetMtlManager(sheet);
+        return sheet.MtlManager;
     }
 
     /// <summary>
@@ -525,7 +526,7 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     internal ILineManager GetLineManager()
     {
-        return ExportFactory.GetLineManager(sheet);
+        return sheet.LineManager;
     }
 
     /// <summary>
@@ -535,7 +536,7 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     public IUndoManager GetUndoManager()
     {
-        return SessionFactory.GetUndoManager(sheet);
+        return sheet.UndoManager;
     }
 
     /// <summary>
@@ -573,7 +574,7 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private void WriteSetting(string section, string key, string value)
     {
-        LogWriter.WriteValue(section, key, value, settingsFilePath);
+        GradationGrid.IniFileNative.WritePrivateProfileString(section, key, value, settingsFilePath);
     }
 
     /// <summary>
@@ -587,11 +588,11 @@ public sealed partial class GradationGrid : UserControl
     {
         // The capacity set here must match the size argument on the next line. Change both
         // together.
-        StringBuilder result = TextBuilderFactory.Create(ConstantProvider.GetInt(32));
-        ReportWriter.ReadValue(section, key, defaultValue, result, ConstantProvider.GetInt(32), settingsFilePath);
+        StringBuilder result = new StringBuilder(ConstantProvider.GetInt(32));
+        GradationGrid.IniFileNative.GetPrivateProfileString(section, key, defaultValue, result, ConstantProvider.GetInt(32), settingsFilePath);
         // Returns the buffer's contents as they stand after the read. An empty result is a valid
         // answer, and callers cannot tell it apart from a stored empty value.
-        return StringBuilderText.GetText(result);
+        return result.ToString();
     }
 
     /// <summary>
@@ -605,20 +606,20 @@ public sealed partial class GradationGrid : UserControl
         // The special folder is chosen by a value cast to Environment.SpecialFolder. Whatever that
         // value resolves to must be a defined folder for the current user, or the base path will
         // be empty.
-        settingsFilePath = FolderLocator.GetFolderPath((Environment.SpecialFolder)ConstantProvider.GetInt(9));
-        settingsFilePath = PathJoiner.Combine(settingsFilePath, EncodedStringTable.GetString(8283));
+        settingsFilePath = Environment.GetFolderPath((Environment.SpecialFolder)ConstantProvider.GetInt(9));
+        settingsFilePath = Path.Combine(settingsFilePath, EncodedStringTable.GetString(8283));
         // The existence check and the creation apply to the folder path only. This happens before
         // the file name is appended, so the file itself is never created here; it is left to the
         // first write. If the creation throws (for example, on missing rights), the path is left
         // pointing at the folder and the file name is never appended.
-        if (!PathChecker.Exists(settingsFilePath))
+        if (!Directory.Exists(settingsFilePath))
         {
-            DirectoryCreator.Create(settingsFilePath);
+            Directory.CreateDirectory(settingsFilePath);
         }
         // Only after this line does settingsFilePath name the file rather than the folder. Moving
         // the directory check below it would make the code try to create a directory with the
         // file's name.
-        settingsFilePath = PathJoiner.Combine(settingsFilePath, EncodedStringTable.GetString(9055));
+        settingsFilePath = Path.Combine(settingsFilePath, EncodedStringTable.GetString(9055));
     }
 
     /// <summary>
@@ -628,7 +629,7 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private string GetThemeSuffix()
     {
-        if (ThemeProvider.GetCurrentTheme() == 0)
+        if (((int)GlobalInterface.Instance.ColorManager.AppFrameColorTheme) == 0)
         {
             return EncodedStringTable.GetString(9014);
         }

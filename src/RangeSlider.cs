@@ -34,7 +34,7 @@ internal sealed class RangeSlider
 
 		//フィールドを初期化
 		top_ = top;
-		BoundsUpdater.knq(this, left, right);
+		SetBounds(left, right);
 		activePart = ConstantProvider.GetInt(5); //なにも選択していないモード
 	}//RangeSlider()
 
@@ -44,13 +44,13 @@ internal sealed class RangeSlider
 	private void UpdateScale()
 	{
 		float scaleH = 0;
-		Graphics e = GraphicsFactory2.gfs(IntPtr.Zero);
+		Graphics e = Graphics.FromHwnd(IntPtr.Zero);
 		try
 		{
 			// The Graphics is disposed in the finally block, so it is released even if one of the
 			// measurements throws.
-			float scaleW = DpiHelper.fzz(e) / ConstantProvider.GetFloat(0);
-			scaleH = GraphicsMeasure.gab(e) / ConstantProvider.GetFloat(0);
+			float scaleW = e.DpiX / ConstantProvider.GetFloat(0);
+			scaleH = e.DpiY / ConstantProvider.GetFloat(0);
 
 			// Widths scale by the horizontal factor and the height by the vertical one, so the two
 			// axes can grow by different amounts.
@@ -62,7 +62,7 @@ internal sealed class RangeSlider
 		{
 			if (e != null)
 			{
-				DisposeHelper.gbn(e);
+				e.Dispose();
 			}//
 		}
 	}//UpdateScale()
@@ -137,13 +137,13 @@ internal sealed class RangeSlider
 		int centerY = top_ + (buttonH_ - middle) / ConstantProvider.GetInt(7);
 
 		//上下の範囲外
-		if (DistanceCalculator.kge(y - centerY) >= buttonH_ + minW_)
+		if (Math.Abs(y - centerY) >= buttonH_ + minW_)
 		{
 			return flag;
 		}//
 
 		//左部分付近を選択した
-		int distLeft = DistanceCalculator.kge(x - left_);
+		int distLeft = Math.Abs(x - left_);
 		if (distLeft < buttonW_ + minW_)
 		{
 			activePart = ConstantProvider.GetInt(0);
@@ -151,7 +151,7 @@ internal sealed class RangeSlider
 		}//
 
 		//右部分付近を選択した
-		if (distLeft > DistanceCalculator.kge(x - right_) && DistanceCalculator.kge(x - right_) < buttonW_ + minW_)
+		if (distLeft > Math.Abs(x - right_) && Math.Abs(x - right_) < buttonW_ + minW_)
 		{
 			activePart = ConstantProvider.GetInt(7);
 			flag = ConstantProvider.GetInt(0) != 0;
@@ -165,7 +165,7 @@ internal sealed class RangeSlider
 		}//
 
 		//左右が重なっているとき
-		if (DistanceCalculator.kge(x - left_) < buttonW_ + minW_ && left_ == right_)
+		if (Math.Abs(x - left_) < buttonW_ + minW_ && left_ == right_)
 		{
 			activePart = ConstantProvider.GetInt(30);
 		}//
@@ -184,15 +184,15 @@ internal sealed class RangeSlider
 
 		//親指
 		Rectangle temp = new Rectangle(left_, y, right_ - left_, middle);
-		DrawBackground.jjg(graphics, ColorSource.kns(), temp);
+		graphics.FillRectangle(Brushes.Silver, temp);
 
 		//右
-		DrawBackground.jjg(graphics, PenSource.knu(), rectRight_);
-		RectangleFiller.jjq(graphics, BrushSource.kgk(), rectRight_);
+		graphics.FillRectangle(Brushes.White, rectRight_);
+		graphics.DrawRectangle(Pens.Gray, rectRight_);
 
 		//左
-		DrawBackground.jjg(graphics, PenSource.knu(), rectLeft_);
-		RectangleFiller.jjq(graphics, BrushSource.kgk(), rectLeft_);
+		graphics.FillRectangle(Brushes.White, rectLeft_);
+		graphics.DrawRectangle(Pens.Gray, rectLeft_);
 	}//Paint()
 
 	/// <summary>

@@ -60,7 +60,7 @@ public partial class SheetFormTests
 			Field<ComboBox>(sheet, "columnIndexSource").SelectedIndex = 3;
 			var grid = form.Grids[1];
 			Assert.True(grid.Visible && !form.Grids[0].Visible);
-			RowExpander.Expand((PageNode)grid.Rows[1]);
+			((PageNode)grid.Rows[1]).Expand();
 			Assert.Equal(new[] { "1 Line Effect 1", "2 Outline Set", "3 Box001", "3 Sphere001", "3 Pencil Material A", "2 Detail Set" },
 				grid.Rows.Cast<PageNode>().Select(r => r.Level + " " + r.Cells[0].Value));
 			// Visible brush (detail, size map on, size map), edge detection (on, brush), size attenuation (on, start, end, object).
@@ -97,9 +97,9 @@ public partial class SheetFormTests
 			var mode = Field<ComboBox>(sheet, "columnIndexSource");
 			mode.SelectedIndex = 3;
 			var set = (PageNode)form.Grids[1].Rows[1];
-			RowExpander.Expand(set);
+			set.Expand();
 			Send(SystemNotificationCode.SceneUndo);
-			RowCollapser.Collapse(set);
+			set.Collapse();
 			Send(SystemNotificationCode.FileLoadComplete);
 			Assert.True(((PageNode)form.Grids[1].Rows[1]).IsExpanded());
 			mode.SelectedIndex = 0;

@@ -16,14 +16,14 @@ namespace Pencil4_Spreadsheet_Max.Data
     {
         public bool On
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42), value); }
+            get { return _advParamBlock.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42)); }
+            set { _advParamBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42), value); }
         }
         public IBlendSetting Blend { get; set; }
         public bool ReplaceOn
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(60)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(60), value); }
+            get { return _advParamBlock.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(60)); }
+            set { _advParamBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(60), value); }
         }
         public IBlendSetting ReplaceBlend { get; set; }
         /// <summary>
@@ -32,8 +32,8 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public List<bool> ZoneIDList
         {
-            get { return BoolListParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(48)); }
-            set { BoolListParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(48), value); }
+            get { return _advParamBlock.GetBooleanList(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(48)); }
+            set { _advParamBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(48), value); }
         }
         private ParamBlock _advParamBlock;
         /// <summary>
@@ -42,9 +42,9 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public LightColorParams(SafeIMtl _safeAdvMtl)
         {
-            _advParamBlock = ParamBlockBuilder.Build(_safeAdvMtl);
-            Blend = ParamBlockFactory.CreateBlend(_safeAdvMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(58), (short)ConstantProvider.GetInt(62), -1);
-            ReplaceBlend = ParamBlockFactory.CreateBlend(_safeAdvMtl, ConstantProvider.GetInt(5), -1, (short)ConstantProvider.GetInt(65), (short)ConstantProvider.GetInt(59));
+            _advParamBlock = new ParamBlock(_safeAdvMtl);
+            Blend = new BlendParams(_safeAdvMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(58), (short)ConstantProvider.GetInt(62), -1);
+            ReplaceBlend = new BlendParams(_safeAdvMtl, ConstantProvider.GetInt(5), -1, (short)ConstantProvider.GetInt(65), (short)ConstantProvider.GetInt(59));
         }
     }
 
@@ -55,13 +55,13 @@ namespace Pencil4_Spreadsheet_Max.Data
     {
         public bool On
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(69)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(69), value); }
+            get { return _advParamBlock.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(69)); }
+            set { _advParamBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(69), value); }
         }
         private ParamBlock _advParamBlock;
         public LightInfluenceParams(SafeIMtl _safeAdvMtl)
         {
-            _advParamBlock = ParamBlockBuilder.Build(_safeAdvMtl);
+            _advParamBlock = new ParamBlock(_safeAdvMtl);
         }
 
         public string ToCSVString()
@@ -80,15 +80,15 @@ namespace Pencil4_Spreadsheet_Max.Data
     {
         public bool On
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(77)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(77), value); }
+            get { return _advParamBlock.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(77)); }
+            set { _advParamBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(77), value); }
         }
         public IAmountMapSetting Map { get; set; }
         private ParamBlock _advParamBlock;
         public TransparentMtlParams(SafeIMtl _safeAdvMtl)
         {
-            _advParamBlock = ParamBlockBuilder.Build(_safeAdvMtl);
-            Map = MapParamsFactory.CreateDblMap(_safeAdvMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(70), (short)ConstantProvider.GetInt(78), (short)ConstantProvider.GetInt(71));
+            _advParamBlock = new ParamBlock(_safeAdvMtl);
+            Map = new DblMapParams(_safeAdvMtl, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(70), (short)ConstantProvider.GetInt(78), (short)ConstantProvider.GetInt(71));
         }
 
         public string ToCSVString()
@@ -111,19 +111,19 @@ namespace Pencil4_Spreadsheet_Max.Data
     {
         public bool On
         {
-            get { return BoolParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(66)); }
-            set { BoolParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(66), value); }
+            get { return _advParamBlock.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(66)); }
+            set { _advParamBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(66), value); }
         }
         public double Amount
         {
-            get { return DoubleParamReader.Read(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(61)); }
-            set { DoubleParamWriter.Write(_advParamBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(61), value); }
+            get { return _advParamBlock.GetDouble(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(61)); }
+            set { _advParamBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(61), value); }
         }
         
         private ParamBlock _advParamBlock;
         public ZoneAntialiasingParams(SafeIMtl _safeAdvMtl)
         {
-            _advParamBlock = ParamBlockBuilder.Build(_safeAdvMtl);
+            _advParamBlock = new ParamBlock(_safeAdvMtl);
         }
 
         public string ToCSVString()
@@ -200,28 +200,28 @@ namespace Pencil4_Spreadsheet_Max.Data
     {
         public bool DisableIntersection
         {
-            get { return BoolParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5)); }
-            set { BoolParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5), value); }
+            get { return _paramBlock.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5)); }
+            set { _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5), value); }
         }
         public bool DrawHiddenLinesAsVisibleLines
         {
-            get { return BoolParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0)); }
-            set { BoolParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0), value); }
+            get { return _paramBlock.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0)); }
+            set { _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0), value); }
         }
         public bool DrawHiddenLinesOfTargetsAsVisibleLines
         {
-            get { return BoolParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(7)); }
-            set { BoolParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(7), value); }
+            get { return _paramBlock.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(7)); }
+            set { _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(7), value); }
         }
         public bool MaskHiddenLinesOfTargets
         {
-            get { return BoolParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(3)); }
-            set { BoolParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(3), value); }
+            get { return _paramBlock.GetBoolean(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(3)); }
+            set { _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(3), value); }
         }
         private ParamBlock _paramBlock;
         public MtlEdgeDetectionParams(SafeIMtl _lineFuncMtl)
         {
-            _paramBlock = ParamBlockBuilder.Build(_lineFuncMtl);
+            _paramBlock = new ParamBlock(_lineFuncMtl);
         }
 
         /// <summary>
@@ -251,8 +251,8 @@ namespace Pencil4_Spreadsheet_Max.Data
         public SafeIRefTarget SafeRefTarget { get; set; }
         public int ID
         {
-            get { return IntParamReader2.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62)); }
-            set { IntParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62), value); }
+            get { return _paramBlock.GetInt(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62)); }
+            set { _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62), value); }
         }
         private double _start;
         private double _end;
@@ -264,7 +264,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             set
             {
                 _start = value;
-                DoubleParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5), value);
+                _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5), value);
             }
         }
         public double End
@@ -273,7 +273,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             set
             {
                 _end = value;
-                DoubleParamWriter.Write(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0), value);
+                _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0), value);
             }
         }
         public IBlendSetting Blend { get; set; }
@@ -285,15 +285,15 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public ZoneParams(IReferenceTarget _refTarget)
         {
-            SafeRefTarget = SafeRefTargetFactory.Create(_refTarget);
-            _paramBlock = ParamBlockBuilder.Build(SafeRefTarget);
+            SafeRefTarget = new SafeIRefTarget(_refTarget);
+            _paramBlock = new ParamBlock(SafeRefTarget);
             // Start and End are read from the block once, here, and cached. Their getters return
             // only this cached value, so a change made to the block by other code after
             // construction is not seen until a new ZoneParams is built.
-            _start = DoubleParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5));
-            _end = DoubleParamReader.Read(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0));
-            Blend = ParamBlockFactory.CreateBlend(SafeRefTarget, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(55), (short)ConstantProvider.GetInt(20), (short)ConstantProvider.GetInt(3));
-            Map = MapParamsFactory.CreateDblMap(SafeRefTarget, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(30), (short)ConstantProvider.GetInt(10));
+            _start = _paramBlock.GetDouble(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(5));
+            _end = _paramBlock.GetDouble(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(0));
+            Blend = new BlendParams(SafeRefTarget, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(55), (short)ConstantProvider.GetInt(20), (short)ConstantProvider.GetInt(3));
+            Map = new DblMapParams(SafeRefTarget, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(30), (short)ConstantProvider.GetInt(10));
         }
 
         public SafeIRefTarget GetSafeIRefTarget()
@@ -335,18 +335,18 @@ namespace Pencil4_Spreadsheet_Max.Data
 
         public IColor MaxColor
         {
-            get { return ColorParamReader.Read(_paramBlock, BlockID, ColorID); }
-            set { ColorParamWriter.Write(_paramBlock, BlockID, ColorID, value); }
+            get { return _paramBlock.GetColor(BlockID, ColorID); }
+            set { _paramBlock.SetValue(BlockID, ColorID, value); }
         }
         public bool On
         {
-            get { return BoolParamReader.Read(_paramBlock, BlockID, OnID); }
-            set { BoolParamWriter.Write(_paramBlock, BlockID, OnID, value); }
+            get { return _paramBlock.GetBoolean(BlockID, OnID); }
+            set { _paramBlock.SetValue(BlockID, OnID, value); }
         }
         public double Amount
         {
-            get { return DoubleParamReader.Read(_paramBlock, BlockID, AmountID); }
-            set { DoubleParamWriter.Write(_paramBlock, BlockID, AmountID, value); }
+            get { return _paramBlock.GetDouble(BlockID, AmountID); }
+            set { _paramBlock.SetValue(BlockID, AmountID, value); }
         }
         /// <summary>
         /// This wraps MaxColor. Every get or set converts between the Max colour and
@@ -359,7 +359,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         }
         public LineParams(SafeIMtl _safeMtl, int _blockID, short _onID, short _amountID, short _colorID)
         {
-            _paramBlock = ParamBlockBuilder.Build(_safeMtl);
+            _paramBlock = new ParamBlock(_safeMtl);
             BlockID = _blockID;
             OnID = _onID;
             AmountID = _amountID;
@@ -398,7 +398,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         public MtlBasicSettings(SafeIMtl _mtl)
         {
             Highlight = new HighlightParams(_mtl);
-            ZoneList = ZoneListFactory.Create(_mtl);
+            ZoneList = new ZoneListParams(_mtl);
             Bump = new BumpParams(_mtl);
             Reflection = new ReflectionParams(_mtl);
             StrokeAnm = new StrokeAnmParams(_mtl);
@@ -433,11 +433,11 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         public AdvancedSettings(SafeIMtl _safeMtl)
         {
-            _paramBlock = ParamBlockBuilder.Build(_safeMtl);
+            _paramBlock = new ParamBlock(_safeMtl);
             // Every sub-group below is built on the material referenced from this block slot, not
             // on the material passed in. The reference is resolved only once, so a sub-material
             // swapped in later is not followed.
-            _safeAdvMtl = MtlSafeFactory.Create(ParamBlockAccessor2.GetReference(_paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(69)));
+            _safeAdvMtl = new SafeIMtl(_paramBlock.GetMtl(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(69)));
             // Each sub-group builds its own parameter-block wrapper from the same sub-material.
             // They share no state beyond that material.
             GradationOffset = new GradationOffsetParams(_safeAdvMtl);

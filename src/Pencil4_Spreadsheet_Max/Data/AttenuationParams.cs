@@ -104,12 +104,12 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (_isSize)
                 {
-                    this._rangeTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(63));
+                    this._rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(63));
                     _onID = (short)ConstantProvider.GetInt(5);
                 }
                 else
                 {
-                    this._rangeTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(48));
+                    this._rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(48));
                     _onID = (short)ConstantProvider.GetInt(31);
                 }
             }
@@ -117,12 +117,12 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (_isSize)
                 {
-                    this._rangeTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(70));
+                    this._rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(70));
                     _onID = (short)ConstantProvider.GetInt(5);
                 }
                 else
                 {
-                    this._rangeTarget = GetRefTargetHandler.GetRef(_safeRefTarget, ConstantProvider.GetInt(71));
+                    this._rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(71));
                     _onID = (short)ConstantProvider.GetInt(31);
                 }
             }

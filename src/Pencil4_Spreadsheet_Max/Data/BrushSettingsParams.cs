@@ -37,7 +37,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 // With no texmap, or one that is no longer valid, reads return a default and
                 // writes are dropped.
-                if (_texmap != null && !NodeValidator.IsInvalid(_texmap))
+                if (_texmap != null && !_texmap.IsNull)
                 {
                     // A new block wrapper is built per access, so it always reads the texmap
                     // currently held.
@@ -48,7 +48,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
             set
             {
-                if (_texmap != null && !NodeValidator.IsInvalid(_texmap))
+                if (_texmap != null && !_texmap.IsNull)
                 {
                     new ParamBlock(_texmap).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(30), value);
                     // After writing into the texmap, it is written back into the render method's
@@ -61,7 +61,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             get
             {
-                if (_texmap != null && !NodeValidator.IsInvalid(_texmap))
+                if (_texmap != null && !_texmap.IsNull)
                 {
                     // This uses the same parameter index as Size, but on the texmap's block rather
                     // than the render method's.
@@ -72,7 +72,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
             set
             {
-                if (_texmap != null && !NodeValidator.IsInvalid(_texmap))
+                if (_texmap != null && !_texmap.IsNull)
                 {
                     new ParamBlock(_texmap).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(54), value);
                     _paramBlock.SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42), _texmap.Texmap);
@@ -87,12 +87,12 @@ namespace Pencil4_Spreadsheet_Max.Data
         public BrushSettingsParams(SafeIRefTarget _safeRefTarget, short _refIndex)
         {
             this._safeRefTarget = _safeRefTarget;
-            _renderMethod = GetRefTargetHandler.GetRef(_safeRefTarget, _refIndex);
+            _renderMethod = _safeRefTarget.GetSafeRefTarget(_refIndex);
             _brushRefIndex = _refIndex;
             _paramBlock = new ParamBlock(_renderMethod);
             // The texmap is captured once here; if the map slot later changes, Stretch and Angle
             // still address this one.
-            _texmap = GetRefTargetHandler.GetMapRef(_paramBlock.GetTexmap(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42)));
+            _texmap = new SafeITexmap(_paramBlock.GetTexmap(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(42)));
             Blend = new BlendParams(_renderMethod, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(30), (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(5));
             Map = new DblMapParams(_renderMethod, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(3), (short)ConstantProvider.GetInt(0), (short)ConstantProvider.GetInt(7));
             SizeMap = new DblMapParams(_renderMethod, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(55), (short)ConstantProvider.GetInt(20), (short)ConstantProvider.GetInt(57));
@@ -100,11 +100,11 @@ namespace Pencil4_Spreadsheet_Max.Data
 
         public void OpenBrushSettingWindow()
         {
-            if (!NodeValidator.IsInvalid(_safeRefTarget))
+            if (!_safeRefTarget.IsNull)
             {
                 // The reference is looked up again from the owner instead of reusing the stored
                 // render method, so a replaced reference is honored.
-                IReferenceTarget renderMethod = GetRefTargetHandler.GetRef(_safeRefTarget.RefTarget, _brushRefIndex);
+                IReferenceTarget renderMethod = _safeRefTarget.RefTarget.GetReference(_brushRefIndex);
                 if (renderMethod != null)
                 {
                     new ParamBlock(new SafeIRefTarget(renderMethod)).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(19), ConstantProvider.GetInt(0) != 0);

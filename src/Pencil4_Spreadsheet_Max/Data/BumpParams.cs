@@ -1,3 +1,4 @@
+
 namespace Pencil4_Spreadsheet_Max.Data;
 
 /// <summary>
@@ -25,11 +26,11 @@ public class BumpParams : IBumpSetting
     {
         get
         {
-            return BoolParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(21));
+            return ParamBlockData.GetBoolean(0, (short)ConstantProvider.GetInt(21));
         }
         set
         {
-            BoolParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(21), value);
+            ParamBlockData.SetValue(0, (short)ConstantProvider.GetInt(21), value);
         }
     }
 
@@ -48,8 +49,8 @@ public class BumpParams : IBumpSetting
     public BumpParams(SafeIMtl mtl)
     {
         // The three IDs pick the amount, map and enable parameters of the bump slot.
-        Map = BumpParamsFactory.Create(mtl, 0, (short)ConstantProvider.GetInt(11), (short)ConstantProvider.GetInt(64), (short)ConstantProvider.GetInt(6));
-        ParamBlockData = ParamBlockBuilder.Create(mtl);
+        Map = new IntMapParams(mtl, 0, (short)ConstantProvider.GetInt(11), (short)ConstantProvider.GetInt(64), (short)ConstantProvider.GetInt(6));
+        ParamBlockData = new ParamBlock(mtl);
     }
 
     /// <summary>
@@ -59,7 +60,7 @@ public class BumpParams : IBumpSetting
     {
         System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
         stringBuilder.Append(EncodedStringTable.GetString(10003));
-        stringBuilder.Append(MapFormatter.Format((IntMapParams)Map));
+        stringBuilder.Append(((IntMapParams)Map).ToCSVString());
         stringBuilder.Append(EncodedStringTable.GetString(10124));
         bool x = DisableForHighlight;
         stringBuilder.Append(x.ToString());

@@ -52,22 +52,22 @@ namespace Pencil4_Spreadsheet_Max.Data
 
         public void OpenBrushSettingWindow()
         {
-            if (!NodeValidator.IsInvalid(_safeRefTarget))
+            if (!_safeRefTarget.IsNull)
             {
                 // The brush reference is resolved each time, so the window opens for whichever
                 // brush is currently assigned.
-                new ParamBlock(new SafeIRefTarget(GetRefTargetHandler.GetRef(_safeRefTarget.RefTarget, _brushID))).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62), ConstantProvider.GetInt(0) != 0);
+                new ParamBlock(new SafeIRefTarget(_safeRefTarget.RefTarget.GetReference(_brushID))).SetValue(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(62), ConstantProvider.GetInt(0) != 0);
             }
         }
 
         public string GetBrushName()
         {
             string result = "";
-            if (!NodeValidator.IsInvalid(_safeRefTarget))
+            if (!_safeRefTarget.IsNull)
             {
                 // Only texmap references yield a name; anything else, a null reference or an
                 // invalid target gives an empty string.
-                IReferenceTarget brushRef = GetRefTargetHandler.GetRef(_safeRefTarget.RefTarget, _brushID);
+                IReferenceTarget brushRef = _safeRefTarget.RefTarget.GetReference(_brushID);
                 if (brushRef != null)
                 {
                     ITexmap brushMap = brushRef as ITexmap;

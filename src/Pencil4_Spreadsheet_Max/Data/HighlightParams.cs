@@ -1,3 +1,4 @@
+
 namespace Pencil4_Spreadsheet_Max.Data;
 
 /// <summary>
@@ -43,11 +44,11 @@ public class HighlightParams : IHighlightSetting
         {
             // Each getter and setter uses block 0 with its own parameter ID, so reading after a
             // write returns the stored material value, not a local copy.
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(30));
+            return ParamBlockData.GetInt(0, (short)ConstantProvider.GetInt(30));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(30), value);
+            ParamBlockData.SetValue(0, (short)ConstantProvider.GetInt(30), value);
         }
     }
 
@@ -55,11 +56,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(31));
+            return ParamBlockData.GetInt(0, (short)ConstantProvider.GetInt(31));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(31), value);
+            ParamBlockData.SetValue(0, (short)ConstantProvider.GetInt(31), value);
         }
     }
 
@@ -67,11 +68,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(55));
+            return ParamBlockData.GetInt(0, (short)ConstantProvider.GetInt(55));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(55), value);
+            ParamBlockData.SetValue(0, (short)ConstantProvider.GetInt(55), value);
         }
     }
 
@@ -79,11 +80,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(20));
+            return ParamBlockData.GetInt(0, (short)ConstantProvider.GetInt(20));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(20), value);
+            ParamBlockData.SetValue(0, (short)ConstantProvider.GetInt(20), value);
         }
     }
 
@@ -91,11 +92,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(54));
+            return ParamBlockData.GetInt(0, (short)ConstantProvider.GetInt(54));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(54), value);
+            ParamBlockData.SetValue(0, (short)ConstantProvider.GetInt(54), value);
         }
     }
 
@@ -103,11 +104,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(24));
+            return ParamBlockData.GetInt(0, (short)ConstantProvider.GetInt(24));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(24), value);
+            ParamBlockData.SetValue(0, (short)ConstantProvider.GetInt(24), value);
         }
     }
 
@@ -115,11 +116,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(76));
+            return ParamBlockData.GetInt(0, (short)ConstantProvider.GetInt(76));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(76), value);
+            ParamBlockData.SetValue(0, (short)ConstantProvider.GetInt(76), value);
         }
     }
 
@@ -127,11 +128,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(77));
+            return ParamBlockData.GetInt(0, (short)ConstantProvider.GetInt(77));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(77), value);
+            ParamBlockData.SetValue(0, (short)ConstantProvider.GetInt(77), value);
         }
     }
 
@@ -139,11 +140,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return BoolParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(70));
+            return ParamBlockData.GetBoolean(0, (short)ConstantProvider.GetInt(70));
         }
         set
         {
-            BoolParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(70), value);
+            ParamBlockData.SetValue(0, (short)ConstantProvider.GetInt(70), value);
         }
     }
 
@@ -151,11 +152,11 @@ public class HighlightParams : IHighlightSetting
     {
         get
         {
-            return IntParamReader2.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(71));
+            return ParamBlockData.GetInt(0, (short)ConstantProvider.GetInt(71));
         }
         set
         {
-            IntParamWriter.Write(ParamBlockData, 0, (short)ConstantProvider.GetInt(71), value);
+            ParamBlockData.SetValue(0, (short)ConstantProvider.GetInt(71), value);
         }
     }
 
@@ -180,9 +181,9 @@ public class HighlightParams : IHighlightSetting
     /// </summary>
     public HighlightParams(SafeIMtl _safeMtl)
     {
-        Blend = ParamBlockFactory.Create(_safeMtl, 0, (short)ConstantProvider.GetInt(3), (short)ConstantProvider.GetInt(67), (short)ConstantProvider.GetInt(7));
-        Map = MapParamsFactory.Create(_safeMtl, 0, (short)ConstantProvider.GetInt(42), (short)ConstantProvider.GetInt(57), (short)ConstantProvider.GetInt(62));
-        ParamBlockData = ParamBlockBuilder.Create(_safeMtl);
+        Blend = new BlendParams(_safeMtl, 0, (short)ConstantProvider.GetInt(3), (short)ConstantProvider.GetInt(67), (short)ConstantProvider.GetInt(7));
+        Map = new DblMapParams(_safeMtl, 0, (short)ConstantProvider.GetInt(42), (short)ConstantProvider.GetInt(57), (short)ConstantProvider.GetInt(62));
+        ParamBlockData = new ParamBlock(_safeMtl);
     }
 
     /// <summary>
@@ -193,9 +194,9 @@ public class HighlightParams : IHighlightSetting
     {
         System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
         stringBuilder.Append(EncodedStringTable.GetString(9402));
-        stringBuilder.Append(BlendFormatter.Format((BlendParams)Blend));
+        stringBuilder.Append(((BlendParams)Blend).ToCSVString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
-        stringBuilder.Append(MapFormatter.Format((DblMapParams)Map));
+        stringBuilder.Append(((DblMapParams)Map).ToCSVString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
         int num = SpecularLevel;
         // int.ToString() and bool.ToString() use the current culture's formatting, or

@@ -39,12 +39,12 @@ namespace Pencil4_Spreadsheet_Max.Data
 
 		public LineFuncSettings(SafeIMtl _safeMtl)
 		{
-			paramBlock = ParamBlockBuilder.Build(_safeMtl);
+			paramBlock = new ParamBlock(_safeMtl);
 			// The material is read from the parameter block, so the readers below see that
 			// material rather than the one passed in.
-			safeMtl = MtlSafeFactory.Create(ParamBlockAccessor2.GetMtl(paramBlock, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(81)));
-			MtlEdgeDetection = MtlEdgeDetectionReader.Read(safeMtl);
-			ReplaceLineColor = ReplaceLineColorReader.Read(safeMtl);
+			safeMtl = new SafeIMtl(paramBlock.GetMtl(ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(81)));
+			MtlEdgeDetection = new MtlEdgeDetectionParams(safeMtl);
+			ReplaceLineColor = new ReplaceLineColorParams(safeMtl);
 		}
 
 		public string ToCSVString()
@@ -52,11 +52,11 @@ namespace Pencil4_Spreadsheet_Max.Data
 			StringBuilder stringBuilder = new StringBuilder();
 			// The casts assume the setting objects are the concrete params types; another
 			// implementation throws InvalidCastException here.
-			stringBuilder.Append(ReplaceLineColorCsv.ToCSVString((ReplaceLineColorParams)ReplaceLineColor));
+			stringBuilder.Append(((ReplaceLineColorParams)ReplaceLineColor).ToCSVString());
 			// Separator between the two CSV sections, replace colour first and edge detection
 			// second.
 			stringBuilder.Append(EncodedStringTable.GetString(9757));
-			stringBuilder.Append(MtlEdgeDetectionCsv.ToCSVString((MtlEdgeDetectionParams)MtlEdgeDetection));
+			stringBuilder.Append(((MtlEdgeDetectionParams)MtlEdgeDetection).ToCSVString());
 			return stringBuilder.ToString();
 		}
 	}

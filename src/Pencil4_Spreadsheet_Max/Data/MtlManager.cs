@@ -141,7 +141,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 mtlMan.ZoneMax = mtlMan.GetZoneColorMax();
 
                 // ツリーを更新する
-                NodeUpdater.Update(mtlMan.MtlRoot);
+                PencilNode.UpdateParent(mtlMan.MtlRoot);
             }
             catch (Exception)
             {

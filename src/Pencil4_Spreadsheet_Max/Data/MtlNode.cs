@@ -46,7 +46,7 @@ public class MtlNode : PencilNode, IMtlNode, INode
             {
                 return IntPtr.Zero;
             }
-            return NativeHandles.GetPointer(SafeMtl);
+            return SafeMtl.NativePointer;
         }
     }
 
@@ -54,17 +54,17 @@ public class MtlNode : PencilNode, IMtlNode, INode
     {
         get
         {
-            if (SafeMtl != null && !NodeValidator.IsDeleted(SafeMtl))
+            if (SafeMtl != null && !SafeMtl.IsNull)
             {
-                return NameFormatter.GetName(NativeNodeLookup.GetMtl(SafeMtl));
+                return SafeMtl.Mtl.Name;
             }
             return "";
         }
         set
         {
-            if (SafeMtl != null && !NodeValidator.IsDeleted(SafeMtl))
+            if (SafeMtl != null && !SafeMtl.IsNull)
             {
-                NameWriter2.SetName(NativeNodeLookup.GetMtl(SafeMtl), value);
+                SafeMtl.Mtl.Name = value;
             }
         }
     }
@@ -139,10 +139,10 @@ public class MtlNode : PencilNode, IMtlNode, INode
         // New nodes start flagged as warnings; nothing in this class clears the flag, so callers
         // must reset it.
         IsWarning = true;
-        MtlBasic = NodeTypeReader.Create(SafeMtl);
-        Advanced = FlagReader.Create(SafeMtl);
-        LineFunc = ShaderReader.Create(SafeMtl);
-        UserDef = ParamsFactory.Create(SafeMtl, 0, 0, 1);
+        MtlBasic = new MtlBasicSettings(SafeMtl);
+        Advanced = new AdvancedSettings(SafeMtl);
+        LineFunc = new LineFuncSettings(SafeMtl);
+        UserDef = new UserDefParams(SafeMtl, 0, 0, 1);
     }
 
     /// <summary>
@@ -153,10 +153,10 @@ public class MtlNode : PencilNode, IMtlNode, INode
         : base(_src)
     {
         SafeMtl = _src.SafeMtl;
-        MtlBasic = ZoneCountReader.Get(_src);
-        Advanced = ZoneSourceReader2.Get(_src);
-        LineFunc = ZoneDataReader.Get(_src);
-        UserDef = ZoneCopier.Get(_src);
+        MtlBasic = _src.MtlBasic;
+        Advanced = _src.Advanced;
+        LineFunc = _src.LineFunc;
+        UserDef = _src.UserDef;
     }
 
     /// <summary>
@@ -165,11 +165,11 @@ public class MtlNode : PencilNode, IMtlNode, INode
     /// </summary>
     public override IRootNode GetRootNode()
     {
-        if (ResultInspector.GetNodeType(NodeObjectHelper.GetParent(this)) == 1)
+        if (Parent.NType == 1)
         {
-            return (RootNode)NodeObjectHelper.GetParent(this);
+            return (RootNode)Parent;
         }
-        return (RootNode)NodeCast.GetParent(NodeCast.GetParent(NodeObjectHelper.GetParent(this)));
+        return (RootNode)Parent.Parent.Parent;
     }
 
     /// <summary>
@@ -178,20 +178,20 @@ public class MtlNode : PencilNode, IMtlNode, INode
     /// </summary>
     public override ILineNode GetLineNode()
     {
-        if (ResultInspector.GetNodeType(NodeObjectHelper.GetParent(this)) == 1)
+        if (Parent.NType == 1)
         {
-            return LineNodeFactory.Get(this);
+            return Parent.GetLineNode();
         }
-        return (LineNode)NodeCast.GetParent(NodeObjectHelper.GetParent(this));
+        return (LineNode)Parent.Parent;
     }
 
     public override ILinesetNode GetLinesetNode()
     {
-        if (ResultInspector.GetNodeType(NodeObjectHelper.GetParent(this)) == 1)
+        if (Parent.NType == 1)
         {
-            return LinesetNodeFactory.Get(this);
+            return Parent.GetLinesetNode();
         }
-        return (LinesetNode)NodeObjectHelper.GetParent(this);
+        return (LinesetNode)Parent;
     }
 
     public override IMtlNode GetMtlNode()
@@ -206,8 +206,8 @@ public class MtlNode : PencilNode, IMtlNode, INode
     /// </summary>
     public bool CheckZoneList()
     {
-        zoneList_ = ZoneListFactory.Create(SafeMtl);
-        IZoneListSetting basicZoneList = TitleKeyReader.GetZoneList(MtlBasic);
+        zoneList_ = new ZoneListParams(SafeMtl);
+        IZoneListSetting basicZoneList = MtlBasic.ZoneList;
         if (basicZoneList.ZoneCnt != zoneList_.ZoneCnt)
         {
             return false;
@@ -218,7 +218,7 @@ public class MtlNode : PencilNode, IMtlNode, INode
             ZoneParams other = zoneList_.ZoneList[i] as ZoneParams;
             // Zones are compared by native pointer, not by wrapper identity, because both lists
             // hold separate wrappers around the same materials.
-            if (NativeHandles.GetPointer(ZoneParamsReader.GetSafeMtl(zoneParams)) != NativeHandles.GetPointer(ZoneParamsReader.GetSafeMtl(other)))
+            if (zoneParams.GetSafeIRefTarget().NativePointer != other.GetSafeIRefTarget().NativePointer)
             {
                 return false;
             }
@@ -233,11 +233,11 @@ public class MtlNode : PencilNode, IMtlNode, INode
     {
         if (SafeMtl != null)
         {
-            if ((int)BasicTypeReader.GetPartA(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) != ConstantProvider.GetInt(72))
+            if ((int)SafeMtl.Mtl.ClassID.PartA != ConstantProvider.GetInt(72))
             {
                 return false;
             }
-            if ((int)MtlFlagReader.GetPartB(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) != ConstantProvider.GetInt(73))
+            if ((int)SafeMtl.Mtl.ClassID.PartB != ConstantProvider.GetInt(73))
             {
                 return false;
             }
@@ -251,9 +251,9 @@ public class MtlNode : PencilNode, IMtlNode, INode
     /// </summary>
     public bool IsDoubleSidedMtl()
     {
-        if (SafeMtl != null && (int)BasicTypeReader.GetPartA(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) == ConstantProvider.GetInt(74))
+        if (SafeMtl != null && (int)SafeMtl.Mtl.ClassID.PartA == ConstantProvider.GetInt(74))
         {
-            if (MtlFlagReader.GetPartB(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) == 0u)
+            if (SafeMtl.Mtl.ClassID.PartB == 0u)
             {
                 return true;
             }
@@ -266,9 +266,9 @@ public class MtlNode : PencilNode, IMtlNode, INode
     /// </summary>
     public bool IsMultiSubMtl()
     {
-        if (SafeMtl != null && (int)BasicTypeReader.GetPartA(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) == ConstantProvider.GetInt(75))
+        if (SafeMtl != null && (int)SafeMtl.Mtl.ClassID.PartA == ConstantProvider.GetInt(75))
         {
-            if (MtlFlagReader.GetPartB(MtlReader.GetClassId(NativeNodeLookup.GetMtl(SafeMtl))) == 0u)
+            if (SafeMtl.Mtl.ClassID.PartB == 0u)
             {
                 return true;
             }
@@ -284,21 +284,21 @@ public class MtlNode : PencilNode, IMtlNode, INode
     public override string ToCSVString()
     {
         System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-        for (int i = 0; i < ParamCounter.GetLevel(this); i++)
+        for (int i = 0; i < Depth; i++)
         {
             stringBuilder.Append(EncodedStringTable.GetString(9277));
         }
-        int num = ZoneCounter.GetIndex(this);
+        int num = No;
         stringBuilder.Append(num.ToString(EncodedStringTable.GetString(9410)));
         stringBuilder.Append(EncodedStringTable.GetString(8832));
         bool x = IsWarning;
         stringBuilder.Append(x.ToString());
         stringBuilder.Append(EncodedStringTable.GetString(8846));
-        stringBuilder.Append(NameResolver.GetName(this));
+        stringBuilder.Append(Name);
         stringBuilder.Append(EncodedStringTable.GetString(8846));
         stringBuilder.Append(ToString());
         stringBuilder.Append(EncodedStringTable.GetString(8846));
-        stringBuilder.Append(MtlBasicFormatter.Format((MtlBasicSettings)MtlBasic));
+        stringBuilder.Append(((MtlBasicSettings)MtlBasic).ToCSVString());
         return stringBuilder.ToString();
     }
 }

@@ -36,7 +36,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 				{
 					return System.IntPtr.Zero;
 				}
-				return NativeHandles.GetPtr(SafeObject);
+				return SafeObject.NativePointer;
 			}
 		}
 
@@ -46,30 +46,30 @@ namespace Pencil4_Spreadsheet_Max.Data
 			{
 				// A missing or invalid node reads as an empty name, and setting the name then does
 				// nothing.
-				if (SafeObject != null && !NodeValidator.IsInvalid(SafeObject))
+				if (SafeObject != null && !SafeObject.IsNull)
 				{
-					return NameConverter.GetName(NameNodeAccessor.GetNode(SafeObject));
+					return SafeObject.INode.Name;
 				}
 				return "";
 			}
 			set
 			{
-				if (SafeObject != null && !NodeValidator.IsInvalid(SafeObject))
+				if (SafeObject != null && !SafeObject.IsNull)
 				{
-					NameWriter.SetName(NameNodeAccessor.GetNode(SafeObject), value);
+					SafeObject.INode.Name = value;
 				}
 			}
 		}
 
 		public ObjectNode(Autodesk.Max.IINode _objNode = null)
 		{
-			SafeObject = NodeHandleFactory.Create(_objNode);
+			SafeObject = new SafeIINode(_objNode);
 		}
 
 		public ObjectNode(ObjectNode _src)
 			: base(_src)
 		{
-			SafeObject = NodeCopier.Copy(_src);
+			SafeObject = _src.SafeObject;
 		}
 
 		public override ILineNode GetLineNode()
@@ -77,22 +77,22 @@ namespace Pencil4_Spreadsheet_Max.Data
 			// When the inspection result equals the constant, a new line node is built from this
 			// object; otherwise the existing node is cast, which yields null if it is not a
 			// LineNode.
-			if (ResultInspector.Inspect(NodeObjectHelper.GetNode(this)) == ConstantProvider.GetInt(0))
+			if (Parent.NType == ConstantProvider.GetInt(0))
 			{
-				return LineNodeFactory.Create(this);
+				return Parent.GetLineNode();
 			}
-			return NodeCast.Cast(NodeObjectHelper.GetNode(this)) as LineNode;
+			return Parent.Parent as LineNode;
 		}
 
 		public override ILinesetNode GetLinesetNode()
 		{
 			// Same rule as GetLineNode, returning null when the existing node is not a
 			// LinesetNode.
-			if (ResultInspector.Inspect(NodeObjectHelper.GetNode(this)) == ConstantProvider.GetInt(0))
+			if (Parent.NType == ConstantProvider.GetInt(0))
 			{
-				return LinesetNodeFactory.Create(this);
+				return Parent.GetLinesetNode();
 			}
-			return NodeObjectHelper.GetNode(this) as LinesetNode;
+			return Parent as LinesetNode;
 		}
 		public override IObjectNode GetObjectNode()
 		{

@@ -23,7 +23,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         public ParamBlock(SafeIRefTarget _safeRefTarget)
         {
             safeRefTarget = _safeRefTarget;
-            refTarget = Ref.data(safeRefTarget);
+            refTarget = safeRefTarget.RefTarget;
         }
 
 

@@ -1,3 +1,4 @@
+
 namespace Pencil4_Spreadsheet_Max.Data;
 
 /// <summary>
@@ -21,7 +22,7 @@ public class ReflectionParams : IReflectionSetting
 
     public ReflectionParams(SafeIMtl _safeMtl)
     {
-        Map = BumpParamsFactory.Create(_safeMtl, 0, (short)ConstantProvider.GetInt(63), (short)ConstantProvider.GetInt(48), (short)ConstantProvider.GetInt(61));
+        Map = new IntMapParams(_safeMtl, 0, (short)ConstantProvider.GetInt(63), (short)ConstantProvider.GetInt(48), (short)ConstantProvider.GetInt(61));
     }
 
     /// <summary>
@@ -31,7 +32,7 @@ public class ReflectionParams : IReflectionSetting
     {
         System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
         stringBuilder.Append(EncodedStringTable.GetString(10107));
-        stringBuilder.Append(MapFormatter.Format((IntMapParams)Map));
+        stringBuilder.Append(((IntMapParams)Map).ToCSVString());
         return stringBuilder.ToString();
     }
 }

@@ -17,11 +17,11 @@ public class ZoneListParams : IZoneListSetting
     {
         get
         {
-            return DoubleParamReader.Read(ParamBlockData, 0, (short)1);
+            return ParamBlockData.GetDouble(0, (short)1);
         }
         set
         {
-            DoubleParamWriter.Write(ParamBlockData, 0, (short)1, value);
+            ParamBlockData.SetValue(0, (short)1, value);
         }
     }
 
@@ -58,13 +58,13 @@ public class ZoneListParams : IZoneListSetting
     public ZoneListParams(SafeIMtl _safeMtl)
     {
         ZoneList = new List<IZone>();
-        ParamBlockData = ParamBlockBuilder.Create(_safeMtl);
+        ParamBlockData = new ParamBlock(_safeMtl);
         // An empty reference list gives an empty zone list and a count of zero, which
         // CheckZoneList still compares like any other count.
-        List<IReferenceTarget> refs = ReferenceParamReader.Read(ParamBlockData, 0, (short)ConstantProvider.GetInt(78));
+        List<IReferenceTarget> refs = ParamBlockData.GetRefTargetList(0, (short)ConstantProvider.GetInt(78));
         for (int i = 0; i < refs.Count; i++)
         {
-            ZoneParams item = ZoneEntryWrapper.Wrap(refs[i]);
+            ZoneParams item = new ZoneParams(refs[i]);
             ZoneList.Add(item);
         }
     }
@@ -81,7 +81,7 @@ public class ZoneListParams : IZoneListSetting
         foreach (ZoneParams zone in ZoneList)
         {
             stringBuilder.Append(EncodedStringTable.GetString(11725));
-            stringBuilder.Append(ZoneFormatter.Format(zone));
+            stringBuilder.Append(zone.ToCSVString());
         }
         return stringBuilder.ToString();
     }

@@ -82,7 +82,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			}
 			if (result != null)
 			{
-				NodeUpdater.Update(result.LineRoot);
+				PencilNode.UpdateParent(result.LineRoot);
 			}
 			return result;
 		}
@@ -959,7 +959,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 			if (_pn.NType == NodeTypeLineset)
 			{
 				SafeIRefTarget linesetTarget = ((LinesetNode)_pn).SafeRefTarget;
-				ReferenceUtil.Refresh(linesetTarget.RefTarget);
+				linesetTarget.RefTarget.NotifyDependents();
 				ParamBlock paramBlock = new ParamBlock(linesetTarget);
 				_list.Add(linesetTarget);
 				foreach (PencilNode child in _pn.Children)

@@ -1,3 +1,5 @@
+using Autodesk.Max;
+
 namespace Pencil4_Spreadsheet_Max.Max_IF
 {
     public class MaxAccelerationController : AccelerationControllerBase
@@ -9,18 +11,18 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         {
             get
             {
-                return AcceleratorState.IsEnabled(ColorContext.GetInterface());
+                return GlobalInterface.Instance.COREInterface.AcceleratorsEnabled;
             }
         }
 
         public void EnableAccelerators()
         {
-            AcceleratorEnabler.Enable(ColorContext.GetInterface());
+            GlobalInterface.Instance.COREInterface.EnableAccelerators();
         }
 
         public void DisableAccelerators()
         {
-            AcceleratorDisabler.Disable(ColorContext.GetInterface());
+            GlobalInterface.Instance.COREInterface.DisableAccelerators();
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using ValueChangedEventArgs = CSharpUtilities.ValueChangedEventArgs<System.Drawing.Color>;
+using Autodesk.Max;
 
 namespace Pencil4_Spreadsheet_Max.Max_IF
 {
@@ -18,7 +19,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
 
         private IntPtr m_MaxApp_hWnd;
 
-        private Autodesk.Max.IInterface13 m_Interface = InterfaceFactory.Create(ColorContext.GetInterface());
+        private Autodesk.Max.IInterface13 m_Interface = GlobalInterface.Instance.COREInterface13;
 
         private bool m_Displaying;
 
@@ -56,7 +57,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
                 {
                     return null;
                 }
-                return SenderResolver.GetSender(this.m_Modifier);
+                return this.m_Modifier.GetSender();
             }
         }
 
@@ -71,7 +72,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
                 {
                     return -1;
                 }
-                return ColumnIndexResolver.GetColumnIndex(this.m_Modifier);
+                return this.m_Modifier.GetColumnIndex();
             }
         }
 
@@ -94,28 +95,28 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         {
             // The target is stored first, because the refresh and color application below read it.
             this.m_Modifier = e;
-            ControlRefresher2.Refresh(ControlAccessor.GetControl(this), this.m_Modifier);
-            ColorApplier.Apply(this, initialColor);
+            ControlRefresher2.Refresh(ConfirmFunc, this.m_Modifier);
+            SetCurrentColor(initialColor);
             // m_Original keeps the full set of item colors, while m_Modifier tracks only what is
             // being edited.
-            this.m_Original = NodeLookup.Find(e) as ColorMapEventArgs;
+            this.m_Original = e.Clone() as ColorMapEventArgs;
             Rectangle rectangle;
-            if (!PickerState.IsDisplaying(this))
+            if (!IsDisplaying)
             {
                 this.m_Location = new Point(x, y);
             }
             else
             {
-                rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
-                int left = RectLeftResolver.Resolve(ref rectangle);
-                rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
-                this.m_Location = new Point(left, RectSizeReader.Read(ref rectangle));
+                rectangle = ColorPickerForm.Bounds;
+                int left = rectangle.X;
+                rectangle = ColorPickerForm.Bounds;
+                this.m_Location = new Point(left, rectangle.Y);
             }
-            PositionSetter.SetLocation(PickerHandleProvider.GetForm(this), this.m_Location);
-            PickerHandleProvider.GetForm(this).Show();
+            ColorPickerForm.Location = this.m_Location;
+            ColorPickerForm.Show();
             // Refresh and the displaying flag are set only on the transition to shown, so repeated
             // calls do not refresh twice.
-            if (VisibilityChecker.IsVisible(PickerHandleProvider.GetForm(this)) && !PickerState.IsDisplaying(this))
+            if (ColorPickerForm.Visible && !IsDisplaying)
             {
                 this.BindEvents();
                 this.IsDisplaying = true;
@@ -135,8 +136,8 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
                 return;
             }
             this.UnbindEvents();
-            Dictionary<IntPtr, Color> originalColors = ColorMapReader.Read(NodeWrapper.GetColors(this.m_Original));
-            foreach (KeyValuePair<IntPtr, Color> originalEntry in NodeWrapper.GetColors(this.m_Original))
+            Dictionary<IntPtr, Color> originalColors = new Dictionary<IntPtr, Color>(this.m_Original.GetColors());
+            foreach (KeyValuePair<IntPtr, Color> originalEntry in this.m_Original.GetColors())
             {
                 if (!colorMap.ContainsKey(originalEntry.Key))
                 {
@@ -152,8 +153,8 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             }
             // Replace returns new argument objects, so both fields must be reassigned; the old
             // ones are not updated.
-            this.m_Original = NodeReplacer.Replace(SenderResolver.GetSender(this.m_Original), ColumnIndexResolver.GetColumnIndex(this.m_Original), originalColors);
-            this.m_Modifier = NodeReplacer.Replace(SenderResolver.GetSender(this.m_Modifier), ColumnIndexResolver.GetColumnIndex(this.m_Modifier), colorMap);
+            this.m_Original = new ColorMapEventArgs(this.m_Original.GetSender(), this.m_Original.GetColumnIndex(), originalColors);
+            this.m_Modifier = new ColorMapEventArgs(this.m_Modifier.GetSender(), this.m_Modifier.GetColumnIndex(), colorMap);
             this.BindEvents();
         }
 
@@ -163,14 +164,14 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         /// </summary>
         public void SetCurrentColor(Color color)
         {
-            if (PickerState.IsDisplaying(this))
+            if (IsDisplaying)
             {
-                ColorEventSubscriber.Remove(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged));
+                ColorPickerForm.ColorChanged -= new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged);
             }
-            CurrentColorSetter.Set(PickerHandleProvider.GetForm(this), color);
-            if (PickerState.IsDisplaying(this))
+            ColorPickerForm.CurrentColor = color;
+            if (IsDisplaying)
             {
-                ColorEventBinder.Add(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged));
+                ColorPickerForm.ColorChanged += new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged);
             }
         }
 
@@ -180,16 +181,16 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         /// </summary>
         private void BindEvents()
         {
-            ColorEventBinder.Add(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged));
-            ConfirmEventBinder.Add(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnConfirmColor));
-            SelectionEventBinder.Add(PickerHandleProvider.GetForm(this), new EventHandler(this.OnCancelColor));
+            ColorPickerForm.ColorChanged += new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged);
+            ColorPickerForm.ColorConfirmed += new ManagedServices.ConfirmColorEventHandler(this.OnConfirmColor);
+            ColorPickerForm.Cancelled += new EventHandler(this.OnCancelColor);
         }
 
         private void UnbindEvents()
         {
-            ColorEventUnbinder.Remove(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnConfirmColor));
-            ColorEventSubscriber.Remove(PickerHandleProvider.GetForm(this), new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged));
-            SelectionEventUnbinder.Remove(PickerHandleProvider.GetForm(this), new EventHandler(this.OnCancelColor));
+            ColorPickerForm.ColorConfirmed -= new ManagedServices.ConfirmColorEventHandler(this.OnConfirmColor);
+            ColorPickerForm.ColorChanged -= new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged);
+            ColorPickerForm.Cancelled -= new EventHandler(this.OnCancelColor);
         }
 
         /// <summary>
@@ -206,15 +207,15 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             // m_Interface is disposed after the refresh, so these steps stay paired around the
             // writes.
             ColorDialogCloser.Close();
-            InterfaceReleaser.Release(this.m_Interface);
+            this.m_Interface.DisableSceneRedraw();
             // The colors are read into a separate map first, so writing into the node collection
             // does not change the sequence being enumerated.
-            foreach (KeyValuePair<IntPtr, Color> item in ColorMapReader.Read(NodeWrapper.GetColors(this.m_Modifier)))
+            foreach (KeyValuePair<IntPtr, Color> item in new Dictionary<IntPtr, Color>(this.m_Modifier.GetColors()))
             {
-                NodeColorWriter.Write(NodeWrapper.GetColors(this.m_Modifier), item.Key, ColorValueConverter.Convert(e));
+                this.m_Modifier.GetColors()[item.Key] = e.NewValue;
             }
-            ControlRefresher2.Refresh(PickerOwnerResolver.Resolve(this), this.m_Modifier);
-            InterfaceDisposer.Dispose(this.m_Interface);
+            ControlRefresher2.Refresh(UpdateFunc, this.m_Modifier);
+            this.m_Interface.EnableSceneRedraw();
         }
 
         /// <summary>
@@ -223,15 +224,15 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         /// </summary>
         private void OnConfirmColor(object sender, ValueChangedEventArgs e)
         {
-            Rectangle rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
-            int x = RectLeftResolver.Resolve(ref rectangle);
-            rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
-            this.m_Location = new Point(x, RectSizeReader.Read(ref rectangle));
+            Rectangle rectangle = ColorPickerForm.Bounds;
+            int x = rectangle.X;
+            rectangle = ColorPickerForm.Bounds;
+            this.m_Location = new Point(x, rectangle.Y);
             this.IsDisplaying = false;
             this.UnbindEvents();
-            ControlRefresher2.Refresh(ControlAccessor.GetControl(this), this.m_Modifier);
-            PickerCloser.Close(this);
-            ColorChannelWriter.Write(this.m_Interface, ColorChannelReader.Read(this.m_Interface), 2u);
+            ControlRefresher2.Refresh(ConfirmFunc, this.m_Modifier);
+            ColorPickerForm.Close();
+            ColorChannelWriter.Write(this.m_Interface, 0, 2u);
             // The closed form is dropped so that a new one is created on next use.
             this.m_Form = null;
             this.ClearTarget();
@@ -243,14 +244,14 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         /// </summary>
         private void OnCancelColor(object sender, EventArgs e)
         {
-            Rectangle rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
-            int x = RectLeftResolver.Resolve(ref rectangle);
-            rectangle = BoundsProvider.GetBounds(PickerHandleProvider.GetForm(this));
-            this.m_Location = new Point(x, RectSizeReader.Read(ref rectangle));
+            Rectangle rectangle = ColorPickerForm.Bounds;
+            int x = rectangle.X;
+            rectangle = ColorPickerForm.Bounds;
+            this.m_Location = new Point(x, rectangle.Y);
             this.IsDisplaying = false;
             this.UnbindEvents();
-            ControlRefresher2.Refresh(PickerOwnerProvider.GetOwner(this), this.m_Original);
-            PickerCloser.Close(this);
+            ControlRefresher2.Refresh(CancelFunc, this.m_Original);
+            ColorPickerForm.Close();
             this.m_Form = null;
             this.ClearTarget();
         }
@@ -263,7 +264,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
 
         private ManagedServices.MaxColorPicker CreateForm()
         {
-            return PickerFormFactory.Create(this.m_MaxApp_hWnd, false, "");
+            return new ManagedServices.MaxColorPicker(this.m_MaxApp_hWnd, false, "");
         }
     }
 }

@@ -49,14 +49,14 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             this.RegisterFileLoadComplete = new Delegate5(this.OnFileLoadComplete);
             // Each registration is paired with a matching Unregister call in unregister(), which
             // uses the same delegate and null parameter.
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterFileChanged, null, (SystemNotificationCode)ConstantProvider.GetInt(42));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneUndo, null, (SystemNotificationCode)ConstantProvider.GetInt(43));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneRedo, null, (SystemNotificationCode)ConstantProvider.GetInt(44));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneAdded, null, (SystemNotificationCode)ConstantProvider.GetInt(45));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSceneClear, null, (SystemNotificationCode)ConstantProvider.GetInt(46));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterSelectionsetChanged, null, (SystemNotificationCode)ConstantProvider.GetInt(47));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterTimeRangeChanged, null, (SystemNotificationCode)ConstantProvider.GetInt(48));
-            NotifyRegistrar.Register(ColorContext.GetInterface(), this.RegisterFileLoadComplete, null, (SystemNotificationCode)ConstantProvider.GetInt(49));
+            GlobalInterface.Instance.RegisterNotification(this.RegisterFileChanged, null, (SystemNotificationCode)ConstantProvider.GetInt(42));
+            GlobalInterface.Instance.RegisterNotification(this.RegisterSceneUndo, null, (SystemNotificationCode)ConstantProvider.GetInt(43));
+            GlobalInterface.Instance.RegisterNotification(this.RegisterSceneRedo, null, (SystemNotificationCode)ConstantProvider.GetInt(44));
+            GlobalInterface.Instance.RegisterNotification(this.RegisterSceneAdded, null, (SystemNotificationCode)ConstantProvider.GetInt(45));
+            GlobalInterface.Instance.RegisterNotification(this.RegisterSceneClear, null, (SystemNotificationCode)ConstantProvider.GetInt(46));
+            GlobalInterface.Instance.RegisterNotification(this.RegisterSelectionsetChanged, null, (SystemNotificationCode)ConstantProvider.GetInt(47));
+            GlobalInterface.Instance.RegisterNotification(this.RegisterTimeRangeChanged, null, (SystemNotificationCode)ConstantProvider.GetInt(48));
+            GlobalInterface.Instance.RegisterNotification(this.RegisterFileLoadComplete, null, (SystemNotificationCode)ConstantProvider.GetInt(49));
         }
 
         private void OnFileChanged(IntPtr param, INotifyInfo info)
@@ -147,14 +147,14 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         /// </summary>
         public void unregister()
         {
-            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterFileChanged, null);
-            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterSceneUndo, null);
-            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterSceneRedo, null);
-            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterSceneAdded, null);
-            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterSceneClear, null);
-            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterSelectionsetChanged, null);
-            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterTimeRangeChanged, null);
-            NotifyUnregistrar.Unregister(ColorContext.GetInterface(), this.RegisterFileLoadComplete, null);
+            GlobalInterface.Instance.UnRegisterNotification(this.RegisterFileChanged, null);
+            GlobalInterface.Instance.UnRegisterNotification(this.RegisterSceneUndo, null);
+            GlobalInterface.Instance.UnRegisterNotification(this.RegisterSceneRedo, null);
+            GlobalInterface.Instance.UnRegisterNotification(this.RegisterSceneAdded, null);
+            GlobalInterface.Instance.UnRegisterNotification(this.RegisterSceneClear, null);
+            GlobalInterface.Instance.UnRegisterNotification(this.RegisterSelectionsetChanged, null);
+            GlobalInterface.Instance.UnRegisterNotification(this.RegisterTimeRangeChanged, null);
+            GlobalInterface.Instance.UnRegisterNotification(this.RegisterFileLoadComplete, null);
             this.gSpreadSheet = null;
             this.gMainForm = null;
         }

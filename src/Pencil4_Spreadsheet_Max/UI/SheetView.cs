@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Autodesk.Max;
 
 namespace Pencil4_Spreadsheet_Max.UI
 {
@@ -75,7 +76,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             InitializeComponent();
             ScaleToDpi();
 
-            if (ThemeProvider.GetTheme() == 0)
+            if (((int)GlobalInterface.Instance.ColorManager.AppFrameColorTheme) == 0)
             {
                 labelHint.Location = new Point(ConstantProvider.GetInt(109), labelHint.Location.Y);
             }
@@ -101,7 +102,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
             // The cursor image is scaled by the screen DPI ratio, and its top-left pixel colour is
             // made transparent.
-            Image cursorImage = CursorImageSource.Get();
+            Image cursorImage = (Image)Pencil4_Spreadsheet.Properties.Resources.ResourceManager().GetObject("cursor-move");
             Bitmap cursorBitmap = new Bitmap(cursorImage, (int)(cursorImage.Width * scaleX), (int)(cursorImage.Height * scaleY));
             cursorBitmap.MakeTransparent(cursorBitmap.GetPixel(0, 0));
             IntPtr iconHandle = cursorBitmap.GetHicon();
@@ -226,14 +227,14 @@ namespace Pencil4_Spreadsheet_Max.UI
         private void CommitChanges(bool pasted, bool leftward)
         {
             CurrentDocument.GetUndoManager().Begin();
-            DataLoader.Load();
+            Application.DoEvents();
             foreach (CellGrid grid in grids)
             {
                 grid.UpdateCellSelection(pasted, leftward);
             }
             CurrentDocument.GetUndoManager().Accept(CurrentDocument.Names[0]);
             CurrentDocument.Refresh();
-            BarCommitter.Commit(GraphicsProvider.Get(CurrentDocument));
+            CurrentDocument.GetContext().RedrawViewport();
         }
 
         private string GetPositionsText()
@@ -247,7 +248,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             // The text lists only the first grid's stop positions, capped at a fixed count.
             for (int index = 0; index < grids[0].Stops.Count && index < ConstantProvider.GetInt(30); index++)
             {
-                int position = CellKeyProvider.Get(grids[0].Stops[index]);
+                int position = grids[0].Stops[index].GetRoundedValue();
                 text = string.Concat(text, position.ToString(), EncodedStringTable.GetString(11326));
             }
             return text;
@@ -298,7 +299,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 currentSize = Size;
                 if (currentSize.Height != previousHeight)
                 {
-                    Size = new Size(Size.Width, LocationReader.Read(this).Height);
+                    Size = new Size(Size.Width, ClientSize.Height);
                     CurrentDocument.PerformLayout();
                 }
 
@@ -339,7 +340,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 SetButtonEnabled(buttonPaste, false);
                 labelMessage.Visible = false;
                 ClientSize = new Size(baseSize.Width, baseSize.Height);
-                Size = new Size(Size.Width, LocationReader.Read(this).Height);
+                Size = new Size(Size.Width, ClientSize.Height);
             }
 
             if (canCopy && lines.Count > 0)
@@ -420,7 +421,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             // slider state is left unchanged.
             if (!hasLines)
             {
-                g.DrawRectangle(BrushSource.Get(), marginLeft - 1, marginTop - 1, graphWidth - 2 * marginLeft + 1, graphHeight + 1);
+                g.DrawRectangle(Pens.Gray, marginLeft - 1, marginTop - 1, graphWidth - 2 * marginLeft + 1, graphHeight + 1);
                 using (Brush background = new SolidBrush(Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(8), ConstantProvider.GetInt(8), ConstantProvider.GetInt(8))))
                 {
                     g.FillRectangle(background, marginLeft, marginTop, graphWidth - 2 * marginLeft, graphHeight);
@@ -431,7 +432,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             // The slider is hidden on every paint and shown again below only if the current
             // selection needs it.
             rangeSlider.isActive = false;
-            g.DrawRectangle(BrushSource.Get(), marginLeft - 1, marginTop - 1, graphWidth - 2 * marginLeft + 1, gridHeight + 1);
+            g.DrawRectangle(Pens.Gray, marginLeft - 1, marginTop - 1, graphWidth - 2 * marginLeft + 1, gridHeight + 1);
 
             // Only the first capped number of grids are drawn normally, in reverse order so
             // earlier rows are painted on top. Any grids past the cap are drawn dimmed.
@@ -454,7 +455,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 {
                     hoveredStop.Mode = ConstantProvider.GetInt(3);
                 }
-                CellRenderer.Draw(hoveredStop, g, RenderOptionsProvider.Get());
+                hoveredStop.Paint(g, Brushes.Black);
                 hoveredStop.Mode = mode;
             }
 
@@ -486,14 +487,14 @@ namespace Pencil4_Spreadsheet_Max.UI
                     }
                     if (selectedCount > 0)
                     {
-                        if (position == CellKeyProvider.Get(stop))
+                        if (position == stop.GetRoundedValue())
                         {
                             continue;
                         }
                         rangeSlider.isActive = true;
                         break;
                     }
-                    position = CellKeyProvider.Get(stop);
+                    position = stop.GetRoundedValue();
                 }
 
                 if (rangeSlider.isActive)
@@ -662,7 +663,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
         private void pictureBoxGraph_MouseUp(object sender, MouseEventArgs e)
         {
-            DataLoader.Load();
+            Application.DoEvents();
             dragCurrent = e.Location;
             mouseDown = false;
 
@@ -710,8 +711,8 @@ namespace Pencil4_Spreadsheet_Max.UI
                 || dragMode == ConstantProvider.GetInt(54) || dragMode == ConstantProvider.GetInt(20) || dragMode == ConstantProvider.GetInt(55))
             {
                 dragStarted = true;
-                EditSession.Prepare();
-                EditSession.Refresh();
+                Application.DoEvents();
+                Application.DoEvents();
                 // delta is the movement since the last processed position, not since the press.
                 // dragPrevious is advanced at the end, so each call applies only the new
                 // increment.
@@ -771,7 +772,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                                     // stop in the grid. With more than one stop selected, the sign
                                     // of the offset from it fixes which spread mode is used. A
                                     // single selected stop is simply moved.
-                                    handlePoint.X = CellKeyProvider.Get(stop);
+                                    handlePoint.X = stop.GetRoundedValue();
                                 }
                             }
                             if (selectedCount > 1)
@@ -812,7 +813,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                                 {
                                     if (stop.Mode == 2)
                                     {
-                                        CellPositionWriter.Set(stop, handlePoint.X);
+                                        stop.SetValue(handlePoint.X);
                                     }
                                 }
                             }
@@ -836,7 +837,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                                 {
                                     if (stop.Mode == 2)
                                     {
-                                        CellPositionWriter.Set(stop, handlePoint.X);
+                                        stop.SetValue(handlePoint.X);
                                     }
                                 }
                             }
@@ -956,7 +957,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             Graphics g = e.Graphics;
             GroupBox box = (GroupBox)sender;
             SizeF textSize = e.Graphics.MeasureString(box.Text, box.Font);
-            Rectangle bounds = CellBoundsProvider.Get(box);
+            Rectangle bounds = box.ClientRectangle;
             Rectangle rect = new Rectangle(
                 bounds.X,
                 bounds.Y + (int)(textSize.Height / ConstantProvider.GetFloat(9)),
@@ -1033,7 +1034,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             // to hold an even number of stops.
             for (int index = 0; index < grid.Stops.Count; index += 2)
             {
-                savedPoints.Add(new PointF(CellValueGetter.Get(grid.Stops[index]), CellValueGetter.Get(grid.Stops[index + 1])));
+                savedPoints.Add(new PointF(grid.Stops[index].GetValueFloat(), grid.Stops[index + 1].GetValueFloat()));
             }
 
             if (savedPoints.Count > 0)
@@ -1076,15 +1077,15 @@ namespace Pencil4_Spreadsheet_Max.UI
                         first = point.Y;
                         second = point.Y;
                     }
-                    CellPositionWriter.Set(grid.Stops[index], first);
-                    CellPositionWriter.Set(grid.Stops[index + 1], second);
+                    grid.Stops[index].SetValue(first);
+                    grid.Stops[index + 1].SetValue(second);
                 }
 
                 // After the pairs are written, the last stop of every line is set to the Y of the
                 // last saved point.
                 GradientStop lastStop = grid.Stops[grid.Stops.Count - 1];
                 PointF lastPoint = savedPoints[savedPoints.Count - 1];
-                CellPositionWriter.Set(lastStop, lastPoint.Y);
+                lastStop.SetValue(lastPoint.Y);
             }
 
             Size graphSize = pictureBoxGraph.Size;
@@ -1222,7 +1223,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             groupBoxGraph.BackColor = Color.FromArgb(ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27));
             groupBoxGraph.Controls.Add(labelMessage);
             groupBoxGraph.Controls.Add(pictureBoxGraph);
-            groupBoxGraph.ForeColor = ForeColorSource.Get();
+            groupBoxGraph.ForeColor = SystemColors.Control;
             groupBoxGraph.Location = new Point(ConstantProvider.GetInt(55), ConstantProvider.GetInt(54));
             groupBoxGraph.Name = EncodedStringTable.GetString(11208);
             groupBoxGraph.Size = new Size(ConstantProvider.GetInt(112), ConstantProvider.GetInt(17));
@@ -1261,7 +1262,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             // 
             labelHint.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             labelHint.AutoSize = true;
-            labelHint.ForeColor = ForeColorSource.Get();
+            labelHint.ForeColor = SystemColors.Control;
             labelHint.ImeMode = ImeMode.NoControl;
             labelHint.Location = new Point(ConstantProvider.GetInt(116), ConstantProvider.GetInt(117));
             labelHint.Name = EncodedStringTable.GetString(11175);
@@ -1280,7 +1281,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             buttonPaste.Enabled = false;
             buttonPaste.FlatAppearance.BorderColor = Color.FromArgb(ConstantProvider.GetInt(62), ConstantProvider.GetInt(62), ConstantProvider.GetInt(62));
             buttonPaste.FlatStyle = FlatStyle.Flat;
-            buttonPaste.ForeColor = ForeColorSource.Get();
+            buttonPaste.ForeColor = SystemColors.Control;
             buttonPaste.ImeMode = ImeMode.NoControl;
             buttonPaste.Location = new Point(ConstantProvider.GetInt(119), ConstantProvider.GetInt(120));
             buttonPaste.Name = EncodedStringTable.GetString(11062);
@@ -1296,7 +1297,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             buttonCopy.BackColor = Color.FromArgb(ConstantProvider.GetInt(25), ConstantProvider.GetInt(25), ConstantProvider.GetInt(25));
             buttonCopy.FlatAppearance.BorderColor = Color.FromArgb(ConstantProvider.GetInt(62), ConstantProvider.GetInt(62), ConstantProvider.GetInt(62));
             buttonCopy.FlatStyle = FlatStyle.Flat;
-            buttonCopy.ForeColor = ForeColorSource.Get();
+            buttonCopy.ForeColor = SystemColors.Control;
             buttonCopy.ImeMode = ImeMode.NoControl;
             buttonCopy.Location = new Point(ConstantProvider.GetInt(122), ConstantProvider.GetInt(120));
             buttonCopy.Name = EncodedStringTable.GetString(11129);
