@@ -39,25 +39,9 @@ internal static class ConstantProvider
 		[0] = 0.0, [1] = 2.0, [2] = 0.5, [3] = double.MaxValue, [4] = 1.0, [5] = 1e-5, [6] = int.MaxValue, [7] = 1e6,
 	};
 
-	public static int fpn(int index) => Ints[index];
-
-	public static int Get(int index) => Ints[index];
-
 	public static int GetInt(int index) => Ints[index];
 
-	public static int GetValue(int index) => Ints[index];
-
-	public static int GetInt32(int index) => Ints[index];
-
-	public static float fpp(int index) => Floats[index];
-
 	public static float GetFloat(int index) => Floats[index];
-
-	public static float GetSingle(int index) => Floats[index];
-
-	public static float GetConstant(int index) => Floats[index];
-
-	public static double fpq(int index) => Doubles[index];
 
 	public static double GetDouble(int index) => Doubles[index];
 }

@@ -16,14 +16,6 @@ internal static class EncodedStringTable
 internal static class ResourceLookup
 {
 	public static string GetText(string key) => Pencil4_Spreadsheet.Properties.Resources.ResourceManager().GetString(key) ?? key;
-
-	public static string GetString(string key) => GetText(key);
-
-	public static string Lookup(string key) => GetText(key);
-
-	public static string Translate(string key) => GetText(key);
-
-	public static string fxx(string key) => GetText(key);
 }
 
 internal static class ResourceManagerFactory
