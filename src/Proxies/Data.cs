@@ -1,4 +1,4 @@
-// Calls of the data layer: parameter blocks, setting objects, host wrappers and tree nodes.
+// Calls of the data layer: the host's global interface, safe wrappers of host objects, colour conversions and a colour table's copy.
 using System.Collections.Generic;
 using System.Drawing;
 using Autodesk.Max;

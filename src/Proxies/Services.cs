@@ -1,7 +1,7 @@
 using Autodesk.Max;
 using Autodesk.Max.GlobalDelegates;
 
-// The host calls behind these three are not known: they do nothing.
+// The host calls behind these two are not known: they do nothing.
 internal static class ColorDialogCloser
 {
 	public static void Close() { }
