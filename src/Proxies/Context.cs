@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.Windows.Forms;
-
 internal static class MapSettingDialog
 {
 	/// <summary>The picker's flag tells a changed map; the caller's flag tells a cancelled pick.</summary>

@@ -1,8 +1,4 @@
 using System;
-using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
-using System.Drawing;
-using System.Windows.Forms;
 
 /// <summary>Guess: folds two channels into one level (the largest).</summary>
 internal static class cbs

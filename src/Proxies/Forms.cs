@@ -1,10 +1,4 @@
-using System;
 using System.Collections;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Windows.Forms;
-using Autodesk.Max;
 
 internal static class bxu
 {

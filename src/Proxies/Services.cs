@@ -1,5 +1,4 @@
 using Autodesk.Max;
-using Autodesk.Max.GlobalDelegates;
 
 // The host calls behind these two are not known: they do nothing.
 internal static class ColorDialogCloser
