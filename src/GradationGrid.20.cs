@@ -12,9 +12,9 @@ public sealed partial class GradationGrid : UserControl {
     /// Cell value changed<br/>
     /// </summary>
     private void HandleCellValueChanged(object sender, DataGridViewCellEventArgs e) {
-        // Step A (a number entry, whole numbers in kind 2) runs before step B (a combo choice
-        // copied to the selected rows) on each change the user made in the editor: autoFit, set by
-        // the editor's key and selection handlers, tells it from the sheet's own writes.
+        // A number entry (whole numbers in kind 2) is handled before a combo choice (copied to the
+        // selected rows) on each change the user made in the editor: autoFit, set by the editor's
+        // key and selection handlers, tells it from the sheet's own writes.
         if (!autoFit) return;
         autoFit = false;
         int kind = ResolveColumnKind(sender, e.RowIndex, e.ColumnIndex);

@@ -15,7 +15,7 @@ public sealed partial class GradationGrid : UserControl
         CaptionText = EncodedStringTable.GetString(31940);
         FooterText = EncodedStringTable.GetString(31944);
         EmptyText = EncodedStringTable.GetString(31975);
-        // Colour built from four values; ConstantProvider.fpn supplies each one.
+        // Colour built from four values; ConstantProvider.GetInt supplies each one.
         HeaderBackColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(95), ConstantProvider.GetInt(96), ConstantProvider.GetInt(97));
         AccentColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27));
         BorderWidth = ConstantProvider.GetInt(169);
