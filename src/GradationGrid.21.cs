@@ -25,7 +25,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         char code;
         float convertedValue;
 
-        #region ### #### VALLIABLES ####
+        #region Variables
         int operandCount;
         int bracketDepth;
         bool signPending;
@@ -253,8 +253,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
     }
 
     /// <summary>
-    /// Returns true only when every character passes the coi check or equals the one allowed extra
-    /// character, so an empty string also returns true.
+    /// Returns true only when every character is a digit or the one allowed separator, so it is
+    /// true for a plain number and for an empty string.
     /// </summary>
     private bool IsPlainNumber(string str)
     {
@@ -325,8 +325,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             return ConstantProvider.GetInt(0);
         }
 
-        // The inner text is trial-evaluated with a DataTable expression. A result rejected by
-        // cos.mmi returns a separate code. Any SystemException thrown by the evaluator is treated
+        // The inner text is trial-evaluated with a DataTable expression. A NaN result returns a
+        // separate code. Any SystemException thrown by the evaluator is treated
         // as malformed input.
         string innerStr = str.Substring(openIdx + ConstantProvider.GetInt(0), finalIdx - openIdx - ConstantProvider.GetInt(0));
         int item = CheckBrackets(innerStr, ConstantProvider.GetInt(0) != 0);
@@ -458,8 +458,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
 
         string cellData = value.ToString();
-        // Input containing characters outside the allowed pattern is passed through coz.mmw before
-        // trimming and the length check.
+        // Input containing characters outside the allowed pattern is passed through
+        // ReplaceMappedText before trimming and the length check.
         if (new Regex(EncodedStringTable.GetString(6408)).Match(cellData).Length != cellData.Length)
         {
             cellData = ReplaceMappedText(cellData);
@@ -468,7 +468,6 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         if (cellData.Length > BorderWidth)
         {
-            IsUnitColumn(e.ColumnIndex);
             grid[e.ColumnIndex, e.RowIndex].Value = editText;
             result = ConstantProvider.GetInt(7);
             UpdateStatusText(result);
@@ -502,7 +501,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             }
         }
 
-        // Columns accepted by cpa.mmy first get their references expanded. The bracket check runs
+        // Unit columns (IsUnitColumn) first get their references expanded. The bracket check runs
         // only if that expansion reported success.
         if (IsUnitColumn(e.ColumnIndex))
         {
@@ -514,7 +513,6 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         }
         if (result != 0)
         {
-            IsUnitColumn(e.ColumnIndex);
             grid[e.ColumnIndex, e.RowIndex].Value = editText;
             UpdateStatusText(result);
             return;
@@ -531,7 +529,6 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 
         if (result != 0)
         {
-            IsUnitColumn(e.ColumnIndex);
             grid[e.ColumnIndex, e.RowIndex].Value = editText;
             UpdateStatusText(result);
             return;
@@ -540,7 +537,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         string expression = cellData;
         IEnumerator enumerator;
         IDisposable disposable;
-        // gain is reused to hold each row's converted value before formatting.
+        // convertedValue holds each row's converted value before formatting.
         float convertedValue;
 
         if (isRelative)
