@@ -81,16 +81,15 @@ public sealed partial class GradationGrid : UserControl
         }
     }
 
-    // Starts the automatic scroll timer when the drag leaves the grid
+    // Starts the automatic scroll timer when the drag enters the grid
     private void OnGridDragEnter(object sender, DragEventArgs e)
     {
-        // Leaving the grid mid-drag starts blinkTimer, so scrolling can continue while the cursor
-        // is outside.
+        // blinkTimer scrolls the grid while the drag is over it; OnGridDragLeave stops it.
         blinkTimer.Enabled = true;
         blinkTimer.Interval = ConstantProvider.GetInt(33);
     }
 
-    // Stops the automatic scroll timer when the drag ends
+    // Stops the automatic scroll timer when the drag leaves the grid
     private void OnGridDragLeave(object sender, EventArgs e)
     {
         blinkTimer.Enabled = false;
@@ -126,11 +125,11 @@ public sealed partial class GradationGrid : UserControl
         return x.Index.CompareTo(y.Index);
     }
 
-    // Collects the sort values of every node and its children in display order
+    // Collects the node numbers of every node and its children in display order
     private List<int> CollectNodeNumbers(GridView grid)
     {
         // Depth-first over three levels only. For example, node A with child B (grandchild C) and
-        // child D gives values for [A, B, C, D].
+        // child D gives numbers for [A, B, C, D].
         List<int> values = new List<int>();
         foreach (ItemBase item in grid.GetNodes())
         {
@@ -149,11 +148,11 @@ public sealed partial class GradationGrid : UserControl
         return values;
     }
 
-    // Writes the sort values back to every node and its children in display order
+    // Writes the node numbers back to every node and its children in display order
     private void AssignNodeNumbers(GridView grid, List<int> values)
     {
         // Walks the grid in the same order as CollectNodeNumbers, so the collected set of
-        // sort values is handed out again in the current display order.
+        // node numbers is handed out again in the current display order.
         int index = 0;
         if (values.Count == 0)
         {
@@ -246,7 +245,7 @@ public sealed partial class GradationGrid : UserControl
                     {
                         continue;
                     }
-                    lines.Add((ILineNode)(object)node);
+                    lines.Add((ILineNode)node);
                 }
                 // The flag is true when the cursor was in the lower half of the target row (see
                 // SetDropZone).
@@ -260,7 +259,7 @@ public sealed partial class GradationGrid : UserControl
                     INode node = GetRowItem(lineGrid, row);
                     if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        linesets.Add((ILinesetNode)(object)node);
+                        linesets.Add((ILinesetNode)node);
                     }
                 }
                 GetLineManager().MoveLinesetNode(linesets, target, dropMode == ConstantProvider.GetInt(3));
@@ -277,7 +276,7 @@ public sealed partial class GradationGrid : UserControl
                     }
                 }
 
-                // A target of any kind other than 31 is replaced by ub.gxa(target) before the
+                // A target of any kind other than 31 is replaced by its line set node before the
                 // move.
                 if (target.NType != ConstantProvider.GetInt(31))
                 {
@@ -304,8 +303,8 @@ public sealed partial class GradationGrid : UserControl
     // Decides whether the drop goes above or below the row under the cursor
     private void SetDropZone(Point point, int top, int height)
     {
-        // Upper half of the row gives 2, lower half gives fpn(3). For example, top 100 and height
-        // 20 make Y 109 give 2 and Y 110 give fpn(3).
+        // Upper half of the row gives 2, lower half gives GetInt(3). For example, top 100 and height
+        // 20 make Y 109 give 2 and Y 110 give GetInt(3).
         if (point.Y < top + height / 2)
         {
             dropMode = 2;
@@ -323,7 +322,7 @@ public sealed partial class GradationGrid : UserControl
         INode dragged = GetRowItem(lineGrid, lineGrid.CurrentRow);
         // While the grid is sorted by a column other than lineOrderColumn, kind-31 rows cannot be
         // dropped.
-        if (lineGrid.SortedColumn != null && (object)lineGrid.SortedColumn != (object)lineOrderColumn && dragged.NType == ConstantProvider.GetInt(31))
+        if (lineGrid.SortedColumn != null && lineGrid.SortedColumn != lineOrderColumn && dragged.NType == ConstantProvider.GetInt(31))
         {
             lineGrid.InvalidateColumn(lineGrid.Columns[EncodedStringTable.GetString(6531)].Index);
             dragRowIndex = -1;
@@ -352,7 +351,7 @@ public sealed partial class GradationGrid : UserControl
             owners.Add(node.GetLineNode().NativePtr);
         }
 
-        // Selected rows must all share one tq.gwe owner; a mixed selection leaves Effect at None.
+        // Selected rows must all share one line node; a mixed selection leaves Effect at None.
         if (owners.Count > 1)
         {
             dragRowIndex = -1;
@@ -378,8 +377,8 @@ public sealed partial class GradationGrid : UserControl
 
             if (kind == ConstantProvider.GetInt(31))
             {
-                // Kind-31 rows move only within their own owner. A target of kind fpn(3)+1 takes
-                // them inside (mode 1), and fpn(3)+2 places them above or below.
+                // Kind-31 rows move only within their own owner. A target of kind GetInt(3)+1 takes
+                // them inside (mode 1), and GetInt(3)+2 places them above or below.
                 if (ReferenceEquals(dragged.GetLineNode(), target.GetLineNode()))
                 {
                     switch (target.NType - ConstantProvider.GetInt(3))
@@ -420,7 +419,7 @@ public sealed partial class GradationGrid : UserControl
                 }
                 else if (targetKind == ConstantProvider.GetInt(31))
                 {
-                    // The set starts with the target's ub.gxa handle. Move is allowed only if some
+                    // The set starts with the target's line set handle. Move is allowed only if some
                     // selected row adds a different handle; a count of 1 means nothing would
                     // change.
                     HashSet<nint> parents = new HashSet<nint>();
@@ -434,7 +433,7 @@ public sealed partial class GradationGrid : UserControl
                         }
                         else if (node.NType == ConstantProvider.GetInt(31))
                         {
-                            // Kind-31 rows count only when vk.gzs holds for them and the target.
+                            // Kind-31 rows count only when they are not the target itself.
                             if ((node.NativePtr != target.NativePtr))
                             {
                                 parents.Add(node.GetLinesetNode().NativePtr);
@@ -454,7 +453,7 @@ public sealed partial class GradationGrid : UserControl
                 }
                 else
                 {
-                    // Items that already share ub.gxa with the target are refused.
+                    // Items that already share the target's line set node are refused.
                     if (ReferenceEquals(dragged.GetLinesetNode(), target.GetLinesetNode()))
                     {
                         e.Effect = DragDropEffects.None;
