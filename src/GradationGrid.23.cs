@@ -26,9 +26,9 @@ public sealed partial class GradationGrid : UserControl
         {
             e.CellStyle.BackColor = grid.DefaultCellStyle.SelectionBackColor;
 
-            // The casts to object force a reference comparison, so only the row instance that is
-            // current gets HighlightColor; other selected rows keep the selection colour.
-            if ((object)grid.CurrentRow == (object)grid.Rows[e.RowIndex])
+            // Only the current row gets HighlightColor; other selected rows keep the selection
+            // colour.
+            if (grid.CurrentRow == grid.Rows[e.RowIndex])
             {
                 e.CellStyle.BackColor = grid.HighlightColor;
             }

@@ -159,8 +159,8 @@ public sealed partial class GradationGrid : UserControl
 
     private void HandleLineGridSelectionChanged(object sender, EventArgs e)
     {
-        // Returns early while ClearHiddenCurrentCell or DeselectHiddenRows is changing the selection
-        // programmatically.
+        // Returns early while IsSelecting is set, as ClearHiddenCurrentCell and DeselectHiddenRows
+        // do while they change the selection programmatically.
         if (lineGrid.IsSelecting)
         {
             return;
@@ -273,8 +273,7 @@ public sealed partial class GradationGrid : UserControl
 
                         if (marker != null)
                         {
-                            Color color = ToDisplayColor(marker.Color);
-                            colors[node.NativePtr] = color;
+                            colors[node.NativePtr] = ToDisplayColor(marker.Color);
                         }
                     }
                 }
