@@ -14,8 +14,8 @@ public sealed partial class GradationGrid : UserControl
 	/// </summary>
 	internal void RebuildGrid(bool restoreSort = false)
 	{
-		// Captured before any reset, because the reset below empties the rows this selection is
-		// read from.
+		// Captured before any reset, because the reset below empties the rows these node numbers
+		// are read from.
 		List<int> nodeNumbers = CollectNodeNumbers(lineGrid);
 		cellEventRaised = false;
 		refreshTimer3.Stop();
@@ -179,7 +179,7 @@ public sealed partial class GradationGrid : UserControl
 				{
 					foreach (ItemBase item in row.GetNodes())
 					{
-						PageNode child = (PageNode)(object)item;
+						PageNode child = (PageNode)item;
 						if (((INode)child.Tag).IsOpen && child.HasChildren && !child.IsExpanded())
 						{
 							// A parent must be expanded before its child, or the child's expansion
@@ -289,7 +289,7 @@ public sealed partial class GradationGrid : UserControl
 	}
 
 	/// <summary>
-	/// Document position 0 resets the gradation. The last entry is the custom choice: it opens the
+	/// Document position 0 shows all rows. The last entry is the custom choice: it opens the
 	/// editor, then moves the list back to PageNumber. Any other entry hides the rows whose colour
 	/// differs from the selected one.
 	/// </summary>
@@ -323,17 +323,16 @@ public sealed partial class GradationGrid : UserControl
 		{
 			// A colour starts from all rows, so the rows an earlier colour hid are listed again.
 			ShowAllRows(grid);
-			BindingPositionReader.GetPosition(Document);
 			Color targetColor = (Color)Document.SelectedItem;
 			foreach (ItemBase item in lineGrid.GetNodes())
 			{
-				PageNode row = (PageNode)(object)item;
+				PageNode row = (PageNode)item;
 				// A parent row stays visible only if at least one of its children matches the
 				// colour.
 				bool hideRow = true;
 				foreach (ItemBase childItem in row.GetNodes())
 				{
-					PageNode child = (PageNode)(object)childItem;
+					PageNode child = (PageNode)childItem;
 					ILinesetNode linesetNode = (ILinesetNode)child.Tag;
 					Color color = sheet.GammaConverter.Convert(linesetNode.Lineset.UserDef.Label);
 					if (!color.Equals(targetColor))
@@ -344,7 +343,7 @@ public sealed partial class GradationGrid : UserControl
 						{
 							foreach (ItemBase grandChild in child.GetNodes())
 							{
-								((PageNode)(object)grandChild).Visible = false;
+								((PageNode)grandChild).Visible = false;
 							}
 						}
 						child.Visible = false;
@@ -367,11 +366,10 @@ public sealed partial class GradationGrid : UserControl
 		else
 		{
 			ShowAllRows(grid);
-			BindingPositionReader.GetPosition(Document);
 			Color targetColor = (Color)Document.SelectedItem;
 			foreach (DataGridViewRow row in gridView.Rows)
 			{
-				IMtlNode material = (IMtlNode)(object)GetRowItem(gridView, row);
+				IMtlNode material = (IMtlNode)GetRowItem(gridView, row);
 				if (material != null)
 				{
 					Color color = sheet.GammaConverter.Convert(material.UserDef.Label);
