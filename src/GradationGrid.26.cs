@@ -5,7 +5,7 @@ using System;
 
 public sealed partial class GradationGrid : UserControl
 {
-    #region DGSort
+    #region Row sort
     void HandleSortCompare(object sender, DataGridViewSortCompareEventArgs e)
     {
         GridView grid = (GridView)sender;
@@ -92,7 +92,7 @@ public sealed partial class GradationGrid : UserControl
     }
     #endregion
 
-    #region DGCellCompare
+    #region Cell comparison
     /// <summary>
     /// Compares two cells of one column, choosing the rule by the kind of the first cell. The
     /// result is negative, zero or positive, as the grid's sort expects.
@@ -101,11 +101,9 @@ public sealed partial class GradationGrid : UserControl
     {
         int columnKind = ResolveColumnKind(sender, cell1.RowIndex, cell1.ColumnIndex);
         GridView grid = (GridView)sender;
-        DataGridView
-            dataGridView = (DataGridView)sender;
+        DataGridView dataGridView = (DataGridView)sender;
         bool ascending = grid.SortOrder == SortOrder.Ascending;
-        int
-            compare;
+        int compare;
 
         switch (columnKind)
         {
@@ -151,9 +149,9 @@ public sealed partial class GradationGrid : UserControl
                 }
             case 3:
                 {
-                    // An empty cell counts as the constant below. Columns flagged by cpa are read
-                    // through font metrics from the cell's text, and all others through the value
-                    // directly.
+                    // An empty cell counts as the constant below. Unit columns (IsUnitColumn) are
+                    // parsed from the cell's text by the unit converter, and all others are read
+                    // through the value directly.
                     double value1 = cell1.Value == null
                         ? ConstantProvider.GetDouble(0)
                         : IsUnitColumn(cell1.ColumnIndex)
@@ -229,8 +227,8 @@ public sealed partial class GradationGrid : UserControl
             default:
                 {
                     string str1 = Convert.ToString(cell1.Value), str2 = Convert.ToString(cell2.Value);
-                    // A cell whose text passes bbs.jmg is placed after other cells when ascending
-                    // and before them when descending.
+                    // A cell with empty text is placed after other cells when ascending and before
+                    // them when descending.
                     if (!string.IsNullOrEmpty(str1) && string.IsNullOrEmpty(str2))
                     {
                         return ascending ? -1 : 1;
@@ -245,7 +243,7 @@ public sealed partial class GradationGrid : UserControl
     }
     #endregion
 
-    #region csvChecker
+    #region Value comparers
     /// <summary>
     /// Compares the zone lists pair by pair, first on the transformed start value and then on the
     /// converted end value. When one list is a prefix of the other, the shorter list comes first.
@@ -266,13 +264,12 @@ public sealed partial class GradationGrid : UserControl
         return zones1.Count - zones2.Count;
     }
     /// <summary>
-    /// Colours flagged by ctu.mwn come first, and two flagged colours are equal. Next, colours with
+    /// Empty colours (Color.IsEmpty) come first, and two empty colours are equal. Next, colours with
     /// saturation at or below the threshold come before more saturated ones. Then the order is by
     /// hue, then saturation, then brightness.
     /// </summary>
     public int CompareColors(Color color1, Color color2)
     {
-        // Colours are passed by ref only for the helper calls; this method never changes them.
         if (color1.IsEmpty && color2.IsEmpty) { return 0; }
         if (color1.IsEmpty) { return -1; }
         if (color2.IsEmpty) { return 1; }
@@ -301,8 +298,8 @@ public sealed partial class GradationGrid : UserControl
         return 0;
     }
     /// <summary>
-    /// Reports whether the column holds an amount. The set of matching columns depends on the same
-    /// mode value that picks the tiebreak columns in the row comparer.
+    /// Reports whether a click sorts the column ascending first (SortByColumn). The set of matching
+    /// columns depends on the same mode value that picks the tiebreak columns in the row comparer.
     /// </summary>
     bool IsAscendingFirstColumn(int column)
     {

@@ -207,8 +207,7 @@ public sealed partial class GradationGrid : UserControl
 
     private void OpenCurrentItem_Click(object sender, EventArgs e)
     {
-        int tabIndex = columnIndexSource.SelectedIndex;
-        GridView grid = GetPageGrid(tabIndex);
+        GridView grid = GetPageGrid(columnIndexSource.SelectedIndex);
         if (grid.CurrentRow != null)
         {
             INode item = GetRowItem(grid, grid.CurrentRow);
@@ -234,8 +233,7 @@ public sealed partial class GradationGrid : UserControl
     private void CollapseSelectionToParents()
     {
         ItemMatcher matcher = new ItemMatcher();
-        int tabIndex = columnIndexSource.SelectedIndex;
-        matcher.Owner = GetPageGrid(tabIndex);
+        matcher.Owner = GetPageGrid(columnIndexSource.SelectedIndex);
         List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
         matcher.Owner.IsSelecting = true;
         List<PageNode> nodes = new List<PageNode>();
@@ -336,8 +334,7 @@ public sealed partial class GradationGrid : UserControl
 
     private void ExpandSelection()
     {
-        int tabIndex = columnIndexSource.SelectedIndex;
-        GridView grid = GetPageGrid(tabIndex);
+        GridView grid = GetPageGrid(columnIndexSource.SelectedIndex);
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
             PageNode node = grid.AsGridRow(row);

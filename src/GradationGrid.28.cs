@@ -284,8 +284,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                         DataGridViewComboBoxCell dropdownCell = (DataGridViewComboBoxCell)row.Cells[dropdownColumns[column].Index];
                         // The zone value is used as a position in the dropdown's data source.
                         // Column 1 of that DataRowView is the text written into the cell.
-                        int itemIndex = (int)zone.Blend.BMode;
-                        dropdownCell.Value = (((IListSource)dropdownColumns[column].DataSource).GetList()[itemIndex] as DataRowView).Row[1].ToString();
+                        dropdownCell.Value = (((IListSource)dropdownColumns[column].DataSource).GetList()[(int)zone.Blend.BMode] as DataRowView).Row[1].ToString();
                         dropdownCell.ReadOnly = false;
 
                         DataGridViewTextBoxCell noteCell = (DataGridViewTextBoxCell)row.Cells[noteColumns[column].Index];
