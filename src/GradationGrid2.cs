@@ -6,16 +6,16 @@ using System;
 public sealed partial class GradationGrid : System.Windows.Forms.UserControl
 {
     /// <summary>
-    /// Handles a click in any editable column by writing the value to every matching row's lineset
-    /// binding. Rows whose node kind is not ConstantProvider.Get(31) are skipped without notice,
-    /// and an empty selection changes nothing.
+    /// Writes an edited hidden-line brush cell back to the hidden line brush setting of the line
+    /// sets among the selected rows. Rows of any other node kind are skipped without notice, and an
+    /// empty selection changes nothing.
     /// </summary>
     private void ApplyHiddenLineBrushEdit(object sender, DataGridViewCellEventArgs e)
     {
         GridView dataGridView = (GridView)sender;
-        // This is the clicked cell's value. The action, visibility, button and locked branches
-        // apply this one value to every selected row. The other branches reread each row's own
-        // cell instead.
+        // This is the edited cell's value. The blend mode, map on, map button, size map on and
+        // size map button branches apply this one value to every selected row. The number
+        // branches reread each row's own cell instead.
         object value = dataGridView[e.ColumnIndex, e.RowIndex].Value;
 
         if (e.ColumnIndex == hiddenLineBlendModeColumn.Index)
@@ -28,10 +28,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 // remaining rows.
                 if (node.NType == ConstantProvider.GetInt(31))
                 {
-                    var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
-                    // The read value is cast to sd.BlendMode, so every row gets the same blend
-                    // mode taken from the clicked cell.
-                    binding.Blend.BMode = (sd.BlendMode)Convert.ToInt32(value);
+                    // Every row gets the same blend mode, taken from the edited cell.
+                    ((ILinesetNode)node).Lineset.HiddenLineBrushSetting.Blend.BMode = (sd.BlendMode)Convert.ToInt32(value);
                 }
             }
         }
@@ -44,20 +42,17 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     INode node = GetRowItem(dataGridView, row);
                     if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
-                        IBlendSetting setting = binding.Blend;
+                        IBlendSetting setting = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting.Blend;
                         // Each row is read from its own cell in this column, so rows can keep
-                        // different values. This also overwrites the clicked value held in value.
+                        // different values. This also overwrites the edited value held in value.
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
-                        // The setting is written first and then checked. IsApplied compares what
-                        // the parameter now holds with what was requested, so reversing the order
-                        // would check the old value.
+                        // The setting is written first and then compared with what was asked
+                        // for, so reversing the order would compare the old value.
                         setting.Amount = Convert.ToDouble(value);
                         if (!AreApproximatelyEqual(setting.Amount, Convert.ToDouble(value)))
                         {
-                            // A rejected value is not thrown. The cell text is replaced with the
-                            // message built for that parameter, and the loop goes on to the next
-                            // row.
+                            // A value the setting did not take is not thrown. The cell shows the
+                            // value the setting now holds, and the loop goes on to the next row.
                             dataGridView[e.ColumnIndex, row.Index].Value = FormatDouble(setting.Amount);
                         }
                     }
@@ -71,14 +66,13 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 int ci = 0;
                 // This branch walks every row in gridRows, not just the selection, so one click
                 // recolours all matching rows.
-                foreach (DataGridViewRow r in this.gridRows)
+                foreach (DataGridViewRow r in gridRows)
                 {
                     INode node = GetRowItem(dataGridView, r);
                     if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
-                        IBlendSetting setting = binding.Blend;
-                        setting.Color = ToStoredColor(this.gradientColors[ci++]);
+                        IBlendSetting setting = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting.Blend;
+                        setting.Color = ToStoredColor(gradientColors[ci++]);
                     }
                 }
             }
@@ -89,10 +83,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     INode node = GetRowItem(dataGridView, row);
                     if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
-                        // Every selected row gets the boolean from the clicked cell, not from its
+                        // Every selected row gets the boolean from the edited cell, not from its
                         // own cell.
-                        binding.Map.On = System.Convert.ToBoolean(value);
+                        ((ILinesetNode)node).Lineset.HiddenLineBrushSetting.Map.On = System.Convert.ToBoolean(value);
                     }
                 }
             }
@@ -104,8 +97,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     if (node.NType == ConstantProvider.GetInt(31))
                     {
                         var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
-                        // Opacity follows the same pattern: read the row's cell, set it, then
-                        // check it was applied.
+                        // The map amount follows the same pattern: read the row's cell, set it,
+                        // then check it was taken.
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
                         binding.Map.Amount = Convert.ToDouble(value);
                         if (!AreApproximatelyEqual(binding.Map.Amount, Convert.ToDouble(value)))
@@ -122,10 +115,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     INode node = GetRowItem(dataGridView, row);
                     if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
-                        // The button value is read once from the clicked cell and passed on for
+                        // The button value is read once from the edited cell and passed on for
                         // each selected row.
-                        binding.Map.Text = Convert.ToString(value);
+                        ((ILinesetNode)node).Lineset.HiddenLineBrushSetting.Map.Text = Convert.ToString(value);
                     }
                 }
             }
@@ -138,8 +130,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     {
                         var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
-                        // The name is checked against NameWrapper.Get of the same binding. A
-                        // rejected name puts the error text into that row's cell.
+                        // A size the setting did not take puts the size it holds back into that
+                        // row's cell.
                         binding.Size = Convert.ToDouble(value);
                         if (!AreApproximatelyEqual(binding.Size, Convert.ToDouble(value)))
                         {
@@ -155,10 +147,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     INode node = GetRowItem(dataGridView, row);
                     if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
-                        // LockWrapper.Get is used here, so this column writes its boolean through
-                        // the lock accessor rather than ValueWrapper2.
-                        binding.SizeMap.On = System.Convert.ToBoolean(value);
+                        ((ILinesetNode)node).Lineset.HiddenLineBrushSetting.SizeMap.On = System.Convert.ToBoolean(value);
                     }
                 }
             }
@@ -171,8 +160,6 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     {
                         var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
-                        // The env column writes through LockWrapper.Get, while the opacity column
-                        // writes through ValueWrapper2.Get.
                         binding.SizeMap.Amount = Convert.ToDouble(value);
                         if (!AreApproximatelyEqual(binding.SizeMap.Amount, Convert.ToDouble(value)))
                         {
@@ -188,8 +175,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     INode node = GetRowItem(dataGridView, row);
                     if (node.NType == ConstantProvider.GetInt(31))
                     {
-                        var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
-                        binding.SizeMap.Text = Convert.ToString(value);
+                        ((ILinesetNode)node).Lineset.HiddenLineBrushSetting.SizeMap.Text = Convert.ToString(value);
                     }
                 }
             }
@@ -202,8 +188,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     {
                         var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
-                        // Each row's own caption cell is applied and then validated. Rejected rows
-                        // have their cell overwritten with the message.
+                        // Each row's own stretch cell is applied and then checked. A row whose
+                        // value was not taken gets the value the setting holds.
                         binding.Stretch = Convert.ToDouble(value);
                         if (!AreApproximatelyEqual(binding.Stretch, Convert.ToDouble(value)))
                         {
@@ -221,8 +207,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                     {
                         var binding = ((ILinesetNode)node).Lineset.HiddenLineBrushSetting;
                         value = dataGridView[e.ColumnIndex, row.Index].Value;
-                        // Tooltips follow the same set, check, write-back order as captions and
-                        // names.
+                        // The angle follows the same set, check, write-back order as the other
+                        // numbers.
                         binding.Angle = Convert.ToDouble(value);
                         if (!AreApproximatelyEqual(binding.Angle, Convert.ToDouble(value)))
                         {
