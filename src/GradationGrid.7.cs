@@ -8,7 +8,7 @@ public sealed partial class GradationGrid : UserControl
     /// <summary>
     /// Picks the text colour for a cell drawn on the given background. Highlighted cells skip every
     /// colour test and always use a single fixed colour. Otherwise only two results are possible:
-    /// the colour built at lines 19 and 27, or the one built at line 30.
+    /// the colour returned for dark backgrounds, or the one returned for all others.
     /// </summary>
     private Color ContrastingTextColor(Color color, bool isHighlighted = false)
     {
@@ -16,29 +16,29 @@ public sealed partial class GradationGrid : UserControl
         {
             return SystemColors.HighlightText;
         }
-        // The first test reads the colour through cbq.lmd. If that value is below the threshold,
-        // the colour from line 19 is returned, so the lightness band further down is never
+        // The first test reads the colour's brightness. If that value is below the threshold,
+        // the colour for dark backgrounds is returned, so the hue band further down is never
         // checked.
         if (color.GetBrightness() < ConstantProvider.GetFloat(24))
         {
             return Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
         }
-        var Lightness = color.GetHue();
-        // Only colours whose lightness lies inside this closed band get the second test. Both
-        // bounds are inclusive, so a value exactly on either edge counts as inside. Colours
-        // outside the band fall through to the colour at line 30.
-        if (Lightness <= ConstantProvider.GetFloat(26) && Lightness >= ConstantProvider.GetFloat(25))
+        var hue = color.GetHue();
+        // Only colours whose hue lies inside this closed band get the second test. Both bounds
+        // are inclusive, so a value exactly on either edge counts as inside. Colours outside the
+        // band fall through to the colour returned last.
+        if (hue <= ConstantProvider.GetFloat(26) && hue >= ConstantProvider.GetFloat(25))
         {
-            // Two channels are folded into one level first. That level is then combined with the
-            // third channel at line 25 and divided before the comparison.
-            var Level = cbs.lmh(color.R, color.G);
-            // This uses the same threshold as line 17, so both paths agree on what counts as below
-            // the cut-off.
-            if (cbs.lmh(color.B, Level) / ConstantProvider.GetFloat(7) < ConstantProvider.GetFloat(24))
+            // The larger of the red and green channels is taken first. The larger of that and the
+            // blue channel is then divided before the comparison.
+            var level = cbs.lmh(color.R, color.G);
+            // This uses the same threshold as the brightness test, so both paths agree on what
+            // counts as below the cut-off.
+            if (cbs.lmh(color.B, level) / ConstantProvider.GetFloat(7) < ConstantProvider.GetFloat(24))
             {
-                // This is the same colour as line 19. If you change one, change the other too, or
-                // colours inside the band will be handled differently from colours that fail the
-                // first test.
+                // This is the same colour as the one for dark backgrounds. If you change one,
+                // change the other too, or colours inside the band will be handled differently
+                // from colours that fail the first test.
                 return Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
             }
         }
@@ -79,8 +79,7 @@ public sealed partial class GradationGrid : UserControl
         // null in that case.
         blendModeCell.Value = (((IListSource)visibleLineBlendModeColumn.DataSource).GetList()[blendModeIndex] as DataRowView).Row[ConstantProvider.GetInt(0)].ToString();
 
-        // Text cells get their value through ErrorMessageBuilder.llv with this control passed in.
-        // The value is not written to the cell directly.
+        // Number cells get their value as text through FormatDouble.
         ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3169)].Index]).Value = FormatDouble(setting.Stretch);
         visibleLineStretchColumn.Tag = ConstantProvider.GetInt(3);
         visibleLineSizeMapAmountColumn.Tag = ConstantProvider.GetInt(3);
@@ -94,12 +93,12 @@ public sealed partial class GradationGrid : UserControl
         brushButton.Tag = setting;
         brushButton.Value = setting.GetBrushDetailName();
 
-        // The style for this text cell depends on the setting's value and on two column handles.
-        // The icon chosen can therefore differ depending on which of those columns it refers to.
+        // The colour cell's Tag is a colour marker holding the blend colour and the indices of the
+        // map on and map button columns.
         ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3099)].Index]).Tag = new ColorMarker(setting.Blend.Color, visibleLineMapOnColumn.Index, visibleLineMapButtonColumn.Index);
 
-        // For this button the text is written before the style. The buttons at lines 57 and 77 use
-        // the opposite order.
+        // For this button the text is written before the Tag. The brush button above uses the
+        // opposite order.
         var mapButton = (DataGridViewButtonCell)cells[columns[EncodedStringTable.GetString(3125)].Index];
         mapButton.Value = setting.Map.Text;
         mapButton.Tag = setting.Map;
@@ -116,8 +115,8 @@ public sealed partial class GradationGrid : UserControl
         ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3308)].Index]).Value = FormatDouble(setting.Blend.Amount);
         ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3206)].Index]).Value = FormatDouble(setting.Angle);
 
-        // This button shows LockWrapper's value, the same source as the check box at line 69 and
-        // the text at line 54.
+        // This button shows the size map's text; the size map also feeds the size map on check
+        // box and the size map amount cell above.
         var sizeMapButton = (DataGridViewButtonCell)cells[columns[EncodedStringTable.GetString(3221)].Index];
         sizeMapButton.Value = setting.SizeMap.Text;
         sizeMapButton.Tag = setting.SizeMap;
@@ -128,9 +127,9 @@ public sealed partial class GradationGrid : UserControl
     }
 
     /// <summary>
-    /// Fills one row from an edge-detection object. Most sub-items feed a pair of check boxes: an
-    /// enabled flag through ItemEnabledReader and a bool through ItemBoolReader. Many of them also
-    /// feed a button, and that button's text comes from ButtonTextProvider.
+    /// Fills one row from an edge-detection object. Each sub-item feeds a pair of check boxes, its
+    /// On and Individual flags, and a brush button that keeps the sub-item and shows its brush
+    /// name.
     /// </summary>
     private void FillVisibleLineEdgeDetection(IEdgeDetection detection, PageNode node)
     {
@@ -144,8 +143,8 @@ public sealed partial class GradationGrid : UserControl
         var wireframeButton = (DataGridViewButtonCell)cells[visibleWireframeBrushColumn.Index];
         wireframeButton.Tag = detection.Wireframe;
         wireframeButton.Value = detection.Wireframe.GetBrushName();
-        // Columns given the value at line 96 hold check-box pairs. Button columns get the value at
-        // line 98. Keep this split when adding a sub-item.
+        // The Individual check-box columns are given one column kind and the brush button columns
+        // another. Keep this split when adding a sub-item.
         visibleWireframeIndividualColumn.Tag = ConstantProvider.GetInt(62);
 
         buttonColumnA.Tag = ConstantProvider.GetInt(42);
@@ -162,8 +161,8 @@ public sealed partial class GradationGrid : UserControl
         ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(4041)].Index]).Value = detection.Intersection.Individual;
         visibleIntersectionIndividualColumn.Tag = ConstantProvider.GetInt(62);
 
-        // visibleWireframeBrushColumn is set a second time here with the same value already used at line
-        // 98.
+        // visibleWireframeBrushColumn is given the same column kind as buttonColumnA, the outline
+        // brush column.
         visibleWireframeBrushColumn.Tag = ConstantProvider.GetInt(42);
         ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(4095)].Index]).Value = FormatDouble(detection.Max);
         visibleEdgeMaxColumn.Tag = ConstantProvider.GetInt(3);
@@ -184,8 +183,8 @@ public sealed partial class GradationGrid : UserControl
 
         ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(3614)].Index]).Value = FormatDouble(detection.Min);
         visibleEdgeMinColumn.Tag = ConstantProvider.GetInt(3);
-        // This check box and those at lines 144, 154 and 172 read the detection object directly,
-        // without going through a sub-item reader.
+        // This check box, like the open-edge, group, self-intersection and secondary ones, reads
+        // the detection object directly, not one of its sub-items.
         ((DataGridViewCheckBoxCell)cells[columns[EncodedStringTable.GetString(3628)].Index]).Value = detection.On;
 
         var smoothingGroupBoundaryButton = (DataGridViewButtonCell)cells[visibleSmoothingGroupBoundaryBrushColumn.Index];
@@ -238,15 +237,15 @@ public sealed partial class GradationGrid : UserControl
         var cells = node.Cells;
         var columns = lineGrid.Columns;
         var blendModeCell = (DataGridViewComboBoxCell)cells[columns[EncodedStringTable.GetString(2521)].Index];
-        // The index comes from the setting, and the lookup is the same as at line 47. A value
-        // outside the data source's range is not checked here.
+        // The index comes from the setting, and the lookup is the same as in FillVisibleLineBrush.
+        // A value outside the data source's range is not checked here.
         var blendModeIndex = (int)setting.Blend.BMode;
         blendModeCell.Value = (((IListSource)visibleLineBlendModeColumn.DataSource).GetList()[blendModeIndex] as DataRowView).Row[ConstantProvider.GetInt(0)].ToString();
 
         hiddenLineColorColumn.Tag = ConstantProvider.GetInt(31);
         hiddenLineSizeColumn.Tag = ConstantProvider.GetInt(3);
-        // The style is chosen from hiddenLineMapOnColumn and hiddenLineMapButtonColumn, which are the
-        // counterparts of the columns used at line 61.
+        // The colour marker takes hiddenLineMapOnColumn and hiddenLineMapButtonColumn, the
+        // counterparts of the columns used for the visible line colour.
         ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(2558)].Index]).Tag = new ColorMarker(setting.Blend.Color, hiddenLineMapOnColumn.Index, hiddenLineMapButtonColumn.Index);
         hiddenLineStretchColumn.Tag = ConstantProvider.GetInt(3);
 
@@ -268,8 +267,8 @@ public sealed partial class GradationGrid : UserControl
         ((DataGridViewTextBoxCell)cells[columns[EncodedStringTable.GetString(2164)].Index]).Value = FormatDouble(setting.SizeMap.Amount);
         hiddenLineSizeMapButtonColumn.Tag = ConstantProvider.GetInt(54);
 
-        // The delete button is styled and labelled from the whole setting, matching the action
-        // button at line 57.
+        // The brush button takes the whole setting and its brush detail name, like the visible
+        // line brush button.
         var brushButton = (DataGridViewButtonCell)cells[hiddenLineBrushButtonColumn.Index];
         brushButton.Tag = setting;
         brushButton.Value = setting.GetBrushDetailName();
