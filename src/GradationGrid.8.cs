@@ -111,8 +111,7 @@ public sealed partial class GradationGrid : UserControl
 		wireframeButton.Value = wireframe.GetBrushName();
 		this.hiddenWireframeBrushColumn.Tag = ConstantProvider.GetInt(42);
 
-		// The text cells are built with this control passed in, unlike the checkbox and button
-		// cells.
+		// The text cells get their numbers as text through FormatDouble.
 		((DataGridViewTextBoxCell)this.LineGridCell(row, 2916)).Value = FormatDouble(edge.Max);
 		this.hiddenEdgeMaxColumn.Tag = ConstantProvider.GetInt(3);
 		((DataGridViewTextBoxCell)this.LineGridCell(row, 2765)).Value = FormatDouble(edge.Min);
@@ -120,14 +119,15 @@ public sealed partial class GradationGrid : UserControl
 	}
 
 	/// <summary>
-	/// Fills the near and far halves of one row. Both halves write the same five cells in the same
-	/// order, only into different columns.
+	/// Fills the size reduction and alpha reduction cells of one row. Both write the same five
+	/// cells in the same order, only into different columns.
 	/// </summary>
 	private void FillVisibleLineAttenuation(IAttenuationSetting attenuation, PageNode row)
 	{
 		var sizeReduction = attenuation.SizeReduction;
 		((DataGridViewCheckBoxCell)this.LineGridCell(row, 5506)).Value = sizeReduction.On;
-		// Every numeric cell is formatted with the sheet's font metrics, read fresh for each cell.
+		// Every distance cell is formatted through the sheet's UnitConverter, read fresh for each
+		// cell.
 		((DataGridViewTextBoxCell)this.LineGridCell(row, 5345)).Value = this.sheet.UnitConverter.FormatValue((float)sizeReduction.Start);
 		this.NameColumn2.Tag = ConstantProvider.GetInt(3);
 		((DataGridViewTextBoxCell)this.LineGridCell(row, 5532)).Value = this.sheet.UnitConverter.FormatValue((float)sizeReduction.End);
@@ -201,8 +201,7 @@ public sealed partial class GradationGrid : UserControl
 					continue;
 				}
 				this.rowCounter += ConstantProvider.GetInt(0);
-				// The row is found by the node's index among gridView's existing rows, so the rows
-				// must already exist before this runs.
+				// A new row is added to gridView for each listed node.
 				PageNode row = this.gridView.GetNodes().CreateNode(node.Name);
 				row.Image = this.thumbnailList.Images[node.NType - ConstantProvider.GetInt(7)];
 				row.DividerHeight = ConstantProvider.GetInt(5);
@@ -247,8 +246,8 @@ public sealed partial class GradationGrid : UserControl
 				FillReplaceLineColor(lineFuncSetting.ReplaceLineColor, row);
 				FillMtlEdgeDetection(lineFuncSetting.MtlEdgeDetection, row);
 
-				// Label text and status icon both come from the node's handle, read separately for
-				// each cell.
+				// The comment and the label colour both come from the node's UserDef, read separately
+				// for each cell.
 				this.ColumnCell(row, this.labelTextColumn).Value = node.UserDef.Comment;
 				this.ColumnCell(row, this.colStatus).Tag = new ColorMarker(node.UserDef.Label, -1, -1);
 			}
@@ -260,8 +259,8 @@ public sealed partial class GradationGrid : UserControl
 		}
 		// The zones of the current page are written into the zone slots of all rows at once.
 		ShowPage(ScrollOffset);
-		// Written after the loop, so the label shows the final counter even if rows were skipped
-		// by the lookup. The counter is passed by ref to the converter.
+		// Written after the loop, so the label shows the final counter; nodes left out by
+		// IsListed are not counted.
 		this.materialCountLabel.Text = string.Concat(ResourceLookup.GetText(EncodedStringTable.GetString(6064)), this.rowCounter.ToString());
 	}
 

@@ -143,8 +143,8 @@ public sealed partial class GradationGrid : UserControl
 	}
 
 	/// <summary>
-	/// Copies the highlight settings into the row: the enabled flag, then the two amounts as text,
-	/// and sets the column values around them.
+	/// Copies the highlight design settings into the row: the enabled flag, then the influence and
+	/// rotation as text, and sets the column kinds around them.
 	/// </summary>
 	private void FillHighlightDesign(IHighlightDesignSetting e, PageNode m)
 	{
@@ -156,16 +156,17 @@ public sealed partial class GradationGrid : UserControl
 	}
 
 	/// <summary>
-	/// Copies the shadow blend settings: the enabled flag, the map as text and as a button, the
-	/// blend mode as an icon, a combo choice and text, and the related column values.
+	/// Copies the shadow blend settings: the enabled flag, the map's amount, enabled flag and
+	/// button, the blend colour as a colour marker, the blend mode as a combo choice and the blend
+	/// amount as text, and the related column kinds.
 	/// </summary>
 	private void FillShadowBlend(IShadowBlendSetting e, PageNode m)
 	{
 		GetRowCell<DataGridViewCheckBoxCell>(m, 4976).Value = e.On;
 		shadowBlendMapButtonColumn.Tag = ConstantProvider.GetInt(54);
 		GetRowCell<DataGridViewTextBoxCell>(m, 4876).Value = FormatDouble(e.Map.Amount);
-		// The icon for the mode cell is looked up with the indices of the flag-check and
-		// action-button columns; the other icon lookups here pass -1 for both.
+		// The colour marker keeps the indices of the map on and map button columns; the other
+		// colour markers in this file pass -1 for both.
 		GetRowCell<DataGridViewTextBoxCell>(m, 4897).Tag = new ColorMarker(e.Blend.Color, shadowBlendMapOnColumn.Index, shadowBlendMapButtonColumn.Index);
 		GetRowCell<DataGridViewCheckBoxCell>(m, 4922).Value = e.Map.On;
 
@@ -189,8 +190,9 @@ public sealed partial class GradationGrid : UserControl
 	}
 
 	/// <summary>
-	/// Copies the light colour settings: two enabled flags, the mode as a combo choice, the amount
-	/// and mode as text, the amount's icon and one check box per entry in the flag list.
+	/// Copies the light colour settings: the enabled and replace flags, the blend mode as a combo
+	/// choice, the blend and replace amounts as text, the replace colour's marker and one check box
+	/// per entry in the zone ID list.
 	/// </summary>
 	private void FillLightColor(ILightColorSetting e, PageNode m)
 	{
@@ -264,7 +266,7 @@ public sealed partial class GradationGrid : UserControl
 
 	/// <summary>
 	/// Fills eight line-colour groups, each with its own enabled, amount and colour column ids, and
-	/// then sets the column values in alternating pairs.
+	/// then sets the colour and amount column kinds in pairs.
 	/// </summary>
 	private void FillReplaceLineColor(IReplaceLineColorSetting e, PageNode m)
 	{
@@ -299,15 +301,16 @@ public sealed partial class GradationGrid : UserControl
 	/// Each line group writes an enabled check box, an amount text and a colour icon; the three ids
 	/// must name columns of those three cell types.
 	/// </summary>
-	private void FillEdgeColorCells(PageNode m, object line, int enabledNameId, int amountNameId, int colorNameId)
+	private void FillEdgeColorCells(PageNode m, IEdgeColorSetting line, int enabledNameId, int amountNameId, int colorNameId)
 	{
-		GetRowCell<DataGridViewCheckBoxCell>(m, enabledNameId).Value = ((IEdgeColorSetting)line).On;
-		GetRowCell<DataGridViewTextBoxCell>(m, amountNameId).Value = FormatDouble(((IEdgeColorSetting)line).Amount);
-		GetRowCell<DataGridViewTextBoxCell>(m, colorNameId).Tag = new ColorMarker(((IEdgeColorSetting)line).Color, -1, -1);
+		GetRowCell<DataGridViewCheckBoxCell>(m, enabledNameId).Value = line.On;
+		GetRowCell<DataGridViewTextBoxCell>(m, amountNameId).Value = FormatDouble(line.Amount);
+		GetRowCell<DataGridViewTextBoxCell>(m, colorNameId).Tag = new ColorMarker(line.Color, -1, -1);
 	}
 
 	/// <summary>
-	/// Copies four edge-detection check boxes, with the first one holding the overall enabled flag.
+	/// Copies the four edge-detection check boxes: disable intersection and the three hidden-line
+	/// flags.
 	/// </summary>
 	private void FillMtlEdgeDetection(IMtlEdgeDetectionSetting e, PageNode m)
 	{
