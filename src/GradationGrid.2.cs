@@ -29,8 +29,7 @@ public sealed partial class GradationGrid : UserControl
         viewportTextureOnColumn.HeaderText = ResourceLookup.GetText(EncodedStringTable.GetString(12030));
 
         replaceNormalAngleColorColumn.HeaderText = ResourceLookup.GetText(EncodedStringTable.GetString(11915));
-        // ColumnHeaderWriter2 is used for the labels and tab pages, and ControlTextWriter for the
-        // grid columns. Keep each new control with the writer its kind already uses.
+        // Labels and tab pages take their caption through Text, grid columns through HeaderText.
         materialCountLabel.Text = ResourceLookup.GetText(EncodedStringTable.GetString(11952));
         lineCountLabel.Text = ResourceLookup.GetText(EncodedStringTable.GetString(10588));
         linesetCountLabel.Text = ResourceLookup.GetText(EncodedStringTable.GetString(10605));
@@ -130,10 +129,9 @@ public sealed partial class GradationGrid : UserControl
         bumpMapAmountColumn.HeaderText = ResourceLookup.GetText(EncodedStringTable.GetString(12709));
         visibleIntersectionOnColumn.HeaderText = ResourceLookup.GetText(EncodedStringTable.GetString(12733));
         rowCountLabel.Text = ResourceLookup.GetText(EncodedStringTable.GetString(12374));
-        // Sets individual items of the list that CellStyleLookup.GetItems returns for
-        // columnIndexSource. ConstantProvider.GetValue selects the item, so that list must already
-        // hold at least as many entries as the largest index used here, or the call has no item to
-        // write.
+        // Sets individual items of columnIndexSource's Items. ConstantProvider.GetInt selects the
+        // item, so that list must already hold more entries than the largest index used here, or
+        // the write throws.
         columnIndexSource.Items[ConstantProvider.GetInt(3)] = ResourceLookup.GetText(EncodedStringTable.GetString(12382));
         columnIndexSource.Items[ConstantProvider.GetInt(5)] = ResourceLookup.GetText(EncodedStringTable.GetString(12397));
         diffractionEffectColumn.HeaderText = ResourceLookup.GetText(EncodedStringTable.GetString(12413));
@@ -145,8 +143,8 @@ public sealed partial class GradationGrid : UserControl
         columnIndexSource.Items[ConstantProvider.GetInt(7)] = ResourceLookup.GetText(EncodedStringTable.GetString(12480));
 
         visibleLineColorColumn.HeaderText = ResourceLookup.GetText(EncodedStringTable.GetString(12511));
-        // visibleLineBlendModeColumn, highlightBlendModeColumn and lineSizeColumn are captioned through the same column writer
-        // as the grid columns. They are named here as they stand.
+        // visibleLineBlendModeColumn, highlightBlendModeColumn and lineSizeColumn are captioned
+        // through HeaderText like the other grid columns.
         visibleLineBlendModeColumn.HeaderText = ResourceLookup.GetText(EncodedStringTable.GetString(12521));
         visibleLineBlendAmountColumn.HeaderText = ResourceLookup.GetText(EncodedStringTable.GetString(12420));
         textColumnC.HeaderText = ResourceLookup.GetText(EncodedStringTable.GetString(12446));
@@ -344,13 +342,10 @@ public sealed partial class GradationGrid : UserControl
             {
                 DataGridViewButtonColumn buttonColumn = (DataGridViewButtonColumn)column;
                 buttonColumn.FlatStyle = (FlatStyle)ConstantProvider.GetInt(5);
-                // Each cell style call passes the result of ColumnCellAccessor.GetStyle again. The
-                // padding, colour and alignment therefore all land on whatever style object that
-                // call returns each time.
+                // The padding, colour and alignment all land on the column's DefaultCellStyle.
                 buttonColumn.DefaultCellStyle.Padding = new Padding(ConstantProvider.GetInt(0), ConstantProvider.GetInt(0), ConstantProvider.GetInt(0), ConstantProvider.GetInt(0));
-                // The four values go to FromArgb in alpha, red, green, blue order when that
-                // factory follows the usual Color.FromArgb order. The first value is the alpha,
-                // and the last three are equal, so the colour is a grey.
+                // Color.FromArgb takes alpha, red, green and blue; the last three are equal, so
+                // the colour is a grey.
                 buttonColumn.DefaultCellStyle.BackColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27), ConstantProvider.GetInt(27));
                 // The integer is cast to the enum without any check. A value that matches no
                 // DataGridViewContentAlignment member is still passed on as an undefined
@@ -363,13 +358,9 @@ public sealed partial class GradationGrid : UserControl
             {
                 ((DataGridViewCheckBoxColumn)column).FlatStyle = (FlatStyle)ConstantProvider.GetInt(3);
             }
-            // These two calls run for every column, including button and check-box columns. The
-            // binding source is found again for each column, and Create builds a new one on every
-            // pass.
+            // These two writes run for every column, including button and check-box columns, and
+            // copy the grid's own text colours.
             column.DefaultCellStyle.ForeColor = lineGrid.DefaultCellStyle.ForeColor;
-            // This step reads the grid's binding source again instead of using the value created
-            // in the line above. Both calls must find the same source for the column to stay
-            // consistent.
             column.DefaultCellStyle.SelectionForeColor = lineGrid.DefaultCellStyle.SelectionForeColor;
         }
 
@@ -389,8 +380,8 @@ public sealed partial class GradationGrid : UserControl
             {
                 ((DataGridViewCheckBoxColumn)column).FlatStyle = (FlatStyle)ConstantProvider.GetInt(3);
             }
-            // The binding setup here mirrors that of lineGrid but looks up gridView's own
-            // source.
+            // The text colours mirror those of lineGrid but come from gridView's own default
+            // style.
             column.DefaultCellStyle.ForeColor = gridView.DefaultCellStyle.ForeColor;
             column.DefaultCellStyle.SelectionForeColor = gridView.DefaultCellStyle.SelectionForeColor;
             // Runs once per gridView column with the same value each time, so the repeats have no

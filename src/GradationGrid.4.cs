@@ -104,8 +104,8 @@ public sealed partial class GradationGrid: UserControl
 		columnIndexSource.SelectedIndex = 0;
 		columnIndexSource.SelectedIndexChanged += new EventHandler( OnModeChanged );
 
-		// isReady is the negation of the check on the sheet's value, and the locked tab is only
-		// selected when it is true.
+		// isReady is set when the host application is not supported, and the locked tab is only
+		// selected then.
 		isReady = !sheet.HostAppInfo.IsHostAppSupported();
 		if( isReady )
 		{
@@ -127,7 +127,7 @@ public sealed partial class GradationGrid: UserControl
 
 	private void BuildColumnMap()
 	{
-		// Columns from line 115 on add rowOffset to their handle, while colKey and colStatus do
+		// Every column after colKey and colStatus adds rowOffset to its index, while those two do
 		// not; the key for colStatus is also used for linesetLabelColorColumn.
 		columnIndexMap.Add(colKey.Index, EncodedStringTable.GetString( 453 ));
 		columnIndexMap.Add(colStatus.Index, EncodedStringTable.GetString( 394 ));

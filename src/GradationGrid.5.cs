@@ -254,8 +254,8 @@ public sealed partial class GradationGrid : UserControl
             FillReplaceLineColor(lineFunc.ReplaceLineColor, page);
             FillMtlEdgeDetection(lineFunc.MtlEdgeDetection, page);
 
-            // The label text cell gets the formatted value of the node's item, and the status cell
-            // gets an icon looked up from the same item.
+            // The comment cell gets the node's comment, and the label colour cell a colour marker
+            // of the node's label colour.
             page.Cells[labelTextColumn.Index].Value = node.UserDef.Comment;
             page.Cells[colStatus.Index].Tag = new ColorMarker(node.UserDef.Label, -1, -1);
         }

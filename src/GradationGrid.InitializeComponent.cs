@@ -182,8 +182,8 @@ public sealed partial class GradationGrid : UserControl
 		this.FilterBox.KeyDown += this.OnFilterKeyDown;
 		// Typing in the name box restarts refreshTimer, whose tick lists the rows of its words.
 		this.FilterBox.TextChanged += (sender, e) => { this.refreshTimer.Stop(); this.refreshTimer.Start(); };
-		// primaryButton opens the gradation editor on the selected materials (OpenCurrentItem_Click,
-		// a leftover of GG.27, repeats the tree icon's second click).
+		// primaryButton opens the gradation editor on the selected materials (the unused
+		// OpenCurrentItem_Click repeats the tree icon's second click).
 		this.primaryButton.Click += (sender, e) => { this.activeEditor.ShowModeless(); this.UpdateGradationEditor(); };
 		this.ApplyButton.Click += this.ToggleButtonClick;
 		this.PrevButton.Paint += this.PaintScrollLeftButton;
