@@ -125,9 +125,9 @@ public sealed partial class GradationGrid : UserControl
         };
         columnGroupsC = new List<List<DataGridViewColumn>> { columnsC1, columnsC2 };
 
-        // The D groups start with lineTreeColumn and end with linesetLabelColorColumn and linesetCommentColumn instead of
-        // materialTreeColumn, colStatus and labelTextColumn. FormatRows writes only to colStatus and
-        // labelTextColumn, so those two cells are hidden while a D group is shown.
+        // The D groups are lineGrid's: they start with lineTreeColumn and end with
+        // linesetLabelColorColumn and linesetCommentColumn instead of materialTreeColumn,
+        // colStatus and labelTextColumn, which stay hidden while a D group is shown.
         columnsD1 = new List<DataGridViewColumn>
         {
             lineTreeColumn, lineSizeColumn, animationOnColumn, intervalColumn, applyInMotionOnlyColumn, outputRenderElementsColumn,
