@@ -14,7 +14,7 @@ namespace Pencil4_Spreadsheet_Max.Data
         MtlManager mtlManager = new MtlManager();
         LineManager lineManager = new LineManager();
         MaxUndoManager undoManager = new MaxUndoManager();
-        MaxTexmapPicekr mapPicker = new MaxTexmapPicekr();
+        MaxTexmapPicker mapPicker = new MaxTexmapPicker();
         /// <summary>
         /// Left null until the constructor runs, because it needs the owner window handle.
         /// </summary>

@@ -3,7 +3,7 @@ using Autodesk.Max;
 using Pencil4_Spreadsheet_Max.Data;
 using System;
 
-public class MaxTexmapPicekr : IMapPicker
+public class MaxTexmapPicker : IMapPicker
 {
     private IGlobal maxGlobal = GlobalInterface.Instance;
     private IInterface13 ip = GlobalInterface.Instance.COREInterface13;
@@ -27,12 +27,11 @@ public class MaxTexmapPicekr : IMapPicker
             else
             {
                 var newMaterial = 0;
-                var materialBrowseFlags = MaterialBrowseFlags.MapsOnly;
                 var cancel = 0;
 
                 var texmap = (ITexmap)ip.DoMaterialBrowseDlg(
                     IntPtr.Zero,
-                    materialBrowseFlags,
+                    MaterialBrowseFlags.MapsOnly,
                     ref newMaterial,
                     ref cancel
                 );
