@@ -30,7 +30,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
                 // The picker form is created on first use; OnConfirmColor and
                 // OnCancelColor set m_Form to null, so the next access builds a new
                 // form.
-                return LazyInitializer.EnsureInitialized<ManagedServices.MaxColorPicker>(ref this.m_Form, new Func<ManagedServices.MaxColorPicker>(this.CreateForm));
+                return LazyInitializer.EnsureInitialized<ManagedServices.MaxColorPicker>(ref this.m_Form, this.CreateForm);
             }
         }
 
@@ -97,20 +97,16 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             this.m_Modifier = e;
             ControlRefresher2.Refresh(ConfirmFunc, this.m_Modifier);
             SetCurrentColor(initialColor);
-            // m_Original keeps the full set of item colors, while m_Modifier tracks only what is
-            // being edited.
+            // m_Original is a copy made at opening: it keeps the items' colors as they were, for
+            // CancelFunc, while m_Modifier receives the picked colors.
             this.m_Original = e.Clone() as ColorMapEventArgs;
-            Rectangle rectangle;
             if (!IsDisplaying)
             {
                 this.m_Location = new Point(x, y);
             }
             else
             {
-                rectangle = ColorPickerForm.Bounds;
-                int left = rectangle.X;
-                rectangle = ColorPickerForm.Bounds;
-                this.m_Location = new Point(left, rectangle.Y);
+                this.m_Location = ColorPickerForm.Location;
             }
             ColorPickerForm.Location = this.m_Location;
             ColorPickerForm.Show();
@@ -125,7 +121,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
 
         /// <summary>
         /// Rebuilds both targets when the host selection changes. Items no longer selected are
-        /// dropped from m_Original, and newly selected ones are added with their colors from pairs.
+        /// dropped from m_Original, and newly selected ones are added with their colors from colorMap.
         /// Existing entries keep their stored color.
         /// </summary>
         public void SelectionChangeProcess(Dictionary<IntPtr, Color> colorMap)
@@ -166,12 +162,12 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         {
             if (IsDisplaying)
             {
-                ColorPickerForm.ColorChanged -= new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged);
+                ColorPickerForm.ColorChanged -= this.OnColorChanged;
             }
             ColorPickerForm.CurrentColor = color;
             if (IsDisplaying)
             {
-                ColorPickerForm.ColorChanged += new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged);
+                ColorPickerForm.ColorChanged += this.OnColorChanged;
             }
         }
 
@@ -181,16 +177,16 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         /// </summary>
         private void BindEvents()
         {
-            ColorPickerForm.ColorChanged += new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged);
-            ColorPickerForm.ColorConfirmed += new ManagedServices.ConfirmColorEventHandler(this.OnConfirmColor);
-            ColorPickerForm.Cancelled += new EventHandler(this.OnCancelColor);
+            ColorPickerForm.ColorChanged += this.OnColorChanged;
+            ColorPickerForm.ColorConfirmed += this.OnConfirmColor;
+            ColorPickerForm.Cancelled += this.OnCancelColor;
         }
 
         private void UnbindEvents()
         {
-            ColorPickerForm.ColorConfirmed -= new ManagedServices.ConfirmColorEventHandler(this.OnConfirmColor);
-            ColorPickerForm.ColorChanged -= new ManagedServices.ConfirmColorEventHandler(this.OnColorChanged);
-            ColorPickerForm.Cancelled -= new EventHandler(this.OnCancelColor);
+            ColorPickerForm.ColorConfirmed -= this.OnConfirmColor;
+            ColorPickerForm.ColorChanged -= this.OnColorChanged;
+            ColorPickerForm.Cancelled -= this.OnCancelColor;
         }
 
         /// <summary>
@@ -224,10 +220,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         /// </summary>
         private void OnConfirmColor(object sender, ValueChangedEventArgs e)
         {
-            Rectangle rectangle = ColorPickerForm.Bounds;
-            int x = rectangle.X;
-            rectangle = ColorPickerForm.Bounds;
-            this.m_Location = new Point(x, rectangle.Y);
+            this.m_Location = ColorPickerForm.Location;
             this.IsDisplaying = false;
             this.UnbindEvents();
             ControlRefresher2.Refresh(ConfirmFunc, this.m_Modifier);
@@ -244,10 +237,7 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         /// </summary>
         private void OnCancelColor(object sender, EventArgs e)
         {
-            Rectangle rectangle = ColorPickerForm.Bounds;
-            int x = rectangle.X;
-            rectangle = ColorPickerForm.Bounds;
-            this.m_Location = new Point(x, rectangle.Y);
+            this.m_Location = ColorPickerForm.Location;
             this.IsDisplaying = false;
             this.UnbindEvents();
             ControlRefresher2.Refresh(CancelFunc, this.m_Original);
