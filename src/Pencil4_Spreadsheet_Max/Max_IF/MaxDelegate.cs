@@ -39,14 +39,14 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         {
             this.gSpreadSheet = spreadsheet;
             this.gMainForm = main;
-            this.RegisterFileChanged = new Delegate5(this.OnFileChanged);
-            this.RegisterSceneUndo = new Delegate5(this.OnSceneUndo);
-            this.RegisterTimeRangeChanged = new Delegate5(this.OnTimeRangeChanged);
-            this.RegisterSceneAdded = new Delegate5(this.OnSceneAdded);
-            this.RegisterSelectionsetChanged = new Delegate5(this.OnSelectionsetChanged);
-            this.RegisterSceneRedo = new Delegate5(this.OnSceneRedo);
-            this.RegisterSceneClear = new Delegate5(this.OnSceneClear);
-            this.RegisterFileLoadComplete = new Delegate5(this.OnFileLoadComplete);
+            this.RegisterFileChanged = this.OnFileChanged;
+            this.RegisterSceneUndo = this.OnSceneUndo;
+            this.RegisterTimeRangeChanged = this.OnTimeRangeChanged;
+            this.RegisterSceneAdded = this.OnSceneAdded;
+            this.RegisterSelectionsetChanged = this.OnSelectionsetChanged;
+            this.RegisterSceneRedo = this.OnSceneRedo;
+            this.RegisterSceneClear = this.OnSceneClear;
+            this.RegisterFileLoadComplete = this.OnFileLoadComplete;
             // Each registration is paired with a matching Unregister call in unregister(), which
             // uses the same delegate and null parameter.
             GlobalInterface.Instance.RegisterNotification(this.RegisterFileChanged, null, (SystemNotificationCode)ConstantProvider.GetInt(42));
@@ -65,8 +65,9 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
         }
 
         /// <summary>
-        /// Several callbacks share one handler, for example redo and scene clear, or scene added
-        /// and selection set changed, so changing a handler affects every event routed to it.
+        /// Each notification has its own handler, but several handlers share one helper: redo and
+        /// scene clear both call ReloadSpreadsheet, and scene added and selection set changed both
+        /// call Ignore, so changing a helper affects every notification routed to it.
         /// </summary>
         private void OnSceneUndo(IntPtr param, INotifyInfo info)
         {
