@@ -58,15 +58,13 @@ private GradationGrid gradationGrid;
 private string ReadIniValue(string section, string key, string defaultValue)
 {
 StringBuilder buffer = new StringBuilder(255);
-NativeMethods.GetPrivateProfileString(section, key, defaultValue, buffer, (int) 255, this.gradationGrid.GetSettingsPath());
+NativeMethods.GetPrivateProfileString(section, key, defaultValue, buffer, 255, this.gradationGrid.GetSettingsPath());
 return buffer.ToString();
 }
 
 private void ScaleToDpi()
 {
-Graphics g = Graphics.FromHwnd(IntPtr.Zero);
-
-try
+using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
 {
 // Horizontal and vertical factors are kept apart because DpiX and DpiY may differ. Casting to int
 // truncates, so 333 * 1.5 gives 499.
@@ -76,14 +74,6 @@ this.Size = new Size((int) (this.Size.Width * dpi), (int) (this.Size.Height * dp
 this.Location = new Point((int) (this.Location.X * dpi), (int) (this.Location.Y * dpiy));
 // Only the gradation editor's location is scaled here, not its size.
 this.gradationForm.Location = new Point((int) (this.gradationForm.Location.X * dpi), (int) (this.gradationForm.Location.Y * dpiy));
-return;
-}
-finally
-{
-if (g != null)
-{
-g.Dispose();
-}
 }
 }
 
@@ -126,14 +116,10 @@ string widthText = this.ReadIniValue(this.gradationGrid.Name, EncodedStringTable
 string heightText = this.ReadIniValue(this.gradationGrid.Name, EncodedStringTable.GetString(9343), EncodedStringTable.GetString(9255));
 this.Size = new Size(int.Parse(widthText), int.Parse(heightText));
 
-Point location = this.Location;
-int left = location.X;
 // The gradation editor defaults to this form's already-restored position, so a missing entry
 // places it over the sheet unless the bounds check below moves it.
-xText = this.ReadIniValue(this.gradationGrid.Name, EncodedStringTable.GetString(9440), left.ToString());
-location = this.Location;
-int top = location.Y;
-yText = this.ReadIniValue(this.gradationGrid.Name, EncodedStringTable.GetString(9467), top.ToString());
+xText = this.ReadIniValue(this.gradationGrid.Name, EncodedStringTable.GetString(9440), this.Location.X.ToString());
+yText = this.ReadIniValue(this.gradationGrid.Name, EncodedStringTable.GetString(9467), this.Location.Y.ToString());
 int gradationX = int.Parse(xText);
 int gradationY = int.Parse(yText);
 xOffScreen = true;
@@ -230,8 +216,7 @@ protected override void WndProc(ref Message m)
 {
 if (m.Msg == WM_SYSCOMMAND)
 {
-IntPtr wParam = m.WParam;
-int command = wParam.ToInt32();
+int command = m.WParam.ToInt32();
 // AboutMenuId matches the ID given to the menu item appended in SheetForm_Load. Returning here
 // keeps the default handler from acting on the command.
 if (command == AboutMenuId)
