@@ -76,13 +76,12 @@ namespace Pencil4_Spreadsheet_Max.UI
             InitializeComponent();
             ScaleToDpi();
 
-            if (((int)GlobalInterface.Instance.ColorManager.AppFrameColorTheme) == 0)
+            if (GlobalInterface.Instance.ColorManager.AppFrameColorTheme == AppFrameColorTheme.DarkTheme)
             {
                 labelHint.Location = new Point(ConstantProvider.GetInt(109), labelHint.Location.Y);
             }
 
-            Size graphSize = pictureBoxGraph.Size;
-            int graphWidth = graphSize.Width;
+            int graphWidth = pictureBoxGraph.Size.Width;
             // Initial layout from the DPI-scaled margins. RebuildLines recomputes gridBottom and
             // sliderTop once the line count is known.
             gridBottom = marginTop + graphHeight + HeaderHeight;
@@ -105,8 +104,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             Image cursorImage = (Image)Pencil4_Spreadsheet.Properties.Resources.ResourceManager().GetObject("cursor-move");
             Bitmap cursorBitmap = new Bitmap(cursorImage, (int)(cursorImage.Width * scaleX), (int)(cursorImage.Height * scaleY));
             cursorBitmap.MakeTransparent(cursorBitmap.GetPixel(0, 0));
-            IntPtr iconHandle = cursorBitmap.GetHicon();
-            customCursor = new Cursor(iconHandle);
+            customCursor = new Cursor(cursorBitmap.GetHicon());
             cursorBitmap.Dispose();
             cursorImage.Dispose();
         }
@@ -248,8 +246,7 @@ namespace Pencil4_Spreadsheet_Max.UI
             // The text lists only the first grid's stop positions, capped at a fixed count.
             for (int index = 0; index < grids[0].Stops.Count && index < ConstantProvider.GetInt(30); index++)
             {
-                int position = grids[0].Stops[index].GetRoundedValue();
-                text = string.Concat(text, position.ToString(), EncodedStringTable.GetString(11326));
+                text = string.Concat(text, grids[0].Stops[index].GetRoundedValue().ToString(), EncodedStringTable.GetString(11326));
             }
             return text;
         }
@@ -263,7 +260,6 @@ namespace Pencil4_Spreadsheet_Max.UI
             int rowHeight = 0;
             int extraHeight = 0;
             int previousHeight = 0;
-            Size currentSize;
 
             grids.Clear();
 
@@ -290,14 +286,12 @@ namespace Pencil4_Spreadsheet_Max.UI
                 sliderTop = gridBottom + sliderSpacing;
                 rangeSlider.SetTop(sliderTop);
 
-                currentSize = Size;
-                previousHeight = currentSize.Height;
+                previousHeight = Size.Height;
                 // ClientSize is set first and Size is compared afterwards. The document is
                 // notified only when the outer height really changed, so rebuilding with the same
                 // line count does not trigger a relayout of the host.
                 ClientSize = new Size(baseSize.Width, baseSize.Height + extraHeight);
-                currentSize = Size;
-                if (currentSize.Height != previousHeight)
+                if (Size.Height != previousHeight)
                 {
                     Size = new Size(Size.Width, ClientSize.Height);
                     CurrentDocument.PerformLayout();
@@ -406,8 +400,7 @@ namespace Pencil4_Spreadsheet_Max.UI
         private void pictureBoxGraph_Paint(object sender, PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            Size graphSize = pictureBoxGraph.Size;
-            int graphWidth = graphSize.Width;
+            int graphWidth = pictureBoxGraph.Size.Width;
 
             float scaleX = ConstantProvider.GetFloat(8);
             float scaleY = ConstantProvider.GetFloat(8);
@@ -501,7 +494,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 {
                     break;
                 }
-                // SelectedCount is taken only after the grid's loop, so the distinct-position
+                // selectedCount is taken only after the grid's loop, so the distinct-position
                 // check in the next grid sees a nonzero count once any earlier grid had a
                 // selection.
                 selectedCount = Math.Max(selectedCount, grid.CountMarkedStops());
@@ -624,8 +617,7 @@ namespace Pencil4_Spreadsheet_Max.UI
         private bool SelectStops(bool additive, GradientStop stop = null)
         {
             selectionRect = GetSelectionRectangle();
-            Size graphSize = pictureBoxGraph.Size;
-            int start = graphSize.Width;
+            int start = pictureBoxGraph.Size.Width;
             int end = 0;
             bool selected = false;
 
@@ -719,8 +711,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 int delta = dragCurrent.X - dragPrevious.X;
                 bool snap = ((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) != 0;
 
-                Size graphSize = pictureBoxGraph.Size;
-                int start = graphSize.Width;
+                int start = pictureBoxGraph.Size.Width;
                 int end = 0;
                 int selectedCount = 0;
 
@@ -740,8 +731,8 @@ namespace Pencil4_Spreadsheet_Max.UI
                             if (grid.Stops[0].Mode != 2)
                             {
                                 // The start handle is clamped so it cannot pass the end. Example:
-                                // Start 100, End 150, delta 70 is reduced to 50, landing exactly
-                                // on End.
+                                // with the handles at 100 and 150, a delta of 70 is reduced to 50,
+                                // landing exactly on the end handle.
                                 if (rangeSlider.GetLeft() + delta >= rangeSlider.GetRight())
                                 {
                                     delta = rangeSlider.GetRight() - rangeSlider.GetLeft();
@@ -752,7 +743,8 @@ namespace Pencil4_Spreadsheet_Max.UI
                         case 2:
                             if (grid.Stops[grid.Stops.Count - 1].Mode != 2)
                             {
-                                // The end handle is clamped the same way so it cannot pass Start.
+                                // The end handle is clamped the same way so it cannot pass the start
+                                // handle.
                                 // delta becomes negative or zero here.
                                 if (rangeSlider.GetRight() + delta <= rangeSlider.GetLeft())
                                 {
@@ -883,7 +875,7 @@ namespace Pencil4_Spreadsheet_Max.UI
                 {
                     Point stopLocation = stop.GetCenter();
                     double distance = Math.Pow(stopLocation.X - location.X, ConstantProvider.GetDouble(1)) + Math.Pow(stopLocation.Y - location.Y, ConstantProvider.GetDouble(1));
-                    // A stop counts as hovered only when the distance measure is below its Ordinal
+                    // A stop counts as hovered only when the distance measure is below its HitRadius
                     // squared. Among all candidates the nearest one wins, and the starting value
                     // of nearest caps the search.
                     if (!(distance < stop.HitRadius * stop.HitRadius))
@@ -988,8 +980,7 @@ namespace Pencil4_Spreadsheet_Max.UI
 
         private void panelMain_Resize(object sender, EventArgs e)
         {
-            Size graphSize = pictureBoxGraph.Size;
-            int start = graphSize.Width;
+            int start = pictureBoxGraph.Size.Width;
             int end = 0;
 
             // Each grid is rescaled to the new width before its selection bounds are read, so the
@@ -1083,13 +1074,10 @@ namespace Pencil4_Spreadsheet_Max.UI
 
                 // After the pairs are written, the last stop of every line is set to the Y of the
                 // last saved point.
-                GradientStop lastStop = grid.Stops[grid.Stops.Count - 1];
-                PointF lastPoint = savedPoints[savedPoints.Count - 1];
-                lastStop.SetValue(lastPoint.Y);
+                grid.Stops[grid.Stops.Count - 1].SetValue(savedPoints[savedPoints.Count - 1].Y);
             }
 
-            Size graphSize = pictureBoxGraph.Size;
-            int start = graphSize.Width;
+            int start = pictureBoxGraph.Size.Width;
             int end = 0;
             foreach (CellGrid grid in grids)
             {
