@@ -199,9 +199,8 @@ namespace Pencil4_Spreadsheet_Max.Max_IF
             {
                 return;
             }
-            // Any other color dialog is closed and the interface released before writing, and
-            // m_Interface is disposed after the refresh, so these steps stay paired around the
-            // writes.
+            // Any other color dialog is closed and scene redraw is turned off before writing, and
+            // turned on again after the refresh, so these steps stay paired around the writes.
             ColorDialogCloser.Close();
             this.m_Interface.DisableSceneRedraw();
             // The colors are read into a separate map first, so writing into the node collection
