@@ -178,13 +178,11 @@ public sealed partial class GradationGrid : UserControl
 			this.OnComboCellClick(sender, e);
 			return;
 		case 2:
-			this.OnCellClickForText(sender, e);
-			return;
 		case 3:
-			// Kinds 2 and 3 share a handler, as do 4 and 11.
 			this.OnCellClickForText(sender, e);
 			return;
 		case 4:
+		case 11:
 			this.OnCheckBoxCellClick(sender, e);
 			return;
 		case 5:
@@ -208,9 +206,6 @@ public sealed partial class GradationGrid : UserControl
 		case 12:
 			this.OnCellEnterCaptureText(sender, e);
 			return;
-		case 11:
-			this.OnCheckBoxCellClick(sender, e);
-			break;
 		}
 	}
 

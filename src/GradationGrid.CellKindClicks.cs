@@ -147,7 +147,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         // The first-column image cell is tinted before editing starts; the handler returns early
         // when column 0 of the row is not an ImageCell.
         cell.Style.ForeColor = Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97), ConstantProvider.GetInt(97));
-        ((GridView)sender).BeginEdit(true);
+        grid.BeginEdit(true);
         if (grid.IsCurrentCellInEditMode)
         {
             TextBox textBox = grid.EditingControl as TextBox;
@@ -358,14 +358,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
             }
 
             GetUndoManager().Accept(Names[0]);
-            ((GridView)sender).Refresh();
+            grid.Refresh();
             sheet.RedrawViewport();
-            // Only the grid that is currently active is refreshed after the commit.
-            if (gridView.Visible)
-            {
-                RebuildGrid();
-            }
-            else if (lineGrid.Visible)
+            // The sheet is rebuilt after the commit only while one of the two grids is shown.
+            if (gridView.Visible || lineGrid.Visible)
             {
                 RebuildGrid();
             }

@@ -18,7 +18,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 // Every selected row takes the clicked cell's value, so one click switches the
                 // whole selection.
                 node.Advanced.HighlightDesign.On = Convert.ToBoolean(value);
@@ -28,7 +28,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 // Each selected row reads its own cell, not the clicked one, so several rows can
                 // take different entered values in one pass.
@@ -46,7 +46,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Advanced.HighlightDesign.Rotate = Convert.ToDouble(value);
                 if (!AreApproximatelyEqual(node.Advanced.HighlightDesign.Rotate, Convert.ToDouble(value)))
@@ -70,7 +70,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 node.Advanced.ShadowBlend.On = Convert.ToBoolean(value);
             }
         }
@@ -78,7 +78,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 // The cell holds the blend mode as an integer, which is cast straight to the enum;
                 // Convert.ToInt32 throws on a value it cannot convert.
@@ -89,7 +89,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Advanced.ShadowBlend.Blend.Amount = Convert.ToDouble(value);
                 if (!AreApproximatelyEqual(node.Advanced.ShadowBlend.Blend.Amount, Convert.ToDouble(value)))
@@ -108,7 +108,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 if (!row.Cells[e.ColumnIndex].ReadOnly)
                 {
-                    IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                    IMtlNode node = GetRowMtlNode(grid, row);
                     IBlendSetting blend = node.Advanced.ShadowBlend.Blend;
                     blend.Color = ToStoredColor(gradientColors[colorIndex++]);
                 }
@@ -118,7 +118,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 // Map visibility takes the clicked cell's value for all selected rows, like the
                 // enable switches.
                 node.Advanced.ShadowBlend.Map.On = Convert.ToBoolean(value);
@@ -128,7 +128,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Advanced.ShadowBlend.Map.Amount = Convert.ToDouble(value);
                 if (!AreApproximatelyEqual(node.Advanced.ShadowBlend.Map.Amount, Convert.ToDouble(value)))
@@ -141,7 +141,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 // The texture comes from the clicked button cell and is assigned alike to every
                 // selected row.
                 node.Advanced.ShadowBlend.Map.Text = Convert.ToString(value);
@@ -162,7 +162,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 node.Advanced.LightColor.On = Convert.ToBoolean(value);
             }
         }
@@ -170,7 +170,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Advanced.LightColor.Blend.BMode = (Pencil4_Spreadsheet_IF.Data.BlendMode)Convert.ToInt32(value);
             }
@@ -179,7 +179,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Advanced.LightColor.Blend.Amount = Convert.ToDouble(value);
                 if (!AreApproximatelyEqual(node.Advanced.LightColor.Blend.Amount, Convert.ToDouble(value)))
@@ -192,7 +192,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 node.Advanced.LightColor.ReplaceOn = Convert.ToBoolean(value);
             }
         }
@@ -206,7 +206,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 if (!row.Cells[e.ColumnIndex].ReadOnly)
                 {
-                    IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                    IMtlNode node = GetRowMtlNode(grid, row);
                     IBlendSetting blend = node.Advanced.LightColor.ReplaceBlend;
                     blend.Color = ToStoredColor(gradientColors[colorIndex++]);
                 }
@@ -216,7 +216,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Advanced.LightColor.ReplaceBlend.Amount = Convert.ToDouble(value);
                 if (!AreApproximatelyEqual(node.Advanced.LightColor.ReplaceBlend.Amount, Convert.ToDouble(value)))
@@ -229,7 +229,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 List<bool> flags = node.Advanced.LightColor.ZoneIDList;
                 // The flag index is the column's offset from lightColorZoneColumn1: the first range
@@ -257,7 +257,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 node.Advanced.LightInfluence.On = Convert.ToBoolean(value);
             }
         }
@@ -276,7 +276,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 node.Advanced.TransparentMtl.On = Convert.ToBoolean(value);
             }
         }
@@ -284,7 +284,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 node.Advanced.TransparentMtl.Map.On = Convert.ToBoolean(value);
             }
         }
@@ -292,7 +292,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.Advanced.TransparentMtl.Map.Amount = Convert.ToDouble(value);
                 // As for the other numbers, a stored opacity that differs from the parsed input is
@@ -307,7 +307,7 @@ public sealed partial class GradationGrid : UserControl
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
-                IMtlNode node = (IMtlNode)GetRowMtlNode(grid, row);
+                IMtlNode node = GetRowMtlNode(grid, row);
                 node.Advanced.TransparentMtl.Map.Text = Convert.ToString(value);
             }
         }

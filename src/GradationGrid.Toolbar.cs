@@ -34,10 +34,7 @@ public sealed partial class GradationGrid : UserControl
 
     internal void UpdateMaterialSelectionCount()
     {
-        Label label = selectedMaterialCountLabel;
-        string format = ResourceLookup.GetText(EncodedStringTable.GetString(7703));
-        int count = gridView.SelectedRows.Count;
-        label.Text = string.Concat(format, count.ToString());
+        selectedMaterialCountLabel.Text = string.Concat(ResourceLookup.GetText(EncodedStringTable.GetString(7703)), gridView.SelectedRows.Count.ToString());
     }
 
     private void EnableButton(Button button)
