@@ -141,16 +141,16 @@ public sealed partial class GradationGrid : UserControl
 					this.OnCellClickSelectTextBox(sender, e);
 				}
 			}
-			// A page toggle runs only when drawing is enabled and the excluding modifier is not
+			// A press on the tree glyph is followed up only when the excluding modifier is not
 			// held.
 			if (imageCell.GlyphPressed && ((int)Control.ModifierKeys & ConstantProvider.GetInt(93)) == 0)
 			{
-				// The update lock wraps the check changes, the preview refresh and the re-sort, so
-				// the grid redraws once, at Invalidate.
+				// The update lock wraps the expand and collapse changes, the colour picker refresh and
+				// the re-sort, so the grid redraws once, at Invalidate.
 				RedrawHelper.BeginBulkUpdate(grid.Handle);
 				PageNode page = grid.AsGridRow(grid.Rows[e.RowIndex]);
-				// With the modifier held, every page follows the inverse of the clicked page:
-				// unchecked checks all, checked unchecks all. The clicked page alone was toggled
+				// With the modifier held, every row's node follows the clicked row: a collapsed
+				// row expands all, an expanded one collapses all. The clicked row alone was toggled
 				// by its cell on the press (ImageCell.OnMouseDown).
 				if (((int)Control.ModifierKeys & ConstantProvider.GetInt(79)) != 0)
 				{
@@ -164,8 +164,8 @@ public sealed partial class GradationGrid : UserControl
 					}
 				}
 				this.UpdateColorPickerSelection(sender);
-				// Re-sorts the visible secondary grid by its current column so the changed checks
-				// land in order; sorting by the ascending column is left alone.
+				// Re-sorts the visible line grid by its current column so the rows shown or hidden
+				// land in order; a grid sorted by the line order column is left alone.
 				if (this.lineGrid.Visible && this.lineGrid.SortedColumn != null && this.lineGrid.SortedColumn != this.lineOrderColumn)
 				{
 					this.SortByColumn(this.lineGrid, this.lineGrid.SortedColumn.Index, true);
@@ -271,7 +271,7 @@ public sealed partial class GradationGrid : UserControl
 	internal int ConvertToInt(object value)
 	{
 		double number = Convert.ToDouble(value);
-		// Values above the limit clamp to a fixed index; all others truncate toward zero.
+		// Values above the limit clamp to a fixed value; all others truncate toward zero.
 		if (number > ConstantProvider.GetDouble(6))
 		{
 			return ConstantProvider.GetInt(162);

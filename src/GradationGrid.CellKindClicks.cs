@@ -37,8 +37,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
                 }
             }
 
-            // Group rows only add formula handles and then skip the cached-handle check and their
-            // children, so a group row's nodes never land in cachedHandles.
+            // Expanded rows only add their line set's handle to formulaHandles and then skip the
+            // cachedHandles check and their children, so an expanded row's nodes never land in
+            // cachedHandles.
             if (lineGrid.AsGridRow(row).HasChildren && lineGrid.AsGridRow(row).IsExpanded())
             {
                 INode expandedNode = GetRowItem(lineGrid, row);
@@ -102,9 +103,9 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         hasPendingRows = false;
         if (sheet.ColorPicker.IsDisplaying)
         {
-            // Reads the color from whichever grid is active, falling back to the secondary grid.
+            // Reads the color from whichever grid is shown: the material grid, else the line grid.
             GridView grid = gridView.Visible ? gridView : lineGrid;
-            // The color is pushed only when isReadOnly matches the primary grid's active state.
+            // The color is pushed only when isReadOnly matches the material grid's visibility.
             if (grid.CurrentRow != null && isReadOnly == gridView.Visible)
             {
                 try
@@ -375,7 +376,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         {
             return ((IMtlNode)GetRowItem(gridView, gridView.CurrentRow)).MtlBasic.ZoneList.ZoneList;
         }
-        // Returns an empty list rather than null when the primary grid has no current row.
+        // Returns an empty list rather than null when the material grid has no current row.
         return new List<IZone>();
     }
 

@@ -4,14 +4,14 @@ using System.Windows.Forms;
 public sealed partial class GradationGrid : UserControl
 {
     /// <summary>
-    /// Fans one clicked cell's value out to every selected lineset row. The value is read once,
+    /// Fans one edited cell's value out to every selected line set row. The value is read once,
     /// before any row is touched, so every row gets the same value even though the lambdas may
     /// write into cells of this same column.
     /// </summary>
     private void ApplyHiddenLineEdgeDetectionEdit(object sender, DataGridViewCellEventArgs e)
     {
         var grid = (GridView)sender;
-        // The handler runs on CellValueChanged, so this is the clicked cell's committed value: for
+        // The handler runs on CellValueChanged, so this is the edited cell's committed value: for
         // a tick box, the state the click set.
         var value = grid[e.ColumnIndex, e.RowIndex].Value;
         var column = e.ColumnIndex;
@@ -118,19 +118,18 @@ public sealed partial class GradationGrid : UserControl
         }
         else if (column == hiddenEdgeMaxColumn.Index)
         {
-            // Text columns write first and check afterwards, so a value that fails the check has
-            // still been stored on that lineset. Only the failing rows get their cell replaced
-            // with a message; rows that pass keep the typed text.
+            // Number columns write first and check afterwards, so a value the setter changes has
+            // still been stored on that line set. Only rows whose stored value differs get their
+            // cell replaced with it, formatted; rows that match keep the typed text.
             ForEachSelectedLineset(grid, (row, lineset) =>
             {
                 lineset.Lineset.HiddenLineEdgeDetection.Max = Convert.ToDouble(value);
-                // The check compares what the block now holds, read back through ItemTagReader,
-                // with what was typed. A value that the setter changes on the way in is marked
-                // here.
+                // The check compares the maximum now stored, read back from the setting, with what
+                // was typed. A value that the setter changes on the way in is caught here.
                 if (!AreApproximatelyEqual(lineset.Lineset.HiddenLineEdgeDetection.Max, Convert.ToDouble(value)))
                 {
                     // This writes into this same column of the failing row, which may include the
-                    // clicked cell. That is safe for the other rows because value was captured
+                    // edited cell. That is safe for the other rows because value was captured
                     // before the loop began.
                     grid[column, row.Index].Value = FormatDouble(lineset.Lineset.HiddenLineEdgeDetection.Max);
                 }
@@ -141,8 +140,8 @@ public sealed partial class GradationGrid : UserControl
             ForEachSelectedLineset(grid, (row, lineset) =>
             {
                 lineset.Lineset.HiddenLineEdgeDetection.Min = Convert.ToDouble(value);
-                // This uses the same write-then-check order as the tag column, reading back
-                // through ItemTitleReader.
+                // This uses the same write-then-check order as the maximum column, reading the
+                // minimum back from the setting.
                 if (!AreApproximatelyEqual(lineset.Lineset.HiddenLineEdgeDetection.Min, Convert.ToDouble(value)))
                 {
                     grid[column, row.Index].Value = FormatDouble(lineset.Lineset.HiddenLineEdgeDetection.Min);
@@ -153,14 +152,14 @@ public sealed partial class GradationGrid : UserControl
 
     /// <summary>
     /// Rows are visited in SelectedRows order. If nothing is selected, the action never runs, and
-    /// the clicked row is only changed when it is itself selected.
+    /// the edited row is only changed when it is itself selected.
     /// </summary>
     private void ForEachSelectedLineset(GridView grid, Action<DataGridViewRow, ILinesetNode> action)
     {
         foreach (DataGridViewRow row in grid.SelectedRows)
         {
             var node = GetRowItem(grid, row);
-            // Rows whose node kind differs from ConstantProvider.Get(31) are skipped silently.
+            // Rows whose node type differs from ConstantProvider.GetInt(31) are skipped silently.
             // This keeps the cast on the next line from failing on rows of other kinds.
             if (node.NType != ConstantProvider.GetInt(31))
                 continue;

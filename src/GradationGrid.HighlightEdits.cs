@@ -64,8 +64,8 @@ public sealed partial class GradationGrid : UserControl
 		{
 			foreach (DataGridViewRow row in grid.SelectedRows)
 			{
-				// Visibility goes to the secondary setting. The blend and value columns above
-				// write to the primary one.
+				// The map switch goes to the highlight's Map setting. The blend columns above
+				// write to its Blend setting.
 				((IMtlNode)GetRowItem(grid, row)).MtlBasic.Highlight.Map.On = System.Convert.ToBoolean(value);
 			}
 		}
@@ -76,8 +76,8 @@ public sealed partial class GradationGrid : UserControl
 				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
 				value = grid[columnIndex, row.Index].Value;
 				node.MtlBasic.Highlight.Map.Amount = Convert.ToDouble(value);
-				// This is the same read-back check as the value column, but against the secondary
-				// setting's opacity.
+				// This is the same read-back check as the blend amount column, but against the
+				// map's amount.
 				if (!AreApproximatelyEqual(node.MtlBasic.Highlight.Map.Amount, Convert.ToDouble(value)))
 				{
 					grid[columnIndex, row.Index].Value = FormatDouble(node.MtlBasic.Highlight.Map.Amount);
@@ -196,8 +196,8 @@ public sealed partial class GradationGrid : UserControl
 	}
 
 	/// <summary>
-	/// This handler is for the zone grid. The step column applies to each selected row's title
-	/// entry. The other zone columns are decoded into a zone and a parameter.
+	/// This handler is for the zone grid. The shading column applies to each selected row's zone
+	/// list. The other zone columns are decoded into a zone and a parameter.
 	/// </summary>
 	private void ApplyZoneListEdit(object sender, DataGridViewCellEventArgs e)
 	{
@@ -210,11 +210,11 @@ public sealed partial class GradationGrid : UserControl
 			{
 				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
 				value = grid[columnIndex, row.Index].Value;
-				// The requested step is captured before the set, so the comparison below detects
+				// The requested shading is captured before the set, so the comparison below detects
 				// any adjustment made by the setter.
-				double step = Convert.ToDouble(value);
+				double shading = Convert.ToDouble(value);
 				node.MtlBasic.ZoneList.Shading = Convert.ToDouble(value);
-				if (!AreApproximatelyEqual(node.MtlBasic.ZoneList.Shading, step))
+				if (!AreApproximatelyEqual(node.MtlBasic.ZoneList.Shading, shading))
 				{
 					grid[columnIndex, row.Index].Value = FormatDouble(node.MtlBasic.ZoneList.Shading);
 				}
@@ -234,7 +234,7 @@ public sealed partial class GradationGrid : UserControl
 			zoneIndex += ScrollOffset * pageSize;
 			listIndex += ScrollOffset * pageSize;
 			int colorIndex = ConstantProvider.GetInt(5);
-			// A parameter equal to ConstantProvider.Get(0) is the zone colour column. It paints a
+			// A parameter equal to ConstantProvider.GetInt(0) is the zone colour column. It paints a
 			// gradient over every grid row, not just the selected ones, and then returns so the
 			// per-row loop below never runs.
 			if (parameter == ConstantProvider.GetInt(0))
@@ -267,7 +267,7 @@ public sealed partial class GradationGrid : UserControl
 				}
 				IMtlNode node = (IMtlNode)GetRowItem(grid, row);
 				// Rows with fewer zones than the visible zone index are left untouched. Without
-				// this check, ZoneParamsLookup would be asked for an index beyond the list.
+				// this check, the zone list would be indexed beyond its end.
 				if (zoneIndex >= node.MtlBasic.ZoneList.ZoneList.Count)
 				{
 					continue;
@@ -307,8 +307,8 @@ public sealed partial class GradationGrid : UserControl
 					}
 				case 5:
 					value = grid[columnIndex, row.Index].Value;
-					// Visibility, opacity and button values go to the zone's own setting, which
-					// ZoneSettingReader provides.
+					// The map switch, amount and button values go to the zone's own Map
+					// setting.
 					zone.Map.On = System.Convert.ToBoolean(value);
 					break;
 				case 6:

@@ -94,7 +94,7 @@ public sealed partial class GradationGrid : UserControl
                     // later branches must not rely on its first value.
                     value = grid[e.ColumnIndex, row.Index].Value;
                     line.Line.BasicSetting.Interval = ConvertToInt(value);
-                    // Write the stored Reference back so the cell shows the parsed form, not what
+                    // Write the stored interval back so the cell shows the parsed form, not what
                     // was typed; any change the setter makes to the value becomes visible here.
                     grid[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.Interval;
                 }
@@ -131,8 +131,8 @@ public sealed partial class GradationGrid : UserControl
                 {
                     ILineNode line = (ILineNode)node;
                     value = grid[e.ColumnIndex, row.Index].Value;
-                    // Title goes through ParseNumber like Reference and Quantity, and the cell is
-                    // rewritten with the stored value.
+                    // Over-sampling goes through ConvertToInt like the interval and the random
+                    // seed, and the cell is rewritten with the stored value.
                     line.Line.BasicSetting.OverSampling = ConvertToInt(value);
                     grid[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.OverSampling;
                 }
@@ -169,7 +169,7 @@ public sealed partial class GradationGrid : UserControl
                     ILineNode line = (ILineNode)node;
                     value = grid[e.ColumnIndex, row.Index].Value;
                     line.Line.BasicSetting.OffscreenDistance = Convert.ToDouble(value);
-                    // Same rule as the Formula column: the cell is replaced only when the stored
+                    // Same rule as the antialiasing column: the cell is replaced only when the stored
                     // distance differs from the number typed.
                     if (!AreApproximatelyEqual(line.Line.BasicSetting.OffscreenDistance, Convert.ToDouble(value)))
                     {
@@ -187,8 +187,8 @@ public sealed partial class GradationGrid : UserControl
                 {
                     ILineNode line = (ILineNode)node;
                     value = grid[e.ColumnIndex, row.Index].Value;
-                    // Quantity is stored through ParseNumber and then written back, so the cell
-                    // shows the number as it was stored.
+                    // The random seed is stored through ConvertToInt and then written back, so the
+                    // cell shows the number as it was stored.
                     line.Line.BasicSetting.RandomSeed = ConvertToInt(value);
                     grid[e.ColumnIndex, row.Index].Value = line.Line.BasicSetting.RandomSeed;
                 }
@@ -239,7 +239,7 @@ public sealed partial class GradationGrid : UserControl
                     continue;
                 }
                 ILinesetNode lineset = (ILinesetNode)node;
-                // Each selected row's own Export cell is parsed, not the edited one; the stored
+                // Each selected row's own line set ID cell is parsed, not the edited one; the stored
                 // result is written back so the cell shows it in normalized form.
                 value = grid[e.ColumnIndex, row.Index].Value;
                 lineset.Lineset.LinesetID.ID = ConvertToInt(value);

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 public sealed partial class GradationGrid : UserControl
 {
     /// <summary>
-    /// Click handler for the highlight design columns. Switch columns copy the clicked cell's value to
+    /// Applies edits of the highlight design columns. Switch columns copy the edited cell's value to
     /// every selected row; number columns read each selected row's own cell and show the stored
     /// number again when it differs.
     /// </summary>
@@ -19,7 +19,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = GetRowMtlNode(grid, row);
-                // Every selected row takes the clicked cell's value, so one click switches the
+                // Every selected row takes the edited cell's value, so one edit switches the
                 // whole selection.
                 node.Advanced.HighlightDesign.On = Convert.ToBoolean(value);
             }
@@ -30,7 +30,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 IMtlNode node = GetRowMtlNode(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                // Each selected row reads its own cell, not the clicked one, so several rows can
+                // Each selected row reads its own cell, not the edited one, so several rows can
                 // take different entered values in one pass.
                 node.Advanced.HighlightDesign.Influence = Convert.ToDouble(value);
                 // The node may store something other than what was entered. If the read-back
@@ -58,7 +58,7 @@ public sealed partial class GradationGrid : UserControl
     }
 
     /// <summary>
-    /// Click handler for the shadow blend columns: enable switch, blend mode, blend amount, colour,
+    /// Applies edits of the shadow blend columns: enable switch, blend mode, blend amount, colour,
     /// map visibility, map opacity and map texture.
     /// </summary>
     private void ApplyShadowBlendEdit(object sender, DataGridViewCellEventArgs e)
@@ -119,7 +119,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = GetRowMtlNode(grid, row);
-                // Map visibility takes the clicked cell's value for all selected rows, like the
+                // Map visibility takes the edited cell's value for all selected rows, like the
                 // enable switches.
                 node.Advanced.ShadowBlend.Map.On = Convert.ToBoolean(value);
             }
@@ -142,7 +142,7 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 IMtlNode node = GetRowMtlNode(grid, row);
-                // The texture comes from the clicked button cell and is assigned alike to every
+                // The texture comes from the edited button cell and is assigned alike to every
                 // selected row.
                 node.Advanced.ShadowBlend.Map.Text = Convert.ToString(value);
             }
@@ -150,7 +150,7 @@ public sealed partial class GradationGrid : UserControl
     }
 
     /// <summary>
-    /// Click handler for the light colour columns, including the replace blend and the block of
+    /// Applies edits of the light colour columns, including the replace blend and the block of
     /// flag columns from lightColorZoneColumn1 to lightColorZoneColumn8 inclusive.
     /// </summary>
     private void ApplyLightColorEdit(object sender, DataGridViewCellEventArgs e)
@@ -245,7 +245,7 @@ public sealed partial class GradationGrid : UserControl
     }
 
     /// <summary>
-    /// Only the enable switch is handled for the light influence; clicks on other columns change
+    /// Only the enable switch is handled for the light influence; edits of other columns change
     /// nothing.
     /// </summary>
     private void ApplyLightInfluenceEdit(object sender, DataGridViewCellEventArgs e)
@@ -264,7 +264,7 @@ public sealed partial class GradationGrid : UserControl
     }
 
     /// <summary>
-    /// Click handler for the transparency columns: enable switch, map visibility, map opacity and map
+    /// Applies edits of the transparency columns: enable switch, map visibility, map opacity and map
     /// texture.
     /// </summary>
     private void ApplyTransparentMtlEdit(object sender, DataGridViewCellEventArgs e)

@@ -5,20 +5,20 @@ using System;
 public sealed partial class GradationGrid : UserControl
 {
     /// <summary>
-    /// Applies the value of the clicked cell to the material of every selected row, including the
-    /// clicked one. A selection of one row touches only that row; an empty selection changes
+    /// Applies the value of the edited cell to the material of every selected row, including the
+    /// edited one. A selection of one row touches only that row; an empty selection changes
     /// nothing.
     /// </summary>
     private void ApplyBumpEdit(object sender, DataGridViewCellEventArgs e)
     {
         var grid = (GridView)sender;
-        // The clicked cell's value is read once and reused for every row in the on/off and button
+        // The edited cell's value is read once and reused for every row in the on/off and button
         // branches, so those rows all receive the same value whatever their own cells hold.
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
         if (e.ColumnIndex == bumpMapOnColumn.Index)
         {
-            // All selected rows take the on/off state of the clicked cell, not the state their own
+            // All selected rows take the on/off state of the edited cell, not the state their own
             // checkboxes show.
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
@@ -32,7 +32,7 @@ public sealed partial class GradationGrid : UserControl
             {
                 var node = (IMtlNode)GetRowItem(grid, row);
                 // Text columns reread each row's own cell, so every row keeps the text it holds
-                // rather than the clicked row's text.
+                // rather than the edited row's text.
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.MtlBasic.Bump.Map.Amount = ConvertToInt(value);
                 // The stored value is written back because the parser and the material may change
@@ -53,16 +53,15 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 var node = (IMtlNode)GetRowItem(grid, row);
-                // Unlike the other branches, this one sets the flag one level up, on the title
-                // source itself rather than on its target.
+                // Unlike the other branches, this one sets a flag of the Bump setting itself
+                // rather than of its Map.
                 node.MtlBasic.Bump.DisableForHighlight = System.Convert.ToBoolean(value);
             }
         }
     }
 
     /// <summary>
-    /// Same pattern as the handler above, but each row is resolved through the detail key and its
-    /// target instead of the title path.
+    /// Same pattern as the handler above, for the material's Reflection setting.
     /// </summary>
     private void ApplyReflectionEdit(object sender, DataGridViewCellEventArgs e)
     {
@@ -82,8 +81,8 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 var node = (IMtlNode)GetRowItem(grid, row);
-                // Each row's own cell is read again here, for the same reason as in the title text
-                // column.
+                // Each row's own cell is read again here, for the same reason as in the bump map
+                // amount column.
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.MtlBasic.Reflection.Map.Amount = ConvertToInt(value);
                 grid[e.ColumnIndex, row.Index].Value = node.MtlBasic.Reflection.Map.Amount;
@@ -104,7 +103,7 @@ public sealed partial class GradationGrid : UserControl
         var grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
-        // This handler works on the detail source directly, with no extra target step.
+        // This handler writes the StrokeAnm setting itself, which has no Map.
         if (e.ColumnIndex == strokeAnimationOnColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
@@ -140,7 +139,7 @@ public sealed partial class GradationGrid : UserControl
         var grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
-        // Summary columns go through the summary key of each row.
+        // These columns write the material's Other settings.
         if (e.ColumnIndex == renderStrokesOnlyColumn.Index)
         {
             foreach (DataGridViewRow row in grid.SelectedRows)
@@ -164,8 +163,8 @@ public sealed partial class GradationGrid : UserControl
                 var node = (IMtlNode)GetRowItem(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
                 // The number is stored before it is checked. When the check against the stored
-                // value fails, the cell is replaced by a message built from what was stored, so
-                // the user sees that the material kept a different value.
+                // value fails, the cell is rewritten with the stored value, formatted, so the
+                // user sees that the material kept a different value.
                 node.MtlBasic.Other.StrokeScale = Convert.ToDouble(value);
                 if (!AreApproximatelyEqual(node.MtlBasic.Other.StrokeScale, Convert.ToDouble(value)))
                 {
@@ -179,7 +178,8 @@ public sealed partial class GradationGrid : UserControl
     {
         var grid = (GridView)sender;
         object value = grid[e.ColumnIndex, e.RowIndex].Value;
-        // Loading happens before either branch, once per click rather than once per row.
+        // Pending window messages are processed before either branch, once per edit rather
+        // than once per row.
         Application.DoEvents();
 
         if (e.ColumnIndex == viewportShadingColumn.Index)
@@ -188,9 +188,9 @@ public sealed partial class GradationGrid : UserControl
             {
                 var node = (IMtlNode)GetRowItem(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                // Writes the chosen blend mode, then refreshes the shading type column (not the
-                // edited column) from the material, since the type shown there follows from the
-                // choice.
+                // Writes the chosen shading type, then refreshes the texture switch column (not
+                // the edited column) from the material, since the switch shown there follows from
+                // the choice.
                 node.MtlBasic.NitrousViewport.Shading = (ShadingType)Convert.ToInt32(value);
                 grid[viewportTextureOnColumn.Index, row.Index].Value = node.MtlBasic.NitrousViewport.TexOn;
             }
@@ -211,8 +211,8 @@ public sealed partial class GradationGrid : UserControl
     }
 
     /// <summary>
-    /// Footer columns reach the material through the row handle rather than the row index used by
-    /// the other handlers.
+    /// The gradation offset columns write the material's Advanced settings rather than the
+    /// MtlBasic ones the handlers above write.
     /// </summary>
     private void ApplyGradationOffsetEdit(object sender, DataGridViewCellEventArgs e)
     {
@@ -251,8 +251,8 @@ public sealed partial class GradationGrid : UserControl
             {
                 var node = (IMtlNode)GetRowItem(grid, row);
                 value = grid[e.ColumnIndex, row.Index].Value;
-                // Same store-then-check order as the summary number column. A failed check puts
-                // the message built from the stored value into the cell.
+                // Same store-then-check order as the stroke scale column. A failed check puts
+                // the stored value, formatted, into the cell.
                 node.Advanced.GradationOffset.OutputOffset = Convert.ToDouble(value);
                 if (!AreApproximatelyEqual(node.Advanced.GradationOffset.OutputOffset, Convert.ToDouble(value)))
                 {

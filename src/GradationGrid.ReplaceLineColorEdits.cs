@@ -56,8 +56,8 @@ public sealed partial class GradationGrid : UserControl
 	private void ApplyGradientColors(GridView grid, int columnIndex, Func<IMtlNode, IEdgeColorSetting> selectSetting)
 	{
 		int colorIndex = ConstantProvider.GetInt(5);
-		// This walks gridRows instead of the selection. Cells for which CellNullCheck holds are
-		// skipped and do not advance colorIndex, so the gradient stays contiguous across the rows
+		// This walks gridRows instead of the selection. Read-only cells are skipped and do
+		// not advance colorIndex, so the gradient stays contiguous across the rows
 		// that get a colour.
 		foreach (DataGridViewRow row in gridRows)
 		{
@@ -65,7 +65,7 @@ public sealed partial class GradationGrid : UserControl
 			{
 				IEdgeColorSetting setting = selectSetting(GetRowMtlNode(grid, row));
 				// current keeps the index before the step is added. The row therefore takes the
-				// colour at the pre-step position, which starts at ConstantProvider.Get(5).
+				// colour at the pre-step position, which starts at ConstantProvider.GetInt(5).
 				int current = colorIndex;
 				colorIndex = current + ConstantProvider.GetInt(0);
 				// gradientColors must hold enough entries for every row that gets a colour.
@@ -97,8 +97,8 @@ public sealed partial class GradationGrid : UserControl
 		var grid = (GridView)sender;
 		object value = grid[e.ColumnIndex, e.RowIndex].Value;
 
-		// Each selector resolves the node's record key on every call. Setting instances are never
-		// cached between rows or between the write and the read-back.
+		// Each selector reads the setting from the node's LineFunc.ReplaceLineColor on every call.
+		// Setting instances are never cached between rows or between the write and the read-back.
 		Func<IMtlNode, IEdgeColorSetting> selectOutline = node => node.LineFunc.ReplaceLineColor.Outline;
 		Func<IMtlNode, IEdgeColorSetting> selectObject = node => node.LineFunc.ReplaceLineColor.Object;
 		Func<IMtlNode, IEdgeColorSetting> selectIntersection = node => node.LineFunc.ReplaceLineColor.Intersection;

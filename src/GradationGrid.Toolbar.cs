@@ -6,7 +6,7 @@ using System.Windows.Forms;
 public sealed partial class GradationGrid : UserControl
 {
     /// <summary>
-    /// Counts the secondary grid's rows by node state. Only the two matched states are counted, and
+    /// Counts the line grid's selected rows by node type. Only the two matched types are counted, and
     /// all others are ignored.
     /// </summary>
     internal void UpdateLineSelectionCounts()
@@ -123,7 +123,7 @@ public sealed partial class GradationGrid : UserControl
         }
 
         // The handlers and sheets are rebuilt only when the mode crosses into or out of the
-        // value-3 mode, not on a switch between two other modes.
+        // line set mode, not on a switch between two other modes.
         if ((comboBox.SelectedIndex == ConstantProvider.GetInt(3) && LastSelection != ConstantProvider.GetInt(3))
             || (comboBox.SelectedIndex != ConstantProvider.GetInt(3) && LastSelection == ConstantProvider.GetInt(3)))
         {
@@ -162,7 +162,7 @@ public sealed partial class GradationGrid : UserControl
         LastSelection = comboBox.SelectedIndex;
         ShowTabGroup(comboBox.SelectedIndex);
 
-        // The toolbar is enabled only outside the value-3 mode and only while the grid or chart
+        // The toolbar is enabled only outside the line set mode and only while the grid or chart
         // tab is shown.
         if (comboBox.SelectedIndex != ConstantProvider.GetInt(3)
             && (TabHost.SelectedTab == zoneColorTab || TabHost.SelectedTab == zoneListTab))
@@ -208,7 +208,7 @@ public sealed partial class GradationGrid : UserControl
 
     internal void SetPagingEnabled(bool enabled)
     {
-        // When idle, the status color is cleared and both paging buttons are forced off, whatever
+        // When disabled, the status color is cleared and both paging buttons are forced off, whatever
         // the offset.
         if (enabled)
         {

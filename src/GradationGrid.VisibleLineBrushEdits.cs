@@ -9,23 +9,22 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
   )
   {
     var grid = (GridView)sender;
-    // This reads the clicked cell's value once. The blend mode, visible, action, enabled and pick
-    // branches push this one value to every selected row. The other branches overwrite it with
-    // each row's own cell.
+    // This reads the edited cell's value once. The blend mode, map switch, map button, size map
+    // switch and size map button branches push this one value to every selected row. The other
+    // branches overwrite it with each row's own cell.
     var value = grid[args.ColumnIndex, args.RowIndex].Value;
-    // Each branch compares the clicked column with one column handle. Only the first match runs,
-    // so at most one setting is changed per click.
+    // Each branch compares the edited column with one column's index. Only the first match runs,
+    // so at most one setting is changed per edit.
     if (args.ColumnIndex == visibleLineBlendModeColumn.Index)
     {
       foreach (System.Windows.Forms.DataGridViewRow row in grid.SelectedRows)
       {
         var node = GetRowItem(grid, row);
-        // Rows whose node does not give this result are skipped. Only those that pass are cast to
+        // Rows whose node is not of the line set type are skipped. Only those that pass are cast to
         // ILinesetNode, so the casts below depend on this guard.
         if (node.NType == ConstantProvider.GetInt(31))
         {
-          // Every selected lineset gets the same blend mode, converted from the clicked cell's
-          // value.
+          // Every selected line set gets the same blend mode, converted from the edited cell's value.
           ((ILinesetNode)node).Lineset.VisibleLineBrushSetting.Blend.BMode = (Pencil4_Spreadsheet_IF.Data.BlendMode)Convert.ToInt32(value);
         }
       }
@@ -39,17 +38,16 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         {
           var lineset = (ILinesetNode)node;
           // This re-reads the value from the same column in this row, so each selected row keeps
-          // its own entry rather than taking the clicked cell's value.
+          // its own entry rather than taking the edited cell's value.
           value = grid[args.ColumnIndex, row.Index].Value;
-          // The value is written first and checked after, so an entry that fails the check is
-          // still applied. The only sign of the failure is the message written into the cell.
+          // The value is written first and checked after, so an entry the setter changes is still
+          // stored. The only sign of the change is the stored value written into the cell.
           lineset.Lineset.VisibleLineBrushSetting.Blend.Amount = Convert.ToDouble(value);
-          // The check runs against the same binding the value was just written to, so the
-          // message describes that setting's rule.
+          // The check reads back the same setting the value was just written to.
           if (!AreApproximatelyEqual(lineset.Lineset.VisibleLineBrushSetting.Blend.Amount, Convert.ToDouble(value)))
           {
-            // This replaces the cell's contents with the error text, so the user's typed entry
-            // is no longer shown in that cell.
+            // This replaces the cell's contents with the stored value, formatted, so the user's typed
+            // entry is no longer shown in that cell.
             grid[args.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.VisibleLineBrushSetting.Blend.Amount);
           }
         }
@@ -84,8 +82,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         var node = GetRowItem(grid, row);
         if (node.NType == ConstantProvider.GetInt(31))
         {
-          // The flag is converted from the clicked cell, so all selected rows take the same
-          // visibility.
+          // The flag is converted from the edited cell, so all selected rows take the same
+          // map switch state.
           ((ILinesetNode)node).Lineset.VisibleLineBrushSetting.Map.On = System.Convert.ToBoolean(value);
         }
       }
@@ -98,11 +96,11 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         if (node.NType == ConstantProvider.GetInt(31))
         {
           var lineset = (ILinesetNode)node;
-          // This re-reads the value per row, as in the name column, so a multi-row
+          // This re-reads the value per row, as in the blend amount column, so a multi-row
           // selection keeps each row's entry.
           value = grid[args.ColumnIndex, row.Index].Value;
-          // The value is applied before it is checked, and an invalid entry is reported
-          // only through the cell text.
+          // The value is applied before it is checked, and a changed entry shows only in the
+          // cell text.
           lineset.Lineset.VisibleLineBrushSetting.Map.Amount = Convert.ToDouble(value);
           if (!AreApproximatelyEqual(lineset.Lineset.VisibleLineBrushSetting.Map.Amount, Convert.ToDouble(value)))
           {
@@ -118,8 +116,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         var node = GetRowItem(grid, row);
         if (node.NType == ConstantProvider.GetInt(31))
         {
-          // The button value comes from the clicked cell and is passed to every selected
-          // row.
+          // The map button value comes from the edited cell and is passed to every selected row.
           ((ILinesetNode)node).Lineset.VisibleLineBrushSetting.Map.Text = Convert.ToString(value);
         }
       }
@@ -135,8 +132,8 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
           // Each row's own cell is the source, so rows with different entries get
           // different values.
           value = grid[args.ColumnIndex, row.Index].Value;
-          // The text is set on the binding itself rather than through a wrapper, and
-          // the check below uses the name wrapper of that same binding.
+          // The size is set on the brush setting itself, not on its Blend or Map, and the check
+          // below reads it back from the same setting.
           lineset.Lineset.VisibleLineBrushSetting.Size = Convert.ToDouble(value);
           if (!AreApproximatelyEqual(lineset.Lineset.VisibleLineBrushSetting.Size, Convert.ToDouble(value)))
           {
@@ -152,8 +149,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         var node = GetRowItem(grid, row);
         if (node.NType == ConstantProvider.GetInt(31))
         {
-          // This uses the same setter as the visible column but on the lock wrapper,
-          // with one flag for all selected rows.
+          // Like the map switch column, but on the size map, with one flag for all selected rows.
           ((ILinesetNode)node).Lineset.VisibleLineBrushSetting.SizeMap.On = System.Convert.ToBoolean(value);
         }
       }
@@ -166,11 +162,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         if (node.NType == ConstantProvider.GetInt(31))
         {
           var lineset = (ILinesetNode)node;
-          // This re-reads the value per row before writing it through the lock
-          // wrapper.
+          // This re-reads the value per row before writing it to the size map.
           value = grid[args.ColumnIndex, row.Index].Value;
-          // The value is written before the check, as in the other text columns,
-          // so a failing value stays applied.
+          // The value is written before the check, as in the other number columns, so a value the
+          // setter changes stays stored.
           lineset.Lineset.VisibleLineBrushSetting.SizeMap.Amount = Convert.ToDouble(value);
           if (!AreApproximatelyEqual(lineset.Lineset.VisibleLineBrushSetting.SizeMap.Amount, Convert.ToDouble(value)))
           {
@@ -186,8 +181,7 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         var node = GetRowItem(grid, row);
         if (node.NType == ConstantProvider.GetInt(31))
         {
-          // The clicked cell's button value goes to the lock wrapper of each
-          // selected row.
+          // The edited cell's button value goes to the size map of each selected row.
           ((ILinesetNode)node).Lineset.VisibleLineBrushSetting.SizeMap.Text = Convert.ToString(value);
         }
       }
@@ -200,11 +194,11 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         if (node.NType == ConstantProvider.GetInt(31))
         {
           var lineset = (ILinesetNode)node;
-          // Each row supplies its own value for the caption.
+          // Each row supplies its own value for the stretch.
           value = grid[args.ColumnIndex, row.Index].Value;
           lineset.Lineset.VisibleLineBrushSetting.Stretch = Convert.ToDouble(value);
-          // The caption is validated after it is set, and a failure only
-          // rewrites the cell with the message.
+          // The stretch is checked after it is set, and a mismatch only rewrites the cell with the
+          // stored value.
           if (!AreApproximatelyEqual(lineset.Lineset.VisibleLineBrushSetting.Stretch, Convert.ToDouble(value)))
           {
             grid[args.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.VisibleLineBrushSetting.Stretch);
@@ -220,11 +214,10 @@ public sealed partial class GradationGrid : System.Windows.Forms.UserControl
         if (node.NType == ConstantProvider.GetInt(31))
         {
           var lineset = (ILinesetNode)node;
-          // Each row supplies its own value for the tooltip.
+          // Each row supplies its own value for the angle.
           value = grid[args.ColumnIndex, row.Index].Value;
           lineset.Lineset.VisibleLineBrushSetting.Angle = Convert.ToDouble(value);
-          // The tooltip is validated after it is set, and a failure rewrites
-          // only this row's cell.
+          // The angle is checked after it is set, and a mismatch rewrites only this row's cell.
           if (!AreApproximatelyEqual(lineset.Lineset.VisibleLineBrushSetting.Angle, Convert.ToDouble(value)))
           {
             grid[args.ColumnIndex, row.Index].Value = FormatDouble(lineset.Lineset.VisibleLineBrushSetting.Angle);
