@@ -31,8 +31,8 @@ public sealed partial class GradationGrid : UserControl
             foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 var node = (IMtlNode)GetRowItem(grid, row);
-                // Text columns reread each row's own cell, so every row keeps the text it holds
-                // rather than the edited row's text.
+                // Number columns reread each row's own cell, so every row keeps the number it
+                // holds rather than the edited row's number.
                 value = grid[e.ColumnIndex, row.Index].Value;
                 node.MtlBasic.Bump.Map.Amount = ConvertToInt(value);
                 // The stored value is written back because the parser and the material may change

@@ -127,8 +127,9 @@ public sealed partial class GradationGrid : UserControl
         if ((comboBox.SelectedIndex == ConstantProvider.GetInt(3) && LastSelection != ConstantProvider.GetInt(3))
             || (comboBox.SelectedIndex != ConstantProvider.GetInt(3) && LastSelection == ConstantProvider.GetInt(3)))
         {
-            // The selection handler is detached before the binder reset and reattached after it,
-            // so the reset does not raise OnLabelColorIndexChanged partway through.
+            // The selection handler is detached before Document is reset to its first entry and
+            // reattached after it, so the reset does not raise OnLabelColorIndexChanged partway
+            // through.
             Document.SelectedIndexChanged -= new EventHandler(OnLabelColorIndexChanged);
             Document.SelectedIndex = 0;
             Document.SelectedIndexChanged += new EventHandler(OnLabelColorIndexChanged);
@@ -264,8 +265,8 @@ public sealed partial class GradationGrid : UserControl
         gridView.GetNodes().Clear();
         gridView.IsSelecting = false;
 
-        // The same detach and reattach pair as on a mode change brackets the document rebuild, so
-        // the style updates and binder reset raise no selection events.
+        // The same detach and reattach pair as on a mode change brackets Document's rebuild, so
+        // clearing, refilling and resetting it raise no selection events.
         Document.SelectedIndexChanged -= new EventHandler(OnLabelColorIndexChanged);
         Document.Items.Clear();
         Document.ResetText();
