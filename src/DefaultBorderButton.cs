@@ -21,22 +21,12 @@ internal sealed class DefaultBorderButton : Button
 		// The focus border is drawn after the base paint so it sits on top of the standard face.
 		if (this.Focused)
 		{
-			int x = 1;
-			int y = 1;
 			// A 2-pixel pen is centred on the rectangle's edges. Insetting by 1 and shrinking by 3
 			// keeps the stroke inside the client area.
-			Rectangle rectangle = new Rectangle(x, y, this.ClientSize.Width - 3, this.ClientSize.Height - 3);
-			Pen pen = new Pen(Color.FromArgb(255, 125, 162, 206), 2f);
-			try
+			Rectangle rectangle = new Rectangle(1, 1, this.ClientSize.Width - 3, this.ClientSize.Height - 3);
+			using (Pen pen = new Pen(Color.FromArgb(255, 125, 162, 206), 2f))
 			{
 				e.Graphics.DrawRectangle(pen, rectangle);
-			}
-			finally
-			{
-				if (pen != null)
-				{
-					pen.Dispose();
-				}
 			}
 		}
 	}

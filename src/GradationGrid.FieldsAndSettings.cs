@@ -574,7 +574,7 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private void WriteSetting(string section, string key, string value)
     {
-        GradationGrid.IniFileNative.WritePrivateProfileString(section, key, value, settingsFilePath);
+        IniFileNative.WritePrivateProfileString(section, key, value, settingsFilePath);
     }
 
     /// <summary>
@@ -589,7 +589,7 @@ public sealed partial class GradationGrid : UserControl
         // The capacity set here must match the size argument on the next line. Change both
         // together.
         StringBuilder result = new StringBuilder(ConstantProvider.GetInt(32));
-        GradationGrid.IniFileNative.GetPrivateProfileString(section, key, defaultValue, result, ConstantProvider.GetInt(32), settingsFilePath);
+        IniFileNative.GetPrivateProfileString(section, key, defaultValue, result, ConstantProvider.GetInt(32), settingsFilePath);
         // Returns the buffer's contents as they stand after the read. An empty result is a valid
         // answer, and callers cannot tell it apart from a stored empty value.
         return result.ToString();
@@ -629,7 +629,7 @@ public sealed partial class GradationGrid : UserControl
     /// </summary>
     private string GetThemeSuffix()
     {
-        if (((int)GlobalInterface.Instance.ColorManager.AppFrameColorTheme) == 0)
+        if ((int)GlobalInterface.Instance.ColorManager.AppFrameColorTheme == 0)
         {
             return EncodedStringTable.GetString(9014);
         }

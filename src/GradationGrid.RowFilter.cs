@@ -49,11 +49,10 @@ public sealed partial class GradationGrid : UserControl
         IEnumerator<ItemBase> items = node.GetNodes().GetEnumerator();
         try
         {
-            // Every direct child is made visible before NodeProcessor runs on it, so the processor
-            // starts from a shown row and can hide it again.
+            // Every direct child is made visible, then its own children, down the whole subtree.
             while (items.MoveNext())
             {
-                PageNode child = (PageNode)(object)items.Current;
+                PageNode child = (PageNode)items.Current;
                 child.Visible = true;
                 ShowChildRows(child);
             }
@@ -75,7 +74,7 @@ public sealed partial class GradationGrid : UserControl
         {
             while (items.MoveNext())
             {
-                PageNode child = (PageNode)(object)items.Current;
+                PageNode child = (PageNode)items.Current;
                 child.Visible = true;
                 ShowChildRows(child);
             }

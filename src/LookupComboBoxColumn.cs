@@ -8,7 +8,6 @@ internal sealed class LookupComboBoxColumn : DataGridViewComboBoxColumn
 	/// </summary>
 	public LookupComboBoxColumn()
 	{
-		LookupComboBoxCell item = new LookupComboBoxCell();
-		base.CellTemplate = item;
+		base.CellTemplate = new LookupComboBoxCell();
 	}
 }
