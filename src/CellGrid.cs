@@ -408,7 +408,7 @@ internal sealed class CellGrid
 	}
 
 	/// <summary>
-	/// When scaled is false, the input value is ignored and delta is returned unchanged.
+	/// When scaled is false, position is ignored and delta is returned unchanged.
 	/// </summary>
 	public double ScaleValue(double position, bool scaled, int delta, int pivot, int span)
 	{
@@ -420,10 +420,10 @@ internal sealed class CellGrid
 	}
 
 	/// <summary>
-	/// Spreads the marked stops evenly over a span that starts at start and is width wide. The span is
-	/// first clamped to the keys of the first and last stops, and then, with the add modifier held
-	/// (as MoveMarkedStops clamps a move), to the neighbours just outside the marked block;
-	/// without it the order passes push those neighbours along.
+	/// Spreads the marked stops evenly over the span of width from start. The span is first clamped
+	/// to the keys of the first and last stops, and then, with the add modifier held (as
+	/// MoveMarkedStops clamps a move), to the neighbours just outside the marked block; without it
+	/// the order passes push those neighbours along.
 	/// </summary>
 	public void SpreadMarkedStops(int width, int start, int count)
 	{
@@ -470,7 +470,7 @@ internal sealed class CellGrid
 			}
 		}
 		int num4 = ConstantProvider.GetInt(5);
-		// Nothing is spread when the count count is too small to give a step; this also avoids
+		// Nothing is spread when count is too small to give a step; this also avoids
 		// dividing by zero just below.
 		if (num <= ConstantProvider.GetInt(0))
 		{

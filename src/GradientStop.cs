@@ -92,7 +92,7 @@ internal sealed class GradientStop
 
 	public GradientStop(Color color, double position, int top, int width, int height, int scale, int offset, IZone zone, bool isStart)
 	{
-		// This must run before Ordinal is computed, because it replaces the default hit margin and
+		// This must run before HitRadius is computed, because it replaces the default hit margin and
 		// top offset with DPI-scaled values.
 		UpdateDpiMetrics();
 		this.color = color;
@@ -109,7 +109,7 @@ internal sealed class GradientStop
 		this.isStart = isStart;
 		this.scale = scale;
 		this.offset = offset;
-		// Ordinal is half the marker width plus the DPI-scaled hit margin, so it follows from
+		// HitRadius is half the marker width plus the DPI-scaled hit margin, so it follows from
 		// UpdateDpiMetrics having run first.
 		HitRadius = bounds.Width / 2 + hitMargin;
 	}

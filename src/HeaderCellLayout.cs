@@ -45,7 +45,7 @@ internal sealed class HeaderCellLayout
 		}
 		rightToLeft = comboBox.RightToLeft;
 		// Right to left, each area is mirrored about the cell's width: its X becomes the width minus
-		// its right edge (RectSetWidth sets X, see the proxy), and its width is kept.
+		// its right edge, and its width is kept.
 		if ((int)rightToLeft == ConstantProvider.GetInt(0))
 		{
 			textBounds.X = clientBounds.Width - textBounds.Right;

@@ -87,8 +87,8 @@ internal sealed class ImageCell : CellBase {
             Style.Padding = new System.Windows.Forms.Padding(padding.Left + num * indentWidth + imageWidth, padding.Top + imageHeight / ConstantProvider.GetInt(7), padding.Right, padding.Bottom + imageHeight / ConstantProvider.GetInt(7));
             imageOffsetY = ConstantProvider.GetInt(7);
         }
-        // contentStart is the content start: the depth times the indent step, plus the image width and the
-        // gap indentMargin.
+        // contentStart, where the content starts: the depth times glyphWidth, plus the image width and
+        // the gap indentMargin.
         contentStart = (num - ConstantProvider.GetInt(0)) * glyphWidth + imageWidth + indentMargin;
         // The left padding is reduced by the current glyphWidth before glyphWidth is overwritten, so these two
         // statements must stay in this order.
@@ -170,7 +170,7 @@ internal sealed class ImageCell : CellBase {
                 }
             }
         }
-        // area is one indent column wide (dpi), starting after the cell's base offset; connectors
+        // area is one indent column wide (indentWidth), starting after the cell's base offset; connectors
         // and the glyph are placed relative to it.
         System.Drawing.Rectangle area = new System.Drawing.Rectangle(cellBounds.X + GlyphMargin, cellBounds.Y, indentWidth, cellBounds.Height - ConstantProvider.GetInt(0));
         if (IsHovered) {
@@ -179,7 +179,7 @@ internal sealed class ImageCell : CellBase {
             System.Drawing.Rectangle highlight = new System.Drawing.Rectangle(content.X + cellBounds.X, cellBounds.Y + ConstantProvider.GetInt(0), content.Width + ConstantProvider.GetInt(7), content.Height + lineOffset);
             graphics.DrawRectangle(SystemPens.Highlight, highlight);
         }
-        // A negative Alignment draws no insertion marker. The values tested below choose a line at
+        // A negative InsertionMarker draws no marker. The values tested below choose a line at
         // the top, a line at the bottom, a filled block with text, or a further top line.
         if (InsertionMarker >= ConstantProvider.GetInt(0)) {
             System.Drawing.Pen pen = new Pen(Color.FromArgb(ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(32), ConstantProvider.GetInt(5)), ConstantProvider.GetFloat(9));
@@ -372,7 +372,6 @@ internal sealed class ImageCell : CellBase {
             } else {
                 location = new System.Drawing.Point(area.X + glyphWidth, cellBounds.Height / ConstantProvider.GetInt(7) - imageHeight / ConstantProvider.GetInt(7) + cellBounds.Y + imageOffsetY);
             }
-            // ImageLeft takes the image's x position, not an index.
             ImageLeft = location.X;
             // The clip is set inside a saved container and restored afterwards, so the image
             // cannot spill over neighbouring cells and the clip does not leak into later painting.

@@ -61,7 +61,7 @@ internal sealed class PageNode : ItemBase
 	}
 
 	/// <summary>
-	/// The child list is created on first use, so asking for it always gives a non-null renderer.
+	/// The child list is created on first use, so asking for it always gives a non-null list.
 	/// </summary>
 	public PageRenderer GetNodes()
 	{

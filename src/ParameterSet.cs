@@ -77,7 +77,7 @@ internal sealed class ParameterSet : IUnitConverter
     }
 
     /// <summary>
-    /// Returns 0 and sets IsMetric false when the host rejects the text, so 0 alone does not
+    /// Returns 0 and sets IsValid false when the host rejects the text, so 0 alone does not
     /// signal failure.
     /// </summary>
     public float ParseValue( string text )

@@ -135,9 +135,9 @@ internal class ControlBase : Collection<ItemBase>
 }
 
 /// <summary>
-/// The tree cell. dpi is the indent per level, indentMargin the indent margin, glyphWidth the glyph width, contentStart the
-/// content start, isSited whether the cell is sited, unsitedPadding its padding before siting, imageWidth and imageHeight the
-/// image size and imageOffsetY the image's vertical offset.
+/// The tree cell: indentWidth is the indent per level, contentStart where the content starts,
+/// unsitedPadding the padding before the cell is sited, and imageOffsetY the image's vertical
+/// offset.
 /// </summary>
 internal class CellBase : DataGridViewTextBoxCell
 {
