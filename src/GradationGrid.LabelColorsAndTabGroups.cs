@@ -37,8 +37,8 @@ public sealed partial class
           ResourceLookup.GetText(
             EncodedStringTable.GetString(891)));
 
-        // Column index 3 takes the grid's gradation colours; every other column, including -1 when
-        // nothing is selected, takes the palette colours.
+        // Column index 3 takes the line sets' label colours; every other column, including -1 when
+        // nothing is selected, takes the materials' label colours.
         List<Color> colors =
           columnIndex == 3 ?
             GetLineManager().GetLabelList() :
