@@ -142,17 +142,13 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             var sb = new StringBuilder();
 
-            bool flag = On;
-            sb.Append(flag.ToString());
+            sb.Append(On.ToString());
             sb.Append(EncodedStringTable.GetString(9326));
-            double num = Start;
-            sb.Append(num.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(Start.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sb.Append(EncodedStringTable.GetString(9326));
-            num = End;
-            sb.Append(num.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(End.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sb.Append(EncodedStringTable.GetString(9326));
-            bool flag2 = RenderObject;
-            sb.Append(flag2.ToString());
+            sb.Append(RenderObject.ToString());
             sb.Append(EncodedStringTable.GetString(9326));
             sb.Append(Object.ToString());
 

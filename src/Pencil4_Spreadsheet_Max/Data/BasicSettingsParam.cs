@@ -111,31 +111,23 @@ namespace Pencil4_Spreadsheet_Max.Data
 
             sb.Append(LineSize.ToString());
             sb.Append(',');
-            bool tmpBool = AnimationOn;
-            sb.Append(tmpBool.ToString());
+            sb.Append(AnimationOn.ToString());
             sb.Append(',');
-            int tmpInt = Interval;
-            sb.Append(tmpInt.ToString());
+            sb.Append(Interval.ToString());
             sb.Append(',');
-            tmpBool = ApplyInMotionOnly;
-            sb.Append(tmpBool.ToString());
+            sb.Append(ApplyInMotionOnly.ToString());
             sb.Append(',');
-            tmpBool = OutputRenderElements;
-            sb.Append(tmpBool.ToString());
+            sb.Append(OutputRenderElements.ToString());
             sb.Append(',');
-            tmpInt = OverSampling;
-            sb.Append(tmpInt.ToString());
+            sb.Append(OverSampling.ToString());
             sb.Append(',');
-            double tmpDouble = Antialiasing;
             // Uses the invariant culture, so the decimal separator is a point in every system
             // locale.
-            sb.Append(tmpDouble.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(Antialiasing.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sb.Append(',');
-            tmpDouble = OffscreenDistance;
-            sb.Append(tmpDouble.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(OffscreenDistance.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sb.Append(',');
-            tmpInt = RandomSeed;
-            sb.Append(tmpInt.ToString());
+            sb.Append(RandomSeed.ToString());
 
             return sb.ToString();
         }

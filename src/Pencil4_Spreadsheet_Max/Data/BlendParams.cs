@@ -95,8 +95,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             sb.Append(',');
             // Amount is formatted with the invariant culture, so no locale's decimal comma adds
             // an extra CSV field.
-            double temp = Amount;
-            sb.Append(temp.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            sb.Append(Amount.ToString(System.Globalization.CultureInfo.InvariantCulture));
             sb.Append(',');
             sb.Append(BMode.ToString());
             return sb.ToString();

@@ -62,8 +62,7 @@ public class BumpParams : IBumpSetting
         stringBuilder.Append(EncodedStringTable.GetString(10003));
         stringBuilder.Append(((IntMapParams)Map).ToCSVString());
         stringBuilder.Append(EncodedStringTable.GetString(10124));
-        bool x = DisableForHighlight;
-        stringBuilder.Append(x.ToString());
+        stringBuilder.Append(DisableForHighlight.ToString());
         return stringBuilder.ToString();
     }
 }

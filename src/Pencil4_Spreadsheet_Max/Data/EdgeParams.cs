@@ -39,12 +39,12 @@ namespace Pencil4_Spreadsheet_Max.Data
             }
         }
 
-        public EdgeParams(SafeIRefTarget _safeRefTarget, int _blockID, short _onID, short _indvidualID, short _brushID)
+        public EdgeParams(SafeIRefTarget _safeRefTarget, int _blockID, short _onID, short _individualID, short _brushID)
         {
             this._safeRefTarget = _safeRefTarget;
             this._blockID = _blockID;
             this._onID = _onID;
-            _individualID = _indvidualID;
+            this._individualID = _individualID;
             this._brushID = _brushID;
             // On and Individual both read the block of the target passed in, not of the brush.
             _paramBlock = new ParamBlock(_safeRefTarget);
@@ -86,11 +86,9 @@ namespace Pencil4_Spreadsheet_Max.Data
             var sb = new StringBuilder();
 
             // The row holds two fields, On then Individual.
-            bool flag = On;
-            sb.Append(flag.ToString());
+            sb.Append(On.ToString());
             sb.Append(EncodedStringTable.GetString(9306));
-            bool flag2 = Individual;
-            sb.Append(flag2.ToString());
+            sb.Append(Individual.ToString());
 
             return sb.ToString();
         }

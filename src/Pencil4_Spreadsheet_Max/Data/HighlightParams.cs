@@ -198,37 +198,27 @@ public class HighlightParams : IHighlightSetting
         stringBuilder.Append(EncodedStringTable.GetString(10109));
         stringBuilder.Append(((DblMapParams)Map).ToCSVString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
-        int num = SpecularLevel;
         // int.ToString() and bool.ToString() use the current culture's formatting, or
         // "True"/"False" for bools.
-        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(SpecularLevel.ToString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
-        num = Glossiness;
-        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(Glossiness.ToString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
-        num = Anisolrpic;
-        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(Anisolrpic.ToString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
-        num = Orientation;
-        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(Orientation.ToString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
-        num = Sharpness;
-        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(Sharpness.ToString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
-        num = Squash;
-        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(Squash.ToString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
-        num = DiffractionEffect;
-        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(DiffractionEffect.ToString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
-        num = Range;
-        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(Range.ToString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
-        bool x = ApplyMapChToNomal;
-        stringBuilder.Append(x.ToString());
+        stringBuilder.Append(ApplyMapChToNomal.ToString());
         stringBuilder.Append(EncodedStringTable.GetString(10109));
-        num = Channel;
-        stringBuilder.Append(num.ToString());
+        stringBuilder.Append(Channel.ToString());
         return stringBuilder.ToString();
     }
 }

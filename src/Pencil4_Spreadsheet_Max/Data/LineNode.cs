@@ -105,8 +105,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 sb.Append(CSV_INDENT_WORD);
             }
-            int kind = NType;
-            sb.Append(kind.ToString(EncodedStringTable.GetString(9245)));
+            sb.Append(NType.ToString(EncodedStringTable.GetString(9245)));
             sb.Append(Name);
             sb.Append(EncodedStringTable.GetString(9414));
             sb.Append(EncodedStringTable.GetString(9414));

@@ -44,11 +44,9 @@ namespace Pencil4_Spreadsheet_Max.Data
         {
             StringBuilder sb = new StringBuilder();
 
-            bool tmpBool = On;
-            sb.Append(tmpBool.ToString());
+            sb.Append(On.ToString());
             sb.Append(',');
-            int tmpInt = ID;
-            sb.Append(tmpInt.ToString());
+            sb.Append(ID.ToString());
 
             return sb.ToString();
         }

@@ -288,11 +288,9 @@ public class MtlNode : PencilNode, IMtlNode, INode
         {
             stringBuilder.Append(EncodedStringTable.GetString(9277));
         }
-        int num = No;
-        stringBuilder.Append(num.ToString(EncodedStringTable.GetString(9410)));
+        stringBuilder.Append(No.ToString(EncodedStringTable.GetString(9410)));
         stringBuilder.Append(EncodedStringTable.GetString(8832));
-        bool x = IsWarning;
-        stringBuilder.Append(x.ToString());
+        stringBuilder.Append(IsWarning.ToString());
         stringBuilder.Append(EncodedStringTable.GetString(8846));
         stringBuilder.Append(Name);
         stringBuilder.Append(EncodedStringTable.GetString(8846));

@@ -73,9 +73,8 @@ public class ZoneListParams : IZoneListSetting
     {
         System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
         stringBuilder.Append(EncodedStringTable.GetString(10067));
-        double shading = Shading;
         // The invariant culture keeps the decimal mark the same on every machine.
-        stringBuilder.Append(shading.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        stringBuilder.Append(Shading.ToString(System.Globalization.CultureInfo.InvariantCulture));
         // Every zone is written after its own separator, so zero zones leave only the shading
         // value.
         foreach (ZoneParams zone in ZoneList)
