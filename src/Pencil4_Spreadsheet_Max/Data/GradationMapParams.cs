@@ -13,7 +13,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 		private	ParamBlock	paramBlock;
 
 		// Public Properties
-		public	bool									On					{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(68) ) !=0?true:false; }
+		public	bool									On					{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(68) ) != 0; }
 																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(68), value ); } }
 
 

@@ -15,7 +15,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 		private	ParamBlock	paramBlock;
 
 		// Public Properties
-		public	bool									On					{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(64) ) !=0?true:false; }
+		public	bool									On					{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(64) ) != 0; }
 																			  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(64), value ); } }
 		/// <summary>
 		/// Influence and Rotate are stored as floats and returned widened to double.

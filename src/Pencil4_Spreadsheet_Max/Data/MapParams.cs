@@ -84,11 +84,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 
         public bool HasTexmap()
         {
-            if (paramBlock.GetTexmap(pbID, texmapPID) != null)
-            {
-                return true;
-            }
-            return false;
+            return paramBlock.GetTexmap(pbID, texmapPID) != null;
         }
 
         public bool SetTexmap(IMapSetting map)

@@ -21,9 +21,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 			get{ return paramBlock.GetDouble( 0, (short)ConstantProvider.GetInt(65) ); } 
 			set{ paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(65), value ); } 
 		}
-		public	bool								RenderStrokesOnly		{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(66) ) != 0 ? true : false; }
+		public	bool								RenderStrokesOnly		{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(66) ) != 0; }
 																			  set{ paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(66), value ); } }
-		public	bool								RemoveHiddenSurface		{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(68) ) != 0 ? true : false; }
+		public	bool								RemoveHiddenSurface		{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(68) ) != 0; }
 																			  set{ paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(68), value ); } }
 
 

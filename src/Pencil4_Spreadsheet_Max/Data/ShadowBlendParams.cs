@@ -15,7 +15,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 		private	ParamBlock	paramBlock;
 
 		// Public Properties
-		public	bool								On		{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(3) ) !=0?true:false; }
+		public	bool								On		{ get{ return this.paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(3) ) != 0; }
 																	  set{ this.paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(3), value ); } }
 		public	IBlendSetting						Blend	{ get; set; }
 		public	IAmountMapSetting						Map		{ get; set; }

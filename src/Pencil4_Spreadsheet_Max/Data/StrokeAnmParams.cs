@@ -16,10 +16,10 @@ namespace Pencil4_Spreadsheet_Max.Data
 		private	ParamBlock		paramBlock;
 
 		// Public Properties
-		public	bool								On					{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(58) ) != 0 ? true : false; }
+		public	bool								On					{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(58) ) != 0; }
 																		  set{ paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(58), value ); } }
 		public	int									Intervals			{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(60) ); } set{ paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(60), value ); } }
-		public	bool								ApplyInMotionOnly	{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(59) ) != 0 ? true : false; }
+		public	bool								ApplyInMotionOnly	{ get{ return paramBlock.GetInt( 0, (short)ConstantProvider.GetInt(59) ) != 0; }
 																		  set{ paramBlock.SetValue( 0, (short)ConstantProvider.GetInt(59), value ); } }
 
 
