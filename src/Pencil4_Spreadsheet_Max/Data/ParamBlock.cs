@@ -38,19 +38,13 @@ namespace Pencil4_Spreadsheet_Max.Data
                 // is raised.
                 if (refTarget == null || _paramBlockID == -1) { return; }
 
-                if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                pb = refTarget.GetParamBlock(_paramBlockID);
                 if (_paramID == -1) { return; }
                 if (pb == null) { return; }
 
                 // Booleans are stored as integers in the parameter block: true is written as 1 and
                 // false as 0, always at time 0 and index 0.
-                int setData = 0;
-                if (_value == false) { setData = 1; }
-                switch (setData)
-                {
-                    case 0: pb.SetValue(_paramID, 0, 1, 0); break;
-                    case 1: pb.SetValue(_paramID, 0, 0, 0); break;
-                }
+                pb.SetValue(_paramID, 0, _value ? 1 : 0, 0);
             }
             catch (Exception e)
             {
@@ -73,7 +67,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (refTarget == null || _paramBlockID == -1) { return; }
 
-                if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                pb = refTarget.GetParamBlock(_paramBlockID);
                 if (_paramID == -1) { return; }
                 if (pb == null) { return; }
                 // The count must be set before the loop, because writing at an index past the
@@ -82,13 +76,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 
                 for (int i = 0; i < _valueList.Count; i++)
                 {
-                    int setData = 0;
-                    if (_valueList[i] == false) { setData = 1; }
-                    switch (setData)
-                    {
-                        case 0: pb.SetValue(_paramID, 0, 1, i); break;
-                        case 1: pb.SetValue(_paramID, 0, 0, i); break;
-                    }
+                    pb.SetValue(_paramID, 0, _valueList[i] ? 1 : 0, i);
                 }
             }
             catch (Exception e)
@@ -112,7 +100,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (refTarget == null || _paramBlockID == -1) { return; }
 
                 if (_paramID == -1) { return; }
-                if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                pb = refTarget.GetParamBlock(_paramBlockID);
 
                 // Skips the write, and the clamp, when the stored value already equals the
                 // requested one, so an unchanged cell causes no write to the block.
@@ -152,7 +140,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (refTarget == null || _paramBlockID == -1) { return; }
 
                 if (_paramID == -1) { return; }
-                if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                pb = refTarget.GetParamBlock(_paramBlockID);
 
                 // The comparison is between the stored float and the incoming double, so a value
                 // that rounds to the stored float still counts as different and is written again.
@@ -187,7 +175,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (refTarget == null || _paramBlockID == -1) { return; }
 
-                if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                pb = refTarget.GetParamBlock(_paramBlockID);
                 if (_paramID == -1) { return; }
 
                 if (pb != null) { pb.SetValue(_paramID, 0, _value, 0); }
@@ -207,7 +195,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (refTarget == null || _paramBlockID == -1) { return; }
 
-                if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                pb = refTarget.GetParamBlock(_paramBlockID);
                 if (_paramID == -1) { return; }
 
                 if (pb != null) { pb.SetValue(_paramID, 0, _value, 0); }
@@ -227,7 +215,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (refTarget == null || _paramBlockID == -1) { return; }
 
-                if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                pb = refTarget.GetParamBlock(_paramBlockID);
                 if (_paramID == -1) { return; }
 
                 if (pb != null) { pb.SetValue(_paramID, 0, _value, 0); }
@@ -247,7 +235,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (refTarget == null || _paramBlockID == -1) { return; }
 
-                if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                pb = refTarget.GetParamBlock(_paramBlockID);
                 if (_paramID == -1) { return; }
 
                 if (pb != null) { pb.SetValue(_paramID, 0, _value, 0); }
@@ -267,7 +255,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (refTarget == null || _paramBlockID == -1) { return; }
 
-                if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                pb = refTarget.GetParamBlock(_paramBlockID);
                 if (_paramID == -1) { return; }
 
                 if (pb != null) { pb.SetValue(_paramID, 0, _value, 0); }
@@ -291,7 +279,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (refTarget == null || _paramBlockID == -1) { return; }
 
-                if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                pb = refTarget.GetParamBlock(_paramBlockID);
                 if (_paramID == -1) { return; }
                 if (pb == null) { return; }
                 pb.SetCount(_paramID, _valueList.Count);
@@ -319,7 +307,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (refTarget != null && _paramBlockID != -1)
                 {
-                    if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                    pb = refTarget.GetParamBlock(_paramBlockID);
                     if (_paramID == -1) { return data; }
                     if (pb == null) { return data; }
 
@@ -355,7 +343,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (refTarget != null && _paramBlockID != -1)
                 {
-                    if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                    pb = refTarget.GetParamBlock(_paramBlockID);
                     if (_paramID == -1) { return result; }
                     if (pb == null) { return result; }
 
@@ -395,7 +383,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (refTarget != null && _paramBlockID != -1)
                 {
                     if (_paramID == -1) { return result; }
-                    if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                    pb = refTarget.GetParamBlock(_paramBlockID);
                     if (pb == null) { return result; }
 
                     result = pb.GetInt(_paramID, 0, 0);
@@ -418,7 +406,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (refTarget != null && _paramBlockID != -1)
                 {
                     if (_paramID == -1) { return result; }
-                    if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                    pb = refTarget.GetParamBlock(_paramBlockID);
                     if (pb == null) { return result; }
 
                     // The stored value is a float widened to double, so the result may show extra
@@ -443,7 +431,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (refTarget != null && _paramBlockID != -1)
                 {
                     if (_paramID == -1) { return result; }
-                    if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                    pb = refTarget.GetParamBlock(_paramBlockID);
                     if (pb == null) { return result; }
 
                     result = pb.GetStr(_paramID, 0, 0);
@@ -466,7 +454,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (refTarget != null && _paramBlockID != -1)
                 {
                     if (_paramID == -1) { return result; }
-                    if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                    pb = refTarget.GetParamBlock(_paramBlockID);
                     if (pb == null) { return result; }
 
                     result = pb.GetMtl(_paramID, 0, 0);
@@ -493,7 +481,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (refTarget != null && _paramBlockID != -1)
                 {
                     if (_paramID == -1) { return result; }
-                    if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                    pb = refTarget.GetParamBlock(_paramBlockID);
                     if (pb == null) { return result; }
 
                     result = pb.GetColor(_paramID, 0, 0);
@@ -516,7 +504,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (refTarget != null && _paramBlockID != -1)
                 {
                     if (_paramID == -1) { return result; }
-                    if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                    pb = refTarget.GetParamBlock(_paramBlockID);
                     if (pb == null) { return result; }
 
                     result = pb.GetTexmap(_paramID, 0, 0);
@@ -539,7 +527,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (refTarget != null && _paramBlockID != -1)
                 {
                     if (_paramID == -1) { return result; }
-                    if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                    pb = refTarget.GetParamBlock(_paramBlockID);
                     if (pb == null) { return result; }
 
                     result = pb.GetINode(_paramID, 0, 0);
@@ -566,7 +554,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 if (refTarget != null && _paramBlockID != -1)
                 {
                     if (_paramID == -1) { return result; }
-                    if (pb == null) { pb = refTarget.GetParamBlock(_paramBlockID); }
+                    pb = refTarget.GetParamBlock(_paramBlockID);
                     if (pb == null) { return result; }
 
                     for (int i = 0; i < pb.Count(_paramID); i++)
