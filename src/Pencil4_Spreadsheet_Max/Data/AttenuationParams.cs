@@ -104,12 +104,12 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (_isSize)
                 {
-                    this._rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(63));
+                    _rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(63));
                     _onID = (short)ConstantProvider.GetInt(5);
                 }
                 else
                 {
-                    this._rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(48));
+                    _rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(48));
                     _onID = (short)ConstantProvider.GetInt(31);
                 }
             }
@@ -117,18 +117,18 @@ namespace Pencil4_Spreadsheet_Max.Data
             {
                 if (_isSize)
                 {
-                    this._rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(70));
+                    _rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(70));
                     _onID = (short)ConstantProvider.GetInt(5);
                 }
                 else
                 {
-                    this._rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(71));
+                    _rangeTarget = _safeRefTarget.GetSafeRefTarget(ConstantProvider.GetInt(71));
                     _onID = (short)ConstantProvider.GetInt(31);
                 }
             }
 
             // This must follow the branch above, because it wraps the sub-target chosen there.
-            _rangeParamBlock = new ParamBlock(this._rangeTarget);
+            _rangeParamBlock = new ParamBlock(_rangeTarget);
             _endID = (short)ConstantProvider.GetInt(0);
             _renderObjectID = (short)ConstantProvider.GetInt(7);
             _startID = (short)ConstantProvider.GetInt(5);

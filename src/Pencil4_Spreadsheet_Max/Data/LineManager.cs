@@ -56,7 +56,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 		private HashSet<IMtl> sceneMaterials = new HashSet<IMtl>();
 
 		/// <summary>
-		/// Any read or parse failure returns null instead of throwing. NodeUpdater runs only on a
+		/// Any read or parse failure returns null instead of throwing. The parent links are set only on a
 		/// successfully loaded tree.
 		/// </summary>
 		public static LineManager LoadXML(string _filePath)
@@ -73,8 +73,7 @@ namespace Pencil4_Spreadsheet_Max.Data
 				XmlSerializer xmlSerializer = new XmlSerializer(typeof(LineManager), extraTypes);
 				using (FileStream fileStream = new FileStream(_filePath, FileMode.Open))
 				{
-					LineManager lineManager = (LineManager)xmlSerializer.Deserialize(fileStream);
-					result = lineManager;
+					result = (LineManager)xmlSerializer.Deserialize(fileStream);
 				}
 			}
 			catch (Exception)
@@ -95,7 +94,6 @@ namespace Pencil4_Spreadsheet_Max.Data
 				typeof(LineNode),
 				typeof(LinesetNode)
 			};
-			bool result;
 			try
 			{
 				XmlSerializer xmlSerializer = new XmlSerializer(typeof(LineManager), extraTypes);
@@ -108,11 +106,9 @@ namespace Pencil4_Spreadsheet_Max.Data
 			}
 			catch (Exception)
 			{
-				result = false;
-				return result;
+				return false;
 			}
-			result = true;
-			return result;
+			return true;
 		}
 
 		public bool LoadLineFormScene()

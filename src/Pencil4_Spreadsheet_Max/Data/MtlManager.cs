@@ -350,7 +350,7 @@ namespace Pencil4_Spreadsheet_Max.Data
             this.maxInterface.GetSelNodeTab(iNodeTab);
 
             // The result is true when at least one scene node is selected.
-            return 0 != iNodeTab.Count ? true : false;
+            return 0 != iNodeTab.Count;
         }
 
         ///<summary>
@@ -416,9 +416,7 @@ namespace Pencil4_Spreadsheet_Max.Data
                 for (int i = 0; i < _nodes.Count; i++)
                 {
                     // A node that is null in the selection table is skipped.
-                    int index = i;
-
-                    var node = _nodes[index];
+                    var node = _nodes[i];
 
                     if (null != node)
                     {
@@ -591,11 +589,9 @@ namespace Pencil4_Spreadsheet_Max.Data
         /// </summary>
         private bool IsTargetMtl(IMtl _mtl)
         {
-            IMtl mtl = _mtl;
-
-            if (null != mtl)
+            if (null != _mtl)
             {
-                var classId = mtl.ClassID;
+                var classId = _mtl.ClassID;
                 // A material is a target only when both class-ID parts equal the configured
                 // values.
                 if (((int)classId.PartA == TargetClassIdPartA) && ((int)classId.PartB == TargetClassIdPartB))

@@ -17,11 +17,11 @@ public class ZoneListParams : IZoneListSetting
     {
         get
         {
-            return ParamBlockData.GetDouble(0, (short)1);
+            return ParamBlockData.GetDouble(0, 1);
         }
         set
         {
-            ParamBlockData.SetValue(0, (short)1, value);
+            ParamBlockData.SetValue(0, 1, value);
         }
     }
 
