@@ -296,10 +296,6 @@ namespace Pencil4_Spreadsheet_Max.Data
             Map = new DblMapParams(SafeRefTarget, ConstantProvider.GetInt(5), (short)ConstantProvider.GetInt(31), (short)ConstantProvider.GetInt(30), (short)ConstantProvider.GetInt(10));
         }
 
-        public SafeIRefTarget GetSafeIRefTarget()
-        {
-            return SafeRefTarget;
-        }
         /// <summary>
         /// ID, Start/End, Blend and Map are written in this order. Start and End come from the
         /// cache, not from a fresh read of the block.

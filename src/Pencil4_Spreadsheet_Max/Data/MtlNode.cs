@@ -218,7 +218,7 @@ public class MtlNode : PencilNode, IMtlNode, INode
             ZoneParams other = zoneList_.ZoneList[i] as ZoneParams;
             // Zones are compared by native pointer, not by wrapper identity, because both lists
             // hold separate wrappers around the same materials.
-            if (zoneParams.GetSafeIRefTarget().NativePointer != other.GetSafeIRefTarget().NativePointer)
+            if (zoneParams.SafeRefTarget.NativePointer != other.SafeRefTarget.NativePointer)
             {
                 return false;
             }
